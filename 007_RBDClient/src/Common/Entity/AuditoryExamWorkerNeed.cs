@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+namespace RBD.Client.Common.Entity
+{
+    public class AuditoryExamWorkerNeed
+    {
+        /// <summary>
+        /// The exam id set is stored by reference, so later changes to the caller's set show up
+        /// here.
+        /// </summary>
+        public AuditoryExamWorkerNeed(HashSet<int> examIds, Guid auditoryId, int notEnough)
+        {
+            ExamIds = examIds;
+            AuditoryId = auditoryId;
+            NotEnough = notEnough;
+        }
+        public HashSet<int> ExamIds { get; set; }
+        public Guid AuditoryId { get; set; }
+        public int NotEnough { get; set; }
+    }
+}

@@ -1,0 +1,3 @@
+namespace RBD.Client.Common.Entity
+{
+}

@@ -1,0 +1,91 @@
+using System;
+using Castle.ActiveRecord;
+
+namespace RBD.Client.Domain
+{
+    /// <summary>
+    /// Класс соответствует таблице dat_TestTypes
+    /// </summary>
+    [Serializable]
+    [ActiveRecord("dat_TestTypes", Cache = CacheEnum.ReadWrite)]
+    public class DatTestTypes : ActiveRecordBase<DatTestTypes>, ICloneable, IEquatable<DatTestTypes>
+    {
+        /// <summary>
+        /// The key is Assigned and never generated, so callers must set TestTypeGlobalId before
+        /// saving.
+        /// </summary>
+        private int cpw;
+        /// <summary> Глобальный код типа экзамена </summary>
+        [PrimaryKey(PrimaryKeyType.Assigned, "TestTypeGlobalID")]
+        public virtual int TestTypeGlobalId { get => cpw; set => cpw = value; }
+
+        private decimal cpx;
+        /// <summary> Версия объекта </summary>
+        [Property]
+        public virtual decimal SchemeVersionId { get => cpx; set => cpx = value; }
+
+        private int cpy;
+        /// <summary> Глобальный код типа теста </summary>
+        [Property]
+        public virtual int TestTypeCode { get => cpy; set => cpy = value; }
+
+        private string cpz;
+        /// <summary> Название </summary>
+        [Property]
+        public virtual string TestTypeName { get => cpz; set => cpz = value; }
+
+        #region Реализация интерфейса ICloneable
+
+        /// <summary>
+        /// Копирует экземпляр класса
+        /// </summary>
+        /// <returns>Копируемый экземпляр</returns>
+        public virtual object Clone()
+        {
+            // Shallow copy; the fields are value types and a string, so the copy shares no mutable
+            // state.
+            return MemberwiseClone();
+        }
+
+        #endregion Реализация интерфейса ICloneable
+
+        #region Реализация интерфейса IEquatable<DatTestTypes>
+
+        /// <summary>
+        /// Equality and the hash code depend only on TestTypeGlobalId, so two instances with the
+        /// same key are equal even when their names or versions differ.
+        /// </summary>
+        public virtual bool Equals(DatTestTypes obj)
+        {
+            if (ReferenceEquals(null, obj))
+            {
+                return false;
+            }
+            if (ReferenceEquals(this, obj))
+            {
+                return true;
+            }
+            return obj.TestTypeGlobalId == TestTypeGlobalId;
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (ReferenceEquals(null, obj))
+                return false;
+            if (ReferenceEquals(this, obj))
+                return true;
+            // An exact type check means a runtime subclass, such as a lazy proxy, is never equal
+            // to a plain instance.
+            if (obj.GetType() != typeof(DatTestTypes))
+                return false;
+            return Equals((DatTestTypes)obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return TestTypeGlobalId.GetHashCode();
+        }
+
+        #endregion Реализация интерфейса IEquatable<DatTestTypes>
+    }
+}

@@ -1,0 +1,13 @@
+using RBD.Client.Domain.Base;
+
+namespace RBD.Client.Domain
+{
+    public class RbdGovernmentsNull:RbdGovernments,INull
+    {
+        public RbdGovernmentsNull()
+        {
+            
+        }
+    }
+
+}

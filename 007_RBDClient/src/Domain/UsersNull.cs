@@ -1,0 +1,11 @@
+using RBD.Client.Domain.Base;
+
+namespace RBD.Client.Domain
+{
+    /// <summary>
+    ///  Ссылка на объект "пустышку" (Null Object).
+    /// </summary>
+    public class UsersNull : Users, INull
+    {
+    }
+}

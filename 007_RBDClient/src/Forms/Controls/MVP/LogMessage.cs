@@ -1,0 +1,23 @@
+using System;
+using System.ComponentModel.Design;
+using System.Windows.Forms;
+using RBD.Client.Common;
+using RBD.Common.DataProvider;
+using RBD.Common.Utils;
+
+namespace RBD.Client.Forms.Controls.MVP
+{
+    public class LogMessage
+    {
+        public String ShortText { get; set; }
+        public String Text { get; set; }
+
+        /// <summary>
+        /// Lists and combo boxes show only the short text.
+        /// </summary>
+        public override string ToString()
+        {
+            return ShortText;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace RBD.Client.Forms.Controls.MVP
+{
+    /// <summary>
+    /// Member order gives the int values, so new pages go at the end.
+    /// </summary>
+    public enum ParticipantCertCardPages : int
+    {
+        General,
+        Marks
+    }
+}

@@ -1,0 +1,10 @@
+namespace RBD.Client.Forms.Controls.Planning.MVP
+{
+    /// <summary>
+    /// Views that take their whole data in one call.
+    /// </summary>
+    public interface IDataSourceble<T>
+    {
+        void SetDataSource(T obj);
+    }
+}

@@ -1,0 +1,15 @@
+#region
+
+
+#endregion
+
+namespace RBD.Client.Forms.Controls.Reporting.MVP
+{
+    public interface IWaveSelectorControl
+    {
+        /// <summary>
+        /// Null when no wave is chosen.
+        /// </summary>
+        int? SelectedWave { get; }
+    }
+}

@@ -1,0 +1,56 @@
+#region
+
+using System;
+using RBD.Client.Common.Entity;
+using RBD.Client.Forms.Controls.ControlCommon;
+using RBD.Client.MVP;
+
+#endregion
+
+namespace RBD.Client.Forms.Controls.WorkerControls
+{
+    /// <summary>
+    /// Holiday card. It adds IWorkerHolidays pages, but SelectPage and CurrentItem use
+    /// IWorkerAccreditation.
+    /// </summary>
+    public interface IWorkerHolidaysCard : IView, RBD.Common.Interfaces.IControlMode
+    {
+        IWorkerHolidays Item { get; }
+        event EventHandler OnCancel;
+        event EventHandler OnSave;
+        event EventHandler OnDelete;
+        event EventHandler OnAdd;
+        IWorkerHolidays AddItem(string caption);
+        void SelectPage(IWorkerAccreditation item);
+        void ClearTabPages();
+        void DeletePage();
+        /// <summary>
+        /// Typed as an accreditation, not as holidays.
+        /// </summary>
+        IWorkerAccreditation CurrentItem { get; }
+        /// <summary>
+        /// Number of open pages.
+        /// </summary>
+        int PageCount { get; }
+    }
+
+    /// <summary>
+    /// Лично на каникулах
+    /// </summary>
+    public interface IWorkerHolidaysEntity
+    {
+        /// <summary>
+        /// Record key.
+        /// </summary>
+        Guid Id { get; set; }
+
+        /// <summary>Дата от</summary>
+        DateTime? DateFrom { get; set; }
+
+        /// <summary>Дата по</summary>
+        DateTime? DateTo { get; set; }
+
+        /// <summary>Описание</summary>
+        string Description { get; set; }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using RBD.Client.Domain.Dictionaries;
+using RBD.Client.MVP;
+using RBD.Common.EventArgs;
+using Castle.ActiveRecord;
+using RBD.Client.Domain.Base;
+namespace RBD.Client.Forms.Dictionaries.MVP
+{
+    /// <summary>
+    /// Shows the street type reference table as code and name pairs.
+    /// </summary>
+    internal class StreetTypesDictionaryControlPresenter : DictionaryControlPresenterBase
+    {
+        public StreetTypesDictionaryControlPresenter(Type form)
+            : base(form)
+        {
+            View.Load += new EventHandler(View_Load);
+        }
+
+        protected void View_Load(object sender, EventArgs e)
+        {
+            var columns = new Dictionary<string, string>
+                      {
+                          {"Code", "Код"},
+                          {"Name", "Тип улиц"}
+                      };
+            View.PopulateColumns(columns);
+            var types = RbdcStreetTypes.FindAll();
+            // Only Code and Name are copied, matching the two columns declared above.
+            var c = types.Select(x => new global::iv<int, string>(x.Code, x.Name));
+            View.SetSource(c.ToArray());
+        }
+    }
+}

@@ -1,0 +1,63 @@
+namespace RBD.Client.Services.Import.Common.Enums
+{
+    /// <summary>
+    /// Values are set explicitly, so inserting or reordering members changes nothing stored; append
+    /// new kinds with the next free number rather than renumbering existing ones.
+    /// </summary>
+    public enum ImportObjectName
+    {
+        SWorkerPositions = 0,
+        DocumentTypes = 1,
+        SchoolProperties = 2,
+        SchoolTypes = 3,
+        TownTypes = 4,
+        SchoolKinds = 5,
+        Regions = 6,
+        SchemeVersions = 7,
+        Subjects = 8,
+        Waves = 9,
+        Exams = 10,
+        EducationTypes = 11,
+        EducationKinds = 12,
+        Townships = 13,
+        ParticipantCategories = 14,
+        Study = 15,
+        Experts = 16,
+        ExpertsExams = 17,
+        ExpertsSubjects = 18,
+        Areas = 19,
+        Schools = 20,
+        Governments = 21,
+        Participants = 22,
+        ParticipantsExams = 23,
+        ParticipantProperties = 24,
+        ParticipantsSubjects = 25,
+        ParticipantsProfilingSubjects = 26,
+        SchoolParticipants = 27,
+        Stations = 28,
+        StationWorkers = 29,
+        Auditoriums = 30,
+        Places = 31,
+        PCenters = 32,
+        StationWorkersSubjects = 33,
+        ParticipantsExamPlacesOnStation = 34,
+        ParticipantsExamsOnStation = 35,
+        StationExamAuditory = 36,
+        StationsExams = 37,
+        StationWorkerOnExam = 38,
+        StationWorkerOnStation = 39,
+        AuditoriumsSubjects = 40,
+        CurrentRegions = 41,
+        Address = 42,
+        CurrentRegionAddress = 43,
+        SchoolAddress = 44,
+        ParticipantsExamsOnSchool = 45,
+        AddressTypes = 46,
+        LocalityTypes = 47,
+        StreetTypes = 48,
+        BuildingTypes = 49,
+        SWorkerRoles = 50,
+        TimeZones = 51,
+        RegionTimeZone = 52
+    }
+}

@@ -1,0 +1,32 @@
+using TORNETOR.Client.Dto.StationEntities;
+using TORNETOR.Client.Dto.StationWorkerEntities;
+using RBD.Client.ActiveRecord;
+using RBD.Client.DtoConverters.ParticipantConverters;
+using RBD.Client.DtoConverters.StationConverters;
+using RBD.Client.DtoConverters.StationWorkerConverters;
+using RBD.Client.Helpers;
+
+namespace RBD.Client.Services.Import.DataSource.Actions
+{
+    /// <summary>
+    /// Planning tables link stations, exams, auditoriums, participants and workers, so the rows
+    /// they point to must exist first.
+    /// </summary>
+    public interface IPlanningActions
+    {
+        void StationsExams();
+        void StationsExamsProperties();
+        void ExpertsExams();
+        void StationExamAuditory();
+        /// <summary>
+        /// Participant planning has three levels: distribution to a station, a written seat and a
+        /// verbal seat.
+        /// </summary>
+        void ParticipantsExamsOnStation();
+        void ParticipantsExamPlacesOnStation();
+        void ParticipantsVerbalExamPlacesOnStation();
+        void StationWorkerOnExam();
+        void AuditoriumBunch();
+        void AuditoriumInBunch();
+    }
+}

@@ -1,0 +1,27 @@
+namespace RBD.Client.Services.Import.Executors.SaveDto.DeletePermanentlyExecute
+{
+    using System.Linq;
+
+    using RBD.Client.Services.Import.Common.Entities.ImportEntities;
+    using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
+
+    /// <summary>
+    /// ParticipantsExamsOnSchoolDeletePermanentlyExecute
+    /// </summary>
+    public class ParticipantsExamsOnSchoolDeletePermanentlyExecute : ParticipantsExamsOnSchoolExecute
+    {
+        /// <summary>
+        /// Выполняет удаление dto физически
+        /// </summary>
+        /// <param name="items">элементы-кандит на удаление</param>
+        protected override void Execute(
+            System.Collections.Generic.IEnumerable<ImportEntity<TORNETOR.Client.Dto.ParticipantsExamsOnSchoolDto>> items)
+        {
+            // Filters to flagged on-site records; Delete removes these rows through DeleteBulk.
+            this.Delete(
+                from x in items 
+                where x.IsDeletedPermanently 
+                select x.DtoId);
+        }
+    }
+}

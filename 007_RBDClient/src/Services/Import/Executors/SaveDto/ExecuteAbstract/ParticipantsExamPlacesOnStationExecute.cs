@@ -1,0 +1,14 @@
+using TORNETOR.Client.Dto;
+using RBD.Client.Domain;
+using RBD.Client.Services.Import.Common.Entities.ImportEntities;
+using RBD.Client.Services.Import.Executors.SaveDto.ExecuteBase;
+
+namespace RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract
+{
+    /// <summary>
+    /// Uses the base behaviour for participants' exam places on station; subclasses add the
+    /// specifics.
+    /// </summary>
+    public abstract class ParticipantsExamPlacesOnStationExecute : DtoExecute<ImportEntity<ParticipantsExamPlacesOnStationDto>, RbdParticipantsExamPlacesOnStation>
+    { }
+}

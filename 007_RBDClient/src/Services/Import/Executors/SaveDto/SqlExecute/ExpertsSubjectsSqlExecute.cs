@@ -1,0 +1,35 @@
+namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute {
+    using System.Linq;
+    using System.Collections.Generic;
+    using RBD.Client.Domain;
+    using TORNETOR.Client.Dto;
+    using RBD.Client.Extensions;
+    using TORNETOR.Client.Common.Enums;
+    using RBD.Common.Enums;
+    using Castle.Services.Transaction;
+    using RBD.Client.Services.Import.Common.Entities.ImportEntities;
+    using RBD.Common.Enums.Exceptions;
+    using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
+
+    /// <summary>
+    /// Saves expert subjects through the named stored procedure.
+    /// </summary>
+    [MssqlStoredProcedureLoadFromXml("usp_ExpertsSubjectsDto_fromXml")]
+    public class ExpertsSubjectsSqlExecute : ExpertsSubjectsExecute {
+
+        /// <summary>
+        /// Выполнить сохранение
+        /// </summary>
+        /// <param name="items"></param>
+        protected override void Execute(IEnumerable<ImportEntity<ExpertsSubjectsDto>> items)
+        {
+            // Deletes run before the save, and skip rows deleted with their parent or permanently.
+            Delete(items.Where(x => x.IsDeleted && !x.IsDeletedByParent && !x.IsDeletedPermanently).Select(x => x.DtoId));
+
+            // No filter here: every row, deleted ones included, is passed to the save after the
+            // delete.
+            var inserts = items.Select(c => c.Item);
+            SaveToDb(inserts);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using TELBETEC.Common.Interfaces;
+
+namespace TELBETEC.Client.Domain.Queryes
+{
+    public class QueryBase
+    {
+        public static string Top
+        {
+            get
+            { 
+                // Any connection type other than OleDB gets the lowercase "first" keyword.
+                if (ConfigService.ConnectionType == TELBETEC.Common.Enums.ConnectionType.OleDB)
+                    return "TOP";
+                else
+                    return "first";
+            }
+        }
+
+        /// <summary>
+        /// For example, SqlTop(10) gives "TOP 10" over OleDB, otherwise "first 10".
+        /// </summary>
+        public static string SqlTop(int count)
+        {
+            return String.Format("{0} {1}", Top, count);
+        }
+
+        private static IConfigService ConfigService
+        {
+            // Resolved from the container on every access.
+            get { return WinsdorContainer.GetContainer.Resolve<IConfigService>(); }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace RBD.Client
+{
+    /// <summary>
+    /// Declares no members, so it holds no state and has no behaviour.
+    /// </summary>
+    class TodoList
+    {
+    }
+}
