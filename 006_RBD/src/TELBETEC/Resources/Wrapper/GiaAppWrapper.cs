@@ -1,5 +1,6 @@
 using System;
 using System.Resources;
+using RBD.Resources.Wrapper;
 
 namespace TELBETEC.Resources.Wrapper
 {
@@ -18,7 +19,7 @@ namespace TELBETEC.Resources.Wrapper
         {
             // The generated resource class creates this manager once and caches it, so every
             // lookup through the base class shares one instance.
-            return TELBETEC.Resources.Properties.GiaAppResource.ResourceManager;
+            return RBD.Resources.Properties.GiaAppResource.ResourceManager;
         }
     }
 }

@@ -1,4 +1,4 @@
-using System.Xml.Serialization;
+using RBD.Resources.Wrapper;
 
 namespace TELBETEC.Resources.Wrapper
 {
