@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using log4net;
 using log4net.Config;
 using log4net.Core;
