@@ -1483,7 +1483,7 @@ namespace RBD.Client
 
         private void mi_ImportPPE_Click(object sender, EventArgs e)
         {
-            var pr = new ImportDialogPresenter(ImportSenderType.PPE, typeof(ImportDialog));
+            var pr = new ImportDialogPresenter(ImportSenderType.Ppe, typeof(ImportDialog));
             pr.CurrentView.ShowDialog(this);
         }
         #endregion

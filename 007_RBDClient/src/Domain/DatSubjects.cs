@@ -267,7 +267,7 @@ namespace RBD.Client.Domain
         /// <returns></returns>
         public static bool IsEgeSubject(DatSubjects subject)
         {
-            return subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.EGE;
+            return subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Ege;
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace RBD.Client.Domain
         /// <returns></returns>
         public static bool NotOpusSubject(DatSubjects subject)
         {
-            return subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.EGE ||
+            return subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Ege ||
                    subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.GIA ||
                    subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.AGREEMENT_ON_QUESTION;
         }

@@ -167,7 +167,7 @@ namespace RBD.Client.Domain
 
         public static int[] FindUnBlockedExamIdsByParticipant(Guid id)
         {
-            return FindExamIdsByParticipant(id, LockStatusType.UnLock);
+            return FindExamIdsByParticipant(id, LockStatusType.Unlock);
         }
 
         /// <summary>

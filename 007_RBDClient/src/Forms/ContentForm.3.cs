@@ -433,7 +433,7 @@ namespace RBD.Client.Forms {
             lock (locker)
             {
                 ppeTree.Nodes.Clear();
-                TreeNode regionNode = CreateNode(Key.RegionCode.ToString(), Key.RegionCode, MainTreeType.PPE);
+                TreeNode regionNode = CreateNode(Key.RegionCode.ToString(), Key.RegionCode, MainTreeType.Ppe);
                 PartisipantTreeEntity[] items = MainTreeBuilder.GetPartisipantsTree(Key.RegionCode);
                 // Only the government level is built here; items that have a Parent are ignored.
                 foreach (
@@ -444,10 +444,10 @@ namespace RBD.Client.Forms {
                     {
                         Name = string.Format("{0}-{1}-{2}", (int)(
                             MainTreeType.Partisipant), (int)(
-                            MainTreeType.PPE), item.ID),
+                            MainTreeType.Ppe), item.ID),
                         Text = string.Format("МСУ {0}", item.Code),
                         Tag = new TreeListDataEntity(Key.RegionCode, item.ID
-                            , MainTreeType.PPE),
+                            , MainTreeType.Ppe),
                         ToolTipText = item.ToolTipText
                     };
                     regionNode.Nodes.Add(governmentNode);

@@ -70,7 +70,7 @@ namespace RBD.Client.Forms
                         moyoPresenter.FocusedRowId = param as Guid?;
                         _currentPresenter = moyoPresenter;
                         break;
-                    case MainTreeType.Ate:
+                    case MainTreeType.ATE:
                         var atePresenter = new ATECardPresenter(typeof(RBD.Client.Forms.Controls.ATECardControl), tag.Region);
                         _currentPresenter = atePresenter;
                         view = atePresenter.CurrentView;

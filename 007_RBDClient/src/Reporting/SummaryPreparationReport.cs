@@ -197,7 +197,7 @@ namespace RBD.Client.Reporting
             query.SetParameter("testType", testType.Value);
             // The GVE subquery is always bound to the fixed GVE test type, independent of the
             // testType argument, so GVE counts do not follow the selected test type.
-            query.SetParameter("gveTestType", TestTypeCode.GVE);
+            query.SetParameter("gveTestType", TestTypeCode.Gve);
 
             // Column aliases in the select list must match SummaryPreparationItem property names
             // exactly, since AliasToBean maps by alias.
@@ -349,7 +349,7 @@ namespace RBD.Client.Reporting
             query.SetParameter("wave", wave.Value);
             query.SetParameter("region", Key.RegionCode);
             query.SetParameter("testType", testType.Value);
-            query.SetParameter("gveTestType", TestTypeCode.GVE);
+            query.SetParameter("gveTestType", TestTypeCode.Gve);
 
             query.SetResultTransformer(Transformers.AliasToBean(typeof(SummaryPreparationItem)));
 

@@ -467,7 +467,7 @@ namespace RBD.Client.Forms.Controls
                     Toolbar.SetAction(ContentToolbarActions.FilterByCSV, toolbar_ToolbarFindByCSV);
             }
             Toolbar.AddGroupAction(ContentToolbarActions.SelectAll, "Выделить все", (o, e) => this.GridSelectAll(true));
-            Toolbar.AddGroupAction(ContentToolbarActions.UnSelectAll, "Отменить выделение", (o, e) => this.GridSelectAll(false));
+            Toolbar.AddGroupAction(ContentToolbarActions.UnselectAll, "Отменить выделение", (o, e) => this.GridSelectAll(false));
             if (this.AccessAllowed(Permissions.Remove))
                 Toolbar.AddGroupAction(ContentToolbarActions.RemoveSelected, "Удалить выделенные", (o, e) => this.RunGroupAction(this.gridDeleteAll));
             if (this.AccessAllowed(Permissions.Update))

@@ -179,7 +179,7 @@ namespace RBD.Client.Forms.Reporting
         {        
             if (radioButtonNotSplit.Checked) RerportKind = ReportDataType.All;
             if (radioButtonGovernment.Checked) RerportKind = ReportDataType.Moyo;
-            if (radioButtonArea.Checked) RerportKind = ReportDataType.Ate;
+            if (radioButtonArea.Checked) RerportKind = ReportDataType.ATE;
             if (radioButtonSchool.Checked) RerportKind = ReportDataType.Oy;
         }
 

@@ -120,7 +120,7 @@ namespace RBD.Client.Reporting.ReportingQueries
         /// This value is fixed so that essay exams are always excluded.
         /// </summary>
         [Parameter]
-        public TestTypeCode TestTypeOpus { get { return TestTypeCode.OPUS; } }
+        public TestTypeCode TestTypeOpus { get { return TestTypeCode.Opus; } }
 
         #endregion
 

@@ -188,7 +188,7 @@ where se.ExamGlobalID in (:ExamGlobalIds) {0} {1} {7}
             // The enum is written into the SQL as its integer value, so this compares the whole
             // ExamForm column, not a single flag bit.
             SetStrParam(5, ExcludeExecuteAuditorium, string.Format(" and a.ExamForm != {0} ", Convert.ToInt32(ExamForm.ExecuteVerbal)) );
-            SetStrParam(6, GveAuditoryOnly, string.Format(" and a.ExamForm = {0} ", Convert.ToInt32(ExamForm.GVE)));
+            SetStrParam(6, GveAuditoryOnly, string.Format(" and a.ExamForm = {0} ", Convert.ToInt32(ExamForm.Gve)));
             // Always applied. A station exam with no IsMixedLingvo property row counts as 0, so
             // with MixedLingvo false it is included, and with MixedLingvo true it is excluded.
             SetStrParam(7, string.Format(" and coalesce(sep5.PropertyValue, 0) = {0} ", MixedLingvo ? 1 : 0));

@@ -110,7 +110,7 @@ namespace RBD.Client.Domain.StuffOrder.Queries
         [Parameter]
         public TestTypeCode EgeTestTypeCode
         {
-            get { return TestTypeCode.EGE; }
+            get { return TestTypeCode.Ege; }
         }
     }
 }

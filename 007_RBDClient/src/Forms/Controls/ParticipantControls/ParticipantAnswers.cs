@@ -83,7 +83,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
                 var type = typeof(ParticipantAnswersDetail);
                 // OPUS results open their own detail view; every other test type uses the common
                 // one.
-                if (entity.TestTypeCode == TestTypeCode.OPUS)
+                if (entity.TestTypeCode == TestTypeCode.Opus)
                     type = typeof(ParticipantAnswersDetailOpus);
                 var p = new ParticipantsAnswersDetailPresenter(type, entity.Id);
                 // отобразить форму

@@ -94,7 +94,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
             {
                 // OPUS tests get their own dialog. Both branches pass the same set ID and sheet
                 // type.
-                if(blank.TestTypeCode == TestTypeCode.OPUS)
+                if(blank.TestTypeCode == TestTypeCode.Opus)
                 {
                     var reseource = new BlanksComplectOpusPresenter(typeof (BlanksComplectOpusDialog),
                         blank.ComplectID, blank.SheetType);

@@ -67,7 +67,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
             _exams = exams;
             // The test type of the first exam decides GVE mode for the whole exam set, so all
             // exams passed in are expected to share a type.
-            _isGve = DatExams.Find(exams.First()).TestTypeCode == (int)TestTypeCode.GVE;
+            _isGve = DatExams.Find(exams.First()).TestTypeCode == (int)TestTypeCode.Gve;
             IsVerbal = isVerbaal;
 
             View.OnSaveClose += ViewOnOnSaveClose;
@@ -237,7 +237,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
             var examGlobalId = View.SelectedPartSeatingEntity.ExamGlobalID;
             // Auditoriums are filtered by exam format only for GVE. For other test types the
             // format is passed as null.
-            var examFormatCode = View.SelectedPartSeatingEntity.TestTypeCode == (int)TestTypeCode.GVE
+            var examFormatCode = View.SelectedPartSeatingEntity.TestTypeCode == (int)TestTypeCode.Gve
                                          ? View.SelectedPartSeatingEntity.ExamFormatCode
                                          : (int?)null;
             View.Auditories = RbdStationExamAuditory.FindAuditoriumsNameEntity(_stationId, examGlobalId, null, examFormatCode);

@@ -39,7 +39,7 @@ namespace RBD.Client.Forms.Reporting.Collect
             // because unchecking МСУ fires the same event.
             radioButtonMOUO.CheckedChanged += (a, b) =>
                                               {
-                                                  RerportKind = radioButtonMOUO.Checked ? ReportDataType.Mouo : ReportDataType.Ate;
+                                                  RerportKind = radioButtonMOUO.Checked ? ReportDataType.MOUO : ReportDataType.ATE;
                                                   if (radioButtonMOUO.Checked)
                                                   {
                                                       // Clears the hidden selector so the presenter never

@@ -91,7 +91,7 @@ namespace RBD.Client.Forms.Reporting.Collect
             {
                 // RerportKind follows the MOUO button alone; with two radio buttons in one panel,
                 // unchecked MOUO means ATE is checked.
-                RerportKind = radioButtonMOUO.Checked ? ReportDataType.Mouo : ReportDataType.Ate;
+                RerportKind = radioButtonMOUO.Checked ? ReportDataType.MOUO : ReportDataType.ATE;
                 if (radioButtonMOUO.Checked)
                 {
                     SelectedArea = null;

@@ -43,7 +43,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             ParticipantsQuantityEntity[] items;
             switch (View.RerportKind)
             {
-                case ReportDataType.MOuO:
+                case ReportDataType.MOUO:
                     items = ParticipantsQuantityReporting.ReportItemsGov(View.SelectedMoyo, View.SelectedAte, View.SelectedOy, View.SelectedWave);
                     break;
                 case ReportDataType.ATE:

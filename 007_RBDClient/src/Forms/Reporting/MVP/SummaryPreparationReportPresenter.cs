@@ -69,7 +69,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             SummaryPreparationItem[] reportItems = null;
             // MOuO grouping has its own query; every other report kind falls back to ATE grouping,
             // and repType is set to match, 0 or 1.
-            if (View.RerportKind == ReportDataType.MOuO)
+            if (View.RerportKind == ReportDataType.MOUO)
             {
                 reportItems = SummaryPreparationReport.GetMOUOItems(View.SelectedWave, View.SelectedType);
             }
@@ -89,7 +89,7 @@ namespace RBD.Client.Forms.Reporting.MVP
 
                 return ServicesPresenter.ReportingSerivce
                     .AddParam("wave", wave)
-                    .AddParam("repType", View.RerportKind == ReportDataType.MOuO ? "0" : "1")
+                    .AddParam("repType", View.RerportKind == ReportDataType.MOUO ? "0" : "1")
                     .AddDataSource("reportItems", reportItems);
             }
             // Null tells the caller there is nothing to show after the user has been warned.

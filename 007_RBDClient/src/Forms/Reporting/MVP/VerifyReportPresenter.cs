@@ -227,7 +227,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                         var filename = ConstructFileName(reportItems, settings);
                         reportService.ExportReportSilence(filename, settings.ExportType);
                         break;
-                    case ReportDataType.MOuO:
+                    case ReportDataType.MOUO:
                         // Each group is exported with its own prepared report, so the subject
                         // headers come from the shared list and stay the same in every file.
                         foreach (var group in reportItems.GroupBy(x => x.GovernmentCode))
@@ -359,7 +359,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                 case ReportDataType.ATE:
                     filename = string.Format("ATE_{0}.{1}", item.AreaCode, ext);
                     return Path.Combine(settings.ExportPath, filename);
-                case ReportDataType.MOuO:
+                case ReportDataType.MOUO:
                     filename = string.Format("MSU_{0}.{1}", item.GovernmentCode, ext);
                     return Path.Combine(settings.ExportPath, filename);
                 case ReportDataType.MOuOSchool:

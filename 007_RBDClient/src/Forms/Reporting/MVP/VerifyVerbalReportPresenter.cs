@@ -58,7 +58,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             View.GiaList = new List<INameEntity<int>>(new[]{new NameEntity<int>((int)Gia.Gve11,((Gia.Gve11).GetDescription())), new NameEntity<int>((int)Gia.Gve11Vay,((Gia.Gve11Vay).GetDescription()))});
             // Only these two test types pass the check in ShowReport; any other selection stops
             // the report there.
-            View.TestTypesList = new List<INameEntity<int>>(new[] { new NameEntity<int>((int)TestTypeCode.GVE, "ГИА"), new NameEntity<int>((int)TestTypeCode.OPUS, (TestTypeCode.OPUS).GetDescription()) });
+            View.TestTypesList = new List<INameEntity<int>>(new[] { new NameEntity<int>((int)TestTypeCode.Gve, "ГИА"), new NameEntity<int>((int)TestTypeCode.Opus, (TestTypeCode.Opus).GetDescription()) });
             View.Caption = ViewCaption;
             View.SetGiaFilterVisible(true);
         }
@@ -74,7 +74,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                 return;
             }
 
-            if(View.SelectedType!=TestTypeCode.GVE && View.SelectedType != TestTypeCode.OPUS)
+            if(View.SelectedType!=TestTypeCode.Gve && View.SelectedType != TestTypeCode.Opus)
             {
                  XtraMessageBox.Show("Не выбран тип тестирования",
                                             "Внимание"
@@ -167,7 +167,7 @@ namespace RBD.Client.Forms.Reporting.MVP
         {
             // Essays take their subject list from a separate source; every other type is keyed by
             // both GIA form and test type.
-            return (View.SelectedType == TestTypeCode.OPUS) ? SharedReportData.GetOpusSubjects(View.SelectedType) : SharedReportData.GetSubjects(View.SelectedGia, View.SelectedType);
+            return (View.SelectedType == TestTypeCode.Opus) ? SharedReportData.GetOpusSubjects(View.SelectedType) : SharedReportData.GetSubjects(View.SelectedGia, View.SelectedType);
         }
 
         public void ExportReport(IVerifyReportExportSettings settings)
@@ -199,7 +199,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                             GetPreparedReport(ri.ToArray(), subjects).ExportReportSilence(fileName, settings.ExportType);
                         }
                         break;
-                    case ReportDataType.Ate:
+                    case ReportDataType.ATE:
                         // The key joins area name and code, so two areas sharing a code but
                         // differing in name still give separate groups. They would then get the
                         // same file name ATE_{code}, and the later export writes to the same path.
@@ -250,7 +250,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             // printed-notice mode, which overrides both.
             var reportName = string.Format("Регистрация на экзамен {0}. Выверка", View.SelectedGia.GetDescription());
 
-            if (View.SelectedType == TestTypeCode.OPUS)
+            if (View.SelectedType == TestTypeCode.Opus)
             {
                 reportName = "Регистрация на сочинение (изложение). Выверка";
             }
@@ -302,7 +302,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             var fileExtension = GetExtention(settings.ExportType);
             switch (View.RerportKind)
             {
-                case ReportDataType.Ate:
+                case ReportDataType.ATE:
                     fileName = string.Format("ATE_{0}.{1}", dataItem.AreaCode, fileExtension);
                     return Path.Combine(settings.ExportPath, fileName);
                 case ReportDataType.Msu:

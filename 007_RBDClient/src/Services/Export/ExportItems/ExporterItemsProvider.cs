@@ -26,7 +26,7 @@ namespace RBD.Client.Services.Export.ExportItems
                 case MainTreeType.Participant:
                     executor = new ExporterParticipant(view, provider);
                     break;
-                case MainTreeType.PPE:
+                case MainTreeType.Ppe:
                     executor = new ExporterPPE(view, provider);
                     break;
                 case MainTreeType.PpeWorker:

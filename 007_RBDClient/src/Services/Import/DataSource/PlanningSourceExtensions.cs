@@ -173,7 +173,7 @@ namespace RBD.Client.Services.Import.DataSource
                 source.CurrentRegionAddress = new List<ImportEntity<CurrentRegionAddressDto>>();
             }
 
-            if (sender.SenderType == ImportSenderType.MOYO || receiver.IsMoyo)
+            if (sender.SenderType == ImportSenderType.Moyo || receiver.IsMoyo)
             {
                 // When the receiver is a municipal authority, its id takes priority over the
                 // sender's. For example, a MOYO sender writing to a MOYO receiver is filtered by

@@ -154,7 +154,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
             else
             {
                 //указатель, что код МСУ нужно выводить
-                if (!(Key.IsMoyo && View.Receiver == MainTreeType.Ate)
+                if (!(Key.IsMoyo && View.Receiver == MainTreeType.ATE)
                     && !(Key.IsValnoren && View.Receiver == MainTreeType.Moyo)
                     )
                     columns.Add(new GridColumnEntity
@@ -170,7 +170,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                 //указатель, что код ОО нужно выводить              
                 columns.Add(new GridColumnEntity
                 {
-                    Caption = "Код " + (View.Receiver == MainTreeType.Sch || View.Sender == MainTreeType.Sch && View.Receiver == MainTreeType.Ate ? "ОО" : "МСУ"),
+                    Caption = "Код " + (View.Receiver == MainTreeType.Sch || View.Sender == MainTreeType.Sch && View.Receiver == MainTreeType.ATE ? "ОО" : "МСУ"),
                     FieldName = "Code",
                     UnboundType = DevExpress.Data.UnboundColumnType.Object,
                     Width = 80,
@@ -179,7 +179,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                     Fixed = true
                 });
                 //Код АТЕ нужно выводить
-                if ((!Key.IsMoyo || View.Receiver != MainTreeType.Ate) &&
+                if ((!Key.IsMoyo || View.Receiver != MainTreeType.ATE) &&
                     (!Key.IsValnoren || View.Receiver != MainTreeType.Moyo) || 
                     (Key.IsValnoren && View.Receiver == MainTreeType.Moyo))
                     columns.Add(new GridColumnEntity
@@ -193,7 +193,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                     });
                 columns.Add(new GridColumnEntity
                 {
-                    Caption = "Наименование " + (View.Receiver == MainTreeType.Sch || View.Sender == MainTreeType.Sch && View.Receiver == MainTreeType.Ate ? "ОО" : "МСУ"),
+                    Caption = "Наименование " + (View.Receiver == MainTreeType.Sch || View.Sender == MainTreeType.Sch && View.Receiver == MainTreeType.ATE ? "ОО" : "МСУ"),
                     FieldName = "Name",
                     Width = 300,
                     HasSummary = true,
@@ -581,7 +581,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                     case MainTreeType.Moyo:
                         View.ParentForm.Text = "Экспорт данных для МСУ";
                         break;
-                    case MainTreeType.Ate:
+                    case MainTreeType.ATE:
                         View.ParentForm.Text = "Экспорт данных для РЦОИ";
                         break;
                     case MainTreeType.Ppe:

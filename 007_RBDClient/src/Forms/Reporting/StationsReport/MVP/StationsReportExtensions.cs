@@ -14,9 +14,9 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP {
             // A GVE test type wins over the GIA form, and EGE is checked only when the test type
             // is not GVE. Anything else falls back to 0.
             var testType = view.CurrentTestType;
-            if (testType == TestTypeCode.GVE && testType != null) {
+            if (testType == TestTypeCode.Gve && testType != null) {
                 return 2;
-            } else if (view.GiaForm == GiaForm.EGE) {
+            } else if (view.GiaForm == GiaForm.Ege) {
                 return 1;
             } else {
                 return 0;

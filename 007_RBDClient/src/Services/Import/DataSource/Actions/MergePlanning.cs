@@ -44,7 +44,7 @@ namespace RBD.Client.Services.Import.DataSource.Actions
 
             // Client and VALNOREN senders are taken as authoritative for all stations, so their
             // assignments pass unfiltered.
-            if (Sender.SenderType == ImportSenderType.Client || Sender.SenderType == ImportSenderType.VALNOREN)
+            if (Sender.SenderType == ImportSenderType.Client || Sender.SenderType == ImportSenderType.Valnoren)
             {
                 TmpDataSource.ParticipantsExamsOnStation.AddRange(DataSource.ParticipantsExamsOnStation);
             }
@@ -105,7 +105,7 @@ namespace RBD.Client.Services.Import.DataSource.Actions
         /// </summary>
         protected IList<System.Guid> GetStationIds()
         {
-            if (Sender.SenderType == ImportSenderType.MOYO)
+            if (Sender.SenderType == ImportSenderType.Moyo)
             {
                 return DataSource.Stations.Where(x => x.Item.Government == Sender.MOYOId).Select(x => x.Item.DtoID).ToList();
             }

@@ -149,8 +149,8 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
     /// </summary>
     public static void PopulateAuditoriumPlaces(this ImportDataSource data)
     {
-      if ((Key.IsMoyo && (WizardSettings.Sender == ImportSenderType.ParticipantsAndPlacesAllocationAndPPE || WizardSettings.Sender == ImportSenderType.PPE || WizardSettings.Sender == ImportSenderType.ParticipantsAndPlacesAllocation)) ||
-         (Key.IsValnoren && (WizardSettings.Sender == ImportSenderType.BrusOne || WizardSettings.Sender == ImportSenderType.PPE)))
+      if ((Key.IsMoyo && (WizardSettings.Sender == ImportSenderType.ParticipantsAndPlacesAllocationAndPPE || WizardSettings.Sender == ImportSenderType.Ppe || WizardSettings.Sender == ImportSenderType.ParticipantsAndPlacesAllocation)) ||
+         (Key.IsValnoren && (WizardSettings.Sender == ImportSenderType.BrusOne || WizardSettings.Sender == ImportSenderType.Ppe)))
       {
         var newPlaces = new List<ImportEntity<PlacesDto>>();
         foreach (var auditorium in data.Auditoriums)
@@ -536,7 +536,7 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
         // A worker with no government on either side is kept.
         cswrs = (c => !c.IsBroken && c.DbItem != null && c.Item.Government.HasValue && c.DbItem.Government.HasValue && c.Item.Government.Value != c.DbItem.Government.Value);
       }
-      else if (WizardSettings.Sender == ImportSenderType.PPE)
+      else if (WizardSettings.Sender == ImportSenderType.Ppe)
       {
         // РЦОИ, МСУ - выгружаем только данные ОО
         reason = "Принадлежит стороннему ОО в БД";

@@ -14,7 +14,7 @@ namespace RBD.Client.Services.Import.Extractors.Base
         {
             switch (sender)
             {
-                case ImportSenderType.Csv:
+                case ImportSenderType.CSV:
                     return new CsvDataExtractorVisitor(reader, source);
                 
                 case ImportSenderType.Ppe:

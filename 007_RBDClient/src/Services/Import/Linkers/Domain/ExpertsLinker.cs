@@ -41,7 +41,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
 			base.Corrections(entity);
 
 			// озвращаем форматы для ОО и МСУ из-за TORNETOR-4506: Разрешить i id год рождения и дол NM-4232: Стандартное значение реквизитов "Пол" и "Год рождения" для данных экспорта с портала РКОИ
-            if (WizardSettings.Sender == ImportSenderType.XML && (Key.IsValnoren || Key.IsMoyo))
+            if (WizardSettings.Sender == ImportSenderType.Xml && (Key.IsValnoren || Key.IsMoyo))
             {
                 // A null birth year or position becomes an empty string, which lets XML from the
                 // VALNOREN or MOYO pass the format checks.
@@ -203,7 +203,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
 		public override void FillExists()
 		{
 			// FIS imports do not pull in any existing records.
-			if (WizardSettings.Sender == ImportSenderType.FIS) return;
+			if (WizardSettings.Sender == ImportSenderType.Fis) return;
 			// Для МОЮО проставляем МСУ экспертам, у которых он не указан.
             if (Key.IsMoyo && Source.Sender.SenderType == ImportSenderType.File)
                 foreach (var c in Items.Where(c => c.Item.Government == null))

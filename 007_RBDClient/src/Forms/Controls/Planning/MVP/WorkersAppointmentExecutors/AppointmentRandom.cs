@@ -80,7 +80,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
             }
             else
             {
-                if (PositionCode == WorkerPositionCode.organizer)
+                if (PositionCode == WorkerPositionCode.Organizer)
                 {
                     if (GiaForm == GiaForm.etap1)
                     {

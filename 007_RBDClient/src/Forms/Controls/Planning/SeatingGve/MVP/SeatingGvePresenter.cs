@@ -39,7 +39,7 @@ namespace RBD.Client.Forms.Controls.Planning.SeatingGve.MVP
 
         private void View_OnGenerateReportsGvePdf(object sender, EventArgs e)
         {
-            GenerateReportsGve(ReportExportType.PDF);
+            GenerateReportsGve(ReportExportType.Pdf);
         }
 
         private void _filesPresenter_OnFilesCountChange(int filesCount)

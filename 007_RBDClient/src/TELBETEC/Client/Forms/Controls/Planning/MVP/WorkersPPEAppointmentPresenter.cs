@@ -262,7 +262,7 @@ namespace TELBETEC.Client.Forms.Controls.Planning.MVP
             {
                 string message = string.Format("Для работников ППЭ будет отменено назначение на экзамены выбранной даты {0} в форме {1} и ГВЭ",
                     date.ToExamDateString(),
-                    TestTypeCode.EGE.GetDescription());
+                    TestTypeCode.Ege.GetDescription());
 
                 bool manyStates = XtraMessageBox.Show(CurrentView, message, "Подтверждение", MessageBoxButtons.YesNo) ==
                                   System.Windows.Forms.DialogResult.Yes;

@@ -1,0 +1,13 @@
+namespace RBD.Common.Enums
+{
+    public enum DistribType
+    {
+        None = 0,
+        DistribNumberDemo = 1,
+        DistribNumberEge = 2,
+        Gia9SelvoTor2016 = 3,
+        Training = 4,
+        UEGE2015 = 5,
+        VpnDistribution = 6
+    }
+}

@@ -1,0 +1,7 @@
+namespace RBD.Common.Enums
+{
+    public enum ExportDataType
+    {
+        Makeup = 1
+    }
+}

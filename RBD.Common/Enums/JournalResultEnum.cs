@@ -1,0 +1,9 @@
+namespace RBD.Common.Enums
+{
+    public enum JournalResultEnum
+    {
+        Failed = 1,
+        Succeed = 2,
+        Success = 3
+    }
+}

@@ -1,0 +1,8 @@
+namespace RBD.Common.Enums
+{
+    public enum ParticipantDocumentType
+    {
+        Invalid = 1,
+        Pmpk = 2
+    }
+}

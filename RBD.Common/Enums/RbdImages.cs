@@ -1,0 +1,19 @@
+namespace RBD.Common
+{
+    public enum RbdImages
+    {
+        Checked = 1,
+        Checked_1 = 2,
+        Error = 3,
+        ete_cheked = 4,
+        FindForm = 5,
+        GirlWithSpeaker = 6,
+        Invisible = 7,
+        Lock = 8,
+        Locked = 9,
+        TickLocked = 10,
+        TickNotAllow = 11,
+        Warn = 12,
+        Warning = 13
+    }
+}

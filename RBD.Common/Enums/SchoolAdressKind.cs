@@ -1,0 +1,7 @@
+namespace RBD.Common.Enums
+{
+    public enum SchoolAdressKind
+    {
+        Main = 1
+    }
+}
