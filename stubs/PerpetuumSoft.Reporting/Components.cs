@@ -217,9 +217,9 @@ namespace PerpetuumSoft.Reporting.Components
                 title = (string)template.Root.Attribute("Title") ?? name;
                 foreach (XElement declared in template.Descendants().Where(e => e.Name.LocalName == "Parameter"))
                 {
-                    var name = (string)declared.Attribute("Name");
-                    if (!string.IsNullOrEmpty(name) && parameters[name] == null)
-                        parameters.Add(name, (string)declared.Attribute("Value"));
+                    var parameterName = (string)declared.Attribute("Name");
+                    if (!string.IsNullOrEmpty(parameterName) && parameters[parameterName] == null)
+                        parameters.Add(parameterName, (string)declared.Attribute("Value"));
                 }
             }
             GetReportParameterEventHandler handler = GetReportParameter;
