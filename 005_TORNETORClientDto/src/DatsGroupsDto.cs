@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using TORNETOR.Client.Dto.Interfaces;
 
-namespace TORNETOR.Client.Dto
+namespace TORNETOR.Client.Dto.Consolidation
 {
     /// <summary>
     /// Empty payload; the Serializable attribute lets instances cross between client and server

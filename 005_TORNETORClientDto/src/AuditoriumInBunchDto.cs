@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Аудитории в группе на устный экзамен. Identity: AuditoriumBunchId, AuditoriumId.
+  /// </summary>
+  [Serializable]
+  [Description("Аудитории в группе на устный экзамен")]
+  [BulkTable(tableName: "orl_AuditoriumInBunch", schemaName: "AuditoriumInBunch", RootTagName = "ArrayOfAuditoriumInBunchDto")]
+  public class AuditoriumInBunchDto : DtoCreateDateBase, IEquatable<AuditoriumInBunchDto>, IUidableDto, IDtoProcessorAccepter
+  {
+    public Guid AuditoriumBunchId { get; set; }
+
+    public string AuditoriumCode { get; set; }
+
+    public Guid AuditoriumId { get; set; }
+
+    [XmlIgnore]
+    public ExamForm ExamForm
+    {
+      get { return (ExamForm)ExamFormInt; }
+      set { ExamFormInt = (Int32)value; }
+    }
+
+    public int ExamFormInt { get; set; }
+
+    public string UID { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(AuditoriumInBunchDto))
+        return false;
+      return Equals((AuditoriumInBunchDto)obj);
+    }
+
+    public Boolean Equals(AuditoriumInBunchDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.AuditoriumBunchId.Equals(AuditoriumBunchId)
+        && other.AuditoriumId.Equals(AuditoriumId);
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + AuditoriumBunchId.GetHashCode();
+        hash = hash * 37 + AuditoriumId.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as AuditoriumInBunchDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.AuditoriumBunchId, AuditoriumBunchId), "AuditoriumBunchId")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
+        & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "ExamFormInt")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override ImportGroup ImportGroup
+    {
+      get { return ImportGroup.Technologies; }
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+  }
+}

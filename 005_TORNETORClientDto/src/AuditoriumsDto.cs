@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LINQtoCSV;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Аудитории. Identity: Station, AuditoriumCode.
+  /// </summary>
+  [Serializable]
+  [Description("Аудитории")]
+  [BulkTable(tableName: "rbd_Auditoriums", schemaName: "Auditoriums", RootTagName = "ArrayOfAuditoriumsDto")]
+  public class AuditoriumsDto : DtoCreateDateBase, IEquatable<AuditoriumsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
+
+    [CsvColumn(Name = "CreateDate", FieldIndex = 9)]
+    public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
+
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 10)]
+    public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
+
+    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 3)]
+    public string AuditoriumCode { get; set; }
+
+    public int AuditoriumCodeInt { get; set; }
+
+    [CsvColumn(Name = "AuditoriumName", FieldIndex = 2)]
+    public string AuditoriumName { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumSurrogateKey AuditoriumSurrogateKey
+    {
+      get { return new AuditoriumSurrogateKey(Station, AuditoriumCode); }
+    }
+
+    [CsvColumn(Name = "ColsCount", FieldIndex = 5)]
+    public int ColsCount { get; set; }
+
+    public int DeleteType { get; set; }
+
+    [XmlIgnore]
+    public ExamForm ExamForm
+    {
+      get { return (ExamForm)ExamFormInt.GetValueOrDefault(); }
+      set { ExamFormInt = (Int32)value; }
+    }
+
+    [CsvColumn(Name = "ExamFormInt", FieldIndex = 12)]
+    public int? ExamFormInt { get; set; }
+
+    [XmlIgnore]
+    public string GovernmentName { get; set; }
+
+    public bool IsLab { get; set; }
+
+    public LimitPotencial LimitPotencial { get; set; }
+
+    [CsvColumn(Name = "LimitPotencialProperty", FieldIndex = 8)]
+    public int LimitPotencialProperty { get; set; }
+
+    public AuditoriumDirection OrganizerOrder { get; set; }
+
+    [CsvColumn(Name = "OrganizerOrderProperty", FieldIndex = 7)]
+    public int OrganizerOrderProperty { get; set; }
+
+    public int PlacesCountFact { get; set; }
+
+    [CsvColumn(Name = "RowsCount", FieldIndex = 4)]
+    public int RowsCount { get; set; }
+
+    [CsvColumn(Name = "Station", FieldIndex = 6)]
+    public Guid Station { get; set; }
+
+    public string StationCode { get; set; }
+
+    [XmlIgnore]
+    public string StationName { get; set; }
+
+    public string StationUID { get; set; }
+
+    public string UID { get; set; }
+
+    [CsvColumn(Name = "VideoControl", FieldIndex = 11)]
+    public bool? VideoControl { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(AuditoriumsDto))
+        return false;
+      return Equals((AuditoriumsDto)obj);
+    }
+
+    public Boolean Equals(AuditoriumsDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.Station.Equals(Station)
+        && String.Equals(other.AuditoriumCode, AuditoriumCode);
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + Station.GetHashCode();
+        hash = hash * 37 + (AuditoriumCode == null ? 0 : AuditoriumCode.GetHashCode());
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as AuditoriumsDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.AuditoriumCodeInt, AuditoriumCodeInt), "AuditoriumCodeInt")
+        & CheckChanges(StringEquals(dto.AuditoriumName, AuditoriumName), "AuditoriumName")
+        & CheckChanges(Equals(dto.ColsCount, ColsCount), "ColsCount")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
+        & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "ExamFormInt")
+        & CheckChanges(Equals(dto.IsLab, IsLab), "IsLab")
+        & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "LimitPotencial")
+        & CheckChanges(Equals(dto.LimitPotencialProperty, LimitPotencialProperty), "LimitPotencialProperty")
+        & CheckChanges(Equals(dto.OrganizerOrder, OrganizerOrder), "OrganizerOrder")
+        & CheckChanges(Equals(dto.OrganizerOrderProperty, OrganizerOrderProperty), "OrganizerOrderProperty")
+        & CheckChanges(Equals(dto.PlacesCountFact, PlacesCountFact), "PlacesCountFact")
+        & CheckChanges(Equals(dto.RowsCount, RowsCount), "RowsCount")
+        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(StringEquals(dto.StationCode, StationCode), "StationCode")
+        & CheckChanges(Equals(dto.VideoControl, VideoControl), "VideoControl")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto.Consolidation
+{
+  /// <summary>
+  /// Оценки участников. Identity: ParticipantId, ExamDate.
+  /// </summary>
+  [Serializable]
+  [Description("Оценки участников")]
+  public class ParticipantMarksDto : DtoBase, IEquatable<ParticipantMarksDto>
+  {
+    public DateTime ExamDate { get; set; }
+
+    public int Mark5 { get; set; }
+
+    public Guid ParticipantId { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(ParticipantMarksDto))
+        return false;
+      return Equals((ParticipantMarksDto)obj);
+    }
+
+    public Boolean Equals(ParticipantMarksDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.ParticipantId.Equals(ParticipantId)
+        && other.ExamDate.Equals(ExamDate);
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + ParticipantId.GetHashCode();
+        hash = hash * 37 + ExamDate.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as ParticipantMarksDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.ExamDate, ExamDate), "ExamDate")
+        & CheckChanges(Equals(dto.Mark5, Mark5), "Mark5")
+        & CheckChanges(Equals(dto.ParticipantId, ParticipantId), "ParticipantId")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+  }
+}

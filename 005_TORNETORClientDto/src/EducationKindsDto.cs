@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// EducationKinds. Identity: DtoID.
+  /// </summary>
+  [Serializable]
+  [Description("EducationKinds")]
+  public class EducationKindsDto : DtoBase, IEquatable<EducationKindsDto>
+  {
+    public int EduKindCode { get; set; }
+
+    public int EduKindID { get; set; }
+
+    public string EduKindName { get; set; }
+
+    public int SortBy { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(EducationKindsDto))
+        return false;
+      return Equals((EducationKindsDto)obj);
+    }
+
+    public Boolean Equals(EducationKindsDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.DtoID.Equals(DtoID);
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + DtoID.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as EducationKindsDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.EduKindCode, EduKindCode), "EduKindCode")
+        & CheckChanges(Equals(dto.EduKindID, EduKindID), "EduKindID")
+        & CheckChanges(StringEquals(dto.EduKindName, EduKindName), "EduKindName")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+  }
+}

@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Эксперты. Identity: ExpertCode.
+  /// </summary>
+  [Serializable]
+  [Description("Эксперты")]
+  [BulkTable(tableName: "rbd_Experts", schemaName: "Experts", RootTagName = "ArrayOfExpertsDto")]
+  public class ExpertsDto : DtoCreateDateBase, IEquatable<ExpertsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    public string BirthYear { get; set; }
+
+    public int BirthYearInt { get; set; }
+
+    public string DocumentNumber { get; set; }
+
+    public string DocumentSeries { get; set; }
+
+    public int DocumentTypeCode { get; set; }
+
+    [XmlIgnore]
+    public string DocumentTypeName { get; set; }
+
+    public int? EducationKind { get; set; }
+
+    public int? EducationKindCode { get; set; }
+
+    [XmlIgnore]
+    public EducationKindsDto EducationKindDto { get; set; }
+
+    [XmlIgnore]
+    public string EducationKindName { get; set; }
+
+    public int? EducationType { get; set; }
+
+    public int? EducationTypeCode { get; set; }
+
+    [XmlIgnore]
+    public EducationTypesDto EducationTypeDto { get; set; }
+
+    [XmlIgnore]
+    public string EducationTypeName { get; set; }
+
+    public int ExpertCategory { get; set; }
+
+    public int? ExpertCategoryCode { get; set; }
+
+    public int ExpertCode { get; set; }
+
+    public string FIO { get; set; }
+
+    public Guid? Government { get; set; }
+
+    [XmlIgnore]
+    public GovernmentsDto GovernmentDto { get; set; }
+
+    [XmlIgnore]
+    public string GovernmentName { get; set; }
+
+    public string GovernmentUID { get; set; }
+
+    public bool InConflictCommission { get; set; }
+
+    public string Name { get; set; }
+
+    public string NotSchoolJob { get; set; }
+
+    public string Position { get; set; }
+
+    public int? PrecedingYear { get; set; }
+
+    [XmlIgnore]
+    public string PrecedingYearName { get; set; }
+
+    public string Qualification { get; set; }
+
+    public Guid? School { get; set; }
+
+    [XmlIgnore]
+    public SchoolsDto SchoolDto { get; set; }
+
+    [XmlIgnore]
+    public string SchoolName { get; set; }
+
+    public string SchoolUID { get; set; }
+
+    public string SecondName { get; set; }
+
+    public int? Seniority { get; set; }
+
+    public Gender? Sex { get; set; }
+
+    [XmlIgnore]
+    public string SexName { get; set; }
+
+    public string Surname { get; set; }
+
+    public bool ThirdVerifyAcc { get; set; }
+
+    public string UID { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(ExpertsDto))
+        return false;
+      return Equals((ExpertsDto)obj);
+    }
+
+    public Boolean Equals(ExpertsDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.ExpertCode == ExpertCode;
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + ExpertCode.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as ExpertsDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(StringEquals(dto.BirthYear, BirthYear), "BirthYear")
+        & CheckChanges(Equals(dto.BirthYearInt, BirthYearInt), "BirthYearInt")
+        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
+        & CheckChanges(StringEquals(dto.DocumentSeries, DocumentSeries), "DocumentSeries")
+        & CheckChanges(Equals(dto.DocumentTypeCode, DocumentTypeCode), "DocumentTypeCode")
+        & CheckChanges(Equals(dto.EducationKind, EducationKind), "EducationKind")
+        & CheckChanges(Equals(dto.EducationKindCode, EducationKindCode), "EducationKindCode")
+        & CheckChanges(Equals(dto.EducationType, EducationType), "EducationType")
+        & CheckChanges(Equals(dto.EducationTypeCode, EducationTypeCode), "EducationTypeCode")
+        & CheckChanges(Equals(dto.ExpertCategory, ExpertCategory), "ExpertCategory")
+        & CheckChanges(Equals(dto.ExpertCategoryCode, ExpertCategoryCode), "ExpertCategoryCode")
+        & CheckChanges(Equals(dto.ExpertCode, ExpertCode), "ExpertCode")
+        & CheckChanges(StringEquals(dto.FIO, FIO), "FIO")
+        & CheckChanges(Equals(dto.Government, Government), "Government")
+        & CheckChanges(Equals(dto.InConflictCommission, InConflictCommission), "InConflictCommission")
+        & CheckChanges(StringEquals(dto.Name, Name), "Name")
+        & CheckChanges(StringEquals(dto.NotSchoolJob, NotSchoolJob), "NotSchoolJob")
+        & CheckChanges(StringEquals(dto.Position, Position), "Position")
+        & CheckChanges(Equals(dto.PrecedingYear, PrecedingYear), "PrecedingYear")
+        & CheckChanges(StringEquals(dto.Qualification, Qualification), "Qualification")
+        & CheckChanges(Equals(dto.School, School), "School")
+        & CheckChanges(StringEquals(dto.SecondName, SecondName), "SecondName")
+        & CheckChanges(Equals(dto.Seniority, Seniority), "Seniority")
+        & CheckChanges(Equals(dto.Sex, Sex), "Sex")
+        & CheckChanges(StringEquals(dto.Surname, Surname), "Surname")
+        & CheckChanges(Equals(dto.ThirdVerifyAcc, ThirdVerifyAcc), "ThirdVerifyAcc")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

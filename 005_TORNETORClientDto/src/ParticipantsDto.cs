@@ -1,0 +1,298 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LINQtoCSV;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Участники. Identity: ParticipantCode.
+  /// </summary>
+  [Serializable]
+  [Description("Участники")]
+  [BulkTable(tableName: "rbd_Participants", schemaName: "Participants", RootTagName = "ArrayOfParticipantsDto")]
+  public class ParticipantsDto : DtoCreateDateBase, IEquatable<ParticipantsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
+
+    [CsvColumn(Name = "Region", FieldIndex = 26)]
+    [XmlElement]
+    public override int Region { get { return base.Region; } set { base.Region = value; } }
+
+    [CsvColumn(Name = "CreateDate", FieldIndex = 38)]
+    public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
+
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 39)]
+    public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
+
+    [CsvColumn(Name = "BirthDay", FieldIndex = 3)]
+    public DateTime BirthDay { get; set; }
+
+    [CsvColumn(Name = "BlockedDateProperty", FieldIndex = 4)]
+    public DateTime? BlockedDateProperty { get; set; }
+
+    [CsvColumn(Name = "BlockedReasonProperty", FieldIndex = 5)]
+    public string BlockedReasonProperty { get; set; }
+
+    [CsvColumn(Name = "Citizenship", FieldIndex = 6)]
+    public int Citizenship { get; set; }
+
+    [CsvColumn(Name = "CitizenshipCode", FieldIndex = 7)]
+    public int CitizenshipCode { get; set; }
+
+    [XmlIgnore]
+    public CitizenshipDto CitizenshipDto { get; set; }
+
+    [XmlIgnore]
+    public string CitizenshipName { get; set; }
+
+    [CsvColumn(Name = "DeleteType", FieldIndex = 9)]
+    public DeleteType DeleteType { get; set; }
+
+    [CsvColumn(Name = "DocumentNumber", FieldIndex = 10)]
+    public string DocumentNumber { get; set; }
+
+    [CsvColumn(Name = "DocumentSeries", FieldIndex = 11)]
+    public string DocumentSeries { get; set; }
+
+    [CsvColumn(Name = "DocumentTypeCode", FieldIndex = 12)]
+    public int DocumentTypeCode { get; set; }
+
+    [XmlIgnore]
+    public string DocumentTypeName { get; set; }
+
+    [XmlIgnore]
+    public int DuplicatesCount { get; set; }
+
+    [XmlIgnore]
+    public HashSet<Guid> DuplicatesIds
+    {
+      get { return _duplicatesIds ?? (_duplicatesIds = new HashSet<Guid>()); }
+      set { _duplicatesIds = value; }
+    }
+    private HashSet<Guid> _duplicatesIds;
+
+    [CsvColumn(Name = "FIO", FieldIndex = 13)]
+    public string FIO { get; set; }
+
+    [CsvColumn(Name = "FinishRegion", FieldIndex = 14)]
+    public int? FinishRegion { get; set; }
+
+    [XmlIgnore]
+    public RegionsDto FinishRegionDto { get; set; }
+
+    [CsvColumn(Name = "Gia", FieldIndex = 15)]
+    public Gia Gia { get; set; }
+
+    [CsvColumn(Name = "GiaAccept", FieldIndex = 16)]
+    public Gia GiaAccept { get; set; }
+
+    [CsvColumn(Name = "GiaAcceptInt", FieldIndex = 17)]
+    public int GiaAcceptInt { get; set; }
+
+    [XmlIgnore]
+    public string GiaAcceptName { get; set; }
+
+    [CsvColumn(Name = "GiaInt", FieldIndex = 18)]
+    public int GiaInt { get; set; }
+
+    [XmlIgnore]
+    public string GiaName { get; set; }
+
+    [XmlIgnore]
+    public bool HasDuplicatesInDb { get; set; }
+
+    [XmlIgnore]
+    public bool IsBlockedDbProperty { get; set; }
+
+    [XmlIgnore]
+    public bool IsBlockedImportProperty { get; set; }
+
+    [XmlIgnore]
+    public bool IsDuplicate { get; set; }
+
+    [CsvColumn(Name = "LimitPotencial", FieldIndex = 19)]
+    public LimitPotencial LimitPotencial { get; set; }
+
+    [XmlIgnore]
+    public string LimitPotencialName { get; set; }
+
+    [CsvColumn(Name = "Name", FieldIndex = 20)]
+    public string Name { get; set; }
+
+    [CsvColumn(Name = "PClass", FieldIndex = 21)]
+    public string PClass { get; set; }
+
+    [CsvColumn(Name = "ParticipantCategory", FieldIndex = 22)]
+    public int ParticipantCategory { get; set; }
+
+    [CsvColumn(Name = "ParticipantCategoryCode", FieldIndex = 23)]
+    public int ParticipantCategoryCode { get; set; }
+
+    [XmlIgnore]
+    public ParticipantCategoriesDto ParticipantCategoryDto { get; set; }
+
+    [XmlIgnore]
+    public string ParticipantCategoryName { get; set; }
+
+    [CsvColumn(Name = "ParticipantCode", FieldIndex = 24)]
+    public string ParticipantCode { get; set; }
+
+    [CsvColumn(Name = "ParticipantDouble", FieldIndex = 25)]
+    public Guid? ParticipantDouble { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsDto ParticipantDoubleDto { get; set; }
+
+    [CsvColumn(Name = "Reserve1", FieldIndex = 27)]
+    public string Reserve1 { get; set; }
+
+    [CsvColumn(Name = "Reserve2", FieldIndex = 28)]
+    public string Reserve2 { get; set; }
+
+    [CsvColumn(Name = "SchoolOutcoming", FieldIndex = 29)]
+    public Guid? SchoolOutcoming { get; set; }
+
+    [XmlIgnore]
+    public SchoolsDto SchoolOutcomingDto { get; set; }
+
+    [XmlIgnore]
+    public string SchoolOutcomingDtoName { get; set; }
+
+    [XmlIgnore]
+    public string SchoolOutcomingName { get; set; }
+
+    [CsvColumn(Name = "SchoolRegistration", FieldIndex = 30)]
+    public Guid SchoolRegistration { get; set; }
+
+    [XmlIgnore]
+    public SchoolsDto SchoolRegistrationDto { get; set; }
+
+    [XmlIgnore]
+    public string SchoolRegistrationName { get; set; }
+
+    [CsvColumn(Name = "SchoolRegistrationUID", FieldIndex = 31)]
+    public string SchoolRegistrationUID { get; set; }
+
+    [CsvColumn(Name = "SecondName", FieldIndex = 32)]
+    public string SecondName { get; set; }
+
+    [CsvColumn(Name = "Sex", FieldIndex = 33)]
+    public Gender Sex { get; set; }
+
+    [XmlIgnore]
+    public string SexName { get; set; }
+
+    [CsvColumn(Name = "SnilsFromCsv", FieldIndex = 34)]
+    public string SnilsFromCsv { get; set; }
+
+    [CsvColumn(Name = "Study", FieldIndex = 35)]
+    public int Study { get; set; }
+
+    [XmlIgnore]
+    public StudyDto StudyDto { get; set; }
+
+    [XmlIgnore]
+    public string StudyName { get; set; }
+
+    [CsvColumn(Name = "Surname", FieldIndex = 36)]
+    public string Surname { get; set; }
+
+    public string UID { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(ParticipantsDto))
+        return false;
+      return Equals((ParticipantsDto)obj);
+    }
+
+    public Boolean Equals(ParticipantsDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return String.Equals(other.ParticipantCode, ParticipantCode);
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + (ParticipantCode == null ? 0 : ParticipantCode.GetHashCode());
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as ParticipantsDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.BirthDay, BirthDay), "BirthDay")
+        & CheckChanges(Equals(dto.BlockedDateProperty, BlockedDateProperty), "BlockedDateProperty")
+        & CheckChanges(StringEquals(dto.BlockedReasonProperty, BlockedReasonProperty), "BlockedReasonProperty")
+        & CheckChanges(Equals(dto.Citizenship, Citizenship), "Citizenship")
+        & CheckChanges(Equals(dto.CitizenshipCode, CitizenshipCode), "CitizenshipCode")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
+        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
+        & CheckChanges(StringEquals(dto.DocumentSeries, DocumentSeries), "DocumentSeries")
+        & CheckChanges(Equals(dto.DocumentTypeCode, DocumentTypeCode), "DocumentTypeCode")
+        & CheckChanges(StringEquals(dto.FIO, FIO), "FIO")
+        & CheckChanges(Equals(dto.FinishRegion, FinishRegion), "FinishRegion")
+        & CheckChanges(Equals(dto.Gia, Gia), "Gia")
+        & CheckChanges(Equals(dto.GiaAccept, GiaAccept), "GiaAccept")
+        & CheckChanges(Equals(dto.GiaAcceptInt, GiaAcceptInt), "GiaAcceptInt")
+        & CheckChanges(Equals(dto.GiaInt, GiaInt), "GiaInt")
+        & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "LimitPotencial")
+        & CheckChanges(StringEquals(dto.Name, Name), "Name")
+        & CheckChanges(StringEquals(dto.PClass, PClass), "PClass")
+        & CheckChanges(Equals(dto.ParticipantCategory, ParticipantCategory), "ParticipantCategory")
+        & CheckChanges(Equals(dto.ParticipantCategoryCode, ParticipantCategoryCode), "ParticipantCategoryCode")
+        & CheckChanges(StringEquals(dto.ParticipantCode, ParticipantCode), "ParticipantCode")
+        & CheckChanges(Equals(dto.ParticipantDouble, ParticipantDouble), "ParticipantDouble")
+        & CheckChanges(StringEquals(dto.Reserve1, Reserve1), "Reserve1")
+        & CheckChanges(StringEquals(dto.Reserve2, Reserve2), "Reserve2")
+        & CheckChanges(Equals(dto.SchoolOutcoming, SchoolOutcoming), "SchoolOutcoming")
+        & CheckChanges(Equals(dto.SchoolRegistration, SchoolRegistration), "SchoolRegistration")
+        & CheckChanges(StringEquals(dto.SecondName, SecondName), "SecondName")
+        & CheckChanges(Equals(dto.Sex, Sex), "Sex")
+        & CheckChanges(StringEquals(dto.SnilsFromCsv, SnilsFromCsv), "SnilsFromCsv")
+        & CheckChanges(Equals(dto.Study, Study), "Study")
+        & CheckChanges(StringEquals(dto.Surname, Surname), "Surname")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Рассадка участников. Identity: Participant, Exam.
+  /// </summary>
+  [Serializable]
+  [Description("Рассадка участников")]
+  [BulkTable(tableName: "rbd_ParticipantsExamPStation", schemaName: "ParticipantsExamPStation", RootTagName = "ArrayOfParticipantsExamPlacesOnStationDto")]
+  public class ParticipantsExamPlacesOnStationDto : DtoCreateDateBase, IEquatable<ParticipantsExamPlacesOnStationDto>, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    public string AuditoriumCode { get; set; }
+
+    [XmlIgnore]
+    public string AuditoriumName { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumSurrogateKey AuditoriumSurrogateKey
+    {
+      get { return new AuditoriumSurrogateKey(Station, AuditoriumCode); }
+    }
+
+    public string AuditoriumUID { get; set; }
+
+    public int Col { get; set; }
+
+    public int Exam { get; set; }
+
+    [XmlIgnore]
+    public string ExamName { get; set; }
+
+    public bool IsManual { get; set; }
+
+    public Guid Participant { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsExamsOnStationDto ParticipantExamOnStationDto { get; set; }
+
+    [XmlIgnore]
+    public bool ParticipantExamOnStationDtoPresented { get; set; }
+
+    public Guid ParticipantExamOnStationId { get; set; }
+
+    [XmlIgnore]
+    public string ParticipantName { get; set; }
+
+    public string ParticipantUID { get; set; }
+
+    [XmlIgnore]
+    public PlacesDto PlaceDto { get; set; }
+
+    [XmlIgnore]
+    public bool PlaceDtoPresented { get; set; }
+
+    public Guid PlaceId { get; set; }
+
+    public string PlaceUID { get; set; }
+
+    public int RegistrationCode { get; set; }
+
+    public int Row { get; set; }
+
+    public Guid Station { get; set; }
+
+    [XmlIgnore]
+    public bool StationExamAuditoryDtoPresented { get; set; }
+
+    public Guid StationExamAuditoryId { get; set; }
+
+    [XmlIgnore]
+    public StationsExamsDto StationExamDto { get; set; }
+
+    [XmlIgnore]
+    public string StationName { get; set; }
+
+    public string StationUID { get; set; }
+
+    public string UID { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(ParticipantsExamPlacesOnStationDto))
+        return false;
+      return Equals((ParticipantsExamPlacesOnStationDto)obj);
+    }
+
+    public Boolean Equals(ParticipantsExamPlacesOnStationDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.Participant.Equals(Participant)
+        && other.Exam == Exam;
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + Participant.GetHashCode();
+        hash = hash * 37 + Exam.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as ParticipantsExamPlacesOnStationDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.Col, Col), "Col")
+        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.IsManual, IsManual), "IsManual")
+        & CheckChanges(Equals(dto.Participant, Participant), "Participant")
+        & CheckChanges(Equals(dto.ParticipantExamOnStationId, ParticipantExamOnStationId), "ParticipantExamOnStationId")
+        & CheckChanges(Equals(dto.PlaceId, PlaceId), "PlaceId")
+        & CheckChanges(Equals(dto.RegistrationCode, RegistrationCode), "RegistrationCode")
+        & CheckChanges(Equals(dto.Row, Row), "Row")
+        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.StationExamAuditoryId, StationExamAuditoryId), "StationExamAuditoryId")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override ImportGroup ImportGroup
+    {
+      get { return ImportGroup.Technologies; }
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

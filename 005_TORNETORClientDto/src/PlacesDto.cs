@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LINQtoCSV;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Места в аудиториях. Identity: Station, AuditoriumCode, Row, Col.
+  /// </summary>
+  [Serializable]
+  [Description("Места в аудиториях")]
+  [BulkTable(tableName: "rbd_Places", schemaName: "Places", RootTagName = "ArrayOfPlacesDto")]
+  public class PlacesDto : RegionDtoBase, IEquatable<PlacesDto>, IDtoWithAuditorium, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 2)]
+    public string AuditoriumCode { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumsDto AuditoriumDto { get; set; }
+
+    public Guid AuditoriumId { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumSurrogateKey AuditoriumSurrogateKey
+    {
+      get { return new AuditoriumSurrogateKey(Station, AuditoriumCode); }
+    }
+
+    public string AuditoriumUID { get; set; }
+
+    [CsvColumn(Name = "Col", FieldIndex = 4)]
+    public int Col { get; set; }
+
+    [XmlIgnore]
+    public bool IsAuditoriumBroken { get; set; }
+
+    [CsvColumn(Name = "IsBad", FieldIndex = 5)]
+    public bool IsBad { get; set; }
+
+    public int PlaceType { get; set; }
+
+    [CsvColumn(Name = "PlaceTypeSerialize", FieldIndex = 6)]
+    public int PlaceTypeSerialize { get; set; }
+
+    [CsvColumn(Name = "Row", FieldIndex = 3)]
+    public int Row { get; set; }
+
+    [CsvColumn(Name = "Station", FieldIndex = 1)]
+    public Guid Station { get; set; }
+
+    public string StationUID { get; set; }
+
+    public string UID { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(PlacesDto))
+        return false;
+      return Equals((PlacesDto)obj);
+    }
+
+    public Boolean Equals(PlacesDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.Station.Equals(Station)
+        && String.Equals(other.AuditoriumCode, AuditoriumCode)
+        && other.Row == Row
+        && other.Col == Col;
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + Station.GetHashCode();
+        hash = hash * 37 + (AuditoriumCode == null ? 0 : AuditoriumCode.GetHashCode());
+        hash = hash * 37 + Row.GetHashCode();
+        hash = hash * 37 + Col.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as PlacesDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
+        & CheckChanges(Equals(dto.Col, Col), "Col")
+        & CheckChanges(Equals(dto.IsBad, IsBad), "IsBad")
+        & CheckChanges(Equals(dto.PlaceType, PlaceType), "PlaceType")
+        & CheckChanges(Equals(dto.PlaceTypeSerialize, PlaceTypeSerialize), "PlaceTypeSerialize")
+        & CheckChanges(Equals(dto.Row, Row), "Row")
+        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LINQtoCSV;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Назначения аудиторий на экз.. Identity: Station, Exam, AuditoriumCode.
+  /// </summary>
+  [Serializable]
+  [Description("Назначения аудиторий на экз.")]
+  [BulkTable(tableName: "rbd_StationExamAuditory", schemaName: "StationExamAuditory", RootTagName = "ArrayOfStationExamAuditoryDto")]
+  public class StationExamAuditoryDto : DtoCreateDateBase, IEquatable<StationExamAuditoryDto>, IDtoWithStation, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    [CsvColumn(Name = "CreateDate", FieldIndex = 5)]
+    public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
+
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 6)]
+    public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
+
+    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 2)]
+    public string AuditoriumCode { get; set; }
+
+    public Guid AuditoriumId { get; set; }
+
+    [XmlIgnore]
+    public string AuditoriumName { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumSurrogateKey AuditoriumSurrogateKey
+    {
+      get { return new AuditoriumSurrogateKey(Station, AuditoriumCode); }
+    }
+
+    public string AuditoriumUID { get; set; }
+
+    [CsvColumn(Name = "Exam", FieldIndex = 3)]
+    public int Exam { get; set; }
+
+    [XmlIgnore]
+    public ExamsDto ExamDto { get; set; }
+
+    public ExamFormatCode ExamFormatCode { get; set; }
+
+    [XmlIgnore]
+    public string ExamFormatName { get; set; }
+
+    [XmlIgnore]
+    public string ExamName { get; set; }
+
+    [CsvColumn(Name = "IsPreparation", FieldIndex = 7)]
+    public bool IsPreparation { get; set; }
+
+    [CsvColumn(Name = "PlacesCount", FieldIndex = 4)]
+    public int PlacesCount { get; set; }
+
+    [CsvColumn(Name = "Station", FieldIndex = 1)]
+    public Guid Station { get; set; }
+
+    [XmlIgnore]
+    public StationsDto StationDto { get; set; }
+
+    [XmlIgnore]
+    public StationsExamsDto StationExamDto { get; set; }
+
+    public Guid StationExamId { get; set; }
+
+    [XmlIgnore]
+    public string StationName { get; set; }
+
+    public string StationUID { get; set; }
+
+    public string UID { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(StationExamAuditoryDto))
+        return false;
+      return Equals((StationExamAuditoryDto)obj);
+    }
+
+    public Boolean Equals(StationExamAuditoryDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.Station.Equals(Station)
+        && other.Exam == Exam
+        && String.Equals(other.AuditoriumCode, AuditoriumCode);
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + Station.GetHashCode();
+        hash = hash * 37 + Exam.GetHashCode();
+        hash = hash * 37 + (AuditoriumCode == null ? 0 : AuditoriumCode.GetHashCode());
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as StationExamAuditoryDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
+        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.ExamFormatCode, ExamFormatCode), "ExamFormatCode")
+        & CheckChanges(Equals(dto.IsPreparation, IsPreparation), "IsPreparation")
+        & CheckChanges(Equals(dto.PlacesCount, PlacesCount), "PlacesCount")
+        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.StationExamId, StationExamId), "StationExamId")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override ImportGroup ImportGroup
+    {
+      get { return ImportGroup.Technologies; }
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LINQtoCSV;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Назначения работников на экз.. Identity: StationWorker, Station, Exam.
+  /// </summary>
+  [Serializable]
+  [Description("Назначения работников на экз.")]
+  [BulkTable(tableName: "rbd_StationWorkerOnExam", schemaName: "StationWorkerOnExam", RootTagName = "ArrayOfStationWorkerOnExamDto")]
+  public class StationWorkerOnExamDto : DtoCreateDateBase, IEquatable<StationWorkerOnExamDto>, IDtoWithStation, IDtoWithAuditorium, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    [CsvColumn(Name = "CreateDate", FieldIndex = 6)]
+    public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
+
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 7)]
+    public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
+
+    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 3)]
+    public string AuditoriumCode { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumsDto AuditoriumDto { get; set; }
+
+    public Guid AuditoriumId { get; set; }
+
+    [XmlIgnore]
+    public string AuditoriumName { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumSurrogateKey AuditoriumSurrogateKey
+    {
+      get { return new AuditoriumSurrogateKey(Station, AuditoriumCode); }
+    }
+
+    public string AuditoriumUID { get; set; }
+
+    [CsvColumn(Name = "Exam", FieldIndex = 4)]
+    public int Exam { get; set; }
+
+    [XmlIgnore]
+    public string ExamName { get; set; }
+
+    [CsvColumn(Name = "OrganizationRoleCode", FieldIndex = 8)]
+    public int? OrganizationRoleCode { get; set; }
+
+    [XmlIgnore]
+    public OrganizationRolesDto OrganizationRoleDto { get; set; }
+
+    [XmlIgnore]
+    public string OrganizationRoleName { get; set; }
+
+    [CsvColumn(Name = "SWorkerRoleCode", FieldIndex = 9)]
+    public int? SWorkerRoleCode { get; set; }
+
+    [XmlIgnore]
+    public SWorkerRoleDto SWorkerRoleDto { get; set; }
+
+    [CsvColumn(Name = "Station", FieldIndex = 2)]
+    public Guid Station { get; set; }
+
+    [XmlIgnore]
+    public StationsDto StationDto { get; set; }
+
+    [XmlIgnore]
+    public StationExamAuditoryDto StationExamAuditoryDto { get; set; }
+
+    public Guid StationExamAuditoryId { get; set; }
+
+    [XmlIgnore]
+    public StationsExamsDto StationExamDto { get; set; }
+
+    public Guid StationExamId { get; set; }
+
+    [XmlIgnore]
+    public string StationName { get; set; }
+
+    public string StationUID { get; set; }
+
+    [CsvColumn(Name = "StationWorker", FieldIndex = 1)]
+    public Guid StationWorker { get; set; }
+
+    [XmlIgnore]
+    public string StationWorkerName { get; set; }
+
+    [XmlIgnore]
+    public StationWorkerOnStationDto StationWorkerOnStationDto { get; set; }
+
+    public Guid StationWorkerOnStationId { get; set; }
+
+    public string StationWorkerUID { get; set; }
+
+    public string WorkerGovernmentCode { get; set; }
+
+    [CsvColumn(Name = "WorkerPositionCode", FieldIndex = 5)]
+    public int WorkerPositionCode { get; set; }
+
+    public Guid WorkerPositionId { get; set; }
+
+    [XmlIgnore]
+    public string WorkerPositionName { get; set; }
+
+    public string WorkerSchoolCode { get; set; }
+
+    public string UID { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(StationWorkerOnExamDto))
+        return false;
+      return Equals((StationWorkerOnExamDto)obj);
+    }
+
+    public Boolean Equals(StationWorkerOnExamDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.StationWorker.Equals(StationWorker)
+        && other.Station.Equals(Station)
+        && other.Exam == Exam;
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + StationWorker.GetHashCode();
+        hash = hash * 37 + Station.GetHashCode();
+        hash = hash * 37 + Exam.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as StationWorkerOnExamDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
+        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.OrganizationRoleCode, OrganizationRoleCode), "OrganizationRoleCode")
+        & CheckChanges(Equals(dto.SWorkerRoleCode, SWorkerRoleCode), "SWorkerRoleCode")
+        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.StationExamAuditoryId, StationExamAuditoryId), "StationExamAuditoryId")
+        & CheckChanges(Equals(dto.StationExamId, StationExamId), "StationExamId")
+        & CheckChanges(Equals(dto.StationWorker, StationWorker), "StationWorker")
+        & CheckChanges(Equals(dto.StationWorkerOnStationId, StationWorkerOnStationId), "StationWorkerOnStationId")
+        & CheckChanges(StringEquals(dto.WorkerGovernmentCode, WorkerGovernmentCode), "WorkerGovernmentCode")
+        & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "WorkerPositionCode")
+        & CheckChanges(Equals(dto.WorkerPositionId, WorkerPositionId), "WorkerPositionId")
+        & CheckChanges(StringEquals(dto.WorkerSchoolCode, WorkerSchoolCode), "WorkerSchoolCode")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override ImportGroup ImportGroup
+    {
+      get { return ImportGroup.Technologies; }
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LINQtoCSV;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Работники ППЭ. Identity: StationWorkerCode.
+  /// </summary>
+  [Serializable]
+  [Description("Работники ППЭ")]
+  [BulkTable(tableName: "rbd_StationWorkers", schemaName: "StationWorkers", RootTagName = "ArrayOfStationWorkersDto")]
+  public class StationWorkersDto : DtoCreateDateBase, IEquatable<StationWorkersDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
+
+    [CsvColumn(Name = "CreateDate", FieldIndex = 15)]
+    public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
+
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 16)]
+    public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
+
+    [CsvColumn(Name = "BirthYear", FieldIndex = 14)]
+    public int BirthYear { get; set; }
+
+    public DeleteType DeleteType { get; set; }
+
+    [CsvColumn(Name = "DocumentNumber", FieldIndex = 11)]
+    public string DocumentNumber { get; set; }
+
+    [CsvColumn(Name = "DocumentSeries", FieldIndex = 10)]
+    public string DocumentSeries { get; set; }
+
+    [CsvColumn(Name = "DocumentType", FieldIndex = 12)]
+    public int? DocumentType { get; set; }
+
+    [XmlIgnore]
+    public string DocumentTypeName { get; set; }
+
+    public int? EducationType { get; set; }
+
+    public int? EducationTypeCode { get; set; }
+
+    [XmlIgnore]
+    public string EducationTypeName { get; set; }
+
+    public string FIO { get; set; }
+
+    [CsvColumn(Name = "Government", FieldIndex = 9)]
+    public Guid? Government { get; set; }
+
+    [XmlIgnore]
+    public string GovernmentName { get; set; }
+
+    public string GovernmentUID { get; set; }
+
+    [XmlIgnore]
+    public bool IsGveWorker { get; set; }
+
+    public string Mails { get; set; }
+
+    [CsvColumn(Name = "Name", FieldIndex = 4)]
+    public string Name { get; set; }
+
+    [CsvColumn(Name = "NotSchoolJob", FieldIndex = 8)]
+    public string NotSchoolJob { get; set; }
+
+    public string Phones { get; set; }
+
+    [CsvColumn(Name = "PrecedingYear", FieldIndex = 17)]
+    public int? PrecedingYear { get; set; }
+
+    [XmlIgnore]
+    public string PrecedingYearName { get; set; }
+
+    public int SWorkerCategory { get; set; }
+
+    [XmlIgnore]
+    public string SWorkerPositionName { get; set; }
+
+    [CsvColumn(Name = "School", FieldIndex = 6)]
+    public Guid? School { get; set; }
+
+    [XmlIgnore]
+    public SchoolsDto SchoolDto { get; set; }
+
+    [XmlIgnore]
+    public string SchoolName { get; set; }
+
+    [CsvColumn(Name = "SchoolPosition", FieldIndex = 7)]
+    public string SchoolPosition { get; set; }
+
+    public string SchoolUID { get; set; }
+
+    [CsvColumn(Name = "SecondName", FieldIndex = 5)]
+    public string SecondName { get; set; }
+
+    [CsvColumn(Name = "Seniority", FieldIndex = 18)]
+    public int? Seniority { get; set; }
+
+    public Gender? Sex { get; set; }
+
+    [CsvColumn(Name = "SexProperty", FieldIndex = 13)]
+    public int? SexProperty { get; set; }
+
+    [CsvColumn(Name = "StationWorkerCode", FieldIndex = 2)]
+    public int? StationWorkerCode { get; set; }
+
+    public string StationWorkerCodeString { get; set; }
+
+    [CsvColumn(Name = "Surname", FieldIndex = 3)]
+    public string Surname { get; set; }
+
+    public string UID { get; set; }
+
+    public string WorkerPosition { get; set; }
+
+    public int WorkerPositionCode { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(StationWorkersDto))
+        return false;
+      return Equals((StationWorkersDto)obj);
+    }
+
+    public Boolean Equals(StationWorkersDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return Equals(other.StationWorkerCode, StationWorkerCode);
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + (StationWorkerCode == null ? 0 : StationWorkerCode.GetHashCode());
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as StationWorkersDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.BirthYear, BirthYear), "BirthYear")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
+        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
+        & CheckChanges(StringEquals(dto.DocumentSeries, DocumentSeries), "DocumentSeries")
+        & CheckChanges(Equals(dto.DocumentType, DocumentType), "DocumentType")
+        & CheckChanges(Equals(dto.EducationType, EducationType), "EducationType")
+        & CheckChanges(Equals(dto.EducationTypeCode, EducationTypeCode), "EducationTypeCode")
+        & CheckChanges(StringEquals(dto.FIO, FIO), "FIO")
+        & CheckChanges(Equals(dto.Government, Government), "Government")
+        & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
+        & CheckChanges(StringEquals(dto.Name, Name), "Name")
+        & CheckChanges(StringEquals(dto.NotSchoolJob, NotSchoolJob), "NotSchoolJob")
+        & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")
+        & CheckChanges(Equals(dto.PrecedingYear, PrecedingYear), "PrecedingYear")
+        & CheckChanges(Equals(dto.SWorkerCategory, SWorkerCategory), "SWorkerCategory")
+        & CheckChanges(Equals(dto.School, School), "School")
+        & CheckChanges(StringEquals(dto.SchoolPosition, SchoolPosition), "SchoolPosition")
+        & CheckChanges(StringEquals(dto.SecondName, SecondName), "SecondName")
+        & CheckChanges(Equals(dto.Seniority, Seniority), "Seniority")
+        & CheckChanges(Equals(dto.Sex, Sex), "Sex")
+        & CheckChanges(Equals(dto.SexProperty, SexProperty), "SexProperty")
+        & CheckChanges(Equals(dto.StationWorkerCode, StationWorkerCode), "StationWorkerCode")
+        & CheckChanges(StringEquals(dto.StationWorkerCodeString, StationWorkerCodeString), "StationWorkerCodeString")
+        & CheckChanges(StringEquals(dto.Surname, Surname), "Surname")
+        & CheckChanges(StringEquals(dto.WorkerPosition, WorkerPosition), "WorkerPosition")
+        & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "WorkerPositionCode")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LINQtoCSV;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// ППЭ. Identity: Region, StationCode.
+  /// </summary>
+  [Serializable]
+  [Description("ППЭ")]
+  [BulkTable(tableName: "rbd_Stations", schemaName: "Stations", RootTagName = "ArrayOfStationsDto")]
+  public class StationsDto : DtoCreateDateBase, IEquatable<StationsDto>, IDtoWithAddressNullable, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
+
+    [CsvColumn(Name = "CreateDate", FieldIndex = 12)]
+    public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
+
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 13)]
+    public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
+
+    public Guid? Address { get; set; }
+
+    [XmlIgnore]
+    public AddressDto AddressDto { get; set; }
+
+    public string AddressUID { get; set; }
+
+    [CsvColumn(Name = "Area", FieldIndex = 11)]
+    public Guid Area { get; set; }
+
+    public string AreaCode { get; set; }
+
+    [XmlIgnore]
+    public AreasDto AreaDto { get; set; }
+
+    public string AreaUID { get; set; }
+
+    public int AuditoriumsCountFact { get; set; }
+
+    public int AuditoriumsCountNeeded { get; set; }
+
+    public DeleteType DeleteType { get; set; }
+
+    [XmlIgnore]
+    public ExamForm ExamForm
+    {
+      get { return (ExamForm)ExamFormInt.GetValueOrDefault(); }
+      set { ExamFormInt = (Int32)value; }
+    }
+
+    [CsvColumn(Name = "ExamFormInt", FieldIndex = 15)]
+    public int? ExamFormInt { get; set; }
+
+    public string ExamFormNamе { get; set; }
+
+    [CsvColumn(Name = "Government", FieldIndex = 10)]
+    public Guid Government { get; set; }
+
+    [XmlIgnore]
+    public string GovernmentName { get; set; }
+
+    public string GovernmentUID { get; set; }
+
+    public bool IsActive { get; set; }
+
+    public bool IsHomePPE { get; set; }
+
+    [CsvColumn(Name = "IsTOM", FieldIndex = 9)]
+    public bool IsTOM { get; set; }
+
+    [CsvColumn(Name = "Mails", FieldIndex = 8)]
+    public string Mails { get; set; }
+
+    [CsvColumn(Name = "PCenter", FieldIndex = 6)]
+    public Guid? PCenter { get; set; }
+
+    [XmlIgnore]
+    public PCentersDto PCenterDto { get; set; }
+
+    public string PCenterUID { get; set; }
+
+    [CsvColumn(Name = "Phones", FieldIndex = 7)]
+    public string Phones { get; set; }
+
+    public int PlacesCountFact { get; set; }
+
+    [CsvColumn(Name = "School", FieldIndex = 5)]
+    public Guid? School { get; set; }
+
+    [XmlIgnore]
+    public SchoolsDto SchoolDto { get; set; }
+
+    [XmlIgnore]
+    public string SchoolName { get; set; }
+
+    public string SchoolUID { get; set; }
+
+    [CsvColumn(Name = "StationAddress", FieldIndex = 4)]
+    public string StationAddress { get; set; }
+
+    [CsvColumn(Name = "StationCode", FieldIndex = 2)]
+    public int StationCode { get; set; }
+
+    public string StationCodeString { get; set; }
+
+    public int StationFlags { get; set; }
+
+    [CsvColumn(Name = "StationFlagsSerialize", FieldIndex = 16)]
+    public int? StationFlagsSerialize { get; set; }
+
+    [CsvColumn(Name = "StationName", FieldIndex = 3)]
+    public string StationName { get; set; }
+
+    public int? TimeZoneId { get; set; }
+
+    public string UID { get; set; }
+
+    public int VerbalPlacesCountFact { get; set; }
+
+    [CsvColumn(Name = "VideoControl", FieldIndex = 14)]
+    public bool? VideoControl { get; set; }
+
+    public int sVolume { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(StationsDto))
+        return false;
+      return Equals((StationsDto)obj);
+    }
+
+    public Boolean Equals(StationsDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.Region == Region
+        && other.StationCode == StationCode;
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + Region.GetHashCode();
+        hash = hash * 37 + StationCode.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as StationsDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Address, Address), "Address")
+        & CheckChanges(Equals(dto.Area, Area), "Area")
+        & CheckChanges(StringEquals(dto.AreaCode, AreaCode), "AreaCode")
+        & CheckChanges(Equals(dto.AuditoriumsCountFact, AuditoriumsCountFact), "AuditoriumsCountFact")
+        & CheckChanges(Equals(dto.AuditoriumsCountNeeded, AuditoriumsCountNeeded), "AuditoriumsCountNeeded")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
+        & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "ExamFormInt")
+        & CheckChanges(StringEquals(dto.ExamFormNamе, ExamFormNamе), "ExamFormNamе")
+        & CheckChanges(Equals(dto.Government, Government), "Government")
+        & CheckChanges(Equals(dto.IsActive, IsActive), "IsActive")
+        & CheckChanges(Equals(dto.IsHomePPE, IsHomePPE), "IsHomePPE")
+        & CheckChanges(Equals(dto.IsTOM, IsTOM), "IsTOM")
+        & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
+        & CheckChanges(Equals(dto.PCenter, PCenter), "PCenter")
+        & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")
+        & CheckChanges(Equals(dto.PlacesCountFact, PlacesCountFact), "PlacesCountFact")
+        & CheckChanges(Equals(dto.School, School), "School")
+        & CheckChanges(StringEquals(dto.StationAddress, StationAddress), "StationAddress")
+        & CheckChanges(Equals(dto.StationCode, StationCode), "StationCode")
+        & CheckChanges(StringEquals(dto.StationCodeString, StationCodeString), "StationCodeString")
+        & CheckChanges(Equals(dto.StationFlags, StationFlags), "StationFlags")
+        & CheckChanges(Equals(dto.StationFlagsSerialize, StationFlagsSerialize), "StationFlagsSerialize")
+        & CheckChanges(StringEquals(dto.StationName, StationName), "StationName")
+        & CheckChanges(Equals(dto.TimeZoneId, TimeZoneId), "TimeZoneId")
+        & CheckChanges(Equals(dto.VerbalPlacesCountFact, VerbalPlacesCountFact), "VerbalPlacesCountFact")
+        & CheckChanges(Equals(dto.VideoControl, VideoControl), "VideoControl")
+        & CheckChanges(Equals(dto.sVolume, sVolume), "sVolume")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

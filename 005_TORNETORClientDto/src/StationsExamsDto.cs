@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LINQtoCSV;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Назначения ППЭ на экз.. Identity: Station, Exam.
+  /// </summary>
+  [Serializable]
+  [Description("Назначения ППЭ на экз.")]
+  [BulkTable(tableName: "rbd_StationsExams", schemaName: "StationsExams", RootTagName = "ArrayOfStationsExamsDto")]
+  public class StationsExamsDto : DtoCreateDateBase, IEquatable<StationsExamsDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  {
+    [CsvColumn(Name = "CreateDate", FieldIndex = 4)]
+    public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
+
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 5)]
+    public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
+
+    [CsvColumn(Name = "Exam", FieldIndex = 2)]
+    public int Exam { get; set; }
+
+    [XmlIgnore]
+    public ExamsDto ExamDto { get; set; }
+
+    [XmlIgnore]
+    public string ExamName { get; set; }
+
+    public bool IsAutoAppoint { get; set; }
+
+    public bool LockOnStation { get; set; }
+
+    [CsvColumn(Name = "PlacesCount", FieldIndex = 3)]
+    public int? PlacesCount { get; set; }
+
+    [CsvColumn(Name = "Station", FieldIndex = 1)]
+    public Guid Station { get; set; }
+
+    [XmlIgnore]
+    public StationsDto StationDto { get; set; }
+
+    [XmlIgnore]
+    public string StationName { get; set; }
+
+    public string StationUID { get; set; }
+
+    public int? TechnologyCode { get; set; }
+
+    public string UID { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(StationsExamsDto))
+        return false;
+      return Equals((StationsExamsDto)obj);
+    }
+
+    public Boolean Equals(StationsExamsDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.Station.Equals(Station)
+        && other.Exam == Exam;
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + Station.GetHashCode();
+        hash = hash * 37 + Exam.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as StationsExamsDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.IsAutoAppoint, IsAutoAppoint), "IsAutoAppoint")
+        & CheckChanges(Equals(dto.LockOnStation, LockOnStation), "LockOnStation")
+        & CheckChanges(Equals(dto.PlacesCount, PlacesCount), "PlacesCount")
+        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.TechnologyCode, TechnologyCode), "TechnologyCode")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override ImportGroup ImportGroup
+    {
+      get { return ImportGroup.Technologies; }
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+
+    public void Collect(IDtoDataCollector collector)
+    {
+      collector.Collect(this);
+    }
+  }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Common;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace TORNETOR.Client.Dto
+{
+  /// <summary>
+  /// Свойства ППЭ-экзамен. Identity: Station, Exam, PropertyType.
+  /// </summary>
+  [Serializable]
+  [Description("Свойства ППЭ-экзамен")]
+  [BulkTable(tableName: "rbd_StationsExamsProperties", schemaName: "StationsExamsProperties", RootTagName = "ArrayOfStationsExamsPropertiesDto")]
+  public class StationsExamsPropertiesDto : DtoCreateDateBase, IEquatable<StationsExamsPropertiesDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter
+  {
+    public int Exam { get; set; }
+
+    public DateTime? PropertyDate { get; set; }
+
+    public int PropertyType { get; set; }
+
+    public string PropertyValue { get; set; }
+
+    public Guid Station { get; set; }
+
+    [XmlIgnore]
+    public StationsDto StationDto { get; set; }
+
+    public string StationsExams { get; set; }
+
+    public string UID { get; set; }
+
+    public override Boolean Equals(Object obj)
+    {
+      if (ReferenceEquals(null, obj))
+        return false;
+      if (ReferenceEquals(this, obj))
+        return true;
+      if (obj.GetType() != typeof(StationsExamsPropertiesDto))
+        return false;
+      return Equals((StationsExamsPropertiesDto)obj);
+    }
+
+    public Boolean Equals(StationsExamsPropertiesDto other)
+    {
+      if (ReferenceEquals(null, other))
+        return false;
+      if (ReferenceEquals(this, other))
+        return true;
+      return other.Station.Equals(Station)
+        && other.Exam == Exam
+        && other.PropertyType == PropertyType;
+    }
+
+    public override Int32 GetHashCode()
+    {
+      unchecked
+      {
+        var hash = 17;
+        hash = hash * 37 + Station.GetHashCode();
+        hash = hash * 37 + Exam.GetHashCode();
+        hash = hash * 37 + PropertyType.GetHashCode();
+        return hash;
+      }
+    }
+
+    public override Int32 CompareTo(Object obj)
+    {
+      var flag = true;
+      var dto = obj as StationsExamsPropertiesDto;
+      if (dto == null)
+        return -1;
+
+      ClearChanges();
+
+      // & rather than && runs every CheckChanges, so all changed fields are recorded.
+      if (!(flag
+        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.PropertyDate, PropertyDate), "PropertyDate")
+        & CheckChanges(Equals(dto.PropertyType, PropertyType), "PropertyType")
+        & CheckChanges(StringEquals(dto.PropertyValue, PropertyValue), "PropertyValue")
+        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(StringEquals(dto.StationsExams, StationsExams), "StationsExams")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        ))
+        return 1;
+
+      return 0;
+    }
+
+    public override ImportGroup ImportGroup
+    {
+      get { return ImportGroup.Technologies; }
+    }
+
+    public override T Visit<T>(IDtoProcessVisitor<T> visitor)
+    {
+      return visitor.Visit(this);
+    }
+  }
+}
