@@ -191,7 +191,7 @@ namespace Castle.ActiveRecord
 
     /// <summary>Finders and writers typed on the entity class T.</summary>
     [Serializable]
-    public abstract class ActiveRecordBase<T> : ActiveRecordBase where T : class
+    public abstract class ActiveRecordBase<T> : ActiveRecordBase
     {
         protected ActiveRecordBase()
         {
@@ -314,7 +314,7 @@ namespace Castle.ActiveRecord
         public static T TryFind(object id)
         {
             if (id == null)
-                return null;
+                return default(T);
             return Run(session => (T)session.Get(typeof(T), id));
         }
 
@@ -356,6 +356,11 @@ namespace Castle.ActiveRecord
         public static T FindFirst(params ICriterion[] criteria)
         {
             return FindFirst((Order[])null, criteria);
+        }
+
+        public static T FindFirst(Order order, params ICriterion[] criteria)
+        {
+            return FindFirst(new[] { order }, criteria);
         }
 
         public static T FindFirst(Order[] orders, params ICriterion[] criteria)
@@ -488,7 +493,7 @@ namespace Castle.ActiveRecord
 
     /// <summary>ActiveRecordBase&lt;T&gt; for entities that validate themselves before saving.</summary>
     [Serializable]
-    public abstract class ActiveRecordValidationBase<T> : ActiveRecordBase<T> where T : class
+    public abstract class ActiveRecordValidationBase<T> : ActiveRecordBase<T>
     {
         protected ActiveRecordValidationBase()
         {

@@ -52,12 +52,12 @@ namespace Castle.ActiveRecord.Queries
             parameters.Add(q => q.SetParameter(parameterName, value, type));
         }
 
-        public void SetParameterList(string parameterName, ICollection list)
+        public void SetParameterList(string parameterName, IEnumerable list)
         {
             parameters.Add(q => q.SetParameterList(parameterName, list));
         }
 
-        public void SetParameterList(string parameterName, ICollection list, IType type)
+        public void SetParameterList(string parameterName, IEnumerable list, IType type)
         {
             parameters.Add(q => q.SetParameterList(parameterName, list, type));
         }
@@ -186,7 +186,7 @@ namespace Castle.ActiveRecord.Queries
     }
 
     /// <summary>Criteria on the entity ARType with projections; each row (one projected value) as TResult.</summary>
-    public class ProjectionQuery<ARType, TResult> where ARType : class
+    public class ProjectionQuery<ARType, TResult>
     {
         private readonly DetachedCriteria detachedCriteria;
         private readonly ProjectionList projections;
