@@ -106,7 +106,11 @@ namespace Castle.ActiveRecord.Queries
             if (maxResults >= 0)
                 query.SetMaxResults(maxResults);
             if (resultTransformer != null)
-                query.SetResultTransformer(resultTransformer);
+            {
+                // AliasToBean of the result type itself tolerates the database's alias case and number widths.
+                bool toResultBean = resultTransformer is AliasToBeanResultTransformer && resultTransformer.Equals(Transformers.AliasToBean(resultType));
+                query.SetResultTransformer(toResultBean ? new BeanTransformer(resultType) : resultTransformer);
+            }
             return query;
         }
 
@@ -118,22 +122,24 @@ namespace Castle.ActiveRecord.Queries
         /// <summary>A database value as T (numbers of another width, Guids stored as text or bytes).</summary>
         protected internal static T ConvertTo<T>(object value)
         {
+            object converted = ConvertTo(value, typeof(T));
+            return converted == null ? default(T) : (T)converted;
+        }
+
+        internal static object ConvertTo(object value, Type type)
+        {
             if (value == null || value is DBNull)
-                return default(T);
-            if (value is T)
-                return (T)value;
-            Type target = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+                return null;
+            if (type.IsInstanceOfType(value))
+                return value;
+            Type target = Nullable.GetUnderlyingType(type) ?? type;
             if (target == typeof(Guid))
-            {
-                if (value is byte[])
-                    return (T)(object)new Guid((byte[])value);
-                return (T)(object)new Guid(value.ToString());
-            }
+                return value is byte[] ? new Guid((byte[])value) : new Guid(value.ToString());
             if (target.IsEnum)
-                return (T)Enum.ToObject(target, value);
+                return Enum.ToObject(target, value);
             if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(target))
-                return (T)Convert.ChangeType(value, target);
-            return (T)value;
+                return Convert.ChangeType(value, target);
+            return value;
         }
     }
 
