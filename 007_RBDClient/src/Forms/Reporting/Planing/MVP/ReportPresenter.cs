@@ -1,0 +1,64 @@
+using System;
+using System.Windows.Forms;
+using RBD.Client.MVP;
+using RBD.Client.Services.Reporting;
+
+namespace RBD.Client.Forms.Reporting.Planing.MVP
+{
+    /// <summary>
+    /// Презентер окна отчета: по кнопке просмотра (OnShowReport) и экспорта (OnExportReport)
+    /// проверяет выбранные параметры (CheckBeforeRunReport), готовит данные отчета (Prepare)
+    /// и показывает или экспортирует шаблон ReportName.
+    /// </summary>
+    public abstract class ReportPresenter<T1, T2> : Presenter<T1, T2>
+        where T1 : class, IReportView
+        where T2 : Form
+    {
+        protected ReportPresenter(Type form)
+            : base(form)
+        {
+            View.OnShowReport += (s, e) => ShowReport();
+            View.OnExportReport += (s, e) => ExportReport();
+        }
+
+        /// <summary>
+        /// Имя шаблона отчета
+        /// </summary>
+        protected abstract string ReportName { get; }
+
+        /// <summary>
+        /// Передает службе отчетов данные и параметры отчета; null — показывать нечего.
+        /// </summary>
+        protected abstract ReportingService Prepare();
+
+        /// <summary>
+        /// Проверки выбранных параметров до построения отчета
+        /// </summary>
+        protected virtual bool CheckBeforeRunReport()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Просмотр отчета
+        /// </summary>
+        protected virtual void ShowReport()
+        {
+            if (!CheckBeforeRunReport()) return;
+            var report = Prepare();
+            if (report == null) return;
+            report.ShowReport(ReportName, CurrentView);
+        }
+
+        /// <summary>
+        /// Экспорт отчета в файл (xls, pdf, rtf)
+        /// </summary>
+        protected virtual void ExportReport()
+        {
+            if (!CheckBeforeRunReport()) return;
+            var report = Prepare();
+            if (report == null) return;
+            report.LoadReport(ReportName).ExportReport(ReportName);
+        }
+    }
+}
