@@ -488,16 +488,7 @@ namespace RBD.Client.Forms
             CreateContentControl<UserControl>(presenter.CurrentView);
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            // The components container exists only when the designer created components that need
-            // disposal.
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
+        // Dispose(bool) is the designer's (ContentForm.Designer.cs).
 
         #endregion
     }

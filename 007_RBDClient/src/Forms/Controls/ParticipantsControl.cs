@@ -46,6 +46,8 @@ namespace RBD.Client.Forms.Controls
 
         #endregion
 
+        private readonly ParticipantExamsInfoControlPresenter _examControlPresenter;
+
         public ParticipantsControl()
         {
             
