@@ -74,11 +74,6 @@ namespace Castle.ActiveRecord
             Write(instance, true, (s, o) => s.SaveOrUpdate(o));
         }
 
-        protected internal static object SaveCopy(object instance)
-        {
-            return Write(instance, false, (s, o) => s.Merge(o));
-        }
-
         protected internal static object SaveCopyAndFlush(object instance)
         {
             return Write(instance, true, (s, o) => s.Merge(o));
@@ -149,11 +144,6 @@ namespace Castle.ActiveRecord
         public virtual void SaveAndFlush()
         {
             SaveAndFlush(this);
-        }
-
-        public virtual object SaveCopy()
-        {
-            return SaveCopy(this);
         }
 
         public virtual object SaveCopyAndFlush()
@@ -227,11 +217,6 @@ namespace Castle.ActiveRecord
         protected internal static void SaveAndFlush(T instance)
         {
             ActiveRecordBase.SaveAndFlush(instance);
-        }
-
-        protected internal static T SaveCopy(T instance)
-        {
-            return (T)ActiveRecordBase.SaveCopy(instance);
         }
 
         protected internal static T SaveCopyAndFlush(T instance)

@@ -20,8 +20,6 @@ namespace Castle.ActiveRecord
         /// <summary>Raised by Initialize once the holder exists, before any configuration is registered.</summary>
         public static event SessionFactoryHolderDelegate SessionFactoryHolderCreated;
 
-        public static bool IsInitialized { get; private set; }
-
         /// <summary>
         /// Maps the given ActiveRecord types (those with [ActiveRecord]) and registers the
         /// configurations. The database is not reached here: session factories are built when a
@@ -76,7 +74,6 @@ namespace Castle.ActiveRecord
                     holder.Register(pair.Key, pair.Value);
 
                 ActiveRecordMediator.Holder = holder;
-                IsInitialized = true;
             }
         }
 

@@ -9,34 +9,24 @@ namespace Castle.ActiveRecord
     public enum PrimaryKeyType
     {
         Identity,
-        Sequence,
-        HiLo,
-        SeqHiLo,
         UuidHex,
-        UuidString,
         Guid,
         GuidComb,
         GuidNGen,
         Native,
-        Assigned,
-        Foreign,
-        Counter,
-        Increment,
-        Custom
+        Assigned
     }
 
     public enum CacheEnum
     {
         Undefined,
         ReadOnly,
-        ReadWrite,
-        NonStrictReadWrite
+        ReadWrite
     }
 
     public enum CascadeEnum
     {
         None,
-        All,
         SaveUpdate,
         Delete
     }
@@ -45,7 +35,6 @@ namespace Castle.ActiveRecord
     {
         None,
         All,
-        SaveUpdate,
         Delete,
         AllDeleteOrphan
     }
@@ -62,8 +51,7 @@ namespace Castle.ActiveRecord
     public enum FetchEnum
     {
         Unspecified,
-        Join,
-        Select
+        Join
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
@@ -79,7 +67,6 @@ namespace Castle.ActiveRecord
         }
 
         public string Table { get; set; }
-        public string Schema { get; set; }
         public bool Lazy { get; set; }
         public CacheEnum Cache { get; set; }
         public bool DynamicInsert { get; set; }
@@ -138,12 +125,6 @@ namespace Castle.ActiveRecord
             Column = column;
         }
 
-        public PropertyAttribute(string column, string columnType)
-        {
-            Column = column;
-            ColumnType = columnType;
-        }
-
         public string Column { get; set; }
         public string ColumnType { get; set; }
         public bool NotNull { get; set; }
@@ -174,7 +155,6 @@ namespace Castle.ActiveRecord
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
     public class CompositeKeyAttribute : Attribute
     {
-        public string UnsavedValue { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
@@ -193,9 +173,7 @@ namespace Castle.ActiveRecord
         }
 
         public string Column { get; set; }
-        public Type Type { get; set; }
         public bool NotNull { get; set; }
-        public bool Unique { get; set; }
         public string UniqueKey { get; set; }
         public CascadeEnum Cascade { get; set; }
         public FetchEnum Fetch { get; set; }
@@ -250,46 +228,20 @@ namespace Castle.ActiveRecord
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
     public class HasAndBelongsToManyAttribute : Attribute
     {
-        public HasAndBelongsToManyAttribute()
-        {
-        }
-
-        public HasAndBelongsToManyAttribute(Type mapType)
-        {
-            MapType = mapType;
-        }
-
-        public Type MapType { get; set; }
         public string Table { get; set; }
         public string ColumnKey { get; set; }
         public string ColumnRef { get; set; }
         public bool Lazy { get; set; }
-        public bool Inverse { get; set; }
-        public ManyRelationCascadeEnum Cascade { get; set; }
-        public string Where { get; set; }
-        public string OrderBy { get; set; }
     }
 
     /// <summary>The property's class is stored in the owner's row (NHibernate component).</summary>
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
     public class NestedAttribute : Attribute
     {
-        public NestedAttribute()
-        {
-        }
-
-        public NestedAttribute(string columnPrefix)
-        {
-            ColumnPrefix = columnPrefix;
-        }
-
-        public string ColumnPrefix { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
     public class OneToOneAttribute : Attribute
     {
-        public CascadeEnum Cascade { get; set; }
-        public bool Constrained { get; set; }
     }
 }

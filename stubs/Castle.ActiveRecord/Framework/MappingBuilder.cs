@@ -50,8 +50,6 @@ namespace Castle.ActiveRecord.Framework.Internal
                 new XAttribute("table", ar.Table ?? type.Name),
                 new XAttribute("lazy", ar.Lazy ? "true" : "false"),
                 new XAttribute("polymorphism", "explicit"));
-            if (ar.Schema != null)
-                element.Add(new XAttribute("schema", ar.Schema));
             if (ar.DynamicInsert)
                 element.Add(new XAttribute("dynamic-insert", "true"));
             if (ar.DynamicUpdate)
@@ -160,7 +158,7 @@ namespace Castle.ActiveRecord.Framework.Internal
                 yield return MapHasAndBelongsToMany(property, habtm);
 
             if (Attr<NestedAttribute>(property) != null)
-                yield return MapNested(property, Attr<NestedAttribute>(property));
+                yield return MapNested(property);
 
             if (Attr<OneToOneAttribute>(property) != null)
                 yield return new XElement(ns + "one-to-one",
@@ -168,13 +166,13 @@ namespace Castle.ActiveRecord.Framework.Internal
                     new XAttribute("class", TypeName(property.PropertyType)));
         }
 
-        private static XElement MapProperty(PropertyInfo property, PropertyAttribute prop, string columnPrefix = null)
+        private static XElement MapProperty(PropertyInfo property, PropertyAttribute prop)
         {
             var element = new XElement(ns + "property", new XAttribute("name", property.Name));
             if (prop.Formula != null)
                 element.Add(new XAttribute("formula", prop.Formula));
             else
-                element.Add(new XAttribute("column", columnPrefix + (prop.Column ?? property.Name)));
+                element.Add(new XAttribute("column", prop.Column ?? property.Name));
             if (prop.ColumnType != null)
                 element.Add(new XAttribute("type", prop.ColumnType));
             if (prop.NotNull)
@@ -194,18 +192,16 @@ namespace Castle.ActiveRecord.Framework.Internal
         {
             var element = new XElement(ns + "many-to-one",
                 new XAttribute("name", property.Name),
-                new XAttribute("class", TypeName(belongsTo.Type ?? property.PropertyType)),
+                new XAttribute("class", TypeName(property.PropertyType)),
                 new XAttribute("column", belongsTo.Column ?? property.Name));
             if (belongsTo.NotNull)
                 element.Add(new XAttribute("not-null", "true"));
-            if (belongsTo.Unique)
-                element.Add(new XAttribute("unique", "true"));
             if (belongsTo.UniqueKey != null)
                 element.Add(new XAttribute("unique-key", belongsTo.UniqueKey));
             if (belongsTo.Cascade != CascadeEnum.None)
                 element.Add(new XAttribute("cascade", Cascade(belongsTo.Cascade)));
-            if (belongsTo.Fetch != FetchEnum.Unspecified)
-                element.Add(new XAttribute("fetch", belongsTo.Fetch == FetchEnum.Join ? "join" : "select"));
+            if (belongsTo.Fetch == FetchEnum.Join)
+                element.Add(new XAttribute("fetch", "join"));
             if (belongsTo.LazyValue.HasValue)
                 element.Add(new XAttribute("lazy", belongsTo.LazyValue.Value == FetchWhen.OnInvoke ? "proxy" : "false"));
             if (!belongsTo.Insert)
@@ -226,8 +222,8 @@ namespace Castle.ActiveRecord.Framework.Internal
 
         private static XElement MapHasAndBelongsToMany(PropertyInfo property, HasAndBelongsToManyAttribute habtm)
         {
-            Type elementType = habtm.MapType ?? ElementType(property.PropertyType);
-            XElement collection = Collection(property, elementType, habtm.Lazy, habtm.Inverse, habtm.Cascade, habtm.Where, habtm.OrderBy);
+            Type elementType = ElementType(property.PropertyType);
+            XElement collection = Collection(property, elementType, habtm.Lazy, false, ManyRelationCascadeEnum.None, null, null);
             collection.Add(new XAttribute("table", habtm.Table));
             collection.Add(new XElement(ns + "key", new XAttribute("column", habtm.ColumnKey)));
             collection.Add(new XElement(ns + "many-to-many",
@@ -262,7 +258,7 @@ namespace Castle.ActiveRecord.Framework.Internal
             return element;
         }
 
-        private XElement MapNested(PropertyInfo property, NestedAttribute nested)
+        private static XElement MapNested(PropertyInfo property)
         {
             var component = new XElement(ns + "component",
                 new XAttribute("name", property.Name),
@@ -271,13 +267,12 @@ namespace Castle.ActiveRecord.Framework.Internal
             {
                 var prop = Attr<PropertyAttribute>(part);
                 if (prop != null)
-                    component.Add(MapProperty(part, prop, nested.ColumnPrefix));
+                    component.Add(MapProperty(part, prop));
                 var belongsTo = Attr<BelongsToAttribute>(part);
                 if (belongsTo != null)
                     component.Add(MapBelongsTo(part, belongsTo));
-                var inner = Attr<NestedAttribute>(part);
-                if (inner != null)
-                    component.Add(MapNested(part, inner));
+                if (Attr<NestedAttribute>(part) != null)
+                    component.Add(MapNested(part));
             }
             return component;
         }
@@ -311,7 +306,6 @@ namespace Castle.ActiveRecord.Framework.Internal
         {
             switch (cascade)
             {
-                case CascadeEnum.All: return "all";
                 case CascadeEnum.SaveUpdate: return "save-update";
                 case CascadeEnum.Delete: return "delete";
                 default: return "none";
@@ -323,7 +317,6 @@ namespace Castle.ActiveRecord.Framework.Internal
             switch (cascade)
             {
                 case ManyRelationCascadeEnum.All: return "all";
-                case ManyRelationCascadeEnum.SaveUpdate: return "save-update";
                 case ManyRelationCascadeEnum.Delete: return "delete";
                 case ManyRelationCascadeEnum.AllDeleteOrphan: return "all-delete-orphan";
                 default: return "none";
@@ -332,7 +325,7 @@ namespace Castle.ActiveRecord.Framework.Internal
 
         private static string CacheUsage(CacheEnum cache)
         {
-            return cache == CacheEnum.ReadOnly ? "read-only" : cache == CacheEnum.NonStrictReadWrite ? "nonstrict-read-write" : "read-write";
+            return cache == CacheEnum.ReadOnly ? "read-only" : "read-write";
         }
 
         private static string TypeName(Type type)

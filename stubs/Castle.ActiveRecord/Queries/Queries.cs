@@ -68,11 +68,6 @@ namespace Castle.ActiveRecord.Queries
             this.maxResults = maxResults;
         }
 
-        public void SetQueryRange(int maxResults)
-        {
-            this.maxResults = maxResults;
-        }
-
         public void SetResultTransformer(IResultTransformer transformer)
         {
             resultTransformer = transformer;

@@ -26,8 +26,6 @@ namespace Castle.ActiveRecord
     /// <summary>A scope registered with the IThreadScopeInfo; sessions are keyed by their session factory.</summary>
     public interface ISessionScope : IDisposable
     {
-        FlushAction FlushAction { get; }
-
         bool IsKeyKnown(object key);
 
         ISession GetSession(object key);
@@ -54,31 +52,6 @@ namespace Castle.ActiveRecord
         {
             this.flushAction = flushAction;
             ThreadScopeAccessor.Instance.RegisterScope(this);
-        }
-
-        public FlushAction FlushAction
-        {
-            get { return flushAction; }
-        }
-
-        /// <summary>The scope registered now, if any.</summary>
-        public static ISessionScope Current
-        {
-            get
-            {
-                var info = ThreadScopeAccessor.Instance;
-                return info.CurrentStack.Count == 0 ? null : info.CurrentStack.Peek() as ISessionScope;
-            }
-        }
-
-        protected IEnumerable<ISession> Sessions
-        {
-            get { return key2Session.Values; }
-        }
-
-        protected bool HasFailed
-        {
-            get { return failed; }
         }
 
         public virtual bool IsKeyKnown(object key)
