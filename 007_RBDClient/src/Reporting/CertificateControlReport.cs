@@ -9,21 +9,12 @@ using Castle.ActiveRecord.Queries;
 using NHibernate.Transform;
 using NHibernate.Criterion;
 using NHibernate;
-using RBD.Client.Common.Service;
 using RBD.Client.Domain;
-using RBD.Client.Dto;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Client.Dto.Mapping;
 using RBD.Client.Forms.Controls;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
-using RBD.Common.Collections;
-using RBD.Common.Mapping;
-using RBD.Common.Service;
-using RBD.Common.Services.Base;
-using RBD.Common.Services.Validation;
 using RBD.Client.Common.Entity.Reporting;
-using PerpetuumSoft.Reporting.Export.Xls;
 
 namespace RBD.Client.Reporting
 {

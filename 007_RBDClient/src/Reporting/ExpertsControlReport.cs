@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
-using RBD.Common;
 
 namespace RBD.Client.Reporting
 {

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Castle.ActiveRecord.Queries;
-using RBD.Client.Common.Config;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Extensions;
-using RBD.Client.Common.Entity.Exams;
 using NHibernate.Transform;
 using TORNETOR.Client.Dto.Interfaces;
 

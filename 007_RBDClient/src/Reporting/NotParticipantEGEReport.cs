@@ -2,7 +2,6 @@ using System;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
 using RBD.Client.Components;
-using RBD.Common.Enums;
 using Castle.ActiveRecord.Queries;
 using NHibernate.Transform;
 using NHibernate;

@@ -9,10 +9,7 @@ using NHibernate.Transform;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
 using RBD.Common.Interfaces;
-using TORNETOR.Client.Dto.Extensions;
 using PerpetuumSoft.Reporting.Components;
-using PerpetuumSoft.Reporting.Data;
-using PerpetuumSoft.Reporting.DOM;
 
 namespace RBD.Client.Reporting
 {

@@ -10,16 +10,10 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Components;
 using RBD.Client.Domain;
-using RBD.Common.Classes;
 using RBD.Common.Enums;
-using RBD.Common.Extensions;
-using RBD.Common.Interfaces;
-using RBD.Security;
 
 
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Common.Classes.DistribOYAndPPE;
-using RBD.Common.Interfaces.DistribOYAndPPE;
 
 namespace RBD.Client.Reporting
 {

@@ -7,7 +7,6 @@ using NHibernate.Transform;
 using Castle.ActiveRecord.Queries;
 using RBD.Client.Common.Entity.Reporting;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Common;
 using RBD.Client.Domain.Base;
 
 namespace RBD.Client.Reporting

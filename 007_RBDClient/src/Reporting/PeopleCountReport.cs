@@ -5,17 +5,13 @@ using NHibernate;
 using NHibernate.Criterion;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting;
-using RBD.Client.Common.Queries;
 using RBD.Client.Components;
 using RBD.Client.Domain;
-using RBD.Common.Configuration;
 using RBD.Common.Enums;
 using Castle.ActiveRecord;
 using RBD.Client.Helpers;
 using RBD.Client.Reporting.ReportingQueries;
 using RBD.Common.Helpers;
-using RBD.Client.Attributes;
-using RBD.Client.Common.Executor;
 using RBD.Common.Interfaces;
 using SubjectItem = RBD.Client.Common.Entity.Reporting.SubjectItem;
 

@@ -2,22 +2,13 @@ using System;
 using System.Linq;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
-using PerpetuumSoft.Reporting.DOM;
-using RBD.Client.Java.RmaNet.Models;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Entity.Controls;
-using RBD.Client.Common.Entity.Java.RmaNet;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Components;
 using RBD.Client.Reporting.ReportingQueries;
-using RBD.DatabaseAccess;
-using RBD.DatabaseAccess.Common.Entity;
 using NHibernate.Transform;
-using RBD.Common.Entity;
 using RBD.Common.Enums;
-using RBD.Common.Extensions;
 using RBD.Common.Interfaces;
-using RBD.Common.Classes;
 
 namespace RBD.Client.Reporting
 {

@@ -6,7 +6,6 @@ using Castle.ActiveRecord.Queries;
 using TORNETOR.Client.Dto.Interfaces;
 using NHibernate.Transform;
 using RBD.Client.Common.Entity.Reporting;
-using RBD.Client.Common.Entities.Interfaces;
 using RBD.Client.Domain;
 
 namespace RBD.Client.Reporting

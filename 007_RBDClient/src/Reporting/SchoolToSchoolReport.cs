@@ -6,9 +6,7 @@ using NHibernate.Transform;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Common.Entity.Reporting.Opus;
 using RBD.Client.Domain;
-using RBD.Client.Reporting.DBEntity;
 using RBD.Client.Reporting.SharedData;
-using RBD.Common.Extensions;
 using TORNETOR.Client.Dto.Interfaces;
 
 namespace RBD.Client.Reporting

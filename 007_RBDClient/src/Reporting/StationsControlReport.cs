@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
-using RBD.Common;
 using RBD.Common.Extensions;
 using System;
 

@@ -10,7 +10,6 @@ using RBD.Client.Domain;
 using RBD.Common.Enums;
 using NHibernate;
 using RBD.Client.Interfaces;
-using RBD.Client.Localization;
 using RBD.Resources;
 
 namespace RBD.Client.Reporting

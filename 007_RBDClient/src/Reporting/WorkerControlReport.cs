@@ -3,13 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.BL;
 using RBD.Client.Common.Entity.Reporting;
-using RBD.Client.DataProvider;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Interfaces;
 using System.Windows;
-using TORNETOR.Client.Dto.Common;
 
 namespace RBD.Client.Reporting
 {

@@ -11,12 +11,9 @@ namespace RBD.Client.Services
 
     using RBD.Client.Components;
     using RBD.Client.Domain.Consolidation;
-    using RBD.Client.Domain.Dto;
     using RBD.Client.Interfaces;
-    using RBD.Client.Models;
     using RBD.Common.Enums;
     using RBD.Common.Interfaces;
-    using RBD.Dto;
     using System.Management;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using TORNETOR.Client.Dto.Extensions;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;

@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using System;
 using RBD.Client.Interfaces;
-using RBD.WinsdorContainer;
 
 namespace RBD.Client.Services
 {

@@ -11,7 +11,6 @@ using Foxit.PDF.Printing;
 using System.Linq;
 using RBD.Client.Properties;
 using Rectangle = iTextSharp.text.Rectangle;
-using Color = iTextSharp.text.Color;
 
 namespace RBD.Client.Services
 {
@@ -75,7 +74,7 @@ namespace RBD.Client.Services
 					    }
                         // A null bitmap becomes a 1x1 white image stretched over the page, so the
                         // PDF still has one page per list entry.
-                        iTextSharp.text.Image image = bitmap != null ? iTextSharp.text.Image.GetInstance(strm.ToArray()) : iTextSharp.text.Image.GetInstance(new Bitmap(1, 1), Color.WHITE);
+                        iTextSharp.text.Image image = bitmap != null ? iTextSharp.text.Image.GetInstance(strm.ToArray()) : iTextSharp.text.Image.GetInstance(1, 1, 3, 8, new byte[] { 255, 255, 255 });
                         Rectangle pageSize = image.Width > image.Height ? AlbumPageSize : PortraitPageSize;
                         doc.SetPageSize(pageSize);
                         image.SetAbsolutePosition(0, 0);

@@ -6,7 +6,6 @@ using NHibernate.Mapping;
 using PerpetuumSoft.Reporting.Export.Excel;
 using PerpetuumSoft.Reporting.Export.Pdf;
 using PerpetuumSoft.Reporting.Export.Rtf;
-using PerpetuumSoft.Reporting.Preview;
 using PerpetuumSoft.Reporting.Components;
 using PerpetuumSoft.Reporting.Export;
 using PerpetuumSoft.Reporting.DOM;

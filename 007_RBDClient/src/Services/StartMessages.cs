@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using TORNETOR.Client.Dto;
 using NHibernate;
-using RBD.Client.Converters.Base;
 using RBD.Client.Domain;
 
 namespace RBD.Client.Services

@@ -5,7 +5,6 @@ using Castle.ActiveRecord.Queries;
 using NHibernate.Transform;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
-using RBD.Client.Domain.Enums;
 using RBD.Client.Domain.Extensions;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Castle.ActiveRecord.Queries;
-using TORNETOR.Client.BLL;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Domain;
 using RBD.Resources.Wrapper;

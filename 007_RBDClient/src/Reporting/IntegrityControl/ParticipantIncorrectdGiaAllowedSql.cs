@@ -1,6 +1,5 @@
 using Castle.ActiveRecord.Queries;
 using RBD.Client.Domain;
-using RBD.Client.Domain.Repositories;
 
 namespace RBD.Client.Reporting.IntegrityControl
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Reporting.ReportingQueries
 {

@@ -2,7 +2,6 @@ using System;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain.QueryObject;
 using RBD.Common.Enums;
-using RBD.Common.Extensions;
 
 namespace RBD.Client.Reporting.ReportingQueries
 {

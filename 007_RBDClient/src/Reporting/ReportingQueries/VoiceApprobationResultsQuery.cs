@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using Castle.ActiveRecord.Queries;
-using RBD.Client.Common.Entity.Nsi;
 using RBD.Client.Common.Entity.Reporting;
-using RBD.Client.Common.Entity.Reporting.ReceivingAndOutputOfDataSets;
 using RBD.Client.Domain;
 using RBD.Client.Domain.QueryObject;
 using RBD.Client.Extensions;

@@ -2,13 +2,11 @@ namespace RBD.Client.Reporting.SharedData
 {
     using RBD.Client.Common.Entity.Reporting;
     using System;
-    using RBD.Client.Reporting.SharedData.Gradirovka;
     using System.Collections.Generic;
     using RBD.Client.Common.Entity.Reporting.SharedData;
     using Castle.ActiveRecord;
     using RBD.Client.Domain;
     using NHibernate.Transform;
-    using RBD.Common.Enums;
     using System.Linq;
     using RBD.Client.Interfaces;
     using TORNETOR.Client.Dto.Interfaces;

@@ -7,9 +7,7 @@ namespace RBD.Client.Reporting.SharedData
     using Castle.ActiveRecord.Queries;
     using RBD.Client.Common.Entity.Reporting;
     using RBD.Client.Domain;
-    using RBD.Client.Reporting.SharedData.Gradirovka;
     using NHibernate.Transform;
-    using RBD.Common.Enums;
     using RBD.Client.Interfaces;
     using TORNETOR.Client.Dto.Interfaces;
 

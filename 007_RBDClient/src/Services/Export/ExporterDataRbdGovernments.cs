@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Castle.ActiveRecord;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Common;
-using TORNETOR.Client.Dto.Extensions;
 using NHibernate.Criterion;
 using RBD.Client.BL;
 using RBD.Client.Domain;
 using RBD.Client.Extensions;
 using RBD.Client.Services.CodeRanges;
 using RBD.Common.Enums;
-using RBD.Common.Void;
 
 namespace RBD.Client.Services.Export
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Castle.ActiveRecord.Queries;
 using NHibernate.Criterion;
 using RBD.Client.Domain.Base;
-using RBD.Client.Dto;
 using RBD.Client.Extensions;
 using RBD.Client.Interfaces;
 using RBD.Client.Domain;

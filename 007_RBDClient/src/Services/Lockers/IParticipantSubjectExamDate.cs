@@ -1,7 +1,6 @@
 using System;
 using RBD.Client.Common;
 using RBD.Client.Domain;
-using RBD.Client.Domain.Pocos;
 
 namespace RBD.Client.Services.Lockers
 {

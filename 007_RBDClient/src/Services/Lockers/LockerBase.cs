@@ -1,10 +1,8 @@
 using RBD.Client.Components;
 using RBD.Client.Domain;
-using RBD.Client.Services.Import.Bulk.Common;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Client.General;
 
 namespace RBD.Client.Services.Lockers
 {

@@ -5,7 +5,6 @@ using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Domain.Base;
 using RBD.Client.Interfaces;
 using RBD.Common.Interfaces;
-using RBD.WinsdorContainer;
 
 namespace RBD.Client.Services.LogServices
 {

@@ -8,7 +8,6 @@ using RBD.Client.Domain;
 using System.IO;
 using System.Collections.Generic;
 using RBD.Client.Interfaces;
-using RBD.WinsdorContainer;
 
 namespace RBD.Client.Services.LogServices
 {

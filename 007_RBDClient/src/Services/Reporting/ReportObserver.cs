@@ -1,16 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PerpetuumSoft.Reporting.Art;
 using PerpetuumSoft.Reporting.Components;
-using PerpetuumSoft.Reporting.Data;
-using PerpetuumSoft.Reporting.DOM;
 using RBD.Client.Common.Entity.Reporting;
-using RBD.Client.DataAccess;
 using RBD.Client.Domain;
-using RBD.Client.Domain.EfIdentifier.Reporting;
 using RBD.Client.Domain.Reporting;
-using RBD.Client.Forms.Printing;
 using RBD.Client.Forms.Reporting.StationsReport.MVP;
 using RBD.Client.Services.SeatingServices;
 

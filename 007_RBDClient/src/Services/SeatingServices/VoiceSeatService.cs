@@ -10,8 +10,6 @@ using System.Linq;
 using RBD.Client.Domain.Private.Queryes.Entities;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Domain.Queryes;
-using RBD.Common.Enums;
-using RBD.Common.Enums.Planning;
 using RBD.Client.Services.SeatingServices.SeatExecutors;
 
 namespace RBD.Client.Services.SeatingServices

@@ -5,7 +5,6 @@ using System.Linq;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Dictionaries;
-using RBD.Resources.NonDB;
 using NHibernate.Criterion;
 using NHibernate.SqlCommand;
 using NHibernate.Transform;

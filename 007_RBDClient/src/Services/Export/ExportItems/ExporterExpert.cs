@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using RBD.Client.BL;
 using RBD.Client.Common.Entity;
-using RBD.Client.Components.Export;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Interfaces;
 using RBD.Client.Services.Export;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Services.Export.ExportItems
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using RBD.Client.BL;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Extention;
 using RBD.Client.Interfaces;
-using RBD.Client.Services.Export.PackItem;
 using RBD.Common.Enums;
-using RBD.Common.Util;
 
 namespace RBD.Client.Services.Export.ExportItems
 {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
-using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Components;
 using RBD.Client.Forms.Dialogs.Export;
@@ -13,7 +12,6 @@ using RBD.Client.Services.Import.Bulk.Common;
 using RBD.Client.Services.Import.Bulk.Visitors;
 using RBD.Client.Services.Import.Bulk.XmlCreation;
 using RBD.Client.Services.Import.Bulk.XmlCreation.XmlFormatters;
-using RBD.WinsdorContainer;
 using RBD.Common.Enums;
 namespace RBD.Client.Services.Import.Bulk
 {

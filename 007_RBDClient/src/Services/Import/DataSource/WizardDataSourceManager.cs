@@ -18,7 +18,6 @@ using RBD.Common.Enums;
 using TORNETOR.Client.Components;
 using TORNETOR.Client.Dto;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Common.MetaDto;
 
 namespace RBD.Client.Services.Import.DataSource
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Services.Import.ImportWizard.Base;
 using RBD.Client.Services.Import.Messaging;
-using RBD.Common;
 
 namespace RBD.Client.Services.Import.Exceptions
 {

@@ -1,5 +1,4 @@
 using RBD.Client.Domain;
-using RBD.Client.Reporting.Blanks.GovBlanks;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.Executors.Base;
 

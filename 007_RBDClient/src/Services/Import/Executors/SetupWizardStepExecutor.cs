@@ -1,4 +1,3 @@
-using RBD.Client.Services.Import.DataSource.Enum;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.Executors.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Presenter;

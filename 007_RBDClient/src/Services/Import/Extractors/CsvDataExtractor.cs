@@ -7,7 +7,6 @@ using RBD.Client.Services.Import.Extractors.Base;
 using RBD.Client.Services.Import.Processors;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Common.Extensions;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using TORNETOR.Client.Dto.Exceptions;
 using TORNETOR.Client.Dto;

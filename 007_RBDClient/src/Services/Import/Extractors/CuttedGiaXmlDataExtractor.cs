@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.Extractors.Base;
-using RBD.Client.Services.Import.Processors;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Common.Extensions;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 
 namespace RBD.Client.Services.Import.Extractors

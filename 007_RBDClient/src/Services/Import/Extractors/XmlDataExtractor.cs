@@ -6,7 +6,6 @@ using RBD.Client.Services.Import.DataSource;
 using RBD.Common.Enums;
 using System.IO;
 using Castle.ActiveRecord;
-using TORNETOR.Client.Dto.Common;
 using RBD.Client.BL;
 using RBD.Client.Common.Entity;
 using RBD.Client.Components;
@@ -14,8 +13,6 @@ using RBD.Client.Domain;
 using RBD.Client.Extensions;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.Helpers;
-using RBD.EnumExtensions;
-using RBD.MonadicExtensions;
 
 namespace RBD.Client.Services.Import.Extractors
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using RBD.Client.MVP;
 using RBD.Client.Services.Import.Common.Controls;
 using RBD.Client.Services.Import.ImportSteps.Base;
-using RBD.Client.Services.Import.ImportSteps.MVP.Views;
 using RBD.Client.Services.Import.ImportWizard.Base;
 using RBD.Client.Services.Import.ImportWizard.MVP;
 using DevExpress.XtraEditors;

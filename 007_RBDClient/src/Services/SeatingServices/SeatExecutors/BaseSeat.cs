@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Common.Enums;
 using RBD.Client.Services.SeatingServices.Entity;
-using RBD.Client.Services.Common;
 using NHibernate.Criterion;
 
 namespace RBD.Client.Services.SeatingServices.SeatExecutors

@@ -6,7 +6,6 @@ using RBD.Client.Domain;
 using RBD.Client.Services.SeatingServices.DBExecutors;
 using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Client.Services.SeatingServices.Extensions;
-using RBD.Common.Entity;
 using RBD.Common.Enums;
 using RBD.MonadicExtensions;
 

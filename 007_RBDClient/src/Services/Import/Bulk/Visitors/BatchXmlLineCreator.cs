@@ -4,7 +4,6 @@ using System;
 using System.Data.SqlClient;
 using System.Web;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Consolidation;
 using TORNETOR.Client.Dto.Interfaces;
 

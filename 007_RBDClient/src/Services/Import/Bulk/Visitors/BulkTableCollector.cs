@@ -3,17 +3,10 @@ using System.Data;
 using System.Text;
 using NHibernate.Criterion;
 using NHibernate.SqlCommand;
-using RBD.Client.Services.Import.Bulk.CommandBuilders;
-using RBD.Client.Services.Import.Bulk.TablesBuilders;
-using RBD.Common;
 using RBD.Client.Services.Import.Bulk.Linker;
-using RBD.Client.Services.Import.Bulk.Linker.Exceptions;
-using RBD.Client.Services.Import.Summary.Visitors;
 using TORNETOR.Client.Dto.Consolidation;
 using TORNETOR.Client.Dto;
-using RBD.Common.DTO;
 using TORNETOR.Client.Dto.Interfaces;
-using TORNETOR.Client.Dto.Import;
 using System.Configuration;
 using System.Web;
 

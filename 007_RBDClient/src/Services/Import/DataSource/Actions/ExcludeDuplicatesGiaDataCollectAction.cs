@@ -1,5 +1,4 @@
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using TORNETOR.Client.Dto.Consolidation;
 
 namespace RBD.Client.Services.Import.DataSource.Actions
 {

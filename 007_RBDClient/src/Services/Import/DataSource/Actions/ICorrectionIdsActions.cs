@@ -1,12 +1,3 @@
-using TORNETOR.Client.Dto.Dictionary;
-using TORNETOR.Client.Dto.ParticipantEntities;
-using TORNETOR.Client.Dto.StationEntities;
-using TORNETOR.Client.Dto.StationWorkerEntities;
-using RBD.Client.ActiveRecord;
-using RBD.Client.DtoConverters.Dictionary;
-using RBD.Client.DtoConverters.ParticipantConverters;
-using RBD.Client.DtoConverters.StationConverters;
-using RBD.Client.DtoConverters.StationWorkerConverters;
 using RBD.Client.Helpers;
 using ClaimedParticipantsExams = RBD.Client.ActiveRecord.ClaimedParticipantsExams;
 

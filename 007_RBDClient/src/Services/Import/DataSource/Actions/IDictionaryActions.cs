@@ -1,5 +1,3 @@
-using TORNETOR.Client.Dto.Dictionary;
-using RBD.Client.DtoConverters.Dictionary;
 
 
 namespace RBD.Client.Services.Import.DataSource.Actions

@@ -1,6 +1,3 @@
-using TORNETOR.Client.Dto.GiaDataCollectsCopy;
-using RBD.Client.ActiveRecord;
-using RBD.Client.DtoConverters.GiaDataCollect;
 using RBD.Client.Helpers;
 
 namespace RBD.Client.Services.Import.DataSource.Actions

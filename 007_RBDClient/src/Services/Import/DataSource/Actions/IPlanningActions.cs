@@ -1,9 +1,3 @@
-using TORNETOR.Client.Dto.StationEntities;
-using TORNETOR.Client.Dto.StationWorkerEntities;
-using RBD.Client.ActiveRecord;
-using RBD.Client.DtoConverters.ParticipantConverters;
-using RBD.Client.DtoConverters.StationConverters;
-using RBD.Client.DtoConverters.StationWorkerConverters;
 using RBD.Client.Helpers;
 
 namespace RBD.Client.Services.Import.DataSource.Actions

@@ -1,13 +1,3 @@
-using TORNETOR.Client.Dto.GlobalLocalityEntities;
-using TORNETOR.Client.Dto.ParticipantEntities;
-using TORNETOR.Client.Dto.StationEntities;
-using RBD.Client.ActiveRecord;
-using RBD.Client.DtoConverters.BaseConverters;
-using RBD.Client.DtoConverters.GlobalLocalityConverters;
-using RBD.Client.DtoConverters.GlobalOrganizationConverters;
-using RBD.Client.DtoConverters.ParticipantConverters;
-using RBD.Client.DtoConverters.StationConverters;
-using RBD.Client.DtoConverters.StationWorkerConverters;
 using RBD.Client.Helpers;
 
 namespace RBD.Client.Services.Import.DataSource.Actions

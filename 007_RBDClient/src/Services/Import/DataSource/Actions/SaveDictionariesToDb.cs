@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using TORNETOR.Client.Dto;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Consolidation;
-using RBD.Client.Domain.Consolidation.Entities;
 using RBD.Client.Domain.Dictionaries;
-using RBD.Client.FormsCore;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto;
 

@@ -5,7 +5,6 @@ using TORNETOR.Client.Dto;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.DataSourceRefreshers.Base;
 using RBD.Common.Enums;
-using RBD.Common;
 
 namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
 {

@@ -4,10 +4,8 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
     using System.Linq;
 
     using RBD.Client.Services.Import.DataSource.DataSourceRefreshers.Base;
-    using RBD.Client.Services.Import.Extensions;
 
     using TORNETOR.Client.Dto.Interfaces;
-    using RBD.Client.Services.Import.ImportRefreshers.AccreditationDualRoles;
 
     /// <summary>
     /// Excludes changed participant-exam records whose written or oral seat assignment is locked,

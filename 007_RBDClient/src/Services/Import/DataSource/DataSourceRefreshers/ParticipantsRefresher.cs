@@ -4,7 +4,6 @@ using System.Linq;
 using TORNETOR.Client.Dto;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.DataSourceRefreshers.Base;
-using RBD.Client.Services.Import.Logging;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers

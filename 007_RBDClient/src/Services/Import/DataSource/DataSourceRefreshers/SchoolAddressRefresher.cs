@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TORNETOR.Client.Dto;
 using RBD.Client.Services.Import.DataSource.DataSourceRefreshers.Base;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORNETOR.Client.Dto;
-using RBD.Client.Services.DataSource;
 using RBD.Client.Services.Import.Common;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.DataSourceRefreshers.Base;

@@ -3,7 +3,6 @@ using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.DataSourceRefreshers.Base;
 using RBD.Common.Enums;
-using RBD.EnumExtensions;
 using System.Collections.Generic;
 using System.Linq;
 

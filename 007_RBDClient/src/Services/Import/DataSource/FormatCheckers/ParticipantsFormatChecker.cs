@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Castle.Core;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Extensions;
 using RBD.Client.Domain;
 using RBD.Client.Interfaces;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
@@ -11,10 +10,7 @@ using RBD.Client.Services.Import.DataSource.FormatCheckers.Base;
 using RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtensions;
 using RBD.Client.Services.Import.DataSource.FormatCheckers.Validators;
 using RBD.Client.Services.Import.Executors.Correctors;
-using RBD.Client.Services.Import.Executors.ImportExtensions;
 using RBD.Common.Enums;
-using RBD.MonadicExtensions;
-using RBD.SettingsConfig;
 
 namespace RBD.Client.Services.Import.DataSource.FormatCheckers
 {

@@ -10,16 +10,12 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
   using TORNETOR.Client.Dto.Interfaces;
 
   using RBD.Common.Enums;
-  using RBD.Common.Extensions;
   using RBD.Client.Domain;
   using RBD.Client.Interfaces;
   using RBD.Client.Utils;
   using RBD.Client.Services.Import.Messaging;
   using RBD.Client.Services.Import.ImportWizard.Base;
-  using RBD.Client.Services.Import.Sender;
   using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-  using RBD.Client.Services.Import.DataSource.Formatters;
-  using RBD.Client.Services.Import.DataSource.Checkers;
   using RBD.Client.Services.Import.DataSource.DataSourceRefreshers;
   using RBD.Client.Services.Import.DataSource.Actions;
 

@@ -7,7 +7,6 @@ namespace RBD.Client.Services.Import.Executors.Correctors
     using Common;
     using Common.Entities.ImportEntities;
     using DataSource;
-    using DataSource.Entities;
     using DataSource.FormatCheckers.Base;
     using ImportWizard.Base;
     using Messaging;

@@ -4,7 +4,6 @@ using System.Linq;
 using Castle.ActiveRecord;
 using TORNETOR.Client.Dto;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Client.Common.Units;
 using RBD.Client.Domain;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Linkers.Domain;

@@ -8,8 +8,6 @@ using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteBase;
 using TORNETOR.Client.Dto;
 using RBD.Client.Domain;
-using RBD.Client.Services.Import.Common.Base;
-using RBD.Domain;
 
 #endregion
 

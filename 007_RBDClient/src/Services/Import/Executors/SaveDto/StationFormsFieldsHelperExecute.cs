@@ -5,7 +5,6 @@ using RBD.Client.Services.Import.Executors.Base;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteBase;
 using TORNETOR.Client.Dto;
 using RBD.Client.Domain.Dictionaries;
-using RBD.Client.Services.Import.Common.Collections;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto
 {

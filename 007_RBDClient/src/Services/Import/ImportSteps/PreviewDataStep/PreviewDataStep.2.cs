@@ -1,36 +1,16 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Data.Filtering;
-using RBD.Client.DTO.Objects;
-using RBD.Client.DTO.Objects.Filters;
-using RBD.Client.DTO.Objects.RoomStates;
 using RBD.Client.MVP;
 using RBD.Client.Services.Import.ImportSteps.Base;
-using RBD.Client.Services.Import.ImportSteps.Common;
-using RBD.Client.Services.Import.ImportSteps.Common.Comparisons;
-using RBD.Client.Services.Import.ImportSteps.Common.Comparisons.Base;
-using RBD.Client.Services.Import.ImportSteps.ExpertDataStep.Services;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Client.Services.Import.ImportSteps.MVP.Presenter;
-using RBD.Client.Services.Import.ImportSteps.NewAuthorizationDataStep.Services;
-using RBD.Client.Services.Import.ImportSteps.OYDataStep.Services;
-using RBD.Client.Services.Import.ImportSteps.ParticipantDataStep.Services;
-using RBD.Client.Services.Import.ImportSteps.PlanningDataStep;
-using RBD.Client.Services.Import.ImportSteps.PreviewDataStep.BLL;
-using RBD.Client.Services.Import.ImportSteps.StagesLocksDataStep.Services;
-using RBD.Client.Services.Import.ImportSteps.StationsDataStep.Services;
-using RBD.Client.Services.Import.ImportSteps.WorkersDataStep.Services;
-using RBD.Client.Services.Import.ImportSteps.WorkersForStationsDataStep.Services;
-using RBD.Client.Utility;
 using Castle.ActiveRecord;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using NHibernate.Expression;
 using Order = NHibernate.Expression.Order;
-using RBD.Client.DTO.ServiceObjects;
-using RBD.Common.Protocols;
-using RBD.Configuration;
 using BinaryExpression = NHibernate.Expression.BinaryExpression;
 
 

@@ -2,7 +2,6 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep {
     using RBD.Client.MVP;
     using RBD.Client.Services.Import.ImportSteps.Base;
     using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-    using RBD.Client.Services.Import.ImportSteps.Presenter.PreviewDataStep;
     using DevExpress.Data;
     using DevExpress.Skins;
     using DevExpress.Utils;

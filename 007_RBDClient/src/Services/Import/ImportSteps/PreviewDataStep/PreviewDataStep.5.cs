@@ -8,10 +8,7 @@ using RBD.Client.Extensions;
 using RBD.Client.MVP;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-using RBD.Client.Services.Import.Linkers.Common;
 using RBD.Client.Services.Import.Messaging;
-using RBD.Client.Services.PeopleOperations.Common.Constants;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
 {

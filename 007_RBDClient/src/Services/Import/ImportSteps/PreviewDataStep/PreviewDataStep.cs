@@ -4,13 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using RBD.Client.Common.ExtensibilityUtils;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
-using RBD.Client.Services.Import.Common.ExtensibilityUtils;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-using RBD.Client.Services.Import.ImportSteps.MVP.Presenters;
-using RBD.Client.Services.Import.ImportSteps.Views;
 
 #endregion
 

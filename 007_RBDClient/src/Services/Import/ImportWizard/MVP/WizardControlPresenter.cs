@@ -7,7 +7,6 @@ using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
-using RBD.Client.MVP.ServicesPresenter;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportWizard.Base;

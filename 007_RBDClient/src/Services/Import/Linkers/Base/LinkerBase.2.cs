@@ -5,14 +5,11 @@ using TORNETOR.Client.Dto;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Common.Entity;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using RBD.Client.Services.Import.Helpers;
 using RBD.Common.Enums;
 using RBD.Client.Services.Import.Common;
-using RBD.Client.Services.Import.Common.DataSource;
 using RBD.Client.Domain.Dictionaries;
 using NHibernate.Criterion;
 using RBD.Client.Domain;
-using RBD.Client.Domain.SystemClasses.Enums;
 
 namespace RBD.Client.Services.Import.Linkers.Base
 {

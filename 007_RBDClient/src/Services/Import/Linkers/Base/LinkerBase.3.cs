@@ -3,16 +3,13 @@
 using System;
 using System.Linq;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Enums;
 using TORNETOR.Client.Dto.Interfaces;
 using NHibernate.Criterion;
 using RBD.Client.Common.Entity;
-using RBD.Client.DataManager;
 using RBD.Client.Domain;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Common.Enums;
 using RBD.Client.Services.Import.ImportWizard.Base;
-using RBD.Client.Services.Import.Linkers.Base.Common.Interfaces;
 
 #endregion
 

@@ -12,7 +12,6 @@ using RBD.Client.Services.Import.Common.Enums;
 using RBD.Client.Services.Import.ImportWizard.Base;
 using RBD.Client.Common.Exceptions;
 using RBD.Common.Enums;
-using RBD.Client.Common.Helpers;
 using RBD.Client.Domain.Dictionaries;
 
 namespace RBD.Client.Services.Import.Linkers.Base

@@ -12,10 +12,8 @@ using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 using RBD.Client.Interfaces;
 using RBD.Client.Services.Import.Exceptions.DataSource;
-using RBD.WinsdorContainer;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
-using RBD.Client.Services.Import.Exceptions.Linker;
 
 namespace RBD.Client.Services.Import.Linkers.Base
 {

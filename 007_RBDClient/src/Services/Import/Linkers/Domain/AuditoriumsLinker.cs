@@ -11,7 +11,6 @@ using RBD.Client.Extensions;
 using RBD.Client.Domain.DtoQueries;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Common.Enums;
-using RBD.Client.Services.Import.DataSource.Comparers;
 
 namespace RBD.Client.Services.Import.Linkers.Domain
 {

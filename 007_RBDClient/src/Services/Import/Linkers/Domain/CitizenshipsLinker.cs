@@ -6,7 +6,6 @@ using RBD.Client.Services.Import.DataSource;
 using RBD.Common.Enums;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using System.Collections.Generic;
-using RBD.Client.Services.Import.Common.Interfaces;
 using RBD.Client.Extensions;
 
 namespace RBD.Client.Services.Import.Linkers.Domain

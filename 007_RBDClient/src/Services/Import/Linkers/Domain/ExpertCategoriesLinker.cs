@@ -1,6 +1,5 @@
 using System.Linq;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Base;
 using System.Collections.Generic;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Common.Enums;

@@ -9,11 +9,9 @@ namespace RBD.Client.Services.Import.Linkers.Domain
     using RBD.Client.Services.Import.Common.Entities.ImportEntities;
     using RBD.Client.Services.Import.DataSource;
     using RBD.Client.Services.Import.Linkers.Base;
-    using RBD.Client.Services.TreeInstances;
     using RBD.Common.Enums;
 
     using TORNETOR.Client.Dto;
-    using RBD.Client.Services.AsyncCallServices.Realisations;
 
     public class ExpertsSubjectsLinker : LinkerBase<ImportEntity<ExpertsSubjectsDto>, ExpertsSubjectsDto, Guid>
     {

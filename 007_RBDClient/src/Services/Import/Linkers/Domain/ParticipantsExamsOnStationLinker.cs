@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Classifiers;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Domain;
 using RBD.Client.Extensions;

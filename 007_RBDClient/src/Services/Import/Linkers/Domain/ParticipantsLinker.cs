@@ -5,17 +5,12 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Extensions;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using RBD.Client.Services.Import.Common.Entities.ImportEntities.Catalogs;
-using RBD.Client.Services.Import.Common.Entities.ImportEntities.PrimaryLinks;
-using RBD.Client.Services.Import.Common.Entities.ImportEntities.ReferenceLinks;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.DataSource.FormatCheckers;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.Linkers.Base;
-using RBD.Client.Services.Import.Linkers.ChainLinkers;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto;
-using RBD.Common.Extensions;
 
 namespace RBD.Client.Services.Import.Linkers.Domain
 {

@@ -5,7 +5,6 @@ namespace RBD.Client.Services.Import.Linkers.Domain
     using System.Linq;
 
     using Common.Entities.ImportEntities;
-    using Data;
     using DataSource;
 
     using TORNETOR.Client.Dto;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TORNETOR.Client.Dto;
 using RBD.Client.Domain;
-using RBD.Client.Services.Import.Base;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.Linkers.Base;

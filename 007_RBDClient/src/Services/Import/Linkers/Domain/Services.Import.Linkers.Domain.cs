@@ -9,12 +9,10 @@ using RBD.Client.Extensions;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Consolidation;
 using RBD.Client.Domain.Dictionaries;
-using RBD.Client.Domain.WorkPlaces;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.Linkers.Base;
 using RBD.Common.Enums;
-using RBD.Client.UI.Common.Dialogs;
 
 namespace RBD.Client.Services.Import.Linkers.Domain
 {           

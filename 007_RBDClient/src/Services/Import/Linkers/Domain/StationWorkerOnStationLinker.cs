@@ -6,8 +6,6 @@ using RBD.Client.Domain;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.DataSource.DataSourceRefreshers;
-using RBD.Client.Services.Import.DataSource.DataSourceWriters;
-using RBD.Client.Services.Import.DataSource.DataSourceWriters.Base;
 using RBD.Client.Services.Import.Linkers.Base;
 using RBD.Common.Enums;
 

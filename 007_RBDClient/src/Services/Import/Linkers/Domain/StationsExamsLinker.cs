@@ -6,7 +6,6 @@ using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Domain;
 using RBD.Client.Extensions;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using RBD.Client.Services.Import.Common.Entities.ReferenceFinders;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.DataSource.DataSourceRefreshers;
 using RBD.Client.Services.Import.Linkers.Base;

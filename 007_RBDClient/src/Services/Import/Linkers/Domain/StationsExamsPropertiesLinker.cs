@@ -5,9 +5,7 @@ using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using TORNETOR.Client.Dto;
 using System.Collections.Generic;
 using System.Linq;
-using RBD.Client.Domain.ActiveRecords;
 using RBD.Client.Extensions;
-using TORNETOR.Client.Domain.Enums;
 using RBD.Client.Domain.DtoQueries;
 using RBD.Client.Services.Import.Linkers.Base;
 

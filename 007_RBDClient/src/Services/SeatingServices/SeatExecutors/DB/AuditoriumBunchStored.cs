@@ -6,7 +6,6 @@ using NHibernate.Type;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Services.SeatingServices.Entity;
-using RBD.Common.Enums;
 using TORNETOR.Client.Dto;
 
 namespace RBD.Client.Services.SeatingServices.SeatExecutors.DB

@@ -5,7 +5,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Queryes;
 using TORNETOR.Client.Dto;
 using RBD.Client.Services.SeatingServices.Entity;
-using RBD.Common.Enums;
 using NHibernate.Type;
 using RBD.Client.Domain;
 using RBD.Client.Domain.QueryObject;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Services.Import.DataSource;
-using RBD.Client.Services.Import.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteBase;
 using Castle.ActiveRecord;
 using RBD.Common.Enums;

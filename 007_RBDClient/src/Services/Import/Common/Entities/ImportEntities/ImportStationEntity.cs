@@ -1,6 +1,5 @@
 using TORNETOR.Client.Dto;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.MonadicExtensions;
 
 namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
 {

@@ -1,4 +1,3 @@
-using RBD.Client.Data;
 
 namespace RBD.Client.Services.Import.Common.Entities.UIEntities
 {

@@ -9,7 +9,6 @@ using RBD.Client.Helpers;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.FormatCheckers.Base;
 using RBD.Common.Enums;
-using RBD.Common.Extensions;
 using RBD.Common.Interfaces;
 using RBD.Client.Services.Import.ImportWizard.Base;
 using WinsdorContainer = RBD.WinsdorContainer;

@@ -5,7 +5,6 @@ using TORNETOR.Client.Dto;
 using RBD.Client.Domain;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteBase;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract
 {

@@ -5,7 +5,6 @@ using RBD.Client.Domain;
 using RBD.Client.Domain.Stations;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
-using RBD.Client.Services.Import.Executors.SaveDto.References;
 using TORNETOR.Client.Dto;
 using SessionScopeWrapper = RBD.Client.Common.SessionScopeWrapper;
 

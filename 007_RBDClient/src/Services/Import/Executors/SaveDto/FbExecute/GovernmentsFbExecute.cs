@@ -4,13 +4,9 @@ using System.Linq;
 namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
 {
     using ExecuteAbstract;
-    using Base.Imports;
     using Common.Entities.ImportEntities;
-    using Common.Entities.Output;
     using Domain;
-    using RBD.Common.Extensions;
     using TORNETOR.Client.Dto;
-    using TORNETOR.Client.Events;
 
     /// <summary>
     /// Saves government bodies from a package, copying every field from the dto onto the stored

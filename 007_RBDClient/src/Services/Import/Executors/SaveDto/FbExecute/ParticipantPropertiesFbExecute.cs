@@ -4,12 +4,9 @@ using System.Collections.Generic;
 namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
 {
     using ExecuteAbstract;
-    using Base.Imports;
     using Common.Entities.ImportEntities;
-    using Common.Entities.Output;
     using Domain;
     using TORNETOR.Client.Dto;
-    using TORNETOR.Client.Events;
 
     public class ParticipantPropertiesFbExecute : ParticipantPropertiesExecute
     {

@@ -5,13 +5,10 @@ using System.Linq;
 namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
 {
     using ExecuteAbstract;
-    using Base.Imports;
     using Common.Entities.ImportEntities;
-    using Common.Entities.Output;
     using Domain;
     using Domain.Base;
     using TORNETOR.Client.Dto;
-    using RBD.Common.Extensions;
 
     /// <summary>
     /// Испоруке пријава за полагање ИСПИТА из VALNOREN у FBC сервер. Пошиљка може бити делимична или обухватати комплетан скуп працијентних података

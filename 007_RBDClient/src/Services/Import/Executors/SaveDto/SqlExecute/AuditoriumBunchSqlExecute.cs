@@ -1,8 +1,6 @@
 using System.Linq;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
-using RBD.Client.Services.Shared.Base.Editing.Common;
-using RBD.Client.Services.WCFComponent;
 using TORNETOR.Client.Dto;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute

@@ -3,7 +3,6 @@ using System.Linq;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using TORNETOR.Client.Dto;
-using RBD.Client.Services.Import.Executors.ExecuteAttributes;
 
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute

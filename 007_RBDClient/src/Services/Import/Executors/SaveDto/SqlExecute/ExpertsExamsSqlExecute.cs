@@ -4,11 +4,8 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute {
     using RBD.Client.Domain;
     using TORNETOR.Client.Dto;
     using RBD.Client.Extensions;
-    using TORNETOR.Client.Common.Enums;
-    using RBD.Common.Enums;
     using Castle.Services.Transaction;
     using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-    using RBD.Common.Enums.Exceptions;
     using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
 
     /// <summary>

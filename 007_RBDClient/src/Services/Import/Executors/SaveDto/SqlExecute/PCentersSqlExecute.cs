@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TORNETOR.Client.Dto;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
-using SqlDao.Dao.Attributes.ORM.ExMapping;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute

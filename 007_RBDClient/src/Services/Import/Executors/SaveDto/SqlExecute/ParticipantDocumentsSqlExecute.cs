@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
-using RBD.Client.Services.Shared.Base.Editing.Common;
 using TORNETOR.Client.Dto;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute

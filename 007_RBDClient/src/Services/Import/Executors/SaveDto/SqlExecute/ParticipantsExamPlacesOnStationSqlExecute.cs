@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Castle.ActiveRecord;
-using TORNETOR.Client.Dto.ExtenedEntities;
-using TORNETOR.Client.Dto.ExtenedEntities.Interfaces;
 using RBD.Client.Domain;
 using RBD.Client.Services.Import.Common;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using RBD.Client.Services.Import.Common.Interfaces;
-using RBD.Client.Services.Import.Common.Transform;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute

@@ -1,7 +1,6 @@
 using RBD.Client.Extensions;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
-using SqlDao.Dao.Attributes.ORM.ExMapping;
 using System;
 using System.Linq;
 using System.Collections.Generic;

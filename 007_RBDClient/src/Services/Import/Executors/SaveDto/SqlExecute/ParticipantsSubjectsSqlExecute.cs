@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using TORNETOR.Client.Dto;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
-using SqlDao.Dao.Attributes.ORM.ExMapping;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute
 {

@@ -4,7 +4,6 @@ using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Common.Entities.UIEntities;
 using RBD.Client.Services.Import.Common.MVP;
 using RBD.Client.Services.Import.DataSource;
-using RBD.Client.Services.Import.ExportSteps.MVP.Presenter;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Common.Extensions;

@@ -7,9 +7,6 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter {
     using Common.MVP;
     using DataSource;
     using TORNETOR.Client.Dto;
-    using RBD.Common.Enums;
-    using RBD.Common.Extensions;
-    using RBD.Client.MVP.ServicesPresenter;
     using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
     using Services.Import.Common;
     using Services.Import.ImportSteps.Base;

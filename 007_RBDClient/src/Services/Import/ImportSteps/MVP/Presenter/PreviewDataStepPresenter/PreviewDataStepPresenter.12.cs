@@ -5,17 +5,11 @@ using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using RBD.Client.Services.Import.Common.Interface;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-using RBD.Client.Services.Import.ImportSteps.MVP.View.WinForms.Controls.ImportEntityGrid;
-using RBD.Client.Services.Import.Common.Entities.EntityInterfaces;
-using RBD.Client.Services.Import.Common.Entities.Profiles;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto;
-using RBD.Client.Services.Import.ImportSteps.MVP.View.WinForms;
-using RBD.Common;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter
 {

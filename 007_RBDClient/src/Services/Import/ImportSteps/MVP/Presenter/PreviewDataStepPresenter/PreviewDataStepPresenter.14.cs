@@ -3,21 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using TORNETOR.Client.Dto;
-using RBD.Client.ReportsTemplateObjects;
-using RBD.Client.Services.Import.Common.Code;
 using RBD.Client.Services.Import.Common.Controls;
-using RBD.Client.Services.Import.Common.Controls.Interfaces;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Common.Entities.UIEntities;
 using RBD.Client.Services.Import.Common.Enums;
-using RBD.Client.Services.Import.Common.Exceptions;
 using RBD.Client.Services.Import.Common.MVP.Duplicates;
 using RBD.Client.Services.Import.ImportSteps.Base;
-using RBD.Client.Services.Import.ImportSteps.Base.Enums;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-using RBD.Client.Services.Shared.MVP;
 using RBD.Client.Services.Import.Common;
-using RBD.Client.Services.Import.Common.Constants;
 using Logger = RBD.Client.Services.Import.Common.Logger;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter

@@ -2,19 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using RBD.Client.Services.Import.Common.DataSource.DataSourceManager;
 using RBD.Client.Services.Import.Common.Entities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using RBD.Client.Services.Import.Common.Exceptions;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Common.Enums;
-using RBD.Client.Services.Import.ImportSteps.MVP.Model.EntityAttributes;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Entities;
-using RBD.Client.Services.Import.ImportSteps.MVP.View.PreviewDataStepView;
 using System.Windows.Forms;
-using RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreSetModule;
 using RBD.Client.Services.Import.Common;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter

@@ -2,17 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Services.Import.ImportSteps.Base;
-using RBD.Client.Forms.Import.ImportSteps.Base.Interface;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using TORNETOR.Client.Dto;
-using RBD.Common.Exchange.DTO;
-using RBD.Common.Exchange;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Common.Enums;
-using RBD.Client.Services.Import.Common.Entities.CheckResults;
-using RBD.Client.Forms.Import.CommonControls;
-using RBD.Common.Constants;
-using RBD.Common.Validators.DtoValidators.Imports;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter
 {

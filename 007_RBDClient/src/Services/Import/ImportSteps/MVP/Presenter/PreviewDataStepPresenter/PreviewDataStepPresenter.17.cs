@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RBD.Client.Services.Import.Common.DtoGrouppingClasses;
 using RBD.Client.Services.Import.Common.Entities;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
@@ -10,8 +9,6 @@ using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Resources;
-using RBD.Resources.Resources.Messages;
-using RBD.Client.Services.Dto.Users;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto;
 

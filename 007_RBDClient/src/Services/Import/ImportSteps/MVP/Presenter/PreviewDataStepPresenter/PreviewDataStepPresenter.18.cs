@@ -4,9 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using TORNETOR.Client.Dto;
-using PerpetuumSoft.Reporting.DOM;
-using PerpetuumSoft.Reporting.Rendering;
-using RBD.Client.Dto;
 using RBD.Client.Services.Import.Common;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
@@ -14,12 +11,7 @@ using RBD.Client.Services.Import.Common.Entities.UIEntities;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-using RBD.Client.Services.Import.ImportSteps.MVP.View.PreviewDataStepView;
 using RBD.Common.Enums;
-using RBD.Report.Components;
-using RBD.Resources.Client.Helpers;
-using RBD.Resources.Client.LocalizeConstants;
-using RBD.Resources.Client.Resx;
 using ReportComponent = RBD.Report.Components.ReportComponent;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter

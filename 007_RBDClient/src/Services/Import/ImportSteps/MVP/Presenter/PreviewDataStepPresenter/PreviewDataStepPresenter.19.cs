@@ -14,7 +14,6 @@ using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Common.MVP;
 using RBD.Client.Services.Import.Common.Enums;
 using RBD.Client.Services.Import.Common.Controls;
-using RBD.Client.Services.Import.Common.Entities.UpdateEntities;
 using RBD.Client.Services.Import.DataSource;
 
 using TORNETOR.Client.Dto;

@@ -5,11 +5,8 @@ using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.ImportSteps.Base;
-using RBD.Client.Services.Import.ImportSteps.Common.Converters;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-using RBD.Client.Services.Import.ImportSteps.MVP.Presenter.Base;
 using RBD.Common.Enums;
-using RBD.Common.Service;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter
 {

@@ -9,7 +9,6 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
     using Common.Entities.ImportEntities;
     using DataSource;
     using DataSource.FormatCheckers;
-    using DataSource.ValidationChecker;
     using Executors.Correctors;
     using TORNETOR.Client.Dto;
     using Interface;

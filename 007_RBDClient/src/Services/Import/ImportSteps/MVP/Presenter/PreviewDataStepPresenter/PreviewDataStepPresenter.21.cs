@@ -3,20 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using TORNETOR.Client.Dto;
 using RBD.Client.Services.Import.Common;
-using RBD.Client.Services.Import.Common.Dialogs;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Common.Enums;
-using RBD.Client.Services.Import.Common.ValidationExceptions;
-using RBD.Client.Services.Import.Common.XtraControls;
 using RBD.Client.Services.Import.DataSource;
-using RBD.Client.Services.Import.DataSource.Sources;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Client.Services.Import.ImportSteps.PreviewDataStep;
 using RBD.Common.Enums;
-using RBD.Client.Services.Import.Common.Entities.ControlEntities.Grids;
-using RBD.Client.Services.Import.Common.XtraControls.Parts;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter
 {

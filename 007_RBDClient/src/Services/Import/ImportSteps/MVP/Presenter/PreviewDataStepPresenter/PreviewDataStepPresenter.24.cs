@@ -8,7 +8,6 @@ using RBD.Client.Services.Import.Common.MVP;
 using RBD.Client.Services.Import.Templates;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using RBD.Common.Enums;
 using TORNETOR.Client.Dto;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Common.Entity;

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraBars;
-using RBD.Client.Services.Import.BusinessRules.Common.Enums;
 using RBD.Client.Services.Import.Common;
 using RBD.Client.Services.Import.Common.Controls;
-using RBD.Client.Services.Import.Common.DataConstructor.Helpers;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Common.Entities.UIEntities;
@@ -14,7 +12,6 @@ using RBD.Client.Services.Import.Common.MVP;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-using RBD.Client.Services.Import.ImportSteps.MVP.View.PreviewDataStepView;
 using RBD.Common.Enums;
 using FormState = RBD.Client.Services.Import.Common.Enums.FormState;
 

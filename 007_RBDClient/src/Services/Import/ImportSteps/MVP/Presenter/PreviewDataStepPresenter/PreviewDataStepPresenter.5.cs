@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using TORNETOR.Client.Dto;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using RBD.Client.Services.Import.DataSource.Base;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;

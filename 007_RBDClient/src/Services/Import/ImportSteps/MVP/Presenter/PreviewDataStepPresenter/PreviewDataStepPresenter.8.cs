@@ -7,7 +7,6 @@ using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Common.Enums;
 using RBD.Client.Services.Import.DataSource.Helpers;
-using RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter.Helpers;
 using RBD.Client.Services.Import.Common.MVP.Duplicates;
 using RBD.Client.Services.Import.Common.Controls;
 using RBD.Client.Services.Import.Common.Entities.UIEntities;

@@ -5,12 +5,9 @@ using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Common.Entities.UIEntities;
 using RBD.Client.Services.Import.Common.Enums;
-using RBD.Client.Services.Import.Common.Events;
 using RBD.Client.Services.Import.Executors.Correctors;
-using RBD.Client.Services.Import.Executors.Importers;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Id;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Common.Enums;
 

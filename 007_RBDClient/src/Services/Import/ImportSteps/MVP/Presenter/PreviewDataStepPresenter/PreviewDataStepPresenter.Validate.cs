@@ -4,32 +4,18 @@ using System.Linq;
 using System.Text;
 using TORNETOR.Client.Dto;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Entity.DataSourceInterfaces;
 using RBD.Client.Domain;
 using RBD.Client.Domain.DtoQueries;
-using RBD.Client.Domain.Entity;
-using RBD.Client.Exceptions;
-using RBD.Client.MVP.Interface;
-using RBD.Client.MVP.ParameterClass;
-using RBD.Client.MVP.ServicesPresenter;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.FormatCheckers;
 using RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtensions;
 using RBD.Client.Services.Import.Executors;
 using RBD.Client.Services.Import.Executors.Correctors;
-using RBD.Client.Services.Import.Executors.External;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-using RBD.Client.Services.Import.XmlContainer;
-using RBD.Client.Common.DataSource;
 
-using RBD.Common;
-using RBD.Common.DataSource;
 using RBD.Common.Enums;
-using RBD.Common.Enums.Resource;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Services.Import.ImportSteps.Base;
-using RBD.Client.Services.Import.DataSource.Validators;
-using RBD.Client.Services.Import.ImportSteps.MVP.Scope;
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter
 {
     public partial class PreviewDataStepPresenter : StepPresenterBase<IPreviewDataStep>
