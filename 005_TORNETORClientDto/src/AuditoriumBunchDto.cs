@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,7 +15,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Группы аудиторий на устный экзамен")]
   [BulkTable(tableName: "orl_AuditoriumBunch", schemaName: "AuditoriumBunch", RootTagName = "ArrayOfAuditoriumBunchDto")]
-  public class AuditoriumBunchDto : RegionDtoBase, IEquatable<AuditoriumBunchDto>, IUidableDto, IDtoProcessorAccepter
+  public class AuditoriumBunchDto : RegionDtoBase, IEquatable<AuditoriumBunchDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter
   {
     public string BunchDescription { get; set; }
 
@@ -31,6 +32,9 @@ namespace TORNETOR.Client.Dto
     public Guid Station { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public StationsDto StationDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,7 +15,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Аудитории в группе на устный экзамен")]
   [BulkTable(tableName: "orl_AuditoriumInBunch", schemaName: "AuditoriumInBunch", RootTagName = "ArrayOfAuditoriumInBunchDto")]
-  public class AuditoriumInBunchDto : DtoCreateDateBase, IEquatable<AuditoriumInBunchDto>, IUidableDto, IDtoProcessorAccepter
+  public class AuditoriumInBunchDto : DtoCreateDateBase, IEquatable<AuditoriumInBunchDto>, IDtoWithStation, IDtoWithAuditorium, IDtoWithAuditoriumBunch, IUidableDto, IDtoProcessorAccepter
   {
     public Guid AuditoriumBunchId { get; set; }
 
@@ -29,9 +30,20 @@ namespace TORNETOR.Client.Dto
       set { ExamFormInt = (Int32)value; }
     }
 
+    public Guid Station { get; set; }
+
     public int ExamFormInt { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public StationsDto StationDto { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumsDto AuditoriumDto { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumBunchDto AuditoriumBunchDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {
@@ -80,6 +92,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.AuditoriumBunchId, AuditoriumBunchId), "AuditoriumBunchId")
         & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
         & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
+        & CheckChanges(Equals(dto.Station, Station), "Station")
         & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "ExamFormInt")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Аудитории")]
   [BulkTable(tableName: "rbd_Auditoriums", schemaName: "Auditoriums", RootTagName = "ArrayOfAuditoriumsDto")]
-  public class AuditoriumsDto : DtoCreateDateBase, IEquatable<AuditoriumsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class AuditoriumsDto : DtoCreateDateBase, IEquatable<AuditoriumsDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -63,12 +64,22 @@ namespace TORNETOR.Client.Dto
     public LimitPotencial LimitPotencial { get; set; }
 
     [CsvColumn(Name = "LimitPotencialProperty", FieldIndex = 8)]
-    public int LimitPotencialProperty { get; set; }
+    [XmlIgnore]
+    public Int32 LimitPotencialProperty
+    {
+      get { return (Int32)LimitPotencial; }
+      set { LimitPotencial = (LimitPotencial)value; }
+    }
 
     public AuditoriumDirection OrganizerOrder { get; set; }
 
     [CsvColumn(Name = "OrganizerOrderProperty", FieldIndex = 7)]
-    public int OrganizerOrderProperty { get; set; }
+    [XmlIgnore]
+    public Int32 OrganizerOrderProperty
+    {
+      get { return (Int32)OrganizerOrder; }
+      set { OrganizerOrder = (AuditoriumDirection)value; }
+    }
 
     public int PlacesCountFact { get; set; }
 
@@ -89,6 +100,11 @@ namespace TORNETOR.Client.Dto
 
     [CsvColumn(Name = "VideoControl", FieldIndex = 11)]
     public bool? VideoControl { get; set; }
+
+    public int VerbalPlacesCountFact { get; set; }
+
+    [XmlIgnore]
+    public StationsDto StationDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {
@@ -142,14 +158,13 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "ExamFormInt")
         & CheckChanges(Equals(dto.IsLab, IsLab), "IsLab")
         & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "LimitPotencial")
-        & CheckChanges(Equals(dto.LimitPotencialProperty, LimitPotencialProperty), "LimitPotencialProperty")
         & CheckChanges(Equals(dto.OrganizerOrder, OrganizerOrder), "OrganizerOrder")
-        & CheckChanges(Equals(dto.OrganizerOrderProperty, OrganizerOrderProperty), "OrganizerOrderProperty")
         & CheckChanges(Equals(dto.PlacesCountFact, PlacesCountFact), "PlacesCountFact")
         & CheckChanges(Equals(dto.RowsCount, RowsCount), "RowsCount")
         & CheckChanges(Equals(dto.Station, Station), "Station")
         & CheckChanges(StringEquals(dto.StationCode, StationCode), "StationCode")
         & CheckChanges(Equals(dto.VideoControl, VideoControl), "VideoControl")
+        & CheckChanges(Equals(dto.VerbalPlacesCountFact, VerbalPlacesCountFact), "VerbalPlacesCountFact")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))
         return 1;
@@ -165,6 +180,12 @@ namespace TORNETOR.Client.Dto
     public void Collect(IDtoDataCollector collector)
     {
       collector.Collect(this);
+    }
+
+    /// <summary> Число мест по рядам и столбцам (когда фактическое число мест не задано) </summary>
+    public Int32 CalcPlacesCount()
+    {
+      return RowsCount * ColsCount;
     }
   }
 }

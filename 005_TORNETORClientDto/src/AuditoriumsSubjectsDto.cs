@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,7 +15,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Предметы аудиторий")]
   [BulkTable(tableName: "rbd_AuditoriumsSubjects", schemaName: "AuditoriumsSubjects", RootTagName = "ArrayOfAuditoriumsSubjectsDto")]
-  public class AuditoriumsSubjectsDto : RegionDtoBase, IEquatable<AuditoriumsSubjectsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class AuditoriumsSubjectsDto : RegionDtoBase, IEquatable<AuditoriumsSubjectsDto>, IDtoWithAuditorium, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     public string AuditoriumCode { get; set; }
 
@@ -35,6 +36,9 @@ namespace TORNETOR.Client.Dto
     public int SubjectCode { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumsDto AuditoriumDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -28,6 +29,8 @@ namespace TORNETOR.Client.Dto
     public Guid CurrentRegion { get; set; }
 
     public string UID { get; set; }
+
+    public string AddressDescription { get; set; }
 
     public override Boolean Equals(Object obj)
     {
@@ -76,6 +79,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.Address, Address), "Address")
         & CheckChanges(Equals(dto.AddressType, AddressType), "AddressType")
         & CheckChanges(Equals(dto.CurrentRegion, CurrentRegion), "CurrentRegion")
+        & CheckChanges(StringEquals(dto.AddressDescription, AddressDescription), "AddressDescription")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))
         return 1;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
@@ -12,7 +13,7 @@ namespace TORNETOR.Client.Dto
   /// </summary>
   [Serializable]
   [Description("ExamPassport")]
-  public class ExamPassportDto : RegionDtoBase, IEquatable<ExamPassportDto>
+  public class ExamPassportDto : RegionDtoBase, IEquatable<ExamPassportDto>, IDtoWithParticipantExam, IDtoWithParticipant
   {
     public int Exam { get; set; }
 
@@ -25,6 +26,12 @@ namespace TORNETOR.Client.Dto
     public Guid ParticipantExamId { get; set; }
 
     public int ParticipantsExamsPropertyId { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsExamsDto ParticipantExamDto { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsDto ParticipantDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -38,6 +39,13 @@ namespace TORNETOR.Client.Dto
 
     [CsvColumn(Name = "WaveCode", FieldIndex = 7)]
     public int WaveCode { get; set; }
+
+    /// <summary> Дата экзамена (строка ExamDate) для разбора в дату </summary>
+    [XmlIgnore]
+    public String ExamDateParsed
+    {
+      get { return ExamDate; }
+    }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -26,6 +27,18 @@ namespace TORNETOR.Client.Dto
 
     [CsvColumn(Name = "SortBy", FieldIndex = 4)]
     public int SortBy { get; set; }
+
+    [XmlIgnore]
+    public Int32? Id
+    {
+      get { return ExpertCategoryID; }
+    }
+
+    [XmlIgnore]
+    public Int32? Code
+    {
+      get { return ExpertCategoryCode; }
+    }
 
     public override Boolean Equals(Object obj)
     {

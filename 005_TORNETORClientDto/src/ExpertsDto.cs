@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,11 +15,16 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Эксперты")]
   [BulkTable(tableName: "rbd_Experts", schemaName: "Experts", RootTagName = "ArrayOfExpertsDto")]
-  public class ExpertsDto : DtoCreateDateBase, IEquatable<ExpertsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class ExpertsDto : DtoCreateDateBase, IEquatable<ExpertsDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     public string BirthYear { get; set; }
 
-    public int BirthYearInt { get; set; }
+    /// <summary> Год рождения числом (0, если не задан) </summary>
+    [XmlIgnore]
+    public Int32 BirthYearInt
+    {
+      get { Int32 year; return Int32.TryParse(BirthYear, out year) ? year : 0; }
+    }
 
     public string DocumentNumber { get; set; }
 
@@ -55,7 +61,12 @@ namespace TORNETOR.Client.Dto
 
     public int ExpertCode { get; set; }
 
-    public string FIO { get; set; }
+    /// <summary> Фамилия, имя и отчество через пробел </summary>
+    [XmlIgnore]
+    public String FIO
+    {
+      get { return String.Join(" ", new[] { Surname, Name, SecondName }.Where(x => !String.IsNullOrEmpty(x)).ToArray()); }
+    }
 
     public Guid? Government { get; set; }
 
@@ -150,7 +161,6 @@ namespace TORNETOR.Client.Dto
       if (!(flag
         & CheckChanges(Equals(dto.Region, Region), "Region")
         & CheckChanges(StringEquals(dto.BirthYear, BirthYear), "BirthYear")
-        & CheckChanges(Equals(dto.BirthYearInt, BirthYearInt), "BirthYearInt")
         & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
         & CheckChanges(StringEquals(dto.DocumentSeries, DocumentSeries), "DocumentSeries")
         & CheckChanges(Equals(dto.DocumentTypeCode, DocumentTypeCode), "DocumentTypeCode")
@@ -161,7 +171,6 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.ExpertCategory, ExpertCategory), "ExpertCategory")
         & CheckChanges(Equals(dto.ExpertCategoryCode, ExpertCategoryCode), "ExpertCategoryCode")
         & CheckChanges(Equals(dto.ExpertCode, ExpertCode), "ExpertCode")
-        & CheckChanges(StringEquals(dto.FIO, FIO), "FIO")
         & CheckChanges(Equals(dto.Government, Government), "Government")
         & CheckChanges(Equals(dto.InConflictCommission, InConflictCommission), "InConflictCommission")
         & CheckChanges(StringEquals(dto.Name, Name), "Name")
@@ -190,6 +199,12 @@ namespace TORNETOR.Client.Dto
     public void Collect(IDtoDataCollector collector)
     {
       collector.Collect(this);
+    }
+
+    /// <summary> Known to the year only: 1 January of the birth year </summary>
+    DateTime IFioDocumentBirthDate.BirthDay
+    {
+      get { return BirthYearInt > 0 && BirthYearInt < 10000 ? new DateTime(BirthYearInt, 1, 1) : DateTime.MinValue; }
     }
   }
 }

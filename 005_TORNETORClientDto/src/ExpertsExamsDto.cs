@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -30,6 +31,13 @@ namespace TORNETOR.Client.Dto
     public string ExpertName { get; set; }
 
     public string ExpertUID { get; set; }
+
+    /// <summary> ОО эксперта (Guid.Empty, если нет) </summary>
+    [XmlIgnore]
+    public Guid ID
+    {
+      get { return ExpertDto != null && ExpertDto.School.HasValue ? ExpertDto.School.Value : Guid.Empty; }
+    }
 
     public string UID { get; set; }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,9 +15,9 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Предметы экспертов")]
   [BulkTable(tableName: "rbd_ExpertsSubjects", schemaName: "ExpertsSubjects", RootTagName = "ArrayOfExpertsSubjectsDto")]
-  public class ExpertsSubjectsDto : RegionDtoBase, IEquatable<ExpertsSubjectsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class ExpertsSubjectsDto : RegionDtoBase, IEquatable<ExpertsSubjectsDto>, IDtoWithExpert, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    public string CheckForm { get; set; }
+    public int CheckForm { get; set; }
 
     public Guid Expert { get; set; }
 
@@ -36,6 +37,9 @@ namespace TORNETOR.Client.Dto
     public bool VoiceCheckForm { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public ExpertsDto ExpertDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {
@@ -81,7 +85,7 @@ namespace TORNETOR.Client.Dto
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
         & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.CheckForm, CheckForm), "CheckForm")
+        & CheckChanges(Equals(dto.CheckForm, CheckForm), "CheckForm")
         & CheckChanges(Equals(dto.Expert, Expert), "Expert")
         & CheckChanges(Equals(dto.ExpertCategoryCode, ExpertCategoryCode), "ExpertCategoryCode")
         & CheckChanges(Equals(dto.ExpertCategoryId, ExpertCategoryId), "ExpertCategoryId")

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("МСУ")]
   [BulkTable(tableName: "rbd_Governments", schemaName: "Governments", RootTagName = "ArrayOfGovernmentsDto")]
-  public class GovernmentsDto : DtoCreateDateBase, IEquatable<GovernmentsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class GovernmentsDto : DtoCreateDateBase, IEquatable<GovernmentsDto>, IDtoWithCurrentRegion, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -79,6 +80,9 @@ namespace TORNETOR.Client.Dto
 
     [CsvColumn(Name = "WWW", FieldIndex = 21)]
     public string WWW { get; set; }
+
+    [XmlIgnore]
+    public CurrentRegionDto CurrentRegionDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,7 +15,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Документы участников")]
   [BulkTable(tableName: "rbd_ParticipantDocuments", schemaName: "ParticipantDocuments", RootTagName = "ArrayOfParticipantDocumentsDto")]
-  public class ParticipantDocumentsDto : DtoBase, IEquatable<ParticipantDocumentsDto>, IUidableDto, IDtoProcessorAccepter
+  public class ParticipantDocumentsDto : DtoBase, IEquatable<ParticipantDocumentsDto>, IDtoWithParticipant, IUidableDto, IDtoProcessorAccepter
   {
     public DateTime? DateFrom { get; set; }
 
@@ -29,6 +30,9 @@ namespace TORNETOR.Client.Dto
     public Guid Participant { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsDto ParticipantDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -20,7 +21,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 8)]
+    [CsvColumn(Name = "Region", FieldIndex = 7)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
@@ -34,10 +35,14 @@ namespace TORNETOR.Client.Dto
     public string ParticipantUID { get; set; }
 
     [CsvColumn(Name = "Property", FieldIndex = 6)]
-    public int Property { get; set; }
+    public ParticipantPropopertyType Property { get; set; }
 
-    [CsvColumn(Name = "PropertyProperty", FieldIndex = 7)]
-    public int PropertyProperty { get; set; }
+    [XmlIgnore]
+    public Int32 PropertyProperty
+    {
+      get { return (Int32)Property; }
+      set { Property = (ParticipantPropopertyType)value; }
+    }
 
     public string UID { get; set; }
 
@@ -59,7 +64,7 @@ namespace TORNETOR.Client.Dto
       if (ReferenceEquals(this, other))
         return true;
       return other.Participant.Equals(Participant)
-        && other.Property == Property;
+        && other.Property.Equals(Property);
     }
 
     public override Int32 GetHashCode()
@@ -88,7 +93,6 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.PValue, PValue), "PValue")
         & CheckChanges(Equals(dto.Participant, Participant), "Participant")
         & CheckChanges(Equals(dto.Property, Property), "Property")
-        & CheckChanges(Equals(dto.PropertyProperty, PropertyProperty), "PropertyProperty")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))
         return 1;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,19 +16,19 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Участники")]
   [BulkTable(tableName: "rbd_Participants", schemaName: "Participants", RootTagName = "ArrayOfParticipantsDto")]
-  public class ParticipantsDto : DtoCreateDateBase, IEquatable<ParticipantsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class ParticipantsDto : DtoCreateDateBase, IEquatable<ParticipantsDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 26)]
+    [CsvColumn(Name = "Region", FieldIndex = 21)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 38)]
+    [CsvColumn(Name = "CreateDate", FieldIndex = 33)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 39)]
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 34)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
     [CsvColumn(Name = "BirthDay", FieldIndex = 3)]
@@ -77,29 +78,39 @@ namespace TORNETOR.Client.Dto
     }
     private HashSet<Guid> _duplicatesIds;
 
-    [CsvColumn(Name = "FIO", FieldIndex = 13)]
-    public string FIO { get; set; }
+    /// <summary> Фамилия, имя и отчество через пробел </summary>
+    [XmlIgnore]
+    public String FIO
+    {
+      get { return String.Join(" ", new[] { Surname, Name, SecondName }.Where(x => !String.IsNullOrEmpty(x)).ToArray()); }
+    }
 
-    [CsvColumn(Name = "FinishRegion", FieldIndex = 14)]
+    [CsvColumn(Name = "FinishRegion", FieldIndex = 13)]
     public int? FinishRegion { get; set; }
 
     [XmlIgnore]
     public RegionsDto FinishRegionDto { get; set; }
 
-    [CsvColumn(Name = "Gia", FieldIndex = 15)]
+    [XmlIgnore]
     public Gia Gia { get; set; }
 
-    [CsvColumn(Name = "GiaAccept", FieldIndex = 16)]
-    public Gia GiaAccept { get; set; }
+    [XmlIgnore]
+    public GiaAccept GiaAccept { get; set; }
 
-    [CsvColumn(Name = "GiaAcceptInt", FieldIndex = 17)]
-    public int GiaAcceptInt { get; set; }
+    public Int32 GiaAcceptInt
+    {
+      get { return (Int32)GiaAccept; }
+      set { GiaAccept = (GiaAccept)value; }
+    }
 
     [XmlIgnore]
     public string GiaAcceptName { get; set; }
 
-    [CsvColumn(Name = "GiaInt", FieldIndex = 18)]
-    public int GiaInt { get; set; }
+    public Int32 GiaInt
+    {
+      get { return (Int32)Gia; }
+      set { Gia = (Gia)value; }
+    }
 
     [XmlIgnore]
     public string GiaName { get; set; }
@@ -116,22 +127,22 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public bool IsDuplicate { get; set; }
 
-    [CsvColumn(Name = "LimitPotencial", FieldIndex = 19)]
+    [CsvColumn(Name = "LimitPotencial", FieldIndex = 14)]
     public LimitPotencial LimitPotencial { get; set; }
 
     [XmlIgnore]
     public string LimitPotencialName { get; set; }
 
-    [CsvColumn(Name = "Name", FieldIndex = 20)]
+    [CsvColumn(Name = "Name", FieldIndex = 15)]
     public string Name { get; set; }
 
-    [CsvColumn(Name = "PClass", FieldIndex = 21)]
+    [CsvColumn(Name = "PClass", FieldIndex = 16)]
     public string PClass { get; set; }
 
-    [CsvColumn(Name = "ParticipantCategory", FieldIndex = 22)]
+    [CsvColumn(Name = "ParticipantCategory", FieldIndex = 17)]
     public int ParticipantCategory { get; set; }
 
-    [CsvColumn(Name = "ParticipantCategoryCode", FieldIndex = 23)]
+    [CsvColumn(Name = "ParticipantCategoryCode", FieldIndex = 18)]
     public int ParticipantCategoryCode { get; set; }
 
     [XmlIgnore]
@@ -140,22 +151,22 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string ParticipantCategoryName { get; set; }
 
-    [CsvColumn(Name = "ParticipantCode", FieldIndex = 24)]
+    [CsvColumn(Name = "ParticipantCode", FieldIndex = 19)]
     public string ParticipantCode { get; set; }
 
-    [CsvColumn(Name = "ParticipantDouble", FieldIndex = 25)]
+    [CsvColumn(Name = "ParticipantDouble", FieldIndex = 20)]
     public Guid? ParticipantDouble { get; set; }
 
     [XmlIgnore]
     public ParticipantsDto ParticipantDoubleDto { get; set; }
 
-    [CsvColumn(Name = "Reserve1", FieldIndex = 27)]
+    [CsvColumn(Name = "Reserve1", FieldIndex = 22)]
     public string Reserve1 { get; set; }
 
-    [CsvColumn(Name = "Reserve2", FieldIndex = 28)]
+    [CsvColumn(Name = "Reserve2", FieldIndex = 23)]
     public string Reserve2 { get; set; }
 
-    [CsvColumn(Name = "SchoolOutcoming", FieldIndex = 29)]
+    [CsvColumn(Name = "SchoolOutcoming", FieldIndex = 24)]
     public Guid? SchoolOutcoming { get; set; }
 
     [XmlIgnore]
@@ -167,7 +178,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string SchoolOutcomingName { get; set; }
 
-    [CsvColumn(Name = "SchoolRegistration", FieldIndex = 30)]
+    [CsvColumn(Name = "SchoolRegistration", FieldIndex = 25)]
     public Guid SchoolRegistration { get; set; }
 
     [XmlIgnore]
@@ -176,22 +187,22 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string SchoolRegistrationName { get; set; }
 
-    [CsvColumn(Name = "SchoolRegistrationUID", FieldIndex = 31)]
+    [CsvColumn(Name = "SchoolRegistrationUID", FieldIndex = 26)]
     public string SchoolRegistrationUID { get; set; }
 
-    [CsvColumn(Name = "SecondName", FieldIndex = 32)]
+    [CsvColumn(Name = "SecondName", FieldIndex = 27)]
     public string SecondName { get; set; }
 
-    [CsvColumn(Name = "Sex", FieldIndex = 33)]
+    [CsvColumn(Name = "Sex", FieldIndex = 28)]
     public Gender Sex { get; set; }
 
     [XmlIgnore]
     public string SexName { get; set; }
 
-    [CsvColumn(Name = "SnilsFromCsv", FieldIndex = 34)]
+    [CsvColumn(Name = "SnilsFromCsv", FieldIndex = 29)]
     public string SnilsFromCsv { get; set; }
 
-    [CsvColumn(Name = "Study", FieldIndex = 35)]
+    [CsvColumn(Name = "Study", FieldIndex = 30)]
     public int Study { get; set; }
 
     [XmlIgnore]
@@ -200,7 +211,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string StudyName { get; set; }
 
-    [CsvColumn(Name = "Surname", FieldIndex = 36)]
+    [CsvColumn(Name = "Surname", FieldIndex = 31)]
     public string Surname { get; set; }
 
     public string UID { get; set; }
@@ -256,12 +267,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
         & CheckChanges(StringEquals(dto.DocumentSeries, DocumentSeries), "DocumentSeries")
         & CheckChanges(Equals(dto.DocumentTypeCode, DocumentTypeCode), "DocumentTypeCode")
-        & CheckChanges(StringEquals(dto.FIO, FIO), "FIO")
         & CheckChanges(Equals(dto.FinishRegion, FinishRegion), "FinishRegion")
-        & CheckChanges(Equals(dto.Gia, Gia), "Gia")
-        & CheckChanges(Equals(dto.GiaAccept, GiaAccept), "GiaAccept")
-        & CheckChanges(Equals(dto.GiaAcceptInt, GiaAcceptInt), "GiaAcceptInt")
-        & CheckChanges(Equals(dto.GiaInt, GiaInt), "GiaInt")
         & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "LimitPotencial")
         & CheckChanges(StringEquals(dto.Name, Name), "Name")
         & CheckChanges(StringEquals(dto.PClass, PClass), "PClass")

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,7 +15,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Рассадка участников")]
   [BulkTable(tableName: "rbd_ParticipantsExamPStation", schemaName: "ParticipantsExamPStation", RootTagName = "ArrayOfParticipantsExamPlacesOnStationDto")]
-  public class ParticipantsExamPlacesOnStationDto : DtoCreateDateBase, IEquatable<ParticipantsExamPlacesOnStationDto>, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class ParticipantsExamPlacesOnStationDto : DtoCreateDateBase, IEquatable<ParticipantsExamPlacesOnStationDto>, IDtoWithAuditorium, IDtoWithStationExam, IDtoWithParticipantExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     public string AuditoriumCode { get; set; }
 
@@ -82,7 +83,16 @@ namespace TORNETOR.Client.Dto
 
     public string StationUID { get; set; }
 
+    [XmlIgnore]
+    public StationExamAuditoryDto StationExamAuditoryDto { get; set; }
+
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public AuditoriumsDto AuditoriumDto { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsExamsDto ParticipantExamDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {
@@ -159,6 +169,22 @@ namespace TORNETOR.Client.Dto
     public void Collect(IDtoDataCollector collector)
     {
       collector.Collect(this);
+    }
+
+    public ParticipantsExamsOnStationDto DirtyParticipantsExamsOnStationDto()
+    {
+      return new ParticipantsExamsOnStationDto { Region = Region, Participant = Participant, Exam = Exam, Station = Station };
+    }
+
+    public PlacesDto DirtyPlacesDto()
+    {
+      return new PlacesDto { Region = Region, Station = Station, AuditoriumCode = AuditoriumCode, Row = Row, Col = Col };
+    }
+
+    /// <summary> Назначение аудитории, в которую посажен участник; on a voice exam the written seat is in a preparation auditorium </summary>
+    public StationExamAuditoryDto GetDirtyStationExamAuditory(Func<Int32, Boolean> isExamVoice)
+    {
+      return new StationExamAuditoryDto { Region = Region, Station = Station, Exam = Exam, AuditoriumCode = AuditoriumCode, IsPreparation = isExamVoice(Exam) };
     }
   }
 }

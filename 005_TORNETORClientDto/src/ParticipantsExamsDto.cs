@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Экзамены участников")]
   [BulkTable(tableName: "rbd_ParticipantsExams", schemaName: "ParticipantsExams", RootTagName = "ArrayOfParticipantsExamsDto")]
-  public class ParticipantsExamsDto : DtoCreateDateBase, IEquatable<ParticipantsExamsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class ParticipantsExamsDto : DtoCreateDateBase, IEquatable<ParticipantsExamsDto>, IDtoWithParticipant, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -51,7 +52,19 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "ParticipantUID", FieldIndex = 9)]
     public string ParticipantUID { get; set; }
 
+    [XmlIgnore]
+    public string ExamFormatName { get; set; }
+
+    [XmlIgnore]
+    public String GiaName
+    {
+      get { return ParticipantDto != null ? ParticipantDto.GiaName : null; }
+    }
+
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsDto ParticipantDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

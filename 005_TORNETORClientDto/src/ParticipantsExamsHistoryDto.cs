@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
@@ -12,7 +13,7 @@ namespace TORNETOR.Client.Dto
   /// </summary>
   [Serializable]
   [Description("ParticipantsExamsHistory")]
-  public class ParticipantsExamsHistoryDto : DtoCreateDateBase, IEquatable<ParticipantsExamsHistoryDto>
+  public class ParticipantsExamsHistoryDto : DtoCreateDateBase, IEquatable<ParticipantsExamsHistoryDto>, IDtoWithParticipant
   {
     public PEActionType ActionType { get; set; }
 
@@ -25,6 +26,9 @@ namespace TORNETOR.Client.Dto
     public Guid Participant { get; set; }
 
     public Guid ParticipantExamId { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsDto ParticipantDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

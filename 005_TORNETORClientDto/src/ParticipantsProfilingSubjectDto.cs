@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,13 +15,16 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Профильные предметы участников")]
   [BulkTable(tableName: "rbd_ParticipantsProfSubject", schemaName: "ParticipantsProfSubject", RootTagName = "ArrayOfParticipantsProfilingSubjectDto")]
-  public class ParticipantsProfilingSubjectDto : RegionDtoBase, IEquatable<ParticipantsProfilingSubjectDto>, IUidableDto, IDtoProcessorAccepter
+  public class ParticipantsProfilingSubjectDto : RegionDtoBase, IEquatable<ParticipantsProfilingSubjectDto>, IDtoWithParticipant, IUidableDto, IDtoProcessorAccepter
   {
     public Guid Participant { get; set; }
 
     public int SubjectCode { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsDto ParticipantDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
@@ -12,11 +13,14 @@ namespace TORNETOR.Client.Dto
   /// </summary>
   [Serializable]
   [Description("Предметы участников")]
-  public class ParticipantsSubjectDto : RegionDtoBase, IEquatable<ParticipantsSubjectDto>
+  public class ParticipantsSubjectDto : RegionDtoBase, IEquatable<ParticipantsSubjectDto>, IDtoWithParticipant
   {
     public Guid Participant { get; set; }
 
     public int SubjectCode { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsDto ParticipantDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -9,66 +10,14 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Рассадка участников на устные экзамены. Identity: Participant, Exam.
+  /// Рассадка участников на устные экзамены. Identity: DtoID.
   /// </summary>
   [Serializable]
   [Description("Рассадка участников на устные экзамены")]
   [BulkTable(tableName: "orl_ParticipantsExamPStation", schemaName: "ParticipantsExamPStation", RootTagName = "ArrayOfParticipantsVerbalExamPlacesOnStationDto")]
-  public class ParticipantsVerbalExamPlacesOnStationDto : RegionDtoBase, IEquatable<ParticipantsVerbalExamPlacesOnStationDto>, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter
+  public class ParticipantsVerbalExamPlacesOnStationDto : ParticipantsExamPlacesOnStationDto, IEquatable<ParticipantsVerbalExamPlacesOnStationDto>, IDtoProcessorAccepter
   {
-    public string AuditoriumCode { get; set; }
-
-    [XmlIgnore]
-    public string AuditoriumName { get; set; }
-
-    [XmlIgnore]
-    public AuditoriumSurrogateKey AuditoriumSurrogateKey
-    {
-      get { return new AuditoriumSurrogateKey(Station, AuditoriumCode); }
-    }
-
-    public int Col { get; set; }
-
-    public int Exam { get; set; }
-
-    [XmlIgnore]
-    public string ExamName { get; set; }
-
-    public bool IsManual { get; set; }
-
-    public Guid Participant { get; set; }
-
-    [XmlIgnore]
-    public ParticipantsExamsOnStationDto ParticipantExamOnStationDto { get; set; }
-
-    public Guid ParticipantExamOnStationId { get; set; }
-
-    [XmlIgnore]
-    public string ParticipantName { get; set; }
-
-    [XmlIgnore]
-    public PlacesDto PlaceDto { get; set; }
-
-    public Guid PlaceId { get; set; }
-
     public int Queue { get; set; }
-
-    public int Row { get; set; }
-
-    public Guid Station { get; set; }
-
-    [XmlIgnore]
-    public StationExamAuditoryDto StationExamAuditoryDto { get; set; }
-
-    public Guid StationExamAuditoryId { get; set; }
-
-    [XmlIgnore]
-    public StationsExamsDto StationExamDto { get; set; }
-
-    [XmlIgnore]
-    public string StationName { get; set; }
-
-    public string UID { get; set; }
 
     public override Boolean Equals(Object obj)
     {
@@ -87,8 +36,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.Participant.Equals(Participant)
-        && other.Exam == Exam;
+      return other.DtoID.Equals(DtoID);
     }
 
     public override Int32 GetHashCode()
@@ -96,8 +44,7 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + Participant.GetHashCode();
-        hash = hash * 37 + Exam.GetHashCode();
+        hash = hash * 37 + DtoID.GetHashCode();
         return hash;
       }
     }
@@ -113,18 +60,7 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
-        & CheckChanges(Equals(dto.Col, Col), "Col")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
-        & CheckChanges(Equals(dto.IsManual, IsManual), "IsManual")
-        & CheckChanges(Equals(dto.Participant, Participant), "Participant")
-        & CheckChanges(Equals(dto.ParticipantExamOnStationId, ParticipantExamOnStationId), "ParticipantExamOnStationId")
-        & CheckChanges(Equals(dto.PlaceId, PlaceId), "PlaceId")
         & CheckChanges(Equals(dto.Queue, Queue), "Queue")
-        & CheckChanges(Equals(dto.Row, Row), "Row")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
-        & CheckChanges(Equals(dto.StationExamAuditoryId, StationExamAuditoryId), "StationExamAuditoryId")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))
         return 1;
@@ -140,6 +76,12 @@ namespace TORNETOR.Client.Dto
     public override T Visit<T>(IDtoProcessVisitor<T> visitor)
     {
       return visitor.Visit(this);
+    }
+
+    /// <summary> Назначение аудитории устной части: the verbal seat is never in a preparation auditorium </summary>
+    public StationExamAuditoryDto GetDirtyStationExamAuditory()
+    {
+      return new StationExamAuditoryDto { Region = Region, Station = Station, Exam = Exam, AuditoriumCode = AuditoriumCode, IsPreparation = false };
     }
   }
 }

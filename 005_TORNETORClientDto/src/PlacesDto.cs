@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -42,10 +43,15 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "IsBad", FieldIndex = 5)]
     public bool IsBad { get; set; }
 
-    public int PlaceType { get; set; }
+    [XmlIgnore]
+    public PlaceType PlaceType { get; set; }
 
     [CsvColumn(Name = "PlaceTypeSerialize", FieldIndex = 6)]
-    public int PlaceTypeSerialize { get; set; }
+    public Int32 PlaceTypeSerialize
+    {
+      get { return (Int32)PlaceType; }
+      set { PlaceType = (PlaceType)value; }
+    }
 
     [CsvColumn(Name = "Row", FieldIndex = 3)]
     public int Row { get; set; }
@@ -56,6 +62,15 @@ namespace TORNETOR.Client.Dto
     public string StationUID { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public string AuditoriumName { get; set; }
+
+    [XmlIgnore]
+    public Guid Id
+    {
+      get { return DtoID; }
+    }
 
     public override Boolean Equals(Object obj)
     {
@@ -109,8 +124,6 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
         & CheckChanges(Equals(dto.Col, Col), "Col")
         & CheckChanges(Equals(dto.IsBad, IsBad), "IsBad")
-        & CheckChanges(Equals(dto.PlaceType, PlaceType), "PlaceType")
-        & CheckChanges(Equals(dto.PlaceTypeSerialize, PlaceTypeSerialize), "PlaceTypeSerialize")
         & CheckChanges(Equals(dto.Row, Row), "Row")
         & CheckChanges(Equals(dto.Station, Station), "Station")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -21,7 +22,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public AddressDto AddressDto { get; set; }
 
-    public int AddressKind { get; set; }
+    public SchoolAdressKind AddressKind { get; set; }
 
     public int AddressType { get; set; }
 

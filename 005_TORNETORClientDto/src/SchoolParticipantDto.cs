@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Доп. места регистрации участников")]
   [BulkTable(tableName: "rbd_SchoolParticipant", schemaName: "SchoolParticipant", RootTagName = "ArrayOfSchoolParticipantDto")]
-  public class SchoolParticipantDto : RegionDtoBase, IEquatable<SchoolParticipantDto>, IUidableDto, IDtoProcessorAccepter
+  public class SchoolParticipantDto : RegionDtoBase, IEquatable<SchoolParticipantDto>, IDtoWithParticipant, IDtoWithSchool, IUidableDto, IDtoProcessorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -34,6 +35,12 @@ namespace TORNETOR.Client.Dto
     public Guid School { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public ParticipantsDto ParticipantDto { get; set; }
+
+    [XmlIgnore]
+    public SchoolsDto SchoolDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

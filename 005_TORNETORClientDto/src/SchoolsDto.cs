@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -24,10 +25,10 @@ namespace TORNETOR.Client.Dto
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 49)]
+    [CsvColumn(Name = "CreateDate", FieldIndex = 48)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 50)]
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 49)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
     [CsvColumn(Name = "AccCertFinishingDate", FieldIndex = 3)]
@@ -126,46 +127,49 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SchoolCode", FieldIndex = 35)]
     public int SchoolCode { get; set; }
 
-    [CsvColumn(Name = "SchoolCodeString", FieldIndex = 36)]
-    public string SchoolCodeString { get; set; }
+    [XmlIgnore]
+    public String SchoolCodeString
+    {
+      get { return SchoolCode.ToString(); }
+    }
 
-    [CsvColumn(Name = "SchoolFlags", FieldIndex = 37)]
-    public int SchoolFlags { get; set; }
+    [CsvColumn(Name = "SchoolFlags", FieldIndex = 36)]
+    public SchoolFlags SchoolFlags { get; set; }
 
-    [CsvColumn(Name = "SchoolKind", FieldIndex = 38)]
+    [CsvColumn(Name = "SchoolKind", FieldIndex = 37)]
     public short SchoolKind { get; set; }
 
-    [CsvColumn(Name = "SchoolKindCode", FieldIndex = 39)]
+    [CsvColumn(Name = "SchoolKindCode", FieldIndex = 38)]
     public int SchoolKindCode { get; set; }
 
     [XmlIgnore]
     public string SchoolKindName { get; set; }
 
-    [CsvColumn(Name = "SchoolName", FieldIndex = 40)]
+    [CsvColumn(Name = "SchoolName", FieldIndex = 39)]
     public string SchoolName { get; set; }
 
-    [CsvColumn(Name = "SchoolProperty", FieldIndex = 41)]
+    [CsvColumn(Name = "SchoolProperty", FieldIndex = 40)]
     public short SchoolProperty { get; set; }
 
-    [CsvColumn(Name = "SchoolPropertyCode", FieldIndex = 42)]
+    [CsvColumn(Name = "SchoolPropertyCode", FieldIndex = 41)]
     public int SchoolPropertyCode { get; set; }
 
     [XmlIgnore]
     public string SchoolPropertyName { get; set; }
 
-    [CsvColumn(Name = "ShortName", FieldIndex = 43)]
+    [CsvColumn(Name = "ShortName", FieldIndex = 42)]
     public string ShortName { get; set; }
 
-    [CsvColumn(Name = "TownType", FieldIndex = 44)]
+    [CsvColumn(Name = "TownType", FieldIndex = 43)]
     public int? TownType { get; set; }
 
-    [CsvColumn(Name = "TownTypeCode", FieldIndex = 45)]
+    [CsvColumn(Name = "TownTypeCode", FieldIndex = 44)]
     public int TownTypeCode { get; set; }
 
     [XmlIgnore]
     public string TownTypeName { get; set; }
 
-    [CsvColumn(Name = "Township", FieldIndex = 46)]
+    [CsvColumn(Name = "Township", FieldIndex = 45)]
     public int? Township { get; set; }
 
     [XmlIgnore]
@@ -173,7 +177,7 @@ namespace TORNETOR.Client.Dto
 
     public string UID { get; set; }
 
-    [CsvColumn(Name = "WWW", FieldIndex = 48)]
+    [CsvColumn(Name = "WWW", FieldIndex = 47)]
     public string WWW { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -249,7 +253,6 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")
         & CheckChanges(StringEquals(dto.SchoolAddress, SchoolAddress), "SchoolAddress")
         & CheckChanges(Equals(dto.SchoolCode, SchoolCode), "SchoolCode")
-        & CheckChanges(StringEquals(dto.SchoolCodeString, SchoolCodeString), "SchoolCodeString")
         & CheckChanges(Equals(dto.SchoolFlags, SchoolFlags), "SchoolFlags")
         & CheckChanges(Equals(dto.SchoolKind, SchoolKind), "SchoolKind")
         & CheckChanges(Equals(dto.SchoolKindCode, SchoolKindCode), "SchoolKindCode")

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -10,12 +11,12 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Назначения аудиторий на экз.. Identity: Station, Exam, AuditoriumCode.
+  /// Назначения аудиторий на экз.. Identity: Station, Exam, AuditoriumCode, IsPreparation.
   /// </summary>
   [Serializable]
   [Description("Назначения аудиторий на экз.")]
   [BulkTable(tableName: "rbd_StationExamAuditory", schemaName: "StationExamAuditory", RootTagName = "ArrayOfStationExamAuditoryDto")]
-  public class StationExamAuditoryDto : DtoCreateDateBase, IEquatable<StationExamAuditoryDto>, IDtoWithStation, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class StationExamAuditoryDto : DtoCreateDateBase, IEquatable<StationExamAuditoryDto>, IDtoWithStation, IDtoWithAuditorium, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "CreateDate", FieldIndex = 5)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
@@ -77,6 +78,9 @@ namespace TORNETOR.Client.Dto
 
     public string UID { get; set; }
 
+    [XmlIgnore]
+    public AuditoriumsDto AuditoriumDto { get; set; }
+
     public override Boolean Equals(Object obj)
     {
       if (ReferenceEquals(null, obj))
@@ -96,7 +100,8 @@ namespace TORNETOR.Client.Dto
         return true;
       return other.Station.Equals(Station)
         && other.Exam == Exam
-        && String.Equals(other.AuditoriumCode, AuditoriumCode);
+        && String.Equals(other.AuditoriumCode, AuditoriumCode)
+        && other.IsPreparation == IsPreparation;
     }
 
     public override Int32 GetHashCode()
@@ -107,6 +112,7 @@ namespace TORNETOR.Client.Dto
         hash = hash * 37 + Station.GetHashCode();
         hash = hash * 37 + Exam.GetHashCode();
         hash = hash * 37 + (AuditoriumCode == null ? 0 : AuditoriumCode.GetHashCode());
+        hash = hash * 37 + IsPreparation.GetHashCode();
         return hash;
       }
     }

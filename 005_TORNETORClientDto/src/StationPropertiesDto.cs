@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,7 +15,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Свойства ППЭ")]
   [BulkTable(tableName: "rbd_StationProperties", schemaName: "StationProperties", RootTagName = "ArrayOfStationPropertiesDto")]
-  public class StationPropertiesDto : DtoCreateDateBase, IEquatable<StationPropertiesDto>, IUidableDto, IDtoProcessorAccepter
+  public class StationPropertiesDto : DtoCreateDateBase, IEquatable<StationPropertiesDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter
   {
     public DateTime? PropertyDate { get; set; }
 
@@ -25,6 +26,9 @@ namespace TORNETOR.Client.Dto
     public Guid Station { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public StationsDto StationDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

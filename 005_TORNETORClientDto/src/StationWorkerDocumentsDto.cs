@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,7 +15,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Документы работников ППЭ")]
   [BulkTable(tableName: "rbd_StationWorkerDocuments", schemaName: "StationWorkerDocuments", RootTagName = "ArrayOfStationWorkerDocumentsDto")]
-  public class StationWorkerDocumentsDto : DtoBase, IEquatable<StationWorkerDocumentsDto>, IUidableDto, IDtoProcessorAccepter
+  public class StationWorkerDocumentsDto : DtoBase, IEquatable<StationWorkerDocumentsDto>, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter
   {
     public DateTime? DateFrom { get; set; }
 
@@ -29,6 +30,9 @@ namespace TORNETOR.Client.Dto
     public Guid StationWorker { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public StationWorkersDto StationWorkerDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Назначения работников на экз.")]
   [BulkTable(tableName: "rbd_StationWorkerOnExam", schemaName: "StationWorkerOnExam", RootTagName = "ArrayOfStationWorkerOnExamDto")]
-  public class StationWorkerOnExamDto : DtoCreateDateBase, IEquatable<StationWorkerOnExamDto>, IDtoWithStation, IDtoWithAuditorium, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class StationWorkerOnExamDto : DtoCreateDateBase, IEquatable<StationWorkerOnExamDto>, IDtoWithStation, IDtoWithAuditorium, IDtoWithStationExam, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "CreateDate", FieldIndex = 6)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
@@ -34,11 +35,17 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string AuditoriumName { get; set; }
 
+    /// <summary> Суррогатный ключ аудитории; null, если работник назначен без аудитории (or once cleared) </summary>
     [XmlIgnore]
     public AuditoriumSurrogateKey AuditoriumSurrogateKey
     {
-      get { return new AuditoriumSurrogateKey(Station, AuditoriumCode); }
+      get { return _auditoriumSurrogateKeySet ? _auditoriumSurrogateKey : (String.IsNullOrEmpty(AuditoriumCode) ? null : new AuditoriumSurrogateKey(Station, AuditoriumCode)); }
+      set { _auditoriumSurrogateKey = value; _auditoriumSurrogateKeySet = true; }
     }
+    [NonSerialized]
+    private AuditoriumSurrogateKey _auditoriumSurrogateKey;
+    [NonSerialized]
+    private Boolean _auditoriumSurrogateKeySet;
 
     public string AuditoriumUID { get; set; }
 
@@ -109,7 +116,12 @@ namespace TORNETOR.Client.Dto
 
     public string WorkerSchoolCode { get; set; }
 
+    public Guid? Auditorium { get; set; }
+
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public StationWorkersDto StationWorkerDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {
@@ -171,6 +183,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "WorkerPositionCode")
         & CheckChanges(Equals(dto.WorkerPositionId, WorkerPositionId), "WorkerPositionId")
         & CheckChanges(StringEquals(dto.WorkerSchoolCode, WorkerSchoolCode), "WorkerSchoolCode")
+        & CheckChanges(Equals(dto.Auditorium, Auditorium), "Auditorium")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))
         return 1;
@@ -191,6 +204,16 @@ namespace TORNETOR.Client.Dto
     public void Collect(IDtoDataCollector collector)
     {
       collector.Collect(this);
+    }
+
+    public StationWorkerOnStationDto DirtyStationWorkerOnStation()
+    {
+      return new StationWorkerOnStationDto { Region = Region, StationWorker = StationWorker, Station = Station };
+    }
+
+    public StationExamAuditoryDto GetDirtyStationExamAuditory(Func<Int32, Boolean> isExamVoice)
+    {
+      return new StationExamAuditoryDto { Region = Region, Station = Station, Exam = Exam, AuditoriumCode = AuditoriumCode, IsPreparation = isExamVoice(Exam) };
     }
   }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Работники назначенные в ППЭ")]
   [BulkTable(tableName: "rbd_StationWorkerOnStation", schemaName: "StationWorkerOnStation", RootTagName = "ArrayOfStationWorkerOnStationDto")]
-  public class StationWorkerOnStationDto : DtoCreateDateBase, IEquatable<StationWorkerOnStationDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class StationWorkerOnStationDto : DtoCreateDateBase, IEquatable<StationWorkerOnStationDto>, IDtoWithStation, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -52,6 +53,12 @@ namespace TORNETOR.Client.Dto
     public WorkerType WorkerType { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public StationsDto StationDto { get; set; }
+
+    [XmlIgnore]
+    public StationWorkersDto StationWorkerDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Cведения об аккредитации общественных наблюдателей")]
   [BulkTable(tableName: "rbd_StationWorkersAccreditation", schemaName: "StationWorkersAccreditation", RootTagName = "ArrayOfStationWorkersAccreditationDto")]
-  public class StationWorkersAccreditationDto : DtoCreateDateBase, IEquatable<StationWorkersAccreditationDto>, IUidableDto, IDtoProcessorAccepter
+  public class StationWorkersAccreditationDto : DtoCreateDateBase, IEquatable<StationWorkersAccreditationDto>, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -55,6 +56,9 @@ namespace TORNETOR.Client.Dto
     public Guid StationWorker { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public StationWorkersDto StationWorkerDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

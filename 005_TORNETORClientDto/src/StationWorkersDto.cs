@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Работники ППЭ")]
   [BulkTable(tableName: "rbd_StationWorkers", schemaName: "StationWorkers", RootTagName = "ArrayOfStationWorkersDto")]
-  public class StationWorkersDto : DtoCreateDateBase, IEquatable<StationWorkersDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class StationWorkersDto : DtoCreateDateBase, IEquatable<StationWorkersDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -50,7 +51,12 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string EducationTypeName { get; set; }
 
-    public string FIO { get; set; }
+    /// <summary> Фамилия, имя и отчество через пробел </summary>
+    [XmlIgnore]
+    public String FIO
+    {
+      get { return String.Join(" ", new[] { Surname, Name, SecondName }.Where(x => !String.IsNullOrEmpty(x)).ToArray()); }
+    }
 
     [CsvColumn(Name = "Government", FieldIndex = 9)]
     public Guid? Government { get; set; }
@@ -107,12 +113,21 @@ namespace TORNETOR.Client.Dto
     public Gender? Sex { get; set; }
 
     [CsvColumn(Name = "SexProperty", FieldIndex = 13)]
-    public int? SexProperty { get; set; }
+    [XmlIgnore]
+    public Int32? SexProperty
+    {
+      get { return Sex.HasValue ? (Int32?)(Int32)Sex.Value : null; }
+      set { Sex = value.HasValue ? (Gender?)value.Value : null; }
+    }
 
     [CsvColumn(Name = "StationWorkerCode", FieldIndex = 2)]
     public int? StationWorkerCode { get; set; }
 
-    public string StationWorkerCodeString { get; set; }
+    [XmlIgnore]
+    public String StationWorkerCodeString
+    {
+      get { return StationWorkerCode.HasValue ? StationWorkerCode.Value.ToString() : String.Empty; }
+    }
 
     [CsvColumn(Name = "Surname", FieldIndex = 3)]
     public string Surname { get; set; }
@@ -172,7 +187,6 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.DocumentType, DocumentType), "DocumentType")
         & CheckChanges(Equals(dto.EducationType, EducationType), "EducationType")
         & CheckChanges(Equals(dto.EducationTypeCode, EducationTypeCode), "EducationTypeCode")
-        & CheckChanges(StringEquals(dto.FIO, FIO), "FIO")
         & CheckChanges(Equals(dto.Government, Government), "Government")
         & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
         & CheckChanges(StringEquals(dto.Name, Name), "Name")
@@ -185,9 +199,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.SecondName, SecondName), "SecondName")
         & CheckChanges(Equals(dto.Seniority, Seniority), "Seniority")
         & CheckChanges(Equals(dto.Sex, Sex), "Sex")
-        & CheckChanges(Equals(dto.SexProperty, SexProperty), "SexProperty")
         & CheckChanges(Equals(dto.StationWorkerCode, StationWorkerCode), "StationWorkerCode")
-        & CheckChanges(StringEquals(dto.StationWorkerCodeString, StationWorkerCodeString), "StationWorkerCodeString")
         & CheckChanges(StringEquals(dto.Surname, Surname), "Surname")
         & CheckChanges(StringEquals(dto.WorkerPosition, WorkerPosition), "WorkerPosition")
         & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "WorkerPositionCode")
@@ -206,6 +218,17 @@ namespace TORNETOR.Client.Dto
     public void Collect(IDtoDataCollector collector)
     {
       collector.Collect(this);
+    }
+
+    /// <summary> Known to the year only: 1 January of the birth year </summary>
+    DateTime IFioDocumentBirthDate.BirthDay
+    {
+      get { return BirthYear > 0 && BirthYear < 10000 ? new DateTime(BirthYear, 1, 1) : DateTime.MinValue; }
+    }
+
+    Int32 IFioDocumentBirthDate.DocumentTypeCode
+    {
+      get { return DocumentType.GetValueOrDefault(); }
     }
   }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Предметы работников ППЭ")]
   [BulkTable(tableName: "rbd_StationWorkersSubjects", schemaName: "StationWorkersSubjects", RootTagName = "ArrayOfStationWorkersSubjectsDto")]
-  public class StationWorkersSubjectsDto : RegionDtoBase, IEquatable<StationWorkersSubjectsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class StationWorkersSubjectsDto : RegionDtoBase, IEquatable<StationWorkersSubjectsDto>, IDtoWithSubject, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -34,6 +35,12 @@ namespace TORNETOR.Client.Dto
     public string WorkerUID { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public SubjectsDto SubjectDto { get; set; }
+
+    [XmlIgnore]
+    public StationWorkersDto StationWorkerDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

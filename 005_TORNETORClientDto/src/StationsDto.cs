@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -15,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("ППЭ")]
   [BulkTable(tableName: "rbd_Stations", schemaName: "Stations", RootTagName = "ArrayOfStationsDto")]
-  public class StationsDto : DtoCreateDateBase, IEquatable<StationsDto>, IDtoWithAddressNullable, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class StationsDto : DtoCreateDateBase, IEquatable<StationsDto>, IDtoWithGovernment, IDtoWithAddressNullable, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -109,12 +110,21 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "StationCode", FieldIndex = 2)]
     public int StationCode { get; set; }
 
-    public string StationCodeString { get; set; }
+    [XmlIgnore]
+    public String StationCodeString
+    {
+      get { return StationCode.ToString(); }
+    }
 
-    public int StationFlags { get; set; }
+    [XmlIgnore]
+    public StationFlags StationFlags { get; set; }
 
     [CsvColumn(Name = "StationFlagsSerialize", FieldIndex = 16)]
-    public int? StationFlagsSerialize { get; set; }
+    public Int32 StationFlagsSerialize
+    {
+      get { return (Int32)StationFlags; }
+      set { StationFlags = (StationFlags)value; }
+    }
 
     [CsvColumn(Name = "StationName", FieldIndex = 3)]
     public string StationName { get; set; }
@@ -129,6 +139,9 @@ namespace TORNETOR.Client.Dto
     public bool? VideoControl { get; set; }
 
     public int sVolume { get; set; }
+
+    [XmlIgnore]
+    public GovernmentsDto GovernmentDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {
@@ -193,9 +206,6 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.School, School), "School")
         & CheckChanges(StringEquals(dto.StationAddress, StationAddress), "StationAddress")
         & CheckChanges(Equals(dto.StationCode, StationCode), "StationCode")
-        & CheckChanges(StringEquals(dto.StationCodeString, StationCodeString), "StationCodeString")
-        & CheckChanges(Equals(dto.StationFlags, StationFlags), "StationFlags")
-        & CheckChanges(Equals(dto.StationFlagsSerialize, StationFlagsSerialize), "StationFlagsSerialize")
         & CheckChanges(StringEquals(dto.StationName, StationName), "StationName")
         & CheckChanges(Equals(dto.TimeZoneId, TimeZoneId), "TimeZoneId")
         & CheckChanges(Equals(dto.VerbalPlacesCountFact, VerbalPlacesCountFact), "VerbalPlacesCountFact")

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
 using RBD.Common.Enums;
@@ -51,6 +52,13 @@ namespace TORNETOR.Client.Dto
     public string StationUID { get; set; }
 
     public int? TechnologyCode { get; set; }
+
+    /// <summary> ОО, к которой относится ППЭ (Guid.Empty, если нет) </summary>
+    [XmlIgnore]
+    public Guid ID
+    {
+      get { return StationDto != null && StationDto.School.HasValue ? StationDto.School.Value : Guid.Empty; }
+    }
 
     public string UID { get; set; }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
@@ -14,7 +15,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Свойства ППЭ-экзамен")]
   [BulkTable(tableName: "rbd_StationsExamsProperties", schemaName: "StationsExamsProperties", RootTagName = "ArrayOfStationsExamsPropertiesDto")]
-  public class StationsExamsPropertiesDto : DtoCreateDateBase, IEquatable<StationsExamsPropertiesDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter
+  public class StationsExamsPropertiesDto : DtoCreateDateBase, IEquatable<StationsExamsPropertiesDto>, IDtoWithStation, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter
   {
     public int Exam { get; set; }
 
@@ -32,6 +33,9 @@ namespace TORNETOR.Client.Dto
     public string StationsExams { get; set; }
 
     public string UID { get; set; }
+
+    [XmlIgnore]
+    public StationsExamsDto StationExamDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

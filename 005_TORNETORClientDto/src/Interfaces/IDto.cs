@@ -6,6 +6,8 @@ namespace TORNETOR.Client.Dto.Interfaces
   public interface IDto
   {
     Guid DtoID { get; set; }
+    String DtoName { get; }
+    Boolean IsDeleted { get; set; }
   }
 
   /// <summary> DTO с уникальным в разрезе региона идентификатором файла обмена </summary>
@@ -37,10 +39,11 @@ namespace TORNETOR.Client.Dto.Interfaces
   /// <summary> Запись с ФИО, документом и датой рождения </summary>
   public interface IFioDocumentBirthDate
   {
+    Guid DtoID { get; }
     String FIO { get; }
-    DateTime BirthDay { get; set; }
-    String DocumentSeries { get; set; }
-    String DocumentNumber { get; set; }
-    Int32 DocumentTypeCode { get; set; }
+    DateTime BirthDay { get; }
+    String DocumentSeries { get; }
+    String DocumentNumber { get; }
+    Int32 DocumentTypeCode { get; }
   }
 }

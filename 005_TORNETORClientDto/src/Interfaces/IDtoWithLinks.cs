@@ -92,17 +92,15 @@ namespace TORNETOR.Client.Dto.Interfaces
   }
 
   /// <summary> DTO с обязательным адресом </summary>
-  public interface IDtoWithAddress
+  public interface IDtoWithAddress : IDtoWithAddressDtoOnly
   {
     Guid Address { get; set; }
-    AddressDto AddressDto { get; set; }
   }
 
   /// <summary> DTO с необязательным адресом </summary>
-  public interface IDtoWithAddressNullable
+  public interface IDtoWithAddressNullable : IDtoWithAddressDtoOnly
   {
     Guid? Address { get; set; }
-    AddressDto AddressDto { get; set; }
   }
 
   /// <summary> DTO, у которого есть только объект адреса </summary>

@@ -16,7 +16,8 @@ namespace TORNETOR.Client.Dto.Interfaces
     /// <summary> Загружает ключ; false, если ключ не подходит </summary>
     Boolean Load(IKeyCode key);
 
-    Guid Region { get; }
+    /// <summary> Идентификатор региона установки (задаётся при первой выгрузке, если пуст) </summary>
+    Guid Region { get; set; }
     Int32 RegionCode { get; }
 
     /// <summary> Уровень РЦОИ </summary>
@@ -39,7 +40,7 @@ namespace TORNETOR.Client.Dto.Interfaces
     SchoolKeyDto OY { get; }
 
     /// <summary> Лицензия ГИА (тип дистрибутива) </summary>
-    String GiaLicense { get; set; }
+    String GiaLicense { get; }
 
     /// <summary> Параллель (форма ГИА), для которой выпущен ключ </summary>
     Int32 GiaFormId();
