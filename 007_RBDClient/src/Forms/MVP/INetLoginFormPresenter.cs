@@ -1,5 +1,4 @@
 using System;
-using RBD.Common.Utils;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
 

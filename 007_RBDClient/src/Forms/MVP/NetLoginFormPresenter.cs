@@ -5,7 +5,6 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Domain;
-using RBD.Client.MVP.ServicesPresenter;
 
 namespace RBD.Client.Forms.MVP
 {

@@ -6,10 +6,11 @@ namespace RBD.Client.MVP
     /// <summary>
     /// Презентер, связанный с одним представлением: View — интерфейс представления,
     /// CurrentView — тот же объект как элемент управления (форма или пользовательский контрол).
+    /// Службы клиента (Key, ConfigService, MessagesService…) презентер наследует от ServicesPresenter.
     /// </summary>
     /// <typeparam name="T1">Интерфейс представления</typeparam>
     /// <typeparam name="T2">Тип элемента управления представления</typeparam>
-    public abstract class Presenter<T1, T2> : IPresenter<T2>
+    public abstract class Presenter<T1, T2> : ServicesPresenter, IPresenter<T2>
         where T1 : class
         where T2 : Control
     {

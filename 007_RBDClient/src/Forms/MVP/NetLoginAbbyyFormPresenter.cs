@@ -1,8 +1,7 @@
 using System;
-using RBD.TorlatixAuthorizer;
+using RBD.AbbyyAuthorizer;
 using RBD.Client.Components;
 using RBD.Client.Services;
-using RBD.Client.Services.TorlatixAuthService;
 using System.Windows.Forms;
 using RBD.Client.ApplicationLaunchers;
 using RBD.Client.ApplicationLaunchers.MVP;
@@ -13,9 +12,9 @@ namespace RBD.Client.Forms.MVP
     /// Login through the external authorizer, which supplies the SQL credentials stored by
     /// Configurator.
     /// </summary>
-    public class NetLoginTorlatixFormPresenter:NetLoginFormPresenter
+    public class NetLoginAbbyyFormPresenter:NetLoginFormPresenter
     {
-        public NetLoginTorlatixFormPresenter(Type form):base(form)
+        public NetLoginAbbyyFormPresenter(Type form):base(form)
         {
             
         }
@@ -26,10 +25,10 @@ namespace RBD.Client.Forms.MVP
             {
                 // Any exception here leaves the configuration unchanged, because the Configurator
                 // calls come after this line.
-                Authorizer.Authorize(View.Login, View.Password);
+                AbbyyAuthService.Authorizer.Authorize(View.Login, View.Password);
 
-                var usrName = Authorizer.SqlUserName;
-                var password = Authorizer.SqlPassword;
+                var usrName = AbbyyAuthService.Authorizer.SqlUserName;
+                var password = AbbyyAuthService.Authorizer.SqlPassword;
 
                 Configurator.SetUserLogin(View.Login);
                 Configurator.SetUserPassword(usrName, password);
@@ -58,9 +57,9 @@ namespace RBD.Client.Forms.MVP
         /// </summary>
         private bool SetupPermissionsHeadDb()
         {
-            Authorizer.TestAccount(View.Login, View.Password);
+            AbbyyAuthService.Authorizer.TestAccount(View.Login, View.Password);
 
-            var frm = new CreateHeadDbFormPresenter(typeof(CreateHeadDbForm), TorlatixHeadDbActionType.SetupPermissions);
+            var frm = new CreateHeadDbFormPresenter(typeof(CreateHeadDbForm), AbbyyHeadDbActionType.SetupPermissions);
             return frm.CurrentView.ShowDialog() == DialogResult.OK;
         }
 
