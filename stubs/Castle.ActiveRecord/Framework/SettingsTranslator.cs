@@ -9,7 +9,7 @@ namespace Castle.ActiveRecord.Framework.Internal
     {
         /// <summary>
         /// Keys may carry the old "hibernate." prefix. The NHibernate.ByteCode.* proxy factories of
-        /// NHibernate 2.1-3.1 are dropped: NHibernate 5 has its own. Table and column names are not
+        /// NHibernate 2.1-3.1 give way to NHibernate 5's own proxy factory. Table and column names are not
         /// looked up in the database at start-up (NHibernate 2/3 did not do that either).
         /// </summary>
         public static IDictionary<string, string> Translate(IConfiguration settings)
@@ -24,7 +24,7 @@ namespace Castle.ActiveRecord.Framework.Internal
                 if (key.StartsWith("hibernate."))
                     key = key.Substring("hibernate.".Length);
                 if (key == NHibernate.Cfg.Environment.ProxyFactoryFactoryClass && value != null && value.StartsWith("NHibernate.ByteCode."))
-                    continue;
+                    value = typeof(NHibernate.Bytecode.StaticProxyFactoryFactory).AssemblyQualifiedName;
                 result[key] = value;
             }
             if (!result.ContainsKey(NHibernate.Cfg.Environment.Hbm2ddlKeyWords))
