@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace TELBETEC.Client.Services.Import.DataSource.DataSourceRefreshers
+namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
 {
     /// <summary>
     /// Propagates import blocking from station participant exams to their station exams,
@@ -27,15 +27,15 @@ namespace TELBETEC.Client.Services.Import.DataSource.DataSourceRefreshers
 			var hiddenItems = new System.Collections.Generic.HashSet<TORNETOR.Client.Dto.ParticipantsExamsOnStationDto>(from c in DataSource.ParticipantsExamsOnStation where c.IsHidden select c.Item);
 			// One description of the station participant exam type serves as the message for both
 			// broken and hidden marks.
-			var breakeMessage = TELBETEC.EnumExtensions.GetDescription(typeof(TORNETOR.Client.Dto.ParticipantsExamsOnStationDto));
+			var breakeMessage = typeof(TORNETOR.Client.Dto.ParticipantsExamsOnStationDto).GetDescription();
 			var crossedItems = new System.Collections.Generic.HashSet<TORNETOR.Client.Dto.ParticipantsExamsOnStationDto>(from c in DataSource.ParticipantsExamsOnStation where c.IsCrossmunitipal select c.Item);
 
 			// Cross-district rows are excluded before broken and hidden marking; rows already
 			// excluded are skipped so the mark is not reapplied.
-			foreach (var c in DataSource.ParticipantsExamPlacesOnStation.Where(c => !c.IsDeletedPermanently && c.CrossmunitipalType != TELBETEC.Common.Enums.CrossmunitipalType.Excluded && crossedItems.Contains(c.Item.ParticipantExamOnStationDto)))
-				RefreshActions.MarkCrossExcluded(c, TELBETEC.Common.Enums.CrossmunitipalType.Excluded);
-			foreach (var c in DataSource.ParticipantsVerbalExamPlacesOnStation.Where(c => !c.IsDeletedPermanently && c.CrossmunitipalType != TELBETEC.Common.Enums.CrossmunitipalType.Excluded && crossedItems.Contains(c.Item.ParticipantExamOnStationDto)))
-				RefreshActions.MarkCrossExcluded(c, TELBETEC.Common.Enums.CrossmunitipalType.Excluded);
+			foreach (var c in DataSource.ParticipantsExamPlacesOnStation.Where(c => !c.IsDeletedPermanently && c.CrossmunitipalType != RBD.Common.Enums.CrossmunitipalType.Excluded && crossedItems.Contains(c.Item.ParticipantExamOnStationDto)))
+				RefreshActions.MarkCrossExcluded(c, RBD.Common.Enums.CrossmunitipalType.Excluded);
+			foreach (var c in DataSource.ParticipantsVerbalExamPlacesOnStation.Where(c => !c.IsDeletedPermanently && c.CrossmunitipalType != RBD.Common.Enums.CrossmunitipalType.Excluded && crossedItems.Contains(c.Item.ParticipantExamOnStationDto)))
+				RefreshActions.MarkCrossExcluded(c, RBD.Common.Enums.CrossmunitipalType.Excluded);
 
 			// Rows deleted by their parent are skipped here but still receive the hidden mark
 			// below.

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORNETOR.Client.Dto;
-using TELBETEC.Client.Services.Import.Common.Entities.ImportEntities;
-using TELBETEC.Client.Services.Import.DataSource.DataSourceRefreshers.Base;
-using TELBETEC.Common.Enums;
+using RBD.Client.Services.Import.Common.Entities.ImportEntities;
+using RBD.Client.Services.Import.DataSource.DataSourceRefreshers.Base;
+using RBD.Common.Enums;
 
-namespace TELBETEC.Client.Services.Import.DataSource.DataSourceRefreshers
+namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
 {
     public class StationsRefresher : DataSourceRefresherBase
     {
