@@ -21,18 +21,23 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 9)]
+    [CsvColumn(Name = "CreateDate", FieldIndex = 10)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 10)]
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 11)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 3)]
+    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 4)]
     public string AuditoriumCode { get; set; }
 
-    public int AuditoriumCodeInt { get; set; }
+    /// <summary> Код аудитории числом (0, если код не число) </summary>
+    [XmlIgnore]
+    public Int32 AuditoriumCodeInt
+    {
+      get { Int32 code; return Int32.TryParse(AuditoriumCode, out code) ? code : 0; }
+    }
 
-    [CsvColumn(Name = "AuditoriumName", FieldIndex = 2)]
+    [CsvColumn(Name = "AuditoriumName", FieldIndex = 3)]
     public string AuditoriumName { get; set; }
 
     [XmlIgnore]
@@ -41,10 +46,10 @@ namespace TORNETOR.Client.Dto
       get { return new AuditoriumSurrogateKey(Station, AuditoriumCode); }
     }
 
-    [CsvColumn(Name = "ColsCount", FieldIndex = 5)]
+    [CsvColumn(Name = "ColsCount", FieldIndex = 6)]
     public int ColsCount { get; set; }
 
-    public int DeleteType { get; set; }
+    public DeleteType DeleteType { get; set; }
 
     [XmlIgnore]
     public ExamForm ExamForm
@@ -53,7 +58,7 @@ namespace TORNETOR.Client.Dto
       set { ExamFormInt = (Int32)value; }
     }
 
-    [CsvColumn(Name = "ExamFormInt", FieldIndex = 12)]
+    [CsvColumn(Name = "ExamFormInt", FieldIndex = 13)]
     public int? ExamFormInt { get; set; }
 
     [XmlIgnore]
@@ -63,7 +68,7 @@ namespace TORNETOR.Client.Dto
 
     public LimitPotencial LimitPotencial { get; set; }
 
-    [CsvColumn(Name = "LimitPotencialProperty", FieldIndex = 8)]
+    [CsvColumn(Name = "LimitPotencialProperty", FieldIndex = 9)]
     [XmlIgnore]
     public Int32 LimitPotencialProperty
     {
@@ -73,7 +78,7 @@ namespace TORNETOR.Client.Dto
 
     public AuditoriumDirection OrganizerOrder { get; set; }
 
-    [CsvColumn(Name = "OrganizerOrderProperty", FieldIndex = 7)]
+    [CsvColumn(Name = "OrganizerOrderProperty", FieldIndex = 8)]
     [XmlIgnore]
     public Int32 OrganizerOrderProperty
     {
@@ -83,10 +88,10 @@ namespace TORNETOR.Client.Dto
 
     public int PlacesCountFact { get; set; }
 
-    [CsvColumn(Name = "RowsCount", FieldIndex = 4)]
+    [CsvColumn(Name = "RowsCount", FieldIndex = 5)]
     public int RowsCount { get; set; }
 
-    [CsvColumn(Name = "Station", FieldIndex = 6)]
+    [CsvColumn(Name = "Station", FieldIndex = 7)]
     public Guid Station { get; set; }
 
     public string StationCode { get; set; }
@@ -98,10 +103,19 @@ namespace TORNETOR.Client.Dto
 
     public string UID { get; set; }
 
-    [CsvColumn(Name = "VideoControl", FieldIndex = 11)]
+    [CsvColumn(Name = "VideoControl", FieldIndex = 12)]
     public bool? VideoControl { get; set; }
 
     public int VerbalPlacesCountFact { get; set; }
+
+    [CsvColumn(Name = "IsDeletedCsv", FieldIndex = 2)]
+    /// <summary> Признак удаления в файле ППЭ: 0 — действующая запись, иначе удалённая (DeleteType.Auditorium) </summary>
+    [XmlIgnore]
+    public Int32 IsDeletedCsv
+    {
+      get { return DeleteType == DeleteType.None || DeleteType == DeleteType.NonDelete ? 0 : 1; }
+      set { DeleteType = value == 0 ? DeleteType.NonDelete : DeleteType.Auditorium; }
+    }
 
     [XmlIgnore]
     public StationsDto StationDto { get; set; }
@@ -151,7 +165,6 @@ namespace TORNETOR.Client.Dto
       if (!(flag
         & CheckChanges(Equals(dto.Region, Region), "Region")
         & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
-        & CheckChanges(Equals(dto.AuditoriumCodeInt, AuditoriumCodeInt), "AuditoriumCodeInt")
         & CheckChanges(StringEquals(dto.AuditoriumName, AuditoriumName), "AuditoriumName")
         & CheckChanges(Equals(dto.ColsCount, ColsCount), "ColsCount")
         & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")

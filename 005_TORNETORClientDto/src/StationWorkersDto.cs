@@ -21,24 +21,24 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 15)]
+    [CsvColumn(Name = "CreateDate", FieldIndex = 16)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 16)]
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 17)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "BirthYear", FieldIndex = 14)]
+    [CsvColumn(Name = "BirthYear", FieldIndex = 15)]
     public int BirthYear { get; set; }
 
     public DeleteType DeleteType { get; set; }
 
-    [CsvColumn(Name = "DocumentNumber", FieldIndex = 11)]
+    [CsvColumn(Name = "DocumentNumber", FieldIndex = 12)]
     public string DocumentNumber { get; set; }
 
-    [CsvColumn(Name = "DocumentSeries", FieldIndex = 10)]
+    [CsvColumn(Name = "DocumentSeries", FieldIndex = 11)]
     public string DocumentSeries { get; set; }
 
-    [CsvColumn(Name = "DocumentType", FieldIndex = 12)]
+    [CsvColumn(Name = "DocumentType", FieldIndex = 13)]
     public int? DocumentType { get; set; }
 
     [XmlIgnore]
@@ -58,7 +58,7 @@ namespace TORNETOR.Client.Dto
       get { return String.Join(" ", new[] { Surname, Name, SecondName }.Where(x => !String.IsNullOrEmpty(x)).ToArray()); }
     }
 
-    [CsvColumn(Name = "Government", FieldIndex = 9)]
+    [CsvColumn(Name = "Government", FieldIndex = 10)]
     public Guid? Government { get; set; }
 
     [XmlIgnore]
@@ -71,15 +71,15 @@ namespace TORNETOR.Client.Dto
 
     public string Mails { get; set; }
 
-    [CsvColumn(Name = "Name", FieldIndex = 4)]
+    [CsvColumn(Name = "Name", FieldIndex = 5)]
     public string Name { get; set; }
 
-    [CsvColumn(Name = "NotSchoolJob", FieldIndex = 8)]
+    [CsvColumn(Name = "NotSchoolJob", FieldIndex = 9)]
     public string NotSchoolJob { get; set; }
 
     public string Phones { get; set; }
 
-    [CsvColumn(Name = "PrecedingYear", FieldIndex = 17)]
+    [CsvColumn(Name = "PrecedingYear", FieldIndex = 18)]
     public int? PrecedingYear { get; set; }
 
     [XmlIgnore]
@@ -90,7 +90,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string SWorkerPositionName { get; set; }
 
-    [CsvColumn(Name = "School", FieldIndex = 6)]
+    [CsvColumn(Name = "School", FieldIndex = 7)]
     public Guid? School { get; set; }
 
     [XmlIgnore]
@@ -99,20 +99,20 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string SchoolName { get; set; }
 
-    [CsvColumn(Name = "SchoolPosition", FieldIndex = 7)]
+    [CsvColumn(Name = "SchoolPosition", FieldIndex = 8)]
     public string SchoolPosition { get; set; }
 
     public string SchoolUID { get; set; }
 
-    [CsvColumn(Name = "SecondName", FieldIndex = 5)]
+    [CsvColumn(Name = "SecondName", FieldIndex = 6)]
     public string SecondName { get; set; }
 
-    [CsvColumn(Name = "Seniority", FieldIndex = 18)]
+    [CsvColumn(Name = "Seniority", FieldIndex = 19)]
     public int? Seniority { get; set; }
 
     public Gender? Sex { get; set; }
 
-    [CsvColumn(Name = "SexProperty", FieldIndex = 13)]
+    [CsvColumn(Name = "SexProperty", FieldIndex = 14)]
     [XmlIgnore]
     public Int32? SexProperty
     {
@@ -120,7 +120,7 @@ namespace TORNETOR.Client.Dto
       set { Sex = value.HasValue ? (Gender?)value.Value : null; }
     }
 
-    [CsvColumn(Name = "StationWorkerCode", FieldIndex = 2)]
+    [CsvColumn(Name = "StationWorkerCode", FieldIndex = 3)]
     public int? StationWorkerCode { get; set; }
 
     [XmlIgnore]
@@ -129,7 +129,7 @@ namespace TORNETOR.Client.Dto
       get { return StationWorkerCode.HasValue ? StationWorkerCode.Value.ToString() : String.Empty; }
     }
 
-    [CsvColumn(Name = "Surname", FieldIndex = 3)]
+    [CsvColumn(Name = "Surname", FieldIndex = 4)]
     public string Surname { get; set; }
 
     public string UID { get; set; }
@@ -137,6 +137,15 @@ namespace TORNETOR.Client.Dto
     public string WorkerPosition { get; set; }
 
     public int WorkerPositionCode { get; set; }
+
+    [CsvColumn(Name = "IsDeletedCsv", FieldIndex = 2)]
+    /// <summary> Признак удаления в файле ППЭ: 0 — действующая запись, иначе удалённая (DeleteType.WithoutRecord) </summary>
+    [XmlIgnore]
+    public Int32 IsDeletedCsv
+    {
+      get { return DeleteType == DeleteType.None || DeleteType == DeleteType.NonDelete ? 0 : 1; }
+      set { DeleteType = value == 0 ? DeleteType.NonDelete : DeleteType.WithoutRecord; }
+    }
 
     public override Boolean Equals(Object obj)
     {

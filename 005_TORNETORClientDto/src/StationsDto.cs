@@ -21,10 +21,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 12)]
+    [CsvColumn(Name = "CreateDate", FieldIndex = 13)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 13)]
+    [CsvColumn(Name = "UpdateDate", FieldIndex = 14)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
     public Guid? Address { get; set; }
@@ -34,7 +34,7 @@ namespace TORNETOR.Client.Dto
 
     public string AddressUID { get; set; }
 
-    [CsvColumn(Name = "Area", FieldIndex = 11)]
+    [CsvColumn(Name = "Area", FieldIndex = 12)]
     public Guid Area { get; set; }
 
     public string AreaCode { get; set; }
@@ -57,12 +57,12 @@ namespace TORNETOR.Client.Dto
       set { ExamFormInt = (Int32)value; }
     }
 
-    [CsvColumn(Name = "ExamFormInt", FieldIndex = 15)]
+    [CsvColumn(Name = "ExamFormInt", FieldIndex = 16)]
     public int? ExamFormInt { get; set; }
 
     public string ExamFormNamе { get; set; }
 
-    [CsvColumn(Name = "Government", FieldIndex = 10)]
+    [CsvColumn(Name = "Government", FieldIndex = 11)]
     public Guid Government { get; set; }
 
     [XmlIgnore]
@@ -74,13 +74,13 @@ namespace TORNETOR.Client.Dto
 
     public bool IsHomePPE { get; set; }
 
-    [CsvColumn(Name = "IsTOM", FieldIndex = 9)]
+    [CsvColumn(Name = "IsTOM", FieldIndex = 10)]
     public bool IsTOM { get; set; }
 
-    [CsvColumn(Name = "Mails", FieldIndex = 8)]
+    [CsvColumn(Name = "Mails", FieldIndex = 9)]
     public string Mails { get; set; }
 
-    [CsvColumn(Name = "PCenter", FieldIndex = 6)]
+    [CsvColumn(Name = "PCenter", FieldIndex = 7)]
     public Guid? PCenter { get; set; }
 
     [XmlIgnore]
@@ -88,12 +88,12 @@ namespace TORNETOR.Client.Dto
 
     public string PCenterUID { get; set; }
 
-    [CsvColumn(Name = "Phones", FieldIndex = 7)]
+    [CsvColumn(Name = "Phones", FieldIndex = 8)]
     public string Phones { get; set; }
 
     public int PlacesCountFact { get; set; }
 
-    [CsvColumn(Name = "School", FieldIndex = 5)]
+    [CsvColumn(Name = "School", FieldIndex = 6)]
     public Guid? School { get; set; }
 
     [XmlIgnore]
@@ -104,10 +104,10 @@ namespace TORNETOR.Client.Dto
 
     public string SchoolUID { get; set; }
 
-    [CsvColumn(Name = "StationAddress", FieldIndex = 4)]
+    [CsvColumn(Name = "StationAddress", FieldIndex = 5)]
     public string StationAddress { get; set; }
 
-    [CsvColumn(Name = "StationCode", FieldIndex = 2)]
+    [CsvColumn(Name = "StationCode", FieldIndex = 3)]
     public int StationCode { get; set; }
 
     [XmlIgnore]
@@ -119,14 +119,14 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public StationFlags StationFlags { get; set; }
 
-    [CsvColumn(Name = "StationFlagsSerialize", FieldIndex = 16)]
+    [CsvColumn(Name = "StationFlagsSerialize", FieldIndex = 17)]
     public Int32 StationFlagsSerialize
     {
       get { return (Int32)StationFlags; }
       set { StationFlags = (StationFlags)value; }
     }
 
-    [CsvColumn(Name = "StationName", FieldIndex = 3)]
+    [CsvColumn(Name = "StationName", FieldIndex = 4)]
     public string StationName { get; set; }
 
     public int? TimeZoneId { get; set; }
@@ -135,10 +135,19 @@ namespace TORNETOR.Client.Dto
 
     public int VerbalPlacesCountFact { get; set; }
 
-    [CsvColumn(Name = "VideoControl", FieldIndex = 14)]
+    [CsvColumn(Name = "VideoControl", FieldIndex = 15)]
     public bool? VideoControl { get; set; }
 
     public int sVolume { get; set; }
+
+    [CsvColumn(Name = "IsDeletedCsv", FieldIndex = 2)]
+    /// <summary> Признак удаления в файле ППЭ: 0 — действующая запись, иначе удалённая (DeleteType.Station) </summary>
+    [XmlIgnore]
+    public Int32 IsDeletedCsv
+    {
+      get { return DeleteType == DeleteType.None || DeleteType == DeleteType.NonDelete ? 0 : 1; }
+      set { DeleteType = value == 0 ? DeleteType.NonDelete : DeleteType.Station; }
+    }
 
     [XmlIgnore]
     public GovernmentsDto GovernmentDto { get; set; }
