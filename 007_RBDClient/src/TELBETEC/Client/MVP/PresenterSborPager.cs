@@ -1,15 +1,14 @@
 using System;
 using System.Windows.Forms;
-using TELBETEC.Client.Common.Entity;
-using TELBETEC.Client.Domain.Base;
-using TELBETEC.Client.Forms.Controls.ControlCommon;
+using RBD.Client.Common.Entity;
+using RBD.Client.Domain.Base;
+using RBD.Client.Forms.Controls.ControlCommon;
 using DevExpress.XtraEditors;
-using TELBETEC.Client.Forms.Controls.MVP;
-using TELBETEC.Client.Forms.FormCommon;
-using TELBETEC.Common.EventArgs;
-using TELBETEC.Common.Interfaces;
+using RBD.Client.Forms.Controls.MVP;
+using RBD.Client.Forms.FormCommon;
+using RBD.Common.EventArgs;
 
-namespace TELBETEC.Client.MVP
+namespace RBD.Client.MVP
 {
   /// <summary>
   /// Base presenter for list views with paging; the view must also expose a pager, a filter and a

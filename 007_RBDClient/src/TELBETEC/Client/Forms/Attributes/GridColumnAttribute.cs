@@ -1,7 +1,7 @@
 using DevExpress.Utils;
 using DevExpress.Data;
 
-namespace TELBETEC.Client.Forms.Attributes
+namespace RBD.Client.Forms.Attributes
 {
     /// <summary>
     /// Describes how a grid column built from the marked property looks and behaves; a subclass

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using TELBETEC.Client.MVP;
+using RBD.Client.MVP;
 
-namespace TELBETEC.Client.Forms.MVP
+namespace RBD.Client.Forms.MVP
 {
     public class PlanningFormPresenter : Presenter<IPlanningForm, Form>
     {

@@ -1,9 +1,9 @@
-using TELBETEC.Client.Domain.StuffOrder.Entities;
+using RBD.Client.Domain.StuffOrder.Entities;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace TELBETEC.Client.Forms.StuffOrder
+namespace RBD.Client.Forms.StuffOrder
 {
   public static class StuffOrderExtensions
   {

@@ -1,4 +1,4 @@
-namespace TELBETEC.Client.Forms.Controls.ControlCommon
+namespace RBD.Client.Forms.Controls.ControlCommon
 {
     partial class MassButtonsControl
     {

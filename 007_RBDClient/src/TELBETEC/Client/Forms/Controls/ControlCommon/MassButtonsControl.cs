@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using TELBETEC.Common.EventArgs;
-using TELBETEC.Client.Common;
-using TELBETEC.Client.Domain.Base;
-namespace TELBETEC.Client.Forms.Controls.ControlCommon
+using RBD.Common.EventArgs;
+using RBD.Client.Common;
+using RBD.Client.Domain.Base;
+namespace RBD.Client.Forms.Controls.ControlCommon
 {
     public partial class MassButtonsControl : UserControl
     {

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TELBETEC.Client.Common.Entity;
+using RBD.Client.Common.Entity;
 
-namespace TELBETEC.Client.Forms.Controls.ExpertControls
+namespace RBD.Client.Forms.Controls.ExpertControls
 {
 	public partial class ExpertCategoryControl : UserControl
 	{

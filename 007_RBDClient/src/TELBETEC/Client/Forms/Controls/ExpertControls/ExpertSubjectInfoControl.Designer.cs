@@ -1,4 +1,4 @@
-namespace TELBETEC.Client.Forms.Controls.ExpertControls
+namespace RBD.Client.Forms.Controls.ExpertControls
 {
     public partial class ExpertSubjectInfoControl
     {

@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using TELBETEC.Client.Common.Entity;
+using RBD.Client.Common.Entity;
 
 using TELBETEC.Common.Enums;
 
 
-namespace TELBETEC.Client.Forms.Controls.ExpertControls
+namespace RBD.Client.Forms.Controls.ExpertControls
 {
 	/// <summary>
 	/// Контрол выбора предметов экспертов

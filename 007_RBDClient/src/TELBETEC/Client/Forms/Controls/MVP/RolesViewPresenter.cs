@@ -7,16 +7,16 @@ using Castle.ActiveRecord;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using PrepaymentPilot.Gui.WindowsClient.Dialog;
-using TELBETEC.Client.Domain;
-using TELBETEC.Client.Forms.Controls.ControlCommon;
-using TELBETEC.Client.Forms.Dialogs;
-using TELBETEC.Client.Interfaces;
-using TELBETEC.Client.MVP;
-using TELBETEC.Common.EventArgs;
+using RBD.Client.Domain;
+using RBD.Client.Forms.Controls.ControlCommon;
+using RBD.Client.Forms.Dialogs;
+using RBD.Client.Interfaces;
+using RBD.Client.MVP;
+using RBD.Common.EventArgs;
 using TELBETEC.Resources;
 using BrariTor.General;
 
-namespace TELBETEC.Client.Forms.Controls.MVP
+namespace RBD.Client.Forms.Controls.MVP
 {
 	/// <summary>
 	/// Editor for roles: the name and access permissions, with unique names and no deletion of

@@ -1,11 +1,11 @@
-using TELBETEC.Client.Domain.StuffOrder;
-using TELBETEC.Client.Domain.StuffOrder.Entities;
-using TELBETEC.Client.Domain.StuffOrder.Queries;
-using TELBETEC.Client.Forms.FormCommon;
+using RBD.Client.Domain.StuffOrder;
+using RBD.Client.Domain.StuffOrder.Entities;
+using RBD.Client.Domain.StuffOrder.Queries;
+using RBD.Client.Forms.FormCommon;
 using System.Collections.Generic;
 using DevExpress.Data;
 
-namespace TELBETEC.Client.Forms.Controls.MVP
+namespace RBD.Client.Forms.Controls.MVP
 {
     public class WaveOrderListExecutor : AbstractFactory<WaveOrderEntity>
     {

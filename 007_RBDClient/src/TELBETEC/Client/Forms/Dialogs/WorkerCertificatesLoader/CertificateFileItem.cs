@@ -1,8 +1,8 @@
 using System;
 using System.IO;
-using TELBETEC.Client.Services.StationWorkers;
+using RBD.Client.Services.StationWorkers;
 
-namespace TELBETEC.Client.Forms.Dialogs.WorkerCertificatesLoader
+namespace RBD.Client.Forms.Dialogs.WorkerCertificatesLoader
 {
     /// <summary>
     /// Items are deduplicated by full file path, so the same file added twice counts as one item.

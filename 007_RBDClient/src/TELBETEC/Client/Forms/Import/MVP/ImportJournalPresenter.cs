@@ -3,13 +3,13 @@ using System.Windows.Forms;
 using Castle.ActiveRecord;
 using DevExpress.XtraEditors;
 using PrepaymentPilot.Gui.WindowsClient.MVP;
-using TELBETEC.Client.Domain;
-using TELBETEC.Client.Interfaces;
-using TELBETEC.Client.MVP;
-using TELBETEC.Common.EventArgs;
+using RBD.Client.Domain;
+using RBD.Client.Interfaces;
+using RBD.Client.MVP;
+using RBD.Common.EventArgs;
 using TELBETEC.Resources;
 
-namespace TELBETEC.Client.Forms.Import.MVP
+namespace RBD.Client.Forms.Import.MVP
 {
     /// <summary>
     /// Presenter for the import journal: loads every journal entry and marks the checked ones as

@@ -1,21 +1,21 @@
-using TELBETEC.Client.Common.Entity;
-using TELBETEC.Client.Domain;
-using TELBETEC.Client.Domain.StuffOrder;
-using TELBETEC.Client.Domain.StuffOrder.Entities;
-using TELBETEC.Client.Domain.StuffOrder.Queries;
-using TELBETEC.Client.Forms.Controls.MVP;
-using TELBETEC.Client.Forms.StuffOrder.AddOrder;
-using TELBETEC.Client.MVP;
-using TELBETEC.Client.Services;
-using TELBETEC.Client.Services.Reporting;
-using TELBETEC.Common.EventArgs;
+using RBD.Client.Common.Entity;
+using RBD.Client.Domain;
+using RBD.Client.Domain.StuffOrder;
+using RBD.Client.Domain.StuffOrder.Entities;
+using RBD.Client.Domain.StuffOrder.Queries;
+using RBD.Client.Forms.Controls.MVP;
+using RBD.Client.Forms.StuffOrder.AddOrder;
+using RBD.Client.MVP;
+using RBD.Client.Services;
+using RBD.Client.Services.Reporting;
+using RBD.Common.EventArgs;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TELBETEC.Client.Forms.StuffOrder.OrderList
+namespace RBD.Client.Forms.StuffOrder.OrderList
 {
 	/// <summary>
 	/// List of wave orders; editing members are unsupported because rows change only through the

@@ -1,15 +1,12 @@
 using System;
-using TELBETEC.Client;
-using TELBETEC.Client.Domain;
-using TELBETEC.Client.Services;
-using TELBETEC.Client.Services.ClientService;
+using RBD.Client;
+using RBD.Client.Domain;
+using RBD.Client.Services;
 using TELBETEC.Common.Enums;
-using TELBETEC.Common.Interfaces;
-using TELBETEC.Client.Forms.Controls.ControlCommon;
-using TELBETEC.Client.Forms.Controls.MVP.Administrative.ViewInterfaces;
-using TELBETEC.Client.Common;
+using RBD.Client.Forms.Controls.ControlCommon;
+using RBD.Client.Common;
 
-namespace TELBETEC.Client.Forms.Controls.MVP.Administrative
+namespace RBD.Client.Forms.Controls.MVP.Administrative
 {
     /// <summary> Класс-фабрика для создния презенторов пользователей.</summary>
     internal static class UsersViewPresenterFactory

@@ -4,22 +4,17 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using TELBETEC.Client.BL.SWorkersSeatingAlgorithms;
-using TELBETEC.Client.Common.Entity;
-using TELBETEC.Client.DataProvider;
-using TELBETEC.Client.Domain;
-using TELBETEC.Client.Domain.Entities;
-using TELBETEC.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors;
-using TELBETEC.Client.Interfaces;
-using TELBETEC.Client.MVP;
-using TELBETEC.Client.MVP.Presenters;
+using RBD.Client.Common.Entity;
+using RBD.Client.Domain;
+using RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors;
+using RBD.Client.Interfaces;
+using RBD.Client.MVP;
 using TELBETEC.Common.Enums;
-using TELBETEC.Common.HELPERS;
-using TELBETEC.Client.Domain.Helpers;
-using TELBETEC.Client.Forms.Controls.ControlCommon;
+using RBD.Client.Domain.Helpers;
+using RBD.Client.Forms.Controls.ControlCommon;
 using TelbetecDataProvider;
 
-namespace TELBETEC.Client.Forms.Controls.Planning.MVP
+namespace RBD.Client.Forms.Controls.Planning.MVP
 {
     public class WorkersPPEAppointmentPresenter : Presenter<IWorkersPPEAppointment, System.Windows.Forms.UserControl>
     {

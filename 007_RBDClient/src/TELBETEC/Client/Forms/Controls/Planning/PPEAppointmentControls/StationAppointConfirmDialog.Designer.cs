@@ -1,4 +1,4 @@
-namespace TELBETEC.Client.Forms.Controls.Planning.PPEAppointmentControls
+namespace RBD.Client.Forms.Controls.Planning.PPEAppointmentControls
 {
     partial class StationAppointConfirmDialog
     {

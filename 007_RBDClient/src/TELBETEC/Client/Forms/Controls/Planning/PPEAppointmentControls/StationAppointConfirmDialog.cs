@@ -8,14 +8,14 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using TELBETEC.Client.Common.Entity;
-using TELBETEC.Client.Forms.FormCommon;
-using TELBETEC.Client.Properties;
+using RBD.Client.Common.Entity;
+using RBD.Client.Forms.FormCommon;
+using RBD.Client.Properties;
 using TELBETEC.Common;
 using TELBETEC.Common.Enums;
 using System.Linq;
 
-namespace TELBETEC.Client.Forms.Controls.Planning.PPEAppointmentControls
+namespace RBD.Client.Forms.Controls.Planning.PPEAppointmentControls
 {
     public partial class StationAppointConfirmDialog : TelbetecForm
     {

@@ -1,14 +1,10 @@
 using System;
 using System.Windows.Forms;
-using TELBETEC.Client.MVP.ListView;
 using DevExpress.XtraEditors;
 using TELBETEC.Common.Enums;
-using TELBETEC.Client.Common.WorkWithTree;
-using TELBETEC.Common.EventArgs;
-using TELBETEC.Common.Types.WorkWithTree;
-using TELBETEC.Client.Common.WorkWithTree.Entity;
+using RBD.Common.EventArgs;
 
-namespace TELBETEC.Client.Forms.Controls.SearchControls.MVP
+namespace RBD.Client.Forms.Controls.SearchControls.MVP
 {
     /// <summary>
     /// Presenter for the template list; every user action is handed to the factory chosen for the

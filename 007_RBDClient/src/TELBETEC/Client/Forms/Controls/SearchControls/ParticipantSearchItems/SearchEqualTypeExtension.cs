@@ -1,7 +1,7 @@
 using System.Windows.Forms;
-using TELBETEC.Client.Forms.Controls.SearchControls.MVP;
+using RBD.Client.Forms.Controls.SearchControls.MVP;
 
-namespace TELBETEC.Client.Forms.Controls.SearchControls.ParticipantSearchItems
+namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 {
     public static class SearchEqualTypeExtension
     {

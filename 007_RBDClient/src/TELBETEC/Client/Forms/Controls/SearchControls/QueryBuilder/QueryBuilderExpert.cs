@@ -1,4 +1,4 @@
-namespace TELBETEC.Client.Forms.Controls.SearchControls.QueryBuilder
+namespace RBD.Client.Forms.Controls.SearchControls.QueryBuilder
 {
     using global::TELBETEC.Client.Domain;
 

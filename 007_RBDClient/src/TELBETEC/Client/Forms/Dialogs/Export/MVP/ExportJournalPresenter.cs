@@ -4,19 +4,15 @@ using System.Collections.Generic;
 
 using DevExpress.XtraEditors;
 
-using TELBETEC.Client.Domain;
-using TELBETEC.Common.Helper;
-using TELBETEC.Client.MVP;
-using TELBETEC.Client.Interfaces;
-using TELBETEC.Client.Domain.Base.Interfaces;
+using RBD.Client.Domain;
+using RBD.Client.MVP;
+using RBD.Client.Interfaces;
 
 using Castle.ActiveRecord;
 
-using TELBETEC.Common.EventArgs;
-using TELBETEC.Client.Domain.Helper;
-using TELBETEC.Client.Domain.Dto;
+using RBD.Common.EventArgs;
 
-namespace TELBETEC.Client.Forms.Dialogs.Export.MVP
+namespace RBD.Client.Forms.Dialogs.Export.MVP
 {
     public class ExportJournalPresenter : Presenter<IExportJournal, UserControl>
     {

@@ -1,11 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TELBETEC.Client.Domain;
-using TELBETEC.Client.Forms.Controls.SearchControls.MVP;
+using RBD.Client.Domain;
+using RBD.Client.Forms.Controls.SearchControls.MVP;
 using TELBETEC.Common.Enums;
 
-namespace TELBETEC.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems
+namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems
 {
     public partial class ParticipantSearchItemPass : UserControl
     {

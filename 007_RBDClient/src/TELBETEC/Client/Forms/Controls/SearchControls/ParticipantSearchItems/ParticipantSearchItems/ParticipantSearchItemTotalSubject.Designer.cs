@@ -1,4 +1,4 @@
-namespace TELBETEC.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems
+namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems
 {
     partial class ParticipantSearchItemTotalSubject
     {

@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using TELBETEC.Client.Forms.Controls.SearchControls.MVP;
+using RBD.Client.Forms.Controls.SearchControls.MVP;
 using TELBETEC.Common.Enums;
 
-namespace TELBETEC.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems
+namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems
 {
     /// <summary>
     /// Условие количества сданных экзаменов
