@@ -320,7 +320,7 @@ namespace RBD.Client.Forms
                             expertsPresenter.ReInitialize(tag.Region, tag.Subject, tag.MoyoCode, tag.AreaId);
                         }
                         break;
-                    case MainTreeType.Account:
+                    case MainTreeType.UsersKeys: // built by BindAdminTree as the UsersKeys node (network users)
                         var usersPresenter =
                             RBD.Client.Forms.Controls.MVP.Administrative.UsersViewPresenterFactory.CreatePresenter(
                                 typeof(RBD.Client.Forms.Controls.UsersViewControl));
@@ -353,7 +353,7 @@ namespace RBD.Client.Forms
                             _currentPresenter = presenter;
                         }
                         break;
-                    case MainTreeType.DropOut:
+                    case MainTreeType.DeletedObject: // built by BindAdminTree as the restorable object types under the DeletedObject node
                         // Node data, when present, is cast to SecureObjectType; without it the
                         // factory gets null. If the factory returns null, the content area and
                         // _currentPresenter are left as they are.
@@ -389,7 +389,7 @@ namespace RBD.Client.Forms
                         var backupPresenter = new LocalBackupPresenter(typeof(LocalBackupDialog));
                         backupPresenter.CurrentView.ShowDialog(this);
                         break;
-                    case MainTreeType.UpdateSettings:
+                    case MainTreeType.TechPortal: // built by BindAdminTree as the TechPortal node
                         var updateSettingsPresenter = new RBD.Client.Forms.Controls.AutomaticUpdate.MVP.TechPortalSettingsPresenter(typeof(RBD.Client.Forms.Controls.AutomaticUpdate.TechPortalSettingsControl));
                         _currentPresenter = updateSettingsPresenter;
                         view = updateSettingsPresenter.CurrentView;
@@ -399,7 +399,7 @@ namespace RBD.Client.Forms
                         _currentPresenter = appSettingsPresenter;
                         view = appSettingsPresenter.CurrentView;
                         break;
-                    case MainTreeType.UserActions:
+                    case MainTreeType.BigBrother: // built by BindAdminTree as the BigBrother node
                             var action = new RBD.Client.Forms.Controls.MVP.UserActionLogViewPresenter(
                                 typeof(UserActionLogViewControl));
                             _currentPresenter = action;
