@@ -293,9 +293,9 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
                                                     
                                         };
 
-            selector.Presenter.View.AllowMultiselect = false;
-            selector.Presenter.View.FormTitle = "Справочник ОО";
-            selector.Presenter.View.SetFocusRow = school.SchoolId;
+            selector.Presenter.AllowMultiselect = false;
+            selector.Presenter.FormTitle = "Справочник ОО";
+            selector.Presenter.SetFocusRow = school.SchoolId;
             selector.Presenter.Visible = false;
             if (selector.Presenter.ShowDialog(this) == DialogResult.OK)
             {

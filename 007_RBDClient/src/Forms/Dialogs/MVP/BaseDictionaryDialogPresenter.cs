@@ -9,7 +9,12 @@ using System.Windows.Forms;
 
 namespace RBD.Client.Forms.Dialogs.MVP
 {
-    public class BaseDictionaryDialogPresenter : Presenter<ICommonDictionaryDialog, Form>
+    /// <summary>
+    /// Dictionary dialog presenter behind a DictionarySelector (IDictionaryPresenter): the dialog's
+    /// view T is ICommonDictionaryDialog or one derived from it.
+    /// </summary>
+    public class BaseDictionaryDialogPresenter<T> : Presenter<T, Form>, IDictionaryPresenter
+        where T : class, ICommonDictionaryDialog
     {
         private List<object> _selections;
         private string _selectedName;
@@ -49,6 +54,31 @@ namespace RBD.Client.Forms.Dialogs.MVP
         {
             get { return _undefinedText; }
             set { _undefinedText = value; }
+        }
+
+        public List<object> ObjectsList
+        {
+            get { return View.ObjectsList; }
+        }
+
+        public bool AllowMultiselect
+        {
+            set { View.AllowMultiselect = value; }
+        }
+
+        public string FormTitle
+        {
+            set { View.FormTitle = value; }
+        }
+
+        public object SetFocusRow
+        {
+            set { View.SetFocusRow = value; }
+        }
+
+        public bool Visible
+        {
+            set { CurrentView.Visible = value; }
         }
 
         /// <summary>
