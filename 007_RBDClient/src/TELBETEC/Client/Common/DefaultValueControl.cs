@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace TELBETEC.Client.Common
+namespace RBD.Client.Common
 {
     /// <summary>
     /// Extends the standard default value attribute so a grid cell can show an alternative display

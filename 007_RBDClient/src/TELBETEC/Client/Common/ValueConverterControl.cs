@@ -1,7 +1,7 @@
 using System;
 using TELBETEC.Common.Enums;
 
-namespace TELBETEC.Client.Common
+namespace RBD.Client.Common
 {
     /// <summary>
     /// Класс, который содержит информацию о конвернтации 

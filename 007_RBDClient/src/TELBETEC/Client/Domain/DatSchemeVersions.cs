@@ -1,7 +1,7 @@
 using System;
 using Castle.ActiveRecord;
 
-namespace TELBETEC.Client.Domain
+namespace RBD.Client.Domain
 {
     /// <summary>
     /// Instances are kept in the read-write second-level cache of table dat_SchemeVersions.

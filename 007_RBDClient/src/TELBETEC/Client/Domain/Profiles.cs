@@ -1,7 +1,7 @@
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
 
-namespace TELBETEC.Client.Domain
+namespace RBD.Client.Domain
 {
     /// <summary>
     /// Each row holds one parameter value for one profile; the table has no uniqueness rule in the

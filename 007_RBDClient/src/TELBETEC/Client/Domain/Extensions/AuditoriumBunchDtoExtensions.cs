@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TELBETEC.Client.Domain.Stations.AuditoriumBunches;
-using TELBETEC.Client.Domain.Stations.Entities;
-using TELBETEC.Client.Domain.Stations.StationsQueries;
-using TELBETEC.Common.Enums;
+using RBD.Client.Domain.Stations.AuditoriumBunches;
+using RBD.Client.Domain.Stations.Entities;
+using RBD.Client.Domain.Stations.StationsQueries;
+using RBD.Common.Enums;
 
-namespace TELBETEC.Client.Domain.Extensions
+namespace RBD.Client.Domain.Extensions
 {
     public static class AuditoriumBunchDtoExtensions
     {

@@ -1,7 +1,7 @@
 using System.Linq;
-using TELBETEC.Common.Enums;
+using RBD.Common.Enums;
 
-namespace TELBETEC.Client.Domain.Extensions
+namespace RBD.Client.Domain.Extensions
 {
     public static class DatSubjectsExtensions
     {

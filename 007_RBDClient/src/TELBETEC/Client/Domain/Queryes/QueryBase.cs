@@ -1,7 +1,7 @@
 using System;
-using TELBETEC.Common.Interfaces;
+using RBD.Common.Interfaces;
 
-namespace TELBETEC.Client.Domain.Queryes
+namespace RBD.Client.Domain.Queryes
 {
     public class QueryBase
     {
@@ -10,7 +10,7 @@ namespace TELBETEC.Client.Domain.Queryes
             get
             { 
                 // Any connection type other than OleDB gets the lowercase "first" keyword.
-                if (ConfigService.ConnectionType == TELBETEC.Common.Enums.ConnectionType.OleDB)
+                if (ConfigService.ConnectionType == RBD.Common.Enums.ConnectionType.OleDB)
                     return "TOP";
                 else
                     return "first";

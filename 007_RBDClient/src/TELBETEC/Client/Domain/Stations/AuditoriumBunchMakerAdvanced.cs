@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TELBETEC.Client.Domain.Stations.AuditoriumBunches;
-using TELBETEC.Client.Domain.Stations.AuditoriumShapers;
-using TELBETEC.Client.Domain.Stations.Entities;
-using TELBETEC.Common.Enums;
+using RBD.Client.Domain.Stations.AuditoriumBunches;
+using RBD.Client.Domain.Stations.AuditoriumShapers;
+using RBD.Client.Domain.Stations.Entities;
+using RBD.Common.Enums;
 
-namespace TELBETEC.Client.Domain.Stations
+namespace RBD.Client.Domain.Stations
 {
     /// <summary>
     /// Продвинутый конструктор сборок аудиторий для распределения.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
-namespace TELBETEC.Client.Domain.Extensions.Document
+namespace RBD.Client.Domain.Extensions.Document
 {
     public class CommonDocumentValidator : DocumentValidatorBase
     {

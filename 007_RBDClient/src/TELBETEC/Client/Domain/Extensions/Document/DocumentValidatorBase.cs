@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace TELBETEC.Client.Domain.Extensions.Document
+namespace RBD.Client.Domain.Extensions.Document
 {
     public abstract class DocumentValidatorBase : IDocumentValidator
     {

@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
-using TELBETEC.Client.Domain.Stations.AuditoriumBunches.Collectors;
+using RBD.Client.Domain.Stations.AuditoriumBunches.Collectors;
 
-namespace TELBETEC.Client.Domain.Stations.AuditoriumEntityActions
+namespace RBD.Client.Domain.Stations.AuditoriumEntityActions
 {
-    public class AlienGroupNameAuditoriumCollector : TELBETEC.Client.Domain.Private.Queryes.Entities.IAuditoriumCollector<string>
+    public class AlienGroupNameAuditoriumCollector : RBD.Client.Domain.Private.Queryes.Entities.IAuditoriumCollector<string>
     {
         private readonly Guid _bunchId;
 

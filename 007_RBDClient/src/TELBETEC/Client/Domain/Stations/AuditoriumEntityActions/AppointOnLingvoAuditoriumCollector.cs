@@ -1,9 +1,9 @@
 using System.Linq;
-using TELBETEC.Client.Domain.Extensions;
+using RBD.Client.Domain.Extensions;
 
-namespace TELBETEC.Client.Domain.Stations.AuditoriumEntityActions
+namespace RBD.Client.Domain.Stations.AuditoriumEntityActions
 {
-    public class AppointOnLingvoAuditoriumCollector : TELBETEC.Client.Domain.Private.Queryes.Entities.IAuditoriumCollector<bool>
+    public class AppointOnLingvoAuditoriumCollector : RBD.Client.Domain.Private.Queryes.Entities.IAuditoriumCollector<bool>
     {
         public bool Collect(Entities.StationAuditoriumEntity auditorium)
         {

@@ -1,17 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
-using TELBETEC.Client.Domain.Private.Queryes;
-using TELBETEC.Client.Domain.Private.Queryes.Entities;
-using TELBETEC.Client.Domain.Queryes.Entities;
-using TELBETEC.Client.Domain.Stations.AuditoriumBunches;
-using TELBETEC.Client.Domain.Stations.AuditoriumBunches.Collectors;
-using TELBETEC.Client.Domain.Stations.Entities;
-using TELBETEC.Client.Domain.Stations.StationEntityActions.Exceptions;
-using TELBETEC.Client.Domain.Stations.StationEntityActions.Workers;
-using TELBETEC.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
+using RBD.Client.Domain.Private.Queryes;
+using RBD.Client.Domain.Private.Queryes.Entities;
+using RBD.Client.Domain.Queryes.Entities;
+using RBD.Client.Domain.Stations.AuditoriumBunches;
+using RBD.Client.Domain.Stations.AuditoriumBunches.Collectors;
+using RBD.Client.Domain.Stations.Entities;
+using RBD.Client.Domain.Stations.StationEntityActions.Exceptions;
+using RBD.Client.Domain.Stations.StationEntityActions.Workers;
+using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
 using System;
 
-namespace TELBETEC.Client.Domain.Stations.StationEntityActions
+namespace RBD.Client.Domain.Stations.StationEntityActions
 {
     public class SeatExecuteStationCollect : IStationCollect<SeatExecutorResults>
     {
@@ -87,7 +87,7 @@ namespace TELBETEC.Client.Domain.Stations.StationEntityActions
         /// </summary>
         public IEnumerable<BunchPlaceAppointEntity> Collect(StationEntity station)
         {
-            var bunches = new List<TELBETEC.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments.BunchPlaceAppointEntity>();
+            var bunches = new List<RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments.BunchPlaceAppointEntity>();
             var distributeHelper = new StationAuditoriumAppointmentHelper();
             
             distributeHelper.LoadAuditoriumPlaces(station.Auditoriums.Where(x => !x.IsPlacesLoaded));

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using TELBETEC.Client.Domain.Queryes;
+using RBD.Client.Domain.Queryes;
 
-namespace TELBETEC.Client.Domain.Stations.AuditoriumBunches.Collectors
+namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
 {
     /// <summary>
     /// Free places for the given exam, taking the smaller of the bunch's nominal volume and the

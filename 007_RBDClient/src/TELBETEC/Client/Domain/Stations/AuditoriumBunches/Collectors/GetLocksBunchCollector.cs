@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using TELBETEC.Client.Domain.Stations.AuditoriumBunches.AuditoriumBunchLocks;
-using TELBETEC.Client.Domain.Stations.Extensions;
+using RBD.Client.Domain.Stations.AuditoriumBunches.AuditoriumBunchLocks;
+using RBD.Client.Domain.Stations.Extensions;
 
-namespace TELBETEC.Client.Domain.Stations.AuditoriumBunches.Collectors
+namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
 {
     /// <summary>
     /// Computes every lock that applies to a bunch as one combined flags value; both bunch shapes

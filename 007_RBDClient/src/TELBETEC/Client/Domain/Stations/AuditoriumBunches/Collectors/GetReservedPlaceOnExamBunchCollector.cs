@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace TELBETEC.Client.Domain.Stations.AuditoriumBunches.Collectors
+namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
 {
     public class GetReservedPlaceOnExamBunchCollector : IAuditoriumBunchCollector<int>
     {

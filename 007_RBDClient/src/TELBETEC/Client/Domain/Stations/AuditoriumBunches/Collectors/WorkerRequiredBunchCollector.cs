@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using TELBETEC.Client.Domain.Stations.Entities;
-using TELBETEC.Client.Domain.Stations.StationEntityActions.Workers;
+using RBD.Client.Domain.Stations.Entities;
+using RBD.Client.Domain.Stations.StationEntityActions.Workers;
 using TELBETEC.Common.Enums;
 
-namespace TELBETEC.Client.Domain.Stations.AuditoriumBunches.Collectors
+namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
 {
     /// <summary>
     /// Lists the staff a bunch needs, one entry per required person, so duplicate entries mean two
