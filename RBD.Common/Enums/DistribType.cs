@@ -1,3 +1,5 @@
+using RBD.Common.Attributes;
+
 namespace RBD.Common.Enums
 {
     public enum DistribType
@@ -5,6 +7,7 @@ namespace RBD.Common.Enums
         None = 0,
         DistribNumberDemo = 1,
         DistribNumberEge = 2,
+        [Gia9]
         Gia9SelvoTor2016 = 3,
         Training = 4,
         UEGE2015 = 5,

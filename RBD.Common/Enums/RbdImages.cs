@@ -1,4 +1,4 @@
-namespace RBD.Common
+namespace RBD.Common.Enums
 {
     public enum RbdImages
     {

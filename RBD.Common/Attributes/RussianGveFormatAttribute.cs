@@ -1,0 +1,13 @@
+namespace RBD.Common.Attributes
+{
+    /// <summary>
+    /// Форма ГВЭ по русскому языку.
+    /// </summary>
+    public class RussianGveFormatAttribute : GveFormatAttribute
+    {
+        public RussianGveFormatAttribute(int oderBy)
+            : base(oderBy)
+        {
+        }
+    }
+}

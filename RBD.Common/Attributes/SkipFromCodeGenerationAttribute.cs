@@ -1,0 +1,12 @@
+using System;
+
+namespace RBD.Common.Attributes
+{
+    /// <summary>
+    /// Помечает интерфейс представления, для которого код не генерируется.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class | AttributeTargets.Property, Inherited = false)]
+    public class SkipFromCodeGenerationAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace RBD.Common.Enums
+{
+    public enum ImportPlanningMethod
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RBD.Common.EventArgs
+{
+    /// <summary>
+    /// Событие: изменён фильтр.
+    /// </summary>
+    public class FilterChangeEventArgs : System.EventArgs
+    {
+    }
+}
