@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using RBD.Entities.Configuration;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization;

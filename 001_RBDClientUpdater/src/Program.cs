@@ -191,7 +191,7 @@ namespace RBD.Client.Updater
             Configurator.ConnectionStringDbCurrent = connectionStringDbCurrent;
 
             Logger.Initialize();
-            Logger logger = Logger.GetLogger();
+            var logger = Logger.GetLogger();
             logger.Warn("versionString: " + versionString);
             logger.Warn("versionType: " + versionType);
 

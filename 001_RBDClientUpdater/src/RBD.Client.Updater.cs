@@ -6,6 +6,7 @@ using Castle.ActiveRecord.Framework.Config;
 using Castle.Core.Configuration;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Framework;
+using Castle.ActiveRecord.Framework.Scopes;
 using log4net;
 using NHibernate;
 using NHibernate.Cfg;
@@ -104,9 +105,9 @@ namespace RBD.Client.Updater
             }
 
             ActiveRecordMediator.Execute(typeof(ActiveRecordBase), delegate(ISession session, object data) {
-                IDbConnection connection = session.Connection;
+                var connection = session.Connection;
 
-                IDbCommand command = connection.CreateCommand();
+                var command = connection.CreateCommand();
                 session.Transaction.Enlist(command);
                 action(command);
 
@@ -208,7 +209,7 @@ namespace RBD.Client.Updater
         {
             ISession session = Castle.ActiveRecord.ActiveRecordMediator.GetSessionFactoryHolder().CreateSession(typeof(object));
             try {
-                IDbCommand t = session.Connection.CreateCommand();
+                var t = session.Connection.CreateCommand();
                 t.CommandTimeout = CommandTimeout;
                 t.CommandText = query;
                 session.Transaction.Enlist(t);

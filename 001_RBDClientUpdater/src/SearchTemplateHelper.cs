@@ -1,5 +1,4 @@
 using System;
-using RBD.Entities.Configuration;
 using Castle.ActiveRecord;
 using NHibernate;
 using System.Runtime.Serialization.Formatters.Binary;
