@@ -34,7 +34,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public LocalityTypeDto LocalityTypeDto { get; set; }
 
-    public string OCATO { get; set; }
+    public int OCATO { get; set; }
 
     [XmlIgnore]
     public RegionsDto RegionDto { get; set; }
@@ -101,7 +101,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.BuildingType, BuildingType), "BuildingType")
         & CheckChanges(StringEquals(dto.LocalityName, LocalityName), "LocalityName")
         & CheckChanges(Equals(dto.LocalityType, LocalityType), "LocalityType")
-        & CheckChanges(StringEquals(dto.OCATO, OCATO), "OCATO")
+        & CheckChanges(Equals(dto.OCATO, OCATO), "OCATO")
         & CheckChanges(StringEquals(dto.StreetName, StreetName), "StreetName")
         & CheckChanges(Equals(dto.StreetType, StreetType), "StreetType")
         & CheckChanges(Equals(dto.Township, Township), "Township")

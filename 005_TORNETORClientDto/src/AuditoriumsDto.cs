@@ -104,7 +104,7 @@ namespace TORNETOR.Client.Dto
     public string UID { get; set; }
 
     [CsvColumn(Name = "VideoControl", FieldIndex = 12)]
-    public bool? VideoControl { get; set; }
+    public bool VideoControl { get; set; }
 
     public int VerbalPlacesCountFact { get; set; }
 

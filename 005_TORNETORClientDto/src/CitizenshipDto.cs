@@ -20,7 +20,7 @@ namespace TORNETOR.Client.Dto
     public int CitizenshipCode { get; set; }
 
     [CsvColumn(Name = "CitizenshipID", FieldIndex = 2)]
-    public Guid CitizenshipID { get; set; }
+    public int CitizenshipID { get; set; }
 
     [CsvColumn(Name = "CitizenshipName", FieldIndex = 3)]
     public string CitizenshipName { get; set; }

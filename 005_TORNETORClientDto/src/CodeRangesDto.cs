@@ -29,7 +29,7 @@ namespace TORNETOR.Client.Dto
 
     public Guid? ParentCodeRange { get; set; }
 
-    public Guid School { get; set; }
+    public Guid? School { get; set; }
 
     public long StartCode { get; set; }
 

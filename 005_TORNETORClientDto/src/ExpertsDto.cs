@@ -105,7 +105,7 @@ namespace TORNETOR.Client.Dto
 
     public string SecondName { get; set; }
 
-    public int? Seniority { get; set; }
+    public int Seniority { get; set; }
 
     public Gender? Sex { get; set; }
 

@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   {
     public string DocumentNumber { get; set; }
 
-    public Guid ExamGlobalId { get; set; }
+    public int ExamGlobalId { get; set; }
 
     public string LockComment { get; set; }
 

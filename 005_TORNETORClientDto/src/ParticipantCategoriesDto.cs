@@ -29,7 +29,7 @@ namespace TORNETOR.Client.Dto
     public string CategoryName { get; set; }
 
     [CsvColumn(Name = "SchoolType", FieldIndex = 5)]
-    public int SchoolType { get; set; }
+    public int? SchoolType { get; set; }
 
     [XmlIgnore]
     public SchoolTypesDto SchoolTypeDto { get; set; }

@@ -35,7 +35,7 @@ namespace TORNETOR.Client.Dto
     public DateTime BirthDay { get; set; }
 
     [CsvColumn(Name = "BlockedDateProperty", FieldIndex = 4)]
-    public DateTime? BlockedDateProperty { get; set; }
+    public string BlockedDateProperty { get; set; }
 
     [CsvColumn(Name = "BlockedReasonProperty", FieldIndex = 5)]
     public string BlockedReasonProperty { get; set; }
@@ -259,7 +259,7 @@ namespace TORNETOR.Client.Dto
       if (!(flag
         & CheckChanges(Equals(dto.Region, Region), "Region")
         & CheckChanges(Equals(dto.BirthDay, BirthDay), "BirthDay")
-        & CheckChanges(Equals(dto.BlockedDateProperty, BlockedDateProperty), "BlockedDateProperty")
+        & CheckChanges(StringEquals(dto.BlockedDateProperty, BlockedDateProperty), "BlockedDateProperty")
         & CheckChanges(StringEquals(dto.BlockedReasonProperty, BlockedReasonProperty), "BlockedReasonProperty")
         & CheckChanges(Equals(dto.Citizenship, Citizenship), "Citizenship")
         & CheckChanges(Equals(dto.CitizenshipCode, CitizenshipCode), "CitizenshipCode")

@@ -17,9 +17,9 @@ namespace TORNETOR.Client.Dto
   {
     public int SchemeTypeCode { get; set; }
 
-    public DateTime SchemeVersionDate { get; set; }
+    public string SchemeVersionDate { get; set; }
 
-    public Guid SchemeVersionID { get; set; }
+    public decimal SchemeVersionID { get; set; }
 
     public override Boolean Equals(Object obj)
     {
@@ -38,7 +38,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.SchemeVersionID.Equals(SchemeVersionID);
+      return other.SchemeVersionID == SchemeVersionID;
     }
 
     public override Int32 GetHashCode()
@@ -63,7 +63,7 @@ namespace TORNETOR.Client.Dto
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
         & CheckChanges(Equals(dto.SchemeTypeCode, SchemeTypeCode), "SchemeTypeCode")
-        & CheckChanges(Equals(dto.SchemeVersionDate, SchemeVersionDate), "SchemeVersionDate")
+        & CheckChanges(StringEquals(dto.SchemeVersionDate, SchemeVersionDate), "SchemeVersionDate")
         & CheckChanges(Equals(dto.SchemeVersionID, SchemeVersionID), "SchemeVersionID")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))

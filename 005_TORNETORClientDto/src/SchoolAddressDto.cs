@@ -22,7 +22,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public AddressDto AddressDto { get; set; }
 
-    public SchoolAdressKind AddressKind { get; set; }
+    public int AddressKind { get; set; }
 
     public int AddressType { get; set; }
 

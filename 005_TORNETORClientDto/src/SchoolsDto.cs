@@ -47,7 +47,7 @@ namespace TORNETOR.Client.Dto
     public string Address { get; set; }
 
     [CsvColumn(Name = "Area", FieldIndex = 8)]
-    public Guid? Area { get; set; }
+    public Guid Area { get; set; }
 
     [CsvColumn(Name = "AreaCode", FieldIndex = 9)]
     public string AreaCode { get; set; }
@@ -110,7 +110,7 @@ namespace TORNETOR.Client.Dto
     public string Mails { get; set; }
 
     [CsvColumn(Name = "OCATO", FieldIndex = 29)]
-    public string OCATO { get; set; }
+    public int OCATO { get; set; }
 
     [CsvColumn(Name = "People11", FieldIndex = 30)]
     public int People11 { get; set; }
@@ -247,7 +247,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.LicNum, LicNum), "LicNum")
         & CheckChanges(StringEquals(dto.LicRegNo, LicRegNo), "LicRegNo")
         & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
-        & CheckChanges(StringEquals(dto.OCATO, OCATO), "OCATO")
+        & CheckChanges(Equals(dto.OCATO, OCATO), "OCATO")
         & CheckChanges(Equals(dto.People11, People11), "People11")
         & CheckChanges(Equals(dto.People9, People9), "People9")
         & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")

@@ -50,7 +50,7 @@ namespace TORNETOR.Client.Dto
     public int IsFamilyInt { get; set; }
 
     [CsvColumn(Name = "NotGovernmentAccreditation", FieldIndex = 9)]
-    public bool NotGovernmentAccreditation { get; set; }
+    public string NotGovernmentAccreditation { get; set; }
 
     [CsvColumn(Name = "StationWorker", FieldIndex = 11)]
     public Guid StationWorker { get; set; }
@@ -107,7 +107,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
         & CheckChanges(Equals(dto.Government, Government), "Government")
         & CheckChanges(Equals(dto.IsFamilyInt, IsFamilyInt), "IsFamilyInt")
-        & CheckChanges(Equals(dto.NotGovernmentAccreditation, NotGovernmentAccreditation), "NotGovernmentAccreditation")
+        & CheckChanges(StringEquals(dto.NotGovernmentAccreditation, NotGovernmentAccreditation), "NotGovernmentAccreditation")
         & CheckChanges(Equals(dto.StationWorker, StationWorker), "StationWorker")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))

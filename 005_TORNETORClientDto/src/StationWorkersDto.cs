@@ -134,9 +134,9 @@ namespace TORNETOR.Client.Dto
 
     public string UID { get; set; }
 
-    public string WorkerPosition { get; set; }
+    public int? WorkerPosition { get; set; }
 
-    public int WorkerPositionCode { get; set; }
+    public int? WorkerPositionCode { get; set; }
 
     [CsvColumn(Name = "IsDeletedCsv", FieldIndex = 2)]
     /// <summary> Признак удаления в файле ППЭ: 0 — действующая запись, иначе удалённая (DeleteType.WithoutRecord) </summary>
@@ -210,7 +210,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.Sex, Sex), "Sex")
         & CheckChanges(Equals(dto.StationWorkerCode, StationWorkerCode), "StationWorkerCode")
         & CheckChanges(StringEquals(dto.Surname, Surname), "Surname")
-        & CheckChanges(StringEquals(dto.WorkerPosition, WorkerPosition), "WorkerPosition")
+        & CheckChanges(Equals(dto.WorkerPosition, WorkerPosition), "WorkerPosition")
         & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "WorkerPositionCode")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))

@@ -136,7 +136,7 @@ namespace TORNETOR.Client.Dto
     public int VerbalPlacesCountFact { get; set; }
 
     [CsvColumn(Name = "VideoControl", FieldIndex = 15)]
-    public bool? VideoControl { get; set; }
+    public bool VideoControl { get; set; }
 
     public int sVolume { get; set; }
 
