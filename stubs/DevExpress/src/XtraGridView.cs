@@ -1,0 +1,813 @@
+// Stand-in for the DevExpress WinForms library (DevExpress.XtraGrid.Views): ColumnView/GridView over the grid's
+// DataGridView: rows from the DataSource (sorted, filtered), row handles, focus, selection, editing, events.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    /// <summary>
+    /// Rows are the DataSource's list items; a row handle is a row's place in the shown (filtered, sorted) order.
+    /// The view fills the grid's DataGridView (virtual mode) and turns its events into the view's.
+    /// </summary>
+    public class ColumnView : BaseView, INavigatableControl
+    {
+        IList list = new object[0];
+        IBindingList watched;
+        List<int> rows = new List<int>();
+        int initLevel, updateLevel, prevFocused = GridControl.InvalidRowHandle;
+        bool layoutDirty, suppressFocus, refreshing;
+        DataGridView hooked;
+
+        public ColumnView()
+        {
+            Columns = new GridColumnCollection(this);
+            SortInfo.View = this;
+        }
+        public ColumnView(GridControl grid) : this() { GridControl = grid; }
+
+        public GridColumnCollection Columns { get; }
+        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
+        public List<GridColumn> GroupedColumns { get; } = new List<GridColumn>();
+        public string ActiveFilterString { get; set; } = "";
+        public bool ActiveFilterEnabled { get; set; } = true;
+        public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
+        public int GroupCount { get { return 0; } }
+        public override object DataSource { get { return GridControl?.DataSource; } }
+        DataGridView Grid { get { return GridControl?.Grid; } }
+
+        public event RowClickEventHandler RowClick;
+        public event RowCellClickEventHandler RowCellClick;
+        public event EventHandler Click;
+        public event EventHandler DoubleClick;
+        public event MouseEventHandler MouseMove;
+        public event MouseEventHandler MouseDown;
+        public event MouseEventHandler MouseUp;
+        public event EventHandler MouseLeave;
+        public event KeyEventHandler KeyDown;
+        public event KeyEventHandler KeyUp;
+        public event KeyPressEventHandler KeyPress;
+        public event EventHandler GotFocus;
+        public event EventHandler LostFocus;
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event CellValueChangedEventHandler CellValueChanging;
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+        public event EventHandler ColumnFilterChanged;
+        public event EventHandler DataSourceChanged;
+        public event EventHandler StartSorting;
+        public event EventHandler EndSorting;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event RowStyleEventHandler RowStyle;
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+        public event CancelEventHandler ShowingEditor;
+        public event EventHandler ShownEditor;
+        public event EventHandler HiddenEditor;
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+        public event CustomColumnSortEventHandler CustomColumnSort;
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+        public event RowFilterEventHandler CustomRowFilter;
+        public event ValidateRowEventHandler ValidateRow;
+        public event InvalidRowExceptionEventHandler InvalidRowException;
+        public event CustomSummaryEventHandler CustomSummaryCalculate;
+        public event EventHandler SelectionChanged;
+        public event EventHandler Layout;
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+
+        // ---- set-up ----
+        public override void BeginInit() { initLevel++; }
+        public override void EndInit() { if (--initLevel <= 0) { initLevel = 0; LayoutChanged(); } }
+        public void BeginUpdate() { updateLevel++; }
+        public void EndUpdate() { if (--updateLevel <= 0) { updateLevel = 0; LayoutChanged(); RefreshData(); } }
+        public void BeginDataUpdate() { BeginUpdate(); }
+        public void EndDataUpdate() { EndUpdate(); }
+        public void BeginSort() { BeginUpdate(); }
+        public void EndSort() { EndUpdate(); }
+        bool Suspended { get { return initLevel > 0 || updateLevel > 0 || GridControl == null || GridControl.IsUpdating; } }
+
+        internal override void OnGridControlChanged()
+        {
+            if (GridControl == null || hooked == Grid) return;
+            hooked = Grid;
+            GridControl.EmbeddedNavigator.NavigatableControl = this;
+            var g = Grid;
+            g.CellValueNeeded += (s, e) => e.Value = CellValue(e.RowIndex, ColumnAt(e.ColumnIndex), g.Columns[e.ColumnIndex]);
+            g.CellValuePushed += (s, e) => PushValue(e.RowIndex, ColumnAt(e.ColumnIndex), g.Columns[e.ColumnIndex], e.Value);
+            g.CellFormatting += OnCellFormatting;
+            g.CurrentCellChanged += (s, e) => OnFocusMoved();
+            g.CellMouseClick += OnCellMouseClick;
+            g.ColumnHeaderMouseClick += OnHeaderClick;
+            g.CellBeginEdit += OnCellBeginEdit;
+            g.CellEndEdit += (s, e) => HiddenEditor?.Invoke(this, EventArgs.Empty);
+            g.EditingControlShowing += (s, e) => ShownEditor?.Invoke(this, EventArgs.Empty);
+            g.CurrentCellDirtyStateChanged += (s, e) =>
+            {
+                if (g.IsCurrentCellDirty && (g.CurrentCell is DataGridViewCheckBoxCell || g.CurrentCell is DataGridViewComboBoxCell))
+                    g.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            };
+            g.CellContentClick += OnCellContentClick;
+            g.RowValidating += OnRowValidating;
+            g.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
+            g.Click += (s, e) => Click?.Invoke(this, e);
+            g.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
+            g.MouseMove += (s, e) => MouseMove?.Invoke(this, e);
+            g.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
+            g.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
+            g.MouseLeave += (s, e) => MouseLeave?.Invoke(this, e);
+            g.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
+            g.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
+            g.KeyPress += (s, e) => KeyPress?.Invoke(this, e);
+            g.GotFocus += (s, e) => GotFocus?.Invoke(this, e);
+            g.LostFocus += (s, e) => LostFocus?.Invoke(this, e);
+            g.CellToolTipTextNeeded += (s, e) => { var c = ColumnAt(e.ColumnIndex); if (e.RowIndex < 0 && c != null) e.ToolTipText = c.ToolTip; };
+            LayoutChanged();
+            OnDataSourceChanged();
+        }
+
+        internal void OnDataSourceChanged()
+        {
+            if (watched != null) watched.ListChanged -= OnListChanged;
+            list = DataSourceHelper.GetList(DataSource);
+            watched = list as IBindingList;
+            if (watched != null) watched.ListChanged += OnListChanged;
+            RefreshData();
+            DataSourceChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        void OnListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemChanged) { Grid?.Invalidate(); return; }
+            if (!refreshing) RefreshData();
+        }
+
+        /// <summary>Rebuilds the DataGridView's columns from the view's visible columns.</summary>
+        public override void LayoutChanged()
+        {
+            if (Suspended || Grid == null) { layoutDirty = true; return; }
+            layoutDirty = false;
+            var g = Grid;
+            if (g.IsCurrentCellInEditMode) g.EndEdit();
+            suppressFocus = true;
+            try
+            {
+                g.RowCount = 0;
+                g.Columns.Clear();
+                bool frozen = true;
+                foreach (var col in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList())
+                {
+                    var dc = CreateGridColumn(col);
+                    dc.Tag = col;
+                    dc.Name = col.Name;
+                    dc.HeaderText = col.OptionsColumn.ShowCaption ? col.Caption : "";
+                    dc.Width = Math.Max(col.Width, Math.Max(5, col.MinWidth));
+                    dc.MinimumWidth = Math.Max(2, col.MinWidth);
+                    dc.SortMode = DataGridViewColumnSortMode.Programmatic;
+                    dc.ReadOnly = !IsEditable(col);
+                    dc.Resizable = col.OptionsColumn.AllowSize && !col.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
+                    dc.DefaultCellStyle.Alignment = Align(col.AppearanceCell.TextOptions.HAlignment);
+                    dc.DefaultCellStyle.WrapMode = col.AppearanceCell.TextOptions.WordWrap == WordWrap.Wrap ? DataGridViewTriState.True : DataGridViewTriState.NotSet;
+                    dc.HeaderCell.Style.Alignment = Align(col.AppearanceHeader.TextOptions.HAlignment);
+                    if (col.AppearanceCell.Options.UseForeColor) dc.DefaultCellStyle.ForeColor = col.AppearanceCell.ForeColor;
+                    if (col.AppearanceCell.Options.UseFont) dc.DefaultCellStyle.Font = col.AppearanceCell.Font;
+                    frozen &= col.Fixed == FixedStyle.Left;
+                    dc.Frozen = frozen;
+                    if (col.SortOrder != ColumnSortOrder.None) dc.HeaderCell.SortGlyphDirection = col.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending;
+                    g.Columns.Add(dc);
+                }
+            }
+            finally { suppressFocus = false; }
+            ApplyViewOptions(g);
+            RefreshData();
+            Layout?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal virtual void ApplyViewOptions(DataGridView g) { }
+
+        static DataGridViewContentAlignment Align(HorzAlignment a)
+        {
+            return a == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter : a == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
+        }
+
+        DataGridViewColumn CreateGridColumn(GridColumn col)
+        {
+            var edit = col.ColumnEdit;
+            if (edit is RepositoryItemCheckEdit || edit == null && (GetColumnType(col) == typeof(bool) || GetColumnType(col) == typeof(bool?)))
+                return new DataGridViewCheckBoxColumn { ThreeState = false };
+            if (edit is RepositoryItemLookUpEditBase look && IsEditable(col))
+            {
+                var entries = DataSourceHelper.GetList(look.DataSource).Cast<object>()
+                    .Select(r => new KeyValuePair<object, string>(DataSourceHelper.GetValue(r, look.ValueMember), look.DisplayFormat.Format(DataSourceHelper.GetValue(r, look.DisplayMember)))).ToList();
+                return new DataGridViewComboBoxColumn { DataSource = entries, ValueMember = "Key", DisplayMember = "Value", DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton, FlatStyle = FlatStyle.Flat };
+            }
+            if (edit is RepositoryItemComboBox combo && IsEditable(col))
+            {
+                var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton, FlatStyle = FlatStyle.Flat };
+                c.Items.AddRange(combo.Items.Select(i => i?.ToString() ?? "").Distinct().ToArray());
+                return c;
+            }
+            if (edit is RepositoryItemHyperLinkEdit) return new DataGridViewLinkColumn { TrackVisitedState = false };
+            if (edit is RepositoryItemButtonEdit be && !(edit is RepositoryItemPopupBase) && be.TextEditStyle == TextEditStyles.HideTextEditor)
+                return new DataGridViewButtonColumn { Text = be.Buttons.FirstOrDefault()?.Face ?? "…", UseColumnTextForButtonValue = false };
+            return new DataGridViewTextBoxColumn();
+        }
+
+        internal Type GetColumnType(GridColumn col)
+        {
+            switch (col.UnboundType)
+            {
+                case UnboundColumnType.Boolean: return typeof(bool);
+                case UnboundColumnType.Integer: return typeof(int);
+                case UnboundColumnType.Decimal: return typeof(decimal);
+                case UnboundColumnType.DateTime: return typeof(DateTime);
+                case UnboundColumnType.String: return typeof(string);
+                case UnboundColumnType.Object: return typeof(object);
+            }
+            if (list is ITypedList typed)
+            {
+                var prop = typed.GetItemProperties(null).Find(col.FieldName, true);
+                if (prop != null) return prop.PropertyType;
+            }
+            var itemType = list.GetType().IsGenericType ? list.GetType().GetGenericArguments()[0] : null;
+            if (itemType != null && !col.FieldName.Contains("."))
+            {
+                var p = TypeDescriptor.GetProperties(itemType).Find(col.FieldName, true);
+                if (p != null) return p.PropertyType;
+            }
+            return DataSourceHelper.GetMemberType(list, col.FieldName) ?? typeof(object);
+        }
+
+        bool IsEditable(GridColumn col) { return ViewEditable && col.OptionsColumn.AllowEdit && !col.OptionsColumn.ReadOnly && !(col.ColumnEdit?.ReadOnly ?? false); }
+        internal virtual bool ViewEditable { get { return true; } }
+
+        GridColumn ColumnAt(int index) { return Grid != null && index >= 0 && index < Grid.Columns.Count ? Grid.Columns[index].Tag as GridColumn : null; }
+        int GridIndexOf(GridColumn col) { if (Grid == null) return -1; foreach (DataGridViewColumn dc in Grid.Columns) if (dc.Tag == col) return dc.Index; return -1; }
+
+        // ---- rows ----
+        /// <summary>Takes the rows again from the DataSource, filters and sorts them, keeps the focused row's place.</summary>
+        public override void RefreshData()
+        {
+            if (Suspended || Grid == null) return;
+            if (layoutDirty) { LayoutChanged(); return; }
+            refreshing = true;
+            try
+            {
+                int focused = FocusedRowHandle;
+                list = DataSourceHelper.GetList(DataSource);
+                var order = Enumerable.Range(0, list.Count).Where(RowVisible).ToList();
+                var sorts = SortInfo.Where(s => s.Column != null && s.SortOrder != ColumnSortOrder.None).Select(s => Tuple.Create(s.Column, s.SortOrder))
+                    .Concat(Columns.Where(c => c.SortOrder != ColumnSortOrder.None && !SortInfo.Any(s => s.Column == c)).Select(c => Tuple.Create(c, c.SortOrder))).ToList();
+                if (sorts.Count > 0)
+                {
+                    StartSorting?.Invoke(this, EventArgs.Empty);
+                    order = order.OrderBy(i => i, Comparer<int>.Create((a, b) => CompareRows(a, b, sorts))).ToList();
+                    EndSorting?.Invoke(this, EventArgs.Empty);
+                }
+                rows = order;
+                var g = Grid;
+                suppressFocus = true;
+                try
+                {
+                    if (g.IsCurrentCellInEditMode) g.CancelEdit();
+                    g.RowCount = 0;
+                    if (g.Columns.Count > 0) g.RowCount = rows.Count;
+                    if (rows.Count > 0 && g.Columns.Count > 0)
+                    {
+                        int f = Math.Max(0, Math.Min(focused < 0 ? 0 : focused, rows.Count - 1));
+                        g.CurrentCell = g[FirstFocusableColumn(), f];
+                    }
+                }
+                finally { suppressFocus = false; }
+                g.Invalidate();
+                OnFocusMoved();
+                if (GridControl.UseEmbeddedNavigator) GridControl.EmbeddedNavigator.RefreshStrip();
+            }
+            finally { refreshing = false; }
+        }
+
+        int FirstFocusableColumn()
+        {
+            foreach (DataGridViewColumn dc in Grid.Columns) if (dc.Visible && ((dc.Tag as GridColumn)?.OptionsColumn.AllowFocus ?? true)) return dc.Index;
+            return 0;
+        }
+
+        bool RowVisible(int listIndex)
+        {
+            if (CustomRowFilter == null) return true;
+            var e = new RowFilterEventArgs(listIndex);
+            CustomRowFilter(this, e);
+            return !e.Handled || e.Visible;
+        }
+
+        int CompareRows(int a, int b, List<Tuple<GridColumn, ColumnSortOrder>> sorts)
+        {
+            foreach (var s in sorts)
+            {
+                object va = ListValue(a, s.Item1), vb = ListValue(b, s.Item1);
+                int r;
+                var e = new CustomColumnSortEventArgs { Column = s.Item1, Value1 = va, Value2 = vb, ListSourceRowIndex1 = a, ListSourceRowIndex2 = b, SortOrder = s.Item2 };
+                if (s.Item1.SortMode == ColumnSortMode.Custom && CustomColumnSort != null) CustomColumnSort(this, e);
+                if (e.Handled) r = e.Result;
+                else if (s.Item1.SortMode == ColumnSortMode.DisplayText) r = string.Compare(DisplayText(va, s.Item1), DisplayText(vb, s.Item1), StringComparison.CurrentCulture);
+                else r = Comparer.Default.Compare(va is IComparable ? va : va?.ToString(), vb is IComparable ? vb : vb?.ToString());
+                if (s.Item2 == ColumnSortOrder.Descending) r = -r;
+                if (r != 0) return r;
+            }
+            return a.CompareTo(b);
+        }
+
+        object ListValue(int listIndex, GridColumn col)
+        {
+            if (listIndex < 0 || listIndex >= list.Count || col == null) return null;
+            var row = list[listIndex];
+            if (col.UnboundType != UnboundColumnType.Bound || CustomUnboundColumnData != null && string.IsNullOrEmpty(col.FieldName))
+            {
+                var e = new CustomColumnDataEventArgs { Column = col, ListSourceRowIndex = listIndex, RowHandle = rows.IndexOf(listIndex), Row = row, IsGetData = true };
+                CustomUnboundColumnData?.Invoke(this, e);
+                return e.Value;
+            }
+            return DataSourceHelper.GetValue(row, col.FieldName);
+        }
+
+        string DisplayText(object value, GridColumn col)
+        {
+            string text;
+            if (col.ColumnEdit != null && !(col.ColumnEdit is RepositoryItemCheckEdit)) text = col.ColumnEdit.GetDisplayText(value);
+            else text = col.DisplayFormat.Format(value);
+            if (CustomColumnDisplayText != null)
+            {
+                var e = new CustomColumnDisplayTextEventArgs { Column = col, Value = value, DisplayText = text };
+                CustomColumnDisplayText(this, e);
+                text = e.DisplayText;
+            }
+            return text;
+        }
+
+        object CellValue(int handle, GridColumn col, DataGridViewColumn dc)
+        {
+            var value = GetRowCellValue(handle, col);
+            if (dc is DataGridViewCheckBoxColumn)
+            {
+                var ce = col.ColumnEdit as RepositoryItemCheckEdit;
+                return ce != null && !(ce.ValueChecked is bool) ? Equals(value, ce.ValueChecked) : value is bool b && b;
+            }
+            if (dc is DataGridViewComboBoxColumn && col.ColumnEdit is RepositoryItemLookUpEditBase) return value;
+            if (dc is DataGridViewLinkColumn && col.ColumnEdit is RepositoryItemHyperLinkEdit h && !string.IsNullOrEmpty(h.Caption)) return h.Caption;
+            return DisplayText(value, col);
+        }
+
+        void PushValue(int handle, GridColumn col, DataGridViewColumn dc, object value)
+        {
+            if (col == null) return;
+            if (dc is DataGridViewCheckBoxColumn)
+            {
+                bool on = value is bool b && b;
+                var ce = col.ColumnEdit as RepositoryItemCheckEdit;
+                value = ce != null ? (on ? ce.ValueChecked : ce.ValueUnchecked) : on;
+                if (ce != null)
+                {
+                    var ch = new ChangingEventArgs(GetRowCellValue(handle, col), value);
+                    ce.RaiseEditValueChanging(this, ch);
+                    if (ch.Cancel) { Grid.InvalidateCell(dc.Index, handle); return; }
+                }
+            }
+            else if (!(dc is DataGridViewComboBoxColumn) || col.ColumnEdit is RepositoryItemComboBox)
+            {
+                var type = GetColumnType(col);
+                try { value = DataSourceHelper.ConvertTo(value, type); }
+                catch (Exception) { Grid.InvalidateCell(dc.Index, handle); return; }
+            }
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(handle, col, value));
+            SetRowCellValue(handle, col, value);
+            if (col.ColumnEdit is RepositoryItemCheckEdit cce) { cce.RaiseCheckedChanged(this); cce.RaiseEditValueChanged(this); }
+            else col.ColumnEdit?.RaiseEditValueChanged(this);
+        }
+
+        void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null || e.RowIndex < 0) return;
+            var rowApp = RowAppearance(e.RowIndex);
+            var app = new AppearanceObject { BackColor = rowApp.BackColor, ForeColor = rowApp.ForeColor };
+            if (col.AppearanceCell.Options.UseBackColor) app.BackColor = col.AppearanceCell.BackColor;
+            if (col.AppearanceCell.Options.UseForeColor) app.ForeColor = col.AppearanceCell.ForeColor;
+            if (CustomDrawCell != null || CustomRowCellEdit != null)
+            {
+                var args = new RowCellCustomDrawEventArgs { RowHandle = e.RowIndex, Column = col, Appearance = app, CellValue = GetRowCellValue(e.RowIndex, col), DisplayText = e.Value as string };
+                CustomDrawCell?.Invoke(this, args);
+                if (args.DisplayText != null && e.Value is string && args.DisplayText != (string)e.Value) { e.Value = args.DisplayText; e.FormattingApplied = true; }
+            }
+            if (!app.BackColor.IsEmpty) e.CellStyle.BackColor = Color.FromArgb(255, app.BackColor);
+            if (!app.ForeColor.IsEmpty) e.CellStyle.ForeColor = app.ForeColor;
+            if (app.TextOptions.HAlignment != HorzAlignment.Default) e.CellStyle.Alignment = Align(app.TextOptions.HAlignment);
+        }
+
+        internal virtual AppearanceObject RowAppearance(int handle)
+        {
+            var app = new AppearanceObject();
+            if (RowStyle != null)
+            {
+                var e = new RowStyleEventArgs(handle, app);
+                RowStyle(this, e);
+            }
+            return app;
+        }
+
+        void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null) return;
+            var item = col.ColumnEdit;
+            if (CustomRowCellEdit != null || CustomRowCellEditForEditing != null)
+            {
+                var args = new CustomRowCellEditEventArgs(e.RowIndex, col, item);
+                CustomRowCellEdit?.Invoke(this, args);
+                CustomRowCellEditForEditing?.Invoke(this, args);
+                item = args.RepositoryItem;
+            }
+            if (item != null && item.ReadOnly) { e.Cancel = true; return; }
+            var c = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, c);
+            e.Cancel = c.Cancel;
+        }
+
+        void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null || e.RowIndex < 0) return;
+            if (col.ColumnEdit is RepositoryItemHyperLinkEdit link) link.RaiseClick(this);
+            else if (col.ColumnEdit is RepositoryItemButtonEdit be && Grid.Columns[e.ColumnIndex] is DataGridViewButtonColumn && be.Buttons.Count > 0)
+                be.RaiseButtonClick(this, new ButtonPressedEventArgs(be.Buttons[0]));
+        }
+
+        void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            var cellRect = Grid.GetCellDisplayRectangle(Math.Max(0, e.ColumnIndex), e.RowIndex, false);
+            int x = cellRect.X + e.X, y = cellRect.Y + e.Y;
+            if (e.ColumnIndex < 0) { var r = Grid.GetRowDisplayRectangle(e.RowIndex, false); x = r.X + e.X; y = r.Y + e.Y; }
+            var hit = CalcHitInfo(x, y);
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, x, y, e.Delta), e.RowIndex, ColumnAt(e.ColumnIndex)));
+            RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, x, y, e.Delta), e.RowIndex) { HitInfo = hit });
+        }
+
+        void OnHeaderClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            var col = ColumnAt(e.ColumnIndex);
+            if (col == null || e.Button != MouseButtons.Left || !col.OptionsColumn.AllowSort || !AllowSort) return;
+            var next = col.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+            foreach (var c in Columns) c.SortOrder = ColumnSortOrder.None;
+            SortInfo.Clear();
+            col.SortOrder = next;
+            foreach (DataGridViewColumn dc in Grid.Columns)
+                dc.HeaderCell.SortGlyphDirection = dc.Tag == col ? (next == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending) : SortOrder.None;
+            RefreshData();
+        }
+        internal virtual bool AllowSort { get { return true; } }
+
+        void OnRowValidating(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            if (ValidateRow == null || e.RowIndex < 0 || refreshing) return;
+            var args = new ValidateRowEventArgs(e.RowIndex, GetRow(e.RowIndex));
+            ValidateRow(this, args);
+            if (args.Valid) { Grid.Rows[e.RowIndex].ErrorText = ""; return; }
+            var ex = new InvalidRowExceptionEventArgs(e.RowIndex, args.Row, args.ErrorText);
+            InvalidRowException?.Invoke(this, ex);
+            if (ex.ExceptionMode == ExceptionMode.DisplayError || ex.ExceptionMode == ExceptionMode.Default)
+                MessageBox.Show(ex.ErrorText, ex.WindowCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (ex.ExceptionMode != ExceptionMode.NoAction && ex.ExceptionMode != ExceptionMode.Ignore) { Grid.Rows[e.RowIndex].ErrorText = args.ErrorText; e.Cancel = true; }
+        }
+
+        void OnFocusMoved()
+        {
+            if (suppressFocus || Grid == null) return;
+            int now = FocusedRowHandle;
+            if (now == prevFocused) return;
+            int prev = prevFocused;
+            prevFocused = now;
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now));
+            if (GridControl.UseEmbeddedNavigator) GridControl.EmbeddedNavigator.RefreshStrip();
+        }
+
+        // ---- the view's API ----
+        public int RowCount { get { return rows.Count; } }
+        public int DataRowCount { get { return rows.Count; } }
+        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rows.Count; }
+        public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
+        public bool IsGroupRow(int rowHandle) { return false; }
+        public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
+        public bool IsFilterRow(int rowHandle) { return rowHandle == GridControl.AutoFilterRowHandle; }
+        public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rows[rowHandle] : -1; }
+        public int GetRowHandle(int dataSourceIndex) { int h = rows.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
+        public int GetVisibleIndex(int rowHandle) { return rowHandle; }
+        public int GetVisibleRowHandle(int visibleIndex) { return IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle; }
+
+        public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) && rows[rowHandle] < list.Count ? list[rows[rowHandle]] : null; }
+        public System.Data.DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as System.Data.DataRowView)?.Row; }
+        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
+        public System.Data.DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column) { return IsValidRowHandle(rowHandle) ? ListValue(rows[rowHandle], column) : null; }
+        public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
+        public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(FocusedRowHandle, column); }
+        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column) { return column == null ? "" : DisplayText(GetRowCellValue(rowHandle, column), column); }
+        public string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
+        public string GetFocusedDisplayText() { return GetRowCellDisplayText(FocusedRowHandle, FocusedColumn); }
+        public object FocusedValue { get { return GetRowCellValue(FocusedRowHandle, FocusedColumn); } }
+
+        /// <summary>Writes a cell (the row's member, or CustomUnboundColumnData for an unbound column) and raises CellValueChanged.</summary>
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        {
+            if (!IsValidRowHandle(rowHandle) || column == null) return;
+            int index = rows[rowHandle];
+            if (column.UnboundType != UnboundColumnType.Bound)
+                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs { Column = column, ListSourceRowIndex = index, RowHandle = rowHandle, Row = list[index], IsSetData = true, Value = value });
+            else
+            {
+                var type = GetColumnType(column);
+                DataSourceHelper.SetValue(list[index], column.FieldName, type == typeof(object) ? value : DataSourceHelper.ConvertTo(value, type));
+            }
+            RefreshRow(rowHandle);
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+        }
+        public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }, value); }
+        public void SetFocusedRowCellValue(GridColumn column, object value) { SetRowCellValue(FocusedRowHandle, column, value); }
+        public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(FocusedRowHandle, fieldName, value); }
+        public void SetFocusedValue(object value) { SetRowCellValue(FocusedRowHandle, FocusedColumn, value); }
+
+        public int FocusedRowHandle
+        {
+            get { var c = Grid?.CurrentCell; return c != null && c.RowIndex < rows.Count ? c.RowIndex : GridControl.InvalidRowHandle; }
+            set
+            {
+                if (Grid == null || !IsValidRowHandle(value) || Grid.Columns.Count == 0) return;
+                int col = Grid.CurrentCell?.ColumnIndex ?? FirstFocusableColumn();
+                Grid.CurrentCell = Grid[col, value];
+                if (!MultiSelectOn) { Grid.ClearSelection(); Grid.Rows[value].Selected = true; }
+                OnFocusMoved();
+            }
+        }
+
+        public GridColumn FocusedColumn
+        {
+            get { return ColumnAt(Grid?.CurrentCell?.ColumnIndex ?? -1); }
+            set
+            {
+                int i = GridIndexOf(value);
+                if (i < 0 || !IsValidRowHandle(FocusedRowHandle)) return;
+                var prev = FocusedColumn;
+                Grid.CurrentCell = Grid[i, FocusedRowHandle];
+                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, value));
+            }
+        }
+
+        public int TopRowIndex
+        {
+            get { return Grid == null ? 0 : Math.Max(0, Grid.FirstDisplayedScrollingRowIndex); }
+            set { if (Grid != null && IsValidRowHandle(value)) Grid.FirstDisplayedScrollingRowIndex = value; }
+        }
+
+        public void MakeRowVisible(int rowHandle) { MakeRowVisible(rowHandle, false); }
+        public void MakeRowVisible(int rowHandle, bool invalidate)
+        {
+            if (Grid == null || !IsValidRowHandle(rowHandle) || Grid.Rows[rowHandle].Displayed) return;
+            Grid.FirstDisplayedScrollingRowIndex = rowHandle;
+        }
+
+        public void RefreshRow(int rowHandle) { if (Grid != null && IsValidRowHandle(rowHandle)) Grid.InvalidateRow(rowHandle); }
+        public void InvalidateRow(int rowHandle) { RefreshRow(rowHandle); }
+        public void Invalidate() { Grid?.Invalidate(); }
+        public void InvalidateRows() { Grid?.Invalidate(); }
+
+        /// <summary>The handle of the first row whose field equals the value (the invalid handle when none does).</summary>
+        public int LocateByValue(string fieldName, object value)
+        {
+            var col = Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName };
+            return LocateByValue(0, col, value);
+        }
+        public int LocateByValue(int startRowHandle, GridColumn column, object value)
+        {
+            for (int h = Math.Max(0, startRowHandle); h < rows.Count; h++)
+                if (RepositoryItemLookUpEditBase.KeyEquals(GetRowCellValue(h, column), value)) return h;
+            return GridControl.InvalidRowHandle;
+        }
+
+        // ---- editing ----
+        public bool IsEditing { get { return Grid?.IsCurrentCellInEditMode ?? false; } }
+        public void ShowEditor() { Grid?.BeginEdit(true); }
+        public void HideEditor() { Grid?.CancelEdit(); }
+        public void CloseEditor() { if (Grid != null && Grid.IsCurrentCellInEditMode) Grid.EndEdit(); }
+        public bool PostEditor() { return Grid == null || Grid.CommitEdit(DataGridViewDataErrorContexts.Commit); }
+        public bool UpdateCurrentRow() { CloseEditor(); return true; }
+        public void CancelUpdateCurrentRow() { Grid?.CancelEdit(); }
+        public BaseEdit ActiveEditor { get { return null; } }
+
+        public void DeleteRow(int rowHandle)
+        {
+            var row = GetRow(rowHandle);
+            if (row == null) return;
+            if (row is System.Data.DataRowView drv) drv.Delete();
+            else if (!list.IsFixedSize && !list.IsReadOnly) list.Remove(row);
+            if (watched == null) RefreshData();
+        }
+        public void DeleteSelectedRows() { foreach (var h in GetSelectedRows().OrderByDescending(h => h)) DeleteRow(h); }
+        public void AddNewRow()
+        {
+            if (watched != null && watched.AllowNew) { watched.AddNew(); RefreshData(); FocusedRowHandle = rows.Count - 1; }
+        }
+
+        public void SetColumnError(GridColumn column, string errorText)
+        {
+            if (Grid == null || !IsValidRowHandle(FocusedRowHandle)) return;
+            int i = GridIndexOf(column);
+            if (i >= 0) Grid[i, FocusedRowHandle].ErrorText = errorText ?? "";
+            else Grid.Rows[FocusedRowHandle].ErrorText = errorText ?? "";
+        }
+        public void SetColumnError(GridColumn column, string errorText, XtraEditors.DXErrorProvider.ErrorType type) { SetColumnError(column, errorText); }
+        public string GetColumnError(GridColumn column)
+        {
+            if (Grid == null || !IsValidRowHandle(FocusedRowHandle)) return "";
+            int i = GridIndexOf(column);
+            return i >= 0 ? Grid[i, FocusedRowHandle].ErrorText : Grid.Rows[FocusedRowHandle].ErrorText;
+        }
+        public bool HasColumnErrors { get { return Grid != null && IsValidRowHandle(FocusedRowHandle) && Grid.Rows[FocusedRowHandle].Cells.Cast<DataGridViewCell>().Any(c => c.ErrorText.Length > 0); } }
+        public void ClearColumnErrors() { if (Grid != null && IsValidRowHandle(FocusedRowHandle)) foreach (DataGridViewCell c in Grid.Rows[FocusedRowHandle].Cells) c.ErrorText = ""; }
+
+        // ---- selection ----
+        internal virtual bool MultiSelectOn { get { return false; } }
+        public int[] GetSelectedRows()
+        {
+            if (Grid == null) return new int[0];
+            if (!MultiSelectOn) return IsValidRowHandle(FocusedRowHandle) ? new[] { FocusedRowHandle } : new int[0];
+            var set = new SortedSet<int>(Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index));
+            foreach (DataGridViewCell c in Grid.SelectedCells) set.Add(c.RowIndex);
+            return set.Where(IsValidRowHandle).ToArray();
+        }
+        public int SelectedRowsCount { get { return GetSelectedRows().Length; } }
+        public bool IsRowSelected(int rowHandle) { return GetSelectedRows().Contains(rowHandle); }
+        public void SelectRow(int rowHandle) { if (Grid != null && IsValidRowHandle(rowHandle)) Grid.Rows[rowHandle].Selected = true; }
+        public void UnselectRow(int rowHandle) { if (Grid != null && IsValidRowHandle(rowHandle)) Grid.Rows[rowHandle].Selected = false; }
+        public void SelectRange(int startRowHandle, int endRowHandle) { for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h); }
+        public void ClearSelection() { Grid?.ClearSelection(); }
+        public void SelectAll() { Grid?.SelectAll(); }
+
+        // ---- sorting, filter, groups, summaries ----
+        public void ClearSorting() { foreach (var c in Columns) c.SortOrder = ColumnSortOrder.None; SortInfo.Clear(); LayoutChanged(); }
+        public void ClearColumnsFilter() { ActiveFilterString = ""; ColumnFilterChanged?.Invoke(this, EventArgs.Empty); RefreshData(); }
+        public void ExpandAllGroups() { }
+        public void CollapseAllGroups() { }
+        public void BestFitColumns() { Grid?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
+
+        /// <summary>Computes each column's summary (Custom ones through CustomSummaryCalculate: Start, Calculate per row, Finalize).</summary>
+        public void UpdateTotalSummary()
+        {
+            foreach (var col in Columns.Where(c => c.SummaryItem.SummaryType != SummaryItemType.None))
+            {
+                var item = col.SummaryItem;
+                var field = Columns.ColumnByFieldName(item.FieldName ?? col.FieldName) ?? col;
+                var values = Enumerable.Range(0, rows.Count).Select(h => GetRowCellValue(h, field)).ToList();
+                var nums = values.Where(v => v != null && v is IConvertible && !(v is string)).Select(v => Convert.ToDecimal(v)).ToList();
+                switch (item.SummaryType)
+                {
+                    case SummaryItemType.Count: item.SummaryValue = values.Count; break;
+                    case SummaryItemType.Sum: item.SummaryValue = nums.Sum(); break;
+                    case SummaryItemType.Min: item.SummaryValue = nums.Count > 0 ? (object)nums.Min() : null; break;
+                    case SummaryItemType.Max: item.SummaryValue = nums.Count > 0 ? (object)nums.Max() : null; break;
+                    case SummaryItemType.Average: item.SummaryValue = nums.Count > 0 ? (object)nums.Average() : null; break;
+                    case SummaryItemType.Custom:
+                        var e = new CustomSummaryEventArgs { IsTotalSummary = true, Item = item, SummaryProcess = CustomSummaryProcess.Start };
+                        CustomSummaryCalculate?.Invoke(this, e);
+                        for (int h = 0; h < rows.Count; h++)
+                        {
+                            e.SummaryProcess = CustomSummaryProcess.Calculate; e.RowHandle = h; e.FieldValue = values[h];
+                            CustomSummaryCalculate?.Invoke(this, e);
+                        }
+                        e.SummaryProcess = CustomSummaryProcess.Finalize;
+                        CustomSummaryCalculate?.Invoke(this, e);
+                        item.SummaryValue = e.TotalValue;
+                        break;
+                }
+            }
+            UpdateFooter();
+        }
+        public void UpdateSummary() { UpdateTotalSummary(); }
+        internal virtual void UpdateFooter() { }
+
+        // ---- layout files, export ----
+        public void SaveLayoutToXml(string xmlFile)
+        {
+            var doc = new System.Xml.XmlDocument();
+            var root = doc.AppendChild(doc.CreateElement("Layout"));
+            foreach (var c in Columns)
+            {
+                var el = (System.Xml.XmlElement)root.AppendChild(doc.CreateElement("Column"));
+                el.SetAttribute("Name", c.Name ?? c.FieldName);
+                el.SetAttribute("VisibleIndex", c.VisibleIndex.ToString());
+                el.SetAttribute("Width", c.Width.ToString());
+                el.SetAttribute("SortOrder", c.SortOrder.ToString());
+            }
+            doc.Save(xmlFile);
+        }
+        public void RestoreLayoutFromXml(string xmlFile)
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.Load(xmlFile);
+            BeginUpdate();
+            try
+            {
+                foreach (System.Xml.XmlElement el in doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>())
+                {
+                    var c = Columns.ColumnByName(el.GetAttribute("Name")) ?? Columns.ColumnByFieldName(el.GetAttribute("Name"));
+                    if (c == null) continue;
+                    c.VisibleIndex = int.Parse(el.GetAttribute("VisibleIndex"));
+                    c.Width = int.Parse(el.GetAttribute("Width"));
+                    c.SortOrder = (ColumnSortOrder)Enum.Parse(typeof(ColumnSortOrder), el.GetAttribute("SortOrder"));
+                }
+            }
+            finally { EndUpdate(); }
+        }
+
+        internal List<string> GetTextLines()
+        {
+            var cols = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+            var lines = new List<string> { string.Join("\t", cols.Select(c => c.Caption)) };
+            for (int h = 0; h < rows.Count; h++) lines.Add(string.Join("\t", cols.Select(c => GetRowCellDisplayText(h, c))));
+            return lines;
+        }
+        internal void ExportToText(string fileName) { File.WriteAllLines(fileName, GetTextLines(), Encoding.UTF8); }
+        public void ExportToXls(string fileName) { ExportToText(fileName); }
+        public void CopyToClipboard() { Clipboard.SetText(string.Join(Environment.NewLine, GetSelectedRows().Select(h => string.Join("\t", Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Select(c => GetRowCellDisplayText(h, c)))))); }
+
+        // ---- hit test ----
+        public GridHitInfo CalcHitInfo(Point point)
+        {
+            var info = new GridHitInfo { HitPoint = point };
+            if (Grid == null) return info;
+            var p = Grid.PointToClient(GridControl.PointToScreen(point));
+            var hit = Grid.HitTest(p.X, p.Y);
+            info.Column = ColumnAt(hit.ColumnIndex);
+            if (hit.Type == DataGridViewHitTestType.Cell || hit.Type == DataGridViewHitTestType.RowHeader)
+            {
+                info.RowHandle = hit.RowIndex;
+                info.InRow = true;
+                info.InRowCell = hit.Type == DataGridViewHitTestType.Cell;
+            }
+            info.InColumn = hit.Type == DataGridViewHitTestType.ColumnHeader;
+            info.InColumnPanel = info.InColumn;
+            return info;
+        }
+        public GridHitInfo CalcHitInfo(int x, int y) { return CalcHitInfo(new Point(x, y)); }
+        public object GetViewInfo() { return new GridViewInfo(this); }
+
+        // ---- INavigatableControl: the embedded navigator's buttons ----
+        void INavigatableControl.AddNavigator(INavigatorOwner owner) { }
+        void INavigatableControl.RemoveNavigator(INavigatorOwner owner) { }
+        int INavigatableControl.Position { get { return IsValidRowHandle(FocusedRowHandle) ? FocusedRowHandle : -1; } }
+        int INavigatableControl.RecordCount { get { return rows.Count; } }
+        bool INavigatableControl.IsActionEnabled(NavigatorButtonType type)
+        {
+            int f = FocusedRowHandle;
+            switch (type)
+            {
+                case NavigatorButtonType.First: case NavigatorButtonType.Prev: case NavigatorButtonType.PrevPage: return f > 0;
+                case NavigatorButtonType.Last: case NavigatorButtonType.Next: case NavigatorButtonType.NextPage: return IsValidRowHandle(f) && f < rows.Count - 1;
+                case NavigatorButtonType.Remove: return IsValidRowHandle(f) && !list.IsReadOnly;
+                case NavigatorButtonType.Append: return watched != null && watched.AllowNew;
+                default: return true;
+            }
+        }
+        void INavigatableControl.DoAction(NavigatorButtonType type)
+        {
+            int f = Math.Max(0, FocusedRowHandle), page = Math.Max(1, Grid?.DisplayedRowCount(false) ?? 10);
+            switch (type)
+            {
+                case NavigatorButtonType.First: FocusedRowHandle = 0; break;
+                case NavigatorButtonType.Prev: FocusedRowHandle = f - 1; break;
+                case NavigatorButtonType.PrevPage: FocusedRowHandle = Math.Max(0, f - page); break;
+                case NavigatorButtonType.Next: FocusedRowHandle = f + 1; break;
+                case NavigatorButtonType.NextPage: FocusedRowHandle = Math.Min(rows.Count - 1, f + page); break;
+                case NavigatorButtonType.Last: FocusedRowHandle = rows.Count - 1; break;
+                case NavigatorButtonType.Remove: DeleteRow(FocusedRowHandle); break;
+                case NavigatorButtonType.Append: AddNewRow(); break;
+                case NavigatorButtonType.Edit: ShowEditor(); break;
+                case NavigatorButtonType.EndEdit: CloseEditor(); break;
+                case NavigatorButtonType.CancelEdit: HideEditor(); break;
+            }
+        }
+    }
+}
