@@ -7,6 +7,7 @@
 set -e
 [ $# -eq 1 ] || { echo "usage: $0 <path.FDB>" >&2; exit 2; }
 here=$(cd "$(dirname "$0")" && pwd)
+[ -d "$(dirname "$1")" ] || { echo "no folder $(dirname "$1")" >&2; exit 1; }
 db=$(cd "$(dirname "$1")" && pwd)/$(basename "$1")
 if [ -z "$ISC_PASSWORD" ] && [ -r /etc/firebird/3.0/SYSDBA.password ]; then
     . /etc/firebird/3.0/SYSDBA.password
