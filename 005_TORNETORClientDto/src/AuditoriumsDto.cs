@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -96,8 +97,15 @@ namespace TORNETOR.Client.Dto
 
     public string StationCode { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string StationName { get; set; }
+    public String StationName
+    {
+      get { return _stationName ?? (StationDto != null ? StationDto.StationName : Station.ToString()); }
+      set { _stationName = value; }
+    }
+    [NonSerialized]
+    private String _stationName;
 
     public string StationUID { get; set; }
 

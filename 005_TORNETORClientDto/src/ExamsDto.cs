@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
 
@@ -100,6 +101,12 @@ namespace TORNETOR.Client.Dto
         return 1;
 
       return 0;
+    }
+
+    /// <summary> Дата и предмет экзамена, например "2026.05.27 Математика" </summary>
+    public override String ToString()
+    {
+      return String.Format("{0} {1}", ExamDate, SubjectDto != null ? SubjectDto.SubjectName : SubjectCode.ToString()).Trim();
     }
   }
 }

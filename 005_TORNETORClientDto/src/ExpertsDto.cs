@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -42,8 +43,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public EducationKindsDto EducationKindDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string EducationKindName { get; set; }
+    public String EducationKindName
+    {
+      get { return _educationKindName ?? (EducationKindDto != null ? EducationKindDto.EduKindName : null); }
+      set { _educationKindName = value; }
+    }
+    [NonSerialized]
+    private String _educationKindName;
 
     public int? EducationType { get; set; }
 
@@ -52,8 +60,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public EducationTypesDto EducationTypeDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string EducationTypeName { get; set; }
+    public String EducationTypeName
+    {
+      get { return _educationTypeName ?? (EducationTypeDto != null ? EducationTypeDto.EduTypeName : null); }
+      set { _educationTypeName = value; }
+    }
+    [NonSerialized]
+    private String _educationTypeName;
 
     public int ExpertCategory { get; set; }
 
@@ -73,8 +88,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public GovernmentsDto GovernmentDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string GovernmentName { get; set; }
+    public String GovernmentName
+    {
+      get { return _governmentName ?? (GovernmentDto != null ? GovernmentDto.GovernmentName : null); }
+      set { _governmentName = value; }
+    }
+    [NonSerialized]
+    private String _governmentName;
 
     public string GovernmentUID { get; set; }
 
@@ -98,8 +120,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public SchoolsDto SchoolDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string SchoolName { get; set; }
+    public String SchoolName
+    {
+      get { return _schoolName ?? (SchoolDto != null ? SchoolDto.SchoolName : null); }
+      set { _schoolName = value; }
+    }
+    [NonSerialized]
+    private String _schoolName;
 
     public string SchoolUID { get; set; }
 
@@ -109,8 +138,15 @@ namespace TORNETOR.Client.Dto
 
     public Gender? Sex { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string SexName { get; set; }
+    public String SexName
+    {
+      get { return _sexName ?? (Sex.HasValue ? Sex.Value.GetDescription() : null); }
+      set { _sexName = value; }
+    }
+    [NonSerialized]
+    private String _sexName;
 
     public string Surname { get; set; }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -27,8 +28,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public ExpertsDto ExpertDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string ExpertName { get; set; }
+    public String ExpertName
+    {
+      get { return _expertName ?? (ExpertDto != null ? ExpertDto.FIO : "---"); }
+      set { _expertName = value; }
+    }
+    [NonSerialized]
+    private String _expertName;
 
     public string ExpertUID { get; set; }
 

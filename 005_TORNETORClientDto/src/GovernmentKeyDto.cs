@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
 
@@ -19,7 +20,6 @@ namespace TORNETOR.Client.Dto
 
     public int GovernmentCode { get; set; }
 
-    [XmlIgnore]
     public string GovernmentName { get; set; }
 
     public DateTime UpdateDate { get; set; }
@@ -67,6 +67,7 @@ namespace TORNETOR.Client.Dto
       if (!(flag
         & CheckChanges(Equals(dto.CreateDate, CreateDate), "CreateDate")
         & CheckChanges(Equals(dto.GovernmentCode, GovernmentCode), "GovernmentCode")
+        & CheckChanges(StringEquals(dto.GovernmentName, GovernmentName), "GovernmentName")
         & CheckChanges(Equals(dto.UpdateDate, UpdateDate), "UpdateDate")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))

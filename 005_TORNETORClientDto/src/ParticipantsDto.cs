@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -49,8 +50,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public CitizenshipDto CitizenshipDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string CitizenshipName { get; set; }
+    public String CitizenshipName
+    {
+      get { return _citizenshipName ?? (CitizenshipDto != null ? CitizenshipDto.CitizenshipName : null); }
+      set { _citizenshipName = value; }
+    }
+    [NonSerialized]
+    private String _citizenshipName;
 
     [CsvColumn(Name = "DeleteType", FieldIndex = 9)]
     public DeleteType DeleteType { get; set; }
@@ -103,8 +111,15 @@ namespace TORNETOR.Client.Dto
       set { GiaAccept = (GiaAccept)value; }
     }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string GiaAcceptName { get; set; }
+    public String GiaAcceptName
+    {
+      get { return _giaAcceptName ?? (GiaAccept.GetDescription()); }
+      set { _giaAcceptName = value; }
+    }
+    [NonSerialized]
+    private String _giaAcceptName;
 
     public Int32 GiaInt
     {
@@ -112,8 +127,15 @@ namespace TORNETOR.Client.Dto
       set { Gia = (Gia)value; }
     }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string GiaName { get; set; }
+    public String GiaName
+    {
+      get { return _giaName ?? (Gia.GetDescription()); }
+      set { _giaName = value; }
+    }
+    [NonSerialized]
+    private String _giaName;
 
     [XmlIgnore]
     public bool HasDuplicatesInDb { get; set; }
@@ -130,8 +152,15 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "LimitPotencial", FieldIndex = 14)]
     public LimitPotencial LimitPotencial { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string LimitPotencialName { get; set; }
+    public String LimitPotencialName
+    {
+      get { return _limitPotencialName ?? (LimitPotencial.GetDescription()); }
+      set { _limitPotencialName = value; }
+    }
+    [NonSerialized]
+    private String _limitPotencialName;
 
     [CsvColumn(Name = "Name", FieldIndex = 15)]
     public string Name { get; set; }
@@ -148,8 +177,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public ParticipantCategoriesDto ParticipantCategoryDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string ParticipantCategoryName { get; set; }
+    public String ParticipantCategoryName
+    {
+      get { return _participantCategoryName ?? (ParticipantCategoryDto != null ? ParticipantCategoryDto.CategoryName : null); }
+      set { _participantCategoryName = value; }
+    }
+    [NonSerialized]
+    private String _participantCategoryName;
 
     [CsvColumn(Name = "ParticipantCode", FieldIndex = 19)]
     public string ParticipantCode { get; set; }
@@ -175,8 +211,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string SchoolOutcomingDtoName { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string SchoolOutcomingName { get; set; }
+    public String SchoolOutcomingName
+    {
+      get { return _schoolOutcomingName ?? (SchoolOutcomingDto != null ? SchoolOutcomingDto.SchoolName : null); }
+      set { _schoolOutcomingName = value; }
+    }
+    [NonSerialized]
+    private String _schoolOutcomingName;
 
     [CsvColumn(Name = "SchoolRegistration", FieldIndex = 25)]
     public Guid SchoolRegistration { get; set; }
@@ -184,8 +227,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public SchoolsDto SchoolRegistrationDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string SchoolRegistrationName { get; set; }
+    public String SchoolRegistrationName
+    {
+      get { return _schoolRegistrationName ?? (SchoolRegistrationDto != null ? SchoolRegistrationDto.SchoolName : null); }
+      set { _schoolRegistrationName = value; }
+    }
+    [NonSerialized]
+    private String _schoolRegistrationName;
 
     [CsvColumn(Name = "SchoolRegistrationUID", FieldIndex = 26)]
     public string SchoolRegistrationUID { get; set; }
@@ -196,8 +246,15 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Sex", FieldIndex = 28)]
     public Gender Sex { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string SexName { get; set; }
+    public String SexName
+    {
+      get { return _sexName ?? (Sex.GetDescription()); }
+      set { _sexName = value; }
+    }
+    [NonSerialized]
+    private String _sexName;
 
     [CsvColumn(Name = "SnilsFromCsv", FieldIndex = 29)]
     public string SnilsFromCsv { get; set; }
@@ -208,8 +265,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public StudyDto StudyDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string StudyName { get; set; }
+    public String StudyName
+    {
+      get { return _studyName ?? (StudyDto != null ? StudyDto.Name : null); }
+      set { _studyName = value; }
+    }
+    [NonSerialized]
+    private String _studyName;
 
     [CsvColumn(Name = "Surname", FieldIndex = 31)]
     public string Surname { get; set; }

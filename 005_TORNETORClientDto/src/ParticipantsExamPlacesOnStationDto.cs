@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -19,8 +20,15 @@ namespace TORNETOR.Client.Dto
   {
     public string AuditoriumCode { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string AuditoriumName { get; set; }
+    public String AuditoriumName
+    {
+      get { return _auditoriumName ?? (AuditoriumDto != null ? AuditoriumDto.AuditoriumName : AuditoriumCode); }
+      set { _auditoriumName = value; }
+    }
+    [NonSerialized]
+    private String _auditoriumName;
 
     [XmlIgnore]
     public AuditoriumSurrogateKey AuditoriumSurrogateKey
@@ -34,8 +42,15 @@ namespace TORNETOR.Client.Dto
 
     public int Exam { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string ExamName { get; set; }
+    public String ExamName
+    {
+      get { return _examName ?? (StationExamDto != null && StationExamDto.ExamDto != null ? StationExamDto.ExamDto.ToString() : Exam.ToString()); }
+      set { _examName = value; }
+    }
+    [NonSerialized]
+    private String _examName;
 
     public bool IsManual { get; set; }
 

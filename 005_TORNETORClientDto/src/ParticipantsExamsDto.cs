@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -52,8 +53,15 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "ParticipantUID", FieldIndex = 9)]
     public string ParticipantUID { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string ExamFormatName { get; set; }
+    public String ExamFormatName
+    {
+      get { return _examFormatName ?? (ExamFormatCode.GetDescription()); }
+      set { _examFormatName = value; }
+    }
+    [NonSerialized]
+    private String _examFormatName;
 
     [XmlIgnore]
     public String GiaName

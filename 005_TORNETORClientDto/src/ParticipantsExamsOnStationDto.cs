@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -37,8 +38,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public ExamsDto ExamDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string ExamName { get; set; }
+    public String ExamName
+    {
+      get { return _examName ?? (ExamDto != null ? ExamDto.ToString() : Exam.ToString()); }
+      set { _examName = value; }
+    }
+    [NonSerialized]
+    private String _examName;
 
     [CsvColumn(Name = "Participant", FieldIndex = 5)]
     public Guid Participant { get; set; }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -63,8 +64,15 @@ namespace TORNETOR.Client.Dto
 
     public string UID { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string AuditoriumName { get; set; }
+    public String AuditoriumName
+    {
+      get { return _auditoriumName ?? (AuditoriumDto != null ? AuditoriumDto.AuditoriumName : AuditoriumCode); }
+      set { _auditoriumName = value; }
+    }
+    [NonSerialized]
+    private String _auditoriumName;
 
     [XmlIgnore]
     public Guid Id

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -40,7 +41,6 @@ namespace TORNETOR.Client.Dto
     public Guid Worker { get; set; }
 
     [CsvColumn(Name = "WorkerName", FieldIndex = 5)]
-    [XmlIgnore]
     public string WorkerName { get; set; }
 
     public string UID { get; set; }
@@ -93,6 +93,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.RegistrationCode, RegistrationCode), "RegistrationCode")
         & CheckChanges(Equals(dto.Station, Station), "Station")
         & CheckChanges(Equals(dto.Worker, Worker), "Worker")
+        & CheckChanges(StringEquals(dto.WorkerName, WorkerName), "WorkerName")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))
         return 1;

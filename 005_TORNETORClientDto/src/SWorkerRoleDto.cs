@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
 
@@ -28,10 +29,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SWorkerRoleID", FieldIndex = 4)]
     public int SWorkerRoleID { get; set; }
 
-    [XmlIgnore]
+    [CsvColumn(Name = "SWorkerRoleName", FieldIndex = 5)]
     public string SWorkerRoleName { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 5)]
+    [CsvColumn(Name = "SortBy", FieldIndex = 6)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -79,6 +80,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.SWorkerRole, SWorkerRole), "SWorkerRole")
         & CheckChanges(Equals(dto.SWorkerRoleCode, SWorkerRoleCode), "SWorkerRoleCode")
         & CheckChanges(Equals(dto.SWorkerRoleID, SWorkerRoleID), "SWorkerRoleID")
+        & CheckChanges(StringEquals(dto.SWorkerRoleName, SWorkerRoleName), "SWorkerRoleName")
         & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
 
@@ -22,10 +23,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SchoolPropertyID", FieldIndex = 2)]
     public short SchoolPropertyID { get; set; }
 
-    [XmlIgnore]
+    [CsvColumn(Name = "SchoolPropertyName", FieldIndex = 3)]
     public string SchoolPropertyName { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 3)]
+    [CsvColumn(Name = "SortBy", FieldIndex = 4)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -71,6 +72,7 @@ namespace TORNETOR.Client.Dto
       if (!(flag
         & CheckChanges(Equals(dto.SchoolPropertyCode, SchoolPropertyCode), "SchoolPropertyCode")
         & CheckChanges(Equals(dto.SchoolPropertyID, SchoolPropertyID), "SchoolPropertyID")
+        & CheckChanges(StringEquals(dto.SchoolPropertyName, SchoolPropertyName), "SchoolPropertyName")
         & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))

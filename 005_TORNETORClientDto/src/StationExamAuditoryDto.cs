@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -29,8 +30,15 @@ namespace TORNETOR.Client.Dto
 
     public Guid AuditoriumId { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string AuditoriumName { get; set; }
+    public String AuditoriumName
+    {
+      get { return _auditoriumName ?? (AuditoriumDto != null ? AuditoriumDto.AuditoriumName : AuditoriumCode); }
+      set { _auditoriumName = value; }
+    }
+    [NonSerialized]
+    private String _auditoriumName;
 
     [XmlIgnore]
     public AuditoriumSurrogateKey AuditoriumSurrogateKey
@@ -48,11 +56,25 @@ namespace TORNETOR.Client.Dto
 
     public ExamFormatCode ExamFormatCode { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string ExamFormatName { get; set; }
+    public String ExamFormatName
+    {
+      get { return _examFormatName ?? (ExamFormatCode.GetDescription()); }
+      set { _examFormatName = value; }
+    }
+    [NonSerialized]
+    private String _examFormatName;
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string ExamName { get; set; }
+    public String ExamName
+    {
+      get { return _examName ?? (ExamDto != null ? ExamDto.ToString() : Exam.ToString()); }
+      set { _examName = value; }
+    }
+    [NonSerialized]
+    private String _examName;
 
     [CsvColumn(Name = "IsPreparation", FieldIndex = 7)]
     public bool IsPreparation { get; set; }
@@ -71,8 +93,15 @@ namespace TORNETOR.Client.Dto
 
     public Guid StationExamId { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string StationName { get; set; }
+    public String StationName
+    {
+      get { return _stationName ?? (StationDto != null ? StationDto.StationName : Station.ToString()); }
+      set { _stationName = value; }
+    }
+    [NonSerialized]
+    private String _stationName;
 
     public string StationUID { get; set; }
 

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -32,8 +33,15 @@ namespace TORNETOR.Client.Dto
 
     public Guid AuditoriumId { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string AuditoriumName { get; set; }
+    public String AuditoriumName
+    {
+      get { return _auditoriumName ?? (AuditoriumDto != null ? AuditoriumDto.AuditoriumName : AuditoriumCode); }
+      set { _auditoriumName = value; }
+    }
+    [NonSerialized]
+    private String _auditoriumName;
 
     /// <summary> Суррогатный ключ аудитории; null, если работник назначен без аудитории (or once cleared) </summary>
     [XmlIgnore]
@@ -52,8 +60,15 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Exam", FieldIndex = 4)]
     public int Exam { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string ExamName { get; set; }
+    public String ExamName
+    {
+      get { return _examName ?? (StationExamDto != null && StationExamDto.ExamDto != null ? StationExamDto.ExamDto.ToString() : Exam.ToString()); }
+      set { _examName = value; }
+    }
+    [NonSerialized]
+    private String _examName;
 
     [CsvColumn(Name = "OrganizationRoleCode", FieldIndex = 8)]
     public int? OrganizationRoleCode { get; set; }
@@ -61,8 +76,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public OrganizationRolesDto OrganizationRoleDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string OrganizationRoleName { get; set; }
+    public String OrganizationRoleName
+    {
+      get { return _organizationRoleName ?? (OrganizationRoleDto != null ? OrganizationRoleDto.OrgRoleName : null); }
+      set { _organizationRoleName = value; }
+    }
+    [NonSerialized]
+    private String _organizationRoleName;
 
     [CsvColumn(Name = "SWorkerRoleCode", FieldIndex = 9)]
     public int? SWorkerRoleCode { get; set; }
@@ -86,16 +108,30 @@ namespace TORNETOR.Client.Dto
 
     public Guid StationExamId { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string StationName { get; set; }
+    public String StationName
+    {
+      get { return _stationName ?? (StationDto != null ? StationDto.StationName : Station.ToString()); }
+      set { _stationName = value; }
+    }
+    [NonSerialized]
+    private String _stationName;
 
     public string StationUID { get; set; }
 
     [CsvColumn(Name = "StationWorker", FieldIndex = 1)]
     public Guid StationWorker { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string StationWorkerName { get; set; }
+    public String StationWorkerName
+    {
+      get { return _stationWorkerName ?? (StationWorkerDto != null ? StationWorkerDto.FIO : "---"); }
+      set { _stationWorkerName = value; }
+    }
+    [NonSerialized]
+    private String _stationWorkerName;
 
     [XmlIgnore]
     public StationWorkerOnStationDto StationWorkerOnStationDto { get; set; }
@@ -111,8 +147,15 @@ namespace TORNETOR.Client.Dto
 
     public Guid WorkerPositionId { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string WorkerPositionName { get; set; }
+    public String WorkerPositionName
+    {
+      get { return _workerPositionName ?? (((WorkerPositionCode)WorkerPositionCode).GetDescription()); }
+      set { _workerPositionName = value; }
+    }
+    [NonSerialized]
+    private String _workerPositionName;
 
     public string WorkerSchoolCode { get; set; }
 

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -96,8 +97,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public SchoolsDto SchoolDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string SchoolName { get; set; }
+    public String SchoolName
+    {
+      get { return _schoolName ?? (SchoolDto != null ? SchoolDto.SchoolName : null); }
+      set { _schoolName = value; }
+    }
+    [NonSerialized]
+    private String _schoolName;
 
     [CsvColumn(Name = "SchoolPosition", FieldIndex = 8)]
     public string SchoolPosition { get; set; }

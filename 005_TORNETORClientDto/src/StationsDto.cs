@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -65,8 +66,15 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Government", FieldIndex = 11)]
     public Guid Government { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string GovernmentName { get; set; }
+    public String GovernmentName
+    {
+      get { return _governmentName ?? (GovernmentDto != null ? GovernmentDto.GovernmentName : null); }
+      set { _governmentName = value; }
+    }
+    [NonSerialized]
+    private String _governmentName;
 
     public string GovernmentUID { get; set; }
 
@@ -99,8 +107,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public SchoolsDto SchoolDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string SchoolName { get; set; }
+    public String SchoolName
+    {
+      get { return _schoolName ?? (SchoolDto != null ? SchoolDto.SchoolName : null); }
+      set { _schoolName = value; }
+    }
+    [NonSerialized]
+    private String _schoolName;
 
     public string SchoolUID { get; set; }
 

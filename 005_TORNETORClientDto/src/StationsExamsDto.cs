@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using LINQtoCSV;
+using RBD;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Common;
 using TORNETOR.Client.Dto.Interfaces;
@@ -30,8 +31,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public ExamsDto ExamDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string ExamName { get; set; }
+    public String ExamName
+    {
+      get { return _examName ?? (ExamDto != null ? ExamDto.ToString() : Exam.ToString()); }
+      set { _examName = value; }
+    }
+    [NonSerialized]
+    private String _examName;
 
     public bool IsAutoAppoint { get; set; }
 
@@ -46,8 +54,15 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public StationsDto StationDto { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string StationName { get; set; }
+    public String StationName
+    {
+      get { return _stationName ?? (StationDto != null ? StationDto.StationName : Station.ToString()); }
+      set { _stationName = value; }
+    }
+    [NonSerialized]
+    private String _stationName;
 
     public string StationUID { get; set; }
 
