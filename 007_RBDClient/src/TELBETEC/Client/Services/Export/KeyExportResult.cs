@@ -1,6 +1,6 @@
-using TELBETEC.Client.BL;
+using RBD.Client.BL;
 
-namespace TELBETEC.Client.Services.Export
+namespace RBD.Client.Services.Export
 {
     /// <summary>
     /// Pairs an export outcome with the receiver key it concerns.

@@ -7,7 +7,7 @@ using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute
 {
-    [RBD.Client.Domain.Attributes.MssqlStoredProcedureLoadFromXml("usp_AddressDto_fromXml")]
+    [MssqlStoredProcedureLoadFromXml("usp_AddressDto_fromXml")]
     public class AddressSqlExecute : AddressExecute
     {
         protected override void Execute(IEnumerable<ImportEntity<AddressDto>> items)

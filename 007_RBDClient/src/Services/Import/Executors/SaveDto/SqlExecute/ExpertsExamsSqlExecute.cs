@@ -4,7 +4,6 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute {
     using RBD.Client.Domain;
     using TORNETOR.Client.Dto;
     using RBD.Client.Extensions;
-    using Castle.Services.Transaction;
     using RBD.Client.Services.Import.Common.Entities.ImportEntities;
     using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
 

@@ -5,7 +5,6 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute {
     using TORNETOR.Client.Dto;
     using RBD.Client.Extensions;
     using RBD.Common.Enums;
-    using Castle.Services.Transaction;
     using RBD.Client.Services.Import.Common.Entities.ImportEntities;
     using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
 

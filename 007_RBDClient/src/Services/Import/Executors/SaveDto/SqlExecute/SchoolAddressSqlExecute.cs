@@ -7,7 +7,7 @@ using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute
 {
-    [RBD.Client.Domain.Attributes.MssqlStoredProcedureLoadFromXml("usp_SchoolAddressDto_fromXml")]
+    [MssqlStoredProcedureLoadFromXml("usp_SchoolAddressDto_fromXml")]
     public class SchoolAddressSqlExecute : SchoolAddressExecute
     {
         protected override void Execute(IEnumerable<ImportEntity<SchoolAddressDto>> items)
