@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// AddressType. Identity: AddressTypeCode.
+  /// Типы адресов. Identity: AddressTypeCode.
   /// </summary>
   [Serializable]
-  [Description("AddressType")]
+  [Description("Типы адресов")]
   public class AddressTypeDto : DtoBase, IEquatable<AddressTypeDto>
   {
     public int AddressTypeCode { get; set; }

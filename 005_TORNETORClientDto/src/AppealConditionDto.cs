@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// AppealCondition. Identity: AppealConditionCode.
+  /// Состояния апелляций. Identity: AppealConditionCode.
   /// </summary>
   [Serializable]
-  [Description("AppealCondition")]
+  [Description("Состояния апелляций")]
   public class AppealConditionDto : DtoBase, IEquatable<AppealConditionDto>
   {
     public int AppealConditionCode { get; set; }

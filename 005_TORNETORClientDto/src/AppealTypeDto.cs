@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// AppealType. Identity: AppealTypeCode.
+  /// Типы апелляций. Identity: AppealTypeCode.
   /// </summary>
   [Serializable]
-  [Description("AppealType")]
+  [Description("Типы апелляций")]
   public class AppealTypeDto : DtoBase, IEquatable<AppealTypeDto>
   {
     public int AppealTypeCode { get; set; }

@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// BuildingType. Identity: BuildingTypeCode.
+  /// Типы строений. Identity: BuildingTypeCode.
   /// </summary>
   [Serializable]
-  [Description("BuildingType")]
+  [Description("Типы строений")]
   public class BuildingTypeDto : DtoBase, IEquatable<BuildingTypeDto>
   {
     public int BuildingTypeCode { get; set; }

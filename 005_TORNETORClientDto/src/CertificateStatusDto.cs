@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// CertificateStatus. Identity: CertificateStatusCode.
+  /// Статусы свидетельств. Identity: CertificateStatusCode.
   /// </summary>
   [Serializable]
-  [Description("CertificateStatus")]
+  [Description("Статусы свидетельств")]
   public class CertificateStatusDto : DtoBase, IEquatable<CertificateStatusDto>
   {
     public int CertificateStatusCode { get; set; }

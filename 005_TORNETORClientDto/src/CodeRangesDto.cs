@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// CodeRanges. Identity: CodeRangeType, CodeRangeOwner, StartCode.
+  /// Диапазоны кодов. Identity: CodeRangeType, CodeRangeOwner, StartCode.
   /// </summary>
   [Serializable]
-  [Description("CodeRanges")]
+  [Description("Диапазоны кодов")]
   public class CodeRangesDto : DtoCreateDateBase, IEquatable<CodeRangesDto>
   {
     public int CodeRangeOwner { get; set; }

@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// EducationKinds. Identity: DtoID.
+  /// Виды образования. Identity: EduKindCode.
   /// </summary>
   [Serializable]
-  [Description("EducationKinds")]
+  [Description("Виды образования")]
   public class EducationKindsDto : DtoBase, IEquatable<EducationKindsDto>
   {
     public int EduKindCode { get; set; }
@@ -41,7 +41,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.DtoID.Equals(DtoID);
+      return other.EduKindCode == EduKindCode;
     }
 
     public override Int32 GetHashCode()
@@ -49,7 +49,7 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + DtoID.GetHashCode();
+        hash = hash * 37 + EduKindCode.GetHashCode();
         return hash;
       }
     }

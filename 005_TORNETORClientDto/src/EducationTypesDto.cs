@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// EducationTypes. Identity: DtoID.
+  /// Уровни образования. Identity: EduTypeCode.
   /// </summary>
   [Serializable]
-  [Description("EducationTypes")]
+  [Description("Уровни образования")]
   public class EducationTypesDto : DtoBase, IEquatable<EducationTypesDto>
   {
     public int EduTypeCode { get; set; }
@@ -41,7 +41,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.DtoID.Equals(DtoID);
+      return other.EduTypeCode == EduTypeCode;
     }
 
     public override Int32 GetHashCode()
@@ -49,7 +49,7 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + DtoID.GetHashCode();
+        hash = hash * 37 + EduTypeCode.GetHashCode();
         return hash;
       }
     }

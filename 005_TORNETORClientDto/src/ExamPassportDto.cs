@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// ExamPassport. Identity: Participant, Exam.
+  /// Пропуска на экзамен. Identity: Participant, Exam.
   /// </summary>
   [Serializable]
-  [Description("ExamPassport")]
+  [Description("Пропуска на экзамен")]
   public class ExamPassportDto : RegionDtoBase, IEquatable<ExamPassportDto>, IDtoWithParticipantExam, IDtoWithParticipant
   {
     public int Exam { get; set; }

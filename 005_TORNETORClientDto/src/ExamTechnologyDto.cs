@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// ExamTechnology. Identity: DtoID.
+  /// Технологии проведения экзаменов. Identity: TechnologyCode.
   /// </summary>
   [Serializable]
-  [Description("ExamTechnology")]
+  [Description("Технологии проведения экзаменов")]
   public class ExamTechnologyDto : DtoBase, IEquatable<ExamTechnologyDto>
   {
     public bool IsSpecial { get; set; }
@@ -43,7 +43,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.DtoID.Equals(DtoID);
+      return other.TechnologyCode == TechnologyCode;
     }
 
     public override Int32 GetHashCode()
@@ -51,7 +51,7 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + DtoID.GetHashCode();
+        hash = hash * 37 + TechnologyCode.GetHashCode();
         return hash;
       }
     }

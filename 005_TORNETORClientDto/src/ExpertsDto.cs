@@ -11,7 +11,7 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Эксперты. Identity: ExpertCode.
+  /// Эксперты. Identity: DtoID.
   /// </summary>
   [Serializable]
   [Description("Эксперты")]
@@ -171,7 +171,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.ExpertCode == ExpertCode;
+      return other.DtoID.Equals(DtoID);
     }
 
     public override Int32 GetHashCode()
@@ -179,7 +179,7 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + ExpertCode.GetHashCode();
+        hash = hash * 37 + DtoID.GetHashCode();
         return hash;
       }
     }

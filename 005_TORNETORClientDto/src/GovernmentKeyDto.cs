@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// GovernmentKey. Identity: GovernmentCode.
+  /// МСУ ключа. Identity: GovernmentCode.
   /// </summary>
   [Serializable]
-  [Description("GovernmentKey")]
+  [Description("МСУ ключа")]
   public class GovernmentKeyDto : DtoBase, IEquatable<GovernmentKeyDto>
   {
     public DateTime CreateDate { get; set; }

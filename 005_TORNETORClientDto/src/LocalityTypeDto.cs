@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// LocalityType. Identity: LocalityTypeCode.
+  /// Типы населённых пунктов. Identity: LocalityTypeCode.
   /// </summary>
   [Serializable]
-  [Description("LocalityType")]
+  [Description("Типы населённых пунктов")]
   public class LocalityTypeDto : DtoBase, IEquatable<LocalityTypeDto>
   {
     public int LocalityTypeCode { get; set; }

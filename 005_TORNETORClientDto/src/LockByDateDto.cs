@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// LockByDate. Identity: LockId.
+  /// Блокировки по срокам. Identity: LockId.
   /// </summary>
   [Serializable]
-  [Description("LockByDate")]
+  [Description("Блокировки по срокам")]
   public class LockByDateDto : RegionDtoBase, IEquatable<LockByDateDto>
   {
     public string DocumentNumber { get; set; }

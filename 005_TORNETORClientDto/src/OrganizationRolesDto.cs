@@ -11,29 +11,26 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Роли организаторов. Identity: DtoID.
+  /// Роли организаторов. Identity: OrgRoleCode.
   /// </summary>
   [Serializable]
   [Description("Роли организаторов")]
   public class OrganizationRolesDto : RegionDtoBase, IEquatable<OrganizationRolesDto>
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
-    public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
-
-    [CsvColumn(Name = "Region", FieldIndex = 7)]
+    [CsvColumn(Name = "Region", FieldIndex = 6)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "OrgRoleCode", FieldIndex = 3)]
+    [CsvColumn(Name = "OrgRoleCode", FieldIndex = 2)]
     public int OrgRoleCode { get; set; }
 
-    [CsvColumn(Name = "OrgRoleID", FieldIndex = 4)]
+    [CsvColumn(Name = "OrgRoleID", FieldIndex = 3)]
     public Guid OrgRoleID { get; set; }
 
-    [CsvColumn(Name = "OrgRoleName", FieldIndex = 5)]
+    [CsvColumn(Name = "OrgRoleName", FieldIndex = 4)]
     public string OrgRoleName { get; set; }
 
-    [CsvColumn(Name = "OrganizationRole", FieldIndex = 6)]
+    [CsvColumn(Name = "OrganizationRole", FieldIndex = 5)]
     public WorkerRoleCode OrganizationRole { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -53,7 +50,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.DtoID.Equals(DtoID);
+      return other.OrgRoleCode == OrgRoleCode;
     }
 
     public override Int32 GetHashCode()
@@ -61,7 +58,7 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + DtoID.GetHashCode();
+        hash = hash * 37 + OrgRoleCode.GetHashCode();
         return hash;
       }
     }

@@ -11,31 +11,28 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Категории участников. Identity: DtoID.
+  /// Категории участников. Identity: CategoryCode.
   /// </summary>
   [Serializable]
   [Description("Категории участников")]
   public class ParticipantCategoriesDto : DtoBase, IEquatable<ParticipantCategoriesDto>
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
-    public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
-
-    [CsvColumn(Name = "CategoryCode", FieldIndex = 2)]
+    [CsvColumn(Name = "CategoryCode", FieldIndex = 1)]
     public int CategoryCode { get; set; }
 
-    [CsvColumn(Name = "CategoryID", FieldIndex = 3)]
+    [CsvColumn(Name = "CategoryID", FieldIndex = 2)]
     public int CategoryID { get; set; }
 
-    [CsvColumn(Name = "CategoryName", FieldIndex = 4)]
+    [CsvColumn(Name = "CategoryName", FieldIndex = 3)]
     public string CategoryName { get; set; }
 
-    [CsvColumn(Name = "SchoolType", FieldIndex = 5)]
+    [CsvColumn(Name = "SchoolType", FieldIndex = 4)]
     public int? SchoolType { get; set; }
 
     [XmlIgnore]
     public SchoolTypesDto SchoolTypeDto { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 6)]
+    [CsvColumn(Name = "SortBy", FieldIndex = 5)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -55,7 +52,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.DtoID.Equals(DtoID);
+      return other.CategoryCode == CategoryCode;
     }
 
     public override Int32 GetHashCode()
@@ -63,7 +60,7 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + DtoID.GetHashCode();
+        hash = hash * 37 + CategoryCode.GetHashCode();
         return hash;
       }
     }

@@ -12,7 +12,7 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Участники. Identity: ParticipantCode.
+  /// Участники. Identity: DtoID.
   /// </summary>
   [Serializable]
   [Description("Участники")]
@@ -297,7 +297,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return String.Equals(other.ParticipantCode, ParticipantCode);
+      return other.DtoID.Equals(DtoID);
     }
 
     public override Int32 GetHashCode()
@@ -305,7 +305,7 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + (ParticipantCode == null ? 0 : ParticipantCode.GetHashCode());
+        hash = hash * 37 + DtoID.GetHashCode();
         return hash;
       }
     }

@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// ParticipantsExamsHistory. Identity: HistoryId.
+  /// История экзаменов участников. Identity: HistoryId.
   /// </summary>
   [Serializable]
-  [Description("ParticipantsExamsHistory")]
+  [Description("История экзаменов участников")]
   public class ParticipantsExamsHistoryDto : DtoCreateDateBase, IEquatable<ParticipantsExamsHistoryDto>, IDtoWithParticipant
   {
     public PEActionType ActionType { get; set; }

@@ -11,7 +11,7 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Рассадка участников на устные экзамены. Identity: DtoID.
+  /// Рассадка участников на устные экзамены. Identity: Participant, Exam.
   /// </summary>
   [Serializable]
   [Description("Рассадка участников на устные экзамены")]
@@ -37,7 +37,8 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.DtoID.Equals(DtoID);
+      return other.Participant.Equals(Participant)
+        && other.Exam == Exam;
     }
 
     public override Int32 GetHashCode()
@@ -45,7 +46,8 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + DtoID.GetHashCode();
+        hash = hash * 37 + Participant.GetHashCode();
+        hash = hash * 37 + Exam.GetHashCode();
         return hash;
       }
     }

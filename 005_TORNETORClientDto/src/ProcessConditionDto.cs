@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// ProcessCondition. Identity: ProcessConditionCode.
+  /// Состояния обработки. Identity: ProcessConditionCode.
   /// </summary>
   [Serializable]
-  [Description("ProcessCondition")]
+  [Description("Состояния обработки")]
   public class ProcessConditionDto : DtoBase, IEquatable<ProcessConditionDto>
   {
     public int ProcessConditionCode { get; set; }

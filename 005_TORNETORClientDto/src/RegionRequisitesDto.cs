@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// RegionRequisites. Identity: Region, RequisiteType.
+  /// Реквизиты региона. Identity: Region, RequisiteType.
   /// </summary>
   [Serializable]
-  [Description("RegionRequisites")]
+  [Description("Реквизиты региона")]
   public class RegionRequisitesDto : DtoCreateDateBase, IEquatable<RegionRequisitesDto>
   {
     public string RequisiteDetail { get; set; }

@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// RegionSettings. Identity: Region, SettingName.
+  /// Настройки региона. Identity: Region, SettingName.
   /// </summary>
   [Serializable]
-  [Description("RegionSettings")]
+  [Description("Настройки региона")]
   public class RegionSettingsDto : DtoCreateDateBase, IEquatable<RegionSettingsDto>
   {
     public string SettingName { get; set; }

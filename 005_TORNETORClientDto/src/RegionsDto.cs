@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Regions. Identity: REGION.
+  /// Регионы. Identity: REGION.
   /// </summary>
   [Serializable]
-  [Description("Regions")]
+  [Description("Регионы")]
   public class RegionsDto : DtoBase, IEquatable<RegionsDto>
   {
     public int REGION { get; set; }

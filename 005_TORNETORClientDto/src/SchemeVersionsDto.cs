@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// SchemeVersions. Identity: SchemeVersionID.
+  /// Версии схемы. Identity: SchemeVersionID.
   /// </summary>
   [Serializable]
-  [Description("SchemeVersions")]
+  [Description("Версии схемы")]
   public class SchemeVersionsDto : DtoBase, IEquatable<SchemeVersionsDto>
   {
     public int SchemeTypeCode { get; set; }

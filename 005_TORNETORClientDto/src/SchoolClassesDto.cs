@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// SchoolClasses. Identity: School, SchoolClassCode, YearId.
+  /// Классы ОО. Identity: School, SchoolClassCode, YearId.
   /// </summary>
   [Serializable]
-  [Description("SchoolClasses")]
+  [Description("Классы ОО")]
   public class SchoolClassesDto : DtoBase, IEquatable<SchoolClassesDto>
   {
     public int ClassParallel { get; set; }

@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// SchoolKey. Identity: SchoolCode.
+  /// ОО ключа. Identity: SchoolCode.
   /// </summary>
   [Serializable]
-  [Description("SchoolKey")]
+  [Description("ОО ключа")]
   public class SchoolKeyDto : DtoBase, IEquatable<SchoolKeyDto>
   {
     public DateTime CreateDate { get; set; }

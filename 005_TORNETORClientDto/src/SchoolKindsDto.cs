@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// SchoolKinds. Identity: SchoolKindCode.
+  /// Виды ОО. Identity: SchoolKindCode.
   /// </summary>
   [Serializable]
-  [Description("SchoolKinds")]
+  [Description("Виды ОО")]
   public class SchoolKindsDto : DtoBase, IEquatable<SchoolKindsDto>
   {
     public int SchoolKindCode { get; set; }

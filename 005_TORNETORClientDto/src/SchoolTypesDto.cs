@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// SchoolTypes. Identity: SchoolTypeCode.
+  /// Типы ОО. Identity: SchoolTypeCode.
   /// </summary>
   [Serializable]
-  [Description("SchoolTypes")]
+  [Description("Типы ОО")]
   public class SchoolTypesDto : DtoBase, IEquatable<SchoolTypesDto>
   {
     public int SchoolTypeCode { get; set; }

@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// SearchTemplates. Identity: SearchTemplateId.
+  /// Шаблоны поиска. Identity: SearchTemplateId.
   /// </summary>
   [Serializable]
-  [Description("SearchTemplates")]
+  [Description("Шаблоны поиска")]
   public class SearchTemplatesDto : DtoBase, IEquatable<SearchTemplatesDto>
   {
     public MainTreeType MainTreeType { get; set; }

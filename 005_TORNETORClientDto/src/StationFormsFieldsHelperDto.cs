@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// StationFormsFieldsHelper. Identity: StationFormsFieldsHelperId.
+  /// Поля форм ППЭ. Identity: StationFormsFieldsHelperId.
   /// </summary>
   [Serializable]
-  [Description("StationFormsFieldsHelper")]
+  [Description("Поля форм ППЭ")]
   public class StationFormsFieldsHelperDto : DtoBase, IEquatable<StationFormsFieldsHelperDto>
   {
     public int SortBy { get; set; }

@@ -12,7 +12,7 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Работники ППЭ. Identity: StationWorkerCode.
+  /// Работники ППЭ. Identity: DtoID.
   /// </summary>
   [Serializable]
   [Description("Работники ППЭ")]
@@ -172,7 +172,7 @@ namespace TORNETOR.Client.Dto
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return Equals(other.StationWorkerCode, StationWorkerCode);
+      return other.DtoID.Equals(DtoID);
     }
 
     public override Int32 GetHashCode()
@@ -180,7 +180,7 @@ namespace TORNETOR.Client.Dto
       unchecked
       {
         var hash = 17;
-        hash = hash * 37 + (StationWorkerCode == null ? 0 : StationWorkerCode.GetHashCode());
+        hash = hash * 37 + DtoID.GetHashCode();
         return hash;
       }
     }

@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// StreetType. Identity: StreetTypeCode.
+  /// Типы улиц. Identity: StreetTypeCode.
   /// </summary>
   [Serializable]
-  [Description("StreetType")]
+  [Description("Типы улиц")]
   public class StreetTypeDto : DtoBase, IEquatable<StreetTypeDto>
   {
     public int SortBy { get; set; }

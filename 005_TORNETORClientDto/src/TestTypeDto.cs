@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// TestType. Identity: TestTypeCode.
+  /// Типы тестирования. Identity: TestTypeCode.
   /// </summary>
   [Serializable]
-  [Description("TestType")]
+  [Description("Типы тестирования")]
   public class TestTypeDto : DtoBase, IEquatable<TestTypeDto>
   {
     public decimal SchemeVersionId { get; set; }

@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// TimeZones. Identity: TimeZoneCode.
+  /// Часовые пояса. Identity: TimeZoneCode.
   /// </summary>
   [Serializable]
-  [Description("TimeZones")]
+  [Description("Часовые пояса")]
   public class TimeZonesDto : DtoBase, IEquatable<TimeZonesDto>
   {
     public int SortBy { get; set; }

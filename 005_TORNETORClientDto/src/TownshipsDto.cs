@@ -10,10 +10,10 @@ using TORNETOR.Client.Dto.Interfaces;
 namespace TORNETOR.Client.Dto
 {
   /// <summary>
-  /// Townships. Identity: TownshipID.
+  /// Населённые пункты. Identity: TownshipID.
   /// </summary>
   [Serializable]
-  [Description("Townships")]
+  [Description("Населённые пункты")]
   public class TownshipsDto : RegionDtoBase, IEquatable<TownshipsDto>
   {
     public int OCATO { get; set; }
