@@ -5,14 +5,14 @@ using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 using TORNETOR.Client.Dto.Interfaces;
 using NHibernate.Transform;
-using TELBETEC.Client.BL.SWorkersSeatingAlgorithms;
-using TELBETEC.Client.Common.Entity;
-using TELBETEC.Client.Common.Entity.Reporting;
-using TELBETEC.Client.Domain;
-using TELBETEC.Common.Enums;
-using TELBETEC.Client.Reporting;
+using RBD.Client.BL;
+using RBD.Client.Common.Entity;
+using RBD.Client.Common.Entity.Reporting;
+using RBD.Client.Domain;
+using RBD.Common.Enums;
+using static RBD.Client.BL.SWorkersSeatingAlgorithms;
 
-namespace TELBETEC.Client.Reporting
+namespace RBD.Client.Reporting
 {
     /// <summary>
     /// Builds per-district or per-area readiness totals for one exam in the current region.
@@ -32,13 +32,13 @@ namespace TELBETEC.Client.Reporting
         {
             // Only fixed fragments with named placeholders are spliced into the SQL. Filter values
             // are always bound as parameters. A filter is applied only when its id has a value.
-            SimpleQuery<StationReadyToExamItem> query = new SimpleQuery<StationReadyToExamItem>(typeof(TelbetecStations), QueryLanguage.Sql, string.Format(@"
+            SimpleQuery<StationReadyToExamItem> query = new SimpleQuery<StationReadyToExamItem>(typeof(RbdStations), QueryLanguage.Sql, string.Format(@"
             select 
 	            ST.StationID as StationId,
                 ST.GovernmentID as GovernmentId,
                 ST.AreaID as AreaId
             from
-                telbetec_Stations ST
+                rbd_Stations ST
             where
                 ST.DeleteType = 0 and ST.Region = :region {0} {1}
             ",
@@ -55,13 +55,13 @@ namespace TELBETEC.Client.Reporting
 
         protected static SchoolReadyToExamItem[] GetSchools(Guid? moyo, Guid? ate)
         {
-            SimpleQuery<SchoolReadyToExamItem> query = new SimpleQuery<SchoolReadyToExamItem>(typeof(TelbetecStations), QueryLanguage.Sql, string.Format(@"
+            SimpleQuery<SchoolReadyToExamItem> query = new SimpleQuery<SchoolReadyToExamItem>(typeof(RbdStations), QueryLanguage.Sql, string.Format(@"
             select 
 	            S.SchoolID as SchoolId,
                 S.GovernmentID as GovernmentId,
                 S.AreaFK as AreaId
             from
-                telbetec_Schools S
+                rbd_Schools S
             where
                 S.DeleteType = 0 and S.Region = :region {0} {1}
             ", moyo.HasValue ? " and S.GovernmentID = :moyo " : string.Empty, ate.HasValue ? " and S.AreaFK = :ate " : string.Empty));
@@ -74,13 +74,13 @@ namespace TELBETEC.Client.Reporting
 
         protected static ReadyToExamItem[] GetGovernments(Guid? moyo)
         {
-            SimpleQuery<ReadyToExamItem> query = new SimpleQuery<ReadyToExamItem>(typeof(TelbetecStations), QueryLanguage.Sql, string.Format(@"
+            SimpleQuery<ReadyToExamItem> query = new SimpleQuery<ReadyToExamItem>(typeof(RbdStations), QueryLanguage.Sql, string.Format(@"
             select 
                 G.GovernmentID as GroupId,
 	            G.GovernmentCode as GroupCode,
                 G.GovernmentName as GroupName
             from
-	            telbetec_Governments G
+	            rbd_Governments G
             where
                 G.DeleteType = 0 and G.Region = :region {0}
             ", moyo.HasValue ? " and G.GovernmentID = :moyo " : string.Empty));
@@ -93,13 +93,13 @@ namespace TELBETEC.Client.Reporting
         protected static ReadyToExamItem[] GetAreas(Guid? ate)
         {
             // Areas mark deletion with IsDeleted, while the other tables use DeleteType.
-            SimpleQuery<ReadyToExamItem> query = new SimpleQuery<ReadyToExamItem>(typeof(TelbetecStations), QueryLanguage.Sql, string.Format(@"
+            SimpleQuery<ReadyToExamItem> query = new SimpleQuery<ReadyToExamItem>(typeof(RbdStations), QueryLanguage.Sql, string.Format(@"
             select 
                 A.AreaID as GroupId,
 	            A.AreaCode as GroupCode,
                 A.AreaName as GroupName
             from
-	            telbetec_Areas A
+	            rbd_Areas A
             where
                 A.IsDeleted = 0 and A.Region = :region {0}
             ", ate.HasValue ? " and A.AreaID = :ate " : string.Empty));
@@ -220,7 +220,7 @@ namespace TELBETEC.Client.Reporting
                     // Each currentStations entry is looked up by StationID to find its area, so
                     // this costs one lookup per station for every area row. An unknown StationID
                     // would fail on Area.
-                    item.ManagerWant = currentStations.Where(x => TelbetecStations.Find(x.StationID).Area.Id == item.GroupId).Sum(x => x.WorkerNeeded.Where(y => y.ExamIds.Contains(exam)).Sum(y => y.NotEnough));
+                    item.ManagerWant = currentStations.Where(x => RbdStations.Find(x.StationID).Area.Id == item.GroupId).Sum(x => x.WorkerNeeded.Where(y => y.ExamIds.Contains(exam)).Sum(y => y.NotEnough));
                     item.DirectorWant = stations.Count(x => x.DirectorWant.HasValue && x.AreaId == item.GroupId) != 0 ?
                           stations.Where(x => x.AreaId == item.GroupId).Sum(y => y.DirectorWant) :
                           new Int64?();
