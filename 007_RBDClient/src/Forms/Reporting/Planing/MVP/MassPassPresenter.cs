@@ -15,7 +15,7 @@ using RBD.Client.Services.Common;
 using RBD.Client.Services.LogServices;
 using RBD.Client.Services.Reporting;
 using RBD.Common.Extensions;
-using WaitWindow = RBD.Client.Forms.Common.WaitWindow;
+using WaitWindow = RBD.Client.Forms.WaitWindow;
 
 namespace RBD.Client.Forms.Reporting.Planing.MVP
 {
