@@ -121,8 +121,8 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public Int32 IsDeletedCsv
     {
-      get { return DeleteType == DeleteType.None || DeleteType == DeleteType.NonDelete ? 0 : 1; }
-      set { DeleteType = value == 0 ? DeleteType.NonDelete : DeleteType.Auditorium; }
+      get { return DeleteType == DeleteType.None ? 0 : 1; }
+      set { DeleteType = value == 0 ? DeleteType.None : DeleteType.Auditorium; }
     }
 
     [XmlIgnore]

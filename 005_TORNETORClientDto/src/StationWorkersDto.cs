@@ -151,8 +151,8 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public Int32 IsDeletedCsv
     {
-      get { return DeleteType == DeleteType.None || DeleteType == DeleteType.NonDelete ? 0 : 1; }
-      set { DeleteType = value == 0 ? DeleteType.NonDelete : DeleteType.WithoutRecord; }
+      get { return DeleteType == DeleteType.None ? 0 : 1; }
+      set { DeleteType = value == 0 ? DeleteType.None : DeleteType.WithoutRecord; }
     }
 
     public override Boolean Equals(Object obj)
