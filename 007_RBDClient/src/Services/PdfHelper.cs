@@ -27,7 +27,7 @@ namespace RBD.Client.Services
         {
             PortraitPageSize = PageSize.A4;
             AlbumPageSize = PageSize.A4.Rotate();
-            PrintJob.AddLicense(Resources.FoxitPdfPrintingLicense);
+            PrintJob.AddLicense(Properties.Resources.FoxitPdfPrintingLicense);
         }
 
         public static void CreateFromImageFile(string imageFileName, string pdfFileName)
