@@ -47,6 +47,7 @@ namespace TORNETOR.Client.Dto
       get { return new AuditoriumSurrogateKey(Station, AuditoriumCode); }
     }
 
+    [Description("Количество мест в ряду")]
     [CsvColumn(Name = "ColsCount", FieldIndex = 6)]
     public int ColsCount { get; set; }
 
@@ -89,6 +90,7 @@ namespace TORNETOR.Client.Dto
 
     public int PlacesCountFact { get; set; }
 
+    [Description("Количество рядов")]
     [CsvColumn(Name = "RowsCount", FieldIndex = 5)]
     public int RowsCount { get; set; }
 
@@ -111,10 +113,44 @@ namespace TORNETOR.Client.Dto
 
     public string UID { get; set; }
 
+    [Description("Видеонаблюдение")]
     [CsvColumn(Name = "VideoControl", FieldIndex = 12)]
     public bool VideoControl { get; set; }
 
     public int VerbalPlacesCountFact { get; set; }
+
+    [Description("Форма экзамена")]
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String ExamFormNamе
+    {
+      get { return _examFormNamе ?? (ExamForm.GetDescription()); }
+      set { _examFormNamе = value; }
+    }
+    [NonSerialized]
+    private String _examFormNamе;
+
+    [Description("Порядок рассадки")]
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String OrganizerOrderName
+    {
+      get { return _organizerOrderName ?? (OrganizerOrder.GetDescription()); }
+      set { _organizerOrderName = value; }
+    }
+    [NonSerialized]
+    private String _organizerOrderName;
+
+    [Description("ОВЗ")]
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String LimitPotencialName
+    {
+      get { return _limitPotencialName ?? (LimitPotencial.GetDescription()); }
+      set { _limitPotencialName = value; }
+    }
+    [NonSerialized]
+    private String _limitPotencialName;
 
     [CsvColumn(Name = "IsDeletedCsv", FieldIndex = 2)]
     /// <summary> Признак удаления в файле ППЭ: 0 — действующая запись, иначе удалённая (DeleteType.Auditorium) </summary>
@@ -186,6 +222,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.StationCode, StationCode), "StationCode")
         & CheckChanges(Equals(dto.VideoControl, VideoControl), "VideoControl")
         & CheckChanges(Equals(dto.VerbalPlacesCountFact, VerbalPlacesCountFact), "VerbalPlacesCountFact")
+        & CheckChanges(StringEquals(dto.ExamFormNamе, ExamFormNamе), "ExamFormNamе")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))
         return 1;
@@ -207,6 +244,12 @@ namespace TORNETOR.Client.Dto
     public Int32 CalcPlacesCount()
     {
       return RowsCount * ColsCount;
+    }
+
+    /// <summary> Код и наименование аудитории </summary>
+    public override String ToString()
+    {
+      return String.IsNullOrEmpty(AuditoriumName) ? AuditoriumCode : String.Format("{0} - {1}", AuditoriumCode, AuditoriumName);
     }
   }
 }

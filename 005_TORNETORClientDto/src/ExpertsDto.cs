@@ -242,5 +242,11 @@ namespace TORNETOR.Client.Dto
     {
       get { return BirthYearInt > 0 && BirthYearInt < 10000 ? new DateTime(BirthYearInt, 1, 1) : DateTime.MinValue; }
     }
+
+    /// <summary> ФИО </summary>
+    public override String ToString()
+    {
+      return FIO;
+    }
   }
 }

@@ -118,5 +118,11 @@ namespace TORNETOR.Client.Dto
     {
       collector.Collect(this);
     }
+
+    /// <summary> Код и наименование, например "105 - Школа №5" </summary>
+    public override String ToString()
+    {
+      return String.Format("{0} - {1}", PCenterCode, PCenterName);
+    }
   }
 }

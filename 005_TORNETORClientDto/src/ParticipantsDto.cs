@@ -364,5 +364,11 @@ namespace TORNETOR.Client.Dto
     {
       collector.Collect(this);
     }
+
+    /// <summary> ФИО </summary>
+    public override String ToString()
+    {
+      return FIO;
+    }
   }
 }

@@ -35,15 +35,18 @@ namespace TORNETOR.Client.Dto
 
     public string AuditoriumUID { get; set; }
 
+    [Description("Место в ряду")]
     [CsvColumn(Name = "Col", FieldIndex = 4)]
     public int Col { get; set; }
 
     [XmlIgnore]
     public bool IsAuditoriumBroken { get; set; }
 
+    [Description("Непригодно")]
     [CsvColumn(Name = "IsBad", FieldIndex = 5)]
     public bool IsBad { get; set; }
 
+    [Description("Тип места")]
     [XmlIgnore]
     public PlaceType PlaceType { get; set; }
 
@@ -54,6 +57,7 @@ namespace TORNETOR.Client.Dto
       set { PlaceType = (PlaceType)value; }
     }
 
+    [Description("Ряд")]
     [CsvColumn(Name = "Row", FieldIndex = 3)]
     public int Row { get; set; }
 

@@ -50,6 +50,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Area", FieldIndex = 8)]
     public Guid Area { get; set; }
 
+    [Description("Код АТЕ")]
     [CsvColumn(Name = "AreaCode", FieldIndex = 9)]
     public string AreaCode { get; set; }
 
@@ -280,6 +281,12 @@ namespace TORNETOR.Client.Dto
     public void Collect(IDtoDataCollector collector)
     {
       collector.Collect(this);
+    }
+
+    /// <summary> Код и наименование, например "105 - Школа №5" </summary>
+    public override String ToString()
+    {
+      return String.Format("{0} - {1}", SchoolCode, SchoolName);
     }
   }
 }

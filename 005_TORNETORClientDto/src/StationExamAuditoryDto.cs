@@ -76,9 +76,11 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _examName;
 
+    [Description("Аудитория подготовки")]
     [CsvColumn(Name = "IsPreparation", FieldIndex = 7)]
     public bool IsPreparation { get; set; }
 
+    [Description("Количество мест")]
     [CsvColumn(Name = "PlacesCount", FieldIndex = 4)]
     public int PlacesCount { get; set; }
 

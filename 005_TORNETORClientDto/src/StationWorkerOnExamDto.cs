@@ -86,6 +86,7 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _organizationRoleName;
 
+    [Description("Роль работника")]
     [CsvColumn(Name = "SWorkerRoleCode", FieldIndex = 9)]
     public int? SWorkerRoleCode { get; set; }
 
@@ -147,6 +148,7 @@ namespace TORNETOR.Client.Dto
 
     public Guid WorkerPositionId { get; set; }
 
+    [Description("Должность")]
     /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
     public String WorkerPositionName

@@ -28,6 +28,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "UpdateDate", FieldIndex = 17)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
+    [Description("Год рождения")]
     [CsvColumn(Name = "BirthYear", FieldIndex = 15)]
     public int BirthYear { get; set; }
 
@@ -42,6 +43,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "DocumentType", FieldIndex = 13)]
     public int? DocumentType { get; set; }
 
+    [Description("Тип документа")]
     [XmlIgnore]
     public string DocumentTypeName { get; set; }
 
@@ -83,6 +85,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "PrecedingYear", FieldIndex = 18)]
     public int? PrecedingYear { get; set; }
 
+    [Description("Год предыдущего участия")]
     [XmlIgnore]
     public string PrecedingYearName { get; set; }
 
@@ -97,6 +100,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public SchoolsDto SchoolDto { get; set; }
 
+    [Description("ОО")]
     /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
     public String SchoolName
@@ -115,6 +119,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SecondName", FieldIndex = 6)]
     public string SecondName { get; set; }
 
+    [Description("Стаж")]
     [CsvColumn(Name = "Seniority", FieldIndex = 19)]
     public int? Seniority { get; set; }
 
@@ -128,6 +133,7 @@ namespace TORNETOR.Client.Dto
       set { Sex = value.HasValue ? (Gender?)value.Value : null; }
     }
 
+    [Description("Код работника")]
     [CsvColumn(Name = "StationWorkerCode", FieldIndex = 3)]
     public int? StationWorkerCode { get; set; }
 
@@ -145,6 +151,17 @@ namespace TORNETOR.Client.Dto
     public int? WorkerPosition { get; set; }
 
     public int? WorkerPositionCode { get; set; }
+
+    [Description("Пол")]
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String SexName
+    {
+      get { return _sexName ?? (Sex.HasValue ? Sex.Value.GetDescription() : null); }
+      set { _sexName = value; }
+    }
+    [NonSerialized]
+    private String _sexName;
 
     [CsvColumn(Name = "IsDeletedCsv", FieldIndex = 2)]
     /// <summary> Признак удаления в файле ППЭ: 0 — действующая запись, иначе удалённая (DeleteType.WithoutRecord) </summary>
@@ -246,6 +263,12 @@ namespace TORNETOR.Client.Dto
     Int32 IFioDocumentBirthDate.DocumentTypeCode
     {
       get { return DocumentType.GetValueOrDefault(); }
+    }
+
+    /// <summary> ФИО </summary>
+    public override String ToString()
+    {
+      return FIO;
     }
   }
 }

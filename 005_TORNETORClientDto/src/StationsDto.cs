@@ -23,9 +23,11 @@ namespace TORNETOR.Client.Dto
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
     [CsvColumn(Name = "CreateDate", FieldIndex = 13)]
+    [Description("Дата-время создания")]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
     [CsvColumn(Name = "UpdateDate", FieldIndex = 14)]
+    [Description("Дата-время изменения")]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
     public Guid? Address { get; set; }
@@ -38,6 +40,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Area", FieldIndex = 12)]
     public Guid Area { get; set; }
 
+    [Description("Код АТЕ")]
     public string AreaCode { get; set; }
 
     [XmlIgnore]
@@ -61,11 +64,21 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "ExamFormInt", FieldIndex = 16)]
     public int? ExamFormInt { get; set; }
 
-    public string ExamFormNamе { get; set; }
+    [Description("Форма экзамена")]
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String ExamFormNamе
+    {
+      get { return _examFormNamе ?? (ExamForm.GetDescription()); }
+      set { _examFormNamе = value; }
+    }
+    [NonSerialized]
+    private String _examFormNamе;
 
     [CsvColumn(Name = "Government", FieldIndex = 11)]
     public Guid Government { get; set; }
 
+    [Description("МСУ")]
     /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
     public String GovernmentName
@@ -82,6 +95,7 @@ namespace TORNETOR.Client.Dto
 
     public bool IsHomePPE { get; set; }
 
+    [Description("ТОМ")]
     [CsvColumn(Name = "IsTOM", FieldIndex = 10)]
     public bool IsTOM { get; set; }
 
@@ -107,6 +121,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public SchoolsDto SchoolDto { get; set; }
 
+    [Description("ОО")]
     /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
     public String SchoolName
@@ -125,6 +140,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "StationCode", FieldIndex = 3)]
     public int StationCode { get; set; }
 
+    [Description("Код ППЭ")]
     [XmlIgnore]
     public String StationCodeString
     {
@@ -150,10 +166,33 @@ namespace TORNETOR.Client.Dto
 
     public int VerbalPlacesCountFact { get; set; }
 
+    [Description("Видеонаблюдение")]
     [CsvColumn(Name = "VideoControl", FieldIndex = 15)]
     public bool VideoControl { get; set; }
 
     public int sVolume { get; set; }
+
+    [Description("Признаки ППЭ")]
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String StationFlagsNamе
+    {
+      get { return _stationFlagsNamе ?? (StationFlags.GetDescription()); }
+      set { _stationFlagsNamе = value; }
+    }
+    [NonSerialized]
+    private String _stationFlagsNamе;
+
+    [Description("ППОИ")]
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String PCenterName
+    {
+      get { return _pCenterName ?? (PCenterDto != null ? PCenterDto.PCenterName : null); }
+      set { _pCenterName = value; }
+    }
+    [NonSerialized]
+    private String _pCenterName;
 
     [CsvColumn(Name = "IsDeletedCsv", FieldIndex = 2)]
     /// <summary> Признак удаления в файле ППЭ: 0 — действующая запись, иначе удалённая (DeleteType.Station) </summary>
@@ -235,6 +274,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.VerbalPlacesCountFact, VerbalPlacesCountFact), "VerbalPlacesCountFact")
         & CheckChanges(Equals(dto.VideoControl, VideoControl), "VideoControl")
         & CheckChanges(Equals(dto.sVolume, sVolume), "sVolume")
+        & CheckChanges(StringEquals(dto.StationFlagsNamе, StationFlagsNamе), "StationFlagsNamе")
         & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
         ))
         return 1;
@@ -250,6 +290,12 @@ namespace TORNETOR.Client.Dto
     public void Collect(IDtoDataCollector collector)
     {
       collector.Collect(this);
+    }
+
+    /// <summary> Код и наименование, например "105 - Школа №5" </summary>
+    public override String ToString()
+    {
+      return String.Format("{0} - {1}", StationCode, StationName);
     }
   }
 }

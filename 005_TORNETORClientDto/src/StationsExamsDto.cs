@@ -45,6 +45,7 @@ namespace TORNETOR.Client.Dto
 
     public bool LockOnStation { get; set; }
 
+    [Description("Количество мест")]
     [CsvColumn(Name = "PlacesCount", FieldIndex = 3)]
     public int? PlacesCount { get; set; }
 

@@ -104,5 +104,11 @@ namespace TORNETOR.Client.Dto
 
       return 0;
     }
+
+    /// <summary> Наименование предмета </summary>
+    public override String ToString()
+    {
+      return SubjectName;
+    }
   }
 }

@@ -38,6 +38,7 @@ namespace TORNETOR.Client.Dto.Interfaces
     public Boolean IsNew { get; set; }
 
     [XmlIgnore]
+    [Description("Удалено")]
     public Boolean IsDeleted { get; set; }
 
     /// <summary> Наименование источника, из которого получена запись </summary>
