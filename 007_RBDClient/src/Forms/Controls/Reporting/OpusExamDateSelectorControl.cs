@@ -15,7 +15,7 @@ namespace RBD.Client.Forms.Controls.Reporting
     /// date. Works as ExamDateSelectorControl for essay exams (DatExams.IsOpusExam), without the
     /// GIA form choice.
     /// </summary>
-    public class OpusExamDateSelectorControl : XtraUserControl
+    public class OpusExamDateSelectorControl : XtraUserControl, Reporting.MVP.IOpusExamDateSelectorControl
     {
         public delegate void OnExamDateSelect();
 

@@ -12,7 +12,7 @@ namespace RBD.Client.Forms.Controls.Reporting
     /// kind, exam date; OnSelect is raised when a date is chosen. Works as ExamSelectorControl
     /// without the exam form and GIA form choice.
     /// </summary>
-    public class OpusExamSelectorControl : XtraUserControl
+    public class OpusExamSelectorControl : XtraUserControl, Reporting.MVP.IExamSelectorControl
     {
         public delegate void OnExamSelect();
 
