@@ -41,6 +41,9 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "WaveCode", FieldIndex = 7)]
     public int WaveCode { get; set; }
 
+    [XmlIgnore]
+    public WavesDto WaveDto { get; set; }
+
     /// <summary> Дата экзамена (строка ExamDate) для разбора в дату </summary>
     [XmlIgnore]
     public String ExamDateParsed

@@ -63,6 +63,26 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _examFormatName;
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String ExamName
+    {
+      get { return _examName ?? (ExamDto != null ? ExamDto.ToString() : Exam.ToString()); }
+      set { _examName = value; }
+    }
+    [NonSerialized]
+    private String _examName;
+
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String ParticipantName
+    {
+      get { return _participantName ?? (ParticipantDto != null ? ParticipantDto.FIO : "---"); }
+      set { _participantName = value; }
+    }
+    [NonSerialized]
+    private String _participantName;
+
     [XmlIgnore]
     public String GiaName
     {

@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("ОО")]
   [BulkTable(tableName: "rbd_Schools", schemaName: "Schools", RootTagName = "ArrayOfSchoolsDto")]
-  public class SchoolsDto : DtoCreateDateBase, IEquatable<SchoolsDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class SchoolsDto : DtoCreateDateBase, IEquatable<SchoolsDto>, IDtoWithGovernment, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
     [CsvColumn(Name = "DtoID", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
@@ -81,8 +81,15 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Government", FieldIndex = 19)]
     public Guid Government { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string GovernmentName { get; set; }
+    public String GovernmentName
+    {
+      get { return _governmentName ?? (GovernmentDto != null ? GovernmentDto.GovernmentName : null); }
+      set { _governmentName = value; }
+    }
+    [NonSerialized]
+    private String _governmentName;
 
     [CsvColumn(Name = "GovernmentUID", FieldIndex = 20)]
     public string GovernmentUID { get; set; }
@@ -181,6 +188,12 @@ namespace TORNETOR.Client.Dto
 
     [CsvColumn(Name = "WWW", FieldIndex = 47)]
     public string WWW { get; set; }
+
+    [XmlIgnore]
+    public GovernmentsDto GovernmentDto { get; set; }
+
+    [XmlIgnore]
+    public SchoolKindsDto SchoolKindDto { get; set; }
 
     public override Boolean Equals(Object obj)
     {

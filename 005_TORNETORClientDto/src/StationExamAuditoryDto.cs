@@ -107,6 +107,9 @@ namespace TORNETOR.Client.Dto
 
     public string StationUID { get; set; }
 
+    [XmlIgnore]
+    public StationExamAuditoryPropsDto StationExamAuditoryPropertiesDto { get; set; }
+
     public string UID { get; set; }
 
     [XmlIgnore]

@@ -53,6 +53,26 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "WorkerType", FieldIndex = 12)]
     public WorkerType WorkerType { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String StationName
+    {
+      get { return _stationName ?? (StationDto != null ? StationDto.StationName : Station.ToString()); }
+      set { _stationName = value; }
+    }
+    [NonSerialized]
+    private String _stationName;
+
+    /// <summary> Для отображения; computed unless set explicitly </summary>
+    [XmlIgnore]
+    public String StationWorkerName
+    {
+      get { return _stationWorkerName ?? (StationWorkerDto != null ? StationWorkerDto.FIO : "---"); }
+      set { _stationWorkerName = value; }
+    }
+    [NonSerialized]
+    private String _stationWorkerName;
+
     public string UID { get; set; }
 
     [XmlIgnore]

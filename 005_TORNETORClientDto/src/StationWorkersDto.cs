@@ -64,8 +64,15 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Government", FieldIndex = 10)]
     public Guid? Government { get; set; }
 
+    /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
-    public string GovernmentName { get; set; }
+    public String GovernmentName
+    {
+      get { return _governmentName ?? (GovernmentDto != null ? GovernmentDto.GovernmentName : null); }
+      set { _governmentName = value; }
+    }
+    [NonSerialized]
+    private String _governmentName;
 
     public string GovernmentUID { get; set; }
 
@@ -162,6 +169,9 @@ namespace TORNETOR.Client.Dto
     }
     [NonSerialized]
     private String _sexName;
+
+    [XmlIgnore]
+    public GovernmentsDto GovernmentDto { get; set; }
 
     [CsvColumn(Name = "IsDeletedCsv", FieldIndex = 2)]
     /// <summary> Признак удаления в файле ППЭ: 0 — действующая запись, иначе удалённая (DeleteType.WithoutRecord) </summary>
