@@ -97,17 +97,17 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.BuildingNumber, BuildingNumber), "BuildingNumber")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.BuildingNumber, BuildingNumber), "Дом")
         & CheckChanges(Equals(dto.BuildingType, BuildingType), "BuildingType")
-        & CheckChanges(StringEquals(dto.LocalityName, LocalityName), "LocalityName")
+        & CheckChanges(StringEquals(dto.LocalityName, LocalityName), "Населённый пункт")
         & CheckChanges(Equals(dto.LocalityType, LocalityType), "LocalityType")
         & CheckChanges(Equals(dto.OCATO, OCATO), "OCATO")
-        & CheckChanges(StringEquals(dto.StreetName, StreetName), "StreetName")
+        & CheckChanges(StringEquals(dto.StreetName, StreetName), "Улица")
         & CheckChanges(Equals(dto.StreetType, StreetType), "StreetType")
-        & CheckChanges(Equals(dto.Township, Township), "Township")
-        & CheckChanges(StringEquals(dto.ZipCode, ZipCode), "ZipCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Township, Township), "Населённый пункт")
+        & CheckChanges(StringEquals(dto.ZipCode, ZipCode), "Индекс")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

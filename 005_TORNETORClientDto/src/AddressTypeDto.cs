@@ -68,8 +68,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.AddressTypeCode, AddressTypeCode), "AddressTypeCode")
         & CheckChanges(Equals(dto.AddressTypeID, AddressTypeID), "AddressTypeID")
         & CheckChanges(StringEquals(dto.AddressTypeName, AddressTypeName), "AddressTypeName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -71,8 +71,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.AppealConditionID, AppealConditionID), "AppealConditionID")
         & CheckChanges(StringEquals(dto.AppealConditionName, AppealConditionName), "AppealConditionName")
         & CheckChanges(Equals(dto.AppealTypeCode, AppealTypeCode), "AppealTypeCode")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

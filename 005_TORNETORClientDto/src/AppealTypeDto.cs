@@ -68,8 +68,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.AppealTypeCode, AppealTypeCode), "AppealTypeCode")
         & CheckChanges(Equals(dto.AppealTypeID, AppealTypeID), "AppealTypeID")
         & CheckChanges(StringEquals(dto.AppealTypeName, AppealTypeName), "AppealTypeName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -19,37 +19,37 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_Areas", schemaName: "Areas", RootTagName = "ArrayOfAreasDto")]
   public class AreasDto : RegionDtoBase, IEquatable<AreasDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 10)]
+    [CsvColumn(Name = "Регион", FieldIndex = 10)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "Address", FieldIndex = 3)]
+    [CsvColumn(Name = "Адрес", FieldIndex = 3)]
     public string Address { get; set; }
 
-    [CsvColumn(Name = "AreaCode", FieldIndex = 4)]
+    [CsvColumn(Name = "Код АТЕ", FieldIndex = 4)]
     public int AreaCode { get; set; }
 
-    [CsvColumn(Name = "AreaName", FieldIndex = 5)]
+    [CsvColumn(Name = "Наименование АТЕ", FieldIndex = 5)]
     public string AreaName { get; set; }
 
-    [CsvColumn(Name = "ChargeFIO", FieldIndex = 6)]
+    [CsvColumn(Name = "ФИО руководителя", FieldIndex = 6)]
     public string ChargeFIO { get; set; }
 
-    [CsvColumn(Name = "LawAddress", FieldIndex = 7)]
+    [CsvColumn(Name = "Юридический адрес", FieldIndex = 7)]
     public string LawAddress { get; set; }
 
-    [CsvColumn(Name = "Mails", FieldIndex = 8)]
+    [CsvColumn(Name = "Электронная почта", FieldIndex = 8)]
     public string Mails { get; set; }
 
-    [CsvColumn(Name = "Phones", FieldIndex = 9)]
+    [CsvColumn(Name = "Телефоны", FieldIndex = 9)]
     public string Phones { get; set; }
 
     public string UID { get; set; }
 
-    [CsvColumn(Name = "WWW", FieldIndex = 11)]
+    [CsvColumn(Name = "Сайт", FieldIndex = 11)]
     public string WWW { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -95,16 +95,16 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.Address, Address), "Address")
-        & CheckChanges(Equals(dto.AreaCode, AreaCode), "AreaCode")
-        & CheckChanges(StringEquals(dto.AreaName, AreaName), "AreaName")
-        & CheckChanges(StringEquals(dto.ChargeFIO, ChargeFIO), "ChargeFIO")
-        & CheckChanges(StringEquals(dto.LawAddress, LawAddress), "LawAddress")
-        & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
-        & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")
-        & CheckChanges(StringEquals(dto.WWW, WWW), "WWW")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.Address, Address), "Адрес")
+        & CheckChanges(Equals(dto.AreaCode, AreaCode), "Код АТЕ")
+        & CheckChanges(StringEquals(dto.AreaName, AreaName), "Наименование АТЕ")
+        & CheckChanges(StringEquals(dto.ChargeFIO, ChargeFIO), "ФИО руководителя")
+        & CheckChanges(StringEquals(dto.LawAddress, LawAddress), "Юридический адрес")
+        & CheckChanges(StringEquals(dto.Mails, Mails), "Электронная почта")
+        & CheckChanges(StringEquals(dto.Phones, Phones), "Телефоны")
+        & CheckChanges(StringEquals(dto.WWW, WWW), "Сайт")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -78,15 +78,15 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.BunchDescription, BunchDescription), "BunchDescription")
         & CheckChanges(StringEquals(dto.BunchName, BunchName), "BunchName")
         & CheckChanges(Equals(dto.BunchType, BunchType), "BunchType")
-        & CheckChanges(StringEquals(dto.ExamDate, ExamDate), "ExamDate")
-        & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "LimitPotencial")
+        & CheckChanges(StringEquals(dto.ExamDate, ExamDate), "Дата экзамена")
+        & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "ОВЗ")
         & CheckChanges(Equals(dto.Priority, Priority), "Priority")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -89,13 +89,13 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(Equals(dto.AuditoriumBunchId, AuditoriumBunchId), "AuditoriumBunchId")
-        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "Код аудитории")
         & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
-        & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "ExamFormInt")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
+        & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "Форма экзамена")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

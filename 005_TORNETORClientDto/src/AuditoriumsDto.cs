@@ -19,16 +19,16 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_Auditoriums", schemaName: "Auditoriums", RootTagName = "ArrayOfAuditoriumsDto")]
   public class AuditoriumsDto : DtoCreateDateBase, IEquatable<AuditoriumsDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 10)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 10)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 11)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 11)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 4)]
+    [CsvColumn(Name = "Код аудитории", FieldIndex = 4)]
     public string AuditoriumCode { get; set; }
 
     /// <summary> Код аудитории числом (0, если код не число) </summary>
@@ -38,7 +38,7 @@ namespace TORNETOR.Client.Dto
       get { Int32 code; return Int32.TryParse(AuditoriumCode, out code) ? code : 0; }
     }
 
-    [CsvColumn(Name = "AuditoriumName", FieldIndex = 3)]
+    [CsvColumn(Name = "Наименование аудитории", FieldIndex = 3)]
     public string AuditoriumName { get; set; }
 
     [XmlIgnore]
@@ -48,7 +48,7 @@ namespace TORNETOR.Client.Dto
     }
 
     [Description("Количество мест в ряду")]
-    [CsvColumn(Name = "ColsCount", FieldIndex = 6)]
+    [CsvColumn(Name = "Количество мест в ряду", FieldIndex = 6)]
     public int ColsCount { get; set; }
 
     public DeleteType DeleteType { get; set; }
@@ -60,7 +60,7 @@ namespace TORNETOR.Client.Dto
       set { ExamFormInt = (Int32)value; }
     }
 
-    [CsvColumn(Name = "ExamFormInt", FieldIndex = 13)]
+    [CsvColumn(Name = "Форма экзамена", FieldIndex = 13)]
     public int? ExamFormInt { get; set; }
 
     [XmlIgnore]
@@ -91,10 +91,10 @@ namespace TORNETOR.Client.Dto
     public int PlacesCountFact { get; set; }
 
     [Description("Количество рядов")]
-    [CsvColumn(Name = "RowsCount", FieldIndex = 5)]
+    [CsvColumn(Name = "Количество рядов", FieldIndex = 5)]
     public int RowsCount { get; set; }
 
-    [CsvColumn(Name = "Station", FieldIndex = 7)]
+    [CsvColumn(Name = "ППЭ", FieldIndex = 7)]
     public Guid Station { get; set; }
 
     public string StationCode { get; set; }
@@ -114,7 +114,7 @@ namespace TORNETOR.Client.Dto
     public string UID { get; set; }
 
     [Description("Видеонаблюдение")]
-    [CsvColumn(Name = "VideoControl", FieldIndex = 12)]
+    [CsvColumn(Name = "Видеонаблюдение", FieldIndex = 12)]
     public bool VideoControl { get; set; }
 
     public int VerbalPlacesCountFact { get; set; }
@@ -207,23 +207,23 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
-        & CheckChanges(StringEquals(dto.AuditoriumName, AuditoriumName), "AuditoriumName")
-        & CheckChanges(Equals(dto.ColsCount, ColsCount), "ColsCount")
-        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
-        & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "ExamFormInt")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "Код аудитории")
+        & CheckChanges(StringEquals(dto.AuditoriumName, AuditoriumName), "Наименование аудитории")
+        & CheckChanges(Equals(dto.ColsCount, ColsCount), "Количество мест в ряду")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "Признак удаления")
+        & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "Форма экзамена")
         & CheckChanges(Equals(dto.IsLab, IsLab), "IsLab")
-        & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "LimitPotencial")
+        & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "ОВЗ")
         & CheckChanges(Equals(dto.OrganizerOrder, OrganizerOrder), "OrganizerOrder")
         & CheckChanges(Equals(dto.PlacesCountFact, PlacesCountFact), "PlacesCountFact")
-        & CheckChanges(Equals(dto.RowsCount, RowsCount), "RowsCount")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
-        & CheckChanges(StringEquals(dto.StationCode, StationCode), "StationCode")
-        & CheckChanges(Equals(dto.VideoControl, VideoControl), "VideoControl")
+        & CheckChanges(Equals(dto.RowsCount, RowsCount), "Количество рядов")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
+        & CheckChanges(StringEquals(dto.StationCode, StationCode), "Код ППЭ")
+        & CheckChanges(Equals(dto.VideoControl, VideoControl), "Видеонаблюдение")
         & CheckChanges(Equals(dto.VerbalPlacesCountFact, VerbalPlacesCountFact), "VerbalPlacesCountFact")
         & CheckChanges(StringEquals(dto.ExamFormNamе, ExamFormNamе), "ExamFormNamе")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

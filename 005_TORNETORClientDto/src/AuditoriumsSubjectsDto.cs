@@ -86,12 +86,12 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "Код аудитории")
         & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
-        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "SubjectCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
+        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "Предмет")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -71,8 +71,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.BuildingTypeID, BuildingTypeID), "BuildingTypeID")
         & CheckChanges(StringEquals(dto.BuildingTypeName, BuildingTypeName), "BuildingTypeName")
         & CheckChanges(StringEquals(dto.BuildingTypeShName, BuildingTypeShName), "BuildingTypeShName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

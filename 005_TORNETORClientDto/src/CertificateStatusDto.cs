@@ -68,8 +68,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.CertificateStatusCode, CertificateStatusCode), "CertificateStatusCode")
         & CheckChanges(Equals(dto.CertificateStatusID, CertificateStatusID), "CertificateStatusID")
         & CheckChanges(StringEquals(dto.CertificateStatusName, CertificateStatusName), "CertificateStatusName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

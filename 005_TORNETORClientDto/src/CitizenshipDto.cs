@@ -26,7 +26,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "CitizenshipName", FieldIndex = 3)]
     public string CitizenshipName { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 4)]
+    [CsvColumn(Name = "Сортировка", FieldIndex = 4)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -73,8 +73,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.CitizenshipCode, CitizenshipCode), "CitizenshipCode")
         & CheckChanges(Equals(dto.CitizenshipID, CitizenshipID), "CitizenshipID")
         & CheckChanges(StringEquals(dto.CitizenshipName, CitizenshipName), "CitizenshipName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

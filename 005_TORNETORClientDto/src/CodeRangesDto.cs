@@ -79,17 +79,17 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(Equals(dto.CodeRangeOwner, CodeRangeOwner), "CodeRangeOwner")
         & CheckChanges(Equals(dto.CodeRangeType, CodeRangeType), "CodeRangeType")
         & CheckChanges(Equals(dto.CurrentCode, CurrentCode), "CurrentCode")
         & CheckChanges(Equals(dto.CurrentRegion, CurrentRegion), "CurrentRegion")
         & CheckChanges(Equals(dto.EndCode, EndCode), "EndCode")
-        & CheckChanges(Equals(dto.Government, Government), "Government")
+        & CheckChanges(Equals(dto.Government, Government), "МСУ")
         & CheckChanges(Equals(dto.ParentCodeRange, ParentCodeRange), "ParentCodeRange")
-        & CheckChanges(Equals(dto.School, School), "School")
+        & CheckChanges(Equals(dto.School, School), "ОО")
         & CheckChanges(Equals(dto.StartCode, StartCode), "StartCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

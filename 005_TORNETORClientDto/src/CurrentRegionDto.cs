@@ -19,10 +19,10 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_CurrentRegion", schemaName: "CurrentRegion", RootTagName = "ArrayOfCurrentRegionDto")]
   public class CurrentRegionDto : RegionDtoBase, IEquatable<CurrentRegionDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 13)]
+    [CsvColumn(Name = "Регион", FieldIndex = 13)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
@@ -52,7 +52,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "GEKPhones", FieldIndex = 8)]
     public string GEKPhones { get; set; }
 
-    [CsvColumn(Name = "Name", FieldIndex = 9)]
+    [CsvColumn(Name = "Имя", FieldIndex = 9)]
     public string Name { get; set; }
 
     [CsvColumn(Name = "RCOIDFio", FieldIndex = 10)]
@@ -125,14 +125,14 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.EGEWWW, EGEWWW), "EGEWWW")
         & CheckChanges(StringEquals(dto.GEKAddress, GEKAddress), "GEKAddress")
         & CheckChanges(StringEquals(dto.GEKDFio, GEKDFio), "GEKDFio")
         & CheckChanges(StringEquals(dto.GEKEMails, GEKEMails), "GEKEMails")
         & CheckChanges(StringEquals(dto.GEKFaxs, GEKFaxs), "GEKFaxs")
         & CheckChanges(StringEquals(dto.GEKPhones, GEKPhones), "GEKPhones")
-        & CheckChanges(StringEquals(dto.Name, Name), "Name")
+        & CheckChanges(StringEquals(dto.Name, Name), "Имя")
         & CheckChanges(StringEquals(dto.RCOIDFio, RCOIDFio), "RCOIDFio")
         & CheckChanges(StringEquals(dto.RCOIDPosition, RCOIDPosition), "RCOIDPosition")
         & CheckChanges(StringEquals(dto.RCOIEMails, RCOIEMails), "RCOIEMails")
@@ -142,7 +142,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.VALNORENName, VALNORENName), "VALNORENName")
         & CheckChanges(StringEquals(dto.VALNORENPhones, VALNORENPhones), "VALNORENPhones")
         & CheckChanges(StringEquals(dto.VALNORENProperty, VALNORENProperty), "VALNORENProperty")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

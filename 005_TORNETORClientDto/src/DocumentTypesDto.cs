@@ -17,13 +17,13 @@ namespace TORNETOR.Client.Dto
   [Description("Типы документов")]
   public class DocumentTypesDto : DtoBase, IEquatable<DocumentTypesDto>
   {
-    [CsvColumn(Name = "DocumentTypeCode", FieldIndex = 1)]
+    [CsvColumn(Name = "Тип документа", FieldIndex = 1)]
     public int DocumentTypeCode { get; set; }
 
     [CsvColumn(Name = "DocumentTypeName", FieldIndex = 2)]
     public string DocumentTypeName { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 3)]
+    [CsvColumn(Name = "Сортировка", FieldIndex = 3)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -67,10 +67,10 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.DocumentTypeCode, DocumentTypeCode), "DocumentTypeCode")
+        & CheckChanges(Equals(dto.DocumentTypeCode, DocumentTypeCode), "Тип документа")
         & CheckChanges(StringEquals(dto.DocumentTypeName, DocumentTypeName), "DocumentTypeName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -68,8 +68,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.EduKindCode, EduKindCode), "EduKindCode")
         & CheckChanges(Equals(dto.EduKindID, EduKindID), "EduKindID")
         & CheckChanges(StringEquals(dto.EduKindName, EduKindName), "EduKindName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -68,8 +68,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.EduTypeCode, EduTypeCode), "EduTypeCode")
         & CheckChanges(Equals(dto.EduTypeID, EduTypeID), "EduTypeID")
         & CheckChanges(StringEquals(dto.EduTypeName, EduTypeName), "EduTypeName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -68,11 +68,11 @@ namespace TORNETOR.Client.Dto
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
         & CheckChanges(Equals(dto.IsSpecial, IsSpecial), "IsSpecial")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
         & CheckChanges(Equals(dto.TechnologyCode, TechnologyCode), "TechnologyCode")
         & CheckChanges(Equals(dto.TechnologyID, TechnologyID), "TechnologyID")
         & CheckChanges(StringEquals(dto.TechnologyName, TechnologyName), "TechnologyName")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Description("Экзамены")]
   public class ExamsDto : DtoBase, IEquatable<ExamsDto>, IDtoWithSubject
   {
-    [CsvColumn(Name = "ExamDate", FieldIndex = 1)]
+    [CsvColumn(Name = "Дата экзамена", FieldIndex = 1)]
     public string ExamDate { get; set; }
 
     [CsvColumn(Name = "ExamGlobalID", FieldIndex = 2)]
@@ -29,16 +29,16 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SchemeVersionID", FieldIndex = 4)]
     public decimal SchemeVersionID { get; set; }
 
-    [CsvColumn(Name = "SubjectCode", FieldIndex = 5)]
+    [CsvColumn(Name = "Предмет", FieldIndex = 5)]
     public int SubjectCode { get; set; }
 
     [XmlIgnore]
     public SubjectsDto SubjectDto { get; set; }
 
-    [CsvColumn(Name = "TestTypeCode", FieldIndex = 6)]
+    [CsvColumn(Name = "Тип тестирования", FieldIndex = 6)]
     public int TestTypeCode { get; set; }
 
-    [CsvColumn(Name = "WaveCode", FieldIndex = 7)]
+    [CsvColumn(Name = "Этап", FieldIndex = 7)]
     public int WaveCode { get; set; }
 
     [XmlIgnore]
@@ -92,14 +92,14 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(StringEquals(dto.ExamDate, ExamDate), "ExamDate")
+        & CheckChanges(StringEquals(dto.ExamDate, ExamDate), "Дата экзамена")
         & CheckChanges(Equals(dto.ExamGlobalID, ExamGlobalID), "ExamGlobalID")
         & CheckChanges(Equals(dto.ExamType, ExamType), "ExamType")
         & CheckChanges(Equals(dto.SchemeVersionID, SchemeVersionID), "SchemeVersionID")
-        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "SubjectCode")
-        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "TestTypeCode")
-        & CheckChanges(Equals(dto.WaveCode, WaveCode), "WaveCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "Предмет")
+        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "Тип тестирования")
+        & CheckChanges(Equals(dto.WaveCode, WaveCode), "Этап")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -26,7 +26,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "ExpertCategoryName", FieldIndex = 3)]
     public string ExpertCategoryName { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 4)]
+    [CsvColumn(Name = "Сортировка", FieldIndex = 4)]
     public int SortBy { get; set; }
 
     [XmlIgnore]
@@ -85,8 +85,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.ExpertCategoryCode, ExpertCategoryCode), "ExpertCategoryCode")
         & CheckChanges(Equals(dto.ExpertCategoryID, ExpertCategoryID), "ExpertCategoryID")
         & CheckChanges(StringEquals(dto.ExpertCategoryName, ExpertCategoryName), "ExpertCategoryName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

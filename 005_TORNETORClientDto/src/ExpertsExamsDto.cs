@@ -92,10 +92,10 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
-        & CheckChanges(Equals(dto.Expert, Expert), "Expert")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Exam, Exam), "Код дня экзамена")
+        & CheckChanges(Equals(dto.Expert, Expert), "Эксперт")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -85,15 +85,15 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(Equals(dto.CheckForm, CheckForm), "CheckForm")
-        & CheckChanges(Equals(dto.Expert, Expert), "Expert")
+        & CheckChanges(Equals(dto.Expert, Expert), "Эксперт")
         & CheckChanges(Equals(dto.ExpertCategoryCode, ExpertCategoryCode), "ExpertCategoryCode")
         & CheckChanges(Equals(dto.ExpertCategoryId, ExpertCategoryId), "ExpertCategoryId")
-        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "SubjectCode")
+        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "Предмет")
         & CheckChanges(Equals(dto.ThirdVerifyAcc, ThirdVerifyAcc), "ThirdVerifyAcc")
         & CheckChanges(Equals(dto.VoiceCheckForm, VoiceCheckForm), "VoiceCheckForm")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

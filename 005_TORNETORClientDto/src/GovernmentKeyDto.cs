@@ -65,11 +65,11 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.CreateDate, CreateDate), "CreateDate")
-        & CheckChanges(Equals(dto.GovernmentCode, GovernmentCode), "GovernmentCode")
-        & CheckChanges(StringEquals(dto.GovernmentName, GovernmentName), "GovernmentName")
-        & CheckChanges(Equals(dto.UpdateDate, UpdateDate), "UpdateDate")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.CreateDate, CreateDate), "Дата-время создания")
+        & CheckChanges(Equals(dto.GovernmentCode, GovernmentCode), "Код МСУ")
+        & CheckChanges(StringEquals(dto.GovernmentName, GovernmentName), "Наименование МСУ")
+        & CheckChanges(Equals(dto.UpdateDate, UpdateDate), "Дата-время изменения")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -19,23 +19,23 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_Governments", schemaName: "Governments", RootTagName = "ArrayOfGovernmentsDto")]
   public class GovernmentsDto : DtoCreateDateBase, IEquatable<GovernmentsDto>, IDtoWithCurrentRegion, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 16)]
+    [CsvColumn(Name = "Регион", FieldIndex = 16)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 22)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 22)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 23)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 23)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "Address", FieldIndex = 3)]
+    [CsvColumn(Name = "Адрес", FieldIndex = 3)]
     public string Address { get; set; }
 
-    [CsvColumn(Name = "ChargeFIO", FieldIndex = 4)]
+    [CsvColumn(Name = "ФИО руководителя", FieldIndex = 4)]
     public string ChargeFIO { get; set; }
 
     [CsvColumn(Name = "ChargePosition", FieldIndex = 5)]
@@ -44,7 +44,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "CurrentRegion", FieldIndex = 7)]
     public Guid CurrentRegion { get; set; }
 
-    [CsvColumn(Name = "DeleteType", FieldIndex = 8)]
+    [CsvColumn(Name = "Признак удаления", FieldIndex = 8)]
     public DeleteType DeleteType { get; set; }
 
     [CsvColumn(Name = "Faxes", FieldIndex = 9)]
@@ -53,19 +53,19 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "GType", FieldIndex = 10)]
     public MOYOType GType { get; set; }
 
-    [CsvColumn(Name = "GovernmentCode", FieldIndex = 11)]
+    [CsvColumn(Name = "Код МСУ", FieldIndex = 11)]
     public int GovernmentCode { get; set; }
 
-    [CsvColumn(Name = "GovernmentName", FieldIndex = 12)]
+    [CsvColumn(Name = "Наименование МСУ", FieldIndex = 12)]
     public string GovernmentName { get; set; }
 
-    [CsvColumn(Name = "LawAddress", FieldIndex = 13)]
+    [CsvColumn(Name = "Юридический адрес", FieldIndex = 13)]
     public string LawAddress { get; set; }
 
-    [CsvColumn(Name = "Mails", FieldIndex = 14)]
+    [CsvColumn(Name = "Электронная почта", FieldIndex = 14)]
     public string Mails { get; set; }
 
-    [CsvColumn(Name = "Phones", FieldIndex = 15)]
+    [CsvColumn(Name = "Телефоны", FieldIndex = 15)]
     public string Phones { get; set; }
 
     [CsvColumn(Name = "SpecialistFIO", FieldIndex = 17)]
@@ -79,7 +79,7 @@ namespace TORNETOR.Client.Dto
 
     public string UID { get; set; }
 
-    [CsvColumn(Name = "WWW", FieldIndex = 21)]
+    [CsvColumn(Name = "Сайт", FieldIndex = 21)]
     public string WWW { get; set; }
 
     [XmlIgnore]
@@ -128,24 +128,24 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.Address, Address), "Address")
-        & CheckChanges(StringEquals(dto.ChargeFIO, ChargeFIO), "ChargeFIO")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.Address, Address), "Адрес")
+        & CheckChanges(StringEquals(dto.ChargeFIO, ChargeFIO), "ФИО руководителя")
         & CheckChanges(StringEquals(dto.ChargePosition, ChargePosition), "ChargePosition")
         & CheckChanges(Equals(dto.CurrentRegion, CurrentRegion), "CurrentRegion")
-        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "Признак удаления")
         & CheckChanges(StringEquals(dto.Faxes, Faxes), "Faxes")
         & CheckChanges(Equals(dto.GType, GType), "GType")
-        & CheckChanges(Equals(dto.GovernmentCode, GovernmentCode), "GovernmentCode")
-        & CheckChanges(StringEquals(dto.GovernmentName, GovernmentName), "GovernmentName")
-        & CheckChanges(StringEquals(dto.LawAddress, LawAddress), "LawAddress")
-        & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
-        & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")
+        & CheckChanges(Equals(dto.GovernmentCode, GovernmentCode), "Код МСУ")
+        & CheckChanges(StringEquals(dto.GovernmentName, GovernmentName), "Наименование МСУ")
+        & CheckChanges(StringEquals(dto.LawAddress, LawAddress), "Юридический адрес")
+        & CheckChanges(StringEquals(dto.Mails, Mails), "Электронная почта")
+        & CheckChanges(StringEquals(dto.Phones, Phones), "Телефоны")
         & CheckChanges(StringEquals(dto.SpecialistFIO, SpecialistFIO), "SpecialistFIO")
         & CheckChanges(StringEquals(dto.SpecialistMails, SpecialistMails), "SpecialistMails")
         & CheckChanges(StringEquals(dto.SpecialistPhones, SpecialistPhones), "SpecialistPhones")
-        & CheckChanges(StringEquals(dto.WWW, WWW), "WWW")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(StringEquals(dto.WWW, WWW), "Сайт")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

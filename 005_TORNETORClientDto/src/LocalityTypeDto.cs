@@ -71,8 +71,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.LocalityTypeID, LocalityTypeID), "LocalityTypeID")
         & CheckChanges(StringEquals(dto.LocalityTypeName, LocalityTypeName), "LocalityTypeName")
         & CheckChanges(StringEquals(dto.LocalityTypeShName, LocalityTypeShName), "LocalityTypeShName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

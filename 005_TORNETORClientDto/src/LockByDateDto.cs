@@ -71,15 +71,15 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "Номер документа")
         & CheckChanges(Equals(dto.ExamGlobalId, ExamGlobalId), "ExamGlobalId")
         & CheckChanges(StringEquals(dto.LockComment, LockComment), "LockComment")
         & CheckChanges(Equals(dto.LockId, LockId), "LockId")
         & CheckChanges(Equals(dto.LockStatusCode, LockStatusCode), "LockStatusCode")
         & CheckChanges(Equals(dto.ObjectId, ObjectId), "ObjectId")
         & CheckChanges(Equals(dto.ObjectTypeCode, ObjectTypeCode), "ObjectTypeCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

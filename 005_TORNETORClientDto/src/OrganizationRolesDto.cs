@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Description("Роли организаторов")]
   public class OrganizationRolesDto : RegionDtoBase, IEquatable<OrganizationRolesDto>
   {
-    [CsvColumn(Name = "Region", FieldIndex = 6)]
+    [CsvColumn(Name = "Регион", FieldIndex = 6)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
@@ -74,12 +74,12 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(Equals(dto.OrgRoleCode, OrgRoleCode), "OrgRoleCode")
         & CheckChanges(Equals(dto.OrgRoleID, OrgRoleID), "OrgRoleID")
         & CheckChanges(StringEquals(dto.OrgRoleName, OrgRoleName), "OrgRoleName")
         & CheckChanges(Equals(dto.OrganizationRole, OrganizationRole), "OrganizationRole")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

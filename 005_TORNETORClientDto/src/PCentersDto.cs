@@ -19,23 +19,23 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_PCenters", schemaName: "PCenters", RootTagName = "ArrayOfPCentersDto")]
   public class PCentersDto : DtoCreateDateBase, IEquatable<PCentersDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 10)]
+    [CsvColumn(Name = "Регион", FieldIndex = 10)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 12)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 12)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 13)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 13)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "ChargeFIO", FieldIndex = 3)]
+    [CsvColumn(Name = "ФИО руководителя", FieldIndex = 3)]
     public string ChargeFIO { get; set; }
 
-    [CsvColumn(Name = "Mails", FieldIndex = 5)]
+    [CsvColumn(Name = "Электронная почта", FieldIndex = 5)]
     public string Mails { get; set; }
 
     [CsvColumn(Name = "PCenterAddress", FieldIndex = 6)]
@@ -47,7 +47,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "PCenterName", FieldIndex = 8)]
     public string PCenterName { get; set; }
 
-    [CsvColumn(Name = "Phones", FieldIndex = 9)]
+    [CsvColumn(Name = "Телефоны", FieldIndex = 9)]
     public string Phones { get; set; }
 
     public string UID { get; set; }
@@ -95,14 +95,14 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.ChargeFIO, ChargeFIO), "ChargeFIO")
-        & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.ChargeFIO, ChargeFIO), "ФИО руководителя")
+        & CheckChanges(StringEquals(dto.Mails, Mails), "Электронная почта")
         & CheckChanges(StringEquals(dto.PCenterAddress, PCenterAddress), "PCenterAddress")
         & CheckChanges(Equals(dto.PCenterCode, PCenterCode), "PCenterCode")
         & CheckChanges(StringEquals(dto.PCenterName, PCenterName), "PCenterName")
-        & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(StringEquals(dto.Phones, Phones), "Телефоны")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -32,7 +32,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public SchoolTypesDto SchoolTypeDto { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 5)]
+    [CsvColumn(Name = "Сортировка", FieldIndex = 5)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -80,8 +80,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.CategoryID, CategoryID), "CategoryID")
         & CheckChanges(StringEquals(dto.CategoryName, CategoryName), "CategoryName")
         & CheckChanges(Equals(dto.SchoolType, SchoolType), "SchoolType")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

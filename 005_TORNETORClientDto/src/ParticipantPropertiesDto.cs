@@ -19,23 +19,23 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_ParticipantProperties", schemaName: "ParticipantProperties", RootTagName = "ArrayOfParticipantPropertiesDto")]
   public class ParticipantPropertiesDto : RegionDtoBase, IEquatable<ParticipantPropertiesDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 7)]
+    [CsvColumn(Name = "Регион", FieldIndex = 7)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "PValue", FieldIndex = 3)]
+    [CsvColumn(Name = "Значение свойства", FieldIndex = 3)]
     public string PValue { get; set; }
 
-    [CsvColumn(Name = "Participant", FieldIndex = 4)]
+    [CsvColumn(Name = "Участник", FieldIndex = 4)]
     public Guid Participant { get; set; }
 
     [CsvColumn(Name = "ParticipantUID", FieldIndex = 5)]
     public string ParticipantUID { get; set; }
 
-    [CsvColumn(Name = "Property", FieldIndex = 6)]
+    [CsvColumn(Name = "Свойство", FieldIndex = 6)]
     public ParticipantPropopertyType Property { get; set; }
 
     [XmlIgnore]
@@ -90,11 +90,11 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.PValue, PValue), "PValue")
-        & CheckChanges(Equals(dto.Participant, Participant), "Participant")
-        & CheckChanges(Equals(dto.Property, Property), "Property")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.PValue, PValue), "Значение свойства")
+        & CheckChanges(Equals(dto.Participant, Participant), "Участник")
+        & CheckChanges(Equals(dto.Property, Property), "Свойство")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

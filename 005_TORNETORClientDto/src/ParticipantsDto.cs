@@ -19,20 +19,20 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_Participants", schemaName: "Participants", RootTagName = "ArrayOfParticipantsDto")]
   public class ParticipantsDto : DtoCreateDateBase, IEquatable<ParticipantsDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 21)]
+    [CsvColumn(Name = "Регион", FieldIndex = 21)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 33)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 33)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 34)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 34)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "BirthDay", FieldIndex = 3)]
+    [CsvColumn(Name = "Дата рождения", FieldIndex = 3)]
     public DateTime BirthDay { get; set; }
 
     [CsvColumn(Name = "BlockedDateProperty", FieldIndex = 4)]
@@ -41,7 +41,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "BlockedReasonProperty", FieldIndex = 5)]
     public string BlockedReasonProperty { get; set; }
 
-    [CsvColumn(Name = "Citizenship", FieldIndex = 6)]
+    [CsvColumn(Name = "Гражданство", FieldIndex = 6)]
     public int Citizenship { get; set; }
 
     [CsvColumn(Name = "CitizenshipCode", FieldIndex = 7)]
@@ -60,16 +60,16 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _citizenshipName;
 
-    [CsvColumn(Name = "DeleteType", FieldIndex = 9)]
+    [CsvColumn(Name = "Признак удаления", FieldIndex = 9)]
     public DeleteType DeleteType { get; set; }
 
-    [CsvColumn(Name = "DocumentNumber", FieldIndex = 10)]
+    [CsvColumn(Name = "Номер документа", FieldIndex = 10)]
     public string DocumentNumber { get; set; }
 
-    [CsvColumn(Name = "DocumentSeries", FieldIndex = 11)]
+    [CsvColumn(Name = "Серия документа", FieldIndex = 11)]
     public string DocumentSeries { get; set; }
 
-    [CsvColumn(Name = "DocumentTypeCode", FieldIndex = 12)]
+    [CsvColumn(Name = "Тип документа", FieldIndex = 12)]
     public int DocumentTypeCode { get; set; }
 
     [XmlIgnore]
@@ -149,7 +149,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public bool IsDuplicate { get; set; }
 
-    [CsvColumn(Name = "LimitPotencial", FieldIndex = 14)]
+    [CsvColumn(Name = "ОВЗ", FieldIndex = 14)]
     public LimitPotencial LimitPotencial { get; set; }
 
     /// <summary> Для отображения; computed unless set explicitly </summary>
@@ -162,13 +162,13 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _limitPotencialName;
 
-    [CsvColumn(Name = "Name", FieldIndex = 15)]
+    [CsvColumn(Name = "Имя", FieldIndex = 15)]
     public string Name { get; set; }
 
     [CsvColumn(Name = "PClass", FieldIndex = 16)]
     public string PClass { get; set; }
 
-    [CsvColumn(Name = "ParticipantCategory", FieldIndex = 17)]
+    [CsvColumn(Name = "Категория участника", FieldIndex = 17)]
     public int ParticipantCategory { get; set; }
 
     [CsvColumn(Name = "ParticipantCategoryCode", FieldIndex = 18)]
@@ -187,7 +187,7 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _participantCategoryName;
 
-    [CsvColumn(Name = "ParticipantCode", FieldIndex = 19)]
+    [CsvColumn(Name = "Код участника", FieldIndex = 19)]
     public string ParticipantCode { get; set; }
 
     [CsvColumn(Name = "ParticipantDouble", FieldIndex = 20)]
@@ -240,10 +240,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SchoolRegistrationUID", FieldIndex = 26)]
     public string SchoolRegistrationUID { get; set; }
 
-    [CsvColumn(Name = "SecondName", FieldIndex = 27)]
+    [CsvColumn(Name = "Отчество", FieldIndex = 27)]
     public string SecondName { get; set; }
 
-    [CsvColumn(Name = "Sex", FieldIndex = 28)]
+    [CsvColumn(Name = "Пол", FieldIndex = 28)]
     public Gender Sex { get; set; }
 
     /// <summary> Для отображения; computed unless set explicitly </summary>
@@ -259,7 +259,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SnilsFromCsv", FieldIndex = 29)]
     public string SnilsFromCsv { get; set; }
 
-    [CsvColumn(Name = "Study", FieldIndex = 30)]
+    [CsvColumn(Name = "Форма обучения", FieldIndex = 30)]
     public int Study { get; set; }
 
     [XmlIgnore]
@@ -275,7 +275,7 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _studyName;
 
-    [CsvColumn(Name = "Surname", FieldIndex = 31)]
+    [CsvColumn(Name = "Фамилия", FieldIndex = 31)]
     public string Surname { get; set; }
 
     public string UID { get; set; }
@@ -321,34 +321,34 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.BirthDay, BirthDay), "BirthDay")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.BirthDay, BirthDay), "Дата рождения")
         & CheckChanges(StringEquals(dto.BlockedDateProperty, BlockedDateProperty), "BlockedDateProperty")
         & CheckChanges(StringEquals(dto.BlockedReasonProperty, BlockedReasonProperty), "BlockedReasonProperty")
-        & CheckChanges(Equals(dto.Citizenship, Citizenship), "Citizenship")
+        & CheckChanges(Equals(dto.Citizenship, Citizenship), "Гражданство")
         & CheckChanges(Equals(dto.CitizenshipCode, CitizenshipCode), "CitizenshipCode")
-        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
-        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
-        & CheckChanges(StringEquals(dto.DocumentSeries, DocumentSeries), "DocumentSeries")
-        & CheckChanges(Equals(dto.DocumentTypeCode, DocumentTypeCode), "DocumentTypeCode")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "Признак удаления")
+        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "Номер документа")
+        & CheckChanges(StringEquals(dto.DocumentSeries, DocumentSeries), "Серия документа")
+        & CheckChanges(Equals(dto.DocumentTypeCode, DocumentTypeCode), "Тип документа")
         & CheckChanges(Equals(dto.FinishRegion, FinishRegion), "FinishRegion")
-        & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "LimitPotencial")
-        & CheckChanges(StringEquals(dto.Name, Name), "Name")
+        & CheckChanges(Equals(dto.LimitPotencial, LimitPotencial), "ОВЗ")
+        & CheckChanges(StringEquals(dto.Name, Name), "Имя")
         & CheckChanges(StringEquals(dto.PClass, PClass), "PClass")
-        & CheckChanges(Equals(dto.ParticipantCategory, ParticipantCategory), "ParticipantCategory")
+        & CheckChanges(Equals(dto.ParticipantCategory, ParticipantCategory), "Категория участника")
         & CheckChanges(Equals(dto.ParticipantCategoryCode, ParticipantCategoryCode), "ParticipantCategoryCode")
-        & CheckChanges(StringEquals(dto.ParticipantCode, ParticipantCode), "ParticipantCode")
+        & CheckChanges(StringEquals(dto.ParticipantCode, ParticipantCode), "Код участника")
         & CheckChanges(Equals(dto.ParticipantDouble, ParticipantDouble), "ParticipantDouble")
         & CheckChanges(StringEquals(dto.Reserve1, Reserve1), "Reserve1")
         & CheckChanges(StringEquals(dto.Reserve2, Reserve2), "Reserve2")
         & CheckChanges(Equals(dto.SchoolOutcoming, SchoolOutcoming), "SchoolOutcoming")
         & CheckChanges(Equals(dto.SchoolRegistration, SchoolRegistration), "SchoolRegistration")
-        & CheckChanges(StringEquals(dto.SecondName, SecondName), "SecondName")
-        & CheckChanges(Equals(dto.Sex, Sex), "Sex")
+        & CheckChanges(StringEquals(dto.SecondName, SecondName), "Отчество")
+        & CheckChanges(Equals(dto.Sex, Sex), "Пол")
         & CheckChanges(StringEquals(dto.SnilsFromCsv, SnilsFromCsv), "SnilsFromCsv")
-        & CheckChanges(Equals(dto.Study, Study), "Study")
-        & CheckChanges(StringEquals(dto.Surname, Surname), "Surname")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Study, Study), "Форма обучения")
+        & CheckChanges(StringEquals(dto.Surname, Surname), "Фамилия")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -152,19 +152,19 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
-        & CheckChanges(Equals(dto.Col, Col), "Col")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "Код аудитории")
+        & CheckChanges(Equals(dto.Col, Col), "Место в ряду")
+        & CheckChanges(Equals(dto.Exam, Exam), "Код дня экзамена")
         & CheckChanges(Equals(dto.IsManual, IsManual), "IsManual")
-        & CheckChanges(Equals(dto.Participant, Participant), "Participant")
+        & CheckChanges(Equals(dto.Participant, Participant), "Участник")
         & CheckChanges(Equals(dto.ParticipantExamOnStationId, ParticipantExamOnStationId), "ParticipantExamOnStationId")
         & CheckChanges(Equals(dto.PlaceId, PlaceId), "PlaceId")
         & CheckChanges(Equals(dto.RegistrationCode, RegistrationCode), "RegistrationCode")
-        & CheckChanges(Equals(dto.Row, Row), "Row")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.Row, Row), "Ряд")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
         & CheckChanges(Equals(dto.StationExamAuditoryId, StationExamAuditoryId), "StationExamAuditoryId")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

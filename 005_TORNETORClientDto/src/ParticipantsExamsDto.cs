@@ -19,20 +19,20 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_ParticipantsExams", schemaName: "ParticipantsExams", RootTagName = "ArrayOfParticipantsExamsDto")]
   public class ParticipantsExamsDto : DtoCreateDateBase, IEquatable<ParticipantsExamsDto>, IDtoWithParticipant, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 10)]
+    [CsvColumn(Name = "Регион", FieldIndex = 10)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 12)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 12)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 13)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 13)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "Exam", FieldIndex = 4)]
+    [CsvColumn(Name = "Код дня экзамена", FieldIndex = 4)]
     public int Exam { get; set; }
 
     [XmlIgnore]
@@ -47,7 +47,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "ExamPassStatusFlag", FieldIndex = 7)]
     public ExamPassType? ExamPassStatusFlag { get; set; }
 
-    [CsvColumn(Name = "Participant", FieldIndex = 8)]
+    [CsvColumn(Name = "Участник", FieldIndex = 8)]
     public Guid Participant { get; set; }
 
     [CsvColumn(Name = "ParticipantUID", FieldIndex = 9)]
@@ -137,13 +137,13 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Exam, Exam), "Код дня экзамена")
         & CheckChanges(Equals(dto.ExamFormatCode, ExamFormatCode), "ExamFormatCode")
         & CheckChanges(Equals(dto.ExamPassStatus, ExamPassStatus), "ExamPassStatus")
         & CheckChanges(Equals(dto.ExamPassStatusFlag, ExamPassStatusFlag), "ExamPassStatusFlag")
-        & CheckChanges(Equals(dto.Participant, Participant), "Participant")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Participant, Participant), "Участник")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -71,12 +71,12 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
-        & CheckChanges(Equals(dto.Participant, Participant), "Participant")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Exam, Exam), "Код дня экзамена")
+        & CheckChanges(Equals(dto.Participant, Participant), "Участник")
         & CheckChanges(Equals(dto.ParticipantExamId, ParticipantExamId), "ParticipantExamId")
-        & CheckChanges(Equals(dto.School, School), "School")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.School, School), "ОО")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

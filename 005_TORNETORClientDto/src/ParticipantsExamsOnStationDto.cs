@@ -19,20 +19,20 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_ParticipantsExamsOnStation", schemaName: "ParticipantsExamsOnStation", RootTagName = "ArrayOfParticipantsExamsOnStationDto")]
   public class ParticipantsExamsOnStationDto : DtoCreateDateBase, IEquatable<ParticipantsExamsOnStationDto>, IDtoWithStationExam, IDtoWithParticipantExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 10)]
+    [CsvColumn(Name = "Регион", FieldIndex = 10)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 15)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 15)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 16)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 16)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "Exam", FieldIndex = 4)]
+    [CsvColumn(Name = "Код дня экзамена", FieldIndex = 4)]
     public int Exam { get; set; }
 
     [XmlIgnore]
@@ -48,7 +48,7 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _examName;
 
-    [CsvColumn(Name = "Participant", FieldIndex = 5)]
+    [CsvColumn(Name = "Участник", FieldIndex = 5)]
     public Guid Participant { get; set; }
 
     [XmlIgnore]
@@ -72,7 +72,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public RegionsDto RegionDto { get; set; }
 
-    [CsvColumn(Name = "Station", FieldIndex = 11)]
+    [CsvColumn(Name = "ППЭ", FieldIndex = 11)]
     public Guid Station { get; set; }
 
     [XmlIgnore]
@@ -132,15 +132,15 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
-        & CheckChanges(Equals(dto.Participant, Participant), "Participant")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Exam, Exam), "Код дня экзамена")
+        & CheckChanges(Equals(dto.Participant, Participant), "Участник")
         & CheckChanges(Equals(dto.ParticipantExamId, ParticipantExamId), "ParticipantExamId")
         & CheckChanges(StringEquals(dto.ParticipantGovernmentCode, ParticipantGovernmentCode), "ParticipantGovernmentCode")
         & CheckChanges(StringEquals(dto.ParticipantSchoolCode, ParticipantSchoolCode), "ParticipantSchoolCode")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
         & CheckChanges(Equals(dto.StationExamId, StationExamId), "StationExamId")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

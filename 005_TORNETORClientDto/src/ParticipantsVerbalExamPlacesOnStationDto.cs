@@ -64,7 +64,7 @@ namespace TORNETOR.Client.Dto
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
         & CheckChanges(Equals(dto.Queue, Queue), "Queue")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

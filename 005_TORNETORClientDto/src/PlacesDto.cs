@@ -19,7 +19,7 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_Places", schemaName: "Places", RootTagName = "ArrayOfPlacesDto")]
   public class PlacesDto : RegionDtoBase, IEquatable<PlacesDto>, IDtoWithAuditorium, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 2)]
+    [CsvColumn(Name = "Код аудитории", FieldIndex = 2)]
     public string AuditoriumCode { get; set; }
 
     [XmlIgnore]
@@ -36,14 +36,14 @@ namespace TORNETOR.Client.Dto
     public string AuditoriumUID { get; set; }
 
     [Description("Место в ряду")]
-    [CsvColumn(Name = "Col", FieldIndex = 4)]
+    [CsvColumn(Name = "Место в ряду", FieldIndex = 4)]
     public int Col { get; set; }
 
     [XmlIgnore]
     public bool IsAuditoriumBroken { get; set; }
 
     [Description("Непригодно")]
-    [CsvColumn(Name = "IsBad", FieldIndex = 5)]
+    [CsvColumn(Name = "Непригодно", FieldIndex = 5)]
     public bool IsBad { get; set; }
 
     [Description("Тип места")]
@@ -58,10 +58,10 @@ namespace TORNETOR.Client.Dto
     }
 
     [Description("Ряд")]
-    [CsvColumn(Name = "Row", FieldIndex = 3)]
+    [CsvColumn(Name = "Ряд", FieldIndex = 3)]
     public int Row { get; set; }
 
-    [CsvColumn(Name = "Station", FieldIndex = 1)]
+    [CsvColumn(Name = "ППЭ", FieldIndex = 1)]
     public Guid Station { get; set; }
 
     public string StationUID { get; set; }
@@ -131,14 +131,14 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "Код аудитории")
         & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
-        & CheckChanges(Equals(dto.Col, Col), "Col")
-        & CheckChanges(Equals(dto.IsBad, IsBad), "IsBad")
-        & CheckChanges(Equals(dto.Row, Row), "Row")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Col, Col), "Место в ряду")
+        & CheckChanges(Equals(dto.IsBad, IsBad), "Непригодно")
+        & CheckChanges(Equals(dto.Row, Row), "Ряд")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -68,8 +68,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.ProcessConditionCode, ProcessConditionCode), "ProcessConditionCode")
         & CheckChanges(Equals(dto.ProcessConditionID, ProcessConditionID), "ProcessConditionID")
         & CheckChanges(StringEquals(dto.ProcessConditionName, ProcessConditionName), "ProcessConditionName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

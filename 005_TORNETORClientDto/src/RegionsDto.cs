@@ -63,7 +63,7 @@ namespace TORNETOR.Client.Dto
       if (!(flag
         & CheckChanges(Equals(dto.REGION, REGION), "REGION")
         & CheckChanges(StringEquals(dto.RegionName, RegionName), "RegionName")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -19,10 +19,10 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_ReportJournal", schemaName: "ReportJournal", RootTagName = "ArrayOfReportJournalDto")]
   public class ReportJournalDto : RegionDtoBase, IEquatable<ReportJournalDto>, IUidableDto, IDtoProcessorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 8)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 8)]
     public DateTime CreateDate { get; set; }
 
     [CsvColumn(Name = "ExamGlobalID", FieldIndex = 2)]
@@ -34,7 +34,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "RegistrationCode", FieldIndex = 6)]
     public int RegistrationCode { get; set; }
 
-    [CsvColumn(Name = "Station", FieldIndex = 7)]
+    [CsvColumn(Name = "ППЭ", FieldIndex = 7)]
     public Guid Station { get; set; }
 
     [CsvColumn(Name = "Worker", FieldIndex = 4)]
@@ -86,15 +86,15 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.CreateDate, CreateDate), "CreateDate")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.CreateDate, CreateDate), "Дата-время создания")
         & CheckChanges(Equals(dto.ExamGlobalID, ExamGlobalID), "ExamGlobalID")
         & CheckChanges(StringEquals(dto.RandomCode, RandomCode), "RandomCode")
         & CheckChanges(Equals(dto.RegistrationCode, RegistrationCode), "RegistrationCode")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
         & CheckChanges(Equals(dto.Worker, Worker), "Worker")
         & CheckChanges(StringEquals(dto.WorkerName, WorkerName), "WorkerName")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

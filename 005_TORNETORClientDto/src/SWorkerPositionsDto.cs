@@ -26,7 +26,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SWorkerPositionName", FieldIndex = 3)]
     public string SWorkerPositionName { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 4)]
+    [CsvColumn(Name = "Сортировка", FieldIndex = 4)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -73,8 +73,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.SWorkerPositionCode, SWorkerPositionCode), "SWorkerPositionCode")
         & CheckChanges(Equals(dto.SWorkerPositionID, SWorkerPositionID), "SWorkerPositionID")
         & CheckChanges(StringEquals(dto.SWorkerPositionName, SWorkerPositionName), "SWorkerPositionName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

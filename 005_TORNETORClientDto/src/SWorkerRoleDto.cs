@@ -23,7 +23,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SWorkerRole", FieldIndex = 2)]
     public WorkerRoleCode SWorkerRole { get; set; }
 
-    [CsvColumn(Name = "SWorkerRoleCode", FieldIndex = 3)]
+    [CsvColumn(Name = "Роль работника", FieldIndex = 3)]
     public int SWorkerRoleCode { get; set; }
 
     [CsvColumn(Name = "SWorkerRoleID", FieldIndex = 4)]
@@ -32,7 +32,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SWorkerRoleName", FieldIndex = 5)]
     public string SWorkerRoleName { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 6)]
+    [CsvColumn(Name = "Сортировка", FieldIndex = 6)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -78,11 +78,11 @@ namespace TORNETOR.Client.Dto
       if (!(flag
         & CheckChanges(Equals(dto.SWorkerPosition, SWorkerPosition), "SWorkerPosition")
         & CheckChanges(Equals(dto.SWorkerRole, SWorkerRole), "SWorkerRole")
-        & CheckChanges(Equals(dto.SWorkerRoleCode, SWorkerRoleCode), "SWorkerRoleCode")
+        & CheckChanges(Equals(dto.SWorkerRoleCode, SWorkerRoleCode), "Роль работника")
         & CheckChanges(Equals(dto.SWorkerRoleID, SWorkerRoleID), "SWorkerRoleID")
         & CheckChanges(StringEquals(dto.SWorkerRoleName, SWorkerRoleName), "SWorkerRoleName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -66,7 +66,7 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.SchemeTypeCode, SchemeTypeCode), "SchemeTypeCode")
         & CheckChanges(StringEquals(dto.SchemeVersionDate, SchemeVersionDate), "SchemeVersionDate")
         & CheckChanges(Equals(dto.SchemeVersionID, SchemeVersionID), "SchemeVersionID")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -78,12 +78,12 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Address, Address), "Address")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Address, Address), "Адрес")
         & CheckChanges(Equals(dto.AddressKind, AddressKind), "AddressKind")
         & CheckChanges(Equals(dto.AddressType, AddressType), "AddressType")
-        & CheckChanges(Equals(dto.School, School), "School")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.School, School), "ОО")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -79,13 +79,13 @@ namespace TORNETOR.Client.Dto
       if (!(flag
         & CheckChanges(Equals(dto.ClassParallel, ClassParallel), "ClassParallel")
         & CheckChanges(Equals(dto.ClassProfile, ClassProfile), "ClassProfile")
-        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
-        & CheckChanges(Equals(dto.IsActive, IsActive), "IsActive")
-        & CheckChanges(Equals(dto.School, School), "School")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "Признак удаления")
+        & CheckChanges(Equals(dto.IsActive, IsActive), "Активный")
+        & CheckChanges(Equals(dto.School, School), "ОО")
         & CheckChanges(StringEquals(dto.SchoolClassCode, SchoolClassCode), "SchoolClassCode")
         & CheckChanges(StringEquals(dto.SchoolClassDescription, SchoolClassDescription), "SchoolClassDescription")
         & CheckChanges(Equals(dto.YearId, YearId), "YearId")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

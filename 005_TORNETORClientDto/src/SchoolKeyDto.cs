@@ -65,11 +65,11 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.CreateDate, CreateDate), "CreateDate")
-        & CheckChanges(Equals(dto.SchoolCode, SchoolCode), "SchoolCode")
-        & CheckChanges(StringEquals(dto.SchoolName, SchoolName), "SchoolName")
-        & CheckChanges(Equals(dto.UpdateDate, UpdateDate), "UpdateDate")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.CreateDate, CreateDate), "Дата-время создания")
+        & CheckChanges(Equals(dto.SchoolCode, SchoolCode), "Код ОО")
+        & CheckChanges(StringEquals(dto.SchoolName, SchoolName), "Наименование ОО")
+        & CheckChanges(Equals(dto.UpdateDate, UpdateDate), "Дата-время изменения")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -74,8 +74,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.SchoolKindID, SchoolKindID), "SchoolKindID")
         & CheckChanges(StringEquals(dto.SchoolKindName, SchoolKindName), "SchoolKindName")
         & CheckChanges(Equals(dto.SchoolTypeID, SchoolTypeID), "SchoolTypeID")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -19,20 +19,20 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_SchoolParticipant", schemaName: "SchoolParticipant", RootTagName = "ArrayOfSchoolParticipantDto")]
   public class SchoolParticipantDto : RegionDtoBase, IEquatable<SchoolParticipantDto>, IDtoWithParticipant, IDtoWithSchool, IUidableDto, IDtoProcessorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 4)]
+    [CsvColumn(Name = "Регион", FieldIndex = 4)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "Participant", FieldIndex = 3)]
+    [CsvColumn(Name = "Участник", FieldIndex = 3)]
     public Guid Participant { get; set; }
 
     [CsvColumn(Name = "RegistrationDate", FieldIndex = 5)]
     public DateTime RegistrationDate { get; set; }
 
-    [CsvColumn(Name = "School", FieldIndex = 6)]
+    [CsvColumn(Name = "ОО", FieldIndex = 6)]
     public Guid School { get; set; }
 
     public string UID { get; set; }
@@ -86,11 +86,11 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Participant, Participant), "Participant")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Participant, Participant), "Участник")
         & CheckChanges(Equals(dto.RegistrationDate, RegistrationDate), "RegistrationDate")
-        & CheckChanges(Equals(dto.School, School), "School")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.School, School), "ОО")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

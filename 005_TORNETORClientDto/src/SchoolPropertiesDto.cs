@@ -26,7 +26,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SchoolPropertyName", FieldIndex = 3)]
     public string SchoolPropertyName { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 4)]
+    [CsvColumn(Name = "Сортировка", FieldIndex = 4)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -73,8 +73,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.SchoolPropertyCode, SchoolPropertyCode), "SchoolPropertyCode")
         & CheckChanges(Equals(dto.SchoolPropertyID, SchoolPropertyID), "SchoolPropertyID")
         & CheckChanges(StringEquals(dto.SchoolPropertyName, SchoolPropertyName), "SchoolPropertyName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

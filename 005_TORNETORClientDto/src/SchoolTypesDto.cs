@@ -68,8 +68,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(Equals(dto.SchoolTypeCode, SchoolTypeCode), "SchoolTypeCode")
         & CheckChanges(Equals(dto.SchoolTypeID, SchoolTypeID), "SchoolTypeID")
         & CheckChanges(StringEquals(dto.SchoolTypeName, SchoolTypeName), "SchoolTypeName")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

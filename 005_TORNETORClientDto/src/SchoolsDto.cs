@@ -19,17 +19,17 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_Schools", schemaName: "Schools", RootTagName = "ArrayOfSchoolsDto")]
   public class SchoolsDto : DtoCreateDateBase, IEquatable<SchoolsDto>, IDtoWithGovernment, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 33)]
+    [CsvColumn(Name = "Регион", FieldIndex = 33)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 48)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 48)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 49)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 49)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
     [CsvColumn(Name = "AccCertFinishingDate", FieldIndex = 3)]
@@ -44,20 +44,20 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "AccCertRegNo", FieldIndex = 6)]
     public string AccCertRegNo { get; set; }
 
-    [CsvColumn(Name = "Address", FieldIndex = 7)]
+    [CsvColumn(Name = "Адрес", FieldIndex = 7)]
     public string Address { get; set; }
 
-    [CsvColumn(Name = "Area", FieldIndex = 8)]
+    [CsvColumn(Name = "АТЕ", FieldIndex = 8)]
     public Guid Area { get; set; }
 
     [Description("Код АТЕ")]
-    [CsvColumn(Name = "AreaCode", FieldIndex = 9)]
+    [CsvColumn(Name = "Код АТЕ", FieldIndex = 9)]
     public string AreaCode { get; set; }
 
     [CsvColumn(Name = "AreaUID", FieldIndex = 10)]
     public string AreaUID { get; set; }
 
-    [CsvColumn(Name = "ChargeFIO", FieldIndex = 11)]
+    [CsvColumn(Name = "ФИО руководителя", FieldIndex = 11)]
     public string ChargeFIO { get; set; }
 
     [CsvColumn(Name = "ChargeMails", FieldIndex = 12)]
@@ -69,7 +69,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "DPosition", FieldIndex = 15)]
     public string DPosition { get; set; }
 
-    [CsvColumn(Name = "DeleteType", FieldIndex = 16)]
+    [CsvColumn(Name = "Признак удаления", FieldIndex = 16)]
     public DeleteType DeleteType { get; set; }
 
     [CsvColumn(Name = "FIO", FieldIndex = 17)]
@@ -78,7 +78,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Faxs", FieldIndex = 18)]
     public string Faxs { get; set; }
 
-    [CsvColumn(Name = "Government", FieldIndex = 19)]
+    [CsvColumn(Name = "МСУ", FieldIndex = 19)]
     public Guid Government { get; set; }
 
     /// <summary> Для отображения; computed unless set explicitly </summary>
@@ -94,13 +94,13 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "GovernmentUID", FieldIndex = 20)]
     public string GovernmentUID { get; set; }
 
-    [CsvColumn(Name = "IsTOM", FieldIndex = 21)]
+    [CsvColumn(Name = "ТОМ", FieldIndex = 21)]
     public bool IsTOM { get; set; }
 
     [CsvColumn(Name = "IsVirtualSchool", FieldIndex = 22)]
     public bool IsVirtualSchool { get; set; }
 
-    [CsvColumn(Name = "LawAddress", FieldIndex = 23)]
+    [CsvColumn(Name = "Юридический адрес", FieldIndex = 23)]
     public string LawAddress { get; set; }
 
     [CsvColumn(Name = "LicFinishingDate", FieldIndex = 24)]
@@ -115,7 +115,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "LicRegNo", FieldIndex = 27)]
     public string LicRegNo { get; set; }
 
-    [CsvColumn(Name = "Mails", FieldIndex = 28)]
+    [CsvColumn(Name = "Электронная почта", FieldIndex = 28)]
     public string Mails { get; set; }
 
     [CsvColumn(Name = "OCATO", FieldIndex = 29)]
@@ -127,13 +127,13 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "People9", FieldIndex = 31)]
     public int People9 { get; set; }
 
-    [CsvColumn(Name = "Phones", FieldIndex = 32)]
+    [CsvColumn(Name = "Телефоны", FieldIndex = 32)]
     public string Phones { get; set; }
 
     [CsvColumn(Name = "SchoolAddress", FieldIndex = 34)]
     public string SchoolAddress { get; set; }
 
-    [CsvColumn(Name = "SchoolCode", FieldIndex = 35)]
+    [CsvColumn(Name = "Код ОО", FieldIndex = 35)]
     public int SchoolCode { get; set; }
 
     [XmlIgnore]
@@ -154,7 +154,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string SchoolKindName { get; set; }
 
-    [CsvColumn(Name = "SchoolName", FieldIndex = 39)]
+    [CsvColumn(Name = "Наименование ОО", FieldIndex = 39)]
     public string SchoolName { get; set; }
 
     [CsvColumn(Name = "SchoolProperty", FieldIndex = 40)]
@@ -166,7 +166,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string SchoolPropertyName { get; set; }
 
-    [CsvColumn(Name = "ShortName", FieldIndex = 42)]
+    [CsvColumn(Name = "Краткое наименование", FieldIndex = 42)]
     public string ShortName { get; set; }
 
     [CsvColumn(Name = "TownType", FieldIndex = 43)]
@@ -178,7 +178,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string TownTypeName { get; set; }
 
-    [CsvColumn(Name = "Township", FieldIndex = 45)]
+    [CsvColumn(Name = "Населённый пункт", FieldIndex = 45)]
     public int? Township { get; set; }
 
     [XmlIgnore]
@@ -186,7 +186,7 @@ namespace TORNETOR.Client.Dto
 
     public string UID { get; set; }
 
-    [CsvColumn(Name = "WWW", FieldIndex = 47)]
+    [CsvColumn(Name = "Сайт", FieldIndex = 47)]
     public string WWW { get; set; }
 
     [XmlIgnore]
@@ -238,48 +238,48 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(Equals(dto.AccCertFinishingDate, AccCertFinishingDate), "AccCertFinishingDate")
         & CheckChanges(Equals(dto.AccCertIssueDate, AccCertIssueDate), "AccCertIssueDate")
         & CheckChanges(StringEquals(dto.AccCertNum, AccCertNum), "AccCertNum")
         & CheckChanges(StringEquals(dto.AccCertRegNo, AccCertRegNo), "AccCertRegNo")
-        & CheckChanges(StringEquals(dto.Address, Address), "Address")
-        & CheckChanges(Equals(dto.Area, Area), "Area")
-        & CheckChanges(StringEquals(dto.AreaCode, AreaCode), "AreaCode")
-        & CheckChanges(StringEquals(dto.ChargeFIO, ChargeFIO), "ChargeFIO")
+        & CheckChanges(StringEquals(dto.Address, Address), "Адрес")
+        & CheckChanges(Equals(dto.Area, Area), "АТЕ")
+        & CheckChanges(StringEquals(dto.AreaCode, AreaCode), "Код АТЕ")
+        & CheckChanges(StringEquals(dto.ChargeFIO, ChargeFIO), "ФИО руководителя")
         & CheckChanges(StringEquals(dto.ChargeMails, ChargeMails), "ChargeMails")
         & CheckChanges(StringEquals(dto.ChargePhones, ChargePhones), "ChargePhones")
         & CheckChanges(StringEquals(dto.DPosition, DPosition), "DPosition")
-        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "Признак удаления")
         & CheckChanges(StringEquals(dto.FIO, FIO), "FIO")
         & CheckChanges(StringEquals(dto.Faxs, Faxs), "Faxs")
-        & CheckChanges(Equals(dto.Government, Government), "Government")
-        & CheckChanges(Equals(dto.IsTOM, IsTOM), "IsTOM")
+        & CheckChanges(Equals(dto.Government, Government), "МСУ")
+        & CheckChanges(Equals(dto.IsTOM, IsTOM), "ТОМ")
         & CheckChanges(Equals(dto.IsVirtualSchool, IsVirtualSchool), "IsVirtualSchool")
-        & CheckChanges(StringEquals(dto.LawAddress, LawAddress), "LawAddress")
+        & CheckChanges(StringEquals(dto.LawAddress, LawAddress), "Юридический адрес")
         & CheckChanges(Equals(dto.LicFinishingDate, LicFinishingDate), "LicFinishingDate")
         & CheckChanges(Equals(dto.LicIssueDate, LicIssueDate), "LicIssueDate")
         & CheckChanges(StringEquals(dto.LicNum, LicNum), "LicNum")
         & CheckChanges(StringEquals(dto.LicRegNo, LicRegNo), "LicRegNo")
-        & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
+        & CheckChanges(StringEquals(dto.Mails, Mails), "Электронная почта")
         & CheckChanges(Equals(dto.OCATO, OCATO), "OCATO")
         & CheckChanges(Equals(dto.People11, People11), "People11")
         & CheckChanges(Equals(dto.People9, People9), "People9")
-        & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")
+        & CheckChanges(StringEquals(dto.Phones, Phones), "Телефоны")
         & CheckChanges(StringEquals(dto.SchoolAddress, SchoolAddress), "SchoolAddress")
-        & CheckChanges(Equals(dto.SchoolCode, SchoolCode), "SchoolCode")
+        & CheckChanges(Equals(dto.SchoolCode, SchoolCode), "Код ОО")
         & CheckChanges(Equals(dto.SchoolFlags, SchoolFlags), "SchoolFlags")
         & CheckChanges(Equals(dto.SchoolKind, SchoolKind), "SchoolKind")
         & CheckChanges(Equals(dto.SchoolKindCode, SchoolKindCode), "SchoolKindCode")
-        & CheckChanges(StringEquals(dto.SchoolName, SchoolName), "SchoolName")
+        & CheckChanges(StringEquals(dto.SchoolName, SchoolName), "Наименование ОО")
         & CheckChanges(Equals(dto.SchoolProperty, SchoolProperty), "SchoolProperty")
         & CheckChanges(Equals(dto.SchoolPropertyCode, SchoolPropertyCode), "SchoolPropertyCode")
-        & CheckChanges(StringEquals(dto.ShortName, ShortName), "ShortName")
+        & CheckChanges(StringEquals(dto.ShortName, ShortName), "Краткое наименование")
         & CheckChanges(Equals(dto.TownType, TownType), "TownType")
         & CheckChanges(Equals(dto.TownTypeCode, TownTypeCode), "TownTypeCode")
-        & CheckChanges(Equals(dto.Township, Township), "Township")
-        & CheckChanges(StringEquals(dto.WWW, WWW), "WWW")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Township, Township), "Населённый пункт")
+        & CheckChanges(StringEquals(dto.WWW, WWW), "Сайт")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

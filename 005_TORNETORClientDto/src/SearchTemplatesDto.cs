@@ -79,9 +79,9 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.SearchTemplateName, SearchTemplateName), "SearchTemplateName")
         & CheckChanges(Equals(dto.SearchTemplateType, SearchTemplateType), "SearchTemplateType")
         & CheckChanges(Equals(dto.Template, Template), "Template")
-        & CheckChanges(Equals(dto.UpdateDate, UpdateDate), "UpdateDate")
+        & CheckChanges(Equals(dto.UpdateDate, UpdateDate), "Дата-время изменения")
         & CheckChanges(Equals(dto.UpdateUserId, UpdateUserId), "UpdateUserId")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -19,13 +19,13 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_StationExamAuditory", schemaName: "StationExamAuditory", RootTagName = "ArrayOfStationExamAuditoryDto")]
   public class StationExamAuditoryDto : DtoCreateDateBase, IEquatable<StationExamAuditoryDto>, IDtoWithStation, IDtoWithAuditorium, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "CreateDate", FieldIndex = 5)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 5)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 6)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 6)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 2)]
+    [CsvColumn(Name = "Код аудитории", FieldIndex = 2)]
     public string AuditoriumCode { get; set; }
 
     public Guid AuditoriumId { get; set; }
@@ -48,7 +48,7 @@ namespace TORNETOR.Client.Dto
 
     public string AuditoriumUID { get; set; }
 
-    [CsvColumn(Name = "Exam", FieldIndex = 3)]
+    [CsvColumn(Name = "Код дня экзамена", FieldIndex = 3)]
     public int Exam { get; set; }
 
     [XmlIgnore]
@@ -77,14 +77,14 @@ namespace TORNETOR.Client.Dto
     private String _examName;
 
     [Description("Аудитория подготовки")]
-    [CsvColumn(Name = "IsPreparation", FieldIndex = 7)]
+    [CsvColumn(Name = "Аудитория подготовки", FieldIndex = 7)]
     public bool IsPreparation { get; set; }
 
     [Description("Количество мест")]
-    [CsvColumn(Name = "PlacesCount", FieldIndex = 4)]
+    [CsvColumn(Name = "Количество мест", FieldIndex = 4)]
     public int PlacesCount { get; set; }
 
-    [CsvColumn(Name = "Station", FieldIndex = 1)]
+    [CsvColumn(Name = "ППЭ", FieldIndex = 1)]
     public Guid Station { get; set; }
 
     [XmlIgnore]
@@ -162,16 +162,16 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "Код аудитории")
         & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.Exam, Exam), "Код дня экзамена")
         & CheckChanges(Equals(dto.ExamFormatCode, ExamFormatCode), "ExamFormatCode")
-        & CheckChanges(Equals(dto.IsPreparation, IsPreparation), "IsPreparation")
-        & CheckChanges(Equals(dto.PlacesCount, PlacesCount), "PlacesCount")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.IsPreparation, IsPreparation), "Аудитория подготовки")
+        & CheckChanges(Equals(dto.PlacesCount, PlacesCount), "Количество мест")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
         & CheckChanges(Equals(dto.StationExamId, StationExamId), "StationExamId")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

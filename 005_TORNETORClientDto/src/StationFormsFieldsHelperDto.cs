@@ -67,12 +67,12 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
         & CheckChanges(StringEquals(dto.StationFormName, StationFormName), "StationFormName")
         & CheckChanges(Equals(dto.StationFormNumber, StationFormNumber), "StationFormNumber")
         & CheckChanges(Equals(dto.StationFormType, StationFormType), "StationFormType")
         & CheckChanges(Equals(dto.StationFormsFieldsHelperId, StationFormsFieldsHelperId), "StationFormsFieldsHelperId")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -81,8 +81,8 @@ namespace TORNETOR.Client.Dto
         & CheckChanges(StringEquals(dto.DocumentDescription, DocumentDescription), "DocumentDescription")
         & CheckChanges(StringEquals(dto.DocumentName, DocumentName), "DocumentName")
         & CheckChanges(Equals(dto.DocumentType, DocumentType), "DocumentType")
-        & CheckChanges(Equals(dto.StationWorker, StationWorker), "StationWorker")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.StationWorker, StationWorker), "Работник ППЭ")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -19,13 +19,13 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_StationWorkerOnExam", schemaName: "StationWorkerOnExam", RootTagName = "ArrayOfStationWorkerOnExamDto")]
   public class StationWorkerOnExamDto : DtoCreateDateBase, IEquatable<StationWorkerOnExamDto>, IDtoWithStation, IDtoWithAuditorium, IDtoWithStationExam, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "CreateDate", FieldIndex = 6)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 6)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 7)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 7)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "AuditoriumCode", FieldIndex = 3)]
+    [CsvColumn(Name = "Код аудитории", FieldIndex = 3)]
     public string AuditoriumCode { get; set; }
 
     [XmlIgnore]
@@ -57,7 +57,7 @@ namespace TORNETOR.Client.Dto
 
     public string AuditoriumUID { get; set; }
 
-    [CsvColumn(Name = "Exam", FieldIndex = 4)]
+    [CsvColumn(Name = "Код дня экзамена", FieldIndex = 4)]
     public int Exam { get; set; }
 
     /// <summary> Для отображения; computed unless set explicitly </summary>
@@ -87,13 +87,13 @@ namespace TORNETOR.Client.Dto
     private String _organizationRoleName;
 
     [Description("Роль работника")]
-    [CsvColumn(Name = "SWorkerRoleCode", FieldIndex = 9)]
+    [CsvColumn(Name = "Роль работника", FieldIndex = 9)]
     public int? SWorkerRoleCode { get; set; }
 
     [XmlIgnore]
     public SWorkerRoleDto SWorkerRoleDto { get; set; }
 
-    [CsvColumn(Name = "Station", FieldIndex = 2)]
+    [CsvColumn(Name = "ППЭ", FieldIndex = 2)]
     public Guid Station { get; set; }
 
     [XmlIgnore]
@@ -121,7 +121,7 @@ namespace TORNETOR.Client.Dto
 
     public string StationUID { get; set; }
 
-    [CsvColumn(Name = "StationWorker", FieldIndex = 1)]
+    [CsvColumn(Name = "Работник ППЭ", FieldIndex = 1)]
     public Guid StationWorker { get; set; }
 
     /// <summary> Для отображения; computed unless set explicitly </summary>
@@ -143,7 +143,7 @@ namespace TORNETOR.Client.Dto
 
     public string WorkerGovernmentCode { get; set; }
 
-    [CsvColumn(Name = "WorkerPositionCode", FieldIndex = 5)]
+    [CsvColumn(Name = "Должность", FieldIndex = 5)]
     public int WorkerPositionCode { get; set; }
 
     public Guid WorkerPositionId { get; set; }
@@ -213,23 +213,23 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "Код аудитории")
         & CheckChanges(Equals(dto.AuditoriumId, AuditoriumId), "AuditoriumId")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.Exam, Exam), "Код дня экзамена")
         & CheckChanges(Equals(dto.OrganizationRoleCode, OrganizationRoleCode), "OrganizationRoleCode")
-        & CheckChanges(Equals(dto.SWorkerRoleCode, SWorkerRoleCode), "SWorkerRoleCode")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.SWorkerRoleCode, SWorkerRoleCode), "Роль работника")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
         & CheckChanges(Equals(dto.StationExamAuditoryId, StationExamAuditoryId), "StationExamAuditoryId")
         & CheckChanges(Equals(dto.StationExamId, StationExamId), "StationExamId")
-        & CheckChanges(Equals(dto.StationWorker, StationWorker), "StationWorker")
+        & CheckChanges(Equals(dto.StationWorker, StationWorker), "Работник ППЭ")
         & CheckChanges(Equals(dto.StationWorkerOnStationId, StationWorkerOnStationId), "StationWorkerOnStationId")
         & CheckChanges(StringEquals(dto.WorkerGovernmentCode, WorkerGovernmentCode), "WorkerGovernmentCode")
-        & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "WorkerPositionCode")
+        & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "Должность")
         & CheckChanges(Equals(dto.WorkerPositionId, WorkerPositionId), "WorkerPositionId")
         & CheckChanges(StringEquals(dto.WorkerSchoolCode, WorkerSchoolCode), "WorkerSchoolCode")
         & CheckChanges(Equals(dto.Auditorium, Auditorium), "Auditorium")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

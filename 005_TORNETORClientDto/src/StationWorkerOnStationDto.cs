@@ -19,32 +19,32 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_StationWorkerOnStation", schemaName: "StationWorkerOnStation", RootTagName = "ArrayOfStationWorkerOnStationDto")]
   public class StationWorkerOnStationDto : DtoCreateDateBase, IEquatable<StationWorkerOnStationDto>, IDtoWithStation, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 4)]
+    [CsvColumn(Name = "Регион", FieldIndex = 4)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 13)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 13)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 14)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 14)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "Station", FieldIndex = 5)]
+    [CsvColumn(Name = "ППЭ", FieldIndex = 5)]
     public Guid Station { get; set; }
 
     [CsvColumn(Name = "StationUID", FieldIndex = 6)]
     public string StationUID { get; set; }
 
-    [CsvColumn(Name = "StationWorker", FieldIndex = 7)]
+    [CsvColumn(Name = "Работник ППЭ", FieldIndex = 7)]
     public Guid StationWorker { get; set; }
 
     [CsvColumn(Name = "StationWorkerUID", FieldIndex = 8)]
     public string StationWorkerUID { get; set; }
 
-    [CsvColumn(Name = "WorkerPositionCode", FieldIndex = 10)]
+    [CsvColumn(Name = "Должность", FieldIndex = 10)]
     public int WorkerPositionCode { get; set; }
 
     [CsvColumn(Name = "WorkerPositionId", FieldIndex = 11)]
@@ -124,13 +124,13 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
-        & CheckChanges(Equals(dto.StationWorker, StationWorker), "StationWorker")
-        & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "WorkerPositionCode")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
+        & CheckChanges(Equals(dto.StationWorker, StationWorker), "Работник ППЭ")
+        & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "Должность")
         & CheckChanges(Equals(dto.WorkerPositionId, WorkerPositionId), "WorkerPositionId")
         & CheckChanges(Equals(dto.WorkerType, WorkerType), "WorkerType")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

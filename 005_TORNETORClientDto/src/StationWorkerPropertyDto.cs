@@ -71,12 +71,12 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.PropertyDate, PropertyDate), "PropertyDate")
-        & CheckChanges(Equals(dto.PropertyType, PropertyType), "PropertyType")
-        & CheckChanges(StringEquals(dto.PropertyValue, PropertyValue), "PropertyValue")
-        & CheckChanges(Equals(dto.StationWorker, StationWorker), "StationWorker")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.PropertyDate, PropertyDate), "Дата")
+        & CheckChanges(Equals(dto.PropertyType, PropertyType), "Свойство")
+        & CheckChanges(StringEquals(dto.PropertyValue, PropertyValue), "Значение свойства")
+        & CheckChanges(Equals(dto.StationWorker, StationWorker), "Работник ППЭ")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

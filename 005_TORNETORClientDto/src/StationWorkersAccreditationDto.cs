@@ -19,17 +19,17 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_StationWorkersAccreditation", schemaName: "StationWorkersAccreditation", RootTagName = "ArrayOfStationWorkersAccreditationDto")]
   public class StationWorkersAccreditationDto : DtoCreateDateBase, IEquatable<StationWorkersAccreditationDto>, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 10)]
+    [CsvColumn(Name = "Регион", FieldIndex = 10)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 13)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 13)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 14)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 14)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
     [CsvColumn(Name = "DateFrom", FieldIndex = 4)]
@@ -38,10 +38,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "DateTo", FieldIndex = 5)]
     public DateTime? DateTo { get; set; }
 
-    [CsvColumn(Name = "DocumentNumber", FieldIndex = 6)]
+    [CsvColumn(Name = "Номер документа", FieldIndex = 6)]
     public string DocumentNumber { get; set; }
 
-    [CsvColumn(Name = "Government", FieldIndex = 7)]
+    [CsvColumn(Name = "МСУ", FieldIndex = 7)]
     public Guid? Government { get; set; }
 
     [XmlIgnore]
@@ -53,7 +53,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "NotGovernmentAccreditation", FieldIndex = 9)]
     public string NotGovernmentAccreditation { get; set; }
 
-    [CsvColumn(Name = "StationWorker", FieldIndex = 11)]
+    [CsvColumn(Name = "Работник ППЭ", FieldIndex = 11)]
     public Guid StationWorker { get; set; }
 
     public string UID { get; set; }
@@ -102,15 +102,15 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(Equals(dto.DateFrom, DateFrom), "DateFrom")
         & CheckChanges(Equals(dto.DateTo, DateTo), "DateTo")
-        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
-        & CheckChanges(Equals(dto.Government, Government), "Government")
+        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "Номер документа")
+        & CheckChanges(Equals(dto.Government, Government), "МСУ")
         & CheckChanges(Equals(dto.IsFamilyInt, IsFamilyInt), "IsFamilyInt")
         & CheckChanges(StringEquals(dto.NotGovernmentAccreditation, NotGovernmentAccreditation), "NotGovernmentAccreditation")
-        & CheckChanges(Equals(dto.StationWorker, StationWorker), "StationWorker")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.StationWorker, StationWorker), "Работник ППЭ")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -19,25 +19,25 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_StationWorkers", schemaName: "StationWorkers", RootTagName = "ArrayOfStationWorkersDto")]
   public class StationWorkersDto : DtoCreateDateBase, IEquatable<StationWorkersDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 16)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 16)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 17)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 17)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
     [Description("Год рождения")]
-    [CsvColumn(Name = "BirthYear", FieldIndex = 15)]
+    [CsvColumn(Name = "Год рождения", FieldIndex = 15)]
     public int BirthYear { get; set; }
 
     public DeleteType DeleteType { get; set; }
 
-    [CsvColumn(Name = "DocumentNumber", FieldIndex = 12)]
+    [CsvColumn(Name = "Номер документа", FieldIndex = 12)]
     public string DocumentNumber { get; set; }
 
-    [CsvColumn(Name = "DocumentSeries", FieldIndex = 11)]
+    [CsvColumn(Name = "Серия документа", FieldIndex = 11)]
     public string DocumentSeries { get; set; }
 
     [CsvColumn(Name = "DocumentType", FieldIndex = 13)]
@@ -61,7 +61,7 @@ namespace TORNETOR.Client.Dto
       get { return String.Join(" ", new[] { Surname, Name, SecondName }.Where(x => !String.IsNullOrEmpty(x)).ToArray()); }
     }
 
-    [CsvColumn(Name = "Government", FieldIndex = 10)]
+    [CsvColumn(Name = "МСУ", FieldIndex = 10)]
     public Guid? Government { get; set; }
 
     /// <summary> Для отображения; computed unless set explicitly </summary>
@@ -81,7 +81,7 @@ namespace TORNETOR.Client.Dto
 
     public string Mails { get; set; }
 
-    [CsvColumn(Name = "Name", FieldIndex = 5)]
+    [CsvColumn(Name = "Имя", FieldIndex = 5)]
     public string Name { get; set; }
 
     [CsvColumn(Name = "NotSchoolJob", FieldIndex = 9)]
@@ -101,7 +101,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public string SWorkerPositionName { get; set; }
 
-    [CsvColumn(Name = "School", FieldIndex = 7)]
+    [CsvColumn(Name = "ОО", FieldIndex = 7)]
     public Guid? School { get; set; }
 
     [XmlIgnore]
@@ -123,11 +123,11 @@ namespace TORNETOR.Client.Dto
 
     public string SchoolUID { get; set; }
 
-    [CsvColumn(Name = "SecondName", FieldIndex = 6)]
+    [CsvColumn(Name = "Отчество", FieldIndex = 6)]
     public string SecondName { get; set; }
 
     [Description("Стаж")]
-    [CsvColumn(Name = "Seniority", FieldIndex = 19)]
+    [CsvColumn(Name = "Стаж", FieldIndex = 19)]
     public int? Seniority { get; set; }
 
     public Gender? Sex { get; set; }
@@ -141,7 +141,7 @@ namespace TORNETOR.Client.Dto
     }
 
     [Description("Код работника")]
-    [CsvColumn(Name = "StationWorkerCode", FieldIndex = 3)]
+    [CsvColumn(Name = "Код работника", FieldIndex = 3)]
     public int? StationWorkerCode { get; set; }
 
     [XmlIgnore]
@@ -150,7 +150,7 @@ namespace TORNETOR.Client.Dto
       get { return StationWorkerCode.HasValue ? StationWorkerCode.Value.ToString() : String.Empty; }
     }
 
-    [CsvColumn(Name = "Surname", FieldIndex = 4)]
+    [CsvColumn(Name = "Фамилия", FieldIndex = 4)]
     public string Surname { get; set; }
 
     public string UID { get; set; }
@@ -223,31 +223,31 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.BirthYear, BirthYear), "BirthYear")
-        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
-        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "DocumentNumber")
-        & CheckChanges(StringEquals(dto.DocumentSeries, DocumentSeries), "DocumentSeries")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.BirthYear, BirthYear), "Год рождения")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "Признак удаления")
+        & CheckChanges(StringEquals(dto.DocumentNumber, DocumentNumber), "Номер документа")
+        & CheckChanges(StringEquals(dto.DocumentSeries, DocumentSeries), "Серия документа")
         & CheckChanges(Equals(dto.DocumentType, DocumentType), "DocumentType")
         & CheckChanges(Equals(dto.EducationType, EducationType), "EducationType")
         & CheckChanges(Equals(dto.EducationTypeCode, EducationTypeCode), "EducationTypeCode")
-        & CheckChanges(Equals(dto.Government, Government), "Government")
-        & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
-        & CheckChanges(StringEquals(dto.Name, Name), "Name")
+        & CheckChanges(Equals(dto.Government, Government), "МСУ")
+        & CheckChanges(StringEquals(dto.Mails, Mails), "Электронная почта")
+        & CheckChanges(StringEquals(dto.Name, Name), "Имя")
         & CheckChanges(StringEquals(dto.NotSchoolJob, NotSchoolJob), "NotSchoolJob")
-        & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")
+        & CheckChanges(StringEquals(dto.Phones, Phones), "Телефоны")
         & CheckChanges(Equals(dto.PrecedingYear, PrecedingYear), "PrecedingYear")
         & CheckChanges(Equals(dto.SWorkerCategory, SWorkerCategory), "SWorkerCategory")
-        & CheckChanges(Equals(dto.School, School), "School")
+        & CheckChanges(Equals(dto.School, School), "ОО")
         & CheckChanges(StringEquals(dto.SchoolPosition, SchoolPosition), "SchoolPosition")
-        & CheckChanges(StringEquals(dto.SecondName, SecondName), "SecondName")
-        & CheckChanges(Equals(dto.Seniority, Seniority), "Seniority")
-        & CheckChanges(Equals(dto.Sex, Sex), "Sex")
-        & CheckChanges(Equals(dto.StationWorkerCode, StationWorkerCode), "StationWorkerCode")
-        & CheckChanges(StringEquals(dto.Surname, Surname), "Surname")
+        & CheckChanges(StringEquals(dto.SecondName, SecondName), "Отчество")
+        & CheckChanges(Equals(dto.Seniority, Seniority), "Стаж")
+        & CheckChanges(Equals(dto.Sex, Sex), "Пол")
+        & CheckChanges(Equals(dto.StationWorkerCode, StationWorkerCode), "Код работника")
+        & CheckChanges(StringEquals(dto.Surname, Surname), "Фамилия")
         & CheckChanges(Equals(dto.WorkerPosition, WorkerPosition), "WorkerPosition")
-        & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "WorkerPositionCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.WorkerPositionCode, WorkerPositionCode), "Должность")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

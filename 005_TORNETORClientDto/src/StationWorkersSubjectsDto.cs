@@ -19,17 +19,17 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_StationWorkersSubjects", schemaName: "StationWorkersSubjects", RootTagName = "ArrayOfStationWorkersSubjectsDto")]
   public class StationWorkersSubjectsDto : RegionDtoBase, IEquatable<StationWorkersSubjectsDto>, IDtoWithSubject, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "Region", FieldIndex = 3)]
+    [CsvColumn(Name = "Регион", FieldIndex = 3)]
     [XmlElement]
     public override int Region { get { return base.Region; } set { base.Region = value; } }
 
-    [CsvColumn(Name = "StationWorker", FieldIndex = 4)]
+    [CsvColumn(Name = "Работник ППЭ", FieldIndex = 4)]
     public Guid StationWorker { get; set; }
 
-    [CsvColumn(Name = "SubjectCode", FieldIndex = 5)]
+    [CsvColumn(Name = "Предмет", FieldIndex = 5)]
     public int SubjectCode { get; set; }
 
     [CsvColumn(Name = "WorkerUID", FieldIndex = 6)]
@@ -86,10 +86,10 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.StationWorker, StationWorker), "StationWorker")
-        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "SubjectCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.StationWorker, StationWorker), "Работник ППЭ")
+        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "Предмет")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -19,14 +19,14 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_Stations", schemaName: "Stations", RootTagName = "ArrayOfStationsDto")]
   public class StationsDto : DtoCreateDateBase, IEquatable<StationsDto>, IDtoWithGovernment, IDtoWithAddressNullable, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "DtoID", FieldIndex = 1)]
+    [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }
 
-    [CsvColumn(Name = "CreateDate", FieldIndex = 13)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 13)]
     [Description("Дата-время создания")]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 14)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 14)]
     [Description("Дата-время изменения")]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
@@ -37,7 +37,7 @@ namespace TORNETOR.Client.Dto
 
     public string AddressUID { get; set; }
 
-    [CsvColumn(Name = "Area", FieldIndex = 12)]
+    [CsvColumn(Name = "АТЕ", FieldIndex = 12)]
     public Guid Area { get; set; }
 
     [Description("Код АТЕ")]
@@ -61,7 +61,7 @@ namespace TORNETOR.Client.Dto
       set { ExamFormInt = (Int32)value; }
     }
 
-    [CsvColumn(Name = "ExamFormInt", FieldIndex = 16)]
+    [CsvColumn(Name = "Форма экзамена", FieldIndex = 16)]
     public int? ExamFormInt { get; set; }
 
     [Description("Форма экзамена")]
@@ -75,7 +75,7 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _examFormNamе;
 
-    [CsvColumn(Name = "Government", FieldIndex = 11)]
+    [CsvColumn(Name = "МСУ", FieldIndex = 11)]
     public Guid Government { get; set; }
 
     [Description("МСУ")]
@@ -96,13 +96,13 @@ namespace TORNETOR.Client.Dto
     public bool IsHomePPE { get; set; }
 
     [Description("ТОМ")]
-    [CsvColumn(Name = "IsTOM", FieldIndex = 10)]
+    [CsvColumn(Name = "ТОМ", FieldIndex = 10)]
     public bool IsTOM { get; set; }
 
-    [CsvColumn(Name = "Mails", FieldIndex = 9)]
+    [CsvColumn(Name = "Электронная почта", FieldIndex = 9)]
     public string Mails { get; set; }
 
-    [CsvColumn(Name = "PCenter", FieldIndex = 7)]
+    [CsvColumn(Name = "ППОИ", FieldIndex = 7)]
     public Guid? PCenter { get; set; }
 
     [XmlIgnore]
@@ -110,12 +110,12 @@ namespace TORNETOR.Client.Dto
 
     public string PCenterUID { get; set; }
 
-    [CsvColumn(Name = "Phones", FieldIndex = 8)]
+    [CsvColumn(Name = "Телефоны", FieldIndex = 8)]
     public string Phones { get; set; }
 
     public int PlacesCountFact { get; set; }
 
-    [CsvColumn(Name = "School", FieldIndex = 6)]
+    [CsvColumn(Name = "ОО", FieldIndex = 6)]
     public Guid? School { get; set; }
 
     [XmlIgnore]
@@ -134,10 +134,10 @@ namespace TORNETOR.Client.Dto
 
     public string SchoolUID { get; set; }
 
-    [CsvColumn(Name = "StationAddress", FieldIndex = 5)]
+    [CsvColumn(Name = "Адрес ППЭ", FieldIndex = 5)]
     public string StationAddress { get; set; }
 
-    [CsvColumn(Name = "StationCode", FieldIndex = 3)]
+    [CsvColumn(Name = "Код ППЭ", FieldIndex = 3)]
     public int StationCode { get; set; }
 
     [Description("Код ППЭ")]
@@ -157,7 +157,7 @@ namespace TORNETOR.Client.Dto
       set { StationFlags = (StationFlags)value; }
     }
 
-    [CsvColumn(Name = "StationName", FieldIndex = 4)]
+    [CsvColumn(Name = "Наименование ППЭ", FieldIndex = 4)]
     public string StationName { get; set; }
 
     public int? TimeZoneId { get; set; }
@@ -167,7 +167,7 @@ namespace TORNETOR.Client.Dto
     public int VerbalPlacesCountFact { get; set; }
 
     [Description("Видеонаблюдение")]
-    [CsvColumn(Name = "VideoControl", FieldIndex = 15)]
+    [CsvColumn(Name = "Видеонаблюдение", FieldIndex = 15)]
     public bool VideoControl { get; set; }
 
     public int sVolume { get; set; }
@@ -249,33 +249,33 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Address, Address), "Address")
-        & CheckChanges(Equals(dto.Area, Area), "Area")
-        & CheckChanges(StringEquals(dto.AreaCode, AreaCode), "AreaCode")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Address, Address), "Адрес")
+        & CheckChanges(Equals(dto.Area, Area), "АТЕ")
+        & CheckChanges(StringEquals(dto.AreaCode, AreaCode), "Код АТЕ")
         & CheckChanges(Equals(dto.AuditoriumsCountFact, AuditoriumsCountFact), "AuditoriumsCountFact")
         & CheckChanges(Equals(dto.AuditoriumsCountNeeded, AuditoriumsCountNeeded), "AuditoriumsCountNeeded")
-        & CheckChanges(Equals(dto.DeleteType, DeleteType), "DeleteType")
-        & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "ExamFormInt")
+        & CheckChanges(Equals(dto.DeleteType, DeleteType), "Признак удаления")
+        & CheckChanges(Equals(dto.ExamFormInt, ExamFormInt), "Форма экзамена")
         & CheckChanges(StringEquals(dto.ExamFormNamе, ExamFormNamе), "ExamFormNamе")
-        & CheckChanges(Equals(dto.Government, Government), "Government")
-        & CheckChanges(Equals(dto.IsActive, IsActive), "IsActive")
+        & CheckChanges(Equals(dto.Government, Government), "МСУ")
+        & CheckChanges(Equals(dto.IsActive, IsActive), "Активный")
         & CheckChanges(Equals(dto.IsHomePPE, IsHomePPE), "IsHomePPE")
-        & CheckChanges(Equals(dto.IsTOM, IsTOM), "IsTOM")
-        & CheckChanges(StringEquals(dto.Mails, Mails), "Mails")
-        & CheckChanges(Equals(dto.PCenter, PCenter), "PCenter")
-        & CheckChanges(StringEquals(dto.Phones, Phones), "Phones")
+        & CheckChanges(Equals(dto.IsTOM, IsTOM), "ТОМ")
+        & CheckChanges(StringEquals(dto.Mails, Mails), "Электронная почта")
+        & CheckChanges(Equals(dto.PCenter, PCenter), "ППОИ")
+        & CheckChanges(StringEquals(dto.Phones, Phones), "Телефоны")
         & CheckChanges(Equals(dto.PlacesCountFact, PlacesCountFact), "PlacesCountFact")
-        & CheckChanges(Equals(dto.School, School), "School")
-        & CheckChanges(StringEquals(dto.StationAddress, StationAddress), "StationAddress")
-        & CheckChanges(Equals(dto.StationCode, StationCode), "StationCode")
-        & CheckChanges(StringEquals(dto.StationName, StationName), "StationName")
+        & CheckChanges(Equals(dto.School, School), "ОО")
+        & CheckChanges(StringEquals(dto.StationAddress, StationAddress), "Адрес ППЭ")
+        & CheckChanges(Equals(dto.StationCode, StationCode), "Код ППЭ")
+        & CheckChanges(StringEquals(dto.StationName, StationName), "Наименование ППЭ")
         & CheckChanges(Equals(dto.TimeZoneId, TimeZoneId), "TimeZoneId")
         & CheckChanges(Equals(dto.VerbalPlacesCountFact, VerbalPlacesCountFact), "VerbalPlacesCountFact")
-        & CheckChanges(Equals(dto.VideoControl, VideoControl), "VideoControl")
+        & CheckChanges(Equals(dto.VideoControl, VideoControl), "Видеонаблюдение")
         & CheckChanges(Equals(dto.sVolume, sVolume), "sVolume")
         & CheckChanges(StringEquals(dto.StationFlagsNamе, StationFlagsNamе), "StationFlagsNamе")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -19,13 +19,13 @@ namespace TORNETOR.Client.Dto
   [BulkTable(tableName: "rbd_StationsExams", schemaName: "StationsExams", RootTagName = "ArrayOfStationsExamsDto")]
   public class StationsExamsDto : DtoCreateDateBase, IEquatable<StationsExamsDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    [CsvColumn(Name = "CreateDate", FieldIndex = 4)]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 4)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }
 
-    [CsvColumn(Name = "UpdateDate", FieldIndex = 5)]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 5)]
     public override DateTime UpdateDate { get { return base.UpdateDate; } set { base.UpdateDate = value; } }
 
-    [CsvColumn(Name = "Exam", FieldIndex = 2)]
+    [CsvColumn(Name = "Код дня экзамена", FieldIndex = 2)]
     public int Exam { get; set; }
 
     [XmlIgnore]
@@ -46,10 +46,10 @@ namespace TORNETOR.Client.Dto
     public bool LockOnStation { get; set; }
 
     [Description("Количество мест")]
-    [CsvColumn(Name = "PlacesCount", FieldIndex = 3)]
+    [CsvColumn(Name = "Количество мест", FieldIndex = 3)]
     public int? PlacesCount { get; set; }
 
-    [CsvColumn(Name = "Station", FieldIndex = 1)]
+    [CsvColumn(Name = "ППЭ", FieldIndex = 1)]
     public Guid Station { get; set; }
 
     [XmlIgnore]
@@ -121,14 +121,14 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Exam, Exam), "Код дня экзамена")
         & CheckChanges(Equals(dto.IsAutoAppoint, IsAutoAppoint), "IsAutoAppoint")
         & CheckChanges(Equals(dto.LockOnStation, LockOnStation), "LockOnStation")
-        & CheckChanges(Equals(dto.PlacesCount, PlacesCount), "PlacesCount")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.PlacesCount, PlacesCount), "Количество мест")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
         & CheckChanges(Equals(dto.TechnologyCode, TechnologyCode), "TechnologyCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

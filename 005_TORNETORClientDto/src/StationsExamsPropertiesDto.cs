@@ -83,14 +83,14 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.Exam, Exam), "Exam")
-        & CheckChanges(Equals(dto.PropertyDate, PropertyDate), "PropertyDate")
-        & CheckChanges(Equals(dto.PropertyType, PropertyType), "PropertyType")
-        & CheckChanges(StringEquals(dto.PropertyValue, PropertyValue), "PropertyValue")
-        & CheckChanges(Equals(dto.Station, Station), "Station")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.Exam, Exam), "Код дня экзамена")
+        & CheckChanges(Equals(dto.PropertyDate, PropertyDate), "Дата")
+        & CheckChanges(Equals(dto.PropertyType, PropertyType), "Свойство")
+        & CheckChanges(StringEquals(dto.PropertyValue, PropertyValue), "Значение свойства")
+        & CheckChanges(Equals(dto.Station, Station), "ППЭ")
         & CheckChanges(StringEquals(dto.StationsExams, StationsExams), "StationsExams")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

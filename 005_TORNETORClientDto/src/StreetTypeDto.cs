@@ -67,12 +67,12 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
         & CheckChanges(Equals(dto.StreetTypeCode, StreetTypeCode), "StreetTypeCode")
         & CheckChanges(Equals(dto.StreetTypeID, StreetTypeID), "StreetTypeID")
         & CheckChanges(StringEquals(dto.StreetTypeName, StreetTypeName), "StreetTypeName")
         & CheckChanges(StringEquals(dto.StreetTypeShName, StreetTypeShName), "StreetTypeShName")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -20,10 +20,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Code", FieldIndex = 1)]
     public int Code { get; set; }
 
-    [CsvColumn(Name = "Name", FieldIndex = 2)]
+    [CsvColumn(Name = "Имя", FieldIndex = 2)]
     public string Name { get; set; }
 
-    [CsvColumn(Name = "SortBy", FieldIndex = 3)]
+    [CsvColumn(Name = "Сортировка", FieldIndex = 3)]
     public int SortBy { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -68,9 +68,9 @@ namespace TORNETOR.Client.Dto
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
         & CheckChanges(Equals(dto.Code, Code), "Code")
-        & CheckChanges(StringEquals(dto.Name, Name), "Name")
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(StringEquals(dto.Name, Name), "Имя")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -23,7 +23,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SchemeVersionID", FieldIndex = 2)]
     public decimal SchemeVersionID { get; set; }
 
-    [CsvColumn(Name = "SubjectCode", FieldIndex = 3)]
+    [CsvColumn(Name = "Предмет", FieldIndex = 3)]
     public int SubjectCode { get; set; }
 
     [CsvColumn(Name = "SubjectGlobalID", FieldIndex = 4)]
@@ -44,7 +44,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "TaskAmountD", FieldIndex = 9)]
     public int TaskAmountD { get; set; }
 
-    [CsvColumn(Name = "TestTypeCode", FieldIndex = 10)]
+    [CsvColumn(Name = "Тип тестирования", FieldIndex = 10)]
     public int TestTypeCode { get; set; }
 
     public override Boolean Equals(Object obj)
@@ -90,15 +90,15 @@ namespace TORNETOR.Client.Dto
       if (!(flag
         & CheckChanges(Equals(dto.NeedThirdCheck, NeedThirdCheck), "NeedThirdCheck")
         & CheckChanges(Equals(dto.SchemeVersionID, SchemeVersionID), "SchemeVersionID")
-        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "SubjectCode")
+        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "Предмет")
         & CheckChanges(Equals(dto.SubjectGlobalID, SubjectGlobalID), "SubjectGlobalID")
         & CheckChanges(StringEquals(dto.SubjectName, SubjectName), "SubjectName")
         & CheckChanges(Equals(dto.TaskAmountA, TaskAmountA), "TaskAmountA")
         & CheckChanges(Equals(dto.TaskAmountB, TaskAmountB), "TaskAmountB")
         & CheckChanges(Equals(dto.TaskAmountC, TaskAmountC), "TaskAmountC")
         & CheckChanges(Equals(dto.TaskAmountD, TaskAmountD), "TaskAmountD")
-        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "TestTypeCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "Тип тестирования")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -66,10 +66,10 @@ namespace TORNETOR.Client.Dto
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
         & CheckChanges(Equals(dto.SchemeVersionId, SchemeVersionId), "SchemeVersionId")
-        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "TestTypeCode")
+        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "Тип тестирования")
         & CheckChanges(Equals(dto.TestTypeGlobalId, TestTypeGlobalId), "TestTypeGlobalId")
         & CheckChanges(StringEquals(dto.TestTypeName, TestTypeName), "TestTypeName")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -67,12 +67,12 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
         & CheckChanges(Equals(dto.TimeZoneCode, TimeZoneCode), "TimeZoneCode")
         & CheckChanges(Equals(dto.TimeZoneID, TimeZoneID), "TimeZoneID")
         & CheckChanges(StringEquals(dto.TimeZoneName, TimeZoneName), "TimeZoneName")
         & CheckChanges(Equals(dto.TimeZoneNum, TimeZoneNum), "TimeZoneNum")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Description("Типы населённых пунктов")]
   public class TownTypesDto : DtoBase, IEquatable<TownTypesDto>
   {
-    [CsvColumn(Name = "SortBy", FieldIndex = 1)]
+    [CsvColumn(Name = "Сортировка", FieldIndex = 1)]
     public int SortBy { get; set; }
 
     [CsvColumn(Name = "TownTypeCode", FieldIndex = 2)]
@@ -70,11 +70,11 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.SortBy, SortBy), "SortBy")
+        & CheckChanges(Equals(dto.SortBy, SortBy), "Сортировка")
         & CheckChanges(Equals(dto.TownTypeCode, TownTypeCode), "TownTypeCode")
         & CheckChanges(Equals(dto.TownTypeID, TownTypeID), "TownTypeID")
         & CheckChanges(StringEquals(dto.TownTypeName, TownTypeName), "TownTypeName")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

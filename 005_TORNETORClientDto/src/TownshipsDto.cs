@@ -65,12 +65,12 @@ namespace TORNETOR.Client.Dto
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(Equals(dto.OCATO, OCATO), "OCATO")
         & CheckChanges(Equals(dto.TimeZone, TimeZone), "TimeZone")
         & CheckChanges(Equals(dto.TownshipID, TownshipID), "TownshipID")
         & CheckChanges(StringEquals(dto.TownshipName, TownshipName), "TownshipName")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

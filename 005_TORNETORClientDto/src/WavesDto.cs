@@ -20,7 +20,7 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "SchemeVersionID", FieldIndex = 1)]
     public decimal SchemeVersionID { get; set; }
 
-    [CsvColumn(Name = "WaveCode", FieldIndex = 2)]
+    [CsvColumn(Name = "Этап", FieldIndex = 2)]
     public int WaveCode { get; set; }
 
     [CsvColumn(Name = "WaveGlobalID", FieldIndex = 3)]
@@ -71,10 +71,10 @@ namespace TORNETOR.Client.Dto
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
         & CheckChanges(Equals(dto.SchemeVersionID, SchemeVersionID), "SchemeVersionID")
-        & CheckChanges(Equals(dto.WaveCode, WaveCode), "WaveCode")
+        & CheckChanges(Equals(dto.WaveCode, WaveCode), "Этап")
         & CheckChanges(Equals(dto.WaveGlobalID, WaveGlobalID), "WaveGlobalID")
         & CheckChanges(StringEquals(dto.WaveName, WaveName), "WaveName")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -74,12 +74,12 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.Barcode, Barcode), "Barcode")
-        & CheckChanges(Equals(dto.ExpertCode, ExpertCode), "ExpertCode")
+        & CheckChanges(Equals(dto.ExpertCode, ExpertCode), "Код эксперта")
         & CheckChanges(Equals(dto.IsThird, IsThird), "IsThird")
         & CheckChanges(Equals(dto.ProtocolCode, ProtocolCode), "ProtocolCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

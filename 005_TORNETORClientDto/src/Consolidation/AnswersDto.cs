@@ -74,13 +74,13 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.AnswerValue, AnswerValue), "AnswerValue")
         & CheckChanges(StringEquals(dto.CategoryValue, CategoryValue), "CategoryValue")
         & CheckChanges(StringEquals(dto.ReplaceValue, ReplaceValue), "ReplaceValue")
         & CheckChanges(Equals(dto.TaskNumber, TaskNumber), "TaskNumber")
         & CheckChanges(Equals(dto.TaskTypeCode, TaskTypeCode), "TaskTypeCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

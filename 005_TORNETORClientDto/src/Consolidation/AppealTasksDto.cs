@@ -72,12 +72,12 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.NewValue, NewValue), "NewValue")
         & CheckChanges(StringEquals(dto.OldValue, OldValue), "OldValue")
         & CheckChanges(Equals(dto.TaskNumber, TaskNumber), "TaskNumber")
         & CheckChanges(Equals(dto.TaskType, TaskType), "TaskType")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

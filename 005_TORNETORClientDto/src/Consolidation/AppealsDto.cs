@@ -78,7 +78,7 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.AppealComment, AppealComment), "AppealComment")
         & CheckChanges(StringEquals(dto.AppealCondition, AppealCondition), "AppealCondition")
         & CheckChanges(Equals(dto.AppealType, AppealType), "AppealType")
@@ -86,7 +86,7 @@ namespace TORNETOR.Client.Dto.Consolidation
         & CheckChanges(StringEquals(dto.DeclinedByCommittee, DeclinedByCommittee), "DeclinedByCommittee")
         & CheckChanges(StringEquals(dto.UpdateTime, UpdateTime), "UpdateTime")
         & CheckChanges(StringEquals(dto.WorkStation, WorkStation), "WorkStation")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

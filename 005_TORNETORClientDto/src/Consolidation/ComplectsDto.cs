@@ -90,20 +90,20 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.BarcodeAB, BarcodeAB), "BarcodeAB")
         & CheckChanges(StringEquals(dto.BarcodeC, BarcodeC), "BarcodeC")
         & CheckChanges(StringEquals(dto.BarcodeD, BarcodeD), "BarcodeD")
         & CheckChanges(StringEquals(dto.BarcodeR, BarcodeR), "BarcodeR")
         & CheckChanges(Equals(dto.DepartmentCode, DepartmentCode), "DepartmentCode")
-        & CheckChanges(Equals(dto.ExamDate, ExamDate), "ExamDate")
+        & CheckChanges(Equals(dto.ExamDate, ExamDate), "Дата экзамена")
         & CheckChanges(Equals(dto.IsTom, IsTom), "IsTom")
         & CheckChanges(Equals(dto.StuffCode, StuffCode), "StuffCode")
-        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "SubjectCode")
-        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "TestTypeCode")
+        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "Предмет")
+        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "Тип тестирования")
         & CheckChanges(Equals(dto.VariantCode, VariantCode), "VariantCode")
         & CheckChanges(Equals(dto.ZoneCode, ZoneCode), "ZoneCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -78,7 +78,7 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.MarkValue, MarkValue), "MarkValue")
         & CheckChanges(StringEquals(dto.ProtocolCRC, ProtocolCRC), "ProtocolCRC")
         & CheckChanges(Equals(dto.ProtocolCode, ProtocolCode), "ProtocolCode")
@@ -86,7 +86,7 @@ namespace TORNETOR.Client.Dto.Consolidation
         & CheckChanges(Equals(dto.RowNumber, RowNumber), "RowNumber")
         & CheckChanges(Equals(dto.TaskNumber, TaskNumber), "TaskNumber")
         & CheckChanges(StringEquals(dto.ThirdCheck, ThirdCheck), "ThirdCheck")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -88,7 +88,7 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.Mark100, Mark100), "Mark100")
         & CheckChanges(StringEquals(dto.Mark5, Mark5), "Mark5")
         & CheckChanges(StringEquals(dto.MarkX, MarkX), "MarkX")
@@ -101,7 +101,7 @@ namespace TORNETOR.Client.Dto.Consolidation
         & CheckChanges(StringEquals(dto.TestResultB, TestResultB), "TestResultB")
         & CheckChanges(StringEquals(dto.TestResultC, TestResultC), "TestResultC")
         & CheckChanges(StringEquals(dto.TestResultD, TestResultD), "TestResultD")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

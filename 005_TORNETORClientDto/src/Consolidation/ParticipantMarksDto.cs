@@ -66,10 +66,10 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.ExamDate, ExamDate), "ExamDate")
+        & CheckChanges(Equals(dto.ExamDate, ExamDate), "Дата экзамена")
         & CheckChanges(Equals(dto.Mark5, Mark5), "Mark5")
         & CheckChanges(Equals(dto.ParticipantId, ParticipantId), "ParticipantId")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -100,13 +100,13 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "AuditoriumCode")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(StringEquals(dto.AuditoriumCode, AuditoriumCode), "Код аудитории")
         & CheckChanges(StringEquals(dto.Barcode, Barcode), "Barcode")
         & CheckChanges(StringEquals(dto.CRC, CRC), "CRC")
         & CheckChanges(StringEquals(dto.Condition, Condition), "Condition")
         & CheckChanges(Equals(dto.DepartmentCode, DepartmentCode), "DepartmentCode")
-        & CheckChanges(Equals(dto.ExamDate, ExamDate), "ExamDate")
+        & CheckChanges(Equals(dto.ExamDate, ExamDate), "Дата экзамена")
         & CheckChanges(StringEquals(dto.FileName, FileName), "FileName")
         & CheckChanges(Equals(dto.ImageNumber, ImageNumber), "ImageNumber")
         & CheckChanges(StringEquals(dto.ImagePaths, ImagePaths), "ImagePaths")
@@ -116,11 +116,11 @@ namespace TORNETOR.Client.Dto.Consolidation
         & CheckChanges(StringEquals(dto.ProtocolCodes, ProtocolCodes), "ProtocolCodes")
         & CheckChanges(Equals(dto.ResponsibleCode, ResponsibleCode), "ResponsibleCode")
         & CheckChanges(Equals(dto.SheetCode, SheetCode), "SheetCode")
-        & CheckChanges(Equals(dto.StationCode, StationCode), "StationCode")
-        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "SubjectCode")
-        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "TestTypeCode")
+        & CheckChanges(Equals(dto.StationCode, StationCode), "Код ППЭ")
+        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "Предмет")
+        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "Тип тестирования")
         & CheckChanges(Equals(dto.VariantCode, VariantCode), "VariantCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -86,19 +86,19 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
         & CheckChanges(StringEquals(dto.Barcode_D, Barcode_D), "Barcode_D")
         & CheckChanges(StringEquals(dto.Barcode_EVVETIA, Barcode_EVVETIA), "Barcode_EVVETIA")
         & CheckChanges(StringEquals(dto.Barcode_R, Barcode_R), "Barcode_R")
         & CheckChanges(Equals(dto.DepartmentCode, DepartmentCode), "DepartmentCode")
-        & CheckChanges(Equals(dto.ExamDate, ExamDate), "ExamDate")
+        & CheckChanges(Equals(dto.ExamDate, ExamDate), "Дата экзамена")
         & CheckChanges(Equals(dto.IsTom, IsTom), "IsTom")
         & CheckChanges(Equals(dto.StuffCode, StuffCode), "StuffCode")
-        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "SubjectCode")
-        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "TestTypeCode")
+        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "Предмет")
+        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "Тип тестирования")
         & CheckChanges(Equals(dto.VariantCode, VariantCode), "VariantCode")
         & CheckChanges(Equals(dto.ZoneCode, ZoneCode), "ZoneCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 

@@ -92,21 +92,21 @@ namespace TORNETOR.Client.Dto.Consolidation
 
       // & rather than && runs every CheckChanges, so all changed fields are recorded.
       if (!(flag
-        & CheckChanges(Equals(dto.Region, Region), "Region")
-        & CheckChanges(Equals(dto.ExamDate, ExamDate), "ExamDate")
+        & CheckChanges(Equals(dto.Region, Region), "Регион")
+        & CheckChanges(Equals(dto.ExamDate, ExamDate), "Дата экзамена")
         & CheckChanges(StringEquals(dto.Mark, Mark), "Mark")
         & CheckChanges(StringEquals(dto.Minimum, Minimum), "Minimum")
         & CheckChanges(Equals(dto.PackageFK, PackageFK), "PackageFK")
         & CheckChanges(StringEquals(dto.PrimaryMark, PrimaryMark), "PrimaryMark")
         & CheckChanges(StringEquals(dto.ProcessCondition, ProcessCondition), "ProcessCondition")
         & CheckChanges(StringEquals(dto.ReplicationCondition, ReplicationCondition), "ReplicationCondition")
-        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "SubjectCode")
+        & CheckChanges(Equals(dto.SubjectCode, SubjectCode), "Предмет")
         & CheckChanges(StringEquals(dto.SubtestName, SubtestName), "SubtestName")
         & CheckChanges(Equals(dto.SubtestType, SubtestType), "SubtestType")
         & CheckChanges(StringEquals(dto.TasksStr, TasksStr), "TasksStr")
-        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "TestTypeCode")
+        & CheckChanges(Equals(dto.TestTypeCode, TestTypeCode), "Тип тестирования")
         & CheckChanges(Equals(dto.VariantCode, VariantCode), "VariantCode")
-        & CheckChanges(dto.IsDeleted == IsDeleted, "IsDeleted")
+        & CheckChanges(dto.IsDeleted == IsDeleted, "Удалено")
         ))
         return 1;
 
