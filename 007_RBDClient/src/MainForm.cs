@@ -237,16 +237,16 @@ namespace RBD.Client
             // Each export pairs a target type with a source type. The OY and PPE exports take the
             // source from the key (Valnoren or Moyo).
             tt_ExportValnoren.Click += (a, b) => ((Action) (() => {var pr = new ExportPresenter(typeof(ExportControl));
-                pr.SetExportType(MainTreeType.Valnoren, MainTreeType.Moyo);ShowDialog(null, pr.CurrentView);}))();
+                pr.SetExportType(MainTreeType.Region, MainTreeType.Moyo);ShowDialog(null, pr.CurrentView);}))();
 
             tt_ExportMoyo.Click += (a, b) => ((Action) (() => {var pr = new ExportPresenter(typeof(ExportControl));
-                pr.SetExportType(MainTreeType.Moyo, MainTreeType.Valnoren);ShowDialog(null, pr.CurrentView);}))();
+                pr.SetExportType(MainTreeType.Moyo, MainTreeType.Region);ShowDialog(null, pr.CurrentView);}))();
 
             tt_ExportOY.Click += (a, b) => ((Action) (() => {var pr = new ExportPresenter(typeof(ExportControl));
-                pr.SetExportType(MainTreeType.School, Key.IsValnoren ? MainTreeType.Valnoren : MainTreeType.Moyo);ShowDialog(null, pr.CurrentView);}))();
+                pr.SetExportType(MainTreeType.School, Key.IsValnoren ? MainTreeType.Region : MainTreeType.Moyo);ShowDialog(null, pr.CurrentView);}))();
             
             tt_ExportPPE.Click += (a, b) => ((Action) (() => {var pr = new ExportPresenter(typeof(ExportControl));
-                pr.SetExportType(MainTreeType.FederalPPEExport, Key.IsValnoren ? MainTreeType.Valnoren : MainTreeType.Moyo);ShowDialog(null, pr.CurrentView);}))();
+                pr.SetExportType(MainTreeType.FederalPPEExport, Key.IsValnoren ? MainTreeType.Region : MainTreeType.Moyo);ShowDialog(null, pr.CurrentView);}))();
             
             tt_ExportXML.Click += DoExportRegionDataToXML;
 
@@ -754,7 +754,7 @@ namespace RBD.Client
             {
                 ExportDataToolStripMenuItem.Click +=
                     ((a, b) => { var pr = new ExportPresenter(typeof(ExportControl));
-                    pr.SetExportType(MainTreeType.Valnoren, MainTreeType.School); ShowDialog(null, pr.CurrentView); });
+                    pr.SetExportType(MainTreeType.Region, MainTreeType.School); ShowDialog(null, pr.CurrentView); });
             }
 
             // The constructor has already subscribed SetupMenuEge and SetupMenuGia to Resource's
@@ -1597,19 +1597,19 @@ namespace RBD.Client
         #region EgeImportMenu
         private void mi_ImportOY_Click(object sender, EventArgs e)
         {
-            var pr = new ImportDialogPresenter(ImportSenderType.ObrazPoint, typeof(ImportDialog));
+            var pr = new ImportDialogPresenter(ImportSenderType.School, typeof(ImportDialog));
             pr.CurrentView.ShowDialog(this);
         }
 
         private void mi_ImportMOYO_Click(object sender, EventArgs e)
         {
-            var pr = new ImportDialogPresenter(ImportSenderType.MoyoPoint, typeof(ImportDialog));
+            var pr = new ImportDialogPresenter(ImportSenderType.Moyo, typeof(ImportDialog));
             pr.CurrentView.ShowDialog(this);
         }
 
         private void mi_ImportVALNOREN_Click(object sender, EventArgs e)
         {
-            var pr = new ImportDialogPresenter(ImportSenderType.ValnorenPoint, typeof(ImportDialog));
+            var pr = new ImportDialogPresenter(ImportSenderType.Valnoren, typeof(ImportDialog));
             pr.CurrentView.ShowDialog(this);
         }
         #endregion

@@ -2,20 +2,14 @@ namespace RBD.Common.Enums
 {
     public enum ConnectionType
     {
-        Direct = 1,
-        Fb = 2,
-        Firebird = 3,
-        Local = 4,
-        Master = 5,
-        MSC = 6,
-        Mssql = 7,
-        MSSQLServer = 8,
-        Rbd = 9,
-        Server = 10,
-        Slave = 11,
-        Sql = 12,
-        Wcf = 13,
-        Web = 14,
-        WEB_FULL = 15
+        Local = 0,
+        Mssql = 1,
+        Master = 2,
+        MSC = 3,
+        Rbd = 4,
+        Slave = 5,
+        Wcf = 6,
+        Web = 7,
+        WEB_FULL = 8
     }
 }

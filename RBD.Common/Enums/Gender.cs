@@ -3,7 +3,7 @@ namespace RBD.Common.Enums
     public enum Gender
     {
         Undefined = 0,
-        Female = 1,
-        Male = 2
+        Male = 1,
+        Female = 2
     }
 }

@@ -1,28 +1,20 @@
+using System;
+
 namespace RBD.Common.Enums
 {
+    [Flags]
     public enum LockType
     {
-        None = 0,
-        Nothing = 0,
-        AutoSeating = 1,
-        Blanks = 2,
-        BlockedByBlank = 3,
-        BlockedByOpusBlank = 4,
-        BlockedByPPE = 5,
-        BlockedBySeating = 6,
-        ExportedToPPE = 7,
-        Free = 8,
-        HasBlanks = 9,
-        HasCertificateValnorenWorker = 10,
-        HasPPEs = 11,
-        HaveGiaOrAppointment = 12,
-        NoLock = 13,
-        Normal = 14,
-        NotLocked = 15,
-        ParticipantExam = 16,
-        ParticipantHasResults = 17,
-        PPE = 18,
-        Seating = 19,
-        SeatingDelete = 20
+        NotLocked = 0,
+        HasBlanks = 1,
+        HasPPEs = 2,
+        SeatingDelete = 4,
+        Seating = 8,
+        BlockedByOpusBlank = 16,
+        AutoSeating = 32,
+        HasCertificateValnorenWorker = 64,
+        HaveGiaOrAppointment = 128,
+        ParticipantExam = 256,
+        ParticipantHasResults = 512
     }
 }

@@ -716,11 +716,11 @@ namespace RBD.Client.Domain
             // A reserve exam is its own reserve. Otherwise the first reserve exam with the same
             // wave and subject is returned, or null. Subject comparison uses == on the reference,
             // so it depends on both exams sharing one subject instance.
-            if (ExamType == RBD.Common.Enums.ExamType.Reserv) return this;
+            if (ExamType == RBD.Common.Enums.ExamType.Reserve) return this;
             return FindAll()
                 .Where(exam => exam.WaveCode == WaveCode)
                 .Where(exam => exam.SubjectCode == SubjectCode)
-                .Where(exam => exam.ExamType == RBD.Common.Enums.ExamType.Reserv).FirstOrDefault();
+                .Where(exam => exam.ExamType == RBD.Common.Enums.ExamType.Reserve).FirstOrDefault();
         }
 	}
 }

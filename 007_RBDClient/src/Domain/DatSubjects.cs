@@ -278,7 +278,7 @@ namespace RBD.Client.Domain
         public static bool NotOpusSubject(DatSubjects subject)
         {
             return subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Ege ||
-                   subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.GIA ||
+                   subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Gve ||
                    subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.AGREEMENT_ON_QUESTION;
         }
 

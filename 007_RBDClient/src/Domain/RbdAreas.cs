@@ -581,10 +581,10 @@ WHERE (CASE WHEN a.IsDeleted = 1 THEN 0
 
         public virtual DeleteType DeleteType
         {
-            get { return IsDeleted ? DeleteType.DeletedByUser : DeleteType.NoDeleted; }
+            get { return IsDeleted ? DeleteType.DeletedByUser : DeleteType.None; }
             // Any delete type other than NoDeleted only sets the IsDeleted flag. When read back,
             // it always comes out as DeletedByUser.
-            set { IsDeleted = value != DeleteType.NoDeleted; }
+            set { IsDeleted = value != DeleteType.None; }
         }
     }
 

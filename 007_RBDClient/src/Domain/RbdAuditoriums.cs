@@ -291,7 +291,7 @@ namespace RBD.Client.Domain
         public static RbdAuditoriums[] FindAll(Guid stationId)
         {
             return RbdAuditoriums.FindAll(Restrictions.Eq("Station.Id", stationId),
-                                          Restrictions.Eq("DeleteType", DeleteType.NotRemoved));
+                                          Restrictions.Eq("DeleteType", DeleteType.None));
         }
 
         /// <summary>
@@ -300,7 +300,7 @@ namespace RBD.Client.Domain
         public static RbdAuditoriums[] FindAll(Guid? governmentId, Guid? areaId, Guid? stationId, int? region)
         {
             DetachedCriteria criteria = DetachedCriteria.For<RbdAuditoriums>("AU")
-                                                        .Add(Restrictions.Eq("DeleteType", DeleteType.NotRemoved));
+                                                        .Add(Restrictions.Eq("DeleteType", DeleteType.None));
             if (region.HasValue)
             {
                 criteria.Add(Restrictions.Eq("Regions.REGION", region.Value));
@@ -347,7 +347,7 @@ namespace RBD.Client.Domain
                 return RestoredInfo.FailOne(this, RestoreResult.DublicateByCode);
 
             // The deleteType argument is not consulted; restoring always sets NotRemoved.
-            this.DeleteType = DeleteType.NotRemoved;
+            this.DeleteType = DeleteType.None;
             this.Save();
             
             return RestoredInfo.SuccessfulOne(this);
@@ -429,7 +429,7 @@ namespace RBD.Client.Domain
             return RbdAuditoriums.Exists
                 (
                     Restrictions.Not(Restrictions.Eq("Id", id)),
-                    Restrictions.Eq("DeleteType", DeleteType.NotRemoved),
+                    Restrictions.Eq("DeleteType", DeleteType.None),
                     Restrictions.Eq("Station.Id", ppe),
                     Restrictions.Eq("AuditoriumCode", code)
                 );
@@ -503,7 +503,7 @@ namespace RBD.Client.Domain
             return RbdAuditoriums.Exists
                 (
                     Restrictions.Not(Restrictions.Eq("Id", id)),
-                    Restrictions.Eq("DeleteType", DeleteType.NotRemoved),
+                    Restrictions.Eq("DeleteType", DeleteType.None),
                     Restrictions.Eq("Station.Id", ppe),
                     Restrictions.Eq("AuditoriumName", name)
                 );

@@ -279,8 +279,8 @@ namespace RBD.Client.Domain
         /// </summary>
         public virtual DeleteType DeleteType
         {
-            get { return IsDeleted ? DeleteType.LogicallyFull : DeleteType.NoDeleted; }
-            set { IsDeleted = value != DeleteType.NoDeleted; }
+            get { return IsDeleted ? DeleteType.DeletedByUser : DeleteType.None; }
+            set { IsDeleted = value != DeleteType.None; }
         }
 
         public virtual List<RestoredInfo> CanRestore()

@@ -389,7 +389,7 @@ where g.DeleteType = 0
                        : RbdGovernments.FindFirst(new ICriterion[] 
 						{Restrictions.Eq("Region", region.Value)
 						,Restrictions.Eq("GovernmentCode", governmentCode.Value)
-						,Restrictions.Eq("DeleteType", DeleteType.Existed) });
+						,Restrictions.Eq("DeleteType", DeleteType.None) });
         }
 
         /// <summary>
@@ -403,7 +403,7 @@ where g.DeleteType = 0
                                  {
                                      Restrictions.Eq("GType", GType),
                                      Restrictions.Eq("Region", regionId),
-                                     Restrictions.Eq("DeleteType", DeleteType.Existed)
+                                     Restrictions.Eq("DeleteType", DeleteType.None)
                                  });
         }
 
@@ -430,7 +430,7 @@ where g.DeleteType = 0
 
         public static RbdGovernments[] FindAll()
         {
-            return RbdGovernments.FindAll(Order.Asc("GovernmentCode"), new ICriterion[]{Restrictions.Eq("DeleteType", DeleteType.Existed)});
+            return RbdGovernments.FindAll(Order.Asc("GovernmentCode"), new ICriterion[]{Restrictions.Eq("DeleteType", DeleteType.None)});
         }
 
         public static RbdGovernments[] FindAll(Guid region)
@@ -455,7 +455,7 @@ where g.DeleteType = 0
                 detachedCriteria.Add(Restrictions.Eq("Region", regionId.Value));
             }
 
-            detachedCriteria.Add(Restrictions.Eq("DeleteType", DeleteType.Existed));
+            detachedCriteria.Add(Restrictions.Eq("DeleteType", DeleteType.None));
 
             return RbdGovernments.FindAll(detachedCriteria);
         }
@@ -490,12 +490,12 @@ where g.DeleteType = 0
         /// </summary>
         public static RbdGovernments[] FindAll(int regionId, RBD.Common.Enums.MOYOType type)
         {
-            return RbdGovernments.FindAll(new ICriterion[]{Restrictions.Eq("Region", regionId), Restrictions.Eq("DeleteType", DeleteType.Existed), Restrictions.Eq("GType", type)});
+            return RbdGovernments.FindAll(new ICriterion[]{Restrictions.Eq("Region", regionId), Restrictions.Eq("DeleteType", DeleteType.None), Restrictions.Eq("GType", type)});
         }
 
         public static bool Exists(int governCode, int regionId, RBD.Common.Enums.MOYOType moyoType)
         {
-            return BaseGuidKey<RbdGovernments>.Exists(new ICriterion[] { Restrictions.Eq("DeleteType", DeleteType.Existed), Restrictions.Eq("GovernmentCode", governCode), Restrictions.Eq("GType", moyoType), Restrictions.Eq("Region", regionId) });
+            return BaseGuidKey<RbdGovernments>.Exists(new ICriterion[] { Restrictions.Eq("DeleteType", DeleteType.None), Restrictions.Eq("GovernmentCode", governCode), Restrictions.Eq("GType", moyoType), Restrictions.Eq("Region", regionId) });
         }
 
         /// <summary>
@@ -507,7 +507,7 @@ where g.DeleteType = 0
 
             return BaseGuidKey<RbdGovernments>.Exists(new ICriterion[] 
 			{Restrictions.Not(Restrictions.Eq("Id", sId))
-			,Restrictions.Eq("DeleteType", DeleteType.Existed)
+			,Restrictions.Eq("DeleteType", DeleteType.None)
 			,Restrictions.Eq("GovernmentCode", governCode)
 			,Restrictions.Eq("Region", regionId)});
         }
@@ -516,7 +516,7 @@ where g.DeleteType = 0
         {
 
             return BaseGuidKey<RbdGovernments>.Exists(new ICriterion[] 
-			{ Restrictions.Eq("DeleteType", DeleteType.Existed)
+			{ Restrictions.Eq("DeleteType", DeleteType.None)
 			, Restrictions.Eq("GovernmentCode", governCode)
 			, Restrictions.Eq("Region", regionId)});
         }
@@ -526,7 +526,7 @@ where g.DeleteType = 0
 
             return BaseGuidKey<RbdGovernments>.Exists(new ICriterion[] 
 			{Restrictions.Not(Restrictions.Eq("Id", sId))
-			,Restrictions.Eq("DeleteType", DeleteType.Existed)
+			,Restrictions.Eq("DeleteType", DeleteType.None)
 			,Restrictions.Eq("GovernmentName", governName)
 			,Restrictions.Eq("Region", regionId)});
         }
@@ -534,7 +534,7 @@ where g.DeleteType = 0
         public static bool Exists(string governName, int regionId)
         {
             return BaseGuidKey<RbdGovernments>.Exists(new ICriterion[]
-			{ Restrictions.Eq("DeleteType", DeleteType.Existed)
+			{ Restrictions.Eq("DeleteType", DeleteType.None)
 			, Restrictions.Eq("GovernmentName", governName)
 			, Restrictions.Eq("Region", regionId)});
         }
@@ -803,7 +803,7 @@ where g.DeleteType = 0
             }
 
             // The authority's own success entry is always added last, after all child results.
-            this.DeleteType = DeleteType.Existed;
+            this.DeleteType = DeleteType.None;
             this.Save();
             res.Add(RestoredInfo.Successful(this));
 

@@ -129,7 +129,7 @@ namespace RBD.Client.Domain
                 // of a list costs one round trip per centre.
                 var ex = new ScalarQuery<Int32>(typeof(RbdPCenters), QueryLanguage.Sql, query);
                 ex.SetParameter("PID", this.Id);
-                ex.SetParameter("Del", RBD.Common.Enums.DeleteType.NotDeleted);
+                ex.SetParameter("Del", RBD.Common.Enums.DeleteType.None);
                 return ex.Execute();
             } 
         }
@@ -302,11 +302,11 @@ namespace RBD.Client.Domain
         {
             get
             {
-                return IsDeleted ? DeleteType.DeletedGost : DeleteType.NotDeleted;
+                return IsDeleted ? DeleteType.DeletedByUser : DeleteType.None;
             }
             set
             {
-                IsDeleted = value != DeleteType.NotDeleted;
+                IsDeleted = value != DeleteType.None;
             }
         }
 

@@ -140,7 +140,7 @@ namespace RBD.Client.Domain
             // accepted. The birthday is January 1st seventeen years back, for example 2007-01-01
             // when run in 2024.
             PClass = "11";
-            LimitPotencial = LimitPotencial.Норма;
+            LimitPotencial = LimitPotencial.None;
             GiaAccept = GiaAccept.Нет;
             Gia = Gia.Да;
             BirthDay = new DateTime(DateTime.Today.Year - 17, 1, 1);
@@ -195,7 +195,7 @@ namespace RBD.Client.Domain
             {
                 if (DeleteType == DeleteType.NoSecondWave)
                     return DeleteType.NoSecondWave.GetDescription();
-                if (DeleteType == DeleteType.Normal)
+                if (DeleteType == DeleteType.None)
                     return "";
 
                 // A local lock shows the participant's delete type; a server lock shows the server
@@ -799,7 +799,7 @@ namespace RBD.Client.Domain
                 .CreateCriteria("SchoolRegistration")
                 .Add(Restrictions.Eq("Government.Id", moyoId))
                 .GetCriteriaByAlias("this")
-                .Add(Restrictions.Eq("DeleteType", DeleteType.Normal));
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None));
 
             return Count(criteria);
         }
@@ -810,7 +810,7 @@ namespace RBD.Client.Domain
                 .CreateCriteria("SchoolRegistration")
                 .Add(Restrictions.Eq("Area.Id", areaId))
                 .GetCriteriaByAlias("this")
-                .Add(Restrictions.Eq("DeleteType", DeleteType.Normal));
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None));
 
             return Count(criteria);
         }
@@ -1005,7 +1005,7 @@ namespace RBD.Client.Domain
             ");
 
             sq.SetParameter("code", participiantCode);
-            sq.SetParameter("delType", DeleteType.Normal);
+            sq.SetParameter("delType", DeleteType.None);
             sq.SetParameter("id", schoolId);
             return sq.Execute() > 0;
         }
@@ -1019,7 +1019,7 @@ namespace RBD.Client.Domain
             ");
 
             sq.SetParameter("code", participiantCode);
-            sq.SetParameter("delType", DeleteType.Normal);
+            sq.SetParameter("delType", DeleteType.None);
             return sq.Execute()>0;
         }
 
@@ -1050,7 +1050,7 @@ namespace RBD.Client.Domain
             }
             if (limitPotencial)
             {
-                q.SetParameter("limitPotencial", LimitPotencial.Ограничен);
+                q.SetParameter("limitPotencial", LimitPotencial.Special);
             }
             q.SetResultTransformer(Transformers.AliasToBean(typeof(ParticipantAppointmentMatrixEntity)));
             return q.Execute().ToList();
@@ -1071,7 +1071,7 @@ namespace RBD.Client.Domain
             }
             if (limitPotencial)
             {
-                q.SetParameter("limitPotencial", LimitPotencial.Ограничен);
+                q.SetParameter("limitPotencial", LimitPotencial.Special);
             }
             q.SetResultTransformer(Transformers.AliasToBean(typeof(StationAppointmentMatrixEntity)));
             return q.Execute();
@@ -1158,7 +1158,7 @@ namespace RBD.Client.Domain
             sq.SetParameter("name", participant.ParticipantName);
             sq.SetParameter("secname", participant.SecondName);
             sq.SetParameter("surname", participant.Surname);
-            sq.SetParameter("delType", DeleteType.Normal);
+            sq.SetParameter("delType", DeleteType.None);
 
             if (participant.ParticipantId.HasValue)
             {
@@ -1178,7 +1178,7 @@ namespace RBD.Client.Domain
 
             var criteria = new List<ICriterion>
                                {
-                                   Restrictions.Eq("DeleteType", DeleteType.Normal),
+                                   Restrictions.Eq("DeleteType", DeleteType.None),
                                    Restrictions.Eq("Document.DocumentType.DocumentTypeCode", docTypeCode.Value),
                                    Restrictions.Eq("Document.DocumentSeries", docSeries),
                                    Restrictions.Eq("Document.DocumentNumber", docNumber)
@@ -1290,7 +1290,7 @@ namespace RBD.Client.Domain
 
         public virtual void RestoreDouble()
         {
-            DeleteType = DeleteType.Normal;
+            DeleteType = DeleteType.None;
             // Clears the link in memory only; the caller must save.
             ParticipantDouble = null;
         }
@@ -1321,7 +1321,7 @@ namespace RBD.Client.Domain
             }
             // A restored participant becomes HasDoubleBlocking instead of Normal while active
             // locks exist on it.
-            DeleteType = RbdLocks.IsActiveLocks(Id) ? DeleteType.HasDoubleBlocking : DeleteType.Normal;
+            DeleteType = RbdLocks.IsActiveLocks(Id) ? DeleteType.Locked : DeleteType.None;
             Save();
             return RestoredInfo.SuccessfulOne(this);
         }
@@ -1352,7 +1352,7 @@ namespace RBD.Client.Domain
             }
 
             DetachedCriteria criteria = DetachedCriteria.For<RbdParticipants>("this")
-                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.HasDoubleBlocking)))
+                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.Locked)))
                 .CreateCriteria("SchoolRegistration");
 
             if (governmentId.HasValue)
@@ -1371,7 +1371,7 @@ namespace RBD.Client.Domain
         public static RbdParticipants[] FindAllLinkedBySchoolParticipantsByMOYO(Guid governmentId, IEnumerable<Guid> areaIds)
         {
             DetachedCriteria criteria = DetachedCriteria.For<RbdParticipants>("this")
-                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.HasDoubleBlocking)))
+                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.Locked)))
                 .CreateCriteria("SchoolParticipants")
                 .CreateCriteria("School")
                 .Add(Restrictions.Eq("Government.Id", governmentId));
@@ -1387,7 +1387,7 @@ namespace RBD.Client.Domain
         public static RbdParticipants[] FindAllLinkedBySchoolParticipantsByMOYO(Guid governmentId)
         {
             DetachedCriteria criteria = DetachedCriteria.For<RbdParticipants>("this")
-                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.HasDoubleBlocking)))
+                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.Locked)))
                 .CreateCriteria("SchoolParticipants")
                 .CreateCriteria("School")
                 .CreateCriteria("Government")
@@ -1404,7 +1404,7 @@ namespace RBD.Client.Domain
             }
 
             DetachedCriteria criteria = DetachedCriteria.For<RbdParticipants>("this")
-                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.HasDoubleBlocking)))
+                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.Locked)))
                 .CreateCriteria("SchoolRegistration")
                 .Add(Restrictions.Eq("Id", schoolId));
 
@@ -1414,7 +1414,7 @@ namespace RBD.Client.Domain
         public static RbdParticipants[] FindAllBySchoolOutcoming(Guid schoolId)
         {
             DetachedCriteria criteria = DetachedCriteria.For<RbdParticipants>("this")
-                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.HasDoubleBlocking)))
+                .Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.Locked)))
                 .CreateCriteria("SchoolOutcoming")
                 .Add(Restrictions.Eq("Id", schoolId));
 
@@ -1804,7 +1804,7 @@ namespace RBD.Client.Domain
             q.SetResultTransformer(Transformers.AliasToBean(typeof(ParticipantDublicationItemExt)));
             q.SetParameter("pid", participantId);
             // Only records moved by school transfer count as doubles here.
-            q.SetParameter("del", DeleteType.SchoolTransfer);
+            q.SetParameter("del", DeleteType.MarkLikeDouble);
             return q.Execute();
         }
 
@@ -1997,7 +1997,7 @@ namespace RBD.Client.Domain
             ParticipantDouble = participant;
             // Becoming a double marks the record as a school transfer and clears the exam
             // distributions it had.
-            DeleteType = DeleteType.SchoolTransfer;
+            DeleteType = DeleteType.MarkLikeDouble;
             ParticipantsExams.Where(x => x.IsDistributed).Do(x => x.ClearDistributed());
         }
 
@@ -2046,7 +2046,7 @@ namespace RBD.Client.Domain
             // Only exams after the current date count, compared in the exam date string format.
             sq.SetParameter("dateExam", DateTimeService.Now.ToExamDateString());
 
-            return sq.Execute().Length > 0 ? LockType.BlockedBySeating : LockType.Normal;
+            return sq.Execute().Length > 0 ? LockType.Seating : LockType.NotLocked;
         }
 
         public static List<Guid> ParticipantsInFutureSeatingIds()
@@ -2066,7 +2066,7 @@ namespace RBD.Client.Domain
                                  );
             sq.SetParameter("participantId", participantId);
 
-            return sq.Execute().Length > 0 ? LockType.BlockedBySeating : LockType.Normal;
+            return sq.Execute().Length > 0 ? LockType.Seating : LockType.NotLocked;
         }
 
         public static List<Guid> ParticipantsInSeatingIds()
@@ -2117,7 +2117,7 @@ namespace RBD.Client.Domain
                 sq.SetParameter("isManual", isManual);
             }
 
-            return sq.Execute().Length > 0 ? LockType.BlockedBySeating : LockType.Normal;
+            return sq.Execute().Length > 0 ? LockType.Seating : LockType.NotLocked;
         }
 
         public static LockType IsParticipantHasBlanks(Guid participantId)
@@ -2126,7 +2126,7 @@ namespace RBD.Client.Domain
                 string.Format(ParticipantHasBlanks_query, "WHERE ht.ParticipantFK = :participantId", 
                 "WHERE sr.ParticipantID = :participantId"));
             sq.SetParameter("participantId", participantId);
-            return sq.Execute().Length > 0 ? LockType.BlockedByBlank : LockType.Normal;
+            return sq.Execute().Length > 0 ? LockType.HasBlanks : LockType.NotLocked;
         }
 
         public static List<Guid> ParticipantsHasBlanksIds()
@@ -2182,7 +2182,7 @@ namespace RBD.Client.Domain
             sq.SetParameter("participantId", participantId);
             sq.SetParameter("examDate", examDate.ToExamDateString());
 
-            return sq.Execute().Length > 0 ? LockType.BlockedByBlank : LockType.Normal;
+            return sq.Execute().Length > 0 ? LockType.HasBlanks : LockType.NotLocked;
         }
 
         public static LockType IsParticipantHasOpusBlanks(Guid participantId)
@@ -2195,7 +2195,7 @@ namespace RBD.Client.Domain
                                               " WHERE sr.ParticipantID = :participantId AND sr.SubjectCode in (:subjects) "));
                 sq.SetParameter("participantId", participantId);
                 sq.SetParameterList("subjects", codes);
-                return sq.Execute().Length > 0 ? LockType.BlockedByOpusBlank : LockType.Normal;
+                return sq.Execute().Length > 0 ? LockType.BlockedByOpusBlank : LockType.NotLocked;
             }
             
             var strQuery =  @" SELECT ParticipantID FROM rbd_ParticipantProperties  WHERE Property IN (:propCode) and ParticipantID = :PartID ";
@@ -2203,14 +2203,14 @@ namespace RBD.Client.Domain
             idsQuery.SetParameter("PartID", participantId);
             idsQuery.SetParameterList("propCode", new[] { (int) ParticipantPropopertyType.SchoolSeating, (int) ParticipantPropopertyType.SchoolDistribution });
             var ids = idsQuery.Execute();
-            return ids.Length > 0 ? LockType.BlockedByOpusBlank : LockType.Normal;
+            return ids.Length > 0 ? LockType.BlockedByOpusBlank : LockType.NotLocked;
         }
 
         public static LockType IsParticipantHasGiaBlanks(Guid participantId)
         {
             var codes = DatSubjects.FindAll().Where(x => x.TestTypeCode == 4 || x.TestTypeCode == 5).Select(x => x.SubjectCode).ToArray();
             // No GIA subjects means no GIA blanks, and the empty IN list is avoided.
-            if (codes.Length < 1) return LockType.Normal;
+            if (codes.Length < 1) return LockType.NotLocked;
 
             var sq = new SimpleQuery<Guid>(typeof(RbdParticipants), QueryLanguage.Sql,
                                           string.Format(ParticipantHasBlanks_query, 
@@ -2219,7 +2219,7 @@ namespace RBD.Client.Domain
             sq.SetParameter("participantId", participantId);
             sq.SetParameterList("subjects", codes);
 
-            return sq.Execute().Length > 0 ? LockType.BlockedByBlank : LockType.Normal;
+            return sq.Execute().Length > 0 ? LockType.HasBlanks : LockType.NotLocked;
         }
 
         public static LockType IsParticipantExportedToPPE(Guid participantId)
@@ -2228,7 +2228,7 @@ namespace RBD.Client.Domain
                 string.Format(ParticipantExportedToPPE_query, "AND pe.ParticipantID = :participantId"));
             sq.SetParameter("participantId", participantId);
 
-            return sq.Execute().Length > 0 ? LockType.BlockedByPPE : LockType.Normal;
+            return sq.Execute().Length > 0 ? LockType.HasPPEs : LockType.NotLocked;
         }
 
         public static List<Guid> ParticipantsExportedToPPEIds()
@@ -2251,7 +2251,7 @@ namespace RBD.Client.Domain
 				se.ExamGlobalID = :examGlobalId");
             sq.SetParameter("participantId", participantId);
             sq.SetParameter("examGlobalId", examGlobalId);
-            return sq.Execute().Length > 0 ? LockType.BlockedByPPE : LockType.Normal;
+            return sq.Execute().Length > 0 ? LockType.HasPPEs : LockType.NotLocked;
         }
 
         /// <summary>

@@ -393,7 +393,7 @@ namespace RBD.Client.Domain
 						.CreateCriteria("ParticipantExam")
 						.CreateCriteria("Participant")
 						.Add(Restrictions.In("Id", participantSlice.ToArray()))
-						.Add(Restrictions.Eq("DeleteType",DeleteType.NotDeleted));
+						.Add(Restrictions.Eq("DeleteType",DeleteType.None));
 					hashSet.UnionWith(FindAll(wereQuery));
 					participantSlice.Clear();
 				}
@@ -531,7 +531,7 @@ namespace RBD.Client.Domain
 						.CreateCriteria("StationExam")
 						.CreateCriteria("Station")
 						.Add(Restrictions.In("Id", slice.ToArray()))
-						.Add(Restrictions.Eq("DeleteType",DeleteType.NotDeleted));
+						.Add(Restrictions.Eq("DeleteType",DeleteType.None));
 
 					list.AddRange(FindAll(query));
 					slice.Clear();
@@ -571,7 +571,7 @@ namespace RBD.Client.Domain
                     .CreateCriteria("StationExam")
                     .CreateCriteria("Station")
                     .Add(Restrictions.In("Id", slice.ToArray()))
-                    .Add(Restrictions.Eq("DeleteType", DeleteType.NotDeleted))
+                    .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                     .GetCriteriaByAlias("this")
 					.Add(Restrictions.Eq("ExamGlobalID", examGlobalId));
 

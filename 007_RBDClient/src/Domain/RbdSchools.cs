@@ -294,7 +294,7 @@ WHERE s.DeleteType = 0
         public static RbdSchools[] FindDeleted(int code)
         {
             return FindAll(Restrictions.Eq("SchoolCode", code),
-                Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.Actual)));
+                Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.None)));
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ WHERE s.DeleteType = 0
         public static void DeleteMOYO(Guid governmentId, DeleteType deleteType)
         {
             foreach (var school in FindAll(Restrictions.Eq("Government.Id", governmentId),
-                Restrictions.Eq("DeleteType", DeleteType.Actual)))
+                Restrictions.Eq("DeleteType", DeleteType.None)))
             {
                 school.DeleteType = deleteType;
                 school.SaveAndFlush();
@@ -457,7 +457,7 @@ WHERE s.DeleteType = 0
         public static bool Exists(int schoolCode, int region, Guid exceptId)
         {
             return Exists(Restrictions.Not(Restrictions.Eq("Id", exceptId)),
-                Restrictions.Eq("DeleteType", DeleteType.Actual),
+                Restrictions.Eq("DeleteType", DeleteType.None),
                 Restrictions.Eq("SchoolCode", schoolCode),
                 Restrictions.Eq("Region", region));
         }
@@ -476,7 +476,7 @@ WHERE s.DeleteType = 0
             {
                 return RestoredInfo.FailOne(this, RestoreResult.DublicateByCode);
             }
-            DeleteType = DeleteType.Actual;
+            DeleteType = DeleteType.None;
             Save();
             return RestoredInfo.SuccessfulOne(this);
         }

@@ -78,7 +78,7 @@ namespace RBD.Client.Domain
                 .CreateCriteria("Station")
                 .Add(Expression.In("Area.Id", areaIds.ToArray()))
                 .CreateCriteria("Government")
-                .Add(Expression.Eq("Id", governmentId)).Add(Expression.Eq("DeleteType", DeleteType.NotDeleted));
+                .Add(Expression.Eq("Id", governmentId)).Add(Expression.Eq("DeleteType", DeleteType.None));
             return FindAll(stationQuery);
         }
 
@@ -98,7 +98,7 @@ namespace RBD.Client.Domain
                 DetachedCriteria.For<RbdStationExamAuditory>("this")
                 .CreateCriteria("Station")
                 .CreateCriteria("Government")
-                .Add(Expression.Eq("Id", governmentId)).Add(Expression.Eq("DeleteType", DeleteType.NotDeleted));
+                .Add(Expression.Eq("Id", governmentId)).Add(Expression.Eq("DeleteType", DeleteType.None));
             return FindAll(stationQuery);
         }
 
@@ -118,7 +118,7 @@ namespace RBD.Client.Domain
                 DetachedCriteria.For<RbdStationExamAuditory>("this")
                 .CreateCriteria("Station")
                 .CreateCriteria("School")
-                .Add(Expression.Eq("Id", schoolId)).Add(Expression.Eq("DeleteType", DeleteType.NotDeleted));
+                .Add(Expression.Eq("Id", schoolId)).Add(Expression.Eq("DeleteType", DeleteType.None));
             return FindAll(stationQuery);
         }       
 
@@ -366,7 +366,7 @@ namespace RBD.Client.Domain
                         DetachedCriteria.For<RbdStationExamAuditory>("this")
                         .CreateCriteria("Station")
                         .Add(Expression.In("Id", list.ToArray()))
-                        .Add(Expression.Eq("DeleteType", DeleteType.NotDeleted));
+                        .Add(Expression.Eq("DeleteType", DeleteType.None));
                     res.AddRange(FindAll(query));
                     list.Clear();
                 }

@@ -920,7 +920,7 @@ namespace RBD.Client.Domain
             q.SetParameter("TestTypeCode", TestTypeCode.Oge);
             var res =  q.Execute();
 
-            return (res.Length > 0) ? LockType.HaveGiaOrAppointment : LockType.Free;
+            return (res.Length > 0) ? LockType.HaveGiaOrAppointment : LockType.NotLocked;
         }
         #endregion
     }

@@ -298,7 +298,7 @@ namespace RBD.Client.Domain
                     // workers with any other delete state are left out of the result.
                     var crit = DetachedCriteria.For<RbdStationWorkerOnStation>("this")
                                                .CreateCriteria("StationWorker")
-                                               .Add(Restrictions.Eq("DeleteType", DeleteType.Current))
+                                               .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                                                .Add(Restrictions.In("Id", wrkIdLst.ToArray()));
                     station.AddRange(FindAll(crit));
                     // The buffer is cleared after each batch so that no id is sent twice and the

@@ -207,7 +207,7 @@ namespace RBD.Client.Domain
         public static int Count(Guid governmentId)
         {
             return Count(Restrictions.Eq("Government.Id", governmentId),
-                Restrictions.Eq("DeleteType", DeleteType.Actual));
+                Restrictions.Eq("DeleteType", DeleteType.None));
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace RBD.Client.Domain
                 Restrictions.Eq("Fio.SecondName", secondName),
                 Restrictions.Eq("Document.DocumentSeries", docSeries),
                 Restrictions.Eq("Document.DocumentNumber", docNumber),
-                Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.Actual)));
+                Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.None)));
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace RBD.Client.Domain
             }
             var criteria = new List<ICriterion>
                                {
-                                   Restrictions.Eq("DeleteType", DeleteType.Actual),
+                                   Restrictions.Eq("DeleteType", DeleteType.None),
                                    Restrictions.Eq("Document.DocumentType.DocumentTypeCode", docTypeCode.Value),
                                    Restrictions.Eq("Document.DocumentSeries", docSeries),
                                    Restrictions.Eq("Document.DocumentNumber", docNumber)
@@ -402,7 +402,7 @@ namespace RBD.Client.Domain
             {
                 return RestoredInfo.FailOne(this, RestoreResult.DublicateByDocument);
             }
-            DeleteType = DeleteType.Actual;
+            DeleteType = DeleteType.None;
             Save();
             return RestoredInfo.SuccessfulOne(this);
         }

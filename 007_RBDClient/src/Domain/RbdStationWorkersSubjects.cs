@@ -107,7 +107,7 @@ namespace RBD.Client.Domain {
             sqlQuery.SetParameter("subjectCode", subjectCode);
             var sheetsR = sqlQuery.Execute();
             // Any matching row is enough to lock; the rows themselves are not used.
-            return sheetsR.Length > 0 ? LockType.AutoSeating : LockType.None;
+            return sheetsR.Length > 0 ? LockType.AutoSeating : LockType.NotLocked;
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace RBD.Client.Domain {
             sqlQuery.SetParameter("workerId", workerId);
             sqlQuery.SetParameter("subjectCode", subjectCode);
             var sheetsR = sqlQuery.Execute();
-            return sheetsR.Length > 0 ? LockType.PPE : LockType.None;
+            return sheetsR.Length > 0 ? LockType.HasPPEs : LockType.NotLocked;
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace RBD.Client.Domain {
             sqlQuery.SetParameter("workerId", workerId);
             sqlQuery.SetParameter("subjectCode", subjectCode);
             var sheetsR = sqlQuery.Execute();
-            return sheetsR.Length > 0 ? LockType.Blanks : LockType.None;
+            return sheetsR.Length > 0 ? LockType.HasBlanks : LockType.NotLocked;
         }
     }
 }

@@ -350,20 +350,20 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
 
         public virtual bool HasExecuteVerbalAuditorium
         {
-            get { return ExamForm.ContainsFlag(ExamForm.VerbalExecuteAuditory); }
+            get { return ExamForm.ContainsFlag(ExamForm.Voice); }
             set
             {
                 // Sets or clears only this bit and leaves the other exam form flags as they are.
-                ExamForm = value ? ExamForm | ExamForm.VerbalExecuteAuditory : ExamForm & ~ExamForm.VerbalExecuteAuditory;
+                ExamForm = value ? ExamForm | ExamForm.Voice : ExamForm & ~ExamForm.Voice;
             }
         }
 
         public virtual bool HasPreparationVerbalAuditorium
         {
-            get { return ExamForm.ContainsFlag(ExamForm.VerbalPreparationAuditory); }
+            get { return ExamForm.ContainsFlag(ExamForm.Preparation); }
             set
             {
-                ExamForm = value ? ExamForm | ExamForm.VerbalPreparationAuditory : ExamForm & ~ExamForm.VerbalPreparationAuditory;
+                ExamForm = value ? ExamForm | ExamForm.Preparation : ExamForm & ~ExamForm.Preparation;
             }
         }
 
@@ -454,7 +454,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
 
         public static RbdStations[] FindAll()
         {
-            return FindAll(Restrictions.Eq("DeleteType", DeleteType.Actual));
+            return FindAll(Restrictions.Eq("DeleteType", DeleteType.None));
         }
 
         /// <summary>
@@ -511,7 +511,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         public static RbdStations[] FindAll(Guid? governmentId, Guid? areaId, int? region, Guid school)
         {
             var criteria = DetachedCriteria.For<RbdStations>()
-                .Add(Restrictions.Eq("DeleteType", DeleteType.Actual));
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None));
 
             if (region.HasValue)
             {
@@ -699,7 +699,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             var q = new List<ICriterion>
                         {
                             Restrictions.Eq("StationCode", code), 
-                            Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.Actual))
+                            Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.None))
                         };
             var list = FindAll(q.ToArray());
 
@@ -714,8 +714,8 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         {
             // The government must itself be non-deleted and belong to the given region; the
             // Government alias lets the optional id filter attach to that same join.
-            var q = DetachedCriteria.For<RbdStations>().Add(Restrictions.Eq("DeleteType", DeleteType.Actual))
-                .CreateCriteria("Government", "Government").Add(Restrictions.Eq("DeleteType", DeleteType.Actual))
+            var q = DetachedCriteria.For<RbdStations>().Add(Restrictions.Eq("DeleteType", DeleteType.None))
+                .CreateCriteria("Government", "Government").Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .CreateCriteria("CurrentRegion").Add(Restrictions.Eq("Id", regionGuid));
 
             if (MoyoNumber.HasValue)
@@ -731,7 +731,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         /// <returns></returns>
         public static RbdStations[] FindByGovernmentRelation(Guid governmentId)
         {
-            return FindAll(Restrictions.Eq("DeleteType", DeleteType.Actual), Restrictions.Eq("Government.Id", governmentId));
+            return FindAll(Restrictions.Eq("DeleteType", DeleteType.None), Restrictions.Eq("Government.Id", governmentId));
         }
 
         /// <summary>
@@ -740,7 +740,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         /// <returns></returns>
         public static RbdStations[] FindByATERelation(Guid ate)
         {
-            return FindAll(Restrictions.Eq("DeleteType", DeleteType.Actual), Restrictions.Eq("Area.Id", ate));
+            return FindAll(Restrictions.Eq("DeleteType", DeleteType.None), Restrictions.Eq("Area.Id", ate));
         }
 
         /// <summary>
@@ -750,7 +750,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         /// <returns></returns>
         public static RbdStations[] FindByPCenterRelation(Guid pcenterId)
         {
-            return FindAll(Restrictions.Eq("DeleteType", DeleteType.Actual), Restrictions.Eq("PCenter.Id", pcenterId));
+            return FindAll(Restrictions.Eq("DeleteType", DeleteType.None), Restrictions.Eq("PCenter.Id", pcenterId));
         }
 
         /// <summary>
@@ -760,7 +760,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         /// <returns></returns>
         public static RbdStations[] FindBySchoolRelation(Guid schoolId)
         {
-            return FindAll(Restrictions.Eq("DeleteType", DeleteType.Actual), Restrictions.Eq("School.Id", schoolId));
+            return FindAll(Restrictions.Eq("DeleteType", DeleteType.None), Restrictions.Eq("School.Id", schoolId));
         }
 
         /// <summary>
@@ -929,7 +929,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
                                 AppliedAuditoriumsPlacesCount = items.First().tmp_AppliedAuditoriumsPCnt,
                                 ExecuteVerbalVolume = 
                                     PreparationAuditoryVolumePolicy.GetAuditoriumVoiceVolume(items.First().TotalExecuteVerbalVolume, 
-                                        limitAuditoriumsOnly ? LimitPotencial.Yes : LimitPotencial.No),
+                                        limitAuditoriumsOnly ? LimitPotencial.Special : LimitPotencial.None),
 
                                 PrepareVerbalVolume = items.First().TotalPrepareVerbalVolume,
                                 WrittenVolume = items.First().TotalWrittenVolume,
@@ -971,7 +971,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             // Stations that are not Actual or Locked are ignored, so a duplicate may exist among
             // stations deleted on another machine.
             return Exists(Restrictions.Not(Restrictions.Eq("Id", stationId)),
-                Restrictions.In("DeleteType", new[] { DeleteType.Actual, DeleteType.Locked }),
+                Restrictions.In("DeleteType", new[] { DeleteType.None, DeleteType.Locked }),
                 Restrictions.Eq("StationCode", stationCode));
         }
 
@@ -982,7 +982,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         /// <returns></returns>
         public static bool Exists(string stationName)
         {
-            return Exists(Restrictions.In("DeleteType", new[] { DeleteType.Actual, DeleteType.Locked }),
+            return Exists(Restrictions.In("DeleteType", new[] { DeleteType.None, DeleteType.Locked }),
                 Restrictions.Eq("StationName", stationName));
         }
 
@@ -995,13 +995,13 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         public static bool Exists(Guid stationId, string stationName)
         {
             return Exists(Restrictions.Not(Restrictions.Eq("Id", stationId)),
-                Restrictions.In("DeleteType", new[] { DeleteType.Actual, DeleteType.Locked }),
+                Restrictions.In("DeleteType", new[] { DeleteType.None, DeleteType.Locked }),
                 Restrictions.Eq("StationName", stationName));
         }
 
         public static int CountByArea(Guid areaId)
         {
-            DetachedCriteria dc = DetachedCriteria.For<RbdStations>("this").Add(Restrictions.Eq("Area.Id", areaId)).Add(Restrictions.Eq("DeleteType", DeleteType.Actual));
+            DetachedCriteria dc = DetachedCriteria.For<RbdStations>("this").Add(Restrictions.Eq("Area.Id", areaId)).Add(Restrictions.Eq("DeleteType", DeleteType.None));
             return Count(dc);
         }
 
@@ -1020,7 +1020,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
 					s.UpdateDate as UpdateDate
                 from rbd_Stations as s
                 where s.DeleteType =:del and s.REGION = " + region);
-            q.SetParameter("del", DeleteType.DeletedOnAnotherPC);
+            q.SetParameter("del", DeleteType.RbdStations);
             q.SetResultTransformer(new AliasToBeanResultTransformer(typeof(DeletedObjectEntity)));
             
             return q.Execute();
@@ -1094,7 +1094,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             // locks, so restore does not silently drop a lock.
             DeleteType = RbdLocks.IsActiveLocks(Id, ObjectTypeCode.StationType)
                           ? DeleteType.Locked
-                          : DeleteType.Actual;
+                          : DeleteType.None;
             // The station is saved only after its auditoriums have been processed, and its own
             // success entry is added last.
             Save();
@@ -1562,7 +1562,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             query.SetParameter("stationId", stationId);
 
             // Any matching row means the station is locked for seating.
-            return query.Execute().Length > 0 ? LockType.Seating : LockType.None;
+            return query.Execute().Length > 0 ? LockType.Seating : LockType.NotLocked;
         }
 
         /// <summary>
@@ -1575,7 +1575,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             var query = new SimpleQuery<Guid>(typeof(RbdStations), QueryLanguage.Sql, string.Format(exported_to_ppe_query,"AND se.StationID = :stationId"));
             query.SetParameter("stationId", stationId);
 
-            return query.Execute().Length > 0 ? LockType.ExportedToPPE : LockType.None;
+            return query.Execute().Length > 0 ? LockType.HasPPEs : LockType.NotLocked;
         }
 
         /// <summary>
@@ -1588,7 +1588,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             var query = new SimpleQuery<Guid>(typeof(RbdStations), QueryLanguage.Sql, string.Format(has_blanks_query, "AND s.StationID = :stationId"));
             query.SetParameter("stationId", stationId);
 
-            return query.Execute().Length > 0 ? LockType.Blanks : LockType.None;
+            return query.Execute().Length > 0 ? LockType.HasBlanks : LockType.NotLocked;
         }
 
         public static Guid[] StationsHasBlanksIds()
@@ -1854,7 +1854,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         {
             var auditories = RbdAuditoriums.FindAll(
                 Restrictions.Eq("Station.Id", stationId),
-                Restrictions.Eq("DeleteType", DeleteType.Actual),
+                Restrictions.Eq("DeleteType", DeleteType.None),
                 Restrictions.Eq("IsLab", true));
 
             return auditories.Any();

@@ -1212,7 +1212,7 @@ namespace RBD.Client.Domain
                                    PlacesCount = placeCount,
                                    IsPreparation = isPreparation,
                                    ExamFormatCode = code,
-                                   LimitPotencial = LimitPotencial.NotSet
+                                   LimitPotencial = LimitPotencial.None
                                };
             auditory.Create();
             StationExamAuditories.Add(auditory);

@@ -211,7 +211,7 @@ namespace RBD.Client.Domain
 			var result = qargs.Execute();
 
 			// A single certificate row is enough to lock the worker.
-			return (result.Length > 0) ? LockType.HasCertificateValnorenWorker : LockType.None;
+			return (result.Length > 0) ? LockType.HasCertificateValnorenWorker : LockType.NotLocked;
 		}
 
 		/// <summary>

@@ -14,7 +14,7 @@ namespace RBD.Client.Extensions
 
         public static bool CanVerbal (this ExamForm examForm)
         {
-            return ((ExamForm)examForm & ExamForm.Verbal) > 0;
+            return ((ExamForm)examForm & ExamForm.Voice) > 0;
         }
     }
 }

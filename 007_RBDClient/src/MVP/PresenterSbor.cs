@@ -297,7 +297,7 @@ namespace RBD.Client.MVP
             SwitchModeView(ControlMode.View);
         }
 
-        protected  bool IsNewMode { get { return View.CurrentMode == ControlMode.New; } }
+        protected  bool IsNewMode { get { return View.CurrentMode == ControlMode.Add; } }
         protected  bool IsViewMode { get { return View.CurrentMode == ControlMode.View; } }
         protected  bool IsEditMode { get { return View.CurrentMode == ControlMode.Edit; } }
 
@@ -347,7 +347,7 @@ namespace RBD.Client.MVP
             // to work on.
             View.AddNewRow(CreateNewRow());
             SetLockers();
-            SwitchModeView(ControlMode.New);
+            SwitchModeView(ControlMode.Add);
             PageController.PopulateAllPages();
         }
 

@@ -299,11 +299,11 @@ namespace RBD.Client.Reporting
                         // Code 3: main and reserve both present.
                         reserveDates.Add("3");
                     }
-                    else if (examTypes.Contains(ExamType.Резерв))
+                    else if (examTypes.Contains(ExamType.Reserve))
                     {
                         reserveDates.Add("2"); // Есть только резервный
                     }
-                    else if (examTypes.Contains(ExamType.Основной))
+                    else if (examTypes.Contains(ExamType.Main))
                     {
                         reserveDates.Add("1"); // Есть только основной
                     }

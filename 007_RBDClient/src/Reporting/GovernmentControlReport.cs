@@ -26,7 +26,7 @@ namespace RBD.Client.Reporting
             // deleted ones too, and the join drops their errors.
             var governments = region.HasValue
                 ? RbdGovernments.FindAll(Restrictions.Eq("Region", region.Value),
-                    Restrictions.Eq("DeleteType", DeleteType.DoNotDelete)).ToSerialize()
+                    Restrictions.Eq("DeleteType", DeleteType.None)).ToSerialize()
                 : RbdGovernments.FindAll().ToSerialize();
 
             var items = GetErrorItems().Join(governments,

@@ -149,10 +149,10 @@ namespace RBD.Client.Reporting
                 // ExamDate is stored as a string. The dates are ordered as strings before parsing,
                 // then rendered as long dates in the current culture, and several dates are joined
                 // with commas.
-                var es = extDats.Where(x => x.SubjectCode.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Basic).Select(x => x.ExamDate).OrderBy(x => x).Select(x => DateTime.Parse(x).ToLongDateString()).ToArray();
+                var es = extDats.Where(x => x.SubjectCode.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Main).Select(x => x.ExamDate).OrderBy(x => x).Select(x => DateTime.Parse(x).ToLongDateString()).ToArray();
                 eitem.PrimaryDate = string.Join(", ", es);
 
-                es = extDats.Where(x => x.SubjectCode.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Additionaly).Select(x => x.ExamDate).OrderBy(x => x).Select(x => DateTime.Parse(x).ToLongDateString()).ToArray();
+                es = extDats.Where(x => x.SubjectCode.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Additional).Select(x => x.ExamDate).OrderBy(x => x).Select(x => DateTime.Parse(x).ToLongDateString()).ToArray();
                 eitem.SecondaryDate = string.Join(", ", es);
 
                 if (eitem.PrimaryDate == null && eitem.SecondaryDate == null)
@@ -161,12 +161,12 @@ namespace RBD.Client.Reporting
                 // Sums across all main-type dates of the subject, since one subject can have
                 // several dates in the wave. Each date row already holds distinct counts, so a
                 // participant registered on two dates counts twice.
-                eitem.PrimaryRegistered = data.Where(x => x.StationId == item.StationId).Where(x => x.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Basic).Sum(x => x.PeopleRegistered);
-                eitem.PrimaryAudCount = data.Where(x => x.StationId == item.StationId).Where(x => x.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Basic).Sum(x => x.AudCount);
+                eitem.PrimaryRegistered = data.Where(x => x.StationId == item.StationId).Where(x => x.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Main).Sum(x => x.PeopleRegistered);
+                eitem.PrimaryAudCount = data.Where(x => x.StationId == item.StationId).Where(x => x.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Main).Sum(x => x.AudCount);
 
                 // Reserve figures are aggregated the same way, but over the Additionaly exam type.
-                eitem.SecondaryRegistered = data.Where(x => x.StationId == item.StationId).Where(x => x.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Additionaly).Sum(x => x.PeopleRegistered);
-                eitem.SecondaryAudCount = data.Where(x => x.StationId == item.StationId).Where(x => x.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Additionaly).Sum(x => x.AudCount);
+                eitem.SecondaryRegistered = data.Where(x => x.StationId == item.StationId).Where(x => x.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Additional).Sum(x => x.PeopleRegistered);
+                eitem.SecondaryAudCount = data.Where(x => x.StationId == item.StationId).Where(x => x.SubjectCode == item.SubjectCode).Where(x => x.ExamType == ExamType.Additional).Sum(x => x.AudCount);
 
                 // Drops a site-subject row when it has neither registrations nor rooms for either
                 // exam type. Null and zero are both treated as empty.

@@ -46,7 +46,7 @@ namespace RBD.Client.Reporting
             // missing subquery row into 0. The final WHERE on ST.DeleteType drops the authority or
             // area rows that the left join leaves without a station.
             SimpleQuery<RoomControlItem> qu = new SimpleQuery<RoomControlItem>(typeof(RbdStations), QueryLanguage.Sql,
-                string.Format(rkind == ReportDataType.Government ? @"
+                string.Format(rkind == ReportDataType.MOUO ? @"
                 select 
                 	GV.GovernmentCode as GCode2,
                     GV.GovernmentName as GName2,

@@ -59,7 +59,7 @@ namespace RBD.Client.Reporting
             ORDER BY G.GovernmentCode, A.AreaCode, ST.StationCode", areaId.HasValue ? " and A.AreaId = :areaId " : string.Empty, governmentId.HasValue ? " and G.GovernmentID = :governmentId " : string.Empty));
 
             result.SetParameter("region", Key.RegionCode);
-            result.SetParameter("dtype", (int)DeleteType.Normal);
+            result.SetParameter("dtype", (int)DeleteType.None);
             result.SetParameterList("exams", examIds);
             // Each parameter is set only when its fragment was added to the SQL above, so the two
             // always stay in step.
@@ -88,7 +88,7 @@ namespace RBD.Client.Reporting
 	            and SE.examglobalid in (:exams)
 	            {0} {1}", areaId.HasValue ? " and s.AreaID = :areaId " : string.Empty, governmentId.HasValue ? " and s.GovernmentID = :governmentId " : string.Empty));
 
-            result.SetParameter("dtype", (int)DeleteType.Normal);
+            result.SetParameter("dtype", (int)DeleteType.None);
             result.SetParameterList("exams", examIds);
             if (areaId.HasValue) result.SetParameter("areaId", areaId.Value);
             if (governmentId.HasValue) result.SetParameter("governmentId", governmentId.Value);

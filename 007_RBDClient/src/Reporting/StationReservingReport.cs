@@ -43,7 +43,7 @@ namespace RBD.Client.Reporting
                 QueryLanguage.Sql,
                 string.Format
                 (
-                    reportKind == RBD.Common.Enums.ReportDataType.Government ?
+                    reportKind == RBD.Common.Enums.ReportDataType.MOUO ?
                     @"
                     select
                         cast(A2.GovernmentId as varchar(100)) as GroupId,

@@ -232,7 +232,7 @@ namespace RBD.Client.Reporting
             var orgsDefecitAtStations = SWorkersSeatingAlgorithms.FindStationsSync(new SWorkersSeatingAlgorithms.StationWorkerParams
             {
                 examFilter = filter,
-                workerPositionCode = WorkerPositionCode.AUDITORY_ORGANIZATOR
+                workerPositionCode = WorkerPositionCode.Organizer
             }, owner);
             // Non-oral organizer shortfall. It skips stations where seating is locked for the exam
             // date and counts only needs tied to the filter's exams and to this exam. Because exam
@@ -255,7 +255,7 @@ namespace RBD.Client.Reporting
                // On oral exams, the auditorium organizer row is followed by its split into prep
                // organizer, answer room organizer and PC operator, each counted by role rather
                // than by position.
-               if(pos.SWorkerPositionCode == (int)WorkerPositionCode.AUDITORY_ORGANIZATOR && isVoiceAcademiaExam)
+               if(pos.SWorkerPositionCode == (int)WorkerPositionCode.Organizer && isVoiceAcademiaExam)
                {
                     retVal.Add(new TotalItem(0, 1, 7, "Общие плановые показатели", "  Организатор в аудитории подготовки",
                         orgWantDistributed.Where(x => x.PositionRole == (int)WorkerRoleCode.Organizer).Sum(x => x.WorkersCount)));

@@ -343,7 +343,7 @@ namespace RBD.Client.Services
                     return ConnectionType.Mssql;
                 }
 
-                return ConnectionType.Fb;
+                return ConnectionType.Local;
             }
         }
 

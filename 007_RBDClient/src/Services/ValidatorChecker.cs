@@ -52,7 +52,7 @@ namespace RBD.Client.Services
 
         public void Start()
         {
-            if (ConfigService.ConnectionType == ConnectionType.Server)
+            if (ConfigService.ConnectionType == ConnectionType.Mssql)
             {
                 // Detection runs only for a server connection, and it runs on a thread-pool
                 // thread, so HasError handlers invoked from ValidatorCheckerStart are called off

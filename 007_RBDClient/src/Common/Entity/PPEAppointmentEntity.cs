@@ -360,7 +360,7 @@ namespace RBD.Client.Common.Entity
         public static int GetFreeVolume(this PPEAppointmentEntity station, GiaForm giaForm) {
             switch (giaForm)
             {
-                    case GiaForm.Oral:
+                    case GiaForm.Verbal:
                     return station.CalcFreeVerbalPlace;
                     case GiaForm.Lab:
                         return Math.Min(station.CalcRealPlaceFree, station.CalcFreeVerbalPlace);

@@ -42,7 +42,7 @@ namespace RBD.Client.Common.Entity
         {
             get
             {
-                var potencial = IsSpecialLimit ? LimitPotencial.Potential : LimitPotencial.Normal;
+                var potencial = IsSpecialLimit ? LimitPotencial.Special : LimitPotencial.None;
                 return PreparationAuditoryVolumePolicy.GetAuditoriumVoiceVolume(ExecuteVerbalPlaceCount, potencial);
             }
 

@@ -290,7 +290,7 @@ namespace RBD.Client.Common.Entity
         {
             get
             {
-                if (DeleteType == DeleteType.NotDeleted) return string.Empty;
+                if (DeleteType == DeleteType.None) return string.Empty;
                 switch (LockStatusCode)
                 {
                     case LockStatusType.Locked:

@@ -107,7 +107,7 @@ namespace RBD.Client.Common.FilterEntity
                 var schoolRegistration = det.CreateCriteria("School.SchoolRegistration", JoinType.InnerJoin);
 
                 if (ParticipantWithSpecialPlace)
-                    schoolRegistration.Add(Restrictions.Eq("LimitPotencial", LimitPotencial.Potencial));
+                    schoolRegistration.Add(Restrictions.Eq("LimitPotencial", LimitPotencial.Special));
 
                 if (ParticipantWithouExam)
                 {

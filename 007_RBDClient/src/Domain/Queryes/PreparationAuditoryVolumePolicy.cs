@@ -57,7 +57,7 @@ namespace RBD.Client.Domain.Queryes
         /// </summary>
         public static int GetWorkPlaceCount(int distributedPeople, LimitPotencial limitPotencial)
         {
-            int _VoiceQueueCount = limitPotencial == LimitPotencial.Limit ? LimitVoiceQueueCount : VoiceQueueCount;
+            int _VoiceQueueCount = limitPotencial == LimitPotencial.Special ? LimitVoiceQueueCount : VoiceQueueCount;
             // The decimal cast keeps the fraction, so Ceiling rounds up: 9 people give 2.25, then
             // 3 workstations. Zero people give zero workstations.
             return Convert.ToInt32(Math.Ceiling((decimal)distributedPeople / _VoiceQueueCount));
@@ -78,7 +78,7 @@ namespace RBD.Client.Domain.Queryes
         {
             // With Limit, the long overload returns the head count unchanged and does not divide
             // by the queue count, unlike the int overload.
-            if (limitPotencial == LimitPotencial.Limit)
+            if (limitPotencial == LimitPotencial.Special)
                 return distributedPeople;
 
             // 10 people give 2.5, which rounds up to 3 workstations.
@@ -104,7 +104,7 @@ namespace RBD.Client.Domain.Queryes
         {
             // Capacity is workstations times queue length, so 3 workstations hold 12 people. This
             // is the inverse of GetWorkPlaceCount for multiples of the queue length.
-            return voicePlaces * (limitPotencial == LimitPotencial.Limit ? LimitVoiceQueueCount : VoiceQueueCount);
+            return voicePlaces * (limitPotencial == LimitPotencial.Special ? LimitVoiceQueueCount : VoiceQueueCount);
         }
         /// <summary>
         /// Максимальная вместимость аудитории
@@ -125,7 +125,7 @@ namespace RBD.Client.Domain.Queryes
         {
             // The int multiplication is unchecked by default, so a very large workstation count
             // wraps around instead of throwing.
-            return voicePlaces * (limitPotencial == LimitPotencial.Limit ? LimitVoiceQueueCount : VoiceQueueCount);
+            return voicePlaces * (limitPotencial == LimitPotencial.Special ? LimitVoiceQueueCount : VoiceQueueCount);
         }
 
         /// <summary>

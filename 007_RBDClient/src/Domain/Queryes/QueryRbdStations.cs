@@ -565,7 +565,7 @@ namespace RBD.Client.Domain.Queryes
 					COUNT(cast(ppl.PlacesID As varchar(38))) TotalWrittenVolume
 				FROM rbd_Stations s 
 				join rbd_Auditoriums a on s.StationID = a.StationID and a.DeleteType = 0
-                    and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.ExecuteVerbal) + " and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.PreparationVerbal) + @" 
+                    and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Voice) + " and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Preparation) + @" 
                 join rbd_Places ppl on ppl.AuditoriumID = a.AuditoriumID and ppl.IsBad = 0 
                 WHERE s.DeleteType = 0 {0}{8}
                 GROUP BY s.StationID
@@ -789,7 +789,7 @@ namespace RBD.Client.Domain.Queryes
                         COUNT (CAST(p.PlacesID AS VARCHAR(38))) AS Volume {5}
 					FROM rbd_Auditoriums a
 					JOIN rbd_Places p ON a.AuditoriumID = p.AuditoriumID AND p.IsBad = 0
-					WHERE a.DeleteType = 0 AND p.IsBad = 0 and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.ExecuteVerbal) + " and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.PreparationVerbal) + @" {2} {6}
+					WHERE a.DeleteType = 0 AND p.IsBad = 0 and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Voice) + " and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Preparation) + @" {2} {6}
 					GROUP BY a.StationID--, a1.LimitPotencial, a1.VideoControl 
                         {5}
 				) a3 ON s.StationID = a3.StationID 
@@ -866,7 +866,7 @@ namespace RBD.Client.Domain.Queryes
 					JOIN rbd_Places p ON a.AuditoriumID = p.AuditoriumID AND p.IsBad = 0
 					WHERE a.DeleteType = 0 
                         AND p.IsBad = 0 
-                        and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.ExecuteVerbal) + " and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.PreparationVerbal) + @" GROUP BY a.StationID, a.VideoControl {5}
+                        and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Voice) + " and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Preparation) + @" GROUP BY a.StationID, a.VideoControl {5}
 				) a1 ON s.StationID = a1.StationID and a.VideoControl = a1.VideoControl LEFT OUTER JOIN 
 				(
 					SELECT 

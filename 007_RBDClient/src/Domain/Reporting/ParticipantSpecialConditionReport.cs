@@ -111,7 +111,7 @@ namespace RBD.Client.Domain.Reporting
         /// </summary>
         public string OvzName { get { return OvzInt > 0 ? "ОВЗ" : string.Empty; } }
         public string Comment { get; set; }
-        public string LimitPotencialName { get { return LimitPotencial == LimitPotencial.LowPotential ? "спецрассадка" : string.Empty; } }
+        public string LimitPotencialName { get { return LimitPotencial == LimitPotencial.Special ? "спецрассадка" : string.Empty; } }
         public string Fio { get { return ((IFio) this).GetFullName(); } }
         public ExamFormatCode ExamFormatCode { get; set; }
 
@@ -137,7 +137,7 @@ namespace RBD.Client.Domain.Reporting
                         break;
                 }
 
-                return TestTypeCode == TestTypeCode.GIA ? exam : null;
+                return TestTypeCode == TestTypeCode.Gve ? exam : null;
             }
         }
 

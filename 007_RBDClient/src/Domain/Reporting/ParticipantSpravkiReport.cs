@@ -146,7 +146,7 @@ namespace RBD.Client.Domain.Reporting
             }
         }
 
-        public string LimitPotencialName { get { return LimitPotencial == LimitPotencial.LowPotential ? "спецрассадка" : string.Empty; } }
+        public string LimitPotencialName { get { return LimitPotencial == LimitPotencial.Special ? "спецрассадка" : string.Empty; } }
         public int? DocumentTypeId { get; set; }
 
         public string DocumentTypeName

@@ -26,10 +26,10 @@ namespace RBD.Client.Domain.StationWorkers
 
             switch (position)
             {
-                case WorkerPositionCode.OrganizerInAuditorium:
+                case WorkerPositionCode.Organizer:
                     return new AppointWorkerCheckerSameSpeciality(workerSubjects, exam.SubjectCode.SubjectCode);
 
-                case WorkerPositionCode.Tech:
+                case WorkerPositionCode.Technical:
                     // Backup and unknown technicians skip the subject check. A null role still
                     // gets it.
                     if (roleCode == WorkerRoleCode.Backup || roleCode == WorkerRoleCode.Unknown)

@@ -35,7 +35,7 @@ namespace RBD.Client.Domain.Stations
 
             // Long groups are built before Special ones, and both share one counter. Special
             // groups are therefore numbered after every Long group.
-            bunch.AddRange(ConstructBunch(LimitPotencial.Long));
+            bunch.AddRange(ConstructBunch(LimitPotencial.None));
             bunch.AddRange(ConstructBunch(LimitPotencial.Special));
 
             return bunch;

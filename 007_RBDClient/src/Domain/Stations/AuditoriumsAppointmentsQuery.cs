@@ -92,16 +92,16 @@ namespace RBD.Client.Domain.Stations
             SetStrParam(1, VideoControlOnly, " and a.VideoControl = 1");
             // For oral answering only places of type 1 are counted, so Volume there is the number
             // of oral places rather than all good places.
-            if (ExamFormCode == ExamForm.ExecuteVerbal)
+            if (ExamFormCode == ExamForm.Voice)
             {
-                SetStrParam(2, " and " + SqlHelper.FlagIsSet<ExamForm>("a.ExamForm", ExamForm.ExecuteVerbal));
+                SetStrParam(2, " and " + SqlHelper.FlagIsSet<ExamForm>("a.ExamForm", ExamForm.Voice));
                 SetStrParam(3, " and pl.PlaceType=1");
-                SetStrParam(4, " and " + SqlHelper.FlagIsSet<ExamForm>("s.ExamForm", ExamForm.ExecuteVerbal));
+                SetStrParam(4, " and " + SqlHelper.FlagIsSet<ExamForm>("s.ExamForm", ExamForm.Voice));
             }
-            else if (ExamFormCode == ExamForm.Executing)
+            else if (ExamFormCode == ExamForm.Voice)
             {
-                SetStrParam(2, " and " + SqlHelper.FlagIsSet<ExamForm>("a.ExamForm", ExamForm.Executing));
-                SetStrParam(4, " and " + SqlHelper.FlagIsSet<ExamForm>("s.ExamForm", ExamForm.Executing));
+                SetStrParam(2, " and " + SqlHelper.FlagIsSet<ExamForm>("a.ExamForm", ExamForm.Voice));
+                SetStrParam(4, " and " + SqlHelper.FlagIsSet<ExamForm>("s.ExamForm", ExamForm.Voice));
             }
             else if (ExamFormCode == ExamForm.GVE9)
             {
@@ -111,7 +111,7 @@ namespace RBD.Client.Domain.Stations
             }
             // This compares the whole ExamForm value with inequality rather than testing a flag,
             // so a room whose form combines ExecuteVerbal with other flags is not excluded.
-            SetStrParam(5, ExcludeExecuteVerbal, String.Format(" and a.ExamForm != {0} ", ((int)ExamForm.ExecuteVerbal)));
+            SetStrParam(5, ExcludeExecuteVerbal, String.Format(" and a.ExamForm != {0} ", ((int)ExamForm.Voice)));
         }
 
         [Parameter]

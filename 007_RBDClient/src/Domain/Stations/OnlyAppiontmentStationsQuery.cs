@@ -112,7 +112,7 @@ namespace RBD.Client.Domain.Stations
                         {6}                 
                 from rbd_Auditoriums a
                 JOIN rbd_Places p ON a.AuditoriumID = p.AuditoriumID AND p.IsBad = 0 and p.PlaceType = 1
-                where a.DeleteType = 0 and " + SqlHelper.FlagIsSet("a.ExamForm", ExamForm.Verbal) + @" {3}
+                where a.DeleteType = 0 and " + SqlHelper.FlagIsSet("a.ExamForm", ExamForm.Voice) + @" {3}
                 GROUP BY a.AuditoriumID, a.StationID {6}) a
                 group by a.StationID
             )  a1 on s.StationID = a1.StationID            
@@ -126,7 +126,7 @@ namespace RBD.Client.Domain.Stations
                         {6}                 
                 from rbd_Auditoriums a
                 JOIN rbd_Places p ON a.AuditoriumID = p.AuditoriumID AND p.IsBad = 0
-                where a.DeleteType = 0 and " + SqlHelper.FlagIsSet("a.ExamForm", ExamForm.Prepare) + @" {3}
+                where a.DeleteType = 0 and " + SqlHelper.FlagIsSet("a.ExamForm", ExamForm.Preparation) + @" {3}
                 GROUP BY a.AuditoriumID, a.StationID {6}) a
                 group by a.StationID
             )  a2 on s.StationID = a2.StationID      
@@ -141,7 +141,7 @@ namespace RBD.Client.Domain.Stations
                 from rbd_Auditoriums a
                 JOIN rbd_Places p ON a.AuditoriumID = p.AuditoriumID AND p.IsBad = 0
                 where a.DeleteType = 0 
-                    and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Verbal) + " and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Prepare) + @" {3}
+                    and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Voice) + " and " + SqlHelper.FlagIsNotSet("a.ExamForm", ExamForm.Preparation) + @" {3}
                 GROUP BY a.AuditoriumID, a.StationID {6}) a
                 group by a.StationID
             )  a3 on s.StationID = a3.StationID                  

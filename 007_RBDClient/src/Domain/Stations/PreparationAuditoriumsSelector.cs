@@ -33,7 +33,7 @@ namespace RBD.Client.Domain.Stations
         public StationAuditoriumEntity FindPreparation(int volume, LimitPotencial limitPotencial)
         {
             var auditoriums =
-                _auditoriums.Where(x => x.LimitPotencial == limitPotencial && x.ExamForm.ContainsFlag(ExamForm.Prep)).ToArray();
+                _auditoriums.Where(x => x.LimitPotencial == limitPotencial && x.ExamForm.ContainsFlag(ExamForm.Preparation)).ToArray();
             var auditorium = SelectAuditorium(auditoriums, volume);
             return RemoveFromListAndReturnAuditorium(auditorium);
         }
@@ -45,7 +45,7 @@ namespace RBD.Client.Domain.Stations
         public StationAuditoriumEntity FindWritten(int volume, LimitPotencial limitPotencial)
         {
             var auditoriums =
-                _auditoriums.Where(x => x.LimitPotencial == limitPotencial && !x.ExamForm.ContainsFlag(ExamForm.Prep)).ToArray();
+                _auditoriums.Where(x => x.LimitPotencial == limitPotencial && !x.ExamForm.ContainsFlag(ExamForm.Preparation)).ToArray();
             var auditorium = SelectAuditorium(auditoriums, volume);
             if (auditorium == null)
             {

@@ -240,9 +240,9 @@ namespace RBD.Client.Domain.Stations
             if (examFilter.IsVerbalExam)
             {
                 query.SetParameter("placeVerbal", PlaceType.Verbal);
-                query.SetParameter("executeVerbal", ExamForm.Verbal);
-                query.SetParameter("preparationVerbal", ExamForm.PreparationVerbal);
-                query.SetParameter("verbalForm", ExamForm.Verbal);
+                query.SetParameter("executeVerbal", ExamForm.Voice);
+                query.SetParameter("preparationVerbal", ExamForm.Preparation);
+                query.SetParameter("verbalForm", ExamForm.Voice);
             }
             query.SetParameter("ExamDate", examFilter.ExamDate.Value.ToString("yyyy.MM.dd"));
 

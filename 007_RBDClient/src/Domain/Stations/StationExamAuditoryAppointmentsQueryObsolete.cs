@@ -309,8 +309,8 @@ namespace RBD.Client.Domain.Stations
             // affected.
             if (ExcludeExecuteAuditorium)
             {
-                SetStrParam(10, String.Format(" and a.ExamForm != {0} ", ((int)ExamForm.ExecuteVerbal)));
-                SetStrParam(11, String.Format(" and a1.ExamForm != {0} ", ((int)ExamForm.ExecuteVerbal)));
+                SetStrParam(10, String.Format(" and a.ExamForm != {0} ", ((int)ExamForm.Voice)));
+                SetStrParam(11, String.Format(" and a1.ExamForm != {0} ", ((int)ExamForm.Voice)));
             }
             // Unlike the flag tests built with SqlHelper.FlagIsSet, this is an exact match on
             // ExamForm, so a room with GVE9 plus other flags is left out.
@@ -335,7 +335,7 @@ namespace RBD.Client.Domain.Stations
         /// must keep the Parameter attribute even though they take no input.
         /// </summary>
         [Parameter]
-        public int executeVerbal { get { return ((int)ExamForm.ExecuteVerbal); } }
+        public int executeVerbal { get { return ((int)ExamForm.Voice); } }
         [Parameter]
         public int preparationVerbal { get { return ((int)ExamForm.Preparation); } }
         /// <summary>

@@ -151,7 +151,7 @@ namespace RBD.Client.Forms.Controls
 
                 RecalcAuditoriumsData();
                 RecalVerbalAuditoriumsData();
-                LimitPotencialAuditoriumsCountNeeded = AuditoriumsList.Count(x => x.LimitPotencial == LimitPotencial.True);
+                LimitPotencialAuditoriumsCountNeeded = AuditoriumsList.Count(x => x.LimitPotencial == LimitPotencial.Special);
             }
         }
 
@@ -167,22 +167,22 @@ namespace RBD.Client.Forms.Controls
 
         public void RecalVerbalAuditoriumsData()
         {
-            VerbalAuditoriumsCountNeeded = AuditoriumsList.Count(x => x.ExamForm.ContainsFlag(ExamForm.Verbal));
+            VerbalAuditoriumsCountNeeded = AuditoriumsList.Count(x => x.ExamForm.ContainsFlag(ExamForm.Voice));
 
             // Rooms with and without LimitPotencial go through the policy with their own flag, so
             // each group can map places to voice volume differently.
-            var verbalCount = AuditoriumsList.Where(c => c.LimitPotencial != LimitPotencial.True)
+            var verbalCount = AuditoriumsList.Where(c => c.LimitPotencial != LimitPotencial.Special)
                                              .Sum(x => PreparationAuditoryVolumePolicy.GetAuditoriumVoiceVolume(
-                                                 x.Places.Count(z => z.IsBad == false), LimitPotencial.False));
+                                                 x.Places.Count(z => z.IsBad == false), LimitPotencial.None));
 
-            var verbalCount_LimitPotencial_True = AuditoriumsList.Where(c => c.LimitPotencial == LimitPotencial.True)
+            var verbalCount_LimitPotencial_True = AuditoriumsList.Where(c => c.LimitPotencial == LimitPotencial.Special)
                                              .Sum(x => PreparationAuditoryVolumePolicy.GetAuditoriumVoiceVolume(
-                                                 x.Places.Count(z => z.IsBad == false), LimitPotencial.True));
+                                                 x.Places.Count(z => z.IsBad == false), LimitPotencial.Special));
 
             VerbalVolume = verbalCount + verbalCount_LimitPotencial_True;
 
             // True when at least one room supports the verbal exam form.
-            IsStandardVerbal = AuditoriumsList.Any(x => x.ExamForm.ContainsFlag(ExamForm.Verbal));
+            IsStandardVerbal = AuditoriumsList.Any(x => x.ExamForm.ContainsFlag(ExamForm.Voice));
         }
 
         private void btnAddAuditorium_Click(object sender, EventArgs e)
@@ -255,10 +255,10 @@ namespace RBD.Client.Forms.Controls
                     // LimitPotencial group first, and the volume policy is applied once to each
                     // group total.
                     int verbalCount_LimitPotencialFalse = PreparationAuditoryVolumePolicy.GetAuditoriumVoiceVolume(
-                                                 AuditoriumsList.Where(c => c.NotSavedGuid != SelectedAuditory.NotSavedGuid && c.LimitPotencial == LimitPotencial.False).Sum(x => x.VerbalPlaceCount), LimitPotencial.False);
+                                                 AuditoriumsList.Where(c => c.NotSavedGuid != SelectedAuditory.NotSavedGuid && c.LimitPotencial == LimitPotencial.None).Sum(x => x.VerbalPlaceCount), LimitPotencial.None);
 
                     var verbalCount_LimitPotencialTrue = PreparationAuditoryVolumePolicy.GetAuditoriumVoiceVolume(
-                                                 AuditoriumsList.Where(c => c.NotSavedGuid != SelectedAuditory.NotSavedGuid && c.LimitPotencial == LimitPotencial.True).Sum(x => x.VerbalPlaceCount), LimitPotencial.True);
+                                                 AuditoriumsList.Where(c => c.NotSavedGuid != SelectedAuditory.NotSavedGuid && c.LimitPotencial == LimitPotencial.Special).Sum(x => x.VerbalPlaceCount), LimitPotencial.Special);
 
                     var notTrue = false;
                     var volumeNotTrue = false;

@@ -281,7 +281,7 @@ namespace RBD.Client.Forms.Controls
                     // Staff appointments cannot be deleted while the selected site holds any lock.
                     // This is checked only on entering an edit mode and only when a row is
                     // selected.
-                    swosAppointmentControl.LockDeleteButton = Locker.IsStationLocked(SelectedRow.Id) != LockType.None;
+                    swosAppointmentControl.LockDeleteButton = Locker.IsStationLocked(SelectedRow.Id) != LockType.NotLocked;
                 }
             }
             // Appointment tabs are locked both in view mode and for a new site. A site that is not

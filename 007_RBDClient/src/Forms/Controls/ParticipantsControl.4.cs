@@ -194,8 +194,8 @@ namespace RBD.Client.Forms.Controls
             {
                 IsChangeGiaLock = false;
                 IsParticipantLockedToChange = false;
-                IsParticipantSubjectsLocked = LockType.None;
-                IsParticipantProfSubjectsLocked = LockType.None;
+                IsParticipantSubjectsLocked = LockType.NotLocked;
+                IsParticipantProfSubjectsLocked = LockType.NotLocked;
             }
 
             base.ApplyLocks();

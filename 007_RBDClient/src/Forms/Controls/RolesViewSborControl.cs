@@ -270,7 +270,7 @@ namespace RBD.Client.Forms.Controls
         {
             // Saving a row ends editing first, so the list is back in view mode before the row is
             // added or replaced.
-            if (!IsViewMode) SwitchToMode(ControlMode.ViewMode);
+            if (!IsViewMode) SwitchToMode(ControlMode.View);
             GridController.AddOrUpdateRow(row);
         }
 

@@ -138,8 +138,8 @@ namespace RBD.Client.Forms.Dialogs
             _controlMode = mode;
             // Read-only mode hides both the choose column and the add/delete panel; other modes
             // show them and put the column first again.
-            сhooseColumn.Visible = pn_Pass.Visible = mode != ControlMode.Readonly;
-            if (mode != ControlMode.Readonly)
+            сhooseColumn.Visible = pn_Pass.Visible = mode != ControlMode.View;
+            if (mode != ControlMode.View)
             {
                 сhooseColumn.VisibleIndex = 0;
             }

@@ -117,7 +117,7 @@ namespace RBD.Client.Forms.Dialogs
         /// </summary>
         public void SwitchToMode(ControlMode mode)
         {
-            chooseColumn.Visible = pn_Pass.Visible = (mode != ControlMode.Readonly);
+            chooseColumn.Visible = pn_Pass.Visible = (mode != ControlMode.View);
         }
 
          ControlMode curentMode;

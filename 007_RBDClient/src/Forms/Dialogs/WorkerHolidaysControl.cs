@@ -102,7 +102,7 @@ namespace RBD.Client.Forms.Dialogs
 
             // In Default mode the tick column and the add and delete buttons are hidden, leaving
             // the list view-only.
-            сhooseColumn.Visible = pn_Pass.Visible = mode != ControlMode.Default;
+            сhooseColumn.Visible = pn_Pass.Visible = mode != ControlMode.View;
 
 
         }

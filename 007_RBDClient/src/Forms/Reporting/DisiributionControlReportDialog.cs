@@ -51,7 +51,7 @@ namespace RBD.Client.Forms.Reporting
 				// Radio buttons in one group raise CheckedChanged both when checked and when
 				// unchecked. This one handler therefore covers both modes. After any switch, at
 				// most one of SelectedMoyo or SelectedAte is non-null.
-				RerportKind = (radioButtonMOUO.Checked ? ReportDataType.SubdivisionsReport : ReportDataType.AreasReport);
+				RerportKind = (radioButtonMOUO.Checked ? ReportDataType.MOUO : ReportDataType.ATE);
 				if (radioButtonMOUO.Checked)
 				{
 					SelectedAte = null;

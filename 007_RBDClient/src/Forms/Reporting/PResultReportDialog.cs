@@ -181,9 +181,9 @@ namespace RBD.Client.Forms.Reporting
             if (rbAll.Checked)
                 IsLimitPotencial = null;
             if (rbSpec.Checked)
-                IsLimitPotencial = LimitPotencial.Specialized;
+                IsLimitPotencial = LimitPotencial.Special;
             if (rbNormal.Checked)
-                IsLimitPotencial = LimitPotencial.Normal;
+                IsLimitPotencial = LimitPotencial.None;
         }
      
     }

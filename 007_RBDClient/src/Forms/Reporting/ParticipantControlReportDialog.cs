@@ -90,8 +90,8 @@ namespace RBD.Client.Forms.Reporting
         {
             // All five radio buttons share this handler, and it fires for both the cleared and the
             // newly checked one; reading every state makes the result independent of event order.
-            RerportKind = rbGovernment.Checked ? ReportDataType.Government :
-            rbArea.Checked ? ReportDataType.Area :
+            RerportKind = rbGovernment.Checked ? ReportDataType.MOUO :
+            rbArea.Checked ? ReportDataType.ATE :
             rbSchool.Checked ? ReportDataType.School :
             rbRoom.Checked ? ReportDataType.Room : ReportDataType.None;
         }

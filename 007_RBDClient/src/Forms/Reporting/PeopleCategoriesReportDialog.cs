@@ -73,7 +73,7 @@ namespace RBD.Client.Forms.Reporting
             // sets RerportKind to Government. With the order swapped, RerportKind would keep its
             // default value.
             radioButtonGovernment.CheckedChanged +=
-                (a, b) => { RerportKind = radioButtonGovernment.Checked ? ReportDataType.Government : ReportDataType.Areas; };
+                (a, b) => { RerportKind = radioButtonGovernment.Checked ? ReportDataType.MOUO : ReportDataType.ATE; };
             checkBoxSchoolDetailed.CheckedChanged += (a, b) => { SchoolDetailed = checkBoxSchoolDetailed.Checked; };
             checkBoxDoubleGroup.CheckedChanged += (a, b) => { DoubleGroup = checkBoxDoubleGroup.Checked; };
             radioButtonGovernment.Checked = true;
@@ -113,7 +113,7 @@ namespace RBD.Client.Forms.Reporting
         public TestTypeCode SelectedType
         {
             // An empty test-type editor counts as Gia, so the report still gets a test type.
-            get { return TestTypeEdit.EditValue == null ? TestTypeCode.GIA : (TestTypeCode)TestTypeEdit.EditValue; }
+            get { return TestTypeEdit.EditValue == null ? TestTypeCode.Gve : (TestTypeCode)TestTypeEdit.EditValue; }
             set { TestTypeEdit.EditValue = value; }
         }
 
@@ -148,7 +148,7 @@ namespace RBD.Client.Forms.Reporting
         {
             // The cast assumes EditValue is not null here, unlike the SelectedType getter, which
             // checks for null.
-            if ((TestTypeCode) TestTypeEdit.EditValue == TestTypeCode.GIA)
+            if ((TestTypeCode) TestTypeEdit.EditValue == TestTypeCode.Gve)
             {
                 // The form-of-exam filter applies only to the Gia test type, so its label and
                 // combo are hidden for every other type.

@@ -178,9 +178,9 @@ namespace RBD.Client.Forms.Reporting
         private void split_CheckedChanged(object sender, EventArgs e)
         {        
             if (radioButtonNotSplit.Checked) RerportKind = ReportDataType.All;
-            if (radioButtonGovernment.Checked) RerportKind = ReportDataType.Moyo;
+            if (radioButtonGovernment.Checked) RerportKind = ReportDataType.MOUO;
             if (radioButtonArea.Checked) RerportKind = ReportDataType.ATE;
-            if (radioButtonSchool.Checked) RerportKind = ReportDataType.Oy;
+            if (radioButtonSchool.Checked) RerportKind = ReportDataType.School;
         }
 
         #region Dispose

@@ -99,7 +99,7 @@ namespace RBD.Client.Forms.Reporting
             // property, so only one of SelectedMoyo and SelectedAte is ever non-null.
             radioButtonMOUO.CheckedChanged += delegate(object sender, System.EventArgs e)
             {
-                RerportKind = radioButtonMOUO.Checked ? ReportDataType.Moyo : ReportDataType.ATE;
+                RerportKind = radioButtonMOUO.Checked ? ReportDataType.MOUO : ReportDataType.ATE;
                 if (radioButtonMOUO.Checked)
                 {
                     SelectedAte = null;

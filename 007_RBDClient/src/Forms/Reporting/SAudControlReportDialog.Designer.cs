@@ -88,10 +88,10 @@ namespace RBD.Client.Forms.Reporting {
 
         private void radioButtonNone_CheckedChanged(object sender, System.EventArgs e) {
 
-            RerportKind = this.rbGovernment.Checked ? ReportDataType.Moyo
-                : this.rbArea.Checked ? ReportDataType.Area
+            RerportKind = this.rbGovernment.Checked ? ReportDataType.MOUO
+                : this.rbArea.Checked ? ReportDataType.ATE
                 : this.rbStation.Checked ? ReportDataType.Station
-                : ReportDataType.Default;
+                : ReportDataType.None;
         }
 
         private void l_easterEgg_Click(object sender, System.EventArgs e) {

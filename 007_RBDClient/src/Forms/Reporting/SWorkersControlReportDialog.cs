@@ -70,7 +70,7 @@ namespace RBD.Client.Forms.Reporting
     {
       // Shared by all three radio buttons, so checking any one recomputes ReportKind from the
       // current state. School wins only when Government is not checked.
-      ReportKind = rbGovernment.Checked ? ReportDataType.Government : rbSchool.Checked ? ReportDataType.School : ReportDataType.None;
+      ReportKind = rbGovernment.Checked ? ReportDataType.MOUO : rbSchool.Checked ? ReportDataType.School : ReportDataType.None;
     }
 
     private void l_easterEgg_Click(object sender, EventArgs e)

@@ -121,7 +121,7 @@ namespace RBD.Client.Forms.Reporting
         /// </summary>
         private void radioButtonNone_CheckedChanged(object sender, EventArgs e)
         {
-            RerportKind = radioButtonMOUO.Checked ? ReportDataType.ByMoyo : radioButtonATE.Checked ? ReportDataType.ByAte : ReportDataType.None;
+            RerportKind = radioButtonMOUO.Checked ? ReportDataType.MOUO : radioButtonATE.Checked ? ReportDataType.ATE : ReportDataType.None;
             // Switching grouping clears both the stored value and the selector display for the
             // hidden choice, so a stale filter is never passed to the report.
             if (radioButtonMOUO.Checked)

@@ -44,7 +44,7 @@ namespace RBD.Client.Forms.Reporting
 
             // Only the Government button is subscribed. Unchecking it also raises CheckedChanged,
             // so choosing Area still sets RerportKind to AREAS.
-            radioButtonGovernment.CheckedChanged += delegate { RerportKind = radioButtonGovernment.Checked ? ReportDataType.GOVERNMENTS : ReportDataType.Areas; };
+            radioButtonGovernment.CheckedChanged += delegate { RerportKind = radioButtonGovernment.Checked ? ReportDataType.MOUO : ReportDataType.ATE; };
             checkBoxStationDetailed.CheckedChanged += delegate { StationDetailed = checkBoxStationDetailed.Checked; };
             checkBoxDoubleGroup.CheckedChanged += delegate { DoubleGroup = checkBoxDoubleGroup.Checked; };
 

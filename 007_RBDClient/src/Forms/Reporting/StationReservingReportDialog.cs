@@ -86,7 +86,7 @@ namespace RBD.Client.Forms.Reporting
             this.radioButtonMOUO.CheckedChanged += delegate
             {
                 RerportKind = radioButtonMOUO.Checked ?
-                              ReportDataType.Moyo : ReportDataType.ATE;
+                              ReportDataType.MOUO : ReportDataType.ATE;
                 // The handler fires for the radio button that was unchecked as well, but reading
                 // Checked keeps the result the same on both calls.
                 if (radioButtonMOUO.Checked)

@@ -14,7 +14,7 @@ namespace RBD.Client.Reporting.IntegrityControl
         protected static string CheckInner(out bool haserror, Gia gia, TestTypeCode testTypeCode)
         {
             // Direct connections use '+' to join strings; other connection types use '||'.
-            string concatOperation = Config.ConnectionType == ConnectionType.Direct ? " + ' ' + " : " || ";
+            string concatOperation = Config.ConnectionType == ConnectionType.Mssql ? " + ' ' + " : " || ";
 
             //Составляем запрос 
             var nameQuery = new SimpleQuery<string>(typeof(RbdParticipants), QueryLanguage.Sql,

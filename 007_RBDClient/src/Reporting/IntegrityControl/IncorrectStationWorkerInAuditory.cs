@@ -28,7 +28,7 @@ namespace RBD.Client.Reporting.IntegrityControl
             const string concSql = "					SELECT sw.Surname || ' ' || sw.Name || ' ' || sw.SecondName AS FIO";
             // The SQL connection type joins strings with "+", and any other type uses "||";
             // everything else in the query is shared.
-            var conc = ConfigService.ConnectionType == ConnectionType.Sql ? concAuto : concSql;
+            var conc = ConfigService.ConnectionType == ConnectionType.Mssql ? concAuto : concSql;
 
             // The inner query finds workers whose position-2 assignments cover more than one exam
             // on one date. The outer grouping by name then folds namesakes into a single line.

@@ -26,7 +26,7 @@ namespace RBD.Client.Reporting.IntegrityControl
         {
             const string concAuto = "				SELECT t.Surname + ' ' + t.Name+ ' ' + t.SecondName AS FIO";
             const string concSql = "				SELECT t.Surname || ' ' || t.Name || ' ' || t.SecondName AS FIO";
-            var conc = ConfigService.ConnectionType == ConnectionType.Sql ? concAuto : concSql;
+            var conc = ConfigService.ConnectionType == ConnectionType.Mssql ? concAuto : concSql;
 
             // The innermost query reduces assignments to one row per date, worker and station. The
             // next level flags a worker and date that have more than one station. Distinct then

@@ -29,7 +29,7 @@ namespace RBD.Client.Reporting.IntegrityControl
         {
             // SQL Server joins strings with + and needs explicit spaces; other connection types
             // use ||, so the three name parts are joined without separators there.
-            var concatSymbol = ConfigService.ConnectionType == ConnectionType.MSSQLServer ? " + ' ' + " : " || ";
+            var concatSymbol = ConfigService.ConnectionType == ConnectionType.Mssql ? " + ' ' + " : " || ";
             // The inner query keeps one row per date, worker, station and role; the outer grouping
             // drops the role, so a count above 1 means the same worker held two or more roles at
             // one station on one day.

@@ -29,7 +29,7 @@ namespace RBD.Client.Reporting.ReportQueries
         /// a.ExamForm.
         /// </summary>
         [Parameter]
-        public ExamForm ExecuteVerbal { get { return ExamForm.Verbal; } }
+        public ExamForm ExecuteVerbal { get { return ExamForm.Voice; } }
         [Parameter]
         public PlaceType PlaceTypeVerbal { get { return PlaceType.Verbal; } }
         [Parameter]

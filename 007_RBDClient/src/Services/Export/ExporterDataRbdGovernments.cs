@@ -189,7 +189,7 @@ namespace RBD.Client.Services.Export
 			// so it also drops deleted records that came in through the linked-school and referral
 			// queries. Distinct here relies on ParticipantsDto equality, the same equality the
 			// HashSet already used.
-			return participants.Distinct().Where(c => c.DeleteType < DeleteType.DeleteOnAreaDeleteExamEditor || c.DeleteType == DeleteType.DeleteOnAreaExamTonsureSave).ToArray();
+			return participants.Distinct().Where(c => c.DeleteType < DeleteType.Delete || c.DeleteType == DeleteType.JustEliminated).ToArray();
 		}
 		#endregion
 
@@ -296,13 +296,13 @@ namespace RBD.Client.Services.Export
 		{
 			var stations = new HashSet<RbdStations>();
 
-			var stationsItems = RbdStations.FindAll(Restrictions.Eq("Government.Id", exportObjectId.Id), Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.DeleteOnAreaExamTonsureSave)));
+			var stationsItems = RbdStations.FindAll(Restrictions.Eq("Government.Id", exportObjectId.Id), Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.JustEliminated)));
 			stations.UnionWith(stationsItems);
 
 
 			//ППЭ работников МСУ на других ППЭ
 			var join = DetachedCriteria.For<RbdStations>("this")
-				.Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.DeleteOnAreaExamTonsureSave)))
+				.Add(Restrictions.Not(Restrictions.Eq("DeleteType", DeleteType.JustEliminated)))
 					.CreateCriteria("StationWorkerOnStation", "StationWorkerOnStation")
 						.CreateCriteria("StationWorker")
 							.CreateCriteria("StationWorkerOnStation", "StationWorkerOnStation_sub")
@@ -428,7 +428,7 @@ namespace RBD.Client.Services.Export
 			// Seating rows are dropped when the participant has a ParticipantDouble or is deleted
 			// at DeleteOnAreaDeleteExamEditor or above. Unlike GetParticipants, there is no
 			// exception for DeleteOnAreaExamTonsureSave here.
-			return participantsExamsOnStation.Distinct().Where(c => c.ParticipantExam.Participant.ParticipantDouble == null && c.ParticipantExam.Participant.DeleteType < DeleteType.DeleteOnAreaDeleteExamEditor).ToArray();
+			return participantsExamsOnStation.Distinct().Where(c => c.ParticipantExam.Participant.ParticipantDouble == null && c.ParticipantExam.Participant.DeleteType < DeleteType.Delete).ToArray();
 		}
 		#endregion
 

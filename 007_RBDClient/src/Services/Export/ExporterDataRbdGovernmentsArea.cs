@@ -101,7 +101,7 @@ namespace RBD.Client.Services.Export
 
 			// Records at Delete or above are dropped unless their type is exactly Update, so
 			// updated records are still sent.
-			return hash.Distinct().Where(c => c.DeleteType < DeleteType.Delete || c.DeleteType == DeleteType.Update).ToArray();
+			return hash.Distinct().Where(c => c.DeleteType < DeleteType.Delete || c.DeleteType == DeleteType.JustEliminated).ToArray();
 		}
 
 		#endregion

@@ -82,7 +82,7 @@ namespace RBD.Client.Services.Export
             // Participants marked as duplicates are always dropped; others pass only when their
             // delete type's numeric value is below 12, or when it is FromSparn regardless of
             // value.
-            return list.Where(c => c.DeleteType != DeleteType.MarkLikeDouble).Distinct().Where(c => (int)c.DeleteType < 12 || c.DeleteType == DeleteType.FromSparn).ToArray();          
+            return list.Where(c => c.DeleteType != DeleteType.MarkLikeDouble).Distinct().Where(c => (int)c.DeleteType < 12 || c.DeleteType == DeleteType.JustEliminated).ToArray();          
             
         }
 

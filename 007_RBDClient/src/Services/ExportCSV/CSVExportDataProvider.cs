@@ -192,7 +192,7 @@ namespace RBD.Client.Services.ExportCSV
         {
             return RbdAuditoriums.FindAll(DetachedCriteria.For<RbdAuditoriums>("this")
                 .Add(Restrictions.Eq("Station.Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow)))
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None)))
                 .ToDto();
         }
 
@@ -207,7 +207,7 @@ namespace RBD.Client.Services.ExportCSV
             // belongs to the station; the place rows themselves are not filtered by DeleteType.
             var criteria = DetachedCriteria.For<RbdcPlaces>("P")
                 .CreateCriteria("Auditorium", "AU")
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow))
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .GetCriteriaByAlias("AU")
                 .Add(Restrictions.Eq("Station.Id", ppeid));
 
@@ -225,7 +225,7 @@ namespace RBD.Client.Services.ExportCSV
         public static IEnumerable<ParticipantsDto> GetParticipants(Guid ppeid, string[] examDates)
         {
             DetachedCriteria criteria = DetachedCriteria.For<RbdParticipants>("this")
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow))
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .Add(Restrictions.IsNull("ParticipantDouble.Id"))
                 .CreateCriteria("ParticipantsExams")
                 .CreateCriteria("ParticipantsExamsOnStation")
@@ -264,7 +264,7 @@ namespace RBD.Client.Services.ExportCSV
             // registered at this station are returned.
             DetachedCriteria criteria = DetachedCriteria.For<RbdSchoolParticipant>("this")
                 .CreateCriteria("Participant")
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow))
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .Add(Restrictions.IsNull("ParticipantDouble.Id"))
                 .CreateCriteria("ParticipantsExams")
                 .CreateCriteria("ParticipantsExamsOnStation")
@@ -329,7 +329,7 @@ namespace RBD.Client.Services.ExportCSV
             DetachedCriteria criteria = DetachedCriteria.For<RbdStationsExams>("this")
                 .CreateCriteria("Station")
                 .Add(Restrictions.Eq("Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow));
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None));
 
             if (examDates.Length > 0)
             {
@@ -361,11 +361,11 @@ namespace RBD.Client.Services.ExportCSV
                 .CreateCriteria("StationExam", "SE")
                 .CreateCriteria("Station")
                 .Add(Restrictions.Eq("Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow))
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .GetCriteriaByAlias("this")
                 .CreateCriteria("ParticipantExam")
                 .CreateCriteria("Participant")
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow))
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .Add(Restrictions.IsNull("ParticipantDouble.Id"));
            if (examDates.Length > 0)
            {
@@ -447,12 +447,12 @@ namespace RBD.Client.Services.ExportCSV
         {
             DetachedCriteria criteria = DetachedCriteria.For<RbdStationWorkerOnExam>("this")
                 .CreateCriteria("StationWorker", "SW")
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow))
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .GetCriteriaByAlias("this")
                 .CreateCriteria("StationExam", "SE")
                 .CreateCriteria("Station")
                 .Add(Restrictions.Eq("Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow));
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None));
             if (examDates.Length > 0)
             {
 
@@ -491,7 +491,7 @@ namespace RBD.Client.Services.ExportCSV
                 .CreateCriteria("StationExam", "SE")
                 .CreateCriteria("Station")
                 .Add(Restrictions.Eq("Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow));
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None));
             if (examDates.Length > 0)
             {
             criteria.GetCriteriaByAlias("SE")
@@ -589,9 +589,9 @@ namespace RBD.Client.Services.ExportCSV
             HashSet<SchoolsDto> list = new HashSet<SchoolsDto>();
             //Ищем школу по участникам ЕГЭ
             var c1 = DetachedCriteria.For<RbdSchools>("this")
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow))
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .CreateCriteria("SchoolRegistration")
-                .Add(Restrictions.Eq("DeleteType", DeleteType.ActiveRow))
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .Add(Restrictions.IsNull("ParticipantDouble.Id"))
                 .CreateCriteria("ParticipantsExams")
                 .CreateCriteria("ParticipantsExamsOnStation")

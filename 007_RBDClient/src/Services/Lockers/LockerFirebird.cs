@@ -26,7 +26,7 @@ namespace RBD.Client.Services.Lockers
         {
             return _participantHasResultsIds.Contains(participantId)
                 ? LockType.ParticipantHasResults
-                : LockType.Nothing;
+                : LockType.NotLocked;
         }
     }
 }

@@ -105,7 +105,7 @@ namespace RBD.Client.Services.Lockers
 		/// </summary>
 		public bool IsParticipantHasGiaBlanks(Guid participantId)
 		{
-			return IsLockParticipant(participantId, x => x.IsHasBlanks && x.TestTypeCode != TestTypeCode.GIA);
+			return IsLockParticipant(participantId, x => x.IsHasBlanks && x.TestTypeCode != TestTypeCode.Gve);
 		}
 
 		public bool IsParticipantHasBlanks(Guid participantId, DateTime examDate)

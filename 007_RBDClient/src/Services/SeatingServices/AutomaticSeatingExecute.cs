@@ -88,7 +88,7 @@ namespace RBD.Client.Services.SeatingServices
 
                         // Unless allowed, participants with a special limit are never put in an
                         // ordinary room; ordinary participants may use special rooms.
-                        if (!AllowNormalSeatToLimit && seating.Limit == LimitPotencial.Normal && parcipant.Limit != LimitPotencial.Normal)
+                        if (!AllowNormalSeatToLimit && seating.Limit == LimitPotencial.None && parcipant.Limit != LimitPotencial.None)
                         {
                             continue;
                         }
@@ -166,8 +166,8 @@ namespace RBD.Client.Services.SeatingServices
                                          };
 
                     if (!AllowNormalSeatToLimit &&
-                        seating.Limit == LimitPotencial.Normal &&
-                        parcipant.Limit != LimitPotencial.Normal)
+                        seating.Limit == LimitPotencial.None &&
+                        parcipant.Limit != LimitPotencial.None)
                     {
                         continue;
                     }

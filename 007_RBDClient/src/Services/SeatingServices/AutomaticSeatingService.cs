@@ -118,10 +118,10 @@ namespace RBD.Client.Services.SeatingServices
                 // Special-needs seating runs before the normal pass and only over the LimitPPE
                 // rooms, so those rooms are offered to special-needs participants first. Both
                 // passes get the same participant dictionary and result map.
-                AutomaticSeatingExecute.GetMethod(ResultSeating, FillOrder, AllowNormalSeatToLimit).Execute(participantsSeating, IsSpecialSeat, auditory.Where(x => x.Limit == LimitPotencial.LimitPPE), LimitPotencial.LimitPPE);
+                AutomaticSeatingExecute.GetMethod(ResultSeating, FillOrder, AllowNormalSeatToLimit).Execute(participantsSeating, IsSpecialSeat, auditory.Where(x => x.Limit == LimitPotencial.Special), LimitPotencial.Special);
             }
 
-            AutomaticSeatingExecute.GetMethod(ResultSeating, FillOrder, AllowNormalSeatToLimit).Execute(participantsSeating, IsSpecialSeat, auditory, LimitPotencial.NormalPPE);
+            AutomaticSeatingExecute.GetMethod(ResultSeating, FillOrder, AllowNormalSeatToLimit).Execute(participantsSeating, IsSpecialSeat, auditory, LimitPotencial.None);
 
             // Normalizing runs before worker appointment because the number of workers per room is
             // derived from the final seated counts.
@@ -346,9 +346,9 @@ namespace RBD.Client.Services.SeatingServices
                 // people from other LimitPPE rooms.
                 if (IsSpecialSeat)
                 {
-                    if (seatingAuditory.Limit == LimitPotencial.LimitPPE)
+                    if (seatingAuditory.Limit == LimitPotencial.Special)
                     {
-                        _auditories = _auditories.Where(x=>x.Limit == LimitPotencial.LimitPPE);
+                        _auditories = _auditories.Where(x=>x.Limit == LimitPotencial.Special);
                     }
                 }
 

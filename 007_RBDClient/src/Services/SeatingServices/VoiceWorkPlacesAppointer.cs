@@ -99,8 +99,8 @@ namespace RBD.Client.Services.SeatingServices
         /// </summary>
         public void DistributePeople(ICollection<IExamCapacity> people)
         {
-            DistributePeople(people, LimitPotencial.Normal);
-            DistributePeople(people, LimitPotencial.Limited);
+            DistributePeople(people, LimitPotencial.None);
+            DistributePeople(people, LimitPotencial.Special);
         }
 
         private void DistributePeople(IEnumerable<IExamCapacity> peolpeItems, LimitPotencial limitPotencial)
@@ -119,7 +119,7 @@ namespace RBD.Client.Services.SeatingServices
                     // The shortage is rethrown with a message naming the specialized auditoriums
                     // when the limited pass fails.
                     var message = string.Format("Недостаточно мест в аудиториях проведения{0}",
-                                                limitPotencial == LimitPotencial.Limited ? " (Специализированный)" : "");
+                                                limitPotencial == LimitPotencial.Special ? " (Специализированный)" : "");
                     throw new NotEnoughException(message);
                 }
             }

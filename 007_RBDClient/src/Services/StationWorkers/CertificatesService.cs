@@ -39,18 +39,18 @@ namespace RBD.Client.Services.StationWorkers
 
             // Deleted records with the same name are ignored; only more than one active match is
             // ambiguous.
-            if (workers.Count(x => x.DeleteType == DeleteType.Active) > 1)
+            if (workers.Count(x => x.DeleteType == DeleteType.None) > 1)
             {
                 throw new ApplicationException("Найдено несколько работников");
             }
 
             // Reached only when matches exist but none is active.
-            if (workers.All(x => x.DeleteType != DeleteType.Active))
+            if (workers.All(x => x.DeleteType != DeleteType.None))
             {
                 throw new ApplicationException("Работник удален");
             }
 
-            var worker = workers.First(x => x.DeleteType == DeleteType.Active);
+            var worker = workers.First(x => x.DeleteType == DeleteType.None);
             if (worker.Certificate != null)
             {
                 if (!replaceIfExist)

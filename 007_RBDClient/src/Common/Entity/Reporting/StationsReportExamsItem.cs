@@ -145,7 +145,7 @@ namespace RBD.Client.Common.Entity.Reporting
         /// </summary>
         public List<SRWorkerItem> InsideAudManagers
         {
-            get { return Workers.ByPosition(WorkerPositionCode.Organizator); }
+            get { return Workers.ByPosition(WorkerPositionCode.Organizer); }
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace RBD.Client.Common.Entity.Reporting
         /// </summary>
         public List<SRWorkerItem> OutsideAudManagers
         {
-            get { return Workers.ByPosition(WorkerPositionCode.OrganizatorOutside); }
+            get { return Workers.ByPosition(WorkerPositionCode.OrganizerOutAuditorium); }
         }
 
         public List<SRWorkerItem> Assistant
@@ -163,17 +163,17 @@ namespace RBD.Client.Common.Entity.Reporting
 
         public List<SRWorkerItem> AuthorizedGeks
         {
-            get { return Workers.ByPosition(WorkerPositionCode.AuthorizedGek); }
+            get { return Workers.ByPosition(WorkerPositionCode.GekMember); }
         }
 
         public List<SRWorkerItem> PublicObservers
         {
-            get { return Workers.ByPosition(WorkerPositionCode.PublicObserver); }
+            get { return Workers.ByPosition(WorkerPositionCode.Observer); }
         }
 
         public List<SRWorkerItem> TechSpecialist
         {
-            get { return Workers.ByPosition(WorkerPositionCode.Technician); }
+            get { return Workers.ByPosition(WorkerPositionCode.Technical); }
         }
 
         public List<SRWorkerItem> Laborant

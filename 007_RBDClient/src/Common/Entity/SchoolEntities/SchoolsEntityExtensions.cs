@@ -53,7 +53,7 @@ namespace RBD.Client.Common.Entity.SchoolEntities
                     Year = RbdcDictionary<RbdcYears>.FindAll().First(),
                     SchoolClassCode = schoolClass.Code,
                     Profile = RbdcDictionary<RbdcClassProfiles>.Find((int)schoolClass.ProfileId),
-                    DeleteType = RBD.Common.Enums.DeleteType.NotDeleted,
+                    DeleteType = RBD.Common.Enums.DeleteType.None,
                     SchoolClassDescription = schoolClass.Description,
                     School = school,
                     ClassParallel = RbdcDictionary<RbdcClassParallels>.Find((int)schoolClass.ClassParallelId),

@@ -58,6 +58,6 @@ namespace RBD.Client.Domain.Logging.Experts
         /// Код типа теста - ЕГЭ
         /// </summary>
         [Parameter]
-        public TestTypeCode EgeTestTypeCode { get; } = TestTypeCode.Second;
+        public TestTypeCode EgeTestTypeCode { get; } = TestTypeCode.Ege;
     }
 }

@@ -31,7 +31,7 @@ namespace RBD.Client.Domain.Logging.Stations
         [Description("Используется на экзамене в форме ГВЭ")]
         public bool ExamFormGve => ExamForm.ContainsFlag(ExamForm.Gve);
         [Description("Используется на экзамене в устной форме как аудитория проведения")]
-        public bool ExamFormVoice => ExamForm.ContainsFlag(ExamForm.ExamLaboratory);
+        public bool ExamFormVoice => ExamForm.ContainsFlag(ExamForm.Voice);
         [Description("Используется на экзамене в устной форме как аудитория подготовки")]
         public bool ExamFormPreparation => ExamForm.ContainsFlag(ExamForm.Preparation);
         [Description("Online видеонаблюдение")]

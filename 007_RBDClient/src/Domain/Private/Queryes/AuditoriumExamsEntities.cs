@@ -69,7 +69,7 @@ namespace RBD.Client.Domain.Private.Queryes
         /// Bound only when placeholder 5 is filled, to drop rooms whose ExamForm equals this value.
         /// </summary>
         [Parameter]
-        public ExamForm ExecuteForm => ExamForm.ExecuteWorks;
+        public ExamForm ExecuteForm => ExamForm.Voice;
 
         /// <summary>
         /// Voice subject codes; IsVerbalExam decides whether the query keeps only these subjects or
@@ -189,7 +189,7 @@ namespace RBD.Client.Domain.Private.Queryes
 
             SetStrParam(5, NotUseExecuteAuditorium, " and a.ExamForm!=:ExecuteForm ");
 
-            SetStrParam(6, GveAuditoryOnly, " and " + SqlHelper.FlagIsSet<ExamForm>("a.ExamForm", ExamForm.GveWorks));
+            SetStrParam(6, GveAuditoryOnly, " and " + SqlHelper.FlagIsSet<ExamForm>("a.ExamForm", ExamForm.Gve));
         }
     }
 }

@@ -100,7 +100,7 @@ namespace RBD.Client.Domain.Stations.Actions
             // the date service.
             const string q = @"update RbdStations set DeleteType=:del, UpdateDate=:date where Id in (:id)";
             var query = SessionFactory.Session.CreateQuery(q);
-            query.SetParameter("del", RBD.Common.Enums.DeleteType.NotExistMsuPps);
+            query.SetParameter("del", RBD.Common.Enums.DeleteType.RbdStations);
             query.SetParameterList("id", stations);
             query.SetParameter("date", DateTimeService.Now);
             query.ExecuteUpdate();

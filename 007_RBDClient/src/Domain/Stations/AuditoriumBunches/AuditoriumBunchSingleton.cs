@@ -31,7 +31,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches
         {
             Appointments = new List<AuditoriumBunchAppoint>();
             // With no room to read from, Low is used.
-            LimitPotencial = LimitPotencial.Low;
+            LimitPotencial = LimitPotencial.Special;
         }
 
         public override StationEntity Station

@@ -101,10 +101,10 @@ namespace RBD.Client.Domain.Stations.Auditory
                 SetStrParam(3, " and " + SqlHelper.FlagIsSet("pl.PlaceType", PlaceType.Ordinary));
                 SetStrParam(4, " and " + SqlHelper.FlagIsSet("s.ExamForm", ExamForm.Gve));
             }
-            else if (ExamFormCode == ExamForm.Oral)
+            else if (ExamFormCode == ExamForm.Voice)
             {
-                SetStrParam(2, " and " + SqlHelper.FlagIsSet("a.ExamForm", ExamForm.Oral));
-                SetStrParam(4, " and " + SqlHelper.FlagIsSet("s.ExamForm", ExamForm.Oral));
+                SetStrParam(2, " and " + SqlHelper.FlagIsSet("a.ExamForm", ExamForm.Voice));
+                SetStrParam(4, " and " + SqlHelper.FlagIsSet("s.ExamForm", ExamForm.Voice));
             }
             else if (ExamFormCode == ExamForm.Preparation)
             {

@@ -187,7 +187,7 @@ where se.ExamGlobalID in (:ExamGlobalIds) {0} {1} {7}
             SetStrParam(4, VideoControlOnly, " and a.VideoControl = 1 ");
             // The enum is written into the SQL as its integer value, so this compares the whole
             // ExamForm column, not a single flag bit.
-            SetStrParam(5, ExcludeExecuteAuditorium, string.Format(" and a.ExamForm != {0} ", Convert.ToInt32(ExamForm.ExecuteVerbal)) );
+            SetStrParam(5, ExcludeExecuteAuditorium, string.Format(" and a.ExamForm != {0} ", Convert.ToInt32(ExamForm.Voice)) );
             SetStrParam(6, GveAuditoryOnly, string.Format(" and a.ExamForm = {0} ", Convert.ToInt32(ExamForm.Gve)));
             // Always applied. A station exam with no IsMixedLingvo property row counts as 0, so
             // with MixedLingvo false it is included, and with MixedLingvo true it is excluded.
@@ -229,7 +229,7 @@ where se.ExamGlobalID in (:ExamGlobalIds) {0} {1} {7}
         {
             get 
             {
-                return ExamForm.ExecuteVerbal;
+                return ExamForm.Voice;
             }
         }
 
@@ -238,7 +238,7 @@ where se.ExamGlobalID in (:ExamGlobalIds) {0} {1} {7}
         {
             get
             {
-                return ExamForm.PreparationVerbal;
+                return ExamForm.Preparation;
             }
         }
 

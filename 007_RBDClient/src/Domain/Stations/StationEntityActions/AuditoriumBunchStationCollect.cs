@@ -30,7 +30,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
 					BunchDescription = aaudBunch.GroupDescription,
 					ExamDate = aaudBunch.ExamDate,
 					Station = station.StationId,
-					LimitPotencial = ((aaudBunch.BunchType == RBD.Common.Enums.AuditoriumBunchType.Migration)?RBD.Common.Enums.LimitPotencial.On:RBD.Common.Enums.LimitPotencial.Off)
+					LimitPotencial = ((aaudBunch.BunchType == RBD.Common.Enums.AuditoriumBunchType.Migration)?RBD.Common.Enums.LimitPotencial.Special:RBD.Common.Enums.LimitPotencial.None)
 				};
 			}
 		}

@@ -48,7 +48,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
                                        station.ParticipantCounts.Where(x=>x.VoiceExam).Sum(x=>x.ParticipantCount),
                                    StationName = station.StationName,
                                    IsSuccessful = _seatResults.IsSuccessful,
-                                   AuthorizedGekCount = _seatResults.Workers.Count(x => x.Position == WorkerPositionCode.Gek),
+                                   AuthorizedGekCount = _seatResults.Workers.Count(x => x.Position == WorkerPositionCode.GekMember),
                              };
 
             // Auditorium items from every bunch are appended in bunch order, using one collector

@@ -22,7 +22,7 @@ namespace RBD.Client.Domain.Stations.StationsQueries
         public ExamForm ExecuteVerbal { get { return ExamForm.Voice; } }
 
         [Parameter]
-        public ExamForm PreparationVerbal { get { return ExamForm.VoicePreparation; } }
+        public ExamForm PreparationVerbal { get { return ExamForm.Preparation; } }
 
         [Parameter]
         public Guid[] GovernmentIds { get; set; }
@@ -54,8 +54,8 @@ namespace RBD.Client.Domain.Stations.StationsQueries
 	                    s.StationFlags,
 	                    cast(COUNT(*) as int) AS StandardVolume,
 	                    cast(SUM(CASE WHEN " + SqlHelper.FlagIsSet("a.ExamForm", (int)ExamForm.Voice) + @" THEN p.PlaceType ELSE 0 END) as int) AS ExecuteVerbalPlaceCount,
-	                    cast(SUM(CASE WHEN " + SqlHelper.FlagIsSet("a.ExamForm", (int)ExamForm.VoicePreparation) + @" THEN 1 ELSE 0 END) as int) AS PrepareVerbalVolume,
-	                    cast(SUM(CASE WHEN " + SqlHelper.FlagIsNotSet("a.ExamForm", (int)ExamForm.Voice) + @" AND " + SqlHelper.FlagIsNotSet("a.ExamForm", (int)ExamForm.VoicePreparation) + @" THEN 1 ELSE 0 END) as int) AS WrittenVolume,
+	                    cast(SUM(CASE WHEN " + SqlHelper.FlagIsSet("a.ExamForm", (int)ExamForm.Preparation) + @" THEN 1 ELSE 0 END) as int) AS PrepareVerbalVolume,
+	                    cast(SUM(CASE WHEN " + SqlHelper.FlagIsNotSet("a.ExamForm", (int)ExamForm.Voice) + @" AND " + SqlHelper.FlagIsNotSet("a.ExamForm", (int)ExamForm.Preparation) + @" THEN 1 ELSE 0 END) as int) AS WrittenVolume,
 	                    cast(SUM(CAST(a.IsLab AS int)) as int) AS LabVolume
                     FROM rbd_stations s
                     JOIN rbd_Auditoriums a on a.StationID = s.StationID

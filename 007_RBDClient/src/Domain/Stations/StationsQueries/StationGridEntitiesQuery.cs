@@ -60,7 +60,7 @@ namespace RBD.Client.Domain.Stations.StationsQueries {
 						WHERE au.StationID = st.StationID
 							AND au.DeleteType = 0
 							AND "
-                + SqlHelper.FlagIsSet<ExamForm>("au.ExamForm",ExamForm.VerbalExam)
+                + SqlHelper.FlagIsSet<ExamForm>("au.ExamForm",ExamForm.Voice)
                 + @") as StandardVerbalCount,
                     COALESCE (lk.LockStatusCode, -1 ) as LockStatusCode
 				FROM 
@@ -122,7 +122,7 @@ namespace RBD.Client.Domain.Stations.StationsQueries {
             yield return DeleteType.BillingOfOthers;
 
             if(ShowBlockedByDate) 
-                yield return DeleteType.BlockByDate;
+                yield return DeleteType.BlockedByDate;
         }
         
         /// <summary>

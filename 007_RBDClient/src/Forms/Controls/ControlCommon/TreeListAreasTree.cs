@@ -39,9 +39,9 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                     continue;
                 var newNode = new TreeNode
                         {
-                            Name = string.Format("{0}-{1}", (int)MainTreeType.Area, Data.Id),
+                            Name = string.Format("{0}-{1}", (int)MainTreeType.ATE, Data.Id),
                             Text = string.Format("ATE {0}", Data.AreaCode),
-                            Tag = new TreeListDataEntity(Data.Region, Data.Id, MainTreeType.Area)
+                            Tag = new TreeListDataEntity(Data.Region, Data.Id, MainTreeType.ATE)
                         };
                 // index counts children across all matched lists, but insertion always goes into
                 // nodeList[0]; with one match it is the child position.
@@ -90,7 +90,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
             if (caller.IsDisposed) return;
             foreach (TreeView tree in TreeViewCollection)
             {
-                TreeNode[] nodeList = tree.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.Area, Data.Id), true);
+                TreeNode[] nodeList = tree.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.ATE, Data.Id), true);
                 // Removes every matching node, so duplicates in a tree are all cleared.
                 nodeList.ToList().ForEach(x => x.Remove());
             }

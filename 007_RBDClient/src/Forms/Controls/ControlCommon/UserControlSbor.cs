@@ -505,7 +505,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
 
         protected bool IsNewMode
         {
-            get { return CurrentMode == ControlMode.New; }
+            get { return CurrentMode == ControlMode.Add; }
         }
 
         protected bool IsEditMode

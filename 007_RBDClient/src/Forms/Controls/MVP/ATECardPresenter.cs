@@ -101,7 +101,7 @@ namespace RBD.Client.Forms.Controls.MVP
         {
             // With no selected row the lock check is skipped and the deletion still runs against
             // SelectedRow, which is View.SelectedRow.
-            var lockType = IsRowSelected ? Locker.IsAreaLockedToDelete(View.SelectedRow.Id) : LockType.NoLock;
+            var lockType = IsRowSelected ? Locker.IsAreaLockedToDelete(View.SelectedRow.Id) : LockType.NotLocked;
             if (IsRowSelected && lockType.AsBool())
             {
                 View.ShowWarningMessage("Изменение невозможно!\n" +
@@ -119,7 +119,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 {
                     // Only records not yet deleted are marked SystemDelete; those already deleted
                     // keep their existing DeleteType.
-                    if (st.DeleteType == DeleteType.No)
+                    if (st.DeleteType == DeleteType.None)
                     {
                         st.DeleteType = DeleteType.SystemDelete;
                         st.SaveAndFlush();
@@ -134,7 +134,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 var governments = new HashSet<Guid>();
                 foreach (var sch in schools)
                 {
-                    if (sch.DeleteType == DeleteType.No)
+                    if (sch.DeleteType == DeleteType.None)
                     {
                         // Station workers are unlinked from the school before it is marked
                         // deleted, so they stay as records without a school.

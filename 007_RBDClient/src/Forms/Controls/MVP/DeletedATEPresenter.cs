@@ -36,7 +36,7 @@ namespace RBD.Client.Forms.Controls.MVP
                             RbdAreas.Exists(rec.AreaCode, ServicesPresenter.Key.RegionCode, rec.Id))
                             found = true;
                         else
-                            rec.Restore(DeleteType.DeleteTotalSystem);
+                            rec.Restore(DeleteType.SystemDelete);
                     });
                 }
 
@@ -52,7 +52,7 @@ namespace RBD.Client.Forms.Controls.MVP
             {
                 using (new TransactionScope())
                 {
-                    View.Selection.ForEach((id) => RbdAreas.Remove(id, DeleteType.DeleteTotalSystem));
+                    View.Selection.ForEach((id) => RbdAreas.Remove(id, DeleteType.SystemDelete));
                 }
                 View.DeletedObjectsList = RbdAreas.FindDeletedObjects(ServicesPresenter.Key.RegionCode);
             };

@@ -100,7 +100,7 @@ namespace RBD.Client.Forms.Controls.MVP
                             RbdPCenters.Exists(station.PCenterCode, Key.RegionCode, station.Id))
                             found = true;
                         else
-                            station.Restore(DeleteType.PCenters);
+                            station.Restore(DeleteType.PCenterDelete);
                     });
 
                 // A single message covers every skipped record, so the user is not told which ones
@@ -121,7 +121,7 @@ namespace RBD.Client.Forms.Controls.MVP
                             // All purges share one transaction, so the selected records are
                             // removed together.
                             using (new TransactionScope())
-                                View.Selection.ForEach(id => RbdPCenters.Remove(id, DeleteType.PCenters));
+                                View.Selection.ForEach(id => RbdPCenters.Remove(id, DeleteType.PCenterDelete));
                             View.DeletedObjectsList = RbdPCenters.FindDeletedObjects(Key.RegionCode);
                         };
         }
@@ -324,7 +324,7 @@ namespace RBD.Client.Forms.Controls.MVP
             View.OnDelete += (a, b) =>
             {
                 using (new TransactionScope())
-                    View.Selection.ForEach(id => RbdStations.Remove(id, DeleteType.StationWSchool));
+                    View.Selection.ForEach(id => RbdStations.Remove(id, DeleteType.RbdStations));
                 View.DeletedObjectsList = RbdStations.FindDeletedObjects(Key.RegionCode);
             };
             // Set in the constructor rather than on Load, so the caption exists before the view

@@ -188,7 +188,7 @@ namespace RBD.Client.Forms.Controls.MVP
             AreaId = areaId;
 
             InitializeStandardExecutor();
-            View.SwitchToMode(ControlMode.Read);
+            View.SwitchToMode(ControlMode.View);
             Pager.GotoFirstPage();
         }
 

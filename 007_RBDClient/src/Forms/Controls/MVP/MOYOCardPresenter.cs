@@ -247,11 +247,11 @@ namespace RBD.Client.Forms.Controls.MVP
 
                 // Deletion is soft: records are marked Modified rather than removed, and schools
                 // and participants below are marked the same way.
-                SelectedRow.DeleteType = DeleteType.Modified;
+                SelectedRow.DeleteType = DeleteType.Governments;
                 SelectedRow.SaveAndFlush();
 
-                RbdSchools.DeleteMOYO(SelectedRow.Id, DeleteType.Modified);
-                RbdParticipants.SetDeleteTypeGoverment(SelectedRow.Id, DeleteType.Modified);
+                RbdSchools.DeleteMOYO(SelectedRow.Id, DeleteType.Governments);
+                RbdParticipants.SetDeleteTypeGoverment(SelectedRow.Id, DeleteType.Governments);
 
                 // Seatings of participants whose school belongs to this authority are deleted
                 // outright, not soft-deleted.
@@ -268,7 +268,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 // because the school is going too.
                 var workerCriteria = DetachedCriteria.For<RbdStationWorkers>()
                     .Add(Restrictions.Eq("Government", SelectedRow))
-                    .Add(Restrictions.Eq("DeleteType", DeleteType.Existing));
+                    .Add(Restrictions.Eq("DeleteType", DeleteType.None));
                 var stationWorkers = RbdStationWorkers.FindAll(workerCriteria);
                 foreach (var worker in stationWorkers)
                 {
@@ -288,9 +288,9 @@ namespace RBD.Client.Forms.Controls.MVP
                 {
                     // Stations already marked deleted are left as they are, so their delete type
                     // is not overwritten.
-                    if (station.DeleteType == DeleteType.Existing)
+                    if (station.DeleteType == DeleteType.None)
                     {
-                        station.DeleteType = DeleteType.Modified;
+                        station.DeleteType = DeleteType.Governments;
                         station.SaveAndFlush();
                     }
                 }

@@ -50,7 +50,7 @@ namespace RBD.Client.Forms.Controls.MVP
         /// </summary>
         private void View_OnCheckCompare(CustomHandlerOutValue<RbdParticipants, bool> e)
         {
-            if (View.CurrentMode != ControlMode.ForInsert)
+            if (View.CurrentMode != ControlMode.Add)
             {
                 var participant = e.Argument;
                 e.Result &= View.Surname == (participant != null && participant.Fio.Surname != null ? participant.Fio.Surname : string.Empty);
@@ -107,7 +107,7 @@ namespace RBD.Client.Forms.Controls.MVP
             get
             {
                 return base.IsDeleteAllowed && 
-                       !View.DeletedOnly && (SelectedRow.DeleteType == DeleteType.Normal || SelectedRow.DeleteType == DeleteType.StationAppointment) &&
+                       !View.DeletedOnly && (SelectedRow.DeleteType == DeleteType.None || SelectedRow.DeleteType == DeleteType.StationAppointment) &&
                        !Locker.IsParticipantLockedToDelete(SelectedRow.Id).AsBool();
             }
         }
@@ -115,7 +115,7 @@ namespace RBD.Client.Forms.Controls.MVP
         {
             get
             {
-                return base.IsUpdateAllowed && !View.DeletedOnly && (SelectedRow.DeleteType == DeleteType.Normal || SelectedRow.DeleteType == DeleteType.StationAppointment);
+                return base.IsUpdateAllowed && !View.DeletedOnly && (SelectedRow.DeleteType == DeleteType.None || SelectedRow.DeleteType == DeleteType.StationAppointment);
             }
         }
         protected override bool IsCreateAllowed
@@ -243,7 +243,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     // index 1 of the sorted category list is removed. This depends on sort order
                     // and throws if fewer than two categories exist. A missing setting converts to
                     // false.
-                    if (View.CurrentMode == ControlMode.ForInsert && ConfigService.IsSecondWaveStage == true && W1withNoW2)
+                    if (View.CurrentMode == ControlMode.Add && ConfigService.IsSecondWaveStage == true && W1withNoW2)
                     {
                         _participiantCategories.RemoveAt(1);
                     }
@@ -545,7 +545,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     }
                 }
 
-                UpdateDelParticipantData(participants, DeleteType.Manual);
+                UpdateDelParticipantData(participants, DeleteType.Participants);
                 if (Response2 == DialogResult.Yes && HasOPUS.Count > 0)
                     UpdateDelParticipantData(HasOPUS, DeleteType.ManualSetAnnulled);
 

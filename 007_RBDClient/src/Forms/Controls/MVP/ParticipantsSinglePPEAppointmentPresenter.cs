@@ -170,7 +170,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 View.SetFilter(CurrentGoverment);
             }
             // The all-stations view is turned off only for the oral form.
-            View.AllStationViewEnabled = (giaForm != GiaForm.Oral) ? true : false;
+            View.AllStationViewEnabled = (giaForm != GiaForm.Verbal) ? true : false;
         }
 
         private void View_OnAppoint(Guid stationId)

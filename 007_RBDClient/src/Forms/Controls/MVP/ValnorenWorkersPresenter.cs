@@ -354,7 +354,7 @@ namespace RBD.Client.Forms.Controls.MVP
                                       View.SelectedDocumentType.Value,
                                       View.DocumentSeries,
                                       View.DocumentNumber,
-                                      View.CurrentMode != ControlMode.New
+                                      View.CurrentMode != ControlMode.Add
                                           ? SelectedRow.Id
                                           : (Guid?) null);
 

@@ -93,7 +93,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
 
         private void ShowDialog<U>(U view) where U : System.Windows.Forms.UserControl
         {
-            view.CreateFormByControl(string.Format("Детализация результатов {0}",TestTypeCode.USE.GetDescription()), Resorce.Icon(), this);
+            view.CreateFormByControl(string.Format("Детализация результатов {0}",TestTypeCode.Ege.GetDescription()), Resorce.Icon(), this);
         }
 
         private void gridViewAnswers_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)

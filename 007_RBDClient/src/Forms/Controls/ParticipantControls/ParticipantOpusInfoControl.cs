@@ -36,7 +36,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
         private ControlMode currentMode;
 
         protected bool IsEditMode { get { return currentMode == ControlMode.Edit; } }
-        protected bool IsNewMode { get { return currentMode == ControlMode.New; } }
+        protected bool IsNewMode { get { return currentMode == ControlMode.Add; } }
         protected bool IsViewMode { get { return currentMode == ControlMode.View; } }
         /// <summary>
         /// The key is resolved from the container on every access, not cached.
@@ -155,7 +155,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
 
             // The issue-date editor above is set before this mode check, so it also applies in
             // View mode. Nothing below runs outside Edit or New.
-            if ((CurrentMode != ControlMode.Edit) && (CurrentMode != ControlMode.New)) return;
+            if ((CurrentMode != ControlMode.Edit) && (CurrentMode != ControlMode.Add)) return;
 
             // Only ticked rows get the school picker. School users never get it, which matches the
             // CurrentMode setter locking SchoolCode for them.

@@ -131,7 +131,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
 
             // Bound in OnLoad rather than the constructor, so Base is the default before a value
             // is loaded.
-            cb_limit.BindFlags<LimitPotencial>(LimitPotencial.Base);
+            cb_limit.BindFlags<LimitPotencial>(LimitPotencial.None);
 
             // The designer already subscribes this handler, so this line adds a second
             // subscription and the handler runs twice per change.
@@ -250,7 +250,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
             {
                 // An empty lookup reads as Base; the setter stores the enum as int to match the
                 // bound flag values.
-                return cb_limit.EditValue == null ? LimitPotencial.Base : (LimitPotencial)cb_limit.EditValue;
+                return cb_limit.EditValue == null ? LimitPotencial.None : (LimitPotencial)cb_limit.EditValue;
             }
             set
             {
@@ -833,7 +833,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
             // ticked means CanNotChangeAudience, unticked resets to Base.
             if ((Key.IsMosOblast || Key.IsRennefen) && CurrentMode != ControlMode.Information)
             {
-                LimitPotencialTypeSelected = Disability ? LimitPotencial.CanNotChangeAudience : LimitPotencial.Base;
+                LimitPotencialTypeSelected = Disability ? LimitPotencial.Special : LimitPotencial.None;
             }
         }
 

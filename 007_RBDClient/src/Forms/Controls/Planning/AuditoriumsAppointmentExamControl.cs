@@ -624,20 +624,20 @@ namespace RBD.Client.Forms.Controls.Planning
 			get
 			{
 				if (ce_ExcludeSpec.Checked)
-					return LimitPotencial.Not;
+					return LimitPotencial.None;
 				if (cb_LimitAuditoriumsOnly.Checked)
-					return LimitPotencial.Limit;
+					return LimitPotencial.Special;
 
 				return null;
 			}
 			set
 			{
-				if (value == LimitPotencial.Limit)
+				if (value == LimitPotencial.Special)
 				{
 					cb_LimitAuditoriumsOnly.Checked = true;
 					ce_ExcludeSpec.Checked = false;
 				}
-				else if (value == LimitPotencial.Not)
+				else if (value == LimitPotencial.None)
 				{
 					cb_LimitAuditoriumsOnly.Checked = false;
 					ce_ExcludeSpec.Checked = true;

@@ -104,10 +104,10 @@ namespace RBD.Client.Forms.Controls.Planning
 
             switch (ExamFilter.GiaForm)
             {
-                case GiaForm.Voice:
+                case GiaForm.Verbal:
                     _parametersControl = automaticSeatingParametersVoiceControl1;
                     break;
-                case GiaForm.Standard:
+                case GiaForm.Written:
                     _parametersControl = automaticSeatingParametersControl1;
                     break;
                 case GiaForm.StandardAndVoice:
@@ -115,8 +115,8 @@ namespace RBD.Client.Forms.Controls.Planning
                     break;
             }
 
-            automaticSeatingParametersControl1.Visible = ExamFilter.GiaForm == GiaForm.Standard;
-            automaticSeatingParametersVoiceControl1.Visible = ExamFilter.GiaForm == GiaForm.Voice;
+            automaticSeatingParametersControl1.Visible = ExamFilter.GiaForm == GiaForm.Written;
+            automaticSeatingParametersVoiceControl1.Visible = ExamFilter.GiaForm == GiaForm.Verbal;
             automaticSeatingParametersStandardAndVoiceControl1.Visible = ExamFilter.GiaForm == GiaForm.StandardAndVoice;
 
             ParameterControlHeightSetup();

@@ -351,7 +351,7 @@ namespace RBD.Client.Forms.Controls.Planning
 
                 // For the combined oral-and-written form, exams are chosen from the one-day id
                 // list instead of by the IsVerbal flag.
-                return GiaFormSelected == GiaForm.VerbalAndWritten
+                return GiaFormSelected == GiaForm.StandardAndVoice
                     ? exams.Where(x => examIds.Contains(x.ExamGlobalId))
                     : exams.Where(x => x.IsVerbal == IsExamFormVerbal);
             }
@@ -372,7 +372,7 @@ namespace RBD.Client.Forms.Controls.Planning
         public bool IsExamFormVerbal
         {
             // The combined oral-and-written form also counts as oral for filtering.
-            get { return ((NameEntity<int>)cbExamForm.EditValue).ID == (int)GiaForm.Verbal || ((NameEntity<int>)cbExamForm.EditValue).ID == (int)GiaForm.VerbalAndWritten; }
+            get { return ((NameEntity<int>)cbExamForm.EditValue).ID == (int)GiaForm.Verbal || ((NameEntity<int>)cbExamForm.EditValue).ID == (int)GiaForm.StandardAndVoice; }
         }
 
         public GiaForm GiaFormSelected
@@ -392,8 +392,8 @@ namespace RBD.Client.Forms.Controls.Planning
                     case GiaForm.Verbal:
                         cbExamForm.EditValue = new NameEntity<int>(Convert.ToInt32(GiaForm.Verbal), GiaForm.Verbal.GetDescription());
                         break;
-                    case GiaForm.VerbalAndWritten:
-                        cbExamForm.EditValue = new NameEntity<int>(Convert.ToInt32(GiaForm.VerbalAndWritten), GiaForm.VerbalAndWritten.GetDescription());
+                    case GiaForm.StandardAndVoice:
+                        cbExamForm.EditValue = new NameEntity<int>(Convert.ToInt32(GiaForm.StandardAndVoice), GiaForm.StandardAndVoice.GetDescription());
                         break;
                 }
             }

@@ -48,7 +48,7 @@ namespace RBD.Client.Forms.Controls.Planning
         /// By default the ГВЭ and ЕГЭ test types are left out of the test type list.
         /// </summary>
         public ExamDateMainPresenter(Type form)
-            : this(form, code => code != TestTypeCode.ГВЭ && code != TestTypeCode.ЕГЭ) 
+            : this(form, code => code != TestTypeCode.Gve && code != TestTypeCode.Ege) 
         { }
 
         private void ViewOnSelect(object sender, EventArgs eventArgs)

@@ -155,7 +155,7 @@ namespace RBD.Client.Forms.Controls.Planning
 		{
 			Places.Visible = FVolume.Visible = !ExamFilter.IsVerbalExam;
 			FVerbalVolume.Visible = ExamFilter.IsVerbalExam;
-			writtenVolumeGridColumn.Visible = ExamFilter.GiaForm == GiaForm.Normal;
+			writtenVolumeGridColumn.Visible = ExamFilter.GiaForm == GiaForm.Written;
 			FVerbalPlaceCount.Visible = ExamFilter.IsVerbalExam;
 			FVerbalVolumePrepare.Visible = ExamFilter.IsVerbalExam;
 			FReserved.VisibleIndex = 20;
@@ -362,7 +362,7 @@ namespace RBD.Client.Forms.Controls.Planning
 
                     // A form and mixed-language mismatch ends the whole toggle. Changes already
                     // made to earlier exams stay, but the row's check state is not flipped.
-                    if (ExamFilter.GiaForm == GiaForm.Normal && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Normal && exam.IsMixedLingvo)
+                    if (ExamFilter.GiaForm == GiaForm.Written && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Written && exam.IsMixedLingvo)
                         return;
 
 					changes = true;
@@ -632,7 +632,7 @@ namespace RBD.Client.Forms.Controls.Planning
 				var choose = -1;
 				// For the normal form only mixed-language exams are counted, and this branch never
 				// yields 0.
-				if (ExamFilter.GiaForm == GiaForm.Normal)
+				if (ExamFilter.GiaForm == GiaForm.Written)
 				{
 					if (selectedStation.AppointmentExam.Where(x => x.IsMixedLingvo).Count(x => x.Choose) == ExamFilter.Exams.Length)
 					{
@@ -957,8 +957,8 @@ namespace RBD.Client.Forms.Controls.Planning
 					if (!ExamFilter.Exams.Contains(row.ExamGlobalId) ||
 					    row.HasWorker ||
 					    (row.Choose && row.ParticipantsApplied > 0) ||
-					    ExamFilter.GiaForm == GiaForm.Normal && !row.IsMixedLingvo ||
-					    ExamFilter.GiaForm != GiaForm.Normal && row.IsMixedLingvo)
+					    ExamFilter.GiaForm == GiaForm.Written && !row.IsMixedLingvo ||
+					    ExamFilter.GiaForm != GiaForm.Written && row.IsMixedLingvo)
 					{
 						e.RepositoryItem = RepositoryItems.GetImage(RbdImages.Warn);
 					}
@@ -1010,7 +1010,7 @@ namespace RBD.Client.Forms.Controls.Planning
 					return;
 				}
 
-				if (ExamFilter.GiaForm == GiaForm.Normal && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Normal && rowMain.IsMixedLingvo)
+				if (ExamFilter.GiaForm == GiaForm.Written && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Written && rowMain.IsMixedLingvo)
 				{
 					return;
 				}
@@ -1032,7 +1032,7 @@ namespace RBD.Client.Forms.Controls.Planning
 			currentTooltip = Guid.Empty;
 			var warn = "";
 			var info = "";
-			if (!ExamFilter.Exams.Contains(rowMain.ExamGlobalId) || ExamFilter.GiaForm == GiaForm.Normal && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Normal && rowMain.IsMixedLingvo)
+			if (!ExamFilter.Exams.Contains(rowMain.ExamGlobalId) || ExamFilter.GiaForm == GiaForm.Written && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Written && rowMain.IsMixedLingvo)
 			{
 				warn = "Экзамен не выбран в фильтре\n\r";
 			}
@@ -1192,7 +1192,7 @@ namespace RBD.Client.Forms.Controls.Planning
 				if (ChemicalExamLock(exam)) continue;
 				// If an exam's mixed-language kind does not match the filter's exam form, the
 				// method leaves at once. Later exams and the row refresh are then not reached.
-				if (ExamFilter.GiaForm == GiaForm.Normal && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Normal && exam.IsMixedLingvo) return;
+				if (ExamFilter.GiaForm == GiaForm.Written && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Written && exam.IsMixedLingvo) return;
 				exam.Choose = (row.Choose==Checked);
 			}
 			gridViewStations.RefreshRow(rowHandle);

@@ -320,7 +320,7 @@ namespace RBD.Client.Forms.Controls.Planning
             participantsPPEAppointmentControl11.SubjectCode = SelectedMainSubject;
             // The exam is treated as GVE only when distribution is not for GIA-9 and the test type
             // is Sale.
-            participantsPPEAppointmentControl11.IsGveExam = !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.TestType == TestTypeCode.Sale;
+            participantsPPEAppointmentControl11.IsGveExam = !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.TestType == TestTypeCode.Gve;
 
             // Without a selected main subject no search event is raised, and the user is told to
             // choose an exam.

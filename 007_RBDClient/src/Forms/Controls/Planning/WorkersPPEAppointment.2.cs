@@ -342,7 +342,7 @@ namespace RBD.Client.Forms.Controls.Planning
             if (!ExamFilter.TestType.HasValue)
                 return false;
 
-		    var examsOfType = ExamFilter.GiaForm == GiaForm.Voice ? exams.Where(x => DatExams.IsVoiceExam(x) && DatExams.Find(x).TestTypeCode == (int) ExamFilter.TestType.Value) : exams.Where(x => !DatExams.IsVoiceExam(x) && DatExams.Find(x).TestTypeCode == (int) ExamFilter.TestType.Value);
+		    var examsOfType = ExamFilter.GiaForm == GiaForm.Verbal ? exams.Where(x => DatExams.IsVoiceExam(x) && DatExams.Find(x).TestTypeCode == (int) ExamFilter.TestType.Value) : exams.Where(x => !DatExams.IsVoiceExam(x) && DatExams.Find(x).TestTypeCode == (int) ExamFilter.TestType.Value);
 
             var diff = examsOfType.Except(ExamFilter.Exams).ToList();
 

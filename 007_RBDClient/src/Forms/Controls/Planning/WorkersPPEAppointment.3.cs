@@ -451,7 +451,7 @@ namespace RBD.Client.Forms.Controls.Planning
             // mask. This holds for each single flag among the three, and also for combinations of
             // them.
             return item.WorkerCount == 1 && 
-                CurrentWorkerPositionCode == WorkerPositionCode.Gek &&
+                CurrentWorkerPositionCode == WorkerPositionCode.GekMember &&
                 item.ExamIds.Any(x => technologies.HasFlag(x.ExamTechnologyCode));
         }
     }

@@ -58,7 +58,7 @@ namespace RBD.Client.Forms.Controls.Planning
                         || WorkerPositionCode.Expert == CurrentWorkerPositionCode
                         || (WorkerPositionCode.Assistant == CurrentWorkerPositionCode
                             && ConfigService.IsDistribGia9 && Key.IsRennefen)
-                        || WorkerPositionCode.TechnicalSpecialist == CurrentWorkerPositionCode);
+                        || WorkerPositionCode.Technical == CurrentWorkerPositionCode);
             }
         }
 

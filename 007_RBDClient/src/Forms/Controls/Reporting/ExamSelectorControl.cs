@@ -98,7 +98,7 @@ namespace RBD.Client.Forms.Controls.Reporting
         public void Init(bool flOnlyVerbal)
         {
             cbWaves.Bind(DatWaves.FindNameEntityAll());
-            cbExamForm.Bind(GiaForm.ЕГЭ);
+            cbExamForm.Bind(GiaForm.Ege);
             cbGiaForm.Bind(TestTypeCode.FileTest);
              
             cbExamForm.EditValueChanged += cbExamForm_EditValueChanged;
@@ -135,7 +135,7 @@ namespace RBD.Client.Forms.Controls.Reporting
         {
             // For the ЕГЭ form the attestation form is fixed to FileTest and hidden, so subjects
             // are filtered by FileTest without user input.
-            bool flEge = SelectedForm != null && SelectedForm == (int) GiaForm.ЕГЭ;
+            bool flEge = SelectedForm != null && SelectedForm == (int) GiaForm.Ege;
             if (flEge)
             {
                 SetGiaFormVisible(false);

@@ -100,7 +100,7 @@ namespace RBD.Client.Forms.Controls.WorkerControls
         private bool IsEditMode
         {
             // Every other mode counts as view-only.
-            get { return _currentMode == ControlMode.CreateNewEntity || _currentMode == ControlMode.EditEntity; }
+            get { return _currentMode == ControlMode.Add || _currentMode == ControlMode.Edit; }
         }
         /// <summary>
         /// Until this is called, the editors keep their designer state and stay editable whatever

@@ -137,11 +137,11 @@ namespace RBD.Client.Forms.Dialogs.Export
 			{
 				// Regions, or the methodists-to-examinations pair, export a single fixed key
 				// instead of grid rows, so the grid selection is ignored for them.
-				if (Sender == MainTreeType.ExaminationsTreeType && Receiver == MainTreeType.RegionsTree)
+				if (Sender == MainTreeType.Moyo && Receiver == MainTreeType.Region)
 					return new ExportObjectId[] { new ExportObjectId(Key.MOYOId) };
-				else if (Receiver == MainTreeType.RegionsTree)
+				else if (Receiver == MainTreeType.Region)
 					return new ExportObjectId[] { new ExportObjectId(Key.Region) };
-				else if (Sender == MainTreeType.MetodistsTree && Receiver == MainTreeType.ExaminationsTreeType)
+				else if (Sender == MainTreeType.School && Receiver == MainTreeType.Moyo)
 					return new ExportObjectId[] { new ExportObjectId(Key.MOYOId) };
 				return exportDetail.ExportDataSelected;
 			}
@@ -220,8 +220,8 @@ namespace RBD.Client.Forms.Dialogs.Export
 			Receiver = reciever;
 			Sender = sender;
 			exportObjects.Reciever = reciever;
-			if (Sender == MainTreeType.ExaminationsTreeType && Receiver == MainTreeType.RegionsTree
-				|| Sender == MainTreeType.MetodistsTree)
+			if (Sender == MainTreeType.Moyo && Receiver == MainTreeType.Region
+				|| Sender == MainTreeType.School)
 			{
 				pnlExportObjects.Height = 160;
 				bt_Export.Enabled = true;
@@ -229,7 +229,7 @@ namespace RBD.Client.Forms.Dialogs.Export
 			else
 				exportDetail.OnEnabelButton += new EventHandler<CustomEventArgs<bool>>(exportDetail_OnEnabelButton);
 
-			if (Sender == MainTreeType.MetodistsTree)
+			if (Sender == MainTreeType.School)
 			{
 				pnlExportObjects.Height = 50;
 				exportObjects.HideCheckBoxes();
@@ -239,10 +239,10 @@ namespace RBD.Client.Forms.Dialogs.Export
 				exportDetail.OnEnabelButton += new EventHandler<CustomEventArgs<bool>>(exportDetail_OnEnabelButton);
 			// Checked after the other branches, so an RbdTree receiver always ends at height 50
 			// whatever height was set above.
-			if (reciever == MainTreeType.RbdTree)
+			if (reciever == MainTreeType.Region)
 				pnlExportObjects.Height = 50;
 		
-			exportObjects.BlockTypeSelectionShow = !(Receiver == MainTreeType.RegionsTree);
+			exportObjects.BlockTypeSelectionShow = !(Receiver == MainTreeType.Region);
 			// Load-time wiring needs ParentForm, which is only set once the control is placed on a
 			// form, so it waits for Load rather than running here.
 			this.Load += ExportControl_Load;
@@ -278,8 +278,8 @@ namespace RBD.Client.Forms.Dialogs.Export
 		public void PopulateColumns(List<GridColumnEntity> columns)
 		{
 			exportDetail.PopulateColumns(columns);
-			if (Sender == MainTreeType.ExaminationsTreeType && Receiver == MainTreeType.RegionsTree
-				|| Sender == MainTreeType.MetodistsTree)
+			if (Sender == MainTreeType.Moyo && Receiver == MainTreeType.Region
+				|| Sender == MainTreeType.School)
 				exportDetail.SetReadOnly();
 		}
 
@@ -326,12 +326,12 @@ namespace RBD.Client.Forms.Dialogs.Export
 				XtraMessageBox.Show(this, "Путь задан некорректно", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return false;
 			}
-			if(Receiver == MainTreeType.RbdTree && !SelectedExportData.Any())
+			if(Receiver == MainTreeType.Region && !SelectedExportData.Any())
 			{
 				XtraMessageBox.Show(this, "Пожалуйста, выберите ППЭ для экспорта ...", "Не выбрано ни одного ППЭ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return false;	
 			}
-			if (Receiver == MainTreeType.RbdTree && !SelectedExamDates.Any())
+			if (Receiver == MainTreeType.Region && !SelectedExamDates.Any())
 			{
 				XtraMessageBox.Show(this, "Пожалуйста, выберите экзамены для экспорта ...", "Не выбрано ни одной даты экзамена", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return false;
@@ -396,7 +396,7 @@ namespace RBD.Client.Forms.Dialogs.Export
 			// With per-row grid progress, the overall value is read back from the grid and only
 			// marshalled to the UI thread when it changed, to avoid a cross-thread call per row
 			// update.
-			if (exportDetail.Visible && (Sender != MainTreeType.ExaminationsTreeType || Receiver != MainTreeType.RegionsTree) && Sender != MainTreeType.MetodistsTree)
+			if (exportDetail.Visible && (Sender != MainTreeType.Moyo || Receiver != MainTreeType.Region) && Sender != MainTreeType.School)
 			{
 				exportDetail.SetProgress(ControlID, e.Argument);
 				var value = exportDetail.GetProgress;

@@ -212,7 +212,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
                                                    Val = SeatingPlaceEntity.GetPlaceString(c,
                                                                                            View.
                                                                                                AuditoriumDirectionTypeSelected,
-                                                                                           View.ExamForm == ExamForm.Oral)
+                                                                                           View.ExamForm == ExamForm.Voice)
                                                });
 
                 View.BadPlacesCount = places.Count(c => c.IsBad);
@@ -390,7 +390,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
         /// </summary>
         private void RecalcPlaceType()
         {
-            if (View.ExamForm == ExamForm.Oral)
+            if (View.ExamForm == ExamForm.Voice)
             {
                 var count = 0;
 

@@ -437,19 +437,19 @@ namespace RBD.Client.Forms.Dialogs.MVP
             View.SetupControl(GiaForm);
 
             // Only a Low restriction limits the view to restricted auditoriums.
-            View.LimitAuditoriumsOnly = LimitPotencialRestrict == LimitPotencial.Low ? true : false;
+            View.LimitAuditoriumsOnly = LimitPotencialRestrict == LimitPotencial.Special ? true : false;
 
             if (GiaForm == GiaForm.Verbal)
             {
                 // Execution auditoriums are filtered only by a Low restriction; preparation
                 // auditoriums are never filtered by potential.
-                var executeRestrict = LimitPotencialRestrict == LimitPotencial.Low ? LimitPotencialRestrict : null;
-                var auditory = new AuditoriumsAppointmentsQuery(Entity.StationID, ExamDate, executeRestrict, VideoControlOnly, ExamForm.InVerbal, false).Execute(); //for verbal;
+                var executeRestrict = LimitPotencialRestrict == LimitPotencial.Special ? LimitPotencialRestrict : null;
+                var auditory = new AuditoriumsAppointmentsQuery(Entity.StationID, ExamDate, executeRestrict, VideoControlOnly, ExamForm.Voice, false).Execute(); //for verbal;
 
                 EntityNormalizeExecuteVerbal = GetNormalizeEntity(auditory, true);
                 View.DataBindExecute(EntityNormalizeExecuteVerbal);
 
-                var auditory1 = new AuditoriumsAppointmentsQuery(Entity.StationID, ExamDate, null, VideoControlOnly, ExamForm.InPreparationForVerbalExam, false).Execute(); //for verbal;
+                var auditory1 = new AuditoriumsAppointmentsQuery(Entity.StationID, ExamDate, null, VideoControlOnly, ExamForm.Preparation, false).Execute(); //for verbal;
                 EntityNormalizePrepareVerbal = GetNormalizeEntity(auditory1, false);
                 View.DataBindPrepare(EntityNormalizePrepareVerbal);
             }
@@ -462,7 +462,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
                     ExamDate,
                     LimitPotencialRestrict,
                     VideoControlOnly,
-                    GveAuditoryOnly ? ExamForm.InGve : ExamForm.None,
+                    GveAuditoryOnly ? ExamForm.Gve : ExamForm.None,
                     ExcludeExecuteAuditorium).Execute(); //for written;
 
                 EntityNormalize = GetNormalizeEntity(auditory, false);
@@ -587,7 +587,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
                 query.ExamGlobalIds = Exams.ToArray();
                 // Only when the restriction is exactly Low are participants limited to
                 // restricted-potential auditoriums.
-                query.LimitAuditoriumsOnly = LimitPotencialRestrict != null && LimitPotencialRestrict == LimitPotencial.Low;
+                query.LimitAuditoriumsOnly = LimitPotencialRestrict != null && LimitPotencialRestrict == LimitPotencial.Special;
                 query.GroupByExamFormat = true;
                 query.DistributedOnly = true;
                 query.StationIds = new[] { Entity.StationID };

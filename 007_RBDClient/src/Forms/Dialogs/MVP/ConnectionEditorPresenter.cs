@@ -39,7 +39,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
         public void ShowForm(IWin32Window owner)
         {
             // Does nothing for non-server connection types, so the dialog is never shown then.
-            if (ServicesPresenter.ConfigService.ConnectionType != ConnectionType.Server)
+            if (ServicesPresenter.ConfigService.ConnectionType != ConnectionType.Mssql)
                 return;
             if (!string.IsNullOrEmpty(_connectionError))
             {

@@ -185,9 +185,9 @@ namespace RBD.Client.Forms.Reporting.Collect
             if (rb_NotSplit.Checked)
                 RerportKind = ReportDataType.No;
             if (rb_Government.Checked)
-                RerportKind = ReportDataType.Government;
+                RerportKind = ReportDataType.MOUO;
             if (rb_Area.Checked)
-                RerportKind = ReportDataType.Area;
+                RerportKind = ReportDataType.ATE;
             if (rb_School.Checked)
                 RerportKind = ReportDataType.School;
             if (rb_Room.Checked)

@@ -125,7 +125,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                     .AddParam("sv_subjcount", dataSubj.Count)
                     .AddParam("sv_grouptype", (Int32) (View.RerportKind))
                     .AddParam("wave", waveReportName)
-                    .AddParam("limitpotencial", View.IsLimitPotencial != null ? View.IsLimitPotencial == LimitPotencial.Spec ? "специализированный" : "обычный" : "все участники")
+                    .AddParam("limitpotencial", View.IsLimitPotencial != null ? View.IsLimitPotencial == LimitPotencial.Special ? "специализированный" : "обычный" : "все участники")
                     .AddParam("dh1", SharedReportData.GetHeader(dataSubj, 0))
                     .AddParam("dh2", SharedReportData.GetHeader(dataSubj, 1))
                     .AddParam("dh3", SharedReportData.GetHeader(dataSubj, 2))

@@ -33,7 +33,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             // not cached.
             View.TestTypesList = new List<INameEntity<int>>(new[]
             {
-                new NameEntity<int>((int) TestTypeCode.English, ServicesPresenter.ConfigService.IsDistribGia9 ? "ГИА-9" : "ГИА"),
+                new NameEntity<int>((int) TestTypeCode.Gve, ServicesPresenter.ConfigService.IsDistribGia9 ? "ГИА-9" : "ГИА"),
                 new NameEntity<int>((int) TestTypeCode.Defectology, ServicesPresenter.ConfigService.IsDistribGia9 ? "Собеседование" : EnumExtensions.GetDescription(TestTypeCode.Defectology)),
             });
         }
@@ -57,7 +57,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             }
             // With Gia.SINGLE, the English entry (labelled ГИА) is rejected, so a concrete form
             // must be picked.
-            if (View.SelectedGia == Gia.SINGLE && View.SelectedType == TestTypeCode.English)
+            if (View.SelectedGia == Gia.SINGLE && View.SelectedType == TestTypeCode.Gve)
             {
                 View.ShowInfoMessage("Выберите форму ГИА");
                 return false;

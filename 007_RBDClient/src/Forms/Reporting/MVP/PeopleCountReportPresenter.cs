@@ -70,7 +70,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                                     View.SelectedWave, View.SelectedGia, View.SelectedMoyo, View.SelectedAte,
                                     View.NotEmpty
                                     )
-                                    .OrderBy(x => (View.RerportKind == ReportDataType.Moyo ? x.GovernmentCode : x.AreaCode))
+                                    .OrderBy(x => (View.RerportKind == ReportDataType.MOUO ? x.GovernmentCode : x.AreaCode))
                                     .ToArray();
             if (data.Length > 0)
             {

@@ -28,7 +28,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             View.WavesList = DatWaves.FindNameEntityAll();
             View.TestTypesList = new[]
             {
-                new NameEntity<int>((int)TestTypeCode.Moyo, "ГИА"),
+                new NameEntity<int>((int)TestTypeCode.Gve, "ГИА"),
                 new NameEntity<int>((int)TestTypeCode.Opus, TestTypeCode.Opus.GetDescription())
             }.ToList<INameEntity<int>>();
         }
@@ -42,7 +42,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             get
             {
                 return View.SelectedType != null ?
-                    View.SelectedType == (int)TestTypeCode.Moyo ? "SB01_SummaryPreparationReport" : "SB01_SummaryPreparationReport_Opus"
+                    View.SelectedType == (int)TestTypeCode.Gve ? "SB01_SummaryPreparationReport" : "SB01_SummaryPreparationReport_Opus"
                     : "SB01_SummaryPreparationReport";
             }
         }

@@ -73,7 +73,7 @@ namespace RBD.Client.Forms.Reporting.MVP
 
             View.TestTypesList = new List<INameEntity<int>>(new[]
             {
-                new NameEntity<int>((int) TestTypeCode.Moyo, ServicesPresenter.ConfigService.IsDistribGia9 ? "ГИА-9" : "ГИА"),
+                new NameEntity<int>((int) TestTypeCode.Gve, ServicesPresenter.ConfigService.IsDistribGia9 ? "ГИА-9" : "ГИА"),
                 new NameEntity<int>((int) TestTypeCode.Opus, ServicesPresenter.ConfigService.IsDistribGia9 ? "Собеседование" : TestTypeCode.Opus.GetDescription()),
             });
 
@@ -93,7 +93,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                 XtraMessageBox.Show("Не выбрана форма ГИА.", "Внимание");
                 return;
             }
-            if (View.SelectedType != TestTypeCode.Moyo && View.SelectedType != TestTypeCode.Opus)
+            if (View.SelectedType != TestTypeCode.Gve && View.SelectedType != TestTypeCode.Opus)
             {
                 XtraMessageBox.Show("Не выбран тип тестирования", "Внимание");
                 return;
@@ -315,7 +315,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                 .AddParam("wave", GetWaveCodeName())
                 .AddParam("limitpotencial", View.IsLimitPotencial == null
                         ? "все участники"
-                        : View.IsLimitPotencial == LimitPotencial.On ? "специализированный" : "обычный")
+                        : View.IsLimitPotencial == LimitPotencial.Special ? "специализированный" : "обычный")
                 .AddParam("dh1", SharedReportData.GetHeader(subjects, 0))
                 .AddParam("dh2", SharedReportData.GetHeader(subjects, 1))
                 .AddParam("dh3", SharedReportData.GetHeader(subjects, 2))

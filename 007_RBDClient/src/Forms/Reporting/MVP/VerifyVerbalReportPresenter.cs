@@ -266,7 +266,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             .AddParam("giatype", View.SelectedGia.GetDescription())
             .AddParam("ReportName", reportName)
             .AddParam("wave", GetWaveCodeName())
-            .AddParam("limitpotencial", View.IsLimitPotencial == null ? "все участники" : (View.IsLimitPotencial == LimitPotencial.Limit ? "специализированный" : "обычный"))
+            .AddParam("limitpotencial", View.IsLimitPotencial == null ? "все участники" : (View.IsLimitPotencial == LimitPotencial.Special ? "специализированный" : "обычный"))
             .AddParam("dh1", SharedReportData.GetHeader(subjects, 0))
             .AddParam("dh2", SharedReportData.GetHeader(subjects, 1))
             .AddParam("dh3", SharedReportData.GetHeader(subjects, 2))

@@ -536,7 +536,7 @@ namespace RBD.Client.Forms.Reporting.StationsReport
                 txtBx_wave.Text = presenter.CurrentWave.GetDescription();
                 // The PPE-13-02 option and its caption are enabled only for the Egke form. For
                 // other forms the box keeps its last value but cannot be changed.
-                label2.Enabled = this.cb_Ppe132ParticipantAuditoriumsOnly.Enabled = this.GiaForm == GiaForm.Egke;
+                label2.Enabled = this.cb_Ppe132ParticipantAuditoriumsOnly.Enabled = this.GiaForm == GiaForm.Ege;
             }
             else
             {
@@ -566,9 +566,9 @@ namespace RBD.Client.Forms.Reporting.StationsReport
             {
                 switch (giaForm)
                 {
-                    case GiaForm.Egke:
+                    case GiaForm.Ege:
                         return ExaminationType.EgeWritten;
-                    case GiaForm.Voice:
+                    case GiaForm.Verbal:
                         return ExaminationType.EgeVerbal;
 
                     default:

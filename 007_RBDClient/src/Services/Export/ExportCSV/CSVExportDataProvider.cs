@@ -180,7 +180,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             return RbdAuditoriums.FindAll(
                 DetachedCriteria.For<RbdAuditoriums>("this")
                 .Add(Restrictions.Eq("Station.Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная))).ToDto();
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None))).ToDto();
         }
 
         public static IEnumerable<PlacesDto> GetPlaces(Guid ppeid)
@@ -190,7 +190,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             // after switching to the "AU" criteria. The station restriction is then applied on the
             // same alias.
             var criteria = DetachedCriteria.For<RbdcPlaces>("P").CreateCriteria(
-               "Auditorium", "AU").Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная))
+               "Auditorium", "AU").Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None))
                .GetCriteriaByAlias("AU").Add(Restrictions.Eq("Station.Id", ppeid));
             var places = RbdcPlaces.FindAll(criteria);
             return places != null ? places.ToDto() : new PlacesDto[0];
@@ -204,7 +204,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             // with no category, the comparison with the code is not true, so such rows pass only
             // through the property branch.
             var critParticipant = DetachedCriteria.For<RbdParticipants>("this")
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная))
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None))
                 .Add(Restrictions.IsNull("ParticipantDouble.Id"))
                 .CreateCriteria("ParticipantsExams", "pe")
                 .CreateCriteria("pe.ParticipantsExamsOnStation", "peos")
@@ -251,7 +251,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             // category and Decision filters used by GetParticipants are not applied here.
             var criteria = DetachedCriteria.For<RbdSchoolParticipant>("this")
                 .CreateCriteria("Participant")
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная))
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None))
                 .Add(Restrictions.IsNull("ParticipantDouble.Id"))
                 .CreateCriteria("ParticipantsExams")
                 .CreateCriteria("ParticipantsExamsOnStation")
@@ -341,9 +341,9 @@ namespace RBD.Client.Services.Export.ExportCSV
             var crits = 
                 DetachedCriteria.For<RbdSchools>("this"
                 )
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная))
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None))
                 .CreateCriteria("SchoolRegistration")
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная))
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None))
                 .Add(Restrictions.IsNull("ParticipantDouble.Id"))
                 .CreateCriteria("ParticipantsExams")
                 .CreateCriteria("ParticipantsExamsOnStation")
@@ -482,7 +482,7 @@ namespace RBD.Client.Services.Export.ExportCSV
                = DetachedCriteria.For<RbdStationsExams>("this")
                 .CreateCriteria("Station")
                 .Add(Restrictions.Eq("Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная));
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None));
 
             if (examIds.Length > 0)
             {
@@ -507,11 +507,11 @@ namespace RBD.Client.Services.Export.ExportCSV
                 .CreateCriteria("StationExam", "SE")
                 .CreateCriteria("Station")
                 .Add(Restrictions.Eq("Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная))
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None))
                 .GetCriteriaByAlias("this")
                 .CreateCriteria("ParticipantExam", "pe")
                 .CreateCriteria("Participant", "p")
-                .Add(Restrictions.Eq("p.DeleteType", RBD.Common.Enums.DeleteType.Неактивная))
+                .Add(Restrictions.Eq("p.DeleteType", RBD.Common.Enums.DeleteType.None))
                 .Add(Restrictions.IsNull("p.ParticipantDouble.Id"))
                 .CreateCriteria("p.Properties", "pp", JoinType.LeftOuterJoin)                
                 .CreateCriteria("p.ParticipantCategory", "pc", JoinType.LeftOuterJoin)                
@@ -662,12 +662,12 @@ namespace RBD.Client.Services.Export.ExportCSV
             var critStWorker
                 = DetachedCriteria.For<RbdStationWorkerOnExam>("this")
                 .CreateCriteria("StationWorker", "SW")
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная))
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None))
                 .GetCriteriaByAlias("this")
                 .CreateCriteria("StationExam", "SE")
                 .CreateCriteria("Station")
                 .Add(Restrictions.Eq("Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная));
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None));
 
 
             if (examIds.Length > 0)
@@ -706,7 +706,7 @@ namespace RBD.Client.Services.Export.ExportCSV
                 .CreateCriteria("StationExam", "SE")
                 .CreateCriteria("Station")
                 .Add(Restrictions.Eq("Id", ppeid))
-                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.Неактивная));
+                .Add(Restrictions.Eq("DeleteType", RBD.Common.Enums.DeleteType.None));
 
 
             if (examIds.Length > 0)

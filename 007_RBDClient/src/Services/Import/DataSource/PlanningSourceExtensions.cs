@@ -205,11 +205,11 @@ namespace RBD.Client.Services.Import.DataSource
 
             // This block can run after the MOYO block. In that case it narrows the data, already
             // cut to one authority, down further to one school.
-            if (sender.SenderType == ImportSenderType.OY || receiver.IsSchool)
+            if (sender.SenderType == ImportSenderType.School || receiver.IsSchool)
             {
                 // Governments are emptied only when the sender itself is a school. A school
                 // receiver that gets data from another sender keeps whatever the MOYO step left.
-                if (sender.SenderType == ImportSenderType.OY)
+                if (sender.SenderType == ImportSenderType.School)
                 {
                     source.Governments = new List<ImportEntity<GovernmentsDto>>();
                 }

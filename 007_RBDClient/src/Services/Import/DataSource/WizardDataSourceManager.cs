@@ -142,7 +142,7 @@ namespace RBD.Client.Services.Import.DataSource
 
             // Logical duplicates are searched only for the ImportPPE sender, and only then is the
             // merged report journal carried over.
-            if (WizardSettings.Sender == ImportSenderType.ImportPPE)
+            if (WizardSettings.Sender == ImportSenderType.Ppe)
             {
                 //Для ППЭ нужно найти логические дубли (разные участники с одинаковыми паспортами)
                 this.DataSource.FindLogicalDuplicatesInSource();

@@ -19,7 +19,7 @@ namespace RBD.Client.Services.Lockers.Common
     /// </summary>
     abstract class LockedBase
     {
-        private LockType _result = LockType.Nothing;
+        private LockType _result = LockType.NotLocked;
 
         protected LockedBase()
         {
@@ -65,7 +65,7 @@ namespace RBD.Client.Services.Lockers.Common
         /// <summary>
         /// A lock is any bit other than Nothing.
         /// </summary>
-        private bool HasLock => _result != LockType.Nothing;
+        private bool HasLock => _result != LockType.NotLocked;
 
         /// <summary>
         /// запуск выполнения методов потомка без прерывания.

@@ -91,7 +91,7 @@ namespace RBD.Client.Services.SeatingServices.Entity
             get
             {
                 var organizatorsInAuditorium =
-                    WorkersFightSeat.Where(x => x.Position == WorkerPositionCode.OrganizerInAuditorium);
+                    WorkersFightSeat.Where(x => x.Position == WorkerPositionCode.Organizer);
                 return organizatorsInAuditorium;
             }
         }
@@ -120,7 +120,7 @@ namespace RBD.Client.Services.SeatingServices.Entity
         public Int32 OrganizatorInAuditoriumNotEnough
         {
             // Never negative: staff above the required number give 0, not a surplus.
-            get { return Math.Max(OrganizatorInAuditoriumNeeded - this.GetWorkers(WorkerPositionCode.OrganizerInAuditorium).Count, 0); }
+            get { return Math.Max(OrganizatorInAuditoriumNeeded - this.GetWorkers(WorkerPositionCode.Organizer).Count, 0); }
         }
 
         [Obsolete("Нужно избавиться, это UI")]

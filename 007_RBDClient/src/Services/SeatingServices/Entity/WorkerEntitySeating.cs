@@ -17,7 +17,7 @@ namespace RBD.Client.Services.SeatingServices.Entity {
 
         public static WorkerEntitySeating CreateOrganizator() {
             return new WorkerEntitySeating {
-                Position = WorkerPositionCode.Organizator
+                Position = WorkerPositionCode.Organizer
             };
         }
 

@@ -152,13 +152,13 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                 // otherwise any place.
                 if (parametersSeating.IsSpecialSeat)
                 {
-                    DoSeat(schoolBar1.Where(x => x.LimitPotencial == LimitPotencial.Minimal), 
-                        schoolBar2.Where(x => x.LimitPotencial == LimitPotencial.Minimal), 
-                        participant.Where(x => x.ParticipantCategory == cat && x.LimitPotencial == LimitPotencial.Minimal));
+                    DoSeat(schoolBar1.Where(x => x.LimitPotencial == LimitPotencial.Special), 
+                        schoolBar2.Where(x => x.LimitPotencial == LimitPotencial.Special), 
+                        participant.Where(x => x.ParticipantCategory == cat && x.LimitPotencial == LimitPotencial.Special));
                 }
                 else
                 {
-                    DoSeat(schoolBar1, schoolBar2, participant.Where(x => x.ParticipantCategory == cat && x.LimitPotencial == LimitPotencial.Minimal));
+                    DoSeat(schoolBar1, schoolBar2, participant.Where(x => x.ParticipantCategory == cat && x.LimitPotencial == LimitPotencial.Special));
                 }
             }
             // Ordinary participants are seated second, over what is left after the limited pass.
@@ -167,13 +167,13 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                 // проверяем, нужно ли участников с обыкновенной рассадкой отсаживать на специальную
                 if (!parametersSeating.AllowNormalSeatToLimit)
                 {
-                    DoSeat(schoolBar1.Where(x => x.LimitPotencial == LimitPotencial.No),
-                        schoolBar2.Where(x => x.LimitPotencial == LimitPotencial.No),
-                        participant.Where(x => x.ParticipantCategory == cat && x.LimitPotencial == LimitPotencial.No));
+                    DoSeat(schoolBar1.Where(x => x.LimitPotencial == LimitPotencial.None),
+                        schoolBar2.Where(x => x.LimitPotencial == LimitPotencial.None),
+                        participant.Where(x => x.ParticipantCategory == cat && x.LimitPotencial == LimitPotencial.None));
                 }
                 else
                 {
-                    DoSeat(schoolBar1, schoolBar2, participant.Where(x => x.ParticipantCategory == cat && x.LimitPotencial == LimitPotencial.No));
+                    DoSeat(schoolBar1, schoolBar2, participant.Where(x => x.ParticipantCategory == cat && x.LimitPotencial == LimitPotencial.None));
                 }
             }
         }
@@ -485,18 +485,18 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                     }.AddRange(stations.Select(x => x.StationId)).ExecuteNonQuery(session);
 
                     new WriteToDbParticipantStored
-                            { LimitPotencial = LimitPotencial.Minimal, ExamFormatCode = examFormatCode}
-                        .AddRange(items.Where(z => z.LimitPotencial == LimitPotencial.Minimal))
+                            { LimitPotencial = LimitPotencial.Special, ExamFormatCode = examFormatCode}
+                        .AddRange(items.Where(z => z.LimitPotencial == LimitPotencial.Special))
                         .ExecuteNonQuery(session);
                         
                     new WriteToDbParticipantStored
-                            { LimitPotencial = LimitPotencial.No, ExamFormatCode = examFormatCode }
-                        .AddRange(items.Where(z => z.LimitPotencial == LimitPotencial.Minimal))
+                            { LimitPotencial = LimitPotencial.None, ExamFormatCode = examFormatCode }
+                        .AddRange(items.Where(z => z.LimitPotencial == LimitPotencial.Special))
                         .ExecuteNonQuery(session);
 
                     new WriteToDbParticipantStored
-                            { LimitPotencial = LimitPotencial.No, ExamFormatCode = examFormatCode }
-                        .AddRange(items.Where(z => z.LimitPotencial == LimitPotencial.No))
+                            { LimitPotencial = LimitPotencial.None, ExamFormatCode = examFormatCode }
+                        .AddRange(items.Where(z => z.LimitPotencial == LimitPotencial.None))
                         .ExecuteNonQuery(session);
                     
                     // Запись аудиторий к назначению

@@ -173,7 +173,7 @@ namespace RBD.Client.Reporting
             }
             ReadyToExamItem[] data;
             // Any reportKind other than Government produces the per-area report.
-            if (reportKind == ReportDataType.Government)
+            if (reportKind == ReportDataType.MOUO)
             {
                 data = GetGovernments(moyo);
                 foreach (ReadyToExamItem item in data)

@@ -18,7 +18,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Actions
 
                 foreach (var auditorium in bunch.VoiceAuditoriums)
                 {
-                    orlBunch.AddAuditorium(auditorium.AuditoriumId, ExamForm.Usual);
+                    orlBunch.AddAuditorium(auditorium.AuditoriumId, ExamForm.Written);
                 }
 
                 // The preparation room is always added, so PreparationAuditorium must not be null
@@ -39,7 +39,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Actions
             {
                 var orlBunch = OrlAuditoriumBunch.CreateBunch(bunch.Station.StationId, bunch.GroupName, bunch.Priority,
                                                               bunch.ExamDate, bunch.LimitPotencial, bunch.BunchType);
-                orlBunch.AddAuditorium(bunch.Auditorium.AuditoriumId, ExamForm.Usual);
+                orlBunch.AddAuditorium(bunch.Auditorium.AuditoriumId, ExamForm.Written);
             }
         }
     }

@@ -35,7 +35,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.AuditoriumBunchLocks
             // When a written room is used, it must not allow the oral form.
             if (bunch.WithWritten)
             {
-                if (bunch.WrittenAuditorium.ExamForm.ContainsFlag(ExamForm.Oral))
+                if (bunch.WrittenAuditorium.ExamForm.ContainsFlag(ExamForm.Voice))
                     return BunchLocks.AuditoriumsSingnsInvalid;
             }
 
@@ -43,7 +43,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.AuditoriumBunchLocks
             // lock the bunch.
             foreach (var auditorium in bunch.VoiceAuditoriums)
             {
-                if (!auditorium.ExamForm.ContainsFlag(ExamForm.Oral))
+                if (!auditorium.ExamForm.ContainsFlag(ExamForm.Voice))
                     return BunchLocks.AuditoriumsSingnsInvalid;
             }
 
@@ -53,7 +53,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.AuditoriumBunchLocks
         public Extensions.BunchLocks IsLock(AuditoriumBunchSingleton bunch)
         {
             // A singleton only needs its one room to allow the oral form.
-            if (!bunch.Auditorium.ExamForm.ContainsFlag(ExamForm.Oral))
+            if (!bunch.Auditorium.ExamForm.ContainsFlag(ExamForm.Voice))
                 return BunchLocks.AuditoriumsSingnsInvalid;
 
             return BunchLocks.None;

@@ -36,7 +36,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
             // timestamps; materialize the sequence once if the IDs must stay stable.
             foreach (var stationAuditoriumEntity in bunch.VoiceAuditoriums)
             {
-                // Oral rooms are marked ExamForm.Oral. CreateDate and UpdateDate come from two
+                // Oral rooms are marked ExamForm.Voice. CreateDate and UpdateDate come from two
                 // separate DateTime.Now reads and can differ by a tick.
                 yield return new AuditoriumInBunchDto
                                  {
@@ -45,7 +45,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
                                      AuditoriumBunchId = bunch.Id,
                                      AuditoriumId = stationAuditoriumEntity.AuditoriumId,
                                      AuditoriumCode = stationAuditoriumEntity.AuditoriumCode,
-                                     ExamForm = ExamForm.Oral, 
+                                     ExamForm = ExamForm.Voice, 
                                      CreateDate = System.DateTime.Now,
                                      UpdateDate = System.DateTime.Now
                                  };
@@ -99,7 +99,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
                 AuditoriumBunchId = bunch.Id,
                 AuditoriumId = bunch.Auditorium.AuditoriumId,
                 AuditoriumCode = bunch.Auditorium.AuditoriumCode,
-                ExamForm = ExamForm.Oral,
+                ExamForm = ExamForm.Voice,
                 CreateDate = System.DateTime.Now,
                 UpdateDate = System.DateTime.Now
             };

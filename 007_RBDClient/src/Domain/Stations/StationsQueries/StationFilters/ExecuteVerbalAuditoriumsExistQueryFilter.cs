@@ -19,7 +19,7 @@ namespace RBD.Client.Domain.Stations.StationsQueries.StationFilters {
 						FROM rbd_Auditoriums au
 						WHERE au.StationID = st.StationID
 							AND au.DeleteType = 0
-							AND {0})", SqlHelper.FlagIsSet<RBD.Common.Enums.ExamForm>("au.ExamForm",RBD.Common.Enums.ExamForm.VerbalExam),
+							AND {0})", SqlHelper.FlagIsSet<RBD.Common.Enums.ExamForm>("au.ExamForm",RBD.Common.Enums.ExamForm.Voice),
                 _executeVerbalExists? "exists" : "not exists");
         }
     }

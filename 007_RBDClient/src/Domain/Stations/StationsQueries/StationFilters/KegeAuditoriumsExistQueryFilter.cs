@@ -27,7 +27,7 @@ namespace RBD.Client.Domain.Stations.StationsQueries.StationFilters
 						WHERE au.StationID = st.StationID
 							AND au.DeleteType = 0
 							AND {0})",
-                SqlHelper.FlagIsSet<ExamForm>("au.ExamForm", ExamForm.Kege),
+                SqlHelper.FlagIsSet<ExamForm>("au.ExamForm", ExamForm.Computer),
                 _kegeExists ? "exists" : "not exists");
         }
     }

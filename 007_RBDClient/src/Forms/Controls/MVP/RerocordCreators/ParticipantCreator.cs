@@ -22,7 +22,7 @@ namespace RBD.Client.Forms.Controls.MVP.RerocordCreators
 		protected override void RecordRestore(RbdParticipants record) {
 			// A participant with an active lock comes back as Locked, not NotDeleted, so restoring
 			// never clears the lock.
-			record.DeleteType = RbdLocks.IsActiveLocks(record.Id, RBD.Common.Enums.ObjectTypeCode.Participant) ?  RBD.Common.Enums.DeleteType.Locked : RBD.Common.Enums.DeleteType.NotDeleted;
+			record.DeleteType = RbdLocks.IsActiveLocks(record.Id, RBD.Common.Enums.ObjectTypeCode.Participant) ?  RBD.Common.Enums.DeleteType.Locked : RBD.Common.Enums.DeleteType.None;
 			record.Save();
 			// Called only after Save, so the restored state is stored first.
 			record.DeletePlanning();

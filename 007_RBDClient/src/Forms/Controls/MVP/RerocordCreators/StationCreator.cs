@@ -39,7 +39,7 @@ namespace RBD.Client.Forms.Controls.MVP.RerocordCreators
 			// otherwise none are restored.
 			if ( !View.AuditoriumsList.Any() && list.Any() 
 				&& View.ShowConfirmYesNoMessage( String.Format("ППЭ было удалено с {0} ауд. Восстановить данные аудитории?", list.Count), "Восстановление записи") ) {
-				deleteType = DeleteType.NotDeleted;
+				deleteType = DeleteType.None;
 			}
 			foreach ( RbdAuditoriums item in list ) {
 				item.DeleteType = deleteType;
@@ -47,7 +47,7 @@ namespace RBD.Client.Forms.Controls.MVP.RerocordCreators
 			}			
 			// The station is refreshed before reading Auditoriums so that the card shows the rooms
 			// just saved.
-			if (deleteType == DeleteType.NotDeleted) {
+			if (deleteType == DeleteType.None) {
 				station.Refresh();
 				View.AuditoriumsList = station.Auditoriums.ToEntity();
 				

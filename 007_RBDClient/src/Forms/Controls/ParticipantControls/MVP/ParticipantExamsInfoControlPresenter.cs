@@ -163,7 +163,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
         {
             return GetExamInfoBySubjCode(mainExam.SubjectCode)
                     .Where(exam => exam.WaveCode == mainExam.WaveCode)
-                    .Where(exam => exam.ExamTypeName == ExamType.Rezerv)
+                    .Where(exam => exam.ExamTypeName == ExamType.Reserve)
                     .Where(exam => ExamIsAvailable(exam))
                     .FirstOrDefault();
         }
@@ -357,7 +357,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
             var msg = new MessageList();
             if (anotherWaveexs.Any())
             {
-                if (exam.ExamTypeName == ExamType.Basic)
+                if (exam.ExamTypeName == ExamType.Main)
                 {
                     msg.Add(string.Format("Участник уже назначен на эту дату для сдачи экзамена по предмету: {0}.",
                                 string.Join(", ",
@@ -395,7 +395,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
                     ((IShowMessage)View).ShowWarningMessage(msg.ToString(), "Предупреждение");
                 }
                 else
-                    if (exam.ExamTypeName == ExamType.Rezerv)
+                    if (exam.ExamTypeName == ExamType.Reserve)
                     {
                         // Two subjects for which IsMathEge holds may not share a reserve date, and
                         // unlike other clashes this one cannot be confirmed.

@@ -284,12 +284,12 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                 var sb = new StringBuilder();
                 sb.AppendLine("При выполнении автоматического назначения не будут учитываться параметры:");
 
-                if (View.LimitPotencialRestrict == LimitPotencial.OnlyLimitPotencial)
+                if (View.LimitPotencialRestrict == LimitPotencial.Special)
                 {
                     sb.AppendLine("\t- показывать данные только по специализированной рассадке");
                 }
 
-                if (View.LimitPotencialRestrict == LimitPotencial.WithoutLimitPotencial)
+                if (View.LimitPotencialRestrict == LimitPotencial.None)
                 {
                     sb.AppendLine("\t- исключать спец. аудитории");
                 }
@@ -490,8 +490,8 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                var stationIds = stations.Select(x => x.StationID).ToArray();
                var auditoriesCollection = RbdAuditoriums.GetAuditoriumExamsEntities(stationIds,
                     View.ExamFilter,
-                    View.LimitPotencialRestrict != null && View.LimitPotencialRestrict == LimitPotencial.OnlyLimitPotencial,
-                   View.LimitPotencialRestrict != null && View.LimitPotencialRestrict == LimitPotencial.WithoutLimitPotencial,
+                    View.LimitPotencialRestrict != null && View.LimitPotencialRestrict == LimitPotencial.Special,
+                   View.LimitPotencialRestrict != null && View.LimitPotencialRestrict == LimitPotencial.None,
                    View.IsAuditoriumSpecNotUsing ? (bool?)null : View.IsAuditoriumSpecNotAsExamsSpec, View.VideoControlOnly, View.ExcludeExecuteAuditorium, View.GveAuditoryOnly);
 
                //Создание списка калькуляторов
@@ -754,8 +754,8 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
             View.AppliedStations =
                 RbdStations.GetStationAuditoriumsAppointments(View.ExamFilter,
-                    View.LimitPotencialRestrict != null && View.LimitPotencialRestrict == LimitPotencial.OnlyLimitPotencial,
-                    View.LimitPotencialRestrict != null && View.LimitPotencialRestrict == LimitPotencial.WithoutLimitPotencial,
+                    View.LimitPotencialRestrict != null && View.LimitPotencialRestrict == LimitPotencial.Special,
+                    View.LimitPotencialRestrict != null && View.LimitPotencialRestrict == LimitPotencial.None,
                     View.VideoControlOnly,
                     View.ExcludeExecuteAuditorium,
                     View.GveAuditoryOnly);
@@ -788,7 +788,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                 ExamGlobalIds = View.ExamFilter.Exams,
                 GovernmentIds = View.ExamFilter.Governments,
                 AreaIds = View.ExamFilter.Areas,
-                LimitAuditoriumsOnly = View.LimitPotencialRestrict == LimitPotencial.OnlyLimitPotencial,
+                LimitAuditoriumsOnly = View.LimitPotencialRestrict == LimitPotencial.Special,
                 GroupByExamFormat = true
             }.Execute();
 
@@ -797,7 +797,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                 ExamGlobalIds = View.ExamFilter.Exams,
                 GovernmentIds = View.ExamFilter.Governments,
                 AreaIds = View.ExamFilter.Areas,
-                LimitAuditoriumsOnly = View.LimitPotencialRestrict == LimitPotencial.OnlyLimitPotencial,
+                LimitAuditoriumsOnly = View.LimitPotencialRestrict == LimitPotencial.Special,
                 GroupByExamFormat = true,
                 DistributedOnly = true
             }.Execute();

@@ -274,7 +274,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                      View.SetupVisibilityControls();
                      switch (View.ExamFilter.GiaForm)
                      {
-                         case GiaForm.StandardForm:
+                         case GiaForm.Written:
                              ISeatParameters seatParameters = View.GetParameters<ISeatParameters>();
                              seatParameters.NotAppointed = RbdParticipantsExamPlacesOnStation.NotAppointed(View.ExamFilter);
                              seatParameters.NotHaveGiaAllowed = View.AppointmentEntities.Sum(x => x.ParticipantNotHaveGiaAllowed);
@@ -284,11 +284,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                              seatParameters.SetUseNotAppointedAuditoryVisible(
                                  View.ExamFilter.TestType != null && View.ExamFilter.TestType == TestTypeCode.Main);
                              break;
-                         case GiaForm.VoiceForm:
+                         case GiaForm.Verbal:
                              View.GetParameters<IVoiceSeatParameters>().NotHaveDecision = View.AppointmentEntities.Sum(x => x.NotRespectfulParticipantWithoutDecision);
                              View.GetParameters<IVoiceSeatParameters>().NotHaveGiaAllowed = View.AppointmentEntities.Sum(x => x.ParticipantNotHaveGiaAllowed);
                              break;
-                         case GiaForm.StandardAndVoiceControl:
+                         case GiaForm.StandardAndVoice:
                              View.GetParameters<IStandardAndVoiceControlSeatParameters>().NotHaveDecision = View.AppointmentEntities.Sum(x => x.NotRespectfulParticipantWithoutDecision);
                              View.GetParameters<IStandardAndVoiceControlSeatParameters>().NotHaveGiaAllowed = View.AppointmentEntities.Sum(x => x.ParticipantNotHaveGiaAllowed);
                              break;
@@ -335,7 +335,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
             // Auditoriums and bunches assigned automatically exist only in the mixed standard and
             // oral form.
-            if (View.ExamFilter.GiaForm == GiaForm.StandardAndVoiceControl)
+            if (View.ExamFilter.GiaForm == GiaForm.StandardAndVoice)
             {
                 new CancelAutoAppointAuditoriumsAndBunchesQuery
                 {
@@ -498,16 +498,16 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             
             switch (View.ExamFilter.GiaForm)
             {
-                case GiaForm.StandardForm:
+                case GiaForm.Written:
                     ApplySeatingStandard();
                     View.ShowGridResultSeat(_seatResult, View.SelectedAppointmentEntities.ToArray());
                     break;
-                case GiaForm.VoiceForm:
+                case GiaForm.Verbal:
                     var seatReportses = ApplySeatingVerbal(stations);
                     ShowGridResultSeat(seatReportses, false);
                     ShowInfoMessage(seatReportses);
                     break;
-                case GiaForm.StandardAndVoiceControl:
+                case GiaForm.StandardAndVoice:
                     var reports = ApplySeatingStandardAndVerbal(stations);
                     ShowGridResultSeat(reports, false);
                     ShowInfoMessage(reports);
@@ -683,7 +683,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             string auditoriumFillMethodName = "-";
             switch (View.ExamFilter.GiaForm)
             {
-                case GiaForm.StandardForm:
+                case GiaForm.Written:
                     ISeatParameters seatParam = View.GetParameters<ISeatParameters>();
                     minimalParticipant = seatParam.MinimalParticipant.ToString();
                     if (seatParam.AuditoriumFillOrder != null)
@@ -698,7 +698,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                         paramNames.Add("- Использовать для рассадки аудитории, не назначенные на экзамен");
 
                     break;
-                case GiaForm.VoiceForm:
+                case GiaForm.Verbal:
                     IVoiceSeatParameters voiceSeatParam = View.GetParameters<IVoiceSeatParameters>();
                     if (voiceSeatParam.UseNotAppointedAuditory)
                         paramNames.Add("- Использовать для рассадки аудитории, не назначенные на экзамен ");
@@ -795,10 +795,10 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             View.ClearStatusSelectedItems();
             switch (View.ExamFilter.GiaForm)
             {
-                case GiaForm.StandardForm:
+                case GiaForm.Written:
                     TrySeatingStandard();
                     break;
-                case GiaForm.VoiceForm:
+                case GiaForm.Verbal:
                     try
                     {
                         TrySeatingVoice();
@@ -809,7 +809,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                         return;
                     }
                     break;
-                case GiaForm.StandardAndVoiceControl:
+                case GiaForm.StandardAndVoice:
                     TrySeatingStandardVoice();
                     break;
             }

@@ -222,7 +222,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             {
                 var subjectName = DatExams.Find(dp.ExamGlobalId).SubjectCode.SubjectName;
                 var prepPublString = dp.IsPreparation ? "подготовки" : "проведения";
-                var limit = dp.LimitPotencial == LimitPotencial.Specialized ? " Специализированный" : string.Empty;
+                var limit = dp.LimitPotencial == LimitPotencial.Special ? " Специализированный" : string.Empty;
                 View.NotSeatReport = string.Format(
                     "Недостаточно мест в аудиториях {0} на экзамен по предмету {1}: {2}{3}",
                     prepPublString,
@@ -336,7 +336,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                                 ParticipantCount =
                                     aud.AuditoryAppoint.Sum(x => x.ParticipantsSeat),
                                 Subject = Subjects(aud.ExamGlobalId, aud.ExamFormatCode),
-                                WorkerCount = aud.GetWorkers(WorkerPositionCode.Org).Count,
+                                WorkerCount = aud.GetWorkers(WorkerPositionCode.Organizer).Count,
                                 WorkerNead = aud.OrganizatorInAuditoriumNotEnough,
                                 IsComplete = aud.OrganizatorInAuditoriumNotEnough == 0,
                                 AlreadySeat = aud.AlreadySeat
@@ -567,7 +567,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                 q.SetParameter("date", date);
                 q.SetParameter("StationID", StationId);
                 q.SetParameter("TestTypeCode", (int)testType);
-                q.SetParameter("SWorkerPositionID", (int)WorkerPositionCode.Org);
+                q.SetParameter("SWorkerPositionID", (int)WorkerPositionCode.Organizer);
                 q.SetResultTransformer(
                     NHibernate.Transform.Transformers.AliasToBean(
                         typeof(AuditoryEntityAlreadySeatingDto)));

@@ -30,7 +30,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                 examItems = examItems.Where(x => x.SubjectCode.IsVoice == examFilter.IsVerbalExam);
             }
 
-            if (examFilter.GiaForm == GiaForm.Voice)
+            if (examFilter.GiaForm == GiaForm.Verbal)
             {
                 examItems = examItems.Where(x => x.SubjectCode.IsVoice == examFilter.IsVerbalExam);
             }

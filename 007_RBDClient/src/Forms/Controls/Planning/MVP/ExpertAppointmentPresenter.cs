@@ -37,7 +37,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
 		private void BuildLists()
 		{
-			var isEgeExam = View.ExamFilter.TestType == TestTypeCode.Primary;
+			var isEgeExam = View.ExamFilter.TestType == TestTypeCode.Ege;
 			View.SetEgeColumnsVisible(isEgeExam);
 
 			if (View.SelectedMainSubject != null)

@@ -501,7 +501,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
                 // Onother MOU participants
                 DetachedCriteria partCriteria = DetachedCriteria.For<RbdParticipants>("this")
-                    .Add(Restrictions.Eq("DeleteType", DeleteType.Default))
+                    .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                     .CreateCriteria("SchoolRegistration")
                         .Add(Restrictions.Not(Restrictions.Eq("Government.Id", mouId)))
                         .GetCriteriaByAlias("this")

@@ -20,14 +20,14 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
             // If no main exam exists, MainDate stays default(DateTime) and MainExamId stays 0;
             // callers must treat those as "not set".
-            var mainDate = allExamDat.Where(x => x.ExamType == ExamType.MainDate);
+            var mainDate = allExamDat.Where(x => x.ExamType == ExamType.Main);
             if(mainDate.Any())
             {
                 MainDate = mainDate.First().ExamDateNormalize.Value;
                 MainExamId = mainDate.First().ExamGlobalID;
             }
 
-            var secondDate = allExamDat.Where(x => x.ExamType == ExamType.ReserveDate1);
+            var secondDate = allExamDat.Where(x => x.ExamType == ExamType.Reserve);
             if (secondDate.Any())
             {
                 SecondDate = secondDate.First().ExamDateNormalize.Value;

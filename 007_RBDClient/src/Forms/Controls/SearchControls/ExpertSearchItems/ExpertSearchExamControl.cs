@@ -32,8 +32,8 @@ namespace RBD.Client.Forms.Controls.SearchControls.ExpertSearchItems
             // TestTypeCode property casts the selected value straight to it.
             var breakTypes = new[]
                                  {
-                                     new EnumDescription(5, TestTypeCode.GIA.GetDescription()),
-                                     new EnumDescription(4, TestTypeCode.GIAShort.GetDescription()),
+                                     new EnumDescription(5, TestTypeCode.Gve.GetDescription()),
+                                     new EnumDescription(4, TestTypeCode.Ege.GetDescription()),
                                      new EnumDescription(0, "Все"),
                                  }.ToList();
             giaTypeComboBoxEdit.Bind(breakTypes, "Value", "Description");

@@ -21,9 +21,9 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         public static IExportBuilder GetBuilder(MainTreeType sender, MainTreeType receiver,
             ExportSettings settings)
         {
-            if (receiver == MainTreeType.OutgoingView || sender == MainTreeType.OutgoingView)
+            if (receiver == MainTreeType.School || sender == MainTreeType.School)
                 return new OyBuilder(sender, receiver, settings);
-            if (receiver == MainTreeType.PastPlanningEstimates)
+            if (receiver == MainTreeType.Ppe)
             {
                 return new PpeBuilder(sender, receiver, settings);
             }

@@ -168,7 +168,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
             // && binds tighter than ||. Rows are preselected when the sender is OY, or when
             // MOYO_UO sends to ATE.
-            if (Sender == MainTreeType.OY || Sender == MainTreeType.MOYO_UO && Reciever == MainTreeType.ATE)
+            if (Sender == MainTreeType.School || Sender == MainTreeType.Moyo && Reciever == MainTreeType.ATE)
             {
                 foreach (var item in header)
                 {
@@ -240,8 +240,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                     a.AreaCode,
                     t.LastExportDate
                 ORDER BY GovernmentCode",
-				Sender == MainTreeType.OY ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
-				Sender == MainTreeType.OY ? @" and school.SchoolID = :id " : Sender == MainTreeType.MOYO_UO ? @" and g.GovernmentID = :id " : "",
+				Sender == MainTreeType.School ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
+				Sender == MainTreeType.School ? @" and school.SchoolID = :id " : Sender == MainTreeType.Moyo ? @" and g.GovernmentID = :id " : "",
 				(int)Reciever);
 
 			// The empty set means no exam ids are bound to the header query. The result is cached
@@ -259,7 +259,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         {
             // ухищрения для ускорения подсчетов 
             // кэширование хитрую конструкцию собирать только один раз за сессию
-            if (Reciever == MainTreeType.OY)
+            if (Reciever == MainTreeType.School)
                 return SCH;
 
             // The cached list is reused only while every option that shapes this query is
@@ -355,7 +355,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 // For an ATE to MOYO_UO export, schools are also counted from the other side of
                 // each link: the registration school through participant-school links, and the
                 // registration school of a participant's double.
-                if(Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if(Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += @" 
                         UNION
@@ -451,7 +451,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
                 // For ATE to MOYO_UO, planned participant seats are counted under both the
                 // station's government and the government of linked schools.
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -500,7 +500,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 		                WHERE w.GovernmentID IS NOT NULL AND w.SchoolID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
                 first = true;
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     // For ATE to MOYO_UO, the host school of a planned station is also counted
                     // under the station's own government.
@@ -549,8 +549,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // {0} adds a join limiting the result to the government of school :id when the sender
             // is OY. {1} adds the matching sender filter.
             var sql = string.Format(sqlText,
-                Sender == MainTreeType.OY ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
-                Sender == MainTreeType.OY ? @" AND school.SchoolID = :id " : Sender == MainTreeType.MOYO_UO ? @" AND g.GovernmentID = :id AND s.DeleteType != 10 " : "");
+                Sender == MainTreeType.School ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
+                Sender == MainTreeType.School ? @" AND school.SchoolID = :id " : Sender == MainTreeType.Moyo ? @" AND g.GovernmentID = :id AND s.DeleteType != 10 " : "");
 
             // ExportedExamsIds is passed on, presumably to bind :examsIds. When the exam filter is
             // not used, the text does not contain that parameter.
@@ -664,7 +664,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                    GetAdditionalWaveFilter(),
                    ExcludeBlockedParticipantsQuery());
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -712,7 +712,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -773,8 +773,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 WHERE g.DeleteType = 0 {1}
                 GROUP BY g.GovernmentID, a.AreaCode";
             var sql = string.Format(sqlText,
-                Sender == MainTreeType.OY ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
-                Sender == MainTreeType.OY ? @" and school.SchoolID = :id " : Sender == MainTreeType.MOYO_UO ? @" and g.GovernmentID = :id AND s.DeleteType != 10 " : "");
+                Sender == MainTreeType.School ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
+                Sender == MainTreeType.School ? @" and school.SchoolID = :id " : Sender == MainTreeType.Moyo ? @" and g.GovernmentID = :id AND s.DeleteType != 10 " : "");
 
             ST = Execute<IdCountItem>(sql, settings.ExportedExamsIds);
             return ST;
@@ -826,7 +826,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 					ExcludeBlockedParticipantsQuery(),
 					Reciever != MainTreeType.ATE ? "AND p.DeleteType not in (15,33)" : "");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += @"                        
                         UNION
@@ -888,7 +888,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                    ExcludeBlockedParticipantsQuery());
                  
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -930,8 +930,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 WHERE g.DeleteType = 0 {1}
                 GROUP BY g.GovernmentID, a.AreaCode";
             var sql = string.Format(sqlText,
-                Sender == MainTreeType.OY ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
-                Sender == MainTreeType.OY ? @" and school.SchoolID = :id " : Sender == MainTreeType.MOYO_UO ? @" and g.GovernmentID = :id AND p.DeleteType != 10 "  : "");
+                Sender == MainTreeType.School ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
+                Sender == MainTreeType.School ? @" and school.SchoolID = :id " : Sender == MainTreeType.Moyo ? @" and g.GovernmentID = :id AND p.DeleteType != 10 "  : "");
 
             PT = Execute<IdCountItem>(sql, settings.ExportedExamsIds);
             return PT;
@@ -1017,7 +1017,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     // Arguments are in reverse order: {0} is the exam filter and {1} is the
                     // WorkerType filter. WorkerType is dropped here only when planning is
@@ -1058,8 +1058,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 WHERE g.DeleteType = 0 {1}
                 GROUP BY g.GovernmentID, a.AreaCode";
             var sql = string.Format(sqlText,
-                Sender == MainTreeType.OY ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
-                Sender == MainTreeType.OY ? @" and school.SchoolID = :id " : Sender == MainTreeType.MOYO_UO ? @" and g.GovernmentID = :id AND sw.DeleteType != 10 " : "");
+                Sender == MainTreeType.School ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
+                Sender == MainTreeType.School ? @" and school.SchoolID = :id " : Sender == MainTreeType.Moyo ? @" and g.GovernmentID = :id AND sw.DeleteType != 10 " : "");
 
             SW = Execute<IdCountItem>(sql, settings.ExportedExamsIds);
 
@@ -1073,7 +1073,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         private IEnumerable<IdCountItem> GetEX(ExportSettings settings)
         {
             // No expert counts are produced when OY is on either side.
-            if (Sender == MainTreeType.OY || Reciever == MainTreeType.OY)
+            if (Sender == MainTreeType.School || Reciever == MainTreeType.School)
                 return EX;
 
             // ухищрения для ускорения подсчетов 
@@ -1149,7 +1149,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         {
             // ухищрения для ускорения подсчетов 
             // кэширование хитрую конструкцию собирать только один раз за сессию
-            if (Sender == MainTreeType.OY)
+            if (Sender == MainTreeType.School)
                 return Exams;
 
             if (Exams.Count > 0
@@ -1206,7 +1206,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                    GetAdditionalWaveFilter(), 
                    ExcludeBlockedParticipantsQuery());
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -1250,7 +1250,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -1292,8 +1292,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // sender filter.
             var sql = string.Format(sqlText,
                 settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1",
-                Sender == MainTreeType.OY ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
-                Sender == MainTreeType.OY ? @" and school.SchoolID = :id " : Sender == MainTreeType.MOYO_UO ? @" and g.GovernmentID = :id " : "");
+                Sender == MainTreeType.School ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
+                Sender == MainTreeType.School ? @" and school.SchoolID = :id " : Sender == MainTreeType.Moyo ? @" and g.GovernmentID = :id " : "");
 
 
             Exams = Execute<IdCountItem>(sql, settings.ExportedExamsIds);
@@ -1309,7 +1309,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         {
             // ухищрения для ускорения подсчетов 
             // кэширование хитрую конструкцию собирать только один раз за сессию
-            if (Sender == MainTreeType.OY)
+            if (Sender == MainTreeType.School)
                 return SE;
 
             if (SE.Count > 0
@@ -1364,7 +1364,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                    GetAdditionalWaveFilter(),
                    ExcludeBlockedParticipantsQuery());
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -1408,7 +1408,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -1450,8 +1450,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // filter.
             var sql = string.Format(sqlText,
                 settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1",
-                Sender == MainTreeType.OY ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
-                Sender == MainTreeType.OY ? @" and school.SchoolID = :id " : Sender == MainTreeType.MOYO_UO ? @" and g.GovernmentID = :id " : "");
+                Sender == MainTreeType.School ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
+                Sender == MainTreeType.School ? @" and school.SchoolID = :id " : Sender == MainTreeType.Moyo ? @" and g.GovernmentID = :id " : "");
 
 
             SE = Execute<IdCountItem>(sql, settings.ExportedExamsIds);
@@ -1467,7 +1467,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         {
             // ухищрения для ускорения подсчетов 
             // кэширование хитрую конструкцию собирать только один раз за сессию
-            if (Sender == MainTreeType.OY)
+            if (Sender == MainTreeType.School)
                 return PEOS;
 
             if (PEOS.Count > 0
@@ -1508,7 +1508,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
             // For ATE to MOYO_UO, each seat is counted under both the station's government and the
             // governments of the participant's linked schools.
-            if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+            if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
             {
                 sqlText += string.Format(@"
                         UNION
@@ -1548,8 +1548,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                     GROUP BY g.GovernmentID, a.AreaCode";
             var sql = string.Format(sqlText,
                 settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1",
-                Sender == MainTreeType.OY ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
-                Sender == MainTreeType.OY ? @" and school.SchoolID = :id " : Sender == MainTreeType.MOYO_UO ? @" and g.GovernmentID = :id " : "");
+                Sender == MainTreeType.School ? @" JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " : "",
+                Sender == MainTreeType.School ? @" and school.SchoolID = :id " : Sender == MainTreeType.Moyo ? @" and g.GovernmentID = :id " : "");
 
 
             PEOS = Execute<IdCountItem>(sql, settings.ExportedExamsIds);
@@ -1565,7 +1565,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         {
             // ухищрения для ускорения подсчетов 
             // кэширование хитрую конструкцию собирать только один раз за сессию
-            if (Sender == MainTreeType.OY || Reciever == MainTreeType.OY)
+            if (Sender == MainTreeType.School || Reciever == MainTreeType.School)
                 return SWOE;
 
             if (SWOE.Count > 0
@@ -1598,7 +1598,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}";
 
-            if (Sender == MainTreeType.ATE && Reciever == MainTreeType.MOYO_UO)
+            if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
             {
                 sqlText += string.Format(@"
                         UNION
@@ -1622,7 +1622,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // {0} is the exam filter and {1} the MOYO_UO government filter.
             var sql = string.Format(sqlText,
                 settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1",
-                Sender == MainTreeType.MOYO_UO ? @" AND g.GovernmentID = :id " : "");
+                Sender == MainTreeType.Moyo ? @" AND g.GovernmentID = :id " : "");
 
 
             SWOE = Execute<IdCountItem>(sql, settings.ExportedExamsIds);
@@ -1638,7 +1638,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         {
             // ухищрения для ускорения подсчетов 
             // кэширование хитрую конструкцию собирать только один раз за сессию
-            if (Sender == MainTreeType.OY || Reciever == MainTreeType.OY)
+            if (Sender == MainTreeType.School || Reciever == MainTreeType.School)
                 return SEA;
 
             if (SEA.Count > 0
@@ -1667,7 +1667,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 WHERE {0} {1}
                 GROUP BY st.GovernmentID, a.AreaCode",
                 settings.ExportedExamsIds.Count > 0 ? "se.ExamGlobalID IN (:examsIds)" : "1=1",
-                Sender == MainTreeType.MOYO_UO ? @" AND st.GovernmentID = :id " : "");
+                Sender == MainTreeType.Moyo ? @" AND st.GovernmentID = :id " : "");
 
 
             // The MOYO_UO filter binds :id against st.GovernmentID.

@@ -89,7 +89,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // and for a region exporting to Oy. In other directions Choose keeps whatever value
             // the query produced.
             if (this.Sender == MainTreeType.School ||
-                this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.OY)
+                this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.School)
             {
                 foreach (var item in stationsList)
                     item.Choose = true;
@@ -247,14 +247,14 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_SchoolParticipant sp ON p.ParticipantID = sp.ParticipantID		
                             JOIN rbd_Schools s ON p.SchoolRegistration = s.SchoolID 
                         WHERE 1=1 {0} {1}",
-                        (this.Reciever == MainTreeType.OY ? "and p.ParticipantDouble IS NULL" : ""),
+                        (this.Reciever == MainTreeType.School ? "and p.ParticipantDouble IS NULL" : ""),
                         ExcludeBlockedParticipantsQuery()
                         );
 
                 needUnion = true;
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += @" 
                         UNION
@@ -343,7 +343,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 needUnion = true;
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += string.Format(@"
                         UNION
@@ -392,7 +392,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 needUnion = true;
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += string.Format(@"
                         UNION
@@ -546,7 +546,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         ExcludeBlockedParticipantsQuery());
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += string.Format(@"
                         UNION
@@ -593,7 +593,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += string.Format(@"
                         UNION
@@ -700,12 +700,12 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         FROM rbd_Participants p 
                             JOIN rbd_Schools s ON p.SchoolRegistration = s.SchoolID 
                         WHERE 1=1 {0} {1} {2}",
-                        (this.Reciever == MainTreeType.OY) ? "AND p.ParticipantDouble IS NULL" : "",
+                        (this.Reciever == MainTreeType.School) ? "AND p.ParticipantDouble IS NULL" : "",
                         ExcludeBlockedParticipantsQuery(),
-                        (this.Reciever != MainTreeType.OY) ? "AND p.DeleteType not in (15,33) " : "");
+                        (this.Reciever != MainTreeType.School) ? "AND p.DeleteType not in (15,33) " : "");
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += @"                        
                         UNION
@@ -764,7 +764,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         ExcludeBlockedParticipantsQuery());
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += string.Format(@"
                         UNION
@@ -884,7 +884,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += string.Format(@"
                         UNION                        
@@ -953,7 +953,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // From Oy, an expert counts for the authority of their school and for the authority
             // set on the expert itself. UNION plus DISTINCT count an expert once when both point
             // to the same authority.
-            if (this.Sender == MainTreeType.OY)
+            if (this.Sender == MainTreeType.School)
             {
                 string query = @"
                 /* Кол-во экспертов */
@@ -979,7 +979,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
                 this.EX = this.Execute<IdCountItem>(query, settings.ExportedExamsIds);
             }
-            else if (this.Reciever == MainTreeType.OY)
+            else if (this.Reciever == MainTreeType.School)
             {
                 string query = @"
                 /* Кол-во экспертов */
@@ -1053,7 +1053,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         ExcludeBlockedParticipantsQuery());
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += @"
                         UNION
@@ -1096,7 +1096,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 		                WHERE w.GovernmentID IS NOT NULL AND {0}";
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += @"
                         UNION
@@ -1207,7 +1207,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         ExcludeBlockedParticipantsQuery());
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += string.Format(@"
                         UNION
@@ -1251,7 +1251,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 		                WHERE w.GovernmentID IS NOT NULL AND {0}";
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
                 {
                     query += @"
                         UNION
@@ -1346,7 +1346,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             ExcludeBlockedParticipantsQuery());
 
             //для дублей участника, когда выгружаем между регионами
-            if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+            if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
             {
                 query += string.Format(@"
                         UNION
@@ -1436,7 +1436,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
             //для дублей участника, когда выгружаем между регионами
-            if (this.Sender == MainTreeType.OY && this.Reciever == MainTreeType.Region)
+            if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
             {
                 query += string.Format(@"
                         UNION

@@ -80,7 +80,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // When the sender is a single school, or a government sending to an area, every row
             // starts selected. In all other cases the Choose values already on the cached header
             // rows are left unchanged.
-            if (Sender == MainTreeType.SchoolInfo || (Sender == MainTreeType.GovOO && Reciever == MainTreeType.Area))
+            if (Sender == MainTreeType.School || (Sender == MainTreeType.Moyo && Reciever == MainTreeType.ATE))
             {
                 foreach (var item in header)
                 {
@@ -136,7 +136,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                     t.LastExportDate";
 
              var myQuery = string.Format(headerQuery
-                 , Sender == MainTreeType.GovOO ? " and g.GovernmentID = :id" : Sender == MainTreeType.SchoolInfo ? " and s.SchoolID = :id" : ""
+                 , Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id" : Sender == MainTreeType.School ? " and s.SchoolID = :id" : ""
                  , (int)Reciever);
             // This query has no :examsIds parameter, so an empty exam set is passed.
             Header = Execute<ExportAbstractEntity>(myQuery, new HashSet<int>());
@@ -219,7 +219,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             }
             // The sender being a single school is excluded here. The participant-planning
             // fragments are not used for that sender.
-            if (settings.ExportParticipantsPlanning && Sender != MainTreeType.SchoolInfo)
+            if (settings.ExportParticipantsPlanning && Sender != MainTreeType.School)
             {
                 if (union) workerStationsQuery += " UNION ";
                 union = true;
@@ -242,7 +242,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 // For every receiver except an area, stations are also credited to schools linked
                 // through rbd_SchoolParticipant, in addition to the school where the participant
                 // is registered.
-                if (Reciever != MainTreeType.Area)
+                if (Reciever != MainTreeType.ATE)
                 {
                     workerStationsQuery += string.Format(@"
                         UNION
@@ -285,7 +285,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // The final Format fills only the sender filter. Without a filter (neither GovOO nor
             // SchoolInfo) every non-deleted school is counted.
             var myQuery = string.Format(workerStationsQuery
-                , Sender == MainTreeType.GovOO ? " and g.GovernmentID = :id" : Sender == MainTreeType.SchoolInfo ? " and s.SchoolID = :id" : "");
+                , Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id" : Sender == MainTreeType.School ? " and s.SchoolID = :id" : "");
 
             ST = Execute<IdCountItem>(myQuery, settings.ExportedExamsIds);
 
@@ -334,13 +334,13 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         FROM rbd_Participants p 
                             JOIN rbd_Schools s ON p.SchoolRegistration = s.SchoolID 
                         WHERE 1=1 {0} {1} {2}"
-                                    , Reciever == MainTreeType.Area ? "AND p.ParticipantDouble IS NULL" : ""
+                                    , Reciever == MainTreeType.ATE ? "AND p.ParticipantDouble IS NULL" : ""
                                     , ExcludeBlockedParticipantsQuery()
-                                    , Reciever != MainTreeType.Area ? "AND p.DeleteType not in (15,33)" : "");
+                                    , Reciever != MainTreeType.ATE ? "AND p.DeleteType not in (15,33)" : "");
                 // When the receiver is a school, the count also includes participants linked
                 // through rbd_SchoolParticipant. It also counts, under the duplicate's
                 // registration school, the participant that a duplicate points to.
-                if (Reciever == MainTreeType.SchoolInfo) // если базой назначения является ОО
+                if (Reciever == MainTreeType.School) // если базой назначения является ОО
                 {
                     pQuery += @"                        
                         UNION
@@ -376,7 +376,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         WHERE p.ParticipantDouble IS NULL AND {0} {1}"
                                         , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
                                         , ExcludeBlockedParticipantsQuery());
-                if (Reciever != MainTreeType.Area)
+                if (Reciever != MainTreeType.ATE)
                 {
                     pQuery += string.Format(@"
                         UNION
@@ -400,7 +400,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 WHERE g.DeleteType = 0 AND s.DeleteType = 0 {0}
                 GROUP BY s.SchoolID
             ";
-            var query = string.Format(pQuery, Sender == MainTreeType.GovOO ? " and g.GovernmentID = :id" : Sender == MainTreeType.SchoolInfo ? " and s.SchoolID = :id" : "");
+            var query = string.Format(pQuery, Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id" : Sender == MainTreeType.School ? " and s.SchoolID = :id" : "");
             PT = Execute<IdCountItem>(query, settings.ExportedExamsIds);
 
             return PT;
@@ -485,7 +485,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 WHERE g.DeleteType = 0 AND s.DeleteType = 0 {0}
                 GROUP BY s.SchoolID
             ";
-            var query = string.Format(workerQuery, Sender == MainTreeType.GovOO ? " and g.GovernmentID = :id" : Sender == MainTreeType.SchoolInfo ? " and s.SchoolID = :id" : "");
+            var query = string.Format(workerQuery, Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id" : Sender == MainTreeType.School ? " and s.SchoolID = :id" : "");
             SW = Execute<IdCountItem>(query, settings.ExportedExamsIds);
 
             return SW;
@@ -499,7 +499,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         {
             //Если начальным планом является план ОО, то возвращаем пустую коллекцию,
             //так как, по сути, их начальный план аналогичен конечному
-            if (Sender == MainTreeType.SchoolInfo) return Exams;
+            if (Sender == MainTreeType.School) return Exams;
 
             if (Exams.Count > 0 && Settings.ExportedExamsIds.IsCollectionsEquals(settings.ExportedExamsIds) 
                                 && Settings.ExportPlanning == settings.ExportPlanning 
@@ -546,7 +546,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         WHERE p.ParticipantDouble IS NULL AND {0} {1}"
                                         , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
                                         , ExcludeBlockedParticipantsQuery());
-                if (Reciever != MainTreeType.Area)
+                if (Reciever != MainTreeType.ATE)
                 {
                     examsQuery += string.Format(@"
                         UNION
@@ -575,7 +575,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // and have no placeholders left.
             var query = string.Format(examsQuery
                 , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
-                , Sender == MainTreeType.GovOO ? " and g.GovernmentID = :id" : Sender == MainTreeType.SchoolInfo ? " and s.SchoolID = :id" : "");
+                , Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id" : Sender == MainTreeType.School ? " and s.SchoolID = :id" : "");
             Exams = Execute<IdCountItem>(query, settings.ExportedExamsIds);
 
             return Exams;
@@ -589,7 +589,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         {
             //Если начальным планом является план ОО, то возвращаем пустую коллекцию,
             //так как, по сути, их начальный план аналогичен конечному
-            if (Sender == MainTreeType.SchoolInfo) return SE;
+            if (Sender == MainTreeType.School) return SE;
             if (SE.Count > 0 && Settings.ExportedExamsIds.IsCollectionsEquals(settings.ExportedExamsIds) 
                 && Settings.ExportPlanning == settings.ExportPlanning 
                 && Settings.ExportParticipantsPlanning == settings.ExportParticipantsPlanning)
@@ -633,7 +633,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         WHERE p.ParticipantDouble IS NULL AND {0} {1}"
                                         , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
                                         , ExcludeBlockedParticipantsQuery());
-                if (Reciever != MainTreeType.Area)
+                if (Reciever != MainTreeType.ATE)
                 {
                     seQuery += string.Format(@"
                         UNION
@@ -661,7 +661,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // sender filter.
             var query = string.Format(seQuery
                 , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
-                , Sender == MainTreeType.GovOO ? " and g.GovernmentID = :id" : Sender == MainTreeType.SchoolInfo ? " and s.SchoolID = :id" : "");
+                , Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id" : Sender == MainTreeType.School ? " and s.SchoolID = :id" : "");
             SE = Execute<IdCountItem>(query, settings.ExportedExamsIds);
 
             return SE;
@@ -675,7 +675,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         {
             //Если начальным планом является план ОО, то возвращаем пустую коллекцию,
             //так как, по сути, их начальный план аналогичен конечному
-            if (Sender == MainTreeType.SchoolInfo) return PEOS;
+            if (Sender == MainTreeType.School) return PEOS;
             if (PEOS.Count > 0 && Settings.ExportedExamsIds.IsCollectionsEquals(settings.ExportedExamsIds) && Settings.ExportParticipantsPlanning == settings.ExportParticipantsPlanning)
             {
                 return PEOS;
@@ -708,7 +708,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             , ExcludeBlockedParticipantsQuery());
             // This fragment is appended without formatting. Its {0} is filled by the final Format
             // together with the sender filter in {1}.
-            if (Reciever != MainTreeType.Area)
+            if (Reciever != MainTreeType.ATE)
             {
                 query += @"
                         UNION
@@ -731,7 +731,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // the other queries.
             var myQuery = string.Format(query
                 , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
-                , Sender == MainTreeType.GovOO ? " and s.GovernmentID = :id" : Sender == MainTreeType.SchoolInfo ? " and s.SchoolID = :id" : "");
+                , Sender == MainTreeType.Moyo ? " and s.GovernmentID = :id" : Sender == MainTreeType.School ? " and s.SchoolID = :id" : "");
             // The exam set is bound to :examsIds. When the set is empty, every filter falls back
             // to 1=1 and the parameter is not referenced.
             PEOS = Execute<IdCountItem>(myQuery, settings.ExportedExamsIds);

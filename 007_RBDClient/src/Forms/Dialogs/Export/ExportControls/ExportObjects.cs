@@ -87,7 +87,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportControls
                         cb_SectionByArea.Visible = cb_GroupByArea.Visible =
                             ConfigService.ExportWithSectionByArea(Key.RegionCode) &&
                             Key.IsValnoren &&
-                            Reciever == MainTreeType.ValnorenCommonTree;
+                            Reciever == MainTreeType.Region;
 
                         // Starts disabled; cb_SectionByArea_CheckedChanged is the only place that
                         // enables it.
@@ -102,7 +102,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportControls
         /// </summary>
         public void LoadComplete()
         {
-            if (Reciever == MainTreeType.SchoolTree)
+            if (Reciever == MainTreeType.School)
             {
                 cb_Experts.Visible = false;
                 cb_PPEWorkersPlanning.Visible = false;
@@ -111,13 +111,13 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportControls
 
             // Visible for the school tree, or for the common VALNOREN tree with an VALNOREN key; hidden
             // otherwise.
-            cb_CorrectedExport.Visible = Reciever == MainTreeType.SchoolTree
-                || (Reciever == MainTreeType.ValnorenCommonTree && Key.IsValnoren);
+            cb_CorrectedExport.Visible = Reciever == MainTreeType.School
+                || (Reciever == MainTreeType.Region && Key.IsValnoren);
 
-            if (Reciever == MainTreeType.SchoolTree)
+            if (Reciever == MainTreeType.School)
                 cb_CorrectedExport.ToolTip = "Объекты, которые были привязаны к другим МСУ/ОО, при импорте в ОО будут удалены";
 
-            if (Reciever == MainTreeType.ValnorenCommonTree && Key.IsValnoren)
+            if (Reciever == MainTreeType.Region && Key.IsValnoren)
                 cb_CorrectedExport.ToolTip = "Объекты, которые были привязаны к другим МСУ/ОО, при импорте в МСУ будут удалены";
 
             // Handlers are attached only here, so checkbox changes made before LoadComplete
@@ -195,12 +195,12 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportControls
                 {
                     ExportParticipants = cb_Participants.Checked,
                     ExportPpe = cb_PPE.Checked,
-                    ExportExperts = Reciever == MainTreeType.SchoolTree || Key.IsSchool ? false : cb_Experts.Checked,
+                    ExportExperts = Reciever == MainTreeType.School || Key.IsSchool ? false : cb_Experts.Checked,
                     ExportWorkers = cb_PPEWorkers.Checked,
                     ExportPlanning = !Key.IsSchool ? cb_PlanningData.Checked : false,
-                    ExportAuditoriumsPlanning = Reciever == MainTreeType.SchoolTree || Key.IsSchool ? false : cb_AuditoriumsPlanning.Checked,
+                    ExportAuditoriumsPlanning = Reciever == MainTreeType.School || Key.IsSchool ? false : cb_AuditoriumsPlanning.Checked,
                     ExportParticipantsPlanning = !Key.IsSchool ? cb_ParticipantsPlanning.Checked : false,
-                    ExportPpeWorkersPlanning = Reciever == MainTreeType.SchoolTree || Key.IsSchool ? false : cb_PPEWorkersPlanning.Checked,
+                    ExportPpeWorkersPlanning = Reciever == MainTreeType.School || Key.IsSchool ? false : cb_PPEWorkersPlanning.Checked,
                     BlockTypeSelections = !Key.IsSchool ? cb_BlockTypeSelection.Checked : false,
                     CorrectedExport = cb_CorrectedExport.Checked,
                     SectionByArea = cb_SectionByArea.Checked,

@@ -170,7 +170,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                 //указатель, что код ОО нужно выводить              
                 columns.Add(new GridColumnEntity
                 {
-                    Caption = "Код " + (View.Receiver == MainTreeType.Sch || View.Sender == MainTreeType.Sch && View.Receiver == MainTreeType.ATE ? "ОО" : "МСУ"),
+                    Caption = "Код " + (View.Receiver == MainTreeType.School || View.Sender == MainTreeType.School && View.Receiver == MainTreeType.ATE ? "ОО" : "МСУ"),
                     FieldName = "Code",
                     UnboundType = DevExpress.Data.UnboundColumnType.Object,
                     Width = 80,
@@ -193,7 +193,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                     });
                 columns.Add(new GridColumnEntity
                 {
-                    Caption = "Наименование " + (View.Receiver == MainTreeType.Sch || View.Sender == MainTreeType.Sch && View.Receiver == MainTreeType.ATE ? "ОО" : "МСУ"),
+                    Caption = "Наименование " + (View.Receiver == MainTreeType.School || View.Sender == MainTreeType.School && View.Receiver == MainTreeType.ATE ? "ОО" : "МСУ"),
                     FieldName = "Name",
                     Width = 300,
                     HasSummary = true,
@@ -208,7 +208,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                 });
                 // Organisation and expert counts are hidden when the receiver is a school or the
                 // key is a school key.
-                if (View.Receiver != MainTreeType.Sch && !Key.IsSchool)
+                if (View.Receiver != MainTreeType.School && !Key.IsSchool)
                     columns.Add(new GridColumnEntity
                     {
                         Caption = "ОО",
@@ -258,7 +258,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                     IsCentered = true,
                     IsVisible = false
                 });
-                if (!Key.IsSchool && View.Receiver != MainTreeType.Sch)
+                if (!Key.IsSchool && View.Receiver != MainTreeType.School)
                     columns.Add(new GridColumnEntity
                     {
                         Caption = "Эксперты",
@@ -291,7 +291,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                 IsCentered = true,
                 IsVisible = false
             });
-            if (!Key.IsSchool && View.Receiver != MainTreeType.Sch)
+            if (!Key.IsSchool && View.Receiver != MainTreeType.School)
                 columns.Add(new GridColumnEntity
                 {
                     Caption = "Назначений работников на экз.",
@@ -302,7 +302,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                     IsCentered = true,
                     IsVisible = false
                 });
-            if (!Key.IsSchool && View.Receiver != MainTreeType.Sch)
+            if (!Key.IsSchool && View.Receiver != MainTreeType.School)
                 columns.Add(new GridColumnEntity
                 {
                     Caption = "Назначений аудиторий на экз.",
@@ -569,13 +569,13 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
             PopulateExportGridColumns();
             View.ExportPath = ServicesPresenter.ConfigService.GetExportPath(View.Receiver);
 
-            if (View.Sender == MainTreeType.Sch)
+            if (View.Sender == MainTreeType.School)
                 View.ParentForm.Text = "Экспорт данных";
             else
             {
                 switch (View.Receiver)
                 {
-                    case MainTreeType.Sch:
+                    case MainTreeType.School:
                         View.ParentForm.Text = "Экспорт данных для ОО";
                         break;
                     case MainTreeType.Moyo:
@@ -593,8 +593,8 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
             // or receiver. This matches the grid, which hides the expert column for school
             // receivers.
             if (Key.IsValnoren && View.Receiver == MainTreeType.Moyo ||
-                View.Sender == MainTreeType.Sch ||
-                View.Receiver == MainTreeType.Sch)
+                View.Sender == MainTreeType.School ||
+                View.Receiver == MainTreeType.School)
                 View.ExportExperts = false;
             // The exporter must be created before the first export can start. The checks in
             // RefreshExams and BuildList(Key.IsValnoren) make sure exams are computed exactly once on

@@ -25,7 +25,7 @@ namespace RBD.Client.Forms.Dialogs.MVP.AuditoriumAppointmentTotals
 
 				// распределить (обычный режим)
 				var distributedNormal = station.ParticipantCounts
-					.Where(x => x.LimitPotencial == LimitPotencial.StandartMode)
+					.Where(x => x.LimitPotencial == LimitPotencial.None)
 					.Where(x => DatExams.Find(x.ExamGlobalId).SubjectCode.SubjectCode == subject)
 					.Sum(x => x.ParticipantCount);
 				yield return new AuditoryTotals
@@ -37,7 +37,7 @@ namespace RBD.Client.Forms.Dialogs.MVP.AuditoriumAppointmentTotals
 
 				// распределить (ОВЗ)
 				var distributedLim = station.ParticipantCounts
-					.Where(x => x.LimitPotencial == LimitPotencial.LimitMode)
+					.Where(x => x.LimitPotencial == LimitPotencial.Special)
 					.Where(x => DatExams.Find(x.ExamGlobalId).SubjectCode.SubjectCode == subject)
 					.Sum(x => x.ParticipantCount);
 				yield return new AuditoryTotals
@@ -62,11 +62,11 @@ namespace RBD.Client.Forms.Dialogs.MVP.AuditoriumAppointmentTotals
 					// A group counts towards standard or limited placement by its own mode, not by
 					// the participants' mode; a group in any other mode is ignored.
 					if (auditroiumBunch.LimitPotencial ==
-					    LimitPotencial.StandartMode)
+					    LimitPotencial.None)
 						volumeNormal += appoint.PlaceCount;
 
 					if (auditroiumBunch.LimitPotencial ==
-					    LimitPotencial.LimitMode)
+					    LimitPotencial.Special)
 						volumeLim += appoint.PlaceCount;
 				}
 				yield return new AuditoryTotals

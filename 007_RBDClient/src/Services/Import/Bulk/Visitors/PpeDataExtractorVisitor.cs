@@ -167,7 +167,7 @@ namespace RBD.Client.Services.Import.Bulk.Visitors
             dto.DtoID = parameters[0].GetGuid("GUID", ref data, Line);
             // Only 0 keeps the worker. Any other number marks it deleted as
             // DeleteType.WithoutRecord.
-            dto.DeleteType = parameters[1].GetInt32(Description<StationWorkersDto>(c => c.IsDeleted), 1, ref data, Line) == 0 ? DeleteType.NonDelete : DeleteType.WithoutRecord;
+            dto.DeleteType = parameters[1].GetInt32(Description<StationWorkersDto>(c => c.IsDeleted), 1, ref data, Line) == 0 ? DeleteType.None : DeleteType.WithoutRecord;
             dto.Region = Key.RegionCode;
             dto.StationWorkerCode = parameters[2].GetNullableInt32(Description<StationWorkersDto>(c => c.StationWorkerCode), ref data, Line);
             dto.Surname = parameters[3].GetUpperLetter();
@@ -216,7 +216,7 @@ namespace RBD.Client.Services.Import.Bulk.Visitors
                 
             dto.DtoID = parameters[0].GetGuid("GUID", ref data, Line);
             // Only 0 keeps the station. Any other number marks it deleted as DeleteType.Station.
-            dto.DeleteType = parameters[1].GetInt32(Description<StationsDto>(c => c.IsDeleted), 1, ref data, Line) == 0 ? DeleteType.NonDelete : DeleteType.Station;
+            dto.DeleteType = parameters[1].GetInt32(Description<StationsDto>(c => c.IsDeleted), 1, ref data, Line) == 0 ? DeleteType.None : DeleteType.Station;
             dto.Region = Key.RegionCode;
             dto.StationCode = parameters[2].GetInt32(Description<StationsDto>(c => c.StationCodeString), ref data, Line);
             dto.StationName = parameters[3];
@@ -261,7 +261,7 @@ namespace RBD.Client.Services.Import.Bulk.Visitors
             dto.DtoID = parameters[0].GetGuid("GUID", ref data, Line);
             // Only 0 keeps the auditorium. Any other number marks it deleted as
             // DeleteType.Auditorium.
-            dto.DeleteType = parameters[1].GetInt32(Description<AuditoriumsDto>(c => c.IsDeleted), 1, ref data, Line) == 0 ? DeleteType.NonDelete : DeleteType.Auditorium;
+            dto.DeleteType = parameters[1].GetInt32(Description<AuditoriumsDto>(c => c.IsDeleted), 1, ref data, Line) == 0 ? DeleteType.None : DeleteType.Auditorium;
             dto.Region = Key.RegionCode;
             dto.AuditoriumName = parameters[2];
             dto.AuditoriumCode = parameters[3];

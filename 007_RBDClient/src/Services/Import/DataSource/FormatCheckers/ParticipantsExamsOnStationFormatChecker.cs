@@ -64,7 +64,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
 
             // Returns an empty set when there is no planning data or the sender is Region or RBD,
             // so callers always get a set, never null.
-            if (!DataSourceManager.DataSource.HasPlanning || WizardSettings.Sender == ImportSenderType.Region || WizardSettings.Sender == ImportSenderType.Rbd)
+            if (!DataSourceManager.DataSource.HasPlanning || WizardSettings.Sender == ImportSenderType.Valnoren || WizardSettings.Sender == ImportSenderType.Rbd)
                 return msgs;
 
             var toIgnore = DataSourceManager.DataSource.ParticipantsExamsOnStation
@@ -120,7 +120,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
             var msgs = new HashSet<Tuple<StationsDto, string, int>>();
             var participants = new HashSet<ParticipantsExamsOnStationDto>();
 
-            if (!DataSourceManager.DataSource.HasPlanning || WizardSettings.Sender == ImportSenderType.Region || WizardSettings.Sender == ImportSenderType.Rbd || DataSourceManager.DataSource.IsCorrectionImport())
+            if (!DataSourceManager.DataSource.HasPlanning || WizardSettings.Sender == ImportSenderType.Valnoren || WizardSettings.Sender == ImportSenderType.Rbd || DataSourceManager.DataSource.IsCorrectionImport())
                 return msgs;
 
             // Cross-municipal records are dropped only from the existing records. Parsed
@@ -170,7 +170,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
             var msgs = new HashSet<Tuple<StationsDto, ExamsDto, ExamFormatCode, int>>();
             var participants = new HashSet<ParticipantsExamsOnStationDto>();
             var auditories = new HashSet<StationExamAuditoryDto>();
-            if (!DataSourceManager.DataSource.HasPlanning || WizardSettings.Sender == ImportSenderType.Region ||
+            if (!DataSourceManager.DataSource.HasPlanning || WizardSettings.Sender == ImportSenderType.Valnoren ||
                 WizardSettings.Sender == ImportSenderType.Rbd || DataSourceManager.DataSource.IsCorrectionImport())
                 return msgs;
 

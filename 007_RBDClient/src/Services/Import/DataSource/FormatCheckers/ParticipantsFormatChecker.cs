@@ -119,7 +119,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
         {
             foreach (var p in source.Participants.Where(c=>c.Item.DeleteType == DeleteType.ForcedDeleting && c.DbItem!=null))
             {
-                if (p.DbItem.DeleteType == DeleteType.Nothing)
+                if (p.DbItem.DeleteType == DeleteType.None)
                 {
                     p.IsChanged = true;
                     p.IsDeleted = true;
@@ -350,7 +350,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
                 {
                     if (!participant.Item.IsDeleted)
                     {
-                        if (participant.DbItem.DeleteType == DeleteType.ByDateLock || participant.DbItem.IsDeleted)
+                        if (participant.DbItem.DeleteType == DeleteType.BlockedByDate || participant.DbItem.IsDeleted)
                         {
                             MarkParticipantBlockedByDate(participant);
                         }
@@ -399,7 +399,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
         {
             // Also rewrites the DTO's DeleteType, so later correctors treat the participant as
             // date-lock deleted.
-            participant.Item.DeleteType = DeleteType.ByDateLock;
+            participant.Item.DeleteType = DeleteType.BlockedByDate;
             participant.BlockedByDate = true;
             participant.AddInfo("Заблокирован по срокам внесения");
 

@@ -17,7 +17,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
         public static void CorrectExamPassStatus(this ImportDataSource source)
         {
             // Without a known sender no record is flagged.
-            if (WizardSettings.Sender == ImportSenderType.UnDefine) return;
+            if (WizardSettings.Sender == ImportSenderType.None) return;
 
             // Records whose station assignment was deleted or changed and is ready to process. New
             // exam records are skipped below, since they get no status to recheck.

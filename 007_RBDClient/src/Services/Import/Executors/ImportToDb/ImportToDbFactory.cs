@@ -16,7 +16,7 @@ namespace RBD.Client.Services.Import.Executors.ImportToDb
         {
             switch (ConfigService.ConnectionType)
             {
-                case ConnectionType.Fb:
+                case ConnectionType.Local:
                     return new ImportToDbFb();
                 case ConnectionType.Mssql:
                     return new ImportToDbSql();

@@ -37,7 +37,7 @@ namespace RBD.Client.Services.Import.Executors.ImportToDb
         {
             // The log is only written for Firebird connections; failures are logged and swallowed,
             // so the import itself continues.
-            if (ConfigService.ConnectionType == ConnectionType.Firebird)
+            if (ConfigService.ConnectionType == ConnectionType.Local)
             {
                 ImportDataSource dataSource = dataSourceManager.DataSource;
                 try

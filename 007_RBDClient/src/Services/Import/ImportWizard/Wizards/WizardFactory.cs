@@ -14,16 +14,16 @@ namespace RBD.Client.Services.Import.ImportWizard.Wizards
             {
                 // These sender types, Undefined included, share one inner wizard that receives the
                 // sender type.
-                case ImportSenderType.Undefined:
+                case ImportSenderType.None:
                 case ImportSenderType.GiaMo:
                 case ImportSenderType.Exporter:
                 case ImportSenderType.RuCoki:
                     return new InnerImportWizard(sender);
-                case ImportSenderType.CentralImportProject:
+                case ImportSenderType.CSV:
                     return new CSVImportWizard();
                 case ImportSenderType.ImportGiaDataCollect:
                     return new Bulk.Wizard.GiaDataCollectImportWizard();
-                case ImportSenderType.ImportPPE:
+                case ImportSenderType.Ppe:
                     return new PPEImportWizard();
                 // Any sender type not listed above throws instead of falling back to a default
                 // wizard.

@@ -19,7 +19,7 @@ namespace RBD.Client.Domain.Extensions
         {
             var preparationIds = auditoriumsInBunch.Where(x => x.ExamForm == ExamForm.Preparation).Select(x => x.AuditoriumId).ToArray();
             var writtenIds = auditoriumsInBunch.Where(x => x.ExamForm == ExamForm.Written).Select(x => x.AuditoriumId).ToArray();
-            var voiceIds = auditoriumsInBunch.Where(x => x.ExamForm == ExamForm.VoiceSpeech).Select(x => x.AuditoriumId).ToArray();
+            var voiceIds = auditoriumsInBunch.Where(x => x.ExamForm == ExamForm.Voice).Select(x => x.AuditoriumId).ToArray();
 
             // Checked before the bunch type is looked at, so both Regular and Singleton bunches
             // fail here when no oral room is listed.

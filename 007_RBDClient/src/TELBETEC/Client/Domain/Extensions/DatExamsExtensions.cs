@@ -61,7 +61,7 @@ namespace RBD.Client.Domain.Extensions
                 return GiaForm.WrittenAndVoiceOnOneDay;
             }
 
-            return exam.SubjectCode.IsVoice ? GiaForm.Voice : GiaForm.Writter;
+            return exam.SubjectCode.IsVoice ? GiaForm.Verbal : GiaForm.Written;
         }
     }        
 }

@@ -62,7 +62,7 @@ namespace RBD.Client.Domain.Stations
 
             if(s == null) return null;
 
-            s.GroupName = string.Format("Группа{0}{1}", _groupCounter, limitPotencial == LimitPotencial.Limit ? " (спец)" : string.Empty);
+            s.GroupName = string.Format("Группа{0}{1}", _groupCounter, limitPotencial == LimitPotencial.Special ? " (спец)" : string.Empty);
             // Priority steps by ten: group 1 gets 10, group 3 gets 30.
             s.Priority = _groupCounter * 10;
             s.ExamDate = _examDate;
@@ -75,7 +75,7 @@ namespace RBD.Client.Domain.Stations
         {
             // Special-needs bunches use only the first shaped room as a single-room bunch; no
             // preparation or written room is searched.
-            if (limitPotencial == LimitPotencial.Limit)
+            if (limitPotencial == LimitPotencial.Special)
             {
                 return 
                     new AuditoriumBunchSingleton(voiceAuditoriums.First()) {Id = Guid.NewGuid()};

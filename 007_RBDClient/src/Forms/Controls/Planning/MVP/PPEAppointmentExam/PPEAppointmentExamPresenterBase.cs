@@ -261,7 +261,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
         {
             if (OrlExamsExtensions.IsEnabled)
             {
-                if (View.ExamFilter.GiaForm == GiaForm.Writing)
+                if (View.ExamFilter.GiaForm == GiaForm.Written)
                 {
                     var stationId = appoint.StationID;
                     var date = View.ExamFilter.ExamDate.GetValueOrDefault().ToExamDateString();

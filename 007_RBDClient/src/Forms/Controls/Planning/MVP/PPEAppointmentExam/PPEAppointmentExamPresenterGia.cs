@@ -78,7 +78,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
             var examGlobalIds = View.ExamFilter.GetExamGlobalIds();
             // For the oral exam format, exams whose subject is a voice subject are dropped from
             // the totals; the other forms use the selected ids unchanged.
-            if (View.ExamFilter.GiaForm == GiaForm.FormatOralExam)
+            if (View.ExamFilter.GiaForm == GiaForm.Verbal)
             {
                 var exams = DatExams.FindAll().Where(x => examGlobalIds.Contains(x.ExamGlobalID)).ToArray();
                 examGlobalIds = exams.Where(x => !x.SubjectCode.IsVoice).Select(x => x.ExamGlobalID).ToArray();

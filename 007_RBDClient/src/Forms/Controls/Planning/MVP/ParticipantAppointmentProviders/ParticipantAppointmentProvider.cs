@@ -49,7 +49,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantAppointmentProviders
                     case RBD.Common.Enums.GiaForm.Mixed:
                         return new ParticipantAppointmentProviderVoiceMixed();
 
-                    case RBD.Common.Enums.GiaForm.Standard:
+                    case RBD.Common.Enums.GiaForm.Written:
                         return new ParticipantAppointmentProviderOnlyLingvoStandard();
 
                     case RBD.Common.Enums.GiaForm.Verbal:

@@ -25,7 +25,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantsAppointmentExecutor
             Exam = DatExams.FindAll().First(x => x.SubjectCode.SubjectCode == subjectCode && x.ExamDateNormalize == date);
             // The oral part is looked up only for the oral form. VoiceExam stays null otherwise,
             // and then only Exam is assigned.
-            if (giaForm == GiaForm.Ustniy) { VoiceExam = Exam.TryFindVoiceExam(); }
+            if (giaForm == GiaForm.Verbal) { VoiceExam = Exam.TryFindVoiceExam(); }
         }
 
         public DatExams Exam { get; private set; }
@@ -275,7 +275,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantsAppointmentExecutor
         {
             // Picks the query dialect from the configured connection. Anything other than Sql goes
             // down the Firebird path.
-            if (ConfigService.ConnectionType == ConnectionType.Sql)
+            if (ConfigService.ConnectionType == ConnectionType.Mssql)
                 SQLInsertBySchool(schoolId, examGlobalId, stationExams, itemCount);
             else
                 FBInsertBySchool(schoolId, examGlobalId, stationExams, itemCount);
@@ -318,7 +318,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantsAppointmentExecutor
 
         private static void InsertByClass(Guid schoolId, int examGlobalId, RbdStationsExams stationExams, string pClass, long itemCount)
         {
-            if (ConfigService.ConnectionType == ConnectionType.Sql)
+            if (ConfigService.ConnectionType == ConnectionType.Mssql)
                 SQLInsertByClass(schoolId, examGlobalId, stationExams, pClass, itemCount);
             else
                 FBInsertByClass(schoolId, examGlobalId, stationExams, pClass, itemCount);

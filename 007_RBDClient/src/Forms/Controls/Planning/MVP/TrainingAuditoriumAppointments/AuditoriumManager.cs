@@ -137,7 +137,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
 
         private VoiceWorkPlacesAppointer GetAppointVoiceWorkPlaces(bool canAppointAuditoriums)
         {
-            var voiceAuditoriums = GetAvailableAuditoriums(ExamForm.Oral, canAppointAuditoriums).ToArray();
+            var voiceAuditoriums = GetAvailableAuditoriums(ExamForm.Voice, canAppointAuditoriums).ToArray();
             var voicePlacesAppointer = new VoiceWorkPlacesAppointer(voiceAuditoriums);
 
             var voiceParticipantsNeedsDistribute = Station.ParticipantCounts
@@ -177,7 +177,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
             auditoriumExams.AddRange(voicePlacesAppointer.GetAuditoriumExams());
             //END ЗАПОЛНЕНИЕ КОЛ-ВА УЧАСТНИКОВ ДЛЯ ГОЛОСОВЫХ ЭКЗАМЕНОВ
 
-            var preparationAuditoriums = GetAvailableAuditoriums(ExamForm.OralPreparation, parameters.UseNotAppointedAuditory).ToArray();
+            var preparationAuditoriums = GetAvailableAuditoriums(ExamForm.Preparation, parameters.UseNotAppointedAuditory).ToArray();
 
             // Preparation rooms are distributed when only appointed rooms are used, or when
             // unappointed rooms are allowed and preparation for them is explicitly requested.

@@ -118,17 +118,17 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
             // Manually assigned participants are limited to unrestricted workplaces regardless of
             // their own level.
             SeatParticipantGroup(participantWithManualAuditorium, 
-                p => p.LimitPotencial == LimitPotencial.NotLimit);
+                p => p.LimitPotencial == LimitPotencial.None);
             // Except uses the DTO's equality; participants compared as equal would be removed
             // together.
             participantsOnExam = participantsOnExam.Except(participantWithManualAuditorium).ToList();
 
-            var participantWithMustVisualSupport = participantsOnExam.Where(x => x.LimitPotencial == LimitPotencial.NotLimit).ToArray();
+            var participantWithMustVisualSupport = participantsOnExam.Where(x => x.LimitPotencial == LimitPotencial.None).ToArray();
             SeatParticipantGroup(participantWithMustVisualSupport,
-                p => p.LimitPotencial == LimitPotencial.NotLimit);
+                p => p.LimitPotencial == LimitPotencial.None);
             participantsOnExam = participantsOnExam.Except(participantWithMustVisualSupport).ToList();
             SeatParticipantGroup(participantsOnExam,
-                p => p.LimitPotencial == LimitPotencial.RestrictedMobility);
+                p => p.LimitPotencial == LimitPotencial.Special);
             SeatToPreparation();
         }
 

@@ -58,7 +58,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
 
                 var workersId = new HashSet<Guid>();
                 //Назначение членов ГЭК
-                if (PositionCode == WorkerPositionCode.GecMember)
+                if (PositionCode == WorkerPositionCode.GekMember)
                 {
                     if (GiaForm == GiaForm.ByPaper)
                     {

@@ -620,14 +620,14 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
         {
             // Schools that came from an earlier duplicate marking must be imported and cannot be
             // deselected. They are excluded from the new code comparison.
-            foreach (var duplicatedImportSchool in schoolsCollection.Where(c => c.Item.DeleteType == DeleteType.AddedFromDublicate))
+            foreach (var duplicatedImportSchool in schoolsCollection.Where(c => c.Item.DeleteType == DeleteType.MarkLikeDouble))
             {
                 duplicatedImportSchool.AddInfo("Отмечена ранее, как дубликат");
                 duplicatedImportSchool.AddInfo("Обязательно к импорту");
                 duplicatedImportSchool.IsLockedInInterface = true;
             }
 
-            IEnumerable<ImportSchoolEntity> preparedSchool = schoolsCollection.Where(c => !c.IsDeleted && !(c.Item.DeleteType == DeleteType.AddedFromDublicate));
+            IEnumerable<ImportSchoolEntity> preparedSchool = schoolsCollection.Where(c => !c.IsDeleted && !(c.Item.DeleteType == DeleteType.MarkLikeDouble));
             var codesList = new List<CodeEntity>();
             codesList.AddRange(preparedSchool.Select(c => new CodeEntity
             {
@@ -811,14 +811,14 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
         {
             // Participants restored from an earlier duplicate marking are locked and left out of
             // matching.
-            foreach (var duplicatedParticipant in participantsCollection.Where(c => c.Item.DeleteType == DeleteType.AddedFromDublicate))
+            foreach (var duplicatedParticipant in participantsCollection.Where(c => c.Item.DeleteType == DeleteType.MarkLikeDouble))
             {
                 duplicatedParticipant.AddInfo($"Отмечен ранее, как дубликат участника {(duplicatedParticipant.Item.ParticipantDoubleDto != null ? duplicatedParticipant.Item.ParticipantDoubleDto.FIO : string.Empty)}");
                 duplicatedParticipant.AddInfo("Обязательно к импорту");
                 duplicatedParticipant.IsLockedInInterface = true;
             }
 
-            IEnumerable<ImportParticipantEntity> preparedParticipants = participantsCollection.Where(c => !c.IsDeleted && !(c.Item.DeleteType == DeleteType.AddedFromDublicate));
+            IEnumerable<ImportParticipantEntity> preparedParticipants = participantsCollection.Where(c => !c.IsDeleted && !(c.Item.DeleteType == DeleteType.MarkLikeDouble));
             var preparedDtoList = new List<ParticipantsDto>();
             preparedDtoList.AddRange(preparedParticipants.Select(x => x.Item));
             var equalDulicate = EqualsDuplicateFactory.Create(duplicateCheckType);
@@ -861,9 +861,9 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
                 {
                     item.IsMainEntity = true;
                     item.IsLockedInInterface = true;
-                    if (item.Item.DeleteType != DeleteType.Default)
+                    if (item.Item.DeleteType != DeleteType.None)
                     {
-                        item.Item.DeleteType = DeleteType.Default;
+                        item.Item.DeleteType = DeleteType.None;
                         item.IsChanged = true;
                     }
                     item.AddInfo("Наличие рассадки и/или бланков у Участника. Участник не может быть выбран, как дублирующая запись");
@@ -992,14 +992,14 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
 
         public static void CheckDuplicates(this IEnumerable<ImportStationEntity> stationsCollection)
         {
-            foreach (var duplicatedImportStation in stationsCollection.Where(c => c.Item.DeleteType == DeleteType.AddedFromDublicate))
+            foreach (var duplicatedImportStation in stationsCollection.Where(c => c.Item.DeleteType == DeleteType.MarkLikeDouble))
             {
                 duplicatedImportStation.AddInfo("Отмечен ранее, как дубликат");
                 duplicatedImportStation.AddInfo("Обязательно к импорту");
                 duplicatedImportStation.IsLockedInInterface = true;
             }
 
-            IEnumerable<ImportStationEntity> preparedStations = stationsCollection.Where(c => !c.IsDeleted && !(c.Item.DeleteType == DeleteType.AddedFromDublicate));
+            IEnumerable<ImportStationEntity> preparedStations = stationsCollection.Where(c => !c.IsDeleted && !(c.Item.DeleteType == DeleteType.MarkLikeDouble));
             var codesList = new List<CodeEntity>();
             codesList.AddRange(preparedStations.Select(c => new CodeEntity
             {
@@ -1063,7 +1063,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
 
         public static void CheckDuplicates(this IEnumerable<ImportStationWorkerEntity> workersCollection, DuplicateCheckType duplicateCheckType)
         {
-            foreach (var duplicatedImportStation in workersCollection.Where(c => c.Item.DeleteType == DeleteType.AddedFromDublicate))
+            foreach (var duplicatedImportStation in workersCollection.Where(c => c.Item.DeleteType == DeleteType.MarkLikeDouble))
             {
                 duplicatedImportStation.AddInfo("Отмечен ранее, как дубликат");
                 duplicatedImportStation.AddInfo("Обязательно к импорту");
@@ -1073,7 +1073,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
             // Workers without a document type or with series "0000" are not matched. The same
             // filter applies in GetNotImportedDeletedDuplicates.
             IEnumerable<ImportStationWorkerEntity> preparedWorkers = workersCollection.Where(c => !c.IsDeleted && c.Item.DocumentType.HasValue && c.Item.DocumentSeries != "0000"
-                                                                                      && !(c.Item.DeleteType == DeleteType.AddedFromDublicate));
+                                                                                      && !(c.Item.DeleteType == DeleteType.MarkLikeDouble));
             var preparedWorkerDtos = new List<StationWorkersDto>();
             preparedWorkerDtos.AddRange(preparedWorkers.Select(x => x.Item));
 

@@ -25,7 +25,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps
                         ExamGlobalIds = examGlobalIds
                     };
 
-                case GiaForm.Voice:
+                case GiaForm.Verbal:
                 case GiaForm.OneVoiceDay:
                     return new ExamCalculationVoice
                     {

@@ -78,7 +78,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             Func<ImportParticipantEntity, bool> result;
             // With a regional sender only first-echelon participants are offered. Every other
             // sender gets all participants.
-            if (WizardSettings.Sender == ImportSenderType.Region)
+            if (WizardSettings.Sender == ImportSenderType.Valnoren)
                 result = c => c.EcheloonNumber == 1;
             else
                 result = c => true;
@@ -172,7 +172,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
 
             var changedParticipantsId = new HashSet<Guid>();
             Func<ImportParticipantEntity, bool> result;
-            if (WizardSettings.Sender == ImportSenderType.Region)
+            if (WizardSettings.Sender == ImportSenderType.Valnoren)
                 result = x => x.EcheloonNumber == 1;
             else
                 result = x => true;

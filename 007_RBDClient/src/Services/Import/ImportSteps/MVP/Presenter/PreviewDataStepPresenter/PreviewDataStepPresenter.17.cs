@@ -36,7 +36,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             };
             // Only the OY sender groups rows by school. Every other sender groups them by
             // education authority.
-            if (WizardSettings.Sender == ImportSenderType.OY) 
+            if (WizardSettings.Sender == ImportSenderType.School) 
                     return PlanningGrouppedByOY(source);
             return PlanningGrouppedByGovernments(source);
         }

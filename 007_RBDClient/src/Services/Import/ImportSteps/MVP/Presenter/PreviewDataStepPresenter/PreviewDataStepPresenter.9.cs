@@ -96,7 +96,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
 			IEnumerable<ImportSchoolEntity> separated = GetSeparatedOYCollection(force, firstcall);
 			// Null from separation passes straight through so the caller can skip the grid
 			// refresh; the sender type picks grouping by school or by governing body.
-			return separated == null ? null : (WizardSettings.Sender == ImportSenderType.OY ? OYGrouppedByOY(separated.ToList()) : OYGrouppedByGovernments(separated.ToList()));
+			return separated == null ? null : (WizardSettings.Sender == ImportSenderType.School ? OYGrouppedByOY(separated.ToList()) : OYGrouppedByGovernments(separated.ToList()));
 		}
 
 		/// <summary>

@@ -366,7 +366,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                     break;
                 case WorkersAppointmentType.AddAppointment:
                     // Additional assignment is allowed only for public observers.
-                    if (View.CurrentWorkerPositionCode != WorkerPositionCode.PublicObserver)
+                    if (View.CurrentWorkerPositionCode != WorkerPositionCode.Observer)
                     {
                         XtraMessageBox.Show(CurrentView, "Случайное распределение работников по ППЭ может выполняться только для должности ощественного наблюдателя\nВыберите другой метод или другую должность.", "Внимание", MessageBoxButtons.OK);
                         return;
