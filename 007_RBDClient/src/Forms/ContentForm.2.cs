@@ -10,25 +10,19 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Client.Common.ApplicationContext;
 using RBD.Client.Common.Entity;
-using RBD.Client.Dao.Interfaces;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Consolidation;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.FormCommon;
-using RBD.Client.Forms.FormCommon.ControlPlugins.Search_engine;
 using RBD.Client.Forms.MVP;
-using RBD.Client.Factory.Interfaces;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Interfaces;
-using RBD.Client.Interfaces.Schools;
 using RBD.Client.Services;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
 using RBD.Common.Extensions;
-using RBD.Common.Utils;
 
 namespace RBD.Client.Forms
 {

@@ -16,26 +16,16 @@ using RBD.Client.Forms.Controls.Approach.MVP;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Examination.MVP;
 using RBD.Client.Forms.Controls.MVP;
-using RBD.Client.Forms.Controls.Participant.MVP;
-using RBD.Client.Forms.Controls.Participant.ParticipantPartControls.MVP;
 using RBD.Client.Forms.Controls.Planning;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Forms.Controls.PPE;
 using RBD.Client.Forms.Dictionaries;
-using RBD.Client.Forms.Dictionaries.ExpertDictionaries;
 using RBD.Client.Forms.Dictionaries.MVP;
-using RBD.Client.Forms.Examination;
-using RBD.Client.Forms.Experts;
-using RBD.Client.Forms.TORNETORControls;
 using RBD.Client.Forms.FormCommon;
-using RBD.Client.Forms.MainParticipants.MVP;
 using RBD.Client.Forms.MVP;
-using RBD.Client.Forms.PPE;
-using RBD.Client.Forms.PPE.MVP;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
 using RBD.Client.Services;
-using RBD.Common.Delegates;
 using RBD.Common.EventArgs;
 
 

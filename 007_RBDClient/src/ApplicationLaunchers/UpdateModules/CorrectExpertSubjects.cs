@@ -1,5 +1,4 @@
 using RBD.Client.Domain;
-using RBD.Client.Services.FileComponents;
 using RBD.Client.Services.ValidateChecker;
 
 namespace RBD.Client.ApplicationLaunchers.UpdateModules

@@ -11,11 +11,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Enums;
-using RBD.Client.Common.Rendering;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.MVP;
-using RBD.Common.Entity;
 using Permissions = RBD.Client.Common.Enums.Permissions;
 
 #endregion

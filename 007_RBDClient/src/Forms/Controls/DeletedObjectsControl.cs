@@ -6,23 +6,15 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using NHibernate.Linq;
 using RBD.Client.Common;
-using RBD.Client.Common.Dto.Interfaces;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Enums;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
-using RBD.Client.Forms.Ctrl.Structs;
 using RBD.Client.MVP;
 using DevExpress.XtraEditors;
 using RBD.Client.Services;
-using RBD.Client.Services.Cache;
-using RBD.Client.Services.Data;
-using RBD.Client.Services.Exceptions;
 using RBD.Client.Services.Reporting;
-using RBD.Client.Services.RIConfig;
-using RBD.Common.Common;
 using RBD.Common.Enums;
-using RBD.Common.EntityInterfaces.Interfaces;
 using RBD.Common.Interfaces;
 
 namespace RBD.Client.Forms.Controls

@@ -16,7 +16,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Utils;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Controls.ParticipantControls;

@@ -18,7 +18,6 @@ using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Controls.Planning.FilterControls;
 using RBD.Client.Forms.Controls.Planning.FilterControls.MVP;
 using RBD.Client.Forms.MVP;
-using RBD.Client.Reports.Class;
 using RBD.Common;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;

@@ -5,9 +5,7 @@ using RBD.Client.Common.Enums;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Services;
-using RBD.Common.Collections;
 using RBD.Common.Enums;
-using RBD.Client.Common.Extensions;
 
 // Элемент карточки Муниципальный орган
 

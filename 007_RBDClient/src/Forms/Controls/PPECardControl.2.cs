@@ -13,32 +13,21 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using RBD.Client.BusinessLogic.Controllers;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Enums;
-using RBD.Client.Common.ExpertCsv;
-using RBD.Client.DataAccessServiceReference;
-using RBD.Client.DataAccessServices;
 using RBD.Client.Domain;
-using RBD.Client.Domain.Enums;
-using RBD.Client.Extension;
-using RBD.Client.Forms.Common;
 using RBD.Client.Forms.Controls.ControlCommon;
-using RBD.Client.Forms.Controls.Dictionaries;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Controls.Planning;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.MVP;
 using RBD.Client.MVP;
-using RBD.Common.Arguments;
-using RBD.Common.BusinessObjects;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
 using RBD.Common.Interfaces;
 using DevExpress.XtraBars;
-using RBD.Client.Forms.Controls.Dictionaries.Dap;
 
 namespace RBD.Client.Forms.Controls
 {

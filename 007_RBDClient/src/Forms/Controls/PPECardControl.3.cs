@@ -26,7 +26,6 @@ using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.ReportingApp;
-using RBD.WebServiceInteractions;
 using Castle.ActiveRecord.Framework;
 
 namespace RBD.Client.Forms.Controls

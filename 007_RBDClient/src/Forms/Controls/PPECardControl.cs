@@ -12,26 +12,16 @@ namespace RBD.Client.Forms.Controls
     using DevExpress.XtraTab;
 
     using RBD.Client.Common;
-    using RBD.Client.common.MVP;
     using RBD.Client.Common.Entity;
     using RBD.Client.Common.Entity.StationEntities;
-    using RBD.Client.Common.Entity.StationMessages;
     using RBD.Client.Common.Enums;
-    using RBD.Client.Common.Services;
     using RBD.Client.Domain;
     using RBD.Client.Forms.Controls.ControlCommon;
-    using RBD.Client.Forms.Controls.DicSystem;
     using RBD.Client.Forms.Controls.MVP;
-    using RBD.Client.Forms.Controls.Planning.Grids;
     using RBD.Client.Forms.Controls.Planning.WorkersAppointmentControls;
-    using RBD.Client.Forms.Controls.StationModule;
-    using RBD.Client.Forms.Controls.StationModule.ItemSelectors;
     using RBD.Client.Forms.Dialogs;
-    using RBD.Client.Forms.Dialogs.AbbyyLicenseSelectors;
-    using RBD.Client.Forms.Material;
     using RBD.Client.MVP;
     using RBD.Common.Enums;
-    using RBD.Common.EntityEnums;
     using RBD.Common.EventArgs;
 
     using System;

@@ -6,7 +6,6 @@ namespace RBD.Client.Forms.Controls
     using System.Windows.Forms;
     using Common;
     using Common.Entity;
-    using Common.Interfaces;
     using ControlCommon;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;

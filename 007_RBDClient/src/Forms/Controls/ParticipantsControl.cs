@@ -8,34 +8,20 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using RBD.Client.Common.Entity;
-using RBD.Client.Forms.Adapter;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Common;
 using RBD.Client.Common.Enums;
-using RBD.Client.Common.Views;
 using RBD.Client.Domain;
 using System.Windows.Forms;
 using RBD.Client.Forms.Controls.ControlCommon;
-using RBD.Client.Forms.Controls.ControlCommon.Helpers;
 using RBD.Client.Forms.Controls.ParticipantControls;
 using RBD.Client.Forms.Controls.ParticipantControls.MVP;
-using RBD.Client.Forms.Controls.PrintControls;
-using RBD.Client.Forms.Controls.PrintControls.PrintTask;
 using RBD.Client.Services;
-using RBD.Client.Services.Extension;
-using RBD.Client.Services.Report;
 using Enums=RBD.Client.Forms.Controls.ControlCommon.Enums;
-using RBD.Common.Interfaces.Enums;
-using RBD.Client.Utility.Helpers;
 using RBD.Common.EventArgs;
-using RBD.Printing.Dto.De;
-using RBD.Client.Forms.Controls.StudentForm;
 using DevExpress.Data;
-using RBD.Client.Common.Printer.Appoint;
-using RBD.Printing.Service;
 using System.Transactions;
-using RBD.Client.Forms.Controls.ParticipantControls.MVP.BLL;
 namespace RBD.Client.Forms.Controls
 {
     [SecureAccess(ObjectType = SecureObjectType.Participants, CanRestore = true, AvailablePermissions = Client.Common.Enums.Permissions.ViewAndModify)]

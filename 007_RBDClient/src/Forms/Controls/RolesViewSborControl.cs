@@ -10,7 +10,6 @@ using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.MVP;
-using RBD.Client.Presenters.MVP;
 using RBD.Common;
 using RBD.Common.Enums;
 

@@ -7,7 +7,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Forms.Controls.ControlCommon.MVP;
 using RBD.Client.Forms.Controls.WorkerControls;
 using RBD.Client.Forms.Dialogs.MVP;
-using RBD.Common.Entity;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 using DevExpress.XtraGrid.Views.Grid;

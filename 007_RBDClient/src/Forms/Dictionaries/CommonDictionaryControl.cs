@@ -4,18 +4,13 @@ using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Exceptions;
-using RBD.Client.Common.Extensions;
-using RBD.Client.Common.Helpers;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
-using RBD.Client.Dto;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Dictionaries.MVP;
 using RBD.Client.MVP;
 using RBD.Common;
-using RBD.Common.Base;
 using RBD.Common.Enums;
-using RBD.Common.Helpers;
 using RBD.Client.Services.Import.Common;
 
 namespace RBD.Client.Forms.Dictionaries

@@ -1,5 +1,4 @@
 using DevExpress.Data;
-using RBD.Client.Common.Dto.Pager;
 
 namespace RBD.Client.Forms.FormCommon
 {

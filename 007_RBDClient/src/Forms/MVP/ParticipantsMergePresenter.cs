@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
-using RBD.Client.Forms.FormGeneration;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using RBD.Common;
 using RBD.Client.Forms.Dialogs;
-using RBD.Client.Forms.Dialogs.InclusionDialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Forms.Reporting.MVP;

@@ -9,7 +9,6 @@ using RBD.Common;
 using RBD.Common.Enums;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.Controls.SearchControls.MVP;
-using RBD.Client.Resources.Properties;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.FormCommon;

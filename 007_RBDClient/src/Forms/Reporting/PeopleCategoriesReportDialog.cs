@@ -10,7 +10,6 @@ using RBD.Client.Forms.Controls.Reporting;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Forms.Reporting.Planing.MVP;
-using RBD.Client.Localization;
 using System.Linq;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Common.Enums;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.MVP;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;

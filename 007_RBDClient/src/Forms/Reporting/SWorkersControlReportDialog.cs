@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Client.Controls;
-using RBD.Client.Dictionaries.MVP;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Reporting;
 using RBD.Client.Forms.Dialogs;
@@ -10,7 +8,6 @@ using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Common;
-using RBD.Common.DtoEnums;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
 

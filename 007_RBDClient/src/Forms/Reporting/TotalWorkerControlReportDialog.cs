@@ -3,7 +3,6 @@ using RBD.Client.Forms.Controls.Reporting;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Client.Forms.Reporting.Planing.MVP;
-using RBD.Client.Localization;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -6,8 +6,6 @@ using RBD.Client.Forms.Dialogs;
 using RBD.Common.EventArgs;
 using RBD.Client.Common.Entity;
 using RBD.Common.Interfaces;
-using RBD.Client.Forms.Dialogs.Reporting;
-using RBD.Client.Forms.Dialogs.Reporting.MVP;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Common;
 using RBD.Common.Enums;

@@ -4,18 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Certificates;
-using RBD.Client.Domain.Facade;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.MVP;
 using RBD.Resources;
 using DevExpress.XtraGrid.Views.Base;
-using RBD.Client.Forms.Navigation;
-using RBD.Client.Forms.Workers;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Common;
-using RBD.Client.Domain.FileFilters;
-using RBD.ComplectationTesting.Application.Printers;
-using RBD.Client.Forms.Controls.Certificates.Processors;
 
 namespace RBD.Client.Forms.Controls.Certificates
 {

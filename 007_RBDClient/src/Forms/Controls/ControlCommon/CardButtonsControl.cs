@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils.Menu;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Client.Tools;
-using RBD.Client.Tools.Helpers;
 using DevExpress.XtraEditors;
 using RBD.Common.Interfaces;
-using RBD.Client.Forms.Controls.Exam;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.ControlCommon

@@ -4,10 +4,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using RBD.Common.Enums;
 using System.ComponentModel;
-using RBD.Client.Dto.Document;
 using RBD.Client.Common.Entity;
 using System.Windows.Forms;
-using RBD.Client.Common.Library.Extentions;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Domain.Extensions.Document;
 

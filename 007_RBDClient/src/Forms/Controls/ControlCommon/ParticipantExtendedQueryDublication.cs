@@ -6,12 +6,7 @@ using NHibernate.Transform;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Reporting;
-using RBD.Client.Files;
-using RBD.Common.Utility;
-using GiaTestImportDb;
 using Castle.ActiveRecord.Queries;
-using RBD.Client.BusinessObjects.Participants;
-using RBD.Client.BusinessObjects.DocumentTypes;
 
 namespace RBD.Client.Forms.Controls.ControlCommon
 {

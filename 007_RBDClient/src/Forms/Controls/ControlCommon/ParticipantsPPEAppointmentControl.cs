@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Helpers;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Interfaces;
@@ -19,7 +18,6 @@ using RBD.Common;
 using RBD.Common.EventArgs;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
-using RBD.Common.RepositoryItems;
 
 namespace RBD.Client.Forms.Controls.ControlCommon
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using RBD.Client.Common;
 using RBD.Client.Domain;
 using RBD.Client.Properties;
-using Participants_Classes;
 using RBD.Common.Enums;
 using System.Text.RegularExpressions;
 using RBD.Client.Common.Entity;

@@ -13,9 +13,7 @@ using RBD.Common.Enums;
 namespace RBD.Client.Forms.Controls.MVP
 {
     using Domain;
-    using Forms.SourceControl;
     using MVP;
-    using ServicesPresenter;
 
     public class ATECardPresenter : PresenterSbor<IATECard, ATECardControl, RbdAreas>, RBD.Common.Interfaces.IRegionDependesPresenter
     {

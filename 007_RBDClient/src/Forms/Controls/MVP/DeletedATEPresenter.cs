@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using RBD.Client.Common.Enums;
 using RBD.Client.Domain;
 using RBD.Client.MVP;
-using RBD.Client.MVP.Exceptions;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.MVP

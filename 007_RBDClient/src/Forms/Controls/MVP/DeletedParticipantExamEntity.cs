@@ -1,4 +1,3 @@
-using RBD.Client.Common.Dto.Response;
 using RBD.Client.Common.Entity;
 
 namespace RBD.Client.Forms.Controls.MVP

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using RBD.Client.Common.Entity;
-using RBD.Client.Forms.AttestationView;
 using RBD.Client.MVP;
 using RBD.Common.Interfaces;
 

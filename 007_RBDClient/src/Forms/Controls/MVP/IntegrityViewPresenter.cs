@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
-using RBD.Common.Logging;
 using RBD.Client.Reporting.IntegrityControl;
 using RBD.Common.Enums;
 

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using RBD.Client.Common;
-using RBD.Common.DataProvider;
-using RBD.Common.Utils;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

@@ -1,5 +1,4 @@
 using RBD.Client.Common;
-using RBD.Client.Common.DataSources;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;

@@ -17,7 +17,6 @@ using RBD.Client.MVP;
 using RBD.Client.MVP.Commands;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
-using RBD.Common.Orm;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

@@ -8,7 +8,6 @@ using DevExpress.Utils;
 using RBD.Client.Common;
 using RBD.Client.Common.Enums;
 using RBD.Client.Domain;
-using RBD.Client.Domain.EntityExtentions;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
-using RBD.Client.Forms.Controls.StationControls;
 using RBD.Client.Services.Import;
 using RBD.Client.Domain;
 using RBD.Common.Enums;

@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPivotGrid;
-using RBD.Client.Forms.Controls.ComponentCommon;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.MVP;

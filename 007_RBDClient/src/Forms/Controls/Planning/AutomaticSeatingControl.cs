@@ -12,14 +12,12 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using DevExpress.XtraGrid.Views.Base;
 using RBD.Common;
 using RBD.Common.Enums;
-using RBD.Client.Forms.Controls.ControlCommon.Items;
 using System.Data;
 using System.Drawing;
 using DevExpress.Utils.Menu;
 using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Forms.MVP;
-using RBD.Client.Common.Entity.SeatingEntity;
 using DevExpress.XtraGrid.Views.Grid;
 using RBD.Common.Interfaces;
 

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Common;
-using RBD.Client.Common.Extensions;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.Planning

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using RBD.Client.Domain.Stations;
 using TORNETOR.Client.Dto.Interfaces;
-using RBD.Client.Dto;
 using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
 
 namespace RBD.Client.Forms.Controls.Planning

@@ -6,11 +6,8 @@ using TORNETOR.Client.Dto.Extensions;
 using NHibernate.Linq;
 using RBD.Client.Domain;
 using RBD.Client.Extensions.NameEntityExtensions;
-using RBD.Client.Forms.Controls.Planning.Providers;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.MVP;
-using RBD.Client.MVP.Configuration;
-using RBD.Client.MVP.DataProviders.ExamInfoEntity;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
 

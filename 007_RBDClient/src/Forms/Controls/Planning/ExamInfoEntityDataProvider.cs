@@ -3,7 +3,6 @@ using System.Linq;
 using RBD.Client.Domain;
 using RBD.Client.Framework.Extensions;
 using RBD.Common.Enums;
-using RBD.Common.Enums.Description;
 using RBD.Common.Interfaces;
 
 

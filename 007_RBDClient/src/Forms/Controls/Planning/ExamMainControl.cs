@@ -15,7 +15,6 @@ using RBD.Client.Forms.Dialogs;
 using RBD.Common.EventArgs;
 using RBD.Client.Properties;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Dtos;
 
 namespace RBD.Client.Forms.Controls.Planning
 {

@@ -22,7 +22,6 @@ using RBD.Client.Common.Enums;
 using DevExpress.XtraGrid.Views.Base;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Planning.MVP;
-using RBD.Client.Forms.Forms;
 using RBD.Client.Forms.Controls.Planning.PPEAppointmentControls;
 using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraEditors.Repository;

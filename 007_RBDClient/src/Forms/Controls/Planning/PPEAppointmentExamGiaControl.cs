@@ -2,17 +2,11 @@ using System.ServiceModel;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Layout;
 using RBD.Client.Components.Shared;
-using RBD.Client.Data;
 using RBD.Client.Data.Common;
 using RBD.Client.Data.Components;
 using RBD.Client.Data.Creators;
-using RBD.Client.Data.Methods;
 using RBD.Client.Forms.Controls.Planning.MVP;
-using RBD.Client.Forms.Gia.ExamSheet;
-using RBD.Client.Forms.MainAppointmentExam;
-using RBD.Client.Forms.SubjectExamGroup;
 using RBD.Client.Properties;
-using RBD.Common.Dto;
 using EdEval = RBD.Common.Dto.EducationForm.EducationForm.EducationFormEval;
 using RBD.Resources;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
@@ -20,8 +14,6 @@ using MessageBox = System.Windows.Forms.MessageBox;
 using RBD.Client.Components;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using RBD.Client.Forms.AppointmentExam;
-using RBD.Client.Forms.Controls.Editors;
 using PerpetuumSoft.Reporting.Export.Excel;
 
 namespace RBD.Client.Forms.Controls.Planning

@@ -13,7 +13,6 @@ using RBD.Client.Common.FilterEntity;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Controls.Planning.MVP;
-using RBD.Client.Forms.ElementsEnvironment;
 using RBD.Common;
 using RBD.Common.EventArgs;
 using RBD.Common.Interfaces;

@@ -14,20 +14,14 @@ using RBD.Client.Common.SecurityTags.Classes;
 using RBD.Client.Domain;
 using RBD.Client.Domain.PackModel;
 using RBD.Client.Domain.SecurityTags;
-using RBD.Client.Expressions;
 using RBD.Client.Forms.Controls.ControlCommon;
-using RBD.Client.Forms.Controls.Filters;
-using RBD.Client.Forms.Controls.Filters.Grids;
 using RBD.Client.Forms.Controls.Planning.MVP;
-using RBD.Client.Forms.Controls.Planning.WorkersPPEAppointmentTypes;
 using RBD.Client.Helpers;
-using RBD.Client.Manager;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Stations;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
-using RBD.Common.Logging;
 using WorkerPositionCode = RBD.Common.Enums.WorkerPositionCode;
 
 

@@ -19,18 +19,11 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.Export;
-using RBD.Client.Wcf.DataExchanger;
 using RBD.Client.DictionaryService.Service;
 using RBD.Client.DictionaryService.ServiceFacade;
 using RBD.Client.Domain.Base;
-using RBD.Client.Services.DistributionService.PInvoke;
-using RBD.Client.Services.DistributionService;
-using RBD.Client.Dto;
-using RBD.Client.Services.PollResolver;
-using RBD.Client.Services.PollResolver.ServiceFacade;
 using RBD.Client.Domain.Stations;
 using System.Windows.Input;
-using RBD.OrganizationService.Dto;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.Planning

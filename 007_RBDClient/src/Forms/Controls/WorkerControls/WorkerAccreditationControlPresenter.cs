@@ -7,7 +7,6 @@ using RBD.Client.Domain;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.MVP;
-using RBD.Client.Queries.Departments;
 
 namespace RBD.Client.Forms.Controls.WorkerControls
 {

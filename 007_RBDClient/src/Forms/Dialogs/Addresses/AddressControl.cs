@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RBD.Client.Common.Entity;
-using RBD.Client.DataExchange.DTO;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Dictionaries;

@@ -1,7 +1,6 @@
 using System;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Dialogs.Addresses.Utils;
-using RBD.Common.Dto.Addresses;
 
 namespace RBD.Client.Forms.Dialogs.Addresses {
 	public class AddressEntity : IRbdAddress, ICloneable {

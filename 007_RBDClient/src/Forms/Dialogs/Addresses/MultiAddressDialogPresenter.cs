@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using RBD.Client.DataExchange.DTO;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Dictionaries;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Castle.ActiveRecord;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Logging;
-using RBD.Client.Forms.Base;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.MVP;
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using RBD.Client.Domain.Base;
 using System.Data.SqlClient;
 using System.Data;
-using RBD.Client.Common.Tools;
 using RBD.Common.Enums;
 using RBD.Client.MVP;
 

@@ -8,8 +8,6 @@ using NHibernate.Transform;
 
 using RBD.Client.Common.Entity;
 using RBD.Client.Components;
-using RBD.Client.Domain.Dto;
-using RBD.Client.Dto;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Stations.StationEntityActions;
 using RBD.Client.Domain.Queryes;
@@ -22,14 +20,10 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
 using RBD.Client.Forms.Controls.Planning;
 using RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation;
-using RBD.Client.MVP.ServicesPresenter;
 using RBD.Client.Services;
 using RBD.Common.Enums;
-using RBD.Client.Forms.MainForms.MVP.UI;
 using RBD.Client.Forms.Controls.Planning.VoiceAuditoriumAppointments;
 using RBD.Client.Forms.Dialogs.Export;
-using RBD.Client.Domain.Stations.AuditoriumBunches.Behaviors;
-using General.ExportServices;
 using RBD.Client.Forms.Dialogs.MVP.AuditoriumAppointmentTotals;
 
 namespace RBD.Client.Forms.Dialogs.MVP

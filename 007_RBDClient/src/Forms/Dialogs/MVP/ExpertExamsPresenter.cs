@@ -5,9 +5,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
-using RBD.Common.Reports;
-using RBD.Common.Service;
-using RBD.Common.XMLTags;
 using RBD.Resources;
 
 namespace RBD.Client.Forms.Dialogs.MVP

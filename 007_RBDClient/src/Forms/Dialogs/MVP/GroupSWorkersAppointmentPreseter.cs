@@ -5,11 +5,9 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using System.Collections.Generic;
 using RBD.Client.Domain.Extensions;
-using RBD.Client.Common.AccessControl;
 using RBD.Common.Enums;
 using RBD.Client.Domain.Queryes;
 using RBD.Common;
-using RBD.Client.Common.Tools;
 using RBD.Client.MVP;
 
 namespace RBD.Client.Forms.Dialogs.MVP

@@ -3,26 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.Common.ISCS2PEDService;
-using RBD.Client.Dto;
-using RBD.Client.Dto.Enums;
-using RBD.Client.Exceptions;
 using RBD.Client.Feature.FirebirdPrinter;
 using RBD.Client.Feature.PersonalFiles;
 using RBD.Client.Feature.RuslanPrinter;
-using RBD.Client.Forms.CommonForms;
 using RBD.Client.Forms.Dialogs.MVP;
-using RBD.Client.Forms.Dialogs.MVP.Views;
-using RBD.Client.Forms.SearchForm;
-using RBD.Client.Forms.Shared.Entity;
 using RBD.Client.Helpers;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
-using RBD.Client.MVP.Sessions;
-using RBD.Client.Reports;
-using RBD.Client.Services.ISCS;
-using RBD.Client.Tasks.ExchangeLoaders;
-using RBD.Client.Tasks.ExchangeLoaders.IdentityLoading;
-using RBD.Common.Features.Signalling;
 
 namespace RBD.Client.Forms.Dialogs.MVP
 {

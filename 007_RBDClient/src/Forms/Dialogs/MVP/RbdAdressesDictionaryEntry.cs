@@ -4,7 +4,6 @@ using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Dictionaries;
 using RBD.Client.MVP;
 using RBD.Common.EventArgs;
-using RBD.Common.Localization;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 using NHibernate.Transform;

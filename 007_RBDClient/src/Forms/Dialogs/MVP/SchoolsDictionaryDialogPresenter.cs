@@ -5,13 +5,8 @@ using Castle.ActiveRecord.Queries;
 using NHibernate.Transform;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
-using RBD.Client.Dto;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
-using RBD.Client.Services.WcfHost;
-using RBD.Common.Exceptions;
-using RBD.Common.Dto;
-using RBD.Common.Helpers;
 using static RBD.Client.Domain.RbdSchools;
 
 namespace RBD.Client.Forms.Dialogs.MVP

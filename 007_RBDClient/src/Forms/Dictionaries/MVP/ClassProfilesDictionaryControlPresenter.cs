@@ -4,10 +4,8 @@ using Castle.ActiveRecord;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
-using RBD.Client.Forms.Common;
 using RBD.Client.MVP;
 using RBD.Client.Services;
-using RBD.Client.Services.Interfaces;
 
 namespace RBD.Client.Forms.Dictionaries.MVP
 {

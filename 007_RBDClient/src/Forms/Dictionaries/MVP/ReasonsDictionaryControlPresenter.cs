@@ -7,7 +7,6 @@ using RBD.Client.MVP;
 using RBD.Client.Interfaces;
 using RBD.Client.Services.Import.Common.Entities.UIEntities;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
-using RBD.Client.Set;
 using Castle.Core;
 
 namespace RBD.Client.Forms.Dictionaries.MVP

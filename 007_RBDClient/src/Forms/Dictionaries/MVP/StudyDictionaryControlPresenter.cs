@@ -6,17 +6,12 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Forms.MVP;
 using RBD.Client.MVP;
-using RBD.Client.MVP.ServicesPresenter;
 using RBD.Client.Domain;
 using RBD.Client.Services;
-using RBD.Client.Shell;
 using RBD.Common.Enums;
-using RBD.Client.NameConstants;
 using RBD.Client.Forms.Dialogs;
-using RBD.Resources.Resources;
 using Castle.ActiveRecord;
 using DevExpress.XtraEditors;
-using RBD.Client.Forms.Dialogs.SynchronizationDialogs;
 using RBD.Client.Domain.Base;
 
 namespace RBD.Client.Forms.Dictionaries.MVP

@@ -6,7 +6,6 @@ using RBD.Client.Forms.Controls.Reporting;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.FormCommon;
-using RBD.Client.Forms.FormView;
 using RBD.Client.Forms.Reporting.Collect.MVP;
 using RBD.Common.Enums;
 using RBD.Client.MVP;

@@ -6,19 +6,14 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Reporting;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.FormCommon;
-using RBD.Client.Forms.ListForms.Planing.CommonControls;
-using RBD.Client.Forms.Reporting.Collect.Dialogs;
 using RBD.Client.Forms.Reporting.Collect.MVP;
-using RBD.Client.Forms.Reporting.Planing.Dialogs;
 using RBD.Client.Forms.Reporting.Planing.MVP;
-using RBD.Client.Forms.Reporting.Planing.MVP.Dialogs;
 using RBD.Common.EventArgs;
 using RBD.Common.Extensions;
 using System.Windows.Forms;
 using RBD.Common.Enums;
 using RBD.Client.Common.Exceptions;
 using RBD.Client.Forms.Reporting.Planing;
-using RBD.Client.Forms.Reporting.Planing.Controls;
 
 namespace RBD.Client.Forms.Reporting.Collect
 {

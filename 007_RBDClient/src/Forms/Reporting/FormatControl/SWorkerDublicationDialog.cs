@@ -5,9 +5,7 @@ using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Forms.Reporting.FormatControl.MVP;
-using RBD.Client.Reporting.Enums;
 using RBD.Client.MVP;
-using RBD.Client.Entity.Enum;
 
 namespace RBD.Client.Forms.Reporting.FormatControl
 {

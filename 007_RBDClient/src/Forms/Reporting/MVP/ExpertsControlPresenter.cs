@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.Reporting;
 using RBD.Client.MVP;
-using RBD.Client.Document;
 using RBD.Client.Common.Entity.Reporting;
 
 namespace RBD.Client.Forms.Reporting.MVP

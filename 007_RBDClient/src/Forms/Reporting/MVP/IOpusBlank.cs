@@ -3,8 +3,6 @@ using RBD.Client.MVP;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Common.Enums;
-using RBD.Client.Forms.Reporting.Presenter;
-using RBD.Client.Forms.MVP.Dialogs;
 using System.Windows.Forms;
 
 namespace RBD.Client.Forms.Reporting.MVP

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RBD.Client.MVP;
-using RBD.Client.Forms.Reporting.Presenter;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Common.Enums;
 

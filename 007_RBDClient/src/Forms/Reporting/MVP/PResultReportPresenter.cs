@@ -7,7 +7,6 @@ using RBD.Common.Enums;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.MVP;
-using RBD.Client.Services.Common;
 using RBD.Client.Reporting;
 using DevExpress.XtraEditors;
 using RBD.Client.Services.Reporting;

@@ -7,7 +7,6 @@ using RBD.Client.Services.Reporting;
 using RBD.Client.Domain;
 using RBD.Common.Enums;
 using System.Collections.Generic;
-using RBD.Client.Forms.Reporting.MVP.PeopleCountReportProvide;
 using System.Linq;
 using RBD.Client.Common.Entity;
 

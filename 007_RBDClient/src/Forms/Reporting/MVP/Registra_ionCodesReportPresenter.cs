@@ -3,15 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using RBD.Client.Common.Entity.Reporting;
-using RBD.Client.Forms.Parameters.Form;
-using RBD.Client.Forms.Planning.MVP;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.MVP;
 using RBD.Client.Reporting;
-using RBD.Client.Services.Parameters.Service;
 using RBD.Client.Services.Reporting;
-using RBD.Client.Services.Security;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Reporting.MVP

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using RBD.Client.Application;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting;

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using RBD.Client.Domain;
-using RBD.Client.Domain.Enums;
-using RBD.Client.Domain.Tables;
-using RBD.Client.Forms.Common.MVP;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.Reporting;
 using RBD.Client.Services.Reporting;

@@ -7,7 +7,6 @@ using RBD.Client.Reporting;
 using RBD.Client.Services.Reporting;
 using RBD.Common.Enums;
 using RBD.Client.MVP;
-using RBD.Common.Infrastructure;
 
 namespace RBD.Client.Forms.Reporting.MVP
 {

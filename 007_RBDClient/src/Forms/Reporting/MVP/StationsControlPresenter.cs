@@ -1,5 +1,4 @@
 using RBD.Client.Common.Entity.Reporting;
-using RBD.Client.Entity;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.MVP;
 using RBD.Client.Reporting;

@@ -1,4 +1,3 @@
-using AbbyyAuthorizer;
 using RBD.Client.Common.Entity.Reporting.Opus;
 
 namespace RBD.Client.Forms.Reporting.Opus

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
-using RBD.Client.Forms.Events.RouteMap;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Reporting;
 using RBD.Client.Forms.Reporting.Opus.MVP;

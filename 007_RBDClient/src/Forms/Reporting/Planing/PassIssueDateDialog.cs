@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using RBD.Client.Forms.FormCommon;
 using DevExpress.XtraEditors;
-using RBD.Client.Util;
 using RBD.Resources;
 using RBD.Client.MVP;
 using RBD.Client.Forms.Reporting.Planing.MVP;

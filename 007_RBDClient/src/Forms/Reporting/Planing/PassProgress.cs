@@ -2,9 +2,7 @@ using System;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Forms.FormCommon;
-using RBD.Client.Forms.Helpers;
 using System.Windows.Forms;
-using RBD.Client.Various;
 using RBD.Client.Reporting;
 using RBD.Client.Services.Reporting;
 using RBD.Client.MVP;
@@ -16,7 +14,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
-using RBD.Client.Domain.ActiveRecord;
 
 namespace RBD.Client.Forms.Reporting.Planing
 {

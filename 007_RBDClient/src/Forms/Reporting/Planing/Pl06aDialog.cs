@@ -7,7 +7,6 @@ using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Reporting;
-using RBD.Client.Forms.Controls.SchoolList;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.FormCommon;

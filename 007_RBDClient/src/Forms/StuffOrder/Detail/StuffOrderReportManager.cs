@@ -4,7 +4,6 @@ using RBD.Client.Domain;
 using RBD.Client.Domain.StuffOrder;
 using RBD.Client.Domain.StuffOrder.Entities;
 using RBD.Client.MVP;
-using RBD.Client.ReportManagers;
 using RBD.Client.Services.Reporting;
 
 namespace RBD.Client.Forms.StuffOrder.Detail

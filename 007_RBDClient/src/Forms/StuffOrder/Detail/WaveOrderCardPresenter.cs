@@ -4,7 +4,6 @@ using Castle.ActiveRecord;
 using RBD.Client.Components;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.Mapping;
 using RBD.Client.Domain.StuffOrder;
 using RBD.Client.Domain.StuffOrder.Entities;
 using RBD.Client.Domain.StuffOrder.Extensions;

@@ -1,4 +1,3 @@
-using RBD.Client.MVP.UserProfile;
 using System.Windows.Forms;
 
 namespace RBD.Client.Forms.StuffOrder.OrderList

@@ -11,12 +11,9 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain.StuffOrder;
 using RBD.Client.Domain.StuffOrder.Entities;
 using RBD.Client.Forms.Controls.ControlCommon;
-using RBD.Client.Forms.StuffOrder.Common.Base;
 using RBD.Common.Interfaces;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.MVP;
-using RBD.Client.Forms.StuffOrder.OrderList.SearchControl;
-using RBD.Client.Forms.StuffOrder.Common.Entities;
 
 namespace RBD.Client.Forms.StuffOrder.OrderList
 {

@@ -2,14 +2,10 @@ using System;
 using System.Windows.Forms;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Certificates;
-using RBD.Client.Domain.Facade;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.MVP;
 using RBD.Resources;
-using RBD.ComplectationTesting.Application;
-using RBD.Client.Forms.ControlsList;
 using RBD.Client.Forms.Dialogs;
-using RBD.Client.Forms.Controls.Certificates.Processors;
 
 namespace RBD.Client.Forms.Controls.Certificates.MVP
 {

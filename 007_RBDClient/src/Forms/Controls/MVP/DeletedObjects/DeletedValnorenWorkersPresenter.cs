@@ -6,7 +6,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
-using RBD.Client.MVP.Presenters.Deleted;
 using RBD.Client.Common.Enums;
 using RBD.Client.Domain.Base;
 using RBD.Common.Enums;

@@ -9,7 +9,6 @@ using NHibernate.Linq;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
-using RBD.Client.Forms.Controls.InputDataControls.Input.NameLable.Filter;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
 

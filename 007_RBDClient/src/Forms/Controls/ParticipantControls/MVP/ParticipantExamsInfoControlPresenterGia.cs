@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using RBD.Client.Common.Config;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 

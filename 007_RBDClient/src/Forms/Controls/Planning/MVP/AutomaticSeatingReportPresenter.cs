@@ -18,7 +18,6 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
     using Properties;
     using Services;
     using Services.SeatingServices.Entity.Dto;
-    using Common.Enums;
     using Services.SeatingServices.Entity;
     using Services.SeatingServices.Extensions;
     using Services.SeatingServices.Queries;

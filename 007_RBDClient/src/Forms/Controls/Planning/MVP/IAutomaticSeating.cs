@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using RBD.Client.MVP;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Common.Entity;
-using RBD.Client.Services.SeatingServices.Services;
 using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Common.Interfaces;
 using RBD.Client.Domain;

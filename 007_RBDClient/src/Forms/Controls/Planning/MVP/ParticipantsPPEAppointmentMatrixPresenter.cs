@@ -8,7 +8,6 @@ using RBD.Client.Forms.Controls.ControlCommon;
 
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
-using RBD.Client.Domain.Participants.ParticipantsQueries;
 using NHibernate;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;

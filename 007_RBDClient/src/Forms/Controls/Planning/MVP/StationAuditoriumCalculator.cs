@@ -8,7 +8,6 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
   using RBD.Client.Common.Entity;
   using RBD.Client.Domain;
-  using RBD.Client.Dto.Types;
   using RBD.Client.Services;
   using RBD.Common.Helpers;
 

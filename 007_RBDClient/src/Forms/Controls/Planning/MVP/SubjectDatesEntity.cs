@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using DevExpress.XtraNavBar;
 using RBD.Client.Domain;
-using RBD.Client.ExtModel.Helper;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP

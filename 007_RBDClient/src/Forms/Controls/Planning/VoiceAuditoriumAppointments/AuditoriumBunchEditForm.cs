@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.MVP;
-using RBD.Client.MVP.Views;
 using DevExpress.XtraEditors;
 using RBD.Client.Forms.Controls.ControlCommon;
 using DevExpress.XtraGrid.Views.Grid;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Collections.Generic;
 using RBD.Client.Common.Entity;
-using RBD.Common.Components;
 
 namespace RBD.Client.Forms.Controls.Planning.WorkersAppointmentControls
 {

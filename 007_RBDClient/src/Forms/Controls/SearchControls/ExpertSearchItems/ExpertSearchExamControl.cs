@@ -5,11 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
-using RBD.Client.Dao;
 using RBD.Client.Domain;
-using RBD.Client.Dto.Experts;
 using RBD.Client.Forms.Controls.SearchControls.MVP;
-using RBD.Client.Dto.Enums;
 using DevExpress.XtraEditors.DXErrorProvider;
 using RBD.Common.Enums;
 

@@ -12,7 +12,6 @@ using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.SearchControls.MVP;
 using RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems;
-using RBD.Client.ServiceProxy.Wcf.ULMSService;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
 using RBD.Common.Interfaces;

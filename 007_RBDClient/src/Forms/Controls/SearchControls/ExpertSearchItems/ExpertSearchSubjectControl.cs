@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using RBD.Client.Common;
 using RBD.Client.Domain;
-using RBD.Client.Common.DefaultValue;
 using System.Linq.Expressions;
 using RBD.Client.Forms.Controls.SearchControls.MVP;
 using DevExpress.XtraEditors;
@@ -15,9 +14,7 @@ using RBD.Common.Enums;
 using DevExpress.XtraEditors.Mask;
 using RBD.Client.Domain.Dictionaries;
 using DevExpress.XtraTreeList.Nodes;
-using TORNETOR.Client.Dto.Entity;
 using RBD.Client.Common.Entity;
-using RBD.Client.Print.Experts;
 using log4net.Util;
 
 namespace RBD.Client.Forms.Controls.SearchControls.ExpertSearchItems

@@ -4,9 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using RBD.Client.Common;
-using RBD.Client.Common.Dialog;
-using RBD.Client.Forms.Controls.AdminAccess;
-using RBD.Client.Forms.Controls.SearchControls.ObserverSearchItems;
 using RBD.Client.Forms.Controls.SearchControls.MVP;
 
 namespace RBD.Client.Forms.Controls.SearchControls.ParticipantAppealsSearchItems

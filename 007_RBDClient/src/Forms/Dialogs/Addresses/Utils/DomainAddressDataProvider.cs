@@ -3,7 +3,6 @@ using System.Linq;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Dictionaries;
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.DataProviders;
 using Castle.ActiveRecord;
 
 namespace RBD.Client.Forms.Dialogs.Addresses.Utils

@@ -3,7 +3,6 @@ using System.Linq;
 using TORNETOR.Client.Dto;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.DataProviders;
 
 namespace RBD.Client.Forms.Dialogs.Addresses.Utils
 {

@@ -1,4 +1,3 @@
-using RBD.DataProvider;
 
 namespace RBD.Client.Forms.Dialogs.Addresses.Utils
 {

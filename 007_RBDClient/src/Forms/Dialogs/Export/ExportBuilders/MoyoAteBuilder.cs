@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using NHibernate.SqlCommand;
-using RBD.Common.DTO.Common;
 using RBD.Common.Enums;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Entity.Deleted;
 using RBD.Client.Services.Export;
 
 namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders

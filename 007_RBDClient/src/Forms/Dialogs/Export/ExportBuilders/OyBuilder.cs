@@ -3,14 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.Common.Entity;
 using RBD.Client.Services.Export;
-using RBD.Client.Common.Utils;
 using Castle.ActiveRecord;
 using RBD.Client.Domain;
 using RBD.Client.Extensions;
-using RBD.Client.Configs;
 using RBD.Client.Utils;
 using RBD.Common.Enums;
-using TORNETOR.Client.Dto.EntityTypes;
 using TORNETOR.Client.Dto.Interfaces;
 
 namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders

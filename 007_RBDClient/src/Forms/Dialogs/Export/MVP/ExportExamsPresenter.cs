@@ -6,7 +6,6 @@ using RBD.Client.Domain;
 using RBD.Client.MVP;
 using RBD.Client.Services.Export;
 using RBD.Common.Enums;
-using RBD.Common.Helpers;
 
 namespace RBD.Client.Forms.Dialogs.Export.MVP
 {

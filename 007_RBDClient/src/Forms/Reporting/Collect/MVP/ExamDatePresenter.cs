@@ -1,9 +1,7 @@
 using System;
-using TORNETOR.Client.Core.Settings;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
-using RBD.Client.Forms.Controls.Reporting.Collect;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.MVP;
 using RBD.Client.Reporting;

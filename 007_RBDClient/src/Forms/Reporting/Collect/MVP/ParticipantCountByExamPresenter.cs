@@ -3,7 +3,6 @@ using System.Web;
 using Castle.ActiveRecord;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
-using RBD.Client.Forms.Controls.Reporting.Collect;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.MVP;
 using RBD.Client.Reporting;

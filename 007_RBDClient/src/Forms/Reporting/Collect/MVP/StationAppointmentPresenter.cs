@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Castle.ActiveRecord;
 using RBD.Client.Common.Entity.Reporting;
-using RBD.Client.Common.Helpers;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Dialogs;
 
 using RBD.Client.Forms.Reporting.Planing.MVP;
-using RBD.Client.MVP.ServicesPresenter;
 using RBD.Client.Reporting;
 using RBD.Client.Services.Reporting;
 using RBD.Common.Extensions;

@@ -9,19 +9,14 @@ using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Common.Extensions;
 using RBD.Client.Reporting;
 using System.Windows.Forms;
-using RBD.Client.Dao;
-using RBD.Client.Services.Utils;
-using RBD.Client.Forms.Reporting.Collect.Dialogs;
 using RBD.Client.Domain;
 using RBD.Common.Enums;
 using RBD.Client.Common.Entity.Reporting;
 using DevExpress.XtraEditors;
-using RBD.Client.Forms.Forms.Collect;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
-using RBD.Client.Forms.Reporting.Planing.Dialogs;
 
 namespace RBD.Client.Forms.Reporting.Collect.MVP
 {

@@ -4,11 +4,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using RBD.Client.Common.Entity.Reporting;
 using System.Collections.Generic;
-using RBD.Client.Entity.Enum;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.MVP;
 using RBD.Client.Reporting;
-using RBD.Client.Reporting.Enums;
 using RBD.Client.Services.Reporting;
 
 

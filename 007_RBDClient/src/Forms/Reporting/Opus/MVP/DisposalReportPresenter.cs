@@ -1,7 +1,6 @@
 using System;
 using RBD.Client.MVP;
 using RBD.Common;
-using RBD.Client.Services.MVP;
 using System.Windows.Forms;
 using RBD.Client.Services.Reporting;
 using RBD.Client.Forms.Reporting.MVP;
@@ -10,7 +9,6 @@ using RBD.Common.Extensions;
 using RBD.Client.Domain.Reporting;
 using RBD.Client.Common.Entity.Reporting.Opus;
 using RBD.Common.Enums;
-using RBD.Client.Common.Entity.Reporting.Sk;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using DevExpress.XtraEditors;
 

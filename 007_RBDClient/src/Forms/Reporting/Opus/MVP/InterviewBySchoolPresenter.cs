@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using RBD.Client.MVP;
 using RBD.Common;
-using RBD.Client.Services.MVP;
 using System.Windows.Forms;
 using RBD.Client.Services.Reporting;
 using RBD.Client.Forms.Reporting.MVP;
@@ -14,8 +13,6 @@ using RBD.Common.Enums;
 using RBD.Client.Forms.Reporting.Planing.MVP;
 using DevExpress.XtraEditors;
 using System.Linq;
-using RBD.Client.Forms.PlansControl.MVP;
-using RBD.Client.Forms.Packets.MVP;
 using System.Collections;
 
 namespace RBD.Client.Forms.Reporting.Opus.MVP

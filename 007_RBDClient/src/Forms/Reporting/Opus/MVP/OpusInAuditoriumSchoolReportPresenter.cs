@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using RBD.Client.Common.Entity.Reporting.Opus;
-using RBD.Client.Forms.Lookups;
 using RBD.Client.Forms.Reporting.Opus;
 using RBD.Client.Services.Reporting;
 using RBD.Client.Domain;

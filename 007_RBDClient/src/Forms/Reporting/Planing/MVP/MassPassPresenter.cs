@@ -11,7 +11,6 @@ using RBD.Client.Domain;
 using RBD.Client.Forms.Reporting.Planing;
 using RBD.Client.MVP;
 using RBD.Client.Reporting;
-using RBD.Client.Services.Common;
 using RBD.Client.Services.LogServices;
 using RBD.Client.Services.Reporting;
 using RBD.Common.Extensions;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RBD.Client.Common.Entity.Reporting;
-using RBD.Client.Common.Enum;
 using RBD.Client.Domain;
 using RBD.Client.MVP;
 using RBD.Client.Reporting;

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Forms.FormCommon;
-using RBD.Client.Forms.Helpers;
 using System.Windows.Forms;
-using RBD.Client.Various;
 using RBD.Client.Reporting;
 
 using RBD.Client.MVP;

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
-using RBD.Client.Entities.Dictionaries;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.MVP;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.Services.Reporting;
 using RBD.Client.MVP;
-using RBD.BL.Domain.DictionaryTables;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Reporting;
 using DevExpress.XtraEditors;

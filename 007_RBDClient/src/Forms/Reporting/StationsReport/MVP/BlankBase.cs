@@ -8,7 +8,6 @@ using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Components.Version;
 using RBD.Client.Interfaces;
 using RBD.Common;
-using RBD.Common.ImageHelper.ExamReportBuilder;
 using RBD.Resources;
 
 namespace RBD.Client.Forms.Reporting.StationsReport.MVP

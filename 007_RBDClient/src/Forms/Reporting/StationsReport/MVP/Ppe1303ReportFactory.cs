@@ -2,15 +2,10 @@ using PerpetuumSoft.Reporting.DOM;
 using PerpetuumSoft.Reporting.Export.Pdf;
 
 using RBD.Client.Common;
-using RBD.Client.Common.Dto;
-using RBD.Client.Common.Dto.Mapping;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Common.Entity.Reporting.StationsReport;
-using RBD.Client.Common.Entity.Reporting.StationsReportEditor;
-using RBD.Client.Common.Entity.References;
 using RBD.Client.Services;
-using RBD.Client.Services.ReportExport;
 
 namespace RBD.Client.Forms.Reporting.StationsReport.MVP {
   class Ppe1303ReportFactory {

@@ -7,7 +7,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation;
 using RBD.Client.Forms.Controls.Planning.PPEAppointmentControls;
-using RBD.Client.Forms.Forms;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
 {

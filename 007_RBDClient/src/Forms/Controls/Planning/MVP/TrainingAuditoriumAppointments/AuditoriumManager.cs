@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations;
-using RBD.Client.Domain.Stations.Codes;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Domain.Stations.StationEntityActions;
 using RBD.Client.Services.SeatingServices;

@@ -8,7 +8,6 @@ using RBD.Client.Domain.SeatingQueries;
 using RBD.Client.Domain.StationWorkers;
 using RBD.Common.Enums;
 using RBD.Client.Services;
-using RBD.Client.Common.Managers;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
 {

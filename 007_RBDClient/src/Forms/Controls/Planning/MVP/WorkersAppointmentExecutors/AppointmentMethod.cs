@@ -5,8 +5,6 @@ using RBD.Client.Domain;
 using NHibernate.Criterion;
 using Castle.ActiveRecord;
 using Iesi.Collections;
-using RBD.Client.Domain.StatisticParams;
-using RBD.Client.Domain.StatisticParams.AppointExecutor;
 using RBD.Common.Enums;
 using RBD.Client.Domain.Helpers;
 using RBD.Client.Domain.Extensions;

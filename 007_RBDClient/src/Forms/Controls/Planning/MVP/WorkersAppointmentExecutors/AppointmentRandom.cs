@@ -4,7 +4,6 @@ using System.Linq;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Helpers;
-using RBD.Client.Domain.Models;
 using RBD.Common.Enums;
 using System.Windows.Forms;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Common;
 using RBD.Client.Domain;
-using RBD.Client.Domain.AppointWorkerConstraints;
 using RBD.Client.Domain.StationWorkers;
 using RBD.Common;
 using RBD.Common.Enums;

@@ -7,7 +7,6 @@ using RBD.Client.Common.FormatProviders;
 using RBD.Client.Domain;
 using RBD.Common.Enums;
 using System.IO;
-using RBD.Client.MVP.ServicesPresenter;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.FormCommon;
 

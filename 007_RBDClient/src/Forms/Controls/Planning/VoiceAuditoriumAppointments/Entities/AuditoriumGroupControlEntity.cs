@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using RBD.Common.Enums;
-using RBD.Common.Utils;
 
 namespace RBD.Client.Forms.Controls.Planning.VoiceAuditoriumAppointments.Entities
 {

@@ -8,7 +8,6 @@ using RBD.Client.Common.Entity.Reporting.StationsReport;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Client.Forms.MVP;
 using RBD.Client.Services;
-using RBD.Client.Services.ReportExport;
 
 namespace RBD.Client.Forms.Reporting.StationsReport.MVP.ReportCreators {
   public class Report1204Creator : IReportCreator {

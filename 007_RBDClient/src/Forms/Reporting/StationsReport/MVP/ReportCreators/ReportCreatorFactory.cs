@@ -5,7 +5,6 @@ using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Common.Entity.Reporting.StationsReport;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Client.Forms.MVP;
-using RBD.Client.Services.ReportExport;
 
 namespace RBD.Client.Forms.Reporting.StationsReport.MVP.ReportCreators {
   public static class ReportCreatorFactory {

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using RBD.Node.Dto.Client;
 using RBD.Client.Domain.Queryes;
 using System.Diagnostics.CodeAnalysis;
-using RBD.Client.Domain.Entities;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps
 {
