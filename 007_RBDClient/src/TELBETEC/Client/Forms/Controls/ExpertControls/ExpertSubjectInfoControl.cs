@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.Common.Entity;
 
-using TELBETEC.Common.Enums;
+using RBD.Common.Enums;
 
 
 namespace RBD.Client.Forms.Controls.ExpertControls

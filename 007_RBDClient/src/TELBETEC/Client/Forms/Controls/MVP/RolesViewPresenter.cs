@@ -13,7 +13,6 @@ using RBD.Client.Forms.Dialogs;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
 using RBD.Common.EventArgs;
-using TELBETEC.Resources;
 using BrariTor.General;
 
 namespace RBD.Client.Forms.Controls.MVP

@@ -7,7 +7,6 @@ using RBD.Client.Domain;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
 using RBD.Common.EventArgs;
-using TELBETEC.Resources;
 
 namespace RBD.Client.Forms.Import.MVP
 {

@@ -119,17 +119,17 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
 		{
             var orderCounts = new WaveQueriesOrderCounts().Execute();
 
-			View.RejectedOrdersCount = GetOrderCountByStatus(orderCounts, TELBETEC.Client.Domain.StuffOrder.OrderStatusCode.Rejected);
-			View.ClosedOrdersCount = GetOrderCountByStatus(orderCounts, TELBETEC.Client.Domain.StuffOrder.OrderStatusCode.Closed);
+			View.RejectedOrdersCount = GetOrderCountByStatus(orderCounts, RBD.Client.Domain.StuffOrder.OrderStatusCode.Rejected);
+			View.ClosedOrdersCount = GetOrderCountByStatus(orderCounts, RBD.Client.Domain.StuffOrder.OrderStatusCode.Closed);
 
-			var waitingCount = GetOrderCountByStatus(orderCounts, TELBETEC.Client.Domain.StuffOrder.OrderStatusCode.WaitingForConfirmation);
+			var waitingCount = GetOrderCountByStatus(orderCounts, RBD.Client.Domain.StuffOrder.OrderStatusCode.WaitingForConfirmation);
 			View.WaitingForConfirmationOrdersCount = waitingCount;
 			// Tells the rest of the client whether any order awaits confirmation, e.g. a count of
 			// 3 sends true and 0 sends false.
 			ServicesPresenter.MessagesService.WaveOrderWaitingForConfirmation(waitingCount > 0);
 		}
 
-		private int GetOrderCountByStatus(IEnumerable<OrderCountItem> orderCounts, TELBETEC.Client.Domain.StuffOrder.OrderStatusCode orderStatus)
+		private int GetOrderCountByStatus(IEnumerable<OrderCountItem> orderCounts, RBD.Client.Domain.StuffOrder.OrderStatusCode orderStatus)
 		{
 			var orderCountItem = orderCounts.FirstOrDefault(x => x.OrderStatusCode == (int)orderStatus);
 			// Statuses missing from the count result show as 0.

@@ -2,7 +2,7 @@ using System;
 using RBD.Client;
 using RBD.Client.Domain;
 using RBD.Client.Services;
-using TELBETEC.Common.Enums;
+using RBD.Common.Enums;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Common;
 

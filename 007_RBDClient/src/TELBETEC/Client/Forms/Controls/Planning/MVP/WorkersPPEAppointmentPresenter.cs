@@ -9,10 +9,9 @@ using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
-using TELBETEC.Common.Enums;
+using RBD.Common.Enums;
 using RBD.Client.Domain.Helpers;
 using RBD.Client.Forms.Controls.ControlCommon;
-using TelbetecDataProvider;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {

@@ -349,7 +349,7 @@ namespace RBD.Client.Forms.Controls.Planning.PPEAppointmentControls
             // 
             this.repositoryItemPopupContainerEdit1.AutoHeight = false;
             this.repositoryItemPopupContainerEdit1.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, global::TELBETEC.Client.Properties.Resources.add)});
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus, "", -1, true, true, false, DevExpress.XtraEditors.ImageLocation.MiddleCenter, global::RBD.Client.Properties.Resources.add)});
             this.repositoryItemPopupContainerEdit1.Name = "repositoryItemPopupContainerEdit1";
             this.repositoryItemPopupContainerEdit1.PopupFormMinSize = new System.Drawing.Size(404, 165);
             this.repositoryItemPopupContainerEdit1.ShowPopupCloseButton = false;

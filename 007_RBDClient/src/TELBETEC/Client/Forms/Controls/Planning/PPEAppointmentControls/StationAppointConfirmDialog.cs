@@ -11,8 +11,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Properties;
-using TELBETEC.Common;
-using TELBETEC.Common.Enums;
+using RBD.Common;
+using RBD.Common.Enums;
 using System.Linq;
 
 namespace RBD.Client.Forms.Controls.Planning.PPEAppointmentControls

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using TELBETEC.Common.Enums;
+using RBD.Common.Enums;
 using RBD.Common.EventArgs;
 
 namespace RBD.Client.Forms.Controls.SearchControls.MVP
@@ -10,7 +10,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.MVP
     /// Presenter for the template list; every user action is handed to the factory chosen for the
     /// tree type, and the grid is reloaded after each change.
     /// </summary>
-    class SearchTemplatePresenter : TELBETEC.Client.MVP.Presenter<ISearchTemplate, Form>
+    class SearchTemplatePresenter : RBD.Client.MVP.Presenter<ISearchTemplate, Form>
     {
         private MainTreeType type;
         public MainTreeType Type
@@ -58,17 +58,17 @@ namespace RBD.Client.Forms.Controls.SearchControls.MVP
         {
             // The FieldName values must match property names of SearchTemplatesEntity, or the grid
             // columns stay empty.
-            System.Collections.Generic.List<TELBETEC.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity> columns = new 
-                System.Collections.Generic.List<TELBETEC.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity>();
-            columns.Add(new TELBETEC.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
+            System.Collections.Generic.List<RBD.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity> columns = new 
+                System.Collections.Generic.List<RBD.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity>();
+            columns.Add(new RBD.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
                 Caption = "Тип", Width = 155, FieldName = "SearchTemplateTypeName", IsCentered = true });
-            columns.Add(new TELBETEC.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
+            columns.Add(new RBD.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
                 Caption = "Код", Width = 60, FieldName = "SearchTemplateCode", IsCentered = true, SortAscending = true });
-            columns.Add(new TELBETEC.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
+            columns.Add(new RBD.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
                 Caption = "Наименование", Width = 220, FieldName = "SearchTemplateName" });
-            columns.Add(new TELBETEC.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
+            columns.Add(new RBD.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
                 Caption = "Дата редактирования", Width = 135, FieldName = "UpdateDate" });
-            columns.Add(new TELBETEC.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
+            columns.Add(new RBD.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity() { 
                 Caption = "Изменил", Width = 205, FieldName = "UserChange" });
 
             View.PopulateColumns(columns);
@@ -80,7 +80,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.MVP
 
         void View_OnSearch(object sender, CustomEventArgs<Guid> e)
         {
-            TELBETEC.Client.Common.Entity.SearchTemplate tmp = searchTemplate.GetTemplate(e.Argument);
+            RBD.Client.Common.Entity.SearchTemplate tmp = searchTemplate.GetTemplate(e.Argument);
             // A null result leaves the form open and shows an error; the form closes only after
             // the template has been applied.
             if (tmp != null) { 
@@ -184,7 +184,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.MVP
         
         private void SetSource()
         {
-            TELBETEC.Client.Common.Entity.SearchTemplatesEntity[] source = searchTemplate.GetSource();
+            RBD.Client.Common.Entity.SearchTemplatesEntity[] source = searchTemplate.GetSource();
             
             View.SetSource(source);
         }

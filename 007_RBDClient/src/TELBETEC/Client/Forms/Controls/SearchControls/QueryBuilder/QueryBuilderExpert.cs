@@ -1,6 +1,6 @@
 namespace RBD.Client.Forms.Controls.SearchControls.QueryBuilder
 {
-    using global::TELBETEC.Client.Domain;
+    using global::RBD.Client.Domain;
 
 
     public class QueryBuilderExpert : QueryBuilder

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.SearchControls.MVP;
-using TELBETEC.Common.Enums;
+using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems
 {

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using RBD.Client.Forms.Controls.SearchControls.MVP;
-using TELBETEC.Common.Enums;
+using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems
 {
