@@ -9,7 +9,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Consolidation;
 using RBD.Client.Interfaces;
-using RBD.Client.Domain.Enumerators;
 
 namespace RBD.Client.BL
 {

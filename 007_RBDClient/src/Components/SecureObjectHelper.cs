@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using RBD.Client.Common;
-using RBD.Common.Tools.Logging;
 using RBD.Client.Domain;
 
 namespace RBD.Client.Components

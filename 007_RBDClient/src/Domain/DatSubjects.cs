@@ -5,8 +5,6 @@ using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 
 using RBD.Client.BL;
-using RBD.Client.BL.Entity;
-using RBD.Client.BL.SubjectDisambiguationService;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Helpers;

@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Castle.ActiveRecord;
 using TORNETOR.Client.Dto;
-using TORNETOR.Client.Dto.Requests;
 using NHibernate.Criterion;
 using RBD.Client.BL;
 using RBD.Client.Common.Entity;
-using RBD.Client.Component;
-using RBD.Client.Dalc.Interfaces;
 using RBD.Client.Extensions;
-using RBD.Client.QueryObject;
-using RBD.Client.QueryObject.Repository;
 using RBD.Client.Services;
 
 namespace RBD.Client.Domain

@@ -8,10 +8,10 @@ using NHibernate.Transform;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;
 using RBD.Common.Enums;
-using Iesi.Collections.Generic;
 
 namespace RBD.Client.Domain
 {
+    using Iesi.Collections.Generic;
     /// <summary>
     /// Сертификат/свидетельство участника ЕГЭ
     /// </summary>

@@ -8,7 +8,6 @@ using System.ComponentModel;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 using RBD.Client.Common.Entity;
-using RBD.Client.BL.PE;
 using NHibernate.Criterion;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Domain.Base;

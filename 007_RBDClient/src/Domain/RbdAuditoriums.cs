@@ -12,11 +12,9 @@ using RBD.Client.Common.Attributes;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Private.Queryes;
-using RBD.Client.Forms.Controls.Planning.Adding;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Interfaces;
 using RBD.Common.Enums;
-using RBD.Client.Dto.Invalidations;
 using TORNETOR.Client.Dto;
 
 namespace RBD.Client.Domain

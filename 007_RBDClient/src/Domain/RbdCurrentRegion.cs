@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
-using Iesi.Collections.Generic;
 using NHibernate.Criterion;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Common.Entity;
@@ -14,6 +13,7 @@ using RBD.Client.Domain.Dictionaries;
 
 namespace RBD.Client.Domain
 {
+    using Iesi.Collections.Generic;
     /// <summary>
     /// Муниципальный район (городской округ)
     /// </summary>

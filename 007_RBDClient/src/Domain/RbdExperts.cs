@@ -10,7 +10,6 @@ using NHibernate.Criterion;
 using NHibernate.Transform;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.ExportXsd;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Dictionaries;
 using RBD.Client.Domain.Nested;

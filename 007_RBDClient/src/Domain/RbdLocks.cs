@@ -4,7 +4,6 @@ using NHibernate.Criterion;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Domain.Base;
 using RBD.Common.Enums;
-using RBD.Client.Common.Extensions;
 using Castle.ActiveRecord.Queries;
 
 namespace RBD.Client.Domain

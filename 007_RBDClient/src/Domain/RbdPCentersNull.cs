@@ -3,7 +3,6 @@ using Castle.ActiveRecord.Queries;
 using NHibernate.Criterion;
 using NHibernate.Transform;
 
-using RBD.Client.Core;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;

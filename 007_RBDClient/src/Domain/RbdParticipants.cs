@@ -8,7 +8,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using TORNETOR.Client.Components;
 using TORNETOR.Client.Dto;
 using TORNETOR.Client.Dto.Interfaces;
-using Iesi.Collections.Generic;
 using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Transform;
@@ -34,12 +33,12 @@ using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Services.ValidateChecker;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
-using RBD.Common.Utilities;
 using RBD.Fbs;
 using Logger = RBD.Client.Components.Logger;
 
 namespace RBD.Client.Domain
 {
+    using Iesi.Collections.Generic;
     [Serializable]
     [DtoClassAttribute(typeof(ParticipantsDto))]
     [Description("Участник")]

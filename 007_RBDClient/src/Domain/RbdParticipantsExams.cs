@@ -4,7 +4,6 @@ using System.Linq;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 using TORNETOR.Client.Dto;
-using Iesi.Collections.Generic;
 using NHibernate.Criterion;
 using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Controls.Planning.MVP;
@@ -13,6 +12,7 @@ using IDtoBase = TORNETOR.Client.Dto.Interfaces.DtoBase;
 
 namespace RBD.Client.Domain
 {
+    using Iesi.Collections.Generic;
     /// <summary>
     /// Класс экзаменов для участника
     /// </summary>

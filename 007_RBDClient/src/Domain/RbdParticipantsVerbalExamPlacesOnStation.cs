@@ -11,7 +11,6 @@ using RBD.Client.Common.Attributes;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.QueryObject;
-using RBD.Client.Log;
 
 namespace RBD.Client.Domain
 {

@@ -5,7 +5,6 @@ using Castle.ActiveRecord;
 using TORNETOR.Client.Dto;
 using RBD.Client.Common;
 using RBD.Client.Domain.Base;
-using RBD.Client.BL.Util;
 
 namespace RBD.Client.Domain
 {

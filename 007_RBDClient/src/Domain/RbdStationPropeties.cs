@@ -9,7 +9,6 @@ using NHibernate.SqlCommand;
 using NHibernate.Criterion;
 using RBD.Client.Domain.Base;
 using RBD.Common.Enums;
-using RBD.Client.Life.Extensions;
 using RBD.Client.Services;
 using RBD.Client.Common.Extensions;
 

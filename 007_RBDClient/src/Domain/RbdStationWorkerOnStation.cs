@@ -10,7 +10,6 @@ using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Transform;
 using RBD.Client.Domain.Base;
-using RBD.Client.Helper;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Domain

@@ -1,5 +1,4 @@
 using TORNETOR.Client.Dto;
-using RBD.Common.Core;
 using RBD.Common.Enums;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RBD.Client.Domain.Base;
-using RBD.Common.Comparers;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Framework.Internal;
 using System.ComponentModel;

@@ -14,7 +14,6 @@ using RBD.Client.Components;
 using RBD.Client.Domain.Base;
 using RBD.Client.Common.Entity;
 using TORNETOR.Client.Dto;
-using RBD.Common.Cipher;
 
 namespace RBD.Client.Domain
 {

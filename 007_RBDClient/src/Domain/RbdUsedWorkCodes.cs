@@ -2,7 +2,6 @@ using System;
 using Castle.ActiveRecord;
 using RBD.Client.Domain.Base;
 using RBD.Common.Interfaces;
-using RBD.Client.Common.Extensions;
 
 namespace RBD.Client.Domain
 {

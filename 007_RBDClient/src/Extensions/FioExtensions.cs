@@ -2,7 +2,6 @@ namespace RBD.Client.Extensions
 {
     using System.Linq;
     using Domain.Nested;
-    using Common.Interfaces;
 
     public static class FioExtensions
     {

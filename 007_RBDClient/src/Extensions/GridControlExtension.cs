@@ -1,7 +1,6 @@
 namespace RBD.Client.Extensions
 {
     using DevExpress.XtraGrid;
-    using Common.Interfaces;
 
     public static class GridControlExtension
     {

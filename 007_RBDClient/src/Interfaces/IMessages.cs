@@ -1,6 +1,5 @@
 using System;
 using Castle.ActiveRecord;
-using RBD.Client.BIZ;
 using RBD.Client.Domain;
 using RBD.Client.Domain.StuffOrder.Entities;
 using RBD.Common.Enums;

@@ -1,6 +1,5 @@
 using DevExpress.XtraGrid;
 using DevExpress.XtraPivotGrid;
-using RBD.Client.BIZ.Participant;
 
 namespace RBD.Client.Interfaces
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using RBD.Client.Common.Anki;
 using RBD.Client.Common.Enums;
 using RBD.Client.Domain;
 

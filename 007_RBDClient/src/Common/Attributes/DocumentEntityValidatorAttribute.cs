@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using RBD.Client.Common.Anki;
 using RBD.Client.Domain.Extensions;
 
 namespace RBD.Client.Common.Attributes

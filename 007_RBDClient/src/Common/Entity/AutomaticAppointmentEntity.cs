@@ -5,7 +5,7 @@ namespace RBD.Client.Common.Entity {
     using System;
     using System.Security.AccessControl;
 
-    using RBD.WinsdorContainer;
+    using static RBD.WinsdorContainer;
     using RBD.Common.Enums;
 
     public class AutomaticAppointmentEntity : IEquatable<AutomaticAppointmentEntity> {

@@ -1,6 +1,5 @@
 namespace RBD.Client.Common.Entity
 {
-    using RBD.WinsdorContainer;
 
     using System;
     using System.Collections.Generic;

@@ -2,11 +2,7 @@ using System;
 using Castle.ActiveRecord;
 using Iesi.Collections.Generic;
 using NHibernate.Criterion;
-using RBD.Client.Domain.Core;
-using RBD.Client.Domain.Enumerations;
 using RBD.Client.Domain.Queryes;
-using RBD.Client.Domain.SideDomain;
-using RBD.Client.Domain.StoreDomain;
 
 namespace RBD.Client.Common.Entity
 {

@@ -8,7 +8,6 @@ using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
-using RBD.Common.Settings;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 using NHibernate;

@@ -1,5 +1,4 @@
 using System;
-using RBD.Client.Services.Export.Flurry.Excel.Apeal;
 
 namespace RBD.Client.Common.Entity
 {

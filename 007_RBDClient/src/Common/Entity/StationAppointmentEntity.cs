@@ -7,7 +7,6 @@ using System.ServiceModel;
 using Castle.ActiveRecord;
 using Castle.Components.Validator;
 using RBD.Client.Common.Enums;
-using RBD.Aries;
 using RBD;
 
 

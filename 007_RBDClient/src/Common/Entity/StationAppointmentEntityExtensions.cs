@@ -1,4 +1,3 @@
-using RBD.Client.Domain.DatasetExtensions;
 using RBD.Client.Domain.Extensions;
 using System.Collections.Generic;
 using RBD.Client.Forms.Controls.Planning.PPEAppointmentControls;

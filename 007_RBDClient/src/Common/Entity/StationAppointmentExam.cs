@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using RBD.Client.Domain;
-using RBD.Client.Domain.DatasetExtensions;
 using RBD.Client.Domain.Extensions;
 using RBD.Common.Enums;
-using RBD.Resources.Enums;
 using System.Runtime.CompilerServices;
 
 namespace RBD.Client.Common.Entity

@@ -1,7 +1,6 @@
 using System;
 using RBD.Client.Domain.Base;
 using DevExpress.XtraTreeList;
-using RBD.Client.Domain.Entity;
 using RBD.Client.Common.Entity;
 
 namespace RBD.Client.Common.Entity

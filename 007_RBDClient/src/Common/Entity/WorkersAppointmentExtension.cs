@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RBD.Client.Cache;
-using RBD.Common.Entity;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
 

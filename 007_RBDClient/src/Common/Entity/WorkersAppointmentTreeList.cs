@@ -3,7 +3,6 @@ using System.Linq;
 using RBD.Client.Common.Entity;
 using System.Collections.Generic;
 using DevExpress.XtraTreeList;
-using RBD.Client.Domain.Entity;
 using System.Collections;
 
 namespace RBD.Client.Common.Entity

@@ -1,9 +1,7 @@
 using System;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.QueryObject;
-using RBD.Client.Domain.Repositories;
 using RBD.Client.Domain.Services;
-using RBD.Client.Domain.User;
 namespace RBD.Client.Domain.Answers
 {
     /// <summary>

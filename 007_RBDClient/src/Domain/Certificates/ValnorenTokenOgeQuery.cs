@@ -5,7 +5,6 @@ using NHibernate.Criterion;
 using NHibernate.Transform;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.DtoQueries;
-using RBD.Client.Domain.EntityTypes;
 using RBD.Client.Domain.QueryObject;
 using RBD.Common.Enums;
 

@@ -1,7 +1,5 @@
 using RBD.Client.Common.Entity;
-using RBD.Client.Domain.Answers.Base;
 using RBD.Client.Domain.Extensions;
-using RBD.Client.Domain.Singletones;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Domain.Consolidation

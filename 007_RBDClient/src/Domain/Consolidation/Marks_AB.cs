@@ -2,8 +2,6 @@ using System;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.Processing;
-using RBD.Client.Resources.Forms.ConsolidationRes;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Domain.Consolidation

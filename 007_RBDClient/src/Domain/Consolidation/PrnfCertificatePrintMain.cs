@@ -7,7 +7,6 @@ using RBD.Client.Domain.Nested;
 using System;
 using RBD.Common.Enums;
 using Castle.ActiveRecord.Queries;
-using RBD.Client.Domain.Celma;
 using System.Linq;
 
 namespace RBD.Client.Domain.Consolidation {

@@ -4,7 +4,6 @@ using TORNETOR.Client.Dto.Consolidation;
 using RBD.Client.Domain.Base;
 using System.Linq;
 using System.Collections.Generic;
-using RBD.Client.Domain.ForDto.Consolidation;
 
 namespace RBD.Client.Domain.Consolidation
 {

@@ -7,7 +7,6 @@ using NHibernate.Criterion;
 using NHibernate.Transform;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.Institutions;
 using RBD.Client.Domain.Nested;
 using RBD.Common.Enums;
 using RBD.Client.Domain.Helpers;

@@ -4,8 +4,6 @@ using Castle.ActiveRecord;
 using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.SqlCommand;
-using RBD.Client.Common.Logging;
-using RBD.Client.Common.Options;
 using RBD.Client.Domain.Base;
 
 namespace RBD.Client.Domain.Dictionaries

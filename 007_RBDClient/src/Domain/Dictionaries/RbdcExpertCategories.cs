@@ -3,7 +3,6 @@ using System.Linq;
 using Castle.ActiveRecord;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.Entities;
 
 namespace RBD.Client.Domain.Dictionaries
 {

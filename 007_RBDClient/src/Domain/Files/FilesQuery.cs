@@ -1,4 +1,3 @@
-using TORNETOR.Client.Dto.Data;
 using RBD.Client.Domain.QueryObject;
 using System;
 

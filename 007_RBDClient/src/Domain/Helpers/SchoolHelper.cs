@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NHibernate.Linq;
-using RBD.Common.Contracts;
 
 namespace RBD.Client.Domain.Helpers
 {

@@ -3,21 +3,15 @@ using System.Diagnostics.CodeAnalysis;
 using RBD.Client.Domain.Dictionaries;
 using NHibernate.Criterion;
 using RBD.Client.Domain.Nested;
-using RBD.Client.Domain.Usr;
 using Iesi.Collections;
 using RBD.Common;
 using RBD.Client.Domain.Stations;
 using System.Collections;
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.Viewed;
-using RBD.Client.Domain.AuthData;
 using RBD.Resources;
 using RBD.Client.Domain.Extensions;
-using RBD.Client.Domain.QueryObject.StationDistribution;
 using RBD.Client.Domain.QueryObject;
 using NHibernate;
-using RBD.Client.Domain.Private.Queryes.Models;
-using RBD.Common.Mapping;
 
 namespace RBD.Client.Domain.Logging {
     /// <summary>

@@ -7,7 +7,6 @@ using RBD.Client.Domain.Stations.StationsQueries;
 using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
 using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Common.Enums;
-using RBD.Domain.DataObjects;
 
 
 namespace RBD.Client.Domain.Queryes

@@ -4,7 +4,6 @@ using RBD.Common.Enums;
 using RBD.Client.Common.Extensions;
 using RBD.Client.Domain.Reporting;
 using RBD.Client.Extensions;
-using RBD.Client.Services.QueueParse;
 
 namespace RBD.Client.Domain.Reporting
 {

@@ -1,6 +1,5 @@
 using System;
 using Castle.ActiveRecord;
-using RBD.Client.Common.Extensions;
 using RBD.Common.Interfaces;
 using RBD.Client.Services;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using RBD.Client.Common.Extensions;
 using RBD.Client.Domain.QueryObject;
 using RBD.Common.Enums;
 

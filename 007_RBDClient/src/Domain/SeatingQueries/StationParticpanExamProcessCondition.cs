@@ -2,11 +2,8 @@ using System;
 using NHibernate;
 using NHibernate.Dialect.Lock;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Extension;
 using RBD.Client.Domain.Private;
 using RBD.Client.Domain.QueryObject;
-using RBD.Client.Domain.Report_Queries;
-using RBD.Client.Log;
 
 namespace RBD.Client.Domain.SeatingQueries
 {

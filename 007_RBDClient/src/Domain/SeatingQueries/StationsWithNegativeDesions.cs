@@ -1,10 +1,7 @@
 using System;
 using NHibernate;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Extension;
 using RBD.Client.Domain.QueryObject;
-using RBD.Client.Domain.Report_Queries;
-using RBD.Client.Log;
 
 namespace RBD.Client.Domain.SeatingQueries
 {

@@ -7,9 +7,7 @@ using RBD.Client.Interfaces;
 
 namespace RBD.Client.Domain.Services
 {
-    using Dto;
     using TORNETOR.Client.Dto.Interfaces;
-    using TORNETOR.Client.Dto.KeyCodes;
 
     public class ParticipantRegistrator
     {

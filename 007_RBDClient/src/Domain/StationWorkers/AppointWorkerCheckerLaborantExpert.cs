@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using RBD.Client.Services.InteropService;
 
 namespace RBD.Client.Domain.StationWorkers
 {

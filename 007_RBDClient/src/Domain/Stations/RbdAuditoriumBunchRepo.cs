@@ -1,6 +1,4 @@
 using System;
-using RbdComponent.Data;
-using RbdComponent.Helper;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
 

@@ -6,14 +6,11 @@ using NHibernate.Criterion;
 using NHibernate.Transform;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Extensions;
-using RBD.Client.Domain.PEP;
-using RBD.Client.Domain.Professions;
 using RBD.Client.Domain.Stations.StationsQueries;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Forms.Controls.Planning.PPEAppointmentControls;
 using RBD.Common.Enums;
 using RBD.Client.Domain.Queryes;
-using RBD.Client.Domain.Subjects;
 
 namespace RBD.Client.Domain.Stations
 {

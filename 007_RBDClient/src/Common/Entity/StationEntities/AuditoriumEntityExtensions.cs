@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Interfaces;
-using RBD.WinsdorContainer;
+using static RBD.WinsdorContainer;
 
 namespace RBD.Client.Common.Entity.StationEntities
 {

@@ -1,15 +1,10 @@
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Domain.Stations.AuditoriumBunches.Collectors;
-using RBD.Client.Domain.RegionalDatabase.Entities;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Extensions;
 using log4net;
-using RBD.Common.Logging;
 using RBD.Client.Domain.Stations.Extensions;
 using RBD.Client.Domain.Private.Queryes.Entities;
-using RBD.Client.Domain.Stations.Repositories;
-using RBD.Client.Enumerations;
-using RBD.Client.Domain.Stations.Proctoring;
 
 namespace RBD.Client.Domain.Stations.AuditoriumBunches
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using RBD.Client.Domain.Config.Entities;
 
 namespace RBD.Client.Domain.Stations.Entities
 {

@@ -6,9 +6,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
     using Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
     using Participants;
     using Private.Queryes.Entities;
-    using Queries.Participants.Other;
     using Queryes.Entities;
-    using Services.SeatingServices.SeatExecutors;
     using SeatingQueries;
     using Workers;
 

@@ -1,5 +1,4 @@
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.Enums;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Domain.Private.Queryes.Entities;
 using RBD.Client.Domain.Queryes.Entities;
@@ -7,7 +6,6 @@ using RBD.Client.Domain.Stations.AuditoriumBunches;
 using RBD.Client.Domain.Stations.AuditoriumBunches.Actions;
 using RBD.Client.Domain.Stations.AuditoriumBunches.VoiceAuditoriumSelectors;
 using RBD.Client.Domain.Stations.Entities;
-using RBD.Client.Domain.Stations.Entities.Factories;
 using RBD.Client.Domain.Stations.Extensions;
 
 namespace RBD.Client.Domain.Stations.StationEntityActions

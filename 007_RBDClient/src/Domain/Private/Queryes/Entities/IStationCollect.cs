@@ -4,13 +4,10 @@ using NHibernate.Connection;
 using NHibernate.Exceptions;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Extensions;
-using RBD.Client.Domain.Private.Queryes.Models;
 using RBD.Client.Domain.Queryes;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.QueryObject;
 using RBD.Client.Domain.Stations;
-using RBD.Client.Domain.Stations.Exceptions;
-using RBD.Client.Infrastructure.Interfaces;
 
 namespace RBD.Client.Domain.Private.Queryes.Entities {
     /// <summary>

@@ -1,11 +1,6 @@
 using System;
 using System.Linq;
-using RBD.Client.Domain.Properties;
 using RBD.Client.Domain.Stations.Entities;
-using RBD.Client.Domain.Settings;
-using RBD.Client.Domain.Messaging;
-using RBD.Client.Domain.ConfigurationFileManagers;
-using RBD.Client.Dto.Entities;
 
 namespace RBD.Client.Domain.Stations.AuditoriumBunches.Actions
 {

@@ -1,9 +1,7 @@
 using System.Linq;
 using RBD.Client.Domain.Stations.AuditoriumBunches.Collectors;
-using RBD.Client.Domain.RegionalDatabase.Entities;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Domain.Stations.Extensions;
-using RBD.Client.Domain.Stations.Exams;
 
 namespace RBD.Client.Domain.Stations.AuditoriumBunches.AuditoriumBunchLocks
 {

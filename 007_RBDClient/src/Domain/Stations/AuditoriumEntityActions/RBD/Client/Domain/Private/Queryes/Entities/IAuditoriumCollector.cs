@@ -1,6 +1,6 @@
 using RBD.Client.Domain.Stations.Entities;
 
-namespace RBD.Client.Domain.Stations.AuditoriumEntityActions.RBD.Client.Domain.Private.Queryes.Entities
+namespace RBD.Client.Domain.Private.Queryes.Entities
 {
     /// <summary>
     /// Per-auditorium collector returning one T for each auditorium passed in.

@@ -1,6 +1,6 @@
 using RBD.Client.Domain.Stations.Entities;
 
-namespace RBD.Client.Domain.Stations.AuditoriumEntityActions.RBD.Client.Domain.Private.Queryes.Entities
+namespace RBD.Client.Domain.Private.Queryes.Entities
 {
     /// <summary>
     /// Per-auditorium action with no result, run for its effect on the entity.
