@@ -27,9 +27,13 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
         protected abstract string ReportName { get; }
 
         /// <summary>
-        /// Передает службе отчетов данные и параметры отчета; null — показывать нечего.
+        /// Передает службе отчетов данные и параметры отчета; null — показывать нечего (так у
+        /// презентеров, которые сами строят просмотр и экспорт).
         /// </summary>
-        protected abstract ReportingService Prepare();
+        protected virtual ReportingService Prepare()
+        {
+            return null;
+        }
 
         /// <summary>
         /// Проверки выбранных параметров до построения отчета
