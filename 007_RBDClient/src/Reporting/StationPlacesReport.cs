@@ -7,6 +7,7 @@ using NHibernate.Transform;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
 using RBD.Client.Interfaces;
+using TORNETOR.Client.Dto.Interfaces;
 
 namespace RBD.Client.Reporting
 {

@@ -6,6 +6,7 @@ using Castle.ActiveRecord.Queries;
 using NHibernate.Transform;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
+using RBD.Client.Common.Entity.Reporting.StationsReport;
 
 namespace RBD.Client.Reporting
 {

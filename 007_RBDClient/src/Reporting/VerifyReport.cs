@@ -11,6 +11,7 @@ using RBD.Common.Enums;
 using NHibernate;
 using RBD.Client.Interfaces;
 using RBD.Resources;
+using TORNETOR.Client.Dto.Interfaces;
 
 namespace RBD.Client.Reporting
 {
