@@ -1786,7 +1786,7 @@ namespace RBD.Client
                              CurrentView = { MdiParent = this }
                          };
             pr.CurrentView.Show();
-            pr.View.Toolbar.Call(ContentToolbarActions.FindParticipantsByCSV);
+            pr.View.Toolbar.Call(ContentToolbarActions.FindParticipantByCsv);
         }
 
         /// <summary>

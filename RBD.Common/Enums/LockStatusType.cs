@@ -2,17 +2,11 @@ namespace RBD.Common.Enums
 {
     public enum LockStatusType
     {
-        Blocked = 1,
-        BlockedByTime = 2,
-        InProcess = 3,
-        Local = 4,
-        Lock = 5,
-        Locked = 6,
-        LockStatusActive = 7,
-        Server = 8,
-        UI = 9,
-        Unlock = 10,
-        Unlocked = 11,
-        UnLoked = 12
+        InProcess = 1,
+        Local = 2,
+        Locked = 3,
+        Server = 4,
+        UI = 5,
+        Unlocked = 6
     }
 }

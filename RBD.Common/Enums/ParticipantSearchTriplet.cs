@@ -2,13 +2,8 @@ namespace RBD.Common.Enums
 {
     public enum ParticipantSearchTriplet
     {
-        None = 0,
-        All = 1,
-        Any = 2,
-        Filled = 3,
-        No = 4,
-        NotFilled = 5,
-        Wait = 6,
-        Yes = 7
+        Wait = 0,
+        No = 1,
+        Yes = 2
     }
 }

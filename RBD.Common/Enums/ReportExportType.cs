@@ -5,8 +5,6 @@ namespace RBD.Common.Enums
         Undefined = 0,
         Excel = 1,
         Pdf = 2,
-        Rtf = 3,
-        Word = 4,
-        Xls = 5
+        Rtf = 3
     }
 }

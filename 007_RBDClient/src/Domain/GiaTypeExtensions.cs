@@ -28,7 +28,7 @@ namespace RBD.Client.Domain
         }
 
         /// <summary>
-        /// Maps a single code back to one flag; any unknown code gives Gia.No.
+        /// Maps a single code back to one flag; any unknown code gives Gia.None.
         /// </summary>
         public static Gia ToGia(this int ttCode)
         {
@@ -37,7 +37,7 @@ namespace RBD.Client.Domain
                 case TestTypeCode.Reading:  return Gia.Reading;
                 case TestTypeCode.ListenCom: return Gia.ListenCom;
                 case TestTypeCode.Test3: return Gia.Test3;
-                default: return Gia.No;
+                default: return Gia.None;
             }
         }
     }

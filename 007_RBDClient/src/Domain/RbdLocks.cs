@@ -58,7 +58,7 @@ namespace RBD.Client.Domain
         {
             var count = Count(
                            Restrictions.Eq("ObjectId", id) &&
-                           Restrictions.Eq("LockStatusCode", LockStatusType.Lock) &&
+                           Restrictions.Eq("LockStatusCode", LockStatusType.Locked) &&
                            Restrictions.Eq("ObjectTypeCode", objectType)
                        );
 
@@ -67,7 +67,7 @@ namespace RBD.Client.Domain
 
         public static RbdLocks CreateStationLock(Guid objectId, string document, string comment)
         {
-            return Create(ObjectTypeCode.Station, objectId, null, document, comment, LockStatusType.Lock);
+            return Create(ObjectTypeCode.Station, objectId, null, document, comment, LockStatusType.Locked);
         }
 
         public static RbdLocks CreateParticipantLock(Guid objectId, string document, string comment, LockStatusType status)
@@ -92,7 +92,7 @@ namespace RBD.Client.Domain
                 return exam;
             }
 
-            return Create(ObjectTypeCode.ParticipantExam, objectId, examGlobalId, "", "", LockStatusType.Lock);
+            return Create(ObjectTypeCode.ParticipantExam, objectId, examGlobalId, "", "", LockStatusType.Locked);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace RBD.Client.Domain
             {
                 // The ExamGlobalId argument is not passed on; this record is never linked to an
                 // exam.
-                lockObject = Create(objectType, objectId, null, string.Empty, string.Empty, LockStatusType.Lock);
+                lockObject = Create(objectType, objectId, null, string.Empty, string.Empty, LockStatusType.Locked);
                 lockObject.SaveAndFlush();
             }
         }
@@ -161,12 +161,12 @@ namespace RBD.Client.Domain
         
         public static int[] FindBlockedExamIdsByParticipant(Guid id)
         {
-            return FindExamIdsByParticipant(id, LockStatusType.Lock);
+            return FindExamIdsByParticipant(id, LockStatusType.Locked);
         }
 
         public static int[] FindUnBlockedExamIdsByParticipant(Guid id)
         {
-            return FindExamIdsByParticipant(id, LockStatusType.Unlock);
+            return FindExamIdsByParticipant(id, LockStatusType.Unlocked);
         }
 
         /// <summary>

@@ -145,7 +145,7 @@ namespace RBD.Client.Domain
 
         public static IEnumerable<Guid> GetBlockedParticipantIds()
         {
-            return GetParticipantIds(ParticipantPropopertyType.BlockingProperty);
+            return GetParticipantIds(ParticipantPropopertyType.IsBlocked);
         }
 
         /// <summary>

@@ -379,7 +379,7 @@ namespace RBD.Client.Domain
         /// </summary>
         public virtual bool Blocked
         {
-            get { return GetProperty(ParticipantPropopertyType.BlockingFlag) != null; }
+            get { return GetProperty(ParticipantPropopertyType.IsBlocked) != null; }
         }
 
         public static void SetBlock(Guid Id, string reason, bool blocked)
@@ -431,8 +431,8 @@ namespace RBD.Client.Domain
 
         public virtual bool GiaAllowed
         {
-            get { return GetPropertyValue(ParticipantPropopertyType.GiaAllow) == "1"; }
-            set { SetPropertyValue(ParticipantPropopertyType.GiaAllow, value); }
+            get { return GetPropertyValue(ParticipantPropopertyType.GiaAllowed) == "1"; }
+            set { SetPropertyValue(ParticipantPropopertyType.GiaAllowed, value); }
         }
 
         public virtual bool FormationForeignState

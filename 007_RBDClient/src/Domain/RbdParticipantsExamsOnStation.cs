@@ -446,7 +446,7 @@ namespace RBD.Client.Domain
             // The lockStatus parameter is bound only when the lock clause was put into the SQL.
             // The text and the parameters must stay in step.
             if (ConfigService.BlockByDateEnabled)
-                query.SetParameter("lockStatus", LockStatusType.Lock);
+                query.SetParameter("lockStatus", LockStatusType.Locked);
 
             query.SetResultTransformer(Transformers.AliasToBean<StationExamSubjectEntity>());
             // Column aliases must match StationExamSubjectEntity property names for AliasToBean to

@@ -1601,7 +1601,7 @@ namespace RBD.Client.Extensions
             {
                 LockId = Guid.NewGuid(),
                 ObjectTypeCode = ObjectTypeCode.Particiipant,
-                LockStatusCode = LockStatusType.Unlock,
+                LockStatusCode = LockStatusType.Unlocked,
                 ObjectId = participantExam.Participant,
                 Region = participantExam.Region,
                 DocumentNumber = string.Empty,

@@ -75,14 +75,14 @@ namespace RBD.Client.Forms
         }
 
         private void BindActions()  {
-            ShowBlockedByDateButtonItem.Tag = ContentToolbarActions.ShowExpired;
+            ShowBlockedByDateButtonItem.Tag = ContentToolbarActions.ShowBlockedByDate;
             showDropoutButtonItem.Tag = ContentToolbarActions.ShowRemoved;
             printBarButtonItem.Tag = ContentToolbarActions.Print;
-            xlsBarButtonItem.Tag = ContentToolbarActions.CreateReport;
-            findBarButtonItem.Tag = ContentToolbarActions.FindNotFixed;
-            clearFilterBarButtonItem.Tag = ContentToolbarActions.RemoveFilter; 
+            xlsBarButtonItem.Tag = ContentToolbarActions.ExportExcel;
+            findBarButtonItem.Tag = ContentToolbarActions.Search;
+            clearFilterBarButtonItem.Tag = ContentToolbarActions.FilterClear; 
             csvBarButtonItem.Tag = ContentToolbarActions.FindParticipantByCsv; 
-            findDoubleBarButtonItem.Tag = ContentToolbarActions.FindDoubles;
+            findDoubleBarButtonItem.Tag = ContentToolbarActions.FindDuplicates;
             massBarButtonItem.Tag = ContentToolbarActions.MassInput;
             fontMinusBarButtonItem.Tag = ContentToolbarActions.FontMinus;
             fontStdBarButtonItem.Tag = ContentToolbarActions.FontDefault;
@@ -153,8 +153,8 @@ namespace RBD.Client.Forms
         {
             this._toolbarActions = new Dictionary<ContentToolbarActions, MyMenuItem>{
                 { ContentToolbarActions.PagerPageSizeChanged, new MyMenuItem(pageSizeBarEditItem, null) },
-                { ContentToolbarActions.RemoveFilter, new MyMenuItem(clearFilterBarButtonItem, null) },
-                { ContentToolbarActions.FindDoubles, new MyMenuItem(findDoubleBarButtonItem, null) },
+                { ContentToolbarActions.FilterClear, new MyMenuItem(clearFilterBarButtonItem, null) },
+                { ContentToolbarActions.FindDuplicates, new MyMenuItem(findDoubleBarButtonItem, null) },
                 { ContentToolbarActions.FindParticipantByCsv, new MyMenuItem(csvBarButtonItem, null) },
                 { ContentToolbarActions.Print, new MyMenuItem(printBarButtonItem, null) },
                 { ContentToolbarActions.FontMinus, new MyMenuItem(fontMinusBarButtonItem, null) },
@@ -162,9 +162,9 @@ namespace RBD.Client.Forms
                 { ContentToolbarActions.FontPlus, new MyMenuItem(fontPlusBarButtonItem, null) },
                 { ContentToolbarActions.MassInput, new MyMenuItem(massBarButtonItem, null) },
                 { ContentToolbarActions.ShowRemoved, new MyMenuItem(showDropoutButtonItem, null) },
-                { ContentToolbarActions.ShowExpired, new MyMenuItem(ShowBlockedByDateButtonItem, null) },
-                { ContentToolbarActions.FindNotFixed, new MyMenuItem(findBarButtonItem, null) },
-                { ContentToolbarActions.CreateReport, new MyMenuItem(xlsBarButtonItem, null) },
+                { ContentToolbarActions.ShowBlockedByDate, new MyMenuItem(ShowBlockedByDateButtonItem, null) },
+                { ContentToolbarActions.Search, new MyMenuItem(findBarButtonItem, null) },
+                { ContentToolbarActions.ExportExcel, new MyMenuItem(xlsBarButtonItem, null) },
             };
         }
 

@@ -223,7 +223,7 @@ namespace RBD.Client.Reporting
 					ate.HasValue ? " and S.AreaFK = :ate " : string.Empty));
 			// The Gia property type feeds the pp join in A2 in both variants, so this parameter is
 			// always bound.
-			query.SetParameter("PType", ParticipantPropopertyType.Gia);
+			query.SetParameter("PType", ParticipantPropopertyType.GiaAllowed);
 			// The region is read from the resolved key. It restricts schools, stations and the
 			// grouping table to one region.
 			query.SetParameter("region", Key.RegionCode);
@@ -241,7 +241,7 @@ namespace RBD.Client.Reporting
 			// does.
 			if (ConfigService.BlockByDateEnabled)
 			{
-				query.SetParameter("lockStatus", LockStatusType.BlockedByTime);
+				query.SetParameter("lockStatus", LockStatusType.Locked);
 			}
 
 			// AliasToBean maps columns to properties by alias, so every selected alias must match

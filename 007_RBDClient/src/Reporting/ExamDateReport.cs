@@ -201,7 +201,7 @@ namespace RBD.Client.Reporting
             if (ConfigService.BlockByDateEnabled)
             {
                 // Bound only together with the {4} clause that uses it.
-                query.SetParameter("lockStatus", LockStatusType.LockStatusActive);
+                query.SetParameter("lockStatus", LockStatusType.Locked);
             }
             query.SetResultTransformer(Transformers.AliasToBean(typeof(ExamDateExamItem)));
             // Applies the same test-type limit again in memory, using gia.ToTestTypeCodes().

@@ -188,7 +188,7 @@ namespace RBD.Client.Reporting
             // The lockStatus parameter is bound only when the clause that uses it was put into the
             // SQL text, so the text and the bindings always agree.
             if(ConfigService.BlockByDateEnabled)
-                query.SetParameter("lockStatus", LockStatusType.Blocked);
+                query.SetParameter("lockStatus", LockStatusType.Locked);
             query.SetParameter("exam", exam.Value);
             query.SetParameter("region", Key.RegionCode);
             query.SetResultTransformer(Transformers.AliasToBean(typeof(TotalItem)));

@@ -12,7 +12,7 @@ namespace RBD.Client.Domain.Locks
 			// Only participant locks in the Lock state are returned, unless a caller changes these
 			// parameters.
 			ObjectTypeCode = ObjectTypeCode.Participant;
-			LockStatusCode = LockStatusType.Lock;
+			LockStatusCode = LockStatusType.Locked;
 		}
 
 		protected override string Query

@@ -79,7 +79,7 @@ namespace RBD.Client.Domain.Participants
         {
             get
             {
-                return ParticipantPropopertyType.OvzGiavialication;
+                return ParticipantPropopertyType.GiaAllowed;
             }
         }
     }

@@ -96,7 +96,7 @@ namespace RBD.Client.Forms.Controls
         {
             base.SubscribeToEvents();
             Toolbar.AddGroupAction(ContentToolbarActions.SelectAll, "Выделить все", (o, e) => GridSelectAll(true));
-            Toolbar.AddGroupAction(ContentToolbarActions.SelectNone, "Отменить выделение", (o, e) => GridSelectAll(false));
+            Toolbar.AddGroupAction(ContentToolbarActions.UnselectAll, "Отменить выделение", (o, e) => GridSelectAll(false));
             Toolbar.AddGroupAction(ContentToolbarActions.PEPFirstReceivedValnoren, (o, e) => FirstReceivedValnoren());
             Toolbar.AddGroupAction(ContentToolbarActions.PEPTokenList, (o, e) => PrintRegisterList());
             Toolbar.AddGroupAction(ContentToolbarActions.PEPVedomost, (o, e) => VedomostLoad());

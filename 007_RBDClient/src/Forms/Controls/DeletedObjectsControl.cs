@@ -110,7 +110,7 @@ namespace RBD.Client.Forms.Controls
                 (sender, e) => gridDeletedObjects.ShowPrintPreview());
 
             //Печать в Excel
-            Toolbar.SetAction(ContentToolbarActions.PrintInExcel,
+            Toolbar.SetAction(ContentToolbarActions.ExportExcel,
                 (sender, e) => new ReportingService().ExportGrDtoBaseExcel(gridDeletedObjects, ParentForm.Text.Replace(':', '_')));
         }
 

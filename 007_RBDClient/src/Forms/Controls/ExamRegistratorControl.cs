@@ -112,7 +112,7 @@ namespace RBD.Client.Forms.Controls
             // The extra toolbar actions exist only when Key.IsValnoren holds.
             if (Key.IsValnoren)
             {
-                Toolbar.AddGroupAction(ContentToolbarActions.ParticipantsForm, "Регистрация на экзамен", (o, e) => Messages.CallOpenParticipantsRegister());
+                Toolbar.AddGroupAction(ContentToolbarActions.ParticipantRegistry, "Регистрация на экзамен", (o, e) => Messages.CallOpenParticipantsRegister());
                 Toolbar.AddGroupAction(ContentToolbarActions.ParticipantsDoubles, "Дубликаты участников", (o, e) => Messages.CallOpenParticipantsDoubles());
                 Toolbar.AddGroupAction(ContentToolbarActions.ReregisterCheck, "Проверка повторных регистраций", (o, e) => Messages.CallOpenParticipantsReregisterCheck());
 

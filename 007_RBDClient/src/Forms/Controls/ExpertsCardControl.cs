@@ -103,11 +103,11 @@ namespace RBD.Client.Forms.Controls
             base.SubscribeToEvents();
 
             Toolbar.SetAction(ContentToolbarActions.Search, ToolbarSearch);
-            Toolbar.SetAction(ContentToolbarActions.ToolbarFindDouble, ToolbarToolbarFindDouble);
+            Toolbar.SetAction(ContentToolbarActions.FindDuplicates, ToolbarToolbarFindDouble);
             Toolbar.SetAction(ContentToolbarActions.FilterClear, ToolbarClearFilter);
 
             Toolbar.AddGroupAction(ContentToolbarActions.SelectAll, "Выделить все", (o, e) => GridSelectAll(true));
-            Toolbar.AddGroupAction(ContentToolbarActions.SelectNothing, "Отменить выделение", (o, e) => GridSelectAll(false));
+            Toolbar.AddGroupAction(ContentToolbarActions.UnselectAll, "Отменить выделение", (o, e) => GridSelectAll(false));
 
             // The group delete action is added only for users with delete rights, while select all
             // and select nothing are always offered.

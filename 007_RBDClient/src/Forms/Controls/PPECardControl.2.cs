@@ -385,14 +385,14 @@ namespace RBD.Client.Forms.Controls
 			    }
 
 				if (AccessAllowed(Permissions.Delete))
-                    Toolbar.AddGroupAction(ContentToolbarActions.GridDelete, "Удалить выделенные", (o, e) => GridDeleteAll());
+                    Toolbar.AddGroupAction(ContentToolbarActions.DeleteAll, "Удалить выделенные", (o, e) => GridDeleteAll());
             }
 
 			if (Key.IsValnoren && ConfigService.BlockByDateEnabled)
 				Toolbar.AddGroupAction(ContentToolbarActions.CheckUnblockedStations, (o, e) => CheckUnblockedStations());
 
-			Toolbar.SetAction(ContentToolbarActions.Find, ToolbarSearch);
-			Toolbar.SetAction(ContentToolbarActions.ClearFilter, ToolbarClearFilter);
+			Toolbar.SetAction(ContentToolbarActions.Search, ToolbarSearch);
+			Toolbar.SetAction(ContentToolbarActions.FilterClear, ToolbarClearFilter);
 		}
 
 		private void CheckUnblockedStations()

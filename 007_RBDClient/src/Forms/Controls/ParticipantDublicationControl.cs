@@ -59,9 +59,9 @@ namespace RBD.Client.Forms.Controls
             {
                 Toolbar.AddGroupAction(ContentToolbarActions.ParticipantRegistry, "Регистрация на экзамен",
                     (o, e) => Messages.CallOpenParticipantsRegister());
-                Toolbar.AddGroupAction(ContentToolbarActions.ParticipantDouble, "Дубликаты участников",
+                Toolbar.AddGroupAction(ContentToolbarActions.ParticipantsDoubles, "Дубликаты участников",
                     (o, e) => Messages.CallOpenParticipantsDoubles());
-                Toolbar.AddGroupAction(ContentToolbarActions.ParticipantReRegistryCheck, "Проверка повторных регистраций",
+                Toolbar.AddGroupAction(ContentToolbarActions.ReregisterCheck, "Проверка повторных регистраций",
                     (o, e) => Messages.CallOpenParticipantsReregisterCheck());
             }
         }

@@ -452,22 +452,22 @@ namespace RBD.Client.Forms.Controls
             base.SubscribeToEvents();
 
             #region toolBar
-            Toolbar.SetAction(ContentToolbarActions.MassOperations, toolbar_ToolbarMass);
+            Toolbar.SetAction(ContentToolbarActions.MassInput, toolbar_ToolbarMass);
             Toolbar.SetAction(ContentToolbarActions.Filter, ToolbarSearch);
-            Toolbar.SetAction(ContentToolbarActions.ClearFilter, ToolbarClearFilter);
-            Toolbar.SetAction(ContentToolbarActions.FindDouble, toolbar_ToolbarFindDouble);
+            Toolbar.SetAction(ContentToolbarActions.FilterClear, ToolbarClearFilter);
+            Toolbar.SetAction(ContentToolbarActions.FindDuplicates, toolbar_ToolbarFindDouble);
             // Search by CSV is offered only outside the Gia9 distribution, at the second-wave
             // stage, with certificates enabled.
             if (!RBD.Client.Forms.Controls.ControlCommon.UserControlBase.ConfigService.IsDistribGia9)
             {
                 if (RBD.Client.Forms.Controls.ControlCommon.UserControlBase.ConfigService.IsSecondWaveStage
                     && RBD.Client.Forms.Controls.ControlCommon.UserControlBase.ConfigService.CertificateEnabled)
-                    Toolbar.SetAction(ContentToolbarActions.FilterByCSV, toolbar_ToolbarFindByCSV);
+                    Toolbar.SetAction(ContentToolbarActions.FindParticipantByCsv, toolbar_ToolbarFindByCSV);
             }
             Toolbar.AddGroupAction(ContentToolbarActions.SelectAll, "Выделить все", (o, e) => this.GridSelectAll(true));
             Toolbar.AddGroupAction(ContentToolbarActions.UnselectAll, "Отменить выделение", (o, e) => this.GridSelectAll(false));
             if (this.AccessAllowed(Permissions.Remove))
-                Toolbar.AddGroupAction(ContentToolbarActions.RemoveSelected, "Удалить выделенные", (o, e) => this.RunGroupAction(this.gridDeleteAll));
+                Toolbar.AddGroupAction(ContentToolbarActions.DeleteAll, "Удалить выделенные", (o, e) => this.RunGroupAction(this.gridDeleteAll));
             if (this.AccessAllowed(Permissions.Update))
                 Toolbar.AddGroupAction(ContentToolbarActions.ExamRegistration, "Регистрация на экзамены", (o, e) => this.RunGroupAction(this.MassExamRegistration));
             if (this.AccessAllowed(Permissions.Update))

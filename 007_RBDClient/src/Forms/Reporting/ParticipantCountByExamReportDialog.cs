@@ -30,7 +30,7 @@ namespace RBD.Client.Forms.Reporting
             Text = "СБ-08 Количество участников по экзаменам";
             _waves = AddLookUp("Этап:");
             _gia = AddRow("Форма ГИА:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Name" });
-            _gia.Items.Add(new NameEntity<int>((int)Gia.ФормаГИА11, Gia.ФормаГИА11.GetDescription()));
+            _gia.Items.Add(new NameEntity<int>((int)Gia.Gia11, Gia.Gia11.GetDescription()));
             _gia.Items.Add(new NameEntity<int>((int)Gia.ПробныйГИА11, Gia.ПробныйГИА11.GetDescription()));
             _dates = AddRow("Даты экзаменов:", new CheckedListBox { CheckOnClick = true, Height = 90 });
             AddMoyoSelector(id => SelectedGovernment = id);

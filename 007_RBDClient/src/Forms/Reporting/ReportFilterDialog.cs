@@ -116,7 +116,7 @@ namespace RBD.Client.Forms.Reporting
             var panel = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
             var byMoyo = new RadioButton { Text = "По МСУ", AutoSize = true };
             var byAte = new RadioButton { Text = "По АТЕ", AutoSize = true };
-            byMoyo.CheckedChanged += (a, b) => onChange(byMoyo.Checked ? ReportDataType.Government : ReportDataType.Areas);
+            byMoyo.CheckedChanged += (a, b) => onChange(byMoyo.Checked ? ReportDataType.MOUO : ReportDataType.ATE);
             panel.Controls.Add(byMoyo);
             panel.Controls.Add(byAte);
             AddRow("Группировка:", panel);

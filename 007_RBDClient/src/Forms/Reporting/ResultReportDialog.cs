@@ -59,7 +59,7 @@ namespace RBD.Client.Forms.Reporting
 
         public TestTypeCode SelectedType
         {
-            get { return _testTypes.EditValue == null ? TestTypeCode.GIA : (TestTypeCode)(int)_testTypes.EditValue; }
+            get { return _testTypes.EditValue == null ? TestTypeCode.Gve : (TestTypeCode)(int)_testTypes.EditValue; }
             set { _testTypes.EditValue = (int)value; }
         }
 

@@ -52,7 +52,7 @@ ate.HasValue ? " and ST.AreaID = :ate " : string.Empty
 )
                      );
             // PType must be bound along with the others; the SQL references it unconditionally.
-            query.SetParameter("PType", ParticipantPropopertyType.IsGIA);
+            query.SetParameter("PType", ParticipantPropopertyType.GiaAllowed);
 
             query.SetParameter("exam", exam);
             query.SetParameter("region", Key.RegionCode);

@@ -56,7 +56,7 @@ namespace RBD.Client.Reporting.SharedData
 			if (ate.HasValue) query.SetParameter("ate", ate.Value);
 			// Bound only when the lock clause is in the text, so it matches the condition used
 			// when the query was built.
-			if (ConfigService.BlockByDateEnabled) query.SetParameter("lockStatus", LockStatusType.Blocked);
+			if (ConfigService.BlockByDateEnabled) query.SetParameter("lockStatus", LockStatusType.Locked);
 			query.SetResultTransformer(Transformers.AliasToBean(typeof(RegisteredBySchoolItem)));
 
 			return query.Execute();

@@ -99,7 +99,7 @@ namespace RBD.Client.Services.Export
                 ParticipantPropopertyType.CheckPpd,
                 ParticipantPropopertyType.LimitedOpportunities,
                 ParticipantPropopertyType.HospitalEducation,
-                ParticipantPropopertyType.SpecialConditions,
+                ParticipantPropopertyType.SpecialCondition,
                 ParticipantPropopertyType.FileCheckPpd,
                 ParticipantPropopertyType.ExternalOosSa
             };

@@ -404,7 +404,7 @@ namespace RBD.Client.Services.Reporting
                 ExportFilter exportFilter = null;
                 switch (exportType)
                 {
-                    case ReportExportType.Xls:
+                    case ReportExportType.Excel:
                     {
                         exportFilter = new ExcelExportFilter();
                         break;

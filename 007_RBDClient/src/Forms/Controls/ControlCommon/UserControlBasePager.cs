@@ -90,7 +90,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         public override void SubscribeToEvents()
         {
             base.SubscribeToEvents();
-            Toolbar.SetAction(ContentToolbarActions.Paging, toolbar_ToolbarPaging);
+            Toolbar.SetAction(ContentToolbarActions.PagerPageSizeChanged, toolbar_ToolbarPaging);
         }
 
         private void toolbar_ToolbarPaging(object sender, EventArgs e)

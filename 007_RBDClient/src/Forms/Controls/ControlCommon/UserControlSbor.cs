@@ -144,12 +144,12 @@ namespace RBD.Client.Forms.Controls.ControlCommon
             // Actions from the previous screen are cleared first, so toolbar buttons never call
             // into another control.
             Toolbar.ClearGroup();
-            Toolbar.SetAction(ContentToolbarActions.IncreaseFont, (o, e) => SetFontSize(true));
-            Toolbar.SetAction(ContentToolbarActions.DecreaseFont, (o, e) => SetFontSize(false));
-            Toolbar.SetAction(ContentToolbarActions.BreakGridSettings, (o, e) => BreakGridViewSettingsToDefaults());
+            Toolbar.SetAction(ContentToolbarActions.FontPlus, (o, e) => SetFontSize(true));
+            Toolbar.SetAction(ContentToolbarActions.FontMinus, (o, e) => SetFontSize(false));
+            Toolbar.SetAction(ContentToolbarActions.FontDefault, (o, e) => BreakGridViewSettingsToDefaults());
             if (HasGrid)
             {
-                Toolbar.SetAction(ContentToolbarActions.ViewReport, (o, e) => GridControl.ShowPrintPreview());
+                Toolbar.SetAction(ContentToolbarActions.Print, (o, e) => GridControl.ShowPrintPreview());
                 Toolbar.SetAction(ContentToolbarActions.ExportExcel,
                                   (o, e) =>
                                   new ReportingService().ExportGrDtoBaseExcel(GridControl,
@@ -612,7 +612,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                     OnPrintCardReport();
                     return true;
                 case Keys.Control | Keys.P: // Ctrl + P
-                    Toolbar.Call(ContentToolbarActions.ViewReport);
+                    Toolbar.Call(ContentToolbarActions.Print);
                     return true;
                 case Keys.Control | Keys.Shift | Keys.C:
                     // Ctrl+Shift+C copies the Id of the focused record as text; a record without

@@ -94,7 +94,7 @@ namespace RBD.Client.Forms.Controls.MVP
                                            : new CertsStandart(moyo, oy);
             // The search button is hidden again on every reinitialisation, and the pager then goes
             // back to the first page.
-            CurrentView.Toolbar.HideElement(ContentToolbarActions.SearchButton);
+            CurrentView.Toolbar.HideElement(ContentToolbarActions.Search);
             Pager.GotoFirstPage();
         }
 

@@ -64,7 +64,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 // and comment always have a record to be stored in.
                 locks = RbdLocks.FindByParticipant(participant.Id) ??
                         RbdLocks.CreateParticipantLock(participant.Id, "",
-                            "", LockStatusType.UnLoked);
+                            "", LockStatusType.Unlocked);
                 var dialog = new BlockedByDateSaveDialog(_еxamBlockInfo, locks.DocumentNumber, locks.LockComment);
                 letterCommentResult = dialog.Show(CurrentView);
                 if (letterCommentResult.DialogResult!=DialogResult.Yes)
@@ -396,7 +396,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
             var queryGetLocksByParticipant = new SimpleQuery<Guid>(typeof(RbdParticipants), QueryLanguage.Sql, sql);
             queryGetLocksByParticipant.SetParameter("deleteTypeBlocked", DeleteType.BlockedByDate);
-            queryGetLocksByParticipant.SetParameter("lockStatusUnbloked", LockStatusType.UnLoked);
+            queryGetLocksByParticipant.SetParameter("lockStatusUnbloked", LockStatusType.Unlocked);
 
             var ids = queryGetLocksByParticipant.Execute();
 

@@ -81,7 +81,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
             // The label is moved up to the admission row after the designer's layout is applied.
             label1.Location = new System.Drawing.Point(37, 133);
 
-            giaTypeComboBoxEdit.BindFlags<Gia>(Gia.Empty);
+            giaTypeComboBoxEdit.BindFlags<Gia>(Gia.None);
 
             // Without the participant-documents module the documents button is hidden, and the
             // seating lookup is widened to fill its place.

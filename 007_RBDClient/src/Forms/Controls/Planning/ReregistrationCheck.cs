@@ -57,11 +57,11 @@ namespace RBD.Client.Forms.Controls.Planning
             // These navigation actions are added only when Key.IsValnoren is set.
             if (Key.IsValnoren)
             {
-                Toolbar.AddGroupAction(ContentToolbarActions.SpecialGroupTwentyFour, "Регистрация на экзамен",
+                Toolbar.AddGroupAction(ContentToolbarActions.ParticipantRegistry, "Регистрация на экзамен",
                                        (o, e) => Messages.CallOpenParticipantsRegister());
-                Toolbar.AddGroupAction(ContentToolbarActions.SpecialGroupTwentyFive, "Дубликаты участников",
+                Toolbar.AddGroupAction(ContentToolbarActions.ParticipantsDoubles, "Дубликаты участников",
                                        (o, e) => Messages.CallOpenParticipantsDoubles());
-                Toolbar.AddGroupAction(ContentToolbarActions.SpecialGroupTwentySix, "Проверка повторных регистраций",
+                Toolbar.AddGroupAction(ContentToolbarActions.ReregisterCheck, "Проверка повторных регистраций",
                                        (o, e) => Messages.CallOpenParticipantsReregisterCheck());
             }
         }

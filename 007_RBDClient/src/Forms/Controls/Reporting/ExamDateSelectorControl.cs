@@ -90,7 +90,7 @@ namespace RBD.Client.Forms.Controls.Reporting
                 // Visible is read from the editor itself, not from _showGiaSelector. When it is
                 // false, the main form ФормаГИА11 is assumed so callers that hide the selector
                 // still get exams.
-                if (!ddl_Gia.Visible) return Gia.ФормаГИА11;
+                if (!ddl_Gia.Visible) return Gia.Gia11;
                 // 0 is returned rather than a cast of null, so an unchosen form yields the enum's
                 // zero value.
                 if (ddl_Gia.EditValue == null) return 0;
@@ -149,7 +149,7 @@ namespace RBD.Client.Forms.Controls.Reporting
             cbWaves.Bind(DatWaves.FindNameEntityAll());
             ddl_Gia.Bind(new List<INameEntity<int>>
                              {
-                                 new NameEntity<int>((int) Gia.ФормаГИА11, Gia.ФормаГИА11.GetDescription()),
+                                 new NameEntity<int>((int) Gia.Gia11, Gia.Gia11.GetDescription()),
                                  new NameEntity<int>((int) Gia.ПробныйГИА11,Gia.ПробныйГИА11.GetDescription() )
                              });
         }

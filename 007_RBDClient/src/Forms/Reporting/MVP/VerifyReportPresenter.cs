@@ -88,7 +88,7 @@ namespace RBD.Client.Forms.Reporting.MVP
         /// </summary>
         protected override void ShowReport()
         {
-            if (View.SelectedGia == Gia.Nothing)
+            if (View.SelectedGia == Gia.None)
             {
                 XtraMessageBox.Show("Не выбрана форма ГИА.", "Внимание");
                 return;

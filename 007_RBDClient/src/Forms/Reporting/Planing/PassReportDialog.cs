@@ -237,7 +237,7 @@ namespace RBD.Client.Forms.Reporting.Planing
             //Тип выгрузки
             var reportTypes = new List<NameEntity<int>>
             {
-                new NameEntity<int> { ID = (int)ReportExportType.Word, Name = "Word (*.rtf)" },
+                new NameEntity<int> { ID = (int)ReportExportType.Rtf, Name = "Word (*.rtf)" },
                 new NameEntity<int> { ID = (int)ReportExportType.Pdf, Name = "Adobe Reader (*.pdf)" },
             };
             cb_type.Bind(reportTypes);
@@ -389,7 +389,7 @@ namespace RBD.Client.Forms.Reporting.Planing
                     ExportType = ReportExportType.Pdf;
                     break;
                 case 2:
-                    ExportType = ReportExportType.Word;
+                    ExportType = ReportExportType.Rtf;
                     break;
             }
         }

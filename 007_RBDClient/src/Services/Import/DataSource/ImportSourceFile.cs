@@ -16,7 +16,7 @@ namespace RBD.Client.Services.Import.DataSource
             File = file;
         }
 
-        public ImportSourceFile(Guid id, string name, SourceType sourceType = SourceType.Auto)
+        public ImportSourceFile(Guid id, string name, SourceType sourceType = SourceType.ExcelFile)
         {
             Id = id;
             Name = name;

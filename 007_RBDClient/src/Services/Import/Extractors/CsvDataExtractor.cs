@@ -31,7 +31,7 @@ namespace RBD.Client.Services.Import.Extractors
             // All CSV files are merged into one data source here instead of one source per file.
             var sensderInfo = new SenderInfo { SenderType = Sender, ExportSettings = { BlockTypeSelections = false } };
 
-            var deserializedSource = new DeserializedData(new ImportSourceFile(Guid.NewGuid(), "CSV", SourceType.Csv), sensderInfo);
+            var deserializedSource = new DeserializedData(new ImportSourceFile(Guid.NewGuid(), "CSV", SourceType.CVS), sensderInfo);
 
             MessageManager.SetUpProgress(files.Count + 1);
             MessageManager.DoProgressStep();
@@ -75,7 +75,7 @@ namespace RBD.Client.Services.Import.Extractors
         /// </summary>
         public override void ExtractDataFromFileAndFill(FileInfo file, ref DeserializedData deserialized)
         {
-            var sourceInfo = new ImportSourceFile(Guid.NewGuid(), file, SourceType.Csv);
+            var sourceInfo = new ImportSourceFile(Guid.NewGuid(), file, SourceType.CVS);
 
             // For "77_orl_exams.cs_" the parts are "77", "orl", "exams".
             var fileNameParts = file.Name.ToLower().Replace(".cs_", "").Split('_');

@@ -52,7 +52,7 @@ namespace RBD.Client.Services.Import.Extractors
             // Each archive gets its own source and sender info, with type selection unblocked.
             var sensderInfo = new SenderInfo { SenderType = Sender, ExportSettings = { BlockTypeSelections = false } };
 
-            var dataSource = new DeserializedData(new ImportSourceFile(Guid.NewGuid(), zippedFile, SourceType.Csv), sensderInfo);
+            var dataSource = new DeserializedData(new ImportSourceFile(Guid.NewGuid(), zippedFile, SourceType.CVS), sensderInfo);
 
             // The temp folder is cleared before unpacking so files from an earlier archive are not
             // picked up.

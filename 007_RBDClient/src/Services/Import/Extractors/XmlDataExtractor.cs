@@ -26,7 +26,7 @@ namespace RBD.Client.Services.Import.Extractors
         {
             // The source gets a fresh id on every call, so reading the same file twice yields two
             // separate sources.
-            var importedData = new ImportSourceFile(Guid.NewGuid(), file, SourceType.Manual);
+            var importedData = new ImportSourceFile(Guid.NewGuid(), file, SourceType.File);
             var deserialized = new DeserializedData(importedData, null);
 
             try

@@ -45,9 +45,9 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 			// Any is the default and adds no condition.
 			var cSearch = typeof (ParticipantSearchTriplet).ToEnumList();
 			LookupExtensions.Bind(cb_MinDegree, cSearch, "Value", "Description");
-			cb_MinDegree.EditValue = ParticipantSearchTriplet.Any;
+			cb_MinDegree.EditValue = ParticipantSearchTriplet.Wait;
 			LookupExtensions.Bind(twoBadResultsLookUpEdit, cSearch, "Value", "Description");
-			twoBadResultsLookUpEdit.EditValue = ParticipantSearchTriplet.Any;
+			twoBadResultsLookUpEdit.EditValue = ParticipantSearchTriplet.Wait;
 
 			// Every operator combo starts at Eq so that a value typed alone is matched exactly.
 			var cSearchEqual = typeof (SearchEqualType).ToEnumList();
@@ -113,7 +113,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 				// This list must cover every filter that reads the m alias in Params; a filter
 				// added there without being added here produces SQL with an unknown alias.
 				if (Ball.HasValue || Complete.HasValue ||
-					MinDegree != ParticipantSearchTriplet.Any ||
+					MinDegree != ParticipantSearchTriplet.Wait ||
 					PartA.HasValue || PartB.HasValue ||
 					PartC.HasValue || PartAll.HasValue) {
 					sb.Append("JOIN res_Marks m on m.HumanTestID = hanswer.HumanTestID ");
@@ -155,7 +155,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 					sb.Append(string.Format("m.PercentMark {0} :PercentMark and ", OperatorType(cb_CompleteOperator).GetOperatorValue()));
 					ParamsValue.Add("PercentMark", Complete.Value);
 				}
-				if (MinDegree != ParticipantSearchTriplet.Any){
+				if (MinDegree != ParticipantSearchTriplet.Wait){
 					sb.Append("m.Mark5 = :Mark5 and ");
 					// Yes matches Mark5 = 5 and No matches Mark5 = 2; no other Mark5 value is
 					// searched here.
@@ -241,7 +241,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 					ParamsValue.Add("EstimatedResult", RbdcProcessCondition.EstimatedResult);
 		        }
 
-				if (TwoBadResults != ParticipantSearchTriplet.Any) {
+				if (TwoBadResults != ParticipantSearchTriplet.Wait) {
 					// With No the clause becomes NOT EXISTS; the inner query groups by subject and
 					// keeps only groups with at least two matching rows.
 					sb.Append(string.Format(@"{0} EXISTS(SELECT COUNT(*)
@@ -408,7 +408,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 			set { tb_PartAll.Text = !value.HasValue ? "" : value.ToString(); }
 		}
 
-		[DefaultValueControl(ParticipantSearchTriplet.Any)]
+		[DefaultValueControl(ParticipantSearchTriplet.Wait)]
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ParticipantSearchTriplet MinDegree {
@@ -416,7 +416,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 			set { cb_MinDegree.EditValue = (int) value; }
 		}
 
-		[DefaultValueControl(ParticipantSearchTriplet.Any)]
+		[DefaultValueControl(ParticipantSearchTriplet.Wait)]
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ParticipantSearchTriplet TwoBadResults {

@@ -187,20 +187,20 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        [DefaultValueControl(ParticipantSearchTriplet.None)]
+        [DefaultValueControl(ParticipantSearchTriplet.Wait)]
         public ParticipantSearchTriplet IsDouble
         {
             // An empty lookup counts as None, which adds no condition.
-            get { return cbDouble.EditValue == null ? ParticipantSearchTriplet.None : (ParticipantSearchTriplet) cbDouble.EditValue; }
+            get { return cbDouble.EditValue == null ? ParticipantSearchTriplet.Wait : (ParticipantSearchTriplet) cbDouble.EditValue; }
             set { cbDouble.EditValue = (int) value; }
         }
 
-        [DefaultValueControl(ParticipantSearchTriplet.None)]
+        [DefaultValueControl(ParticipantSearchTriplet.Wait)]
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ParticipantSearchTriplet IsGiaAllowed
         {
-            get { return giaAllowedLookupEdit.EditValue == null ? ParticipantSearchTriplet.None : (ParticipantSearchTriplet) giaAllowedLookupEdit.EditValue; }
+            get { return giaAllowedLookupEdit.EditValue == null ? ParticipantSearchTriplet.Wait : (ParticipantSearchTriplet) giaAllowedLookupEdit.EditValue; }
             set { giaAllowedLookupEdit.EditValue = (int) value; }
         }
 
@@ -258,12 +258,12 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                 {
                     str.Append("JOIN rbdc_Study study ON study.Code = p.Study ");
                 }
-                if (IsGiaAllowed != ParticipantSearchTriplet.None)
+                if (IsGiaAllowed != ParticipantSearchTriplet.Wait)
                 {
                     // A LEFT JOIN keeps participants with no allowed-to-GIA property row. Params
                     // then tests pp_gia.PValue, treating a missing row as not allowed.
                     str.Append("LEFT JOIN rbd_ParticipantProperties pp_gia ON p.ParticipantID = pp_gia.ParticipantId and pp_gia.Property = :GiaAllowedProperty ");
-                    ParamsValue.Add("GiaAllowedProperty", ParticipantPropopertyType.ParticipantIsAllowedToGia);
+                    ParamsValue.Add("GiaAllowedProperty", ParticipantPropopertyType.GiaAllowed);
                 }
                 if (!string.IsNullOrEmpty(Comment))
                 {
@@ -274,7 +274,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                     else
                     {
                         str.Append("LEFT JOIN rbd_ParticipantProperties pp_comment ON p.ParticipantID = pp_comment.ParticipantId and pp_comment.Property = :CommentProperty ");
-                        ParamsValue.Add("CommentProperty", ParticipantPropopertyType.Note);
+                        ParamsValue.Add("CommentProperty", ParticipantPropopertyType.Comment);
                     }
                    
                 }
@@ -379,11 +379,11 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                     sb.Append("p.Sex = :Sex and ");
                     ParamsValue.Add("Sex", Sex.Value);
                 }
-                if (IsGiaAllowed == ParticipantSearchTriplet.Filled)
+                if (IsGiaAllowed == ParticipantSearchTriplet.Yes)
                 {
                     sb.Append("pp_gia.PValue = '1' and ");
                 }
-                else if (IsGiaAllowed == ParticipantSearchTriplet.NotFilled)
+                else if (IsGiaAllowed == ParticipantSearchTriplet.No)
                 {
                     // A missing property row counts as '0', so participants without the row are
                     // included as not allowed.
@@ -428,11 +428,11 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 
                 // Filled means at least one other participant points to this one through
                 // ParticipantDouble, and NotFilled means none does.
-                if (IsDouble == ParticipantSearchTriplet.Filled)
+                if (IsDouble == ParticipantSearchTriplet.Yes)
                 {
                     sb.Append(" EXISTS(SELECT 1 FROM rbd_Participants d WHERE d.ParticipantDouble = p.ParticipantID) and ");
                 }
-                if (IsDouble == ParticipantSearchTriplet.NotFilled)
+                if (IsDouble == ParticipantSearchTriplet.No)
                 {
                     sb.Append(
                         " NOT EXISTS(SELECT 1 FROM rbd_Participants d WHERE d.ParticipantDouble = p.ParticipantID) and ");

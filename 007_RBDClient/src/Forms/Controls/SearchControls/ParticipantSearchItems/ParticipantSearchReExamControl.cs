@@ -112,7 +112,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
             cb_Wave.Bind(waves);
         }
 
-        [DefaultValueControl(ParticipantSearchTriplet.All)]
+        [DefaultValueControl(ParticipantSearchTriplet.Wait)]
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ParticipantSearchTriplet Russ
@@ -127,7 +127,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        [DefaultValueControl(ParticipantSearchTriplet.All)]
+        [DefaultValueControl(ParticipantSearchTriplet.Wait)]
         public ParticipantSearchTriplet Math
         {
             get { return (ParticipantSearchTriplet)tb_math.EditValue; }
@@ -207,7 +207,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                 ParamsValue = new Dictionary<string, object>();
                 if (!TornetorMath && !TornetorRus)
                 {
-                    if (Russ != ParticipantSearchTriplet.All)
+                    if (Russ != ParticipantSearchTriplet.Wait)
                     {
                         // This join only pairs participants with their Russian marks. The pass or
                         // fail test on mrus.Mark5 comes from Params.
@@ -270,7 +270,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                         daterus = daterus.Where(x => (int)x.ExamType == ExamTypeReExam.Value);
                         dateMath = dateMath.Where(x => (int)x.ExamType == ExamTypeReExam.Value);
                     }
-                    if (Math != ParticipantSearchTriplet.All)
+                    if (Math != ParticipantSearchTriplet.Wait)
                     {
                         // If the filters leave no dates, one fixed date is used so that the IN
                         // list is never empty.
@@ -278,11 +278,11 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                     }
                     // :reMathVal is needed by both math templates, so it is added whenever math is
                     // not All.
-                    if (Math != ParticipantSearchTriplet.All)
+                    if (Math != ParticipantSearchTriplet.Wait)
                     {
                         ParamsValue.Add("reMathVal", 2);
                     }
-                    if (Russ != ParticipantSearchTriplet.All)
+                    if (Russ != ParticipantSearchTriplet.Wait)
                     {
                         ParamsValue.Add("erusdate", daterus.Any() ? daterus.Select(x => x.ExamDate).Distinct().ToArray() : new[] { "2000.01.01" });
                         // Yes means above the threshold mark 2 and No means at or below it. The

@@ -41,14 +41,14 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
                 stationEntity.Item.DeleteType = DeleteType.MarkedNotReleatedToArea;
                 // Must follow the DeleteType assignment, so the record is kept as not related to
                 // an area rather than dropped.
-                stationEntity.MarkDeletedByParent(fileName, DeletionType.DeletedByArea);
+                stationEntity.MarkDeletedByParent(fileName, DeletionType.DeletionByArea);
             }
 
             foreach (var schoolEntity in DataSource.Schools.Where(c => !c.IsLocked && !c.IsDeletedByArea && deletedIds.Contains(c.Item.Area)))
             {
                 //Нужно помечать, т.к. эта сущность еще будет нужна. Просто ее надо будет перебросить на станцию-одиночку 3ей зоны
                 schoolEntity.Item.DeleteType = DeleteType.MarkedNotReleatedToArea;
-                schoolEntity.MarkDeletedByParent(fileName, DeletionType.DeletedByArea);
+                schoolEntity.MarkDeletedByParent(fileName, DeletionType.DeletionByArea);
             }
 
             // Children already deleted by a parent are not also marked broken.

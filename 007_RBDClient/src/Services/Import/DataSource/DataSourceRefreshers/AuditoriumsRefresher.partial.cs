@@ -499,7 +499,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
 							   where c.IsNew && c.IsLockedInInterface
 							  select c)
 			{
-				c.ProcessParentsForced(ExclusionType.LockedLoadedAuditorium, "Обязательно к импорту из-за обязательно загружаемой новой аудитории", true, cc =>  cc.IsNew && !cc.IsMustBeLoad, true);
+				c.ProcessParentsForced(ExclusionType.MustBeLoaded, "Обязательно к импорту из-за обязательно загружаемой новой аудитории", true, cc =>  cc.IsNew && !cc.IsMustBeLoad, true);
 
 			}
 		}

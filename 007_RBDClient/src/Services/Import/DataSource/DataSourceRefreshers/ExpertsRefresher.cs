@@ -56,10 +56,10 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             // Locked rows and rows already deleted by the expert keep their state; only rows whose
             // expert is in the deleted set are touched.
             foreach (var expertExam in DataSource.ExpertsExams.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByExpert && deletedIds.Contains(c.Item.Expert)))
-                RefreshActions.MarkDeletedByParent(expertExam, dtoName, DeletionType.Experts);
+                RefreshActions.MarkDeletedByParent(expertExam, dtoName, DeletionType.DeletionByExpert);
 
             foreach (var expertSubject in DataSource.ExpertsSubjects.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByExpert && deletedIds.Contains(c.Item.Expert)))
-                RefreshActions.MarkDeletedByParent(expertSubject, dtoName, DeletionType.Experts);
+                RefreshActions.MarkDeletedByParent(expertSubject, dtoName, DeletionType.DeletionByExpert);
 
             // Runs after the deleted-by-parent pass and before the broken and hidden passes, so
             // rows deleted permanently here are skipped by both later passes.

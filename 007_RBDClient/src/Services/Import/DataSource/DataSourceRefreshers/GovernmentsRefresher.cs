@@ -83,14 +83,14 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
                 // The deletion type is set before marking, so the record carries a complete
                 // deletion when it is marked deleted by its parent.
                 station.Item.DeleteType = DeleteType.Complete;
-                RefreshActions.MarkDeletedByParent(station, type, DeletionType.GovernmentDeleted);
+                RefreshActions.MarkDeletedByParent(station, type, DeletionType.DeletionByGovernment);
             }
 
             // образовательные учреждения с удаленными ГосОрганами
             foreach (var school in DataSource.Schools.Where(c => !c.IsLocked && !c.IsDeletedByGovernment && deletedIds.Contains(c.Item.Government)))
             {
                 school.Item.DeleteType = DeleteType.Complete;
-                RefreshActions.MarkDeletedByParent(school, type, DeletionType.GovernmentDeleted);
+                RefreshActions.MarkDeletedByParent(school, type, DeletionType.DeletionByGovernment);
             }
 
             // связки сотрудников станций с заблокированными ИОГВ

@@ -121,29 +121,29 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             var deletionReason = EnumExtensions.GetDescription(typeof(ParticipantsDto));
             // Помечаем действия на удаление и скрытие.
             foreach (var item in DataSource.ParticipantProperties.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ParticipantsExamsHistory.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ParticipantsProfilingSubjects.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ParticipantsSubjects.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ParticipantsExams.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ExamPassports.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ParticipantsExamsOnStation.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ParticipantsExamPlacesOnStation.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ParticipantsVerbalExamPlacesOnStation.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(((ParticipantsExamPlacesOnStationDto)c.Item).Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ParticipantsExamsOnSchool.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.SchoolParticipants.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
             foreach (var item in DataSource.ParticipantDocuments.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByParticipant && deletedIds.Contains(c.Item.Participant)))
-                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletedByParticipant); // Удалено
+                RefreshActions.MarkDeletedByParent(item, deletionReason, DeletionType.DeletionByParticipant); // Удалено
 
             // Permanent deletion runs only when the wizard settings allow it. It runs after the
             // soft-deletion pass and before the detach and hide passes, which skip anything
@@ -222,7 +222,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             foreach (var item in DataSource.Participants.Where(c => c.IsNew && c.IsLockedInInterface))
             {
                 // Обрабатываем зависимые
-                item.ProcessParentsForced(ExclusionType.IsRequeredToImport, "Обязательно к импорту из-за обязательно загружаемого нового участника", true, c => c.IsNew && !c.IsMustBeLoad, true);
+                item.ProcessParentsForced(ExclusionType.MustBeLoaded, "Обязательно к импорту из-за обязательно загружаемого нового участника", true, c => c.IsNew && !c.IsMustBeLoad, true);
             }
         }
 

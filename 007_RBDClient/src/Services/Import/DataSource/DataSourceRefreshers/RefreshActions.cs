@@ -35,7 +35,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             if (!c.IsBroken && entity.IsBroken)
                 MarkBroken(c, entity.Name);
             if (!c.IsDeleted && entity.IsDeleted)
-                MarkDeletedByParent(c, entity.Name, DeletionType.ByDeletedValue);
+                MarkDeletedByParent(c, entity.Name, DeletionType.DeletionByRelation);
             if (!c.IsHidden && entity.IsHidden)
                 MarkHidden(c, entity.Name);
         }

@@ -179,7 +179,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
                         && !c.IsLocked
                         && !c.IsDeletedBySchool
                         && deletedIds.Contains(c.Item.School)))
-                RefreshActions.MarkDeletedByParent(item, dtoName, DeletionType.ParentSchool);
+                RefreshActions.MarkDeletedByParent(item, dtoName, DeletionType.DeletionBySchool);
 
             // The registration school is mandatory for a participant, so losing it deletes the
             // participant rather than unlinking it.
@@ -187,7 +187,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
                 && deletedIds.Contains(c.Item.SchoolRegistration)))
             {
                 item.Item.DeleteType = DeleteType.DeletedBySchoolImport;
-                RefreshActions.MarkDeletedByParent(item, dtoName, DeletionType.ParentSchool);
+                RefreshActions.MarkDeletedByParent(item, dtoName, DeletionType.DeletionBySchool);
             }
 
             foreach (var item in DataSource.StationWorkers.Where(c =>
@@ -226,14 +226,14 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
                     && !c.IsLocked
                     && !c.IsDeletedBySchool
                     && deletedIds.Contains(c.Item.School)))
-                RefreshActions.MarkDeletedByParent(item, dtoName, DeletionType.ParentSchool);
+                RefreshActions.MarkDeletedByParent(item, dtoName, DeletionType.DeletionBySchool);
 
             foreach (var item in DataSource.ParticipantsExamsOnSchool.Where(c =>
                     !c.IsDeletedPermanently
                     && !c.IsLocked
                     && !c.IsDeletedBySchool
                     && deletedIds.Contains(c.Item.School)))
-                RefreshActions.MarkDeletedByParent(item, dtoName, DeletionType.ParentSchool);
+                RefreshActions.MarkDeletedByParent(item, dtoName, DeletionType.DeletionBySchool);
 
             // Permanent deletion runs after the soft-delete passes. Those passes skip anything
             // already marked deleted for good, so running it first would change which filters

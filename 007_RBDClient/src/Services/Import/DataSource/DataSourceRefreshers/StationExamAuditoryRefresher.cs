@@ -120,11 +120,11 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
 			foreach (var item in DataSource
 				.ParticipantsExamPlacesOnStation
 				.Where(c => !c.IsLocked && !c.IsDeletedByStationExamAuditory && deletedItems.Contains(c.Item.StationExamAuditoryDto)))
-				RefreshActions.MarkDeletedByParent(item, parentPropertyName, DeletionType.StationExamAuditory);
+				RefreshActions.MarkDeletedByParent(item, parentPropertyName, DeletionType.DeletionByStationExamAuditory);
 			foreach (var item in DataSource
 				.ParticipantsVerbalExamPlacesOnStation
 				.Where(c => !c.IsLocked && !c.IsDeletedByStationExamAuditory && deletedItems.Contains(c.Item.StationExamAuditoryDto)))
-				RefreshActions.MarkDeletedByParent(item, parentPropertyName, DeletionType.StationExamAuditory);
+				RefreshActions.MarkDeletedByParent(item, parentPropertyName, DeletionType.DeletionByStationExamAuditory);
 			// Workers are unlinked rather than deleted, unlike the participant seats above.
 			foreach (var item in DataSource
 				.StationWorkerOnExam

@@ -119,7 +119,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             foreach (var by in DataSource.StationWorkerOnExam.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByWorkerOnStation && deletedItems.Contains(c.Item.StationWorkerOnStationDto)))
             {
                 var item = by;
-                RefreshActions.MarkDeletedByParent(item, name, DeletionType.ByWorkerOnStation);
+                RefreshActions.MarkDeletedByParent(item, name, DeletionType.DeletionByWorkerOnStation);
             }
 
             // пометим к блокировке тех которые вошли в прошлый импорт и не удалились при их родителе

@@ -90,17 +90,17 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
 
             //Пометка на удаление зависящих от строк, помеченных на удаление
             foreach (var participantsExamPlacesOnStation in DataSource.ParticipantsExamPlacesOnStation.Where(c => !c.IsLocked && !c.IsDeletedByStationExam && deletedItems.Contains(c.Item.StationExamDto)))
-                RefreshActions.MarkDeletedByParent(participantsExamPlacesOnStation, typeName, DeletionType.StatiionsExams);
+                RefreshActions.MarkDeletedByParent(participantsExamPlacesOnStation, typeName, DeletionType.DeletionByStationExam);
             foreach (var participantsVerbalExamPlacesOnStation in DataSource.ParticipantsVerbalExamPlacesOnStation.Where(c => !c.IsLocked && !c.IsDeletedByStationExam && deletedItems.Contains(c.Item.StationExamDto)))
-                RefreshActions.MarkDeletedByParent(participantsVerbalExamPlacesOnStation, typeName, DeletionType.StatiionsExams);
+                RefreshActions.MarkDeletedByParent(participantsVerbalExamPlacesOnStation, typeName, DeletionType.DeletionByStationExam);
             foreach (var participantsExamsOnStation in DataSource.ParticipantsExamsOnStation.Where(c => !c.IsLocked && !c.IsDeletedByStationExam && deletedItems.Contains(c.Item.StationExamDto)))
-                RefreshActions.MarkDeletedByParent(participantsExamsOnStation, typeName, DeletionType.StatiionsExams);
+                RefreshActions.MarkDeletedByParent(participantsExamsOnStation, typeName, DeletionType.DeletionByStationExam);
             foreach (var stationExamAuditory in DataSource.StationExamAuditory.Where(c => !c.IsLocked && !c.IsDeletedByStationExam && deletedItems.Contains(c.Item.StationExamDto)))
-                RefreshActions.MarkDeletedByParent(stationExamAuditory, typeName, DeletionType.StatiionsExams);
+                RefreshActions.MarkDeletedByParent(stationExamAuditory, typeName, DeletionType.DeletionByStationExam);
             foreach (var stationWorkerOnExam in DataSource.StationWorkerOnExam.Where(c => !c.IsLocked && !c.IsDeletedByStationExam && deletedItems.Contains(c.Item.StationExamDto)))
-                RefreshActions.MarkDeletedByParent(stationWorkerOnExam, typeName, DeletionType.StatiionsExams);
+                RefreshActions.MarkDeletedByParent(stationWorkerOnExam, typeName, DeletionType.DeletionByStationExam);
             foreach (var stationsExamsProperties in DataSource.StationsExamsProperties.Where(c => !c.IsLocked && !c.IsDeletedByStationExam && deletedItems.Contains(c.Item.StationExamDto)))
-                RefreshActions.MarkDeletedByParent(stationsExamsProperties, typeName, DeletionType.StatiionsExams);
+                RefreshActions.MarkDeletedByParent(stationsExamsProperties, typeName, DeletionType.DeletionByStationExam);
 
             //Пометка на блокировку зависящих от строк, помеченных как заблокированные
             foreach (var participantsExamPlacesOnStation in DataSource.ParticipantsExamPlacesOnStation.Where(c => !c.IsDeletedPermanently && !c.IsDeletedByParent && !c.IsBroken && brokenItems.Contains(c.Item.StationExamDto)))

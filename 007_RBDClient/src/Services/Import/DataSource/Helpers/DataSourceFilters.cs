@@ -174,7 +174,7 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
               newPlaceDto.IsBad = false;
               // The new entity has no database copy, so it is treated as new. Its source is marked
               // internal with an empty id.
-              var newPlaceEnt = newPlaceDto.ToImportEntity(); newPlaceEnt.DbItem = null; newPlaceEnt.ImportSource = new ImportSourceFile(Guid.Empty, "Создано автоматически", SourceType.Internal); 
+              var newPlaceEnt = newPlaceDto.ToImportEntity(); newPlaceEnt.DbItem = null; newPlaceEnt.ImportSource = new ImportSourceFile(Guid.Empty, "Создано автоматически", SourceType.ExcelFile); 
               newPlaces.Add(newPlaceEnt);
             }
           }

@@ -40,12 +40,12 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
             {
                 // Deleted parents that are ready and not yet excluded are forced into the editing
                 // status. This keeps the child's exclusion consistent with a deleted parent chain.
-                item.ProcessParentsForced(ExclusionType.EditngStatus, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
+                item.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
             }
 
             if (item.IsNew && exclude)
             {
-                item.ExcludeLeafs(ExclusionType.School, "Исключено по ОО", false, true, (x) => x.ReadyToExclude);
+                item.ExcludeLeafs(ExclusionType.ExclusionOfAccompany, "Исключено по ОО", false, true, (x) => x.ReadyToExclude);
             }
 
             if (!item.IsDeleted && !exclude)   
@@ -53,32 +53,32 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
                 // Including a new school first includes its new, excluded, ready parents, so that
                 // the school is not left under an excluded parent.
                 if (item.IsNew)
-                    item.ProcessParentsForced(~ExclusionType.EditngStatus, null, false, (c) => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                    item.ProcessParentsForced(~ExclusionType.ExclusionOfParticipants, null, false, (c) => c.ReadyToExclude && c.IsNew && c.IsExcluded);
 
                 // Includes every dependent type except schools, participants and experts. Entities
                 // that must be loaded keep their own mark.
-                item.ExcludeLeafs(~(ExclusionType.School | ExclusionType.Participant | ExclusionType.Expert), "Исключено по ОО", false, false, (c) => c.ReadyToExclude && !c.IsMustBeLoad);
+                item.ExcludeLeafs(~(ExclusionType.ExclusionOfAccompany | ExclusionType.ExclusionOfParticipant | ExclusionType.ExclusionOfExpert), "Исключено по ОО", false, false, (c) => c.ReadyToExclude && !c.IsMustBeLoad);
             }
 
             if (item.IsDeleted && exclude)
             {
-                item.ProcessParentsForced(ExclusionType.EditngStatus, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
+                item.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
 
                 // Plain exclusion is spread first, leaving out Planning as well. The next call
                 // then handles dependents that must be loaded because the school was deleted.
-                item.ExcludeLeafs(~(ExclusionType.School | ExclusionType.Participant | ExclusionType.Expert | ExclusionType.Planning), "Исключено по ОО", false, false, (x) => x.ReadyToExclude);
+                item.ExcludeLeafs(~(ExclusionType.ExclusionOfAccompany | ExclusionType.ExclusionOfParticipant | ExclusionType.ExclusionOfExpert | ExclusionType.ExclusionOfStations), "Исключено по ОО", false, false, (x) => x.ReadyToExclude);
                 // The complement mask clears the must-be-loaded mark. Only dependents already
                 // marked as must-be-loaded are touched.
-                item.ExcludeLeafs(~ExclusionType.MustBeLoadedBecauseOfParent, "Обязательно к импорту из-за удаленной ОО", false, false,
+                item.ExcludeLeafs(~ExclusionType.MustBeLoaded, "Обязательно к импорту из-за удаленной ОО", false, false,
                     (c) => c.IsMustBeLoad && c.ReadyToExclude);
             }
 
             if (item.IsDeleted && !exclude)
             {
-                item.ExcludeLeafs(~(ExclusionType.School | ExclusionType.Participant | ExclusionType.Expert | ExclusionType.Planning), "Исключено по ОО", false, false, (x) => x.ReadyToExclude);
+                item.ExcludeLeafs(~(ExclusionType.ExclusionOfAccompany | ExclusionType.ExclusionOfParticipant | ExclusionType.ExclusionOfExpert | ExclusionType.ExclusionOfStations), "Исключено по ОО", false, false, (x) => x.ReadyToExclude);
                 // When a deleted school is included again, its dependents become required for
                 // import again.
-                item.ExcludeLeafs(ExclusionType.MustBeLoadedBecauseOfParent, "Обязательно к импорту из-за удаленной ОО", false, true, 
+                item.ExcludeLeafs(ExclusionType.MustBeLoaded, "Обязательно к импорту из-за удаленной ОО", false, true, 
                     (x) => x.ReadyToExclude);
             }
         }
@@ -91,7 +91,7 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
 
             if (item.IsDeletedByParent && exclude)
             {
-                item.ProcessParentsForced(ExclusionType.EditngStatus, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
+                item.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
             }
 
             // Inclusion spreads only when the participant has neither deleted exams nor critical
@@ -99,16 +99,16 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
             if (!exclude && !item.ParticipantWithDeletedExams && !item.CryticalPlanningChanges)            
             {
                 if (item.IsNew)
-                    item.ProcessParentsForced(~ExclusionType.EditngStatus, null, false, (c) => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                    item.ProcessParentsForced(~ExclusionType.ExclusionOfParticipants, null, false, (c) => c.ReadyToExclude && c.IsNew && c.IsExcluded);
 
                 // Every dependent type except participants is included. Must-be-loaded entities
                 // are kept.
-                item.ExcludeLeafs(~ExclusionType.Participant, "Исключено по участнику", false, false, (c) => c.ReadyToExclude && !c.IsMustBeLoad);
+                item.ExcludeLeafs(~ExclusionType.ExclusionOfParticipant, "Исключено по участнику", false, false, (c) => c.ReadyToExclude && !c.IsMustBeLoad);
             }
             else
                 if(item.IsNew && exclude)
                 {
-                    item.ExcludeLeafs(ExclusionType.Participant, "Исключено по участнику", false, true, (x) => x.ReadyToExclude);
+                    item.ExcludeLeafs(ExclusionType.ExclusionOfParticipant, "Исключено по участнику", false, true, (x) => x.ReadyToExclude);
                 }             
             else
                     if(item.ParticipantWithDeletedExams || item.CryticalPlanningChanges)
@@ -123,14 +123,14 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
                                 // Must-be-loaded dependents of the deleted exam are cleared first.
                                 // Then the second call marks the exam with EditngStatus for every
                                 // ready entity.
-                                i.ExcludeLeafs(~(ExclusionType.MustBeLoadedBecauseOfParent | ExclusionType.Participant), "Обязательно к импорту из-за удаленного экзамена участника", true, false,
+                                i.ExcludeLeafs(~(ExclusionType.MustBeLoaded | ExclusionType.ExclusionOfParticipant), "Обязательно к импорту из-за удаленного экзамена участника", true, false,
                                     (c) => c.IsMustBeLoad && c.ReadyToExclude);
-                                i.ExcludeLeafs(ExclusionType.EditngStatus, "Исключено по участнику", true, true, (c) => c.ReadyToExclude);
+                                i.ExcludeLeafs(ExclusionType.ExclusionOfParticipants, "Исключено по участнику", true, true, (c) => c.ReadyToExclude);
                             }
                             else
                             {
-                                i.ExcludeLeafs(~ExclusionType.Participant, "Исключено по участнику", true, false, (c) => c.ReadyToExclude);
-                                i.ExcludeLeafs(ExclusionType.MustBeLoadedBecauseOfParent, "Обязательно к импорту из-за удаленного экзамена участника", true, true,
+                                i.ExcludeLeafs(~ExclusionType.ExclusionOfParticipant, "Исключено по участнику", true, false, (c) => c.ReadyToExclude);
+                                i.ExcludeLeafs(ExclusionType.MustBeLoaded, "Обязательно к импорту из-за удаленного экзамена участника", true, true,
                                     (c) => c.ReadyToExclude);
                             }
                         }
@@ -143,18 +143,18 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
                             {
                                 if (i.IsNew)
                                 {
-                                    i.ExcludeLeafs(ExclusionType.Participant, "Исключено по участнику", true, true,
+                                    i.ExcludeLeafs(ExclusionType.ExclusionOfParticipant, "Исключено по участнику", true, true,
                                        (c) => !c.IsMustBeLoad && c.ReadyToExclude);
                                 }
                                 else
                                 {
-                                    i.ExcludeLeafs(ExclusionType.EditngStatus, "Исключено по участнику", true, true,
+                                    i.ExcludeLeafs(ExclusionType.ExclusionOfParticipants, "Исключено по участнику", true, true,
                                         (c) => !c.IsMustBeLoad && !c.IsDeleted && c.ReadyToExclude);
                                 }
                             }
                             else
                             {
-                                i.ExcludeLeafs(~ExclusionType.Participant, "Исключено по участнику", true, false,
+                                i.ExcludeLeafs(~ExclusionType.ExclusionOfParticipant, "Исключено по участнику", true, false,
                                       (c) => !c.IsMustBeLoad && !c.IsDeleted && c.ReadyToExclude);
                             }
                         }
@@ -170,41 +170,41 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
 
             if (item.IsDeletedByParent && exclude)
             {
-                item.ProcessParentsForced(ExclusionType.EditngStatus, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
+                item.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
             }
 
             // Here the branches form an else chain. The deleted-by-parent block above still runs
             // on its own.
             if (item.IsNew && exclude)
             {
-                item.ExcludeLeafs(ExclusionType.Planning, "Исключено по ППЭ", false, true, (x) => x.ReadyToExclude);
+                item.ExcludeLeafs(ExclusionType.ExclusionOfStations, "Исключено по ППЭ", false, true, (x) => x.ReadyToExclude);
             }
             else
             if (!item.IsDeleted && !exclude)
             {
                 if (item.IsNew)
-                    item.ProcessParentsForced(~ExclusionType.EditngStatus, null, false, (c) => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                    item.ProcessParentsForced(~ExclusionType.ExclusionOfParticipants, null, false, (c) => c.ReadyToExclude && c.IsNew && c.IsExcluded);
 
                 // Includes dependents except planning and station staff records.
-                item.ExcludeLeafs(~(ExclusionType.Planning | ExclusionType.StationWorker), "Исключено по ППЭ", false, false, (c) => c.ReadyToExclude && !c.IsMustBeLoad);
+                item.ExcludeLeafs(~(ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Исключено по ППЭ", false, false, (c) => c.ReadyToExclude && !c.IsMustBeLoad);
             }
             else
                 if (item.IsDeleted && exclude)
                 {
-                    item.ProcessParentsForced(ExclusionType.EditngStatus, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
+                    item.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
 
-                    item.ExcludeLeafs(~(ExclusionType.Planning | ExclusionType.StationWorker), "Исключено по ППЭ", false, false, (x) => x.ReadyToExclude);
+                    item.ExcludeLeafs(~(ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Исключено по ППЭ", false, false, (x) => x.ReadyToExclude);
                     // Clears the must-be-loaded mark on dependents after the deleted station is
                     // excluded.
-                    item.ExcludeLeafs(~ExclusionType.MustBeLoadedBecauseOfParent, "Обязательно к импорту из-за удаленного ППЭ", false, false, (x) => x.IsMustBeLoad && x.ReadyToExclude);
+                    item.ExcludeLeafs(~ExclusionType.MustBeLoaded, "Обязательно к импорту из-за удаленного ППЭ", false, false, (x) => x.IsMustBeLoad && x.ReadyToExclude);
                 }
             else
                 if (item.IsDeleted && !exclude)
                 {
-                    item.ExcludeLeafs(~(ExclusionType.Planning | ExclusionType.StationWorker), "Исключено по ППЭ", false, false, (x) => x.ReadyToExclude);
+                    item.ExcludeLeafs(~(ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Исключено по ППЭ", false, false, (x) => x.ReadyToExclude);
                     // Including a deleted station again makes its dependents required for import
                     // again.
-                    item.ExcludeLeafs(ExclusionType.MustBeLoadedBecauseOfParent, "Обязательно к импорту из-за удаленного ППЭ", false, true, (x) => x.ReadyToExclude);
+                    item.ExcludeLeafs(ExclusionType.MustBeLoaded, "Обязательно к импорту из-за удаленного ППЭ", false, true, (x) => x.ReadyToExclude);
                 }
             else
                     if (item.PPEWithDeletedAuditoriums)
@@ -215,14 +215,14 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
                         {
                             if (exclude)
                             {
-                                i.ExcludeLeafs(~(ExclusionType.MustBeLoadedBecauseOfParent | ExclusionType.Planning | ExclusionType.StationWorker), "Обязательно к импорту из-за удаленной аудитории", true, false,
+                                i.ExcludeLeafs(~(ExclusionType.MustBeLoaded | ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Обязательно к импорту из-за удаленной аудитории", true, false,
                                     (c) => c.IsMustBeLoad && c.ReadyToExclude);
-                                i.ExcludeLeafs(ExclusionType.EditngStatus, "Исключено по ППЭ", true, true, (c) => c.ReadyToExclude);
+                                i.ExcludeLeafs(ExclusionType.ExclusionOfParticipants, "Исключено по ППЭ", true, true, (c) => c.ReadyToExclude);
                             }
                             else
                             {
-                                i.ExcludeLeafs(~(ExclusionType.Planning | ExclusionType.StationWorker), "Исключено по ППЭ", true, false, (c) => c.ReadyToExclude);
-                                i.ExcludeLeafs(ExclusionType.MustBeLoadedBecauseOfParent, "Обязательно к импорту из-за удаленной аудитории", true, true,
+                                i.ExcludeLeafs(~(ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Исключено по ППЭ", true, false, (c) => c.ReadyToExclude);
+                                i.ExcludeLeafs(ExclusionType.MustBeLoaded, "Обязательно к импорту из-за удаленной аудитории", true, true,
                                     (c) => c.ReadyToExclude);
                             }
                         }
@@ -236,11 +236,11 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
                                 {
                                     if(i.IsNew)
                                     {
-                                        i.ExcludeLeafs(ExclusionType.Planning, "Исключено по ППЭ", true, true,
+                                        i.ExcludeLeafs(ExclusionType.ExclusionOfStations, "Исключено по ППЭ", true, true,
                                             (c) => !c.IsMustBeLoad && c.ReadyToExclude);
                                     }
                                     else
-                                        i.ExcludeLeafs(ExclusionType.EditngStatus, "Исключено по ППЭ", true, true,
+                                        i.ExcludeLeafs(ExclusionType.ExclusionOfParticipants, "Исключено по ППЭ", true, true,
                                              (c) => !c.IsMustBeLoad && !c.IsDeleted && c.ReadyToExclude);
                                 }
                                 else
@@ -248,7 +248,7 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
                                     // Including the station includes its existing exams except
                                     // planning and staff records. Must-be-loaded and deleted
                                     // entities are skipped.
-                                    i.ExcludeLeafs(~(ExclusionType.Planning | ExclusionType.StationWorker), "Исключено по ППЭ", true, false,
+                                    i.ExcludeLeafs(~(ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Исключено по ППЭ", true, false,
                                          (c) => !c.IsMustBeLoad && !c.IsDeleted && c.ReadyToExclude);
                                 }
                             }
@@ -262,34 +262,34 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
 
             if (item.IsDeletedByParent && exclude)
             {
-                item.ProcessParentsForced(ExclusionType.EditngStatus, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
+                item.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
             }
 
             if (item.IsNew && exclude)
             {
-                item.ExcludeLeafs(ExclusionType.Planning, "Исключено по аудитории", false, true, (x) => x.ReadyToExclude);
+                item.ExcludeLeafs(ExclusionType.ExclusionOfStations, "Исключено по аудитории", false, true, (x) => x.ReadyToExclude);
             }
             else
             if (!item.IsDeleted && !exclude)
             {
                 if (item.IsNew)
-                    item.ProcessParentsForced(~ExclusionType.EditngStatus, null, false, (c) => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                    item.ProcessParentsForced(~ExclusionType.ExclusionOfParticipants, null, false, (c) => c.ReadyToExclude && c.IsNew && c.IsExcluded);
 
-                item.ExcludeLeafs(~(ExclusionType.Planning | ExclusionType.StationWorker), "Исключено по аудитории", false, false, (c) => c.ReadyToExclude && !c.IsMustBeLoad);
+                item.ExcludeLeafs(~(ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Исключено по аудитории", false, false, (c) => c.ReadyToExclude && !c.IsMustBeLoad);
             }
             else
                 if (item.IsDeleted && exclude)
                 {
-                    item.ProcessParentsForced(ExclusionType.EditngStatus, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
+                    item.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
 
                     // Unlike the station version, a deleted room being excluded changes no
                     // must-be-loaded marks.
-                    item.ExcludeLeafs(~(ExclusionType.Planning | ExclusionType.StationWorker), "Исключено по ППЭ аудитории", false, false, (x) => x.ReadyToExclude);
+                    item.ExcludeLeafs(~(ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Исключено по ППЭ аудитории", false, false, (x) => x.ReadyToExclude);
                 }
             else
                 if (item.IsDeleted && !exclude)
                 {
-                    item.ExcludeLeafs(~(ExclusionType.Planning | ExclusionType.StationWorker), "Исключено по ППЭ", false, false, (x) => x.ReadyToExclude);
+                    item.ExcludeLeafs(~(ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Исключено по ППЭ", false, false, (x) => x.ReadyToExclude);
                 }
             else
                     if (item.CryticalPlanningChanges)
@@ -302,16 +302,16 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
                             {
                                 if (i.IsNew)
                                 {
-                                    i.ExcludeLeafs(ExclusionType.Planning, "Исключено по аудитории", true, true,
+                                    i.ExcludeLeafs(ExclusionType.ExclusionOfStations, "Исключено по аудитории", true, true,
                                         (c) => !c.IsMustBeLoad && c.ReadyToExclude);
                                 }
                                 else
-                                    i.ExcludeLeafs(ExclusionType.EditngStatus, "Исключено по аудитории", true, true,
+                                    i.ExcludeLeafs(ExclusionType.ExclusionOfParticipants, "Исключено по аудитории", true, true,
                                          (c) => !c.IsMustBeLoad && !c.IsDeleted && c.ReadyToExclude);
                             }
                             else
                             {
-                                i.ExcludeLeafs(~(ExclusionType.Planning | ExclusionType.StationWorker), "Исключено по аудитории", true, false,
+                                i.ExcludeLeafs(~(ExclusionType.ExclusionOfStations | ExclusionType.ExclusionOfWorker), "Исключено по аудитории", true, false,
                                      (c) => !c.IsMustBeLoad && !c.IsDeleted && c.ReadyToExclude);
                             }
                         }
@@ -328,7 +328,7 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
 
             if (item.IsDeletedByParent && exclude)
             {
-                item.ProcessParentsForced(ExclusionType.EditngStatus, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
+                item.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
             }
 
             // Inclusion spreads only without critical planning changes and without the
@@ -337,12 +337,12 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
             {
                 // Uses the shared ReadyToExclude predicate. Unlike participants, this does not
                 // skip must-be-loaded entities.
-                item.ExcludeLeafs(~ExclusionType.StationWorker, "Исключено по работнику", false, false, _ReadyToExclude);
+                item.ExcludeLeafs(~ExclusionType.ExclusionOfWorker, "Исключено по работнику", false, false, _ReadyToExclude);
             }
             else
                 if (item.IsNew && exclude)
             {
-                item.ExcludeLeafs(ExclusionType.StationWorker, "Исключено по работнику", false, true, (x) => x.ReadyToExclude);
+                item.ExcludeLeafs(ExclusionType.ExclusionOfWorker, "Исключено по работнику", false, true, (x) => x.ReadyToExclude);
             }
             else
                     if(!item.IsNew && (item.CryticalPlanningChanges || item.DeletedPlannedInPPE))
@@ -353,16 +353,16 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
                         {
                             if (exclude)
                             {
-                                i.ExcludeLeafs(~(ExclusionType.MustBeLoadedBecauseOfParent | ExclusionType.StationWorker), "Обязательно к импорту из-за удаленного работника", true, false,
+                                i.ExcludeLeafs(~(ExclusionType.MustBeLoaded | ExclusionType.ExclusionOfWorker), "Обязательно к импорту из-за удаленного работника", true, false,
                                     (c) => c.IsMustBeLoad && c.ReadyToExclude);
                                 // Unlike the sibling calls, this passes no predicate, so the
                                 // filter applied is whatever ExcludeLeafs uses by default.
-                                i.ExcludeLeafs(ExclusionType.EditngStatus, "Исключено по работнику", true, true);
+                                i.ExcludeLeafs(ExclusionType.ExclusionOfParticipants, "Исключено по работнику", true, true);
                             }
                             else
                             {
-                                i.ExcludeLeafs(~ExclusionType.StationWorker, "Исключено по работнику", true, false, (c) => c.ReadyToExclude);
-                                i.ExcludeLeafs(ExclusionType.MustBeLoadedBecauseOfParent, "Обязательно к импорту из-за удаленного работника", true, true,
+                                i.ExcludeLeafs(~ExclusionType.ExclusionOfWorker, "Исключено по работнику", true, false, (c) => c.ReadyToExclude);
+                                i.ExcludeLeafs(ExclusionType.MustBeLoaded, "Обязательно к импорту из-за удаленного работника", true, true,
                                         (c) => c.ReadyToExclude);
                             }
                         }
@@ -373,18 +373,18 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
                             {
                                 if (i.IsNew)
                                 {
-                                    i.ExcludeLeafs(ExclusionType.StationWorker, "Исключено по работнику", true, true,
+                                    i.ExcludeLeafs(ExclusionType.ExclusionOfWorker, "Исключено по работнику", true, true,
                                        (c) => !c.IsMustBeLoad && c.ReadyToExclude);
                                 }
                                 else
                                 {
-                                    i.ExcludeLeafs(ExclusionType.EditngStatus, "Исключено по работнику", true, true,
+                                    i.ExcludeLeafs(ExclusionType.ExclusionOfParticipants, "Исключено по работнику", true, true,
                                         (c) => !c.IsMustBeLoad && !c.IsDeleted && c.ReadyToExclude);
                                 }
                             }
                             else
                             {
-                                i.ExcludeLeafs(~ExclusionType.StationWorker, "Исключено по работнику", true, false,
+                                i.ExcludeLeafs(~ExclusionType.ExclusionOfWorker, "Исключено по работнику", true, false,
                                       (c) => !c.IsMustBeLoad && !c.IsDeleted && c.ReadyToExclude);
                             }
                         }
@@ -400,7 +400,7 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
 
             if (item.IsDeletedByParent && exclude)
             {
-                item.ProcessParentsForced(ExclusionType.EditngStatus, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
+                item.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, parentPredicate: _NotExcludedExcludedReadyToExcludeDeleted);
             }
 
             // Experts have no flag-driven branch. Inclusion always spreads, and exclusion spreads
@@ -409,12 +409,12 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
             {
                 // Includes every dependent except experts, for all ready entities, whether or not
                 // they must be loaded.
-                item.ExcludeLeafs(~ExclusionType.Expert, "Исключено по эксперту", false, false, _ReadyToExclude);
+                item.ExcludeLeafs(~ExclusionType.ExclusionOfExpert, "Исключено по эксперту", false, false, _ReadyToExclude);
             }
             else
                 if(item.IsNew && exclude)
                 {
-                    item.ExcludeLeafs(ExclusionType.Expert, "Исключено по эксперту", false, true, (x) => x.ReadyToExclude);
+                    item.ExcludeLeafs(ExclusionType.ExclusionOfExpert, "Исключено по эксперту", false, true, (x) => x.ReadyToExclude);
                 }            
             
             

@@ -204,7 +204,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                     var entity = new ImportEntity<AddressDto>(newAddress);
                     // Marked as an automatic source with an empty file ID, since these records
                     // come from no imported file.
-                    entity.ImportSource = new ImportSourceFile(Guid.Empty, "Создано автоматически", SourceType.Auto);
+                    entity.ImportSource = new ImportSourceFile(Guid.Empty, "Создано автоматически", SourceType.ExcelFile);
                     dataSource.Address.Add(entity);
                     createdAddresses.Add(entity);
                 }

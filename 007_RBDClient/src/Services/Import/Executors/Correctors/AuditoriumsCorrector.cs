@@ -49,7 +49,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                         ImportEntity<PlacesDto> ie = lost.ToImportEntity();
                         ie.IsNew = true;
                         ie.AddWarning(string.Format("Место добавлено в структуру {0}x{1} автоматически", auditorium.Item.RowsCount, auditorium.Item.ColsCount), false);
-                        ie.ImportSource = new ImportSourceFile(Guid.Empty, "Создано автоматически", SourceType.SourceExport);
+                        ie.ImportSource = new ImportSourceFile(Guid.Empty, "Создано автоматически", SourceType.ExcelFile);
                         lostPlaces.Add(ie);
                     }
                 }

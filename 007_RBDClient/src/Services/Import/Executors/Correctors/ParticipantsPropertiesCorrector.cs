@@ -54,7 +54,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 					// and from the loaded file when its source is Import; both can be true at
 					// once.
 					p.Item.IsBlockedDbProperty = prop.DbItem != null;
-					p.Item.IsBlockedImportProperty = prop.ImportSource.SourceType == SourceType.Import;
+					p.Item.IsBlockedImportProperty = prop.ImportSource.SourceType == SourceType.CVS;
 				}
 
 				// дата блокировки
@@ -232,7 +232,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 		/// </summary>
 		public static void CorrectParticipantsSnilsFromCsv(this ImportDataSource source)
 		{
-			var parts = source.Participants.Where(x => x.ImportSource.SourceType == SourceType.Import)
+			var parts = source.Participants.Where(x => x.ImportSource.SourceType == SourceType.CVS)
 				.Select(x => x.Item)
 				.Where(x => !string.IsNullOrEmpty(x.SnilsFromCsv));
 
@@ -244,13 +244,13 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 					DtoID = Guid.NewGuid(),
 					Participant = part.DtoID,
 					ParticipantUID = part.UID,
-					Property = ParticipantPropopertyType.SNILS,
+					Property = ParticipantPropopertyType.SnilsNumber,
 					PValue = part.SnilsFromCsv,
 					Region = part.Region
 				};
 				// Guid.Empty with an Import source type makes these rows count as coming from the
 				// loaded file.
-				var i = propertie.ToImportEntity(new ImportSourceFile(Guid.Empty, "Параметры участника из CSV", SourceType.Import));
+				var i = propertie.ToImportEntity(new ImportSourceFile(Guid.Empty, "Параметры участника из CSV", SourceType.CVS));
 				propertie.IsNew = true;
 				properties.Add(i);
 
@@ -267,7 +267,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 		/// <param name="source"></param>
 		public static void CorrectParticipantsHasValidTestFromCsv(this ImportDataSource source)
 		{
-			var parts = source.Participants.Where(x => x.ImportSource.SourceType == SourceType.Import)
+			var parts = source.Participants.Where(x => x.ImportSource.SourceType == SourceType.CVS)
 				.Select(x => x.Item)
 				.Where(x => !string.IsNullOrEmpty(x.SchoolOutcomingName));
 
@@ -283,7 +283,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 					PValue = "1",
 					Region = part.Region
 				};
-				var i = propertie.ToImportEntity(new ImportSourceFile(Guid.Empty, "Параметры участника из CSV", SourceType.Import));
+				var i = propertie.ToImportEntity(new ImportSourceFile(Guid.Empty, "Параметры участника из CSV", SourceType.CVS));
 				propertie.IsNew = true;
 				properties.Add(i);
 
@@ -300,7 +300,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 		/// </summary>
 		public static void CheckLockedParticipants(this ImportDataSource source)
 		{
-			var parts = source.Participants.Where(x => x.ImportSource.SourceType == SourceType.Import).ToArray();
+			var parts = source.Participants.Where(x => x.ImportSource.SourceType == SourceType.CVS).ToArray();
 			var properties = new List<ImportEntity<ParticipantPropertiesDto>>();
 			// Grouping once avoids scanning all properties for every participant; participants
 			// with no properties simply have no key.
@@ -381,7 +381,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 		{
 			// Registrations with TestTypeCode 3 do not set admission; ExamDto must not be null
 			// here, or the filter throws.
-			var parts = source.ParticipantsExams.Where(x => x.ImportSource.SourceType == SourceType.Import)
+			var parts = source.ParticipantsExams.Where(x => x.ImportSource.SourceType == SourceType.CVS)
 				.Where(x => x.Item.ExamDto.TestTypeCode != 3)
 				.Select(x => x.Item.ParticipantDto);
 

@@ -55,7 +55,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                     participantsOnStation.Exclusion &= ~RBD.Common.Enums.ExclusionType.ParentItemRequired;
                     participantsOnStation.Exclusion |= RBD.Common.Enums.ExclusionType.CustomExclusion;
                     DataSourceRefreshers.RefreshActions.MarkDeletedByParent(participantsOnStation,
-                        "Назначение ППЭ на экзамен (БД)", RBD.Common.Enums.DeletionType.ParentByDeleted);
+                        "Назначение ППЭ на экзамен (БД)", RBD.Common.Enums.DeletionType.DeletionByRelation);
                 }
 
                 // Unlike participants, workers and auditoriums also need ReadyToExclude before
@@ -74,7 +74,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                     stationWorkerOnExam.Exclusion &= ~RBD.Common.Enums.ExclusionType.ParentItemRequired;
                     stationWorkerOnExam.Exclusion |= RBD.Common.Enums.ExclusionType.CustomExclusion;
                     DataSourceRefreshers.RefreshActions.MarkDeletedByParent(stationWorkerOnExam,
-                        "Назначение ППЭ на экзамен (БД)", RBD.Common.Enums.DeletionType.ParentByDeleted);
+                        "Назначение ППЭ на экзамен (БД)", RBD.Common.Enums.DeletionType.DeletionByRelation);
                 }
 
                 foreach (var stationWorkerOnExam in DataSourceManager.DataSource.StationExamAuditory
@@ -91,7 +91,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                     stationWorkerOnExam.Exclusion &= ~RBD.Common.Enums.ExclusionType.ParentItemRequired;
                     stationWorkerOnExam.Exclusion |= RBD.Common.Enums.ExclusionType.CustomExclusion;
                     DataSourceRefreshers.RefreshActions.MarkDeletedByParent(stationWorkerOnExam,
-                        "Назначение ППЭ на экзамен (БД)", RBD.Common.Enums.DeletionType.ParentByDeleted);
+                        "Назначение ППЭ на экзамен (БД)", RBD.Common.Enums.DeletionType.DeletionByRelation);
                 }
             }
 
@@ -120,7 +120,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                     // above passes ParentByDeleted.
                     DataSourceRefreshers.RefreshActions.MarkDeletedByParent(stationWorkerOnExam,
                         "Назначение работника в ППЭ (БД)",
-                        RBD.Common.Enums.DeletionType.ParentToChildByDeleted);
+                        RBD.Common.Enums.DeletionType.DeletionByRelation);
                 }
             }
         }

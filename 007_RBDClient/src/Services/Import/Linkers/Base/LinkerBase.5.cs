@@ -117,7 +117,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
                 if (peopleDetailsSource != null)
                 {
                     dto.X1 = peopleDetailsSource.Item;
-                    peopleDetailsSource.ImportSource = new ImportSourceFile(Guid.Empty, "Создано автоматически", SourceType.SenderXl);
+                    peopleDetailsSource.ImportSource = new ImportSourceFile(Guid.Empty, "Создано автоматически", SourceType.ExcelFile);
                     peopleDetailsSource.AddInfo("Добавлено автоматически, так как не найдено в БД");
                     // Registering the created record in PeosDictionary lets the lookup below and
                     // later calls for the same record resolve it without another database search;

@@ -321,7 +321,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
                 var pl = new ParticipantsLinker(Source, ImportGroup.TransferGroup,false);
                 pl.Link(Source.Participants.Where(c => p.Contains(c.Item)).ToList(), false);
 
-                var ltt = new ParticipantsExamsLinker(Source, ImportGroup.Exams, false);
+                var ltt = new ParticipantsExamsLinker(Source, ImportGroup.Exam, false);
                 ltt.Link(Source.ParticipantsExams.Where(c => pe.Contains(c.Item)).ToList(),
                     false);
             }

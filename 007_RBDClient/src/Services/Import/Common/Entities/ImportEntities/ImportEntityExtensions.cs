@@ -21,7 +21,7 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
             return new TEntity
             {
                 Item = item,
-                ImportSource = new ImportSourceFile(Guid.Empty, item.DtoName + " из БД", SourceType.DataBase),
+                ImportSource = new ImportSourceFile(Guid.Empty, item.DtoName + " из БД", SourceType.Db),
                 IdInDb = item.DtoID,
                 DbItem = item
             };
@@ -38,7 +38,7 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
             return new TEntity
             {
                 Item = item,
-                ImportSource = new ImportSourceFile(Guid.Empty, item.DtoName + " из БД", SourceType.DataBase),
+                ImportSource = new ImportSourceFile(Guid.Empty, item.DtoName + " из БД", SourceType.Db),
                 IsDeleted = true,
                 IsChanged = true,
                 IdInDb = item.DtoID,

@@ -827,7 +827,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
             // Lookup ids are the XML-sourced duplicates' own ids plus the DbItem ids of any
             // duplicates that have a database row. The later lookup uses item.DtoId, so a non-XML
             // item only matches when its DtoId equals its DbItem id.
-            var participantIdsFromXml = new HashSet<Guid>(duplicates.Where(x => x.ImportSource.SourceType == SourceType.XmlSource)
+            var participantIdsFromXml = new HashSet<Guid>(duplicates.Where(x => x.ImportSource.SourceType == SourceType.File)
                                                                     .Select(x => x.DtoId));
 
             participantIdsFromXml.UnionWith(duplicates.Where(x => x.DbItem != null)

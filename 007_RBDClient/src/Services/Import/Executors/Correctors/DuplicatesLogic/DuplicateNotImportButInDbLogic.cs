@@ -275,7 +275,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors.DuplicatesLogic
             // rows collected above. An empty collection skips its linker.
             if (participantsIds.Count > 0)
             {
-                var linker = new ParticipantsLinker(source, ImportGroup.Participants3, false);
+                var linker = new ParticipantsLinker(source, ImportGroup.Participants, false);
                 linker.Link(source.Participants.Where(c => participantsIds.Contains(c.DtoId)).ToList(), false);
             }
 

@@ -194,9 +194,9 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
                 WizardSettings.ImportStationsIds.Clear();
 
                 DataSourceManager.DeserializedSources.Where(c => !c.IsExcluded).ToList().
-                    ForEach(c => WizardSettings.ImportStationsIds.UnionWith(c.Data.Stations.Where(e=>e.ImportSource.SourceType==RBD.Common.Enums.SourceType.Csv).Select(x=>x.DtoId)));
+                    ForEach(c => WizardSettings.ImportStationsIds.UnionWith(c.Data.Stations.Where(e=>e.ImportSource.SourceType==RBD.Common.Enums.SourceType.CVS).Select(x=>x.DtoId)));
                 DataSourceManager.DeserializedSources.Where(c => !c.IsExcluded).ToList().
-                    ForEach(c => WizardSettings.ImportStationsIds.UnionWith(c.Data.StationsExams.Where(e => e.ImportSource.SourceType == RBD.Common.Enums.SourceType.Csv).Select(x => x.Item.Station)));
+                    ForEach(c => WizardSettings.ImportStationsIds.UnionWith(c.Data.StationsExams.Where(e => e.ImportSource.SourceType == RBD.Common.Enums.SourceType.CVS).Select(x => x.Item.Station)));
             }
             base.Execute();
         }
@@ -210,7 +210,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
             var swoeItems = new List<ImportEntity<TORNETOR.Client.Dto.StationWorkerOnExamDto>>();
             DataSourceManager.DeserializedSources.Where(c => c.IsValid && !c.IsExcluded)
                 .ToList()
-                .ForEach(c => swoeItems.AddRange(c.Data.StationWorkerOnExam.Where(x => !x.IsDeleted && x.ImportSource.SourceType == RBD.Common.Enums.SourceType.Csv && x.Item.WorkerPositionCode != 6)));
+                .ForEach(c => swoeItems.AddRange(c.Data.StationWorkerOnExam.Where(x => !x.IsDeleted && x.ImportSource.SourceType == RBD.Common.Enums.SourceType.CVS && x.Item.WorkerPositionCode != 6)));
            
             var examsIds = new HashSet<int>();
             examsIds.UnionWith(swoeItems.Select(c => c.Item.Exam));

@@ -174,54 +174,54 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
                 // deleted.
                 if (exclude)
                 {
-                    enumerable.Exclusion |= ExclusionType.ByType;
+                    enumerable.Exclusion |= ExclusionType.ExclusionOfType;
                     enumerable.AddInfo("Исключено по типу");
                     // A deleted item takes its parents (those that are also deleted) out with it.
                     // A new item takes its leaves out instead.
                     if (enumerable.IsDeleted)
                     {
-                        enumerable.ProcessParentsForced(ExclusionType.NotFound, "Исключено по типу", true, c => c.IsReadyForExclusionsByObjectsTypes && c.IsDeleted);
+                        enumerable.ProcessParentsForced(ExclusionType.ExclusionOfType, "Исключено по типу", true, c => c.IsReadyForExclusionsByObjectsTypes && c.IsDeleted);
                     }
                     else if (enumerable.IsNew)
                     {
-                        enumerable.ExcludeLeafs(ExclusionType.NotFound, "Исключено по типу", false, true, c => c.IsReadyForExclusionsByObjectsTypes);
+                        enumerable.ExcludeLeafs(ExclusionType.ExclusionOfType, "Исключено по типу", false, true, c => c.IsReadyForExclusionsByObjectsTypes);
                     }
                     else if (enumerable as ImportEntity<AuditoriumsDto> != null)
                     {
-                        enumerable.ExcludeLeafs(ExclusionType.Auditorium, "Исключено по аудитории", false, true, c => c.IsReadyForExclusionsByObjectsTypes);
+                        enumerable.ExcludeLeafs(ExclusionType.ExclusionOfParticipantLocation, "Исключено по аудитории", false, true, c => c.IsReadyForExclusionsByObjectsTypes);
                     }
                     else if (enumerable as ImportEntity<ParticipantsDto> != null)
                     {
-                        enumerable.ExcludeLeafs(ExclusionType.Auditorium, "Исключено по участнику", false, true, c => c.IsReadyForExclusionsByObjectsTypes);
+                        enumerable.ExcludeLeafs(ExclusionType.ExclusionOfParticipantLocation, "Исключено по участнику", false, true, c => c.IsReadyForExclusionsByObjectsTypes);
                     }
                 }
                 else
                 {
-                    enumerable.Exclusion &= ~ExclusionType.NotFound;
+                    enumerable.Exclusion &= ~ExclusionType.ExclusionOfType;
                     enumerable.RemoveInfo("Исключено по типу");
                     // Re-including mirrors the exclude branches: deleted items bring back their
                     // leaves, and new items bring back their excluded new parents.
                     if (enumerable.IsDeleted)
                     {
-                        enumerable.ExcludeLeafs(~ExclusionType.NotFound, "Исключено по типу", false, false, c => c.IsReadyForExclusionsByObjectsTypes);
+                        enumerable.ExcludeLeafs(~ExclusionType.ExclusionOfType, "Исключено по типу", false, false, c => c.IsReadyForExclusionsByObjectsTypes);
                     }
                     else if (enumerable.IsNew)
                     {
-                        enumerable.ProcessParentsForced(~ExclusionType.NotFound, "Исключено по типу", false, c => c.IsReadyForExclusionsByObjectsTypes && c.IsNew && c.IsExcluded);
+                        enumerable.ProcessParentsForced(~ExclusionType.ExclusionOfType, "Исключено по типу", false, c => c.IsReadyForExclusionsByObjectsTypes && c.IsNew && c.IsExcluded);
                         // For the school key, re-including a new item also brings back its leaves,
                         // which other keys leave as they are.
                         if (Key.IsSchool)
                         {
-                            enumerable.ExcludeLeafs(~ExclusionType.NotFound, "Исключено по типу", false, false, c => c.IsReadyForExclusionsByObjectsTypes);
+                            enumerable.ExcludeLeafs(~ExclusionType.ExclusionOfType, "Исключено по типу", false, false, c => c.IsReadyForExclusionsByObjectsTypes);
                         }
                     }
                     else if (enumerable as ImportEntity<AuditoriumsDto> != null)
                     {
-                        enumerable.ExcludeLeafs(~ExclusionType.Auditorium, "Исключено по аудитории", false, false,c => c.IsReadyForExclusionsByObjectsTypes);
+                        enumerable.ExcludeLeafs(~ExclusionType.ExclusionOfParticipantLocation, "Исключено по аудитории", false, false,c => c.IsReadyForExclusionsByObjectsTypes);
                     }
                     else if (enumerable as ImportEntity<ParticipantsDto> != null)
                     {
-                        enumerable.ExcludeLeafs(~ExclusionType.Auditorium, "Исключено по участнику", false, false, c => c.IsReadyForExclusionsByObjectsTypes);
+                        enumerable.ExcludeLeafs(~ExclusionType.ExclusionOfParticipantLocation, "Исключено по участнику", false, false, c => c.IsReadyForExclusionsByObjectsTypes);
                     }
                 }
             }

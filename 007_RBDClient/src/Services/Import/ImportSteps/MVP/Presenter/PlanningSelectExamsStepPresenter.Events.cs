@@ -111,22 +111,22 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter {
                 // The filters pick leaves not yet excluded by exam when excluding, and only those
                 // excluded by exam when restoring, so exclusions of another kind stay as they are.
                 if (exclude)
-                    item.ExcludeLeafs(ExclusionType.Exams, "Исключено по экзамену", false, true, c => !c.IsDeletedBySbor && c.IsNotBrokenHidden && !c.IsExcludedByExams && !c.IsLockedInInterface);
+                    item.ExcludeLeafs(ExclusionType.ExclusionByTypeOfExam, "Исключено по экзамену", false, true, c => !c.IsDeletedBySbor && c.IsNotBrokenHidden && !c.IsExcludedByExams && !c.IsLockedInInterface);
                 else
-                    item.ExcludeLeafs(~ExclusionType.Exams, "Исключено по экзамену", false, false, c => !c.IsDeletedBySbor && c.IsNotBrokenHidden && c.IsExcludedByExams && !c.IsLockedInInterface);
+                    item.ExcludeLeafs(~ExclusionType.ExclusionByTypeOfExam, "Исключено по экзамену", false, false, c => !c.IsDeletedBySbor && c.IsNotBrokenHidden && c.IsExcludedByExams && !c.IsLockedInInterface);
             }
             else {
                 if (!item.IsDisabled && item.ReadyToProcess) {
                     item.IsExcluded = exclude;
                     if (exclude) {
-                        item.ExcludeLeafs(ExclusionType.Undefined, null, false, true, c => c.ReadyToExclude && c.ReadyToProcess && !c.IsDisabled);
+                        item.ExcludeLeafs(ExclusionType.None, null, false, true, c => c.ReadyToExclude && c.ReadyToProcess && !c.IsDisabled);
                         // A record deleted by its parent also forces its deleted, not-yet-excluded
                         // parents to be excluded.
                         if (item.IsDeletedByParent)
-                            item.ProcessParentsForced(ExclusionType.Undefined, null, true, c => !c.IsExcluded && c.ReadyToExclude && c.IsDeleted && !c.IsDisabled);
+                            item.ProcessParentsForced(ExclusionType.None, null, true, c => !c.IsExcluded && c.ReadyToExclude && c.IsDeleted && !c.IsDisabled);
                     }
                     else {
-                        item.ExcludeLeafs(~ExclusionType.Undefined, null, false, false, c => c.ReadyToExclude && c.ReadyToProcess && !c.IsDisabled);
+                        item.ExcludeLeafs(~ExclusionType.None, null, false, false, c => c.ReadyToExclude && c.ReadyToProcess && !c.IsDisabled);
                     }
                 }
             }

@@ -91,7 +91,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             // A new row cannot exist without its parents, so excluded new parents
                             // are forced back in as well.
                             if (entityPVEPS.IsNew)
-                                entityPVEPS.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entityPVEPS.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         // This loop runs after the re-include loop. Rows that were just
@@ -134,7 +134,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entityPEPS.IsExcluded = false;
                             if (entityPEPS.IsNew)
-                                entityPEPS.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entityPEPS.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<ParticipantsExamPlacesOnStationDto> entityPEPS in DataSourceManager.DataSource.ParticipantsExamPlacesOnStation.Where(c => c.IsNotExcluded))
@@ -174,7 +174,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entityPEOS.IsExcluded = false;
                             if (entityPEOS.IsNew)
-                                entityPEOS.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entityPEOS.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<ParticipantsExamsOnStationDto> entityPEOS in DataSourceManager.DataSource.ParticipantsExamsOnStation.Where(c => c.IsNotExcluded))
@@ -212,7 +212,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entitySWOE.IsExcluded = false;
                             if (entitySWOE.IsNew)
-                                entitySWOE.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entitySWOE.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<StationWorkerOnExamDto> entitySWOE in DataSourceManager.DataSource.StationWorkerOnExam.Where(c => c.IsNotExcluded))
@@ -247,7 +247,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                                 seitems.Add(entitySEA.Item.StationExamDto);
                             isProcessed = true;
                             entitySEA.IsExcluded = false;
-                            entitySEA.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                            entitySEA.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<StationExamAuditoryDto> entitySEA in DataSourceManager.DataSource.StationExamAuditory.Where(c => c.IsNotExcluded))
@@ -305,9 +305,9 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             // excluded again, with the reserved bit masked out of the user
                             // exclusion type.
                             if (entitySE.IsDeleted)
-                                entitySE.ExcludeLeafs(ExclusionType.User & ~ExclusionType.Reserved, null, false, false, c => c.ReadyToProcess);
+                                entitySE.ExcludeLeafs(ExclusionType.ExclusionOfParticipants & ~ExclusionType.ExclusionFromExpertsReserve, null, false, false, c => c.ReadyToProcess);
                             if (entitySE.IsNew)
-                                entitySE.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entitySE.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         // Station-exams are handled before their dependent rows, so the
@@ -329,7 +329,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entityPEPS.IsExcluded = false;
                             if (entityPEPS.IsNew)
-                                entityPEPS.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entityPEPS.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         // Unlike the single-type seating branch, rows here are not spread to their
@@ -349,7 +349,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entityPVEPS.IsExcluded = false;
                             if (entityPVEPS.IsNew)
-                                entityPVEPS.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entityPVEPS.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<ParticipantsVerbalExamPlacesOnStationDto> entityPVEPS in DataSourceManager.DataSource.ParticipantsVerbalExamPlacesOnStation.Where(c => c.IsNotExcluded))
@@ -367,7 +367,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entityPEOS.IsExcluded = false;
                             if (entityPEOS.IsNew)
-                                entityPEOS.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entityPEOS.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<ParticipantsExamsOnStationDto> entityPEOS in DataSourceManager.DataSource.ParticipantsExamsOnStation.Where(c => c.IsNotExcluded))
@@ -386,7 +386,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entitySWOE.IsExcluded = false;
                             if (entitySWOE.IsNew)
-                                entitySWOE.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entitySWOE.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<StationWorkerOnExamDto> entitySWOE in DataSourceManager.DataSource.StationWorkerOnExam.Where(c => c.IsNotExcluded))
@@ -405,7 +405,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entitySEA.IsExcluded = false;
                             if (entitySEA.IsNew)
-                                entitySEA.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entitySEA.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<StationExamAuditoryDto> entitySEA in DataSourceManager.DataSource.StationExamAuditory.Where(c => c.IsNotExcluded))
@@ -424,7 +424,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entityEE.IsExcluded = false;
                             if (entityEE.IsNew)
-                                entityEE.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entityEE.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach(ImportEntity<ExpertsExamsDto> entityEE in DataSourceManager.DataSource.ExpertsExams.Where(c => c.IsNotExcluded))
@@ -445,7 +445,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             // from a child loop that already set it.
                             entitySE.IsExcluded = false;
                             if (entitySE.IsNew)
-                                entitySE.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entitySE.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
                     }
                     break;
@@ -468,7 +468,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             isProcessed = true;
                             entityEE.IsExcluded = false;
                             if (entityEE.IsNew)
-                                entityEE.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entityEE.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<ExpertsExamsDto> entityEE in DataSourceManager.DataSource.ExpertsExams.Where(c => c.IsNotExcluded))
@@ -511,9 +511,9 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                             // Re-including a deleted station-exam excludes its children again, the
                             // same as in the tabbed branch.
                             if (entitySE.IsDeleted)
-                                entitySE.ExcludeLeafs(ExclusionType.User & ~ExclusionType.Reserved, null, false, false, c => c.ReadyToProcess);
+                                entitySE.ExcludeLeafs(ExclusionType.ExclusionOfParticipants & ~ExclusionType.ExclusionFromExpertsReserve, null, false, false, c => c.ReadyToProcess);
                             if (entitySE.IsNew)
-                                entitySE.ProcessParentsForced(ExclusionType.User, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
+                                entitySE.ProcessParentsForced(ExclusionType.ExclusionOfParticipants, null, false, c => c.ReadyToExclude && c.IsNew && c.IsExcluded);
                         }
 
                         foreach (ImportEntity<StationsExamsDto> entitySE in DataSourceManager.DataSource.StationsExams.Where(c => c.IsNotExcluded))

@@ -124,50 +124,50 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
                 // Only auditoriums get a DeleteType here. The other child sets are marked through
                 // RefreshActions alone.
                 importEntity.Item.DeleteType = DeleteType.AutoDeletedByStation;
-                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.Event);
+                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.DeletionByStation);
             }
 
             // Locked entities are never marked by parent deletion. The deleted-by-station check
             // keeps a repeated refresh from marking the same child twice.
             foreach (var importEntity in base.DataSource.StationProperties.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByStation && deletedIds.Contains(c.Item.Station)))
             {
-                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.Event);
+                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.DeletionByStation);
             }
 
             foreach (var importEntity in base.DataSource.StationWorkerOnStation.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByStation && deletedIds.Contains(c.Item.Station)))
             {
-                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.Event);
+                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.DeletionByStation);
             }
 
             foreach (var importEntity in base.DataSource.ParticipantsExamsOnStation.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByStation && deletedIds.Contains(c.Item.Station)))
             {
-                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.Event);
+                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.DeletionByStation);
             }
 
             foreach (var importEntity in base.DataSource.StationWorkerOnExam.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByStation && deletedIds.Contains(c.Item.Station)))
             {
-                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.Event);
+                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.DeletionByStation);
             }
 
             foreach (var importEntity in base.DataSource.StationsExams.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByStation && deletedIds.Contains(c.Item.Station)))
             {
-                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.Event);
+                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.DeletionByStation);
             }
 
             // StationExamAuditory also skips deletion corrections, the same as auditoriums.
             foreach (var importEntity in base.DataSource.StationExamAuditory.Where(c => !c.IsDeletedPermanently && !c.IsDeletedCorrection && !c.IsLocked && !c.IsDeletedByStation && deletedIds.Contains(c.Item.Station)))
             {
-                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.Event);
+                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.DeletionByStation);
             }
 
             foreach (var importEntity in base.DataSource.ParticipantsExamPlacesOnStation.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByStation && deletedIds.Contains(c.Item.Station)))
             {
-                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.Event);
+                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.DeletionByStation);
             }
 
             foreach (var importEntity in base.DataSource.ParticipantsVerbalExamPlacesOnStation.Where(c => !c.IsDeletedPermanently && !c.IsLocked && !c.IsDeletedByStation && deletedIds.Contains(c.Item.Station)))
             {
-                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.Event);
+                RefreshActions.MarkDeletedByParent(importEntity, typeDescription, DeletionType.DeletionByStation);
             }
 
             // Permanent deletion runs after the soft-deletion cascade and before the broken and
