@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using RBD.Client.MVP;
 using RBD.Client.Services.Reporting;
+using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Reporting.Planing.MVP
 {
@@ -52,6 +53,22 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
             var report = Prepare();
             if (report == null) return;
             report.ShowReport(ReportName, CurrentView);
+        }
+
+        /// <summary>
+        /// Расширение файла экспорта (xls, pdf, rtf), как в фильтре диалога экспорта службы отчетов
+        /// </summary>
+        protected static string GetExtention(ReportExportType exportType)
+        {
+            switch (exportType)
+            {
+                case ReportExportType.Pdf:
+                    return "pdf";
+                case ReportExportType.Rtf:
+                    return "rtf";
+                default:
+                    return "xls";
+            }
         }
 
         /// <summary>
