@@ -1,7 +1,10 @@
+using System.ComponentModel;
+
 namespace RBD.Common.Enums
 {
     public enum ContentToolbarActions
     {
+        [Description("Допуск к ГИА")]
         AllowedToGia = 1,
         AppointOpus = 2,
         CancelDateForStations = 3,

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 
 namespace RBD.Common.Enums
 {
@@ -6,7 +7,9 @@ namespace RBD.Common.Enums
     public enum Gia
     {
         None = 0,
+        [Description("ГИА-11")]
         Gia11 = 1,
+        [Description("ГИА-9")]
         Gia9 = 2,
         Ege = 4,
         Gve = 8,

@@ -10,10 +10,8 @@ namespace RBD.Common.Enums
         GirlWithSpeaker = 6,
         Invisible = 7,
         Lock = 8,
-        Locked = 9,
-        TickLocked = 10,
-        TickNotAllow = 11,
-        Warn = 12,
-        Warning = 13
+        TickLocked = 9,
+        TickNotAllow = 10,
+        Warn = 11
     }
 }

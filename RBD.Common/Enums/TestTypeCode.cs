@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace RBD.Common.Enums
 {
     public enum TestTypeCode
@@ -5,7 +7,9 @@ namespace RBD.Common.Enums
         AGREEMENT_ON_QUESTION = 1,
         Appeal = 2,
         Opus = 3,
+        [Description("ЕГЭ")]
         Ege = 4,
+        [Description("ГВЭ")]
         Gve = 5,
         Audio = 6,
         Base = 7,

@@ -433,7 +433,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                 // Every row gets an editor for the warning column, so the icon appears only where
                 // technology is not chosen.
                 e.RepositoryItem = row.NotChooseTechnology
-                    ? RepositoryItems.GetImage(RbdImages.Warning)
+                    ? RepositoryItems.GetImage(RbdImages.Warn)
                     : RepositoryItems.Empty;
             }
         }

@@ -333,7 +333,7 @@ namespace RBD.Client.Forms.Controls.Planning
                 var rowItem = gridViewAppointing.GetRow(e.RowHandle) as AutomaticAppointmentEntity;
                 if (rowItem != null && rowItem.LockOnStation)
                 {
-                    e.RepositoryItem = RepositoryItems.GetImage(RbdImages.Locked);
+                    e.RepositoryItem = RepositoryItems.GetImage(RbdImages.Lock);
                 }
             }
         }
