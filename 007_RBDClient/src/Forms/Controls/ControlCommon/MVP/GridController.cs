@@ -153,7 +153,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon.MVP
             {
                 // Only the editor of this one cell changes; the row's Choose value is left as it
                 // is, so a click on the lock image can still flip it.
-                e.RepositoryItem = (RepositoryItem)RepositoryItems.GetImage(Enums.RbdImages.Zamok);
+                e.RepositoryItem = (RepositoryItem)RepositoryItems.GetImage(Enums.RbdImages.Lock);
             }
         }
     }
