@@ -10,7 +10,6 @@ namespace RBD.Common.Enums
         Rus = 2,
         Both = 4,
         PassedLastYear = 8,
-        Unknown = 16,
-        Нет = 32
+        Unknown = 16
     }
 }

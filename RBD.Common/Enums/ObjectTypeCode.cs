@@ -6,14 +6,10 @@ namespace RBD.Common.Enums
         MaxWaveNetFirst = 2,
         MaxWaveNetSecond = 3,
         MaxWaveNetThird = 4,
-        Particiipant = 5,
-        Participant = 6,
-        ParticipantExam = 7,
-        ParticipantsExams = 8,
-        PartRegField = 9,
-        RbdParticipants = 10,
-        Station = 11,
-        Stations = 12,
-        StationType = 13
+        Participant = 5,
+        ParticipantExam = 6,
+        PartRegField = 7,
+        Station = 8,
+        StationType = 9
     }
 }

@@ -4,11 +4,9 @@ namespace RBD.Common.Enums
     {
         Computer = 1,
         Education = 2,
-        Listener = 3,
-        Ordinary = 4,
-        Standard = 5,
-        Verbal = 6,
-        Voice = 7,
-        Written = 8
+        Ordinary = 3,
+        Standard = 4,
+        Verbal = 5,
+        Written = 6
     }
 }

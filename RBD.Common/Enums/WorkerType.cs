@@ -3,22 +3,18 @@ namespace RBD.Common.Enums
     public enum WorkerType
     {
         Appointed = 1,
-        Default = 2,
-        ExamStation = 3,
-        Member = 4,
-        MOYO = 5,
-        Observer = 6,
-        Ordinary = 7,
-        Planned = 8,
-        Ppe = 9,
-        Primary = 10,
-        Reserve = 11,
-        SportsSchool = 12,
-        Standart = 13,
-        TempWorker = 14,
-        Volunteer = 15,
-        WithYaAppointment = 16,
-        Здешний = 17,
-        Экзаменатор = 18
+        ExamStation = 2,
+        Member = 3,
+        MOYO = 4,
+        Observer = 5,
+        Planned = 6,
+        Ppe = 7,
+        Reserve = 8,
+        SportsSchool = 9,
+        TempWorker = 10,
+        Volunteer = 11,
+        WithYaAppointment = 12,
+        Здешний = 13,
+        Экзаменатор = 14
     }
 }

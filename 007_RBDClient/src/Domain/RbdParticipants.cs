@@ -140,7 +140,7 @@ namespace RBD.Client.Domain
             // when run in 2024.
             PClass = "11";
             LimitPotencial = LimitPotencial.None;
-            GiaAccept = GiaAccept.Нет;
+            GiaAccept = GiaAccept.None;
             Gia = Gia.Да;
             BirthDay = new DateTime(DateTime.Today.Year - 17, 1, 1);
             Citizenship = RbdcCitizenship.Rf;

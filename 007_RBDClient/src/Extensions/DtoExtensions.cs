@@ -1563,7 +1563,7 @@ namespace RBD.Client.Extensions
             return new LockByDateDto
                        {
                            LockId = Guid.NewGuid(),
-                           ObjectTypeCode = ObjectTypeCode.Particiipant,
+                           ObjectTypeCode = ObjectTypeCode.Participant,
                            LockStatusCode = LockStatusType.UI,
                            ObjectId = participant.DtoID,
                            Region = participant.Region,
@@ -1581,7 +1581,7 @@ namespace RBD.Client.Extensions
             return new LockByDateDto
                        {
                            LockId = Guid.NewGuid(),
-                           ObjectTypeCode = ObjectTypeCode.ParticipantsExams,
+                           ObjectTypeCode = ObjectTypeCode.ParticipantExam,
                            LockStatusCode = LockStatusType.UI,
                            ObjectId = participantExam.Participant,
                            ExamGlobalId = participantExam.Exam,
@@ -1600,7 +1600,7 @@ namespace RBD.Client.Extensions
             return new LockByDateDto
             {
                 LockId = Guid.NewGuid(),
-                ObjectTypeCode = ObjectTypeCode.Particiipant,
+                ObjectTypeCode = ObjectTypeCode.Participant,
                 LockStatusCode = LockStatusType.Unlocked,
                 ObjectId = participantExam.Participant,
                 Region = participantExam.Region,

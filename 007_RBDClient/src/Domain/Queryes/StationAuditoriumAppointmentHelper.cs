@@ -136,7 +136,7 @@ namespace RBD.Client.Domain.Queryes
         {
             foreach (var placeDto in places)
             {
-                if (placeDto.PlaceType == PlaceType.Voice)
+                if (placeDto.PlaceType == PlaceType.Verbal)
                 {
                     var voicePlace = new VoicePlaceEntity(auditorium);
                     voicePlace.PlaceId = placeDto.PlacesId;

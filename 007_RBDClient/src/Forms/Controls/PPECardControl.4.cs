@@ -410,7 +410,7 @@ namespace RBD.Client.Forms.Controls
 
         private void ebNCP_CheckedChanged(object sender, EventArgs e)
         {
-            aizg(sender, new CustomEventArgs<StationFlags>(StationFlags.IsNpc));
+            aizg(sender, new CustomEventArgs<StationFlags>(StationFlags.IsNCP));
         }
         private void ebPPEatHome_CheckedChanged(object sender, EventArgs e)
         {

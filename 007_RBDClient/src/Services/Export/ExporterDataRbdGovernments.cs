@@ -315,8 +315,8 @@ namespace RBD.Client.Services.Export
 				// That covers the assignment on the exported station and the assignment on this
 				// authority's station. Dropping either alias restriction lets non-ordinary
 				// assignments pull foreign stations into the export.
-				join.GetCriteriaByAlias("StationWorkerOnStation").Add(Restrictions.Eq("WorkerType", WorkerType.Ordinary));
-				join.GetCriteriaByAlias("StationWorkerOnStation_sub").Add(Restrictions.Eq("WorkerType", WorkerType.Ordinary));
+				join.GetCriteriaByAlias("StationWorkerOnStation").Add(Restrictions.Eq("WorkerType", WorkerType.Member));
+				join.GetCriteriaByAlias("StationWorkerOnStation_sub").Add(Restrictions.Eq("WorkerType", WorkerType.Member));
 			}
 
 			stations.UnionWith(RbdStations.FindAll(join));
@@ -362,7 +362,7 @@ namespace RBD.Client.Services.Export
 				.Add(Restrictions.Eq("Government.Id", exportObjectId.Id))
 				.GetCriteriaByAlias("StationWorkerOnStation");
 
-			if (!exportPlanning) join.Add(Restrictions.Eq("WorkerType", WorkerType.Ordinary));
+			if (!exportPlanning) join.Add(Restrictions.Eq("WorkerType", WorkerType.Member));
 
 			stationWorkersItems.UnionWith(RbdStationWorkers.FindAll(join));
 			

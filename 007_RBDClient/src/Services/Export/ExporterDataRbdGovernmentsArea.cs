@@ -241,8 +241,8 @@ namespace RBD.Client.Services.Export
 			// of any worker type pull stations in.
 			if ( !exportPlanning )
 			{
-				criteria.GetCriteriaByAlias( "StationWorkerOnStation" ).Add( Restrictions.Eq( "WorkerType", WorkerType.Ordinary ) );
-				criteria.GetCriteriaByAlias( "StationWorkerOnStation_sub" ).Add( Restrictions.Eq( "WorkerType", WorkerType.Ordinary ) );
+				criteria.GetCriteriaByAlias( "StationWorkerOnStation" ).Add( Restrictions.Eq( "WorkerType", WorkerType.Member ) );
+				criteria.GetCriteriaByAlias( "StationWorkerOnStation_sub" ).Add( Restrictions.Eq( "WorkerType", WorkerType.Member ) );
 			}
 
 			hash.UnionWith( ( RbdStations.FindAll( criteria ) ) );
@@ -319,7 +319,7 @@ namespace RBD.Client.Services.Export
 				.GetCriteriaByAlias( "StationWorkerOnStation" );
 
 			if ( !exportPlanning )
-				criteria.Add( Restrictions.Eq( "WorkerType", WorkerType.Ordinary ) );
+				criteria.Add( Restrictions.Eq( "WorkerType", WorkerType.Member ) );
 
 			hash.UnionWith( RbdStationWorkers.FindAll( criteria ) );
 

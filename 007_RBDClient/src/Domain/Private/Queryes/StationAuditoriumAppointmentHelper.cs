@@ -127,7 +127,7 @@ namespace RBD.Client.Domain.Private.Queryes
         {
             foreach (var place in places)
             {
-                if (place.PlaceType == PlaceType.Voice)
+                if (place.PlaceType == PlaceType.Verbal)
                 {
                     var voice = new VoicePlaceEntity(auditorium)
                     {

@@ -452,7 +452,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                     .StationWorkersSubjects.OrderBy(c => c.Subject.SubjectCode).Select(c => c.Subject.SpecializationName).Distinct();
                 rs.AddDataSource("subj", subjNames);
                 var stationNames =
-                    (ReportSource as RbdStationWorkers).StationWorkerOnStation.Where(x => x.WorkerType == WorkerType.Standart)
+                    (ReportSource as RbdStationWorkers).StationWorkerOnStation.Where(x => x.WorkerType == WorkerType.Member)
                                                        .Select(x => new { x.Station.StationCode, x.Station.StationName })
                                                        .OrderBy(c => c.StationCode)
                                                        .ToArray();

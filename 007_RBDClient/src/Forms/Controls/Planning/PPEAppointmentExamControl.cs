@@ -378,7 +378,7 @@ namespace RBD.Client.Forms.Controls.Planning
 						// configuration.
 						if (exam.Choose && ExamFilter.TestType == TestTypeCode.Geia2 && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9 && !ExamFilter.IsVerbalExam)
 						{
-							exam.PrintEvvetia = rowStation.StationFlags.ContainsFlag(StationFlags.EvvetiaPrinting);
+							exam.PrintEvvetia = rowStation.StationFlags.ContainsFlag(StationFlags.CanPrintEvvetia);
 						}
 					}
 				}

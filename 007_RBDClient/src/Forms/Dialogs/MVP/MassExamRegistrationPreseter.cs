@@ -89,7 +89,7 @@ namespace RBD.Client.Forms.Dialogs.MVP {
 		/// array, which also means no letter prompt.
 		/// </summary>
 		private int[] NeedBlockNewParticipantExam(IEnumerable<DatExams> exams) {
-			if (ConfigService.BlockByDateEnabled && Key.IsValnoren && DatLockDates.IsDateLock(ObjectTypeCode.RbdParticipants))
+			if (ConfigService.BlockByDateEnabled && Key.IsValnoren && DatLockDates.IsDateLock(ObjectTypeCode.Participant))
 				return exams.Where(x => x.CanLocked).Select(x => x.ExamGlobalID).ToArray();
 			return new int[0];
 		}

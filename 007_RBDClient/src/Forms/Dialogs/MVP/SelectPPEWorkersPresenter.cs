@@ -70,12 +70,12 @@ namespace RBD.Client.Forms.Dialogs.MVP
                                 Station = ppe,
                                 StationWorker = Castle.ActiveRecord.ActiveRecordBase<RBD.Client.Domain.RbdStationWorkers>.Find(x.StationWorkerID),
                                 WorkerPosition = wpos,
-                                WorkerType = RBD.Common.Enums.WorkerType.Primary
+                                WorkerType = RBD.Common.Enums.WorkerType.Member
                             }.CreateAndFlush();
                         }
                         else
                         {
-                            swos.WorkerType = RBD.Common.Enums.WorkerType.Primary;
+                            swos.WorkerType = RBD.Common.Enums.WorkerType.Member;
                             swos.WorkerPosition = wpos;
                             swos.SaveAndFlush();
                         }

@@ -595,7 +595,7 @@ namespace RBD.Client.Forms.StuffOrder.Detail
         {
             foreach (StationFlags x in Enum.GetValues(typeof(StationFlags)))
             {
-                if (x == StationFlags.IsAtHome || x == StationFlags.IsInHospital) continue;
+                if (x == StationFlags.IsHomePPE || x == StationFlags.IsHospitalPpe) continue;
                 yield return new NameEntity<StationFlags>(x, x.GetDescription());
             }
         }

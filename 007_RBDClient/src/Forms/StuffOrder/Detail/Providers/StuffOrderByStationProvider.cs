@@ -88,7 +88,7 @@ namespace RBD.Client.Forms.StuffOrder.Detail.Providers
             }
             if (parameters.OnlyStationsWithEge)
             {
-                query = query.Where(x => x.StationFlags.ContainsFlag(RBD.Common.Enums.StationFlags.StationForEge));
+                query = query.Where(x => x.StationFlags.ContainsFlag(RBD.Common.Enums.StationFlags.CanUseEGE));
             }
             // Selected flags are ORed into one mask, so a station passes if it has any of them,
             // e.g. flags 1 and 4 give mask 5.

@@ -48,7 +48,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
             // Blocking by entry deadline runs only for a regional-centre key and only when a date
             // lock is set for stations; otherwise blocked flags from an earlier pass are left as
             // they are.
-            if (Key.IsValnoren && DatLockDates.IsDateLock(ObjectTypeCode.Stations))
+            if (Key.IsValnoren && DatLockDates.IsDateLock(ObjectTypeCode.Station))
             {
                 CheckBlockedByDate();
             }

@@ -53,7 +53,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                         StationID = g.Key.AuditoriumSurrogateKey.Station,
                         AuditoriumCode = g.Key.AuditoriumSurrogateKey.AuditoriumCode,
                         FactPlaces = g.Count(x => !x.IsDeleted && !x.Item.IsBad),
-                        FactVerbalPlaces = g.Count(x => !x.IsDeleted & !x.Item.IsBad && x.Item.PlaceType == PlaceType.Listener)
+                        FactVerbalPlaces = g.Count(x => !x.IsDeleted & !x.Item.IsBad && x.Item.PlaceType == PlaceType.Verbal)
                     }).ToList();
             }
             else
@@ -113,7 +113,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                         .Where(c => c.ReadyToProcess && !c.IsDeleted && !c.Item.IsBad).ToArray();
 
                     var count = places.Length;
-                    var placesVoice = places.Where(x => x.Item.PlaceType == PlaceType.Listener).ToArray();
+                    var placesVoice = places.Where(x => x.Item.PlaceType == PlaceType.Verbal).ToArray();
                     var countVoice = placesVoice.Length;
 
                     var stationPlace = factList.SingleOrDefault(c => c.AuditoriumSurrogateKey == auditoriumKey);

@@ -234,7 +234,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
             // Only Default worker assignments count as station assignment changes.
             workersChangedIds.UnionWith(
                 DataSourceManager.DataSource.StationWorkerOnStation
-                    .Where(c => c.Item.WorkerType == WorkerType.Default && (c.IsChanged || c.IsNew) && c.ReadyToImport)
+                    .Where(c => c.Item.WorkerType == WorkerType.Member && (c.IsChanged || c.IsNew) && c.ReadyToImport)
                     .Select(c => c.Item.StationWorker));
 
             foreach (var stationWorker in workersCollection
