@@ -30,7 +30,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
     /// <summary>
     /// Распределение участников на ППЭ
     /// </summary>
-    public class ParticipantsPPEAppointmentPresenter : MVP.Presenter<IParticipantsPPEAppointment, UserControl>
+    public class ParticipantsPPEAppointmentPresenter : RBD.Client.MVP.Presenter<IParticipantsPPEAppointment, UserControl>
     {
         private readonly AppointmentFactory CurrentExecutor = new AppointmentFactory(); 
 
