@@ -15,6 +15,7 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.MVP;
 using Permissions = RBD.Client.Common.Enums.Permissions;
+using RBD.Common.Enums;
 
 #endregion
 

@@ -22,6 +22,7 @@ using Enums=RBD.Client.Forms.Controls.ControlCommon.Enums;
 using RBD.Common.EventArgs;
 using DevExpress.Data;
 using System.Transactions;
+using RBD.Common.Enums;
 namespace RBD.Client.Forms.Controls
 {
     [SecureAccess(ObjectType = SecureObjectType.Participants, CanRestore = true, AvailablePermissions = Client.Common.Enums.Permissions.ViewAndModify)]

@@ -13,6 +13,7 @@ using RBD.Client.Forms.Reporting.Planing.MVP;
 using System.Linq;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Common.Enums;
+using RBD.Client.Forms.Dialogs;
 
 namespace RBD.Client.Forms.Reporting
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using RBD.Client.Domain;
 using RBD.Common.Enums;
+using RBD.Client.Forms.Controls.Planning;
 
 namespace RBD.Client.Forms.Controls.Archive
 {

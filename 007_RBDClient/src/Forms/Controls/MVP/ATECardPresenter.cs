@@ -10,6 +10,9 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Services;
 
 using RBD.Common.Enums;
+using RBD.Client.BL;
+using RBD.Client.MVP;
+using RBD.Client.Services.Lockers;
 namespace RBD.Client.Forms.Controls.MVP
 {
     using Domain;

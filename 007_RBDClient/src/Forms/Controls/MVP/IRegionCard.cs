@@ -5,6 +5,7 @@ using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.ListMarksControl;
 using RBD.Client.MVP;
+using RBD.Common.Interfaces;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
+using RBD.Common.Interfaces;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

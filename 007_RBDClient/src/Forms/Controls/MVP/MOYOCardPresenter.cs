@@ -9,6 +9,7 @@ using RBD.Client.MVP;
 using RBD.Client.Services;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

@@ -15,6 +15,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using RBD.Common.Interfaces;
 using System.Threading;
+using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

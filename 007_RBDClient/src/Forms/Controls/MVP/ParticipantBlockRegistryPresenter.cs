@@ -12,6 +12,7 @@ using DevExpress.XtraEditors;
 using Expressions = NHibernate.Criterion.Expression;
 using Projections = NHibernate.Criterion.Projections;
 using RBD.Client.Forms.Controls.MVP.ParticipantExecutor;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

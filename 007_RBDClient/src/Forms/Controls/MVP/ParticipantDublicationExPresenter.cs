@@ -9,6 +9,7 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.MVP;
 using RBD.Common.EventArgs;
+using RBD.Client.Forms.Controls.ControlCommon;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

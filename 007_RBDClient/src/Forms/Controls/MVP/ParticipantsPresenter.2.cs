@@ -34,6 +34,7 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Common.EventArgs;
 using StateType = RBD.Client.Domain.Enums.StateType;
+using RBD.Client.Reporting;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

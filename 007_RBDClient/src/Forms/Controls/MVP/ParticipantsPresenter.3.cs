@@ -37,6 +37,7 @@ using RBD.Common.Dto.Utils.Enums;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
 using RBD.Client.Properties;
+using RBD.Client.Domain.Extensions;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

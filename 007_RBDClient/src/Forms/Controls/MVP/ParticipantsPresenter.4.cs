@@ -17,6 +17,7 @@ using RBD.Client.MVP;
 using RBD.Client.MVP.Commands;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

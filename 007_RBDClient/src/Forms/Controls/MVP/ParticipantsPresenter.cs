@@ -32,6 +32,7 @@ using RBD.Client.Domain.Components.MVP;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.ControlsFASTReport;
 using System.Configuration;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

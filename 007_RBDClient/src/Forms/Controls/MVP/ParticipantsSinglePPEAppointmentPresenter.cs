@@ -9,6 +9,8 @@ using RBD.Client.Forms.Controls.Planning.MVP.ParticipantsAppointmentExecutors;
 using RBD.Client.Forms.ExamFilter;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
+using RBD.Client.Common;
+using RBD.Client.Services.Lockers;
 
 
 namespace RBD.Client.Forms.Controls.MVP

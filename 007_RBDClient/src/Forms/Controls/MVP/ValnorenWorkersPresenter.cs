@@ -21,6 +21,7 @@ using RBD.Common.EventArgs;
 using RBD.Client.Services;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Extensions;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

@@ -10,6 +10,7 @@ using RBD.Client.Forms.FormCommon;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
+using RBD.Client.Extensions;
 
 namespace RBD.Client.Forms.Controls.Planning
 {

@@ -21,6 +21,7 @@ using RBD.Common.Enums;
 using RBD.Common.EventArgs;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Helpers;
+using RBD.Client.Forms.Dialogs;
 
 namespace RBD.Client.Forms.Controls.Planning
 {

@@ -4,6 +4,7 @@ using System;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
+using RBD.Client.Forms.Dialogs.MVP;
 
 #endregion
 

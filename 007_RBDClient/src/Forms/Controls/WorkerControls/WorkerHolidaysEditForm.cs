@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using RBD.Client.Forms.FormCommon;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
+using RBD.Client.Forms.Dialogs.MVP;
 
 namespace RBD.Client.Forms.Controls.WorkerControls
 {

@@ -10,6 +10,7 @@ using System.Data.SqlClient;
 using System.Data;
 using RBD.Common.Enums;
 using RBD.Client.MVP;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Dialogs.MVP
 {

@@ -5,6 +5,7 @@ using RBD.Client.Forms.Controls.Planning.VoiceAuditoriumAppointments;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
 using System;
+using RBD.Client.Domain.Stations;
 
 namespace RBD.Client.Forms.Dialogs.MVP
 {

@@ -13,6 +13,7 @@ using RBD.Common.EventArgs;
 using RBD.Common.Extensions;
 using RBD.Common.Interfaces;
 using NHibernate.Criterion;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Dialogs.MVP
 {

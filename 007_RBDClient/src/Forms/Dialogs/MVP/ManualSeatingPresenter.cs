@@ -14,6 +14,7 @@ using RBD.Client.Interfaces;
 using RBD.Client.Services.SeatingServices;
 using RBD.Common;
 using RBD.Common.Enums;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Dialogs.MVP
 {

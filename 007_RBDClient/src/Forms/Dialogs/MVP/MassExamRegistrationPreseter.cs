@@ -17,6 +17,7 @@ using RBD.Client.MVP.ServicesPresenter;
 using RBD.Common.Enums;
 using NHCriterion  = NHibernate.Criterion;
 using Container = Castle.Windsor.IWindsorContainer;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Dialogs.MVP {
 

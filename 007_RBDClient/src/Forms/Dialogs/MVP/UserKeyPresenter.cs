@@ -15,6 +15,7 @@ using RBD.Client.MVP;
 using RBD.Common;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Dialogs.MVP
 {

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using RBD.Common.Enums;
 using RBD.Client.Common.Exceptions;
 using RBD.Client.Forms.Reporting.Planing;
+using RBD.Client.Forms.Dialogs;
 
 namespace RBD.Client.Forms.Reporting.Collect
 {

@@ -12,6 +12,7 @@ using RBD.Client.Reporting.ReportQueries;
 using RBD.Client.Services.Reporting;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Reporting.MVP
 {

@@ -18,6 +18,7 @@ using RBD.Client.Domain.StuffOrder.Queries;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;
+using RBD.Client.Services;
 
 namespace RBD.Client.Forms.StuffOrder.Detail
 {

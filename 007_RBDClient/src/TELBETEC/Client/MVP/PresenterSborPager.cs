@@ -7,6 +7,7 @@ using DevExpress.XtraEditors;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.FormCommon;
 using RBD.Common.EventArgs;
+using RBD.Common.Interfaces;
 
 namespace RBD.Client.MVP
 {

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RBD.Client.Properties;
+using RBD.Client.Services;
 
 namespace RBD.Client.Forms.Controls.AutomaticUpdate.MVP
 {

@@ -11,6 +11,7 @@ using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
 {

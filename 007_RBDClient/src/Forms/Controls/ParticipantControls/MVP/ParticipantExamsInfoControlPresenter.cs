@@ -9,6 +9,7 @@ using RBD.Client.Helpers;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
 using Castle.ActiveRecord;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
 {

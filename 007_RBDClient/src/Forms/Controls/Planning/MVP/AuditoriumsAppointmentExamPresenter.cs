@@ -29,6 +29,7 @@ using NHibernate.Criterion;
 using Order = NHibernate.Criterion.Order;
 
 using RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation;
+using RBD.Client.Services.Lockers;
 
 
 

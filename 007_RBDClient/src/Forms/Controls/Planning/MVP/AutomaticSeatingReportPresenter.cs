@@ -1,3 +1,4 @@
+using RBD.Common.Enums;
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {
     using System;

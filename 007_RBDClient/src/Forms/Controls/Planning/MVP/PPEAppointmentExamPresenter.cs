@@ -1,3 +1,4 @@
+using RBD.Client.Services.Lockers;
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {
     using System;

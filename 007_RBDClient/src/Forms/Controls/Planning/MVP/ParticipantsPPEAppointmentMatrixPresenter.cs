@@ -12,6 +12,7 @@ using NHibernate;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
 using RBD.Client.Common.Enums;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {

@@ -24,6 +24,7 @@ using RBD.Client.Services;
 using RBD.Client.Services.LogServices;
 using NHibernate.Criterion;
 using DevExpress.XtraEditors;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {

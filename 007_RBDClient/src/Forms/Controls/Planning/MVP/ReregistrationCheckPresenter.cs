@@ -8,6 +8,7 @@ using RBD.Client.Domain.Base;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {

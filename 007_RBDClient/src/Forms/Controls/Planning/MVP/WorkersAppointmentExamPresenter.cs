@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {

@@ -14,6 +14,7 @@ using RBD.Client.Services.Export;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Dialogs.Export.MVP
 {

@@ -13,6 +13,7 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
 using RBD.Common.Extensions;
 using FileFormatException = System.IO.FileFormatException;
+using RBD.Client.Components;
 
 #endregion
 

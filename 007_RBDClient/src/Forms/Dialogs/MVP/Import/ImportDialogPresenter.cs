@@ -4,6 +4,7 @@ using RBD.Client.MVP;
 using RBD.Client.Services.Import.ImportWizard.Base;
 using RBD.Client.Services.Import.ImportWizard.MVP;
 using RBD.Common.Enums;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Dialogs.MVP.Import
 {

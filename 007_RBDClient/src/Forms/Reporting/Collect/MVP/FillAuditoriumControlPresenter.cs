@@ -9,6 +9,7 @@ using RBD.Client.Domain.Base;
 using RBD.Client.Reporting.ReportQueries;
 using RBD.Client.Services.Reporting;
 using RBD.Common.Extensions;
+using RBD.Client.MVP;
 
 namespace RBD.Client.Forms.Reporting.Collect.MVP
 {

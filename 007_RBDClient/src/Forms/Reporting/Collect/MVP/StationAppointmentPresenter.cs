@@ -11,6 +11,7 @@ using RBD.Client.Forms.Reporting.Planing.MVP;
 using RBD.Client.Reporting;
 using RBD.Client.Services.Reporting;
 using RBD.Common.Extensions;
+using RBD.Client.MVP;
 
 namespace RBD.Client.Forms.Reporting.Collect.MVP
 {

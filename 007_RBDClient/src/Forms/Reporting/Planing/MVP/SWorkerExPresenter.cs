@@ -9,6 +9,7 @@ using RBD.Client.Reporting;
 using RBD.Client.Services.Reporting;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
+using RBD.Client.MVP;
 
 namespace RBD.Client.Forms.Reporting.Planing.MVP
 {

@@ -5,6 +5,7 @@ using RBD.Client.Services;
 using RBD.Common.Enums;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Common;
+using RBD.Common.Interfaces;
 
 namespace RBD.Client.Forms.Controls.MVP.Administrative
 {

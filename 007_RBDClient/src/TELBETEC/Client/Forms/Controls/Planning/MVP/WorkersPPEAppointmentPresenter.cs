@@ -12,6 +12,8 @@ using RBD.Client.MVP;
 using RBD.Common.Enums;
 using RBD.Client.Domain.Helpers;
 using RBD.Client.Forms.Controls.ControlCommon;
+using RBD.Client.BL;
+using RBD.Client.Services.Lockers;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {
