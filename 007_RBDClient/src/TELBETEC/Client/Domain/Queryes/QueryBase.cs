@@ -10,7 +10,7 @@ namespace RBD.Client.Domain.Queryes
             get
             { 
                 // Any connection type other than OleDB gets the lowercase "first" keyword.
-                if (ConfigService.ConnectionType == RBD.Common.Enums.ConnectionType.OleDB)
+                if (ConfigService.ConnectionType == RBD.Common.Enums.ConnectionType.Mssql)
                     return "TOP";
                 else
                     return "first";
