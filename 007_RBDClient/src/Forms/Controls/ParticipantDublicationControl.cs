@@ -431,7 +431,7 @@ namespace RBD.Client.Forms.Controls
         /// </summary>
         private void viewParticipantDublication_InvalidRowException(object sender, InvalidRowExceptionEventArgs e)
         {
-            e.ExceptionMode = ExceptionMode.Ignore;
+            e.ExceptionMode = DevExpress.XtraEditors.Controls.ExceptionMode.Ignore;
         }
 
         private void viewParticipantDublication_CellValueChanging(object sender, CellValueChangedEventArgs e)

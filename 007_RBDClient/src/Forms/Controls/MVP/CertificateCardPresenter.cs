@@ -168,7 +168,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     // Exactly one kind of holder is kept. Choosing an employee clears the VALNOREN
                     // name, and choosing an VALNOREN employee replaces the station worker with an
                     // empty entity.
-                    View.StationWorker = result.WorkerType == SelectWorkerType.Employee
+                    View.StationWorker = result.WorkerType == SelectWorkerType.StationWorker
                         ? result.SelectedWorker
                         : new NameEntity();
                     SelectedRow.WorkerSurname = View.StationWorker.Name;

@@ -118,7 +118,7 @@ namespace RBD.Client.Forms.Controls.MVP
             ParticipantAppealTasks[] resAppelTasks = new ParticipantAppealTasks[0];
             AcAppealDecisions appealDecisions = new AcAppealDecisions();
             ParticipantAppealMain appealMain = new ParticipantAppealMain();
-            Tuple<int?, int?> variants = new Tuple<int?, int?>();
+            RBD.Client.Common.Entity.Tuple<int?, int?> variants = new RBD.Client.Common.Entity.Tuple<int?, int?>();
             WaitWindow waitWindow = new WaitWindow();
             waitWindow.Add(WaitWindow.CallDelegateMethod.Asynh,
                 (a, b) =>
@@ -141,12 +141,12 @@ namespace RBD.Client.Forms.Controls.MVP
                             query.SetResultTransformer(Transformers.AliasToBean(typeof (ParticipantAppealTasks)));
                             resAppelTasks = query.Execute();
 
-                            var scalarQuery = new ScalarQuery<Tuple<int?, int?>>(typeof (AcAppeals), QueryLanguage.Sql, VariantQuery);
+                            var scalarQuery = new ScalarQuery<RBD.Client.Common.Entity.Tuple<int?, int?>>(typeof (AcAppeals), QueryLanguage.Sql, VariantQuery);
                             scalarQuery.SetParameter("AppealID", AppelId);
-                            scalarQuery.SetResultTransformer(Transformers.AliasToBean(typeof (Tuple<int?, int?>)));
+                            scalarQuery.SetResultTransformer(Transformers.AliasToBean(typeof (RBD.Client.Common.Entity.Tuple<int?, int?>)));
                             // The scalar query yields null when there is no variant row, so an
                             // all-null pair stands in.
-                            variants = scalarQuery.Execute()??new Tuple<int?, int?>(null, null);
+                            variants = scalarQuery.Execute()??new RBD.Client.Common.Entity.Tuple<int?, int?>(null, null);
                         }
                         if(View.ActiveTab==1)
                         {
@@ -189,10 +189,10 @@ namespace RBD.Client.Forms.Controls.MVP
             WaitWindow waitWindow = new WaitWindow();
             waitWindow.Add(WaitWindow.CallDelegateMethod.Asynh, (a, b) =>
                                                                                       {
-                                                                                          ScalarQuery<Tuple<byte[], string>> query = new ScalarQuery<Tuple<byte[], string>>(typeof(AcAppeals), QueryLanguage.Sql, queryGetFile);
+                                                                                          ScalarQuery<RBD.Client.Common.Entity.Tuple<byte[], string>> query = new ScalarQuery<RBD.Client.Common.Entity.Tuple<byte[], string>>(typeof(AcAppeals), QueryLanguage.Sql, queryGetFile);
                                                                                           query.SetParameter("AppealAppendixID", e.Argument);
-                                                                                          query.SetResultTransformer(Transformers.AliasToBean(typeof(Tuple<byte[], string>)));
-                                                                                          Tuple<byte[], string> binary = query.Execute();
+                                                                                          query.SetResultTransformer(Transformers.AliasToBean(typeof(RBD.Client.Common.Entity.Tuple<byte[], string>)));
+                                                                                          RBD.Client.Common.Entity.Tuple<byte[], string> binary = query.Execute();
                                                                                           // The trailing separator is trimmed so the string
                                                                                           // compare with GetDirectoryName below matches
                                                                                           // exactly.

@@ -71,8 +71,8 @@ namespace RBD.Client.Forms.Controls.Planning
 				queryText = queryText + @"and s.SchoolID IN (:ParticipantID)";
 				break;
 			}
-			SimpleQuery<Tuple<int, Guid, Guid, string, Guid>> query =
-				new SimpleQuery<Tuple<int, Guid, Guid, string, Guid>>(
+			SimpleQuery<RBD.Client.Common.Entity.Tuple<int, Guid, Guid, string, Guid>> query =
+				new SimpleQuery<RBD.Client.Common.Entity.Tuple<int, Guid, Guid, string, Guid>>(
 					typeof (RbdParticipants),
 					QueryLanguage.Sql,
 					queryText);
@@ -80,8 +80,8 @@ namespace RBD.Client.Forms.Controls.Planning
 			// which the database may reject.
 			query.SetParameterList("ParticipantID", participants.Select(x => x.ItemId).ToArray());
 			query.SetParameter("exam", SelectedExamGlobalID);								
-			query.SetResultTransformer(Transformers.AliasToBean(typeof (Tuple<int, Guid, Guid, string, Guid>)));
-			Tuple<int, Guid, Guid, string, Guid>[] result = query.Execute();
+			query.SetResultTransformer(Transformers.AliasToBean(typeof (RBD.Client.Common.Entity.Tuple<int, Guid, Guid, string, Guid>)));
+			RBD.Client.Common.Entity.Tuple<int, Guid, Guid, string, Guid>[] result = query.Execute();
 			if (itemType == ParticipantAppointmentTypeOrder.Class)
 			{
 				// For class grouping each result row is kept only when its school id equals the

@@ -9,7 +9,7 @@ namespace RBD.Client.Forms.Controls.Certificates.MVP
     /// Chooses which worker source the certificate attaches to: a station worker, or an VALNOREN
     /// employee given by a worker or a name.
     /// </summary>
-    public enum SelectWorkerType { StationWorker, ValnorenEmployee }
+    // SelectWorkerType is the enum of RBD.Client.Forms.Controls.Certificates (SelectWorkerType.cs).
 
     public interface ICertificateAttachControl: IView, IShowMessage
     {

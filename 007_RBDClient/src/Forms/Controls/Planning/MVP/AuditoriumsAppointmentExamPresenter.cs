@@ -302,7 +302,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 			var stationIds = sortedStations.Select(c => c.StationID).ToArray();
 			// Each tuple holds the station id (X1), the station code (X2) and the existing
 			// appointment id (X3), as the code below uses them.
-			Tuple<Guid, int, Guid>[] sealist = RbdStationExamAuditory
+			RBD.Client.Common.Entity.Tuple<Guid, int, Guid>[] sealist = RbdStationExamAuditory
 				.FindAllByStationAndDateAndTestTypeCode(sortedStations.Select(x => x.StationID).ToArray(),
 					View.ExamFilter.Exams);
 			if (sealist.Length > 0)
@@ -443,7 +443,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
             DialogResult dialogResult = DialogResult.Yes;
 
-            Tuple<Guid, int, Guid>[] sealist = RbdStationExamAuditory.FindAllByStationAndDateAndTestTypeCode(stations.Select(x => x.StationID).ToArray(), View.ExamFilter.Exams);
+            RBD.Client.Common.Entity.Tuple<Guid, int, Guid>[] sealist = RbdStationExamAuditory.FindAllByStationAndDateAndTestTypeCode(stations.Select(x => x.StationID).ToArray(), View.ExamFilter.Exams);
             if (sealist.Length > 0)
             {
                 var sb = new StringBuilder();
@@ -636,7 +636,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 			// Stations are ordered by applied participants, largest first, so the calculation and
 			// messages follow that order.
 			var stationIds = sortedStations.Select(c => c.StationID).ToArray();
-			Tuple<Guid, int, Guid>[] sealist = RbdStationExamAuditory
+			RBD.Client.Common.Entity.Tuple<Guid, int, Guid>[] sealist = RbdStationExamAuditory
 				.FindAllByStationAndDateAndTestTypeCode(sortedStations.Select(x => x.StationID).ToArray(),
 					View.ExamFilter.GetExamGlobalIds());
 
