@@ -8,7 +8,7 @@ using Castle.ActiveRecord;
 
 using RBD.Client.Domain;
 using RBD.Client.Interfaces;
-using RBD.WinsdorContainer;
+using static RBD.WinsdorContainer;
 
 namespace RBD.Client.Services
 {

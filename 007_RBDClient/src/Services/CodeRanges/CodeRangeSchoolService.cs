@@ -4,7 +4,7 @@ using RBD.Client.Common.Enums;
 using RBD.Client.Services.BlankCodeGenerators;
 using RBD.Client.Domain;
 using RBD.Client.MVP;
-using RBD.Client.MVP.ServicesPresenter;
+using static RBD.Client.MVP.ServicesPresenter;
 using NHibernate;
 using NHibernate.Criterion;
 

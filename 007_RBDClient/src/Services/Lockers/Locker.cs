@@ -17,7 +17,6 @@ using RBD.Client.Services.Lockers.StationWorkers;
 using RBD.Client.Services.Lockers.Stations;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
-using RBD.EnumExtensions;
 
 namespace RBD.Client.Services.Lockers
 {

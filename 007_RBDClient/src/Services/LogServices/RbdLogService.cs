@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
-using RBD.AttributeExtension;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using System.IO;

@@ -9,7 +9,6 @@ using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Domain;
 using RBD.Client.Forms;
 using RBD.Common.Interfaces;
-using RBD.WinsdorContainer;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.Controls.MVP;

@@ -5,7 +5,7 @@ using Castle.ActiveRecord;
 using RBD.Client.Domain;
 using NHibernate.Transform;
 using Castle.ActiveRecord.Queries;
-using RBD.WinsdorContainer;
+using static RBD.WinsdorContainer;
 using RBD.Client.Interfaces;
 using System.Windows.Forms;
 using RBD.Client.Forms.Controls;

@@ -5,7 +5,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain.StationWorkers;
 using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Common.Enums;
-using RBD.MonadicExtensions;
 
 namespace RBD.Client.Services.SeatingServices.Extensions
 {

@@ -182,7 +182,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                             IEnumerable<PlacesEntitySchoolSeating> bar2,
                             IEnumerable<ParticipantEntitySeating> participant)
         {
-             var syncSchools = new HashSet<Tuple<Guid, string>>();
+             var syncSchools = new HashSet<Common.Entity.Tuple<Guid, string>>();
 
              // syncSchools starts empty on each call, so exclusions do not carry over between
              // categories or limitation levels.
@@ -219,7 +219,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
 
                     // Already seated school/class pairs are passed to GetMaxSchool as exclusions
                     // for the rest of this call.
-                    syncSchools.Add(new Tuple<Guid, string>(bar.SchoolId, bar.ClassName));
+                    syncSchools.Add(new Common.Entity.Tuple<Guid, string>(bar.SchoolId, bar.ClassName));
                 }
 
                 // The first bar set ran out before the group was placed, so the remainder goes
@@ -242,7 +242,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                         min.X3 -= 1;
                         participant.Where(x => x.SchoolId == bar.SchoolId && x.ClassName == bar.ClassName).Do(x => x.ParticipantCount2 -= 1);
 
-                        syncSchools.Add(new Tuple<Guid, string>(bar.SchoolId, bar.ClassName));
+                        syncSchools.Add(new Common.Entity.Tuple<Guid, string>(bar.SchoolId, bar.ClassName));
                     }
                 }
 
@@ -264,7 +264,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
             return bar1.Count(x => x.SchoolId == Guid.Empty) > bar2.Count(x => x.SchoolId == Guid.Empty) ? bar1 : bar2;
         }
 
-        public abstract Tuple<Guid, string, int> GetMaxSchool(IEnumerable<ParticipantEntitySeating> participants, HashSet<Tuple<Guid, string>> exceptSchools);
+        public abstract Common.Entity.Tuple<Guid, string, int> GetMaxSchool(IEnumerable<ParticipantEntitySeating> participants, HashSet<Common.Entity.Tuple<Guid, string>> exceptSchools);
 
         /// <summary>
         /// Получение разделителей на вариант рассадке
@@ -279,7 +279,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
             Dictionary<int, HashSet<PlacesEntitySeating>> bar2,
             int maxBar,
             int ExamGlobalId,
-            IOrderedEnumerable<Tuple<int, PlacesEntitySeating[]>> pl)
+            IOrderedEnumerable<Common.Entity.Tuple<int, PlacesEntitySeating[]>> pl)
         {
             if (!bar1.ContainsKey(ExamGlobalId))
             {
@@ -665,7 +665,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
         private static void DoAppointAuditory(ISession session, IEnumerable<StationEntitySeating> stations, int examFormatCode)
         {
             // A set of station, auditorium and exam triples so each appointment is sent only once.
-            var auditoryAppoint = new HashSet<Tuple<Guid, Guid, int>>();
+            var auditoryAppoint = new HashSet<Common.Entity.Tuple<Guid, Guid, int>>();
 
             foreach (var station in stations)
             {
@@ -675,7 +675,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                 {
                     // Only exams with at least one seated participant produce an appointment.
                     auditory.AuditoryAppoint.Where(x => x.ParticipantsSeat > 0)
-                            .Do(z => auditoryAppoint.Add(new Tuple<Guid, Guid, int>(station.StationId, 
+                            .Do(z => auditoryAppoint.Add(new Common.Entity.Tuple<Guid, Guid, int>(station.StationId, 
                                                                                     auditory.AuditoryId, 
                                                                                     z.ExamGlobalId)));
                 }

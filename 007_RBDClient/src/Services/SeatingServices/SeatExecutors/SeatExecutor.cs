@@ -7,7 +7,6 @@ using RBD.Client.Services.SeatingServices.DBExecutors;
 using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Client.Services.SeatingServices.Extensions;
 using RBD.Common.Enums;
-using RBD.MonadicExtensions;
 
 namespace RBD.Client.Services.SeatingServices.SeatExecutors
 {

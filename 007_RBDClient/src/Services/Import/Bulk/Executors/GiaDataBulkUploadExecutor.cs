@@ -4,7 +4,7 @@ using System.IO;
 using RBD.Client.Components;
 using RBD.Client.Services.Import.Bulk.SQL;
 using RBD.Client.Services.Import.Executors.Base;
-using RBD.WinsdorContainer;
+using static RBD.WinsdorContainer;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Services.Import.Bulk.Executors

@@ -13,7 +13,6 @@ using RBD.Client.Services.Import.DataSource.FormatCheckers.Base;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.Executors.Correctors;
 using RBD.Common.Enums;
-using RBD.EnumExtensions;
 
 namespace RBD.Client.Services.Import.DataSource.FormatCheckers
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using TORNETOR.Client.Dto;
 using RBD.Client.Domain;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using RBD.WinsdorContainer;
+using static RBD.WinsdorContainer;
 using System.Collections.Generic;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto

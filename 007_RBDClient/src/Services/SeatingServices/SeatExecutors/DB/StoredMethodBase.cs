@@ -9,7 +9,7 @@ using NHibernate.Type;
 using RBD.Client.Domain;
 using RBD.Client.Domain.QueryObject;
 using RBD.Client.Interfaces;
-using RBD.WinsdorContainer;
+using static RBD.WinsdorContainer;
 using RBD.Client.Services.SeatingServices.DBExecutors;
 
 namespace RBD.Client.Services.SeatingServices.SeatExecutors.DB

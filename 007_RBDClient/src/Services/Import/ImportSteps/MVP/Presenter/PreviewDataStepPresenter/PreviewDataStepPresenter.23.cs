@@ -16,7 +16,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
     /// Presenter for the preview step. It sets default row filters on the current import template,
     /// mirrors them into the view, and confirms room deletions before the import goes on.
     /// </summary>
-    public class PreviewDataStepPresenter : StepPresenterBase<IPreviewDataStep>
+    public partial class PreviewDataStepPresenter : StepPresenterBase<IPreviewDataStep>
     {
         /// <summary>
         /// Resets all filter flags of the current template to their defaults. Each section depends

@@ -12,7 +12,7 @@ using RBD.Common.Enums;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter
 {
-    public class PreviewDataStepPresenter : StepPresenterBase<IPreviewDataStep>
+    public partial class PreviewDataStepPresenter : StepPresenterBase<IPreviewDataStep>
     {
         private IEnumerable<ImportStationEntity> GetSeparatedStationsCollection(bool force, bool firstcall)
         {
