@@ -17,7 +17,7 @@ using System.Linq;
 
 namespace RBD.Client.Forms.Controls.Planning.PPEAppointmentControls
 {
-    public partial class StationAppointConfirmDialog : TelbetecForm
+    public partial class StationAppointConfirmDialog : RbdForm
     {
         public StationAppointConfirmDialog()
         {
