@@ -18,9 +18,9 @@ namespace RBD.Client.Forms.Controls.SearchControls.QueryBuilder
                                                                     AND c2.DeleteType = 3 
                                                                     and c2.Barcode = {0}.Barcode_C 
                                                                     and c2.region = {0}.region
-                        JOIN telbetec_Participants p  ON h.ParticipantFK = p.ParticipantID
-                        JOIN telbetec_Schools school ON school.SchoolID = p.SchoolRegistration
-                        JOIN telbetec_Governments g ON g.GovernmentID = school.GovernmentID
+                        JOIN rbd_Participants p  ON h.ParticipantFK = p.ParticipantID
+                        JOIN rbd_Schools school ON school.SchoolID = p.SchoolRegistration
+                        JOIN rbd_Governments g ON g.GovernmentID = school.GovernmentID
                         ", mainAlias);
         }
 

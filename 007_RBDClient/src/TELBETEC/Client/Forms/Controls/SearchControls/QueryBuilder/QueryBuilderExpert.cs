@@ -10,10 +10,10 @@ namespace RBD.Client.Forms.Controls.SearchControls.QueryBuilder
             // Results come back as X1..X4; the school, area and government joins are left joins so
             // experts without a school still appear, and conditions may use these aliases.
             this.BaseQuery = string.Format(@"select {0}.ExpertID as X1, {0}.Surname as X2, {0}.Name as X3, {0}.SecondName as X4 
-								from telbetec_Experts {0} 
-                                left join telbetec_Schools school on school.SchoolID = {0}.SchoolID
-                                left join telbetec_Areas areas on areas.AreaId = school.AreaFK
-								left join telbetec_Governments governments on governments.GovernmentID = school.GovernmentID", mainAlias);
+								from rbd_Experts {0} 
+                                left join rbd_Schools school on school.SchoolID = {0}.SchoolID
+                                left join rbd_Areas areas on areas.AreaId = school.AreaFK
+								left join rbd_Governments governments on governments.GovernmentID = school.GovernmentID", mainAlias);
         }
 
 		public override string ToString()
