@@ -13,7 +13,6 @@ using NHibernate.Engine;
 using NHibernate.Criterion;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
-using DevExpress.XtraLayout;
 using RBD.Client.Domain.Base;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Extensions;

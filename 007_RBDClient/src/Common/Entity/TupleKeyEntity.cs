@@ -1,6 +1,5 @@
 using System;
 using RBD.Client.Domain.Base;
-using DevExpress.XtraTreeList;
 using RBD.Client.Common.Entity;
 
 namespace RBD.Client.Common.Entity
