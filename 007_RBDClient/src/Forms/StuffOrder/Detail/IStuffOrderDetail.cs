@@ -54,9 +54,9 @@ namespace RBD.Client.Forms.StuffOrder.Detail
         /// <summary>
         /// Supplies the flag choices that SelecteStationFlags selects from.
         /// </summary>
-        void SetStationFlags(IEnumerable<INameEntity<Common.Enums.StationFlags>> data);
+        void SetStationFlags(IEnumerable<INameEntity<RBD.Common.Enums.StationFlags>> data);
 
-        Common.Enums.StationFlags[] SelecteStationFlags { get; set; }
+        RBD.Common.Enums.StationFlags[] SelecteStationFlags { get; set; }
 
         /// <summary>
         /// packVolume1 and packVolume2 are plain ints passed with the order kind and technology.
