@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using NHibernate.Event;
 using NHibernate.Persister.Entity;
 using RBD.Client.Domain;
@@ -72,6 +74,34 @@ namespace RBD.Client.Components
 
         public void OnPostInsert(PostInsertEvent @event)
         {
+        }
+
+        // NHibernate 5 asks every listener for the asynchronous forms too; they run the same code.
+        public Task<bool> OnPreInsertAsync(PreInsertEvent @event, CancellationToken cancellationToken)
+        {
+            return Task.FromResult(OnPreInsert(@event));
+        }
+
+        public Task<bool> OnPreUpdateAsync(PreUpdateEvent @event, CancellationToken cancellationToken)
+        {
+            return Task.FromResult(OnPreUpdate(@event));
+        }
+
+        public Task<bool> OnPreDeleteAsync(PreDeleteEvent @event, CancellationToken cancellationToken)
+        {
+            return Task.FromResult(OnPreDelete(@event));
+        }
+
+        public Task OnPostUpdateAsync(PostUpdateEvent @event, CancellationToken cancellationToken)
+        {
+            OnPostUpdate(@event);
+            return Task.CompletedTask;
+        }
+
+        public Task OnPostInsertAsync(PostInsertEvent @event, CancellationToken cancellationToken)
+        {
+            OnPostInsert(@event);
+            return Task.CompletedTask;
         }
     }
 

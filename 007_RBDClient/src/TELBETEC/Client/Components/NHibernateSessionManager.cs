@@ -6,6 +6,7 @@ using System.Threading;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Framework;
 using Castle.ActiveRecord.Framework.Scopes;
+using RBD.Client.Components;
 using TORNETOR.Client.Components;
 using NHibernate;
 using NHibernate.Cfg;
