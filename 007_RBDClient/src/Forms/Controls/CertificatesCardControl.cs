@@ -29,7 +29,7 @@ namespace RBD.Client.Forms.Controls
     [SecureAccess(ObjectType = SecureObjectType.ppe_station_card,
         AvailablePermissions = Permissions.Insert | Permissions.Delete | Permissions.Update)]
     [Common.IgnoreSaveSettings]
-    public class CertificatesCardControl : UserControlSbor, ICertificateCard
+    public partial class CertificatesCardControl : UserControlSbor, ICertificateCard
     {
         public CertificatesCardControl()
         {

@@ -30,7 +30,8 @@ using Castle.ActiveRecord.Framework;
 
 namespace RBD.Client.Forms.Controls
 {
-    [SecureAccess(ObjectType = SecureObjectType.CardPPE, AvailablePermissions = Permissions.All, CanRestore = true)]
+    // One SecureAccess per class: this piece's other-version attribute is kept as a comment; the class's is in PPECardControl.cs.
+    // [SecureAccess(ObjectType = SecureObjectType.CardPPE, AvailablePermissions = Permissions.All, CanRestore = true)]
     public partial class PPECardControl : UserControlSbor, IPPECard, IShowMessage, ITabPageControl, ISourceControl<StationsEntity>
     {
         #region Параметры ППЭ

@@ -39,9 +39,10 @@ using StringExtension = RBD.Client.Common.Utilities.StringExtension;
 
 namespace RBD.Client.Forms.Controls
 {
-    [SecureAccess(ObjectType = SecureObjectType.Participants,
-                                AvailablePermissions = Permissions.Create | Permissions.Change | Permissions.Delete,
-                                CanRestore = true)]
+    // One SecureAccess per class: this piece's other-version attribute is kept as a comment; the class's is in ParticipantsControl.cs.
+    // [SecureAccess(ObjectType = SecureObjectType.Participants,
+    // AvailablePermissions = Permissions.Create | Permissions.Change | Permissions.Delete,
+    // CanRestore = true)]
     public partial class ParticipantsControl : UserControlBasePager, IParticipants
     {
         /// <summary>

@@ -25,9 +25,10 @@ using System.Data;
 
 namespace RBD.Client.Forms.Controls
 {
-    [SecureAccess(ObjectType = Common.Enums.SecureObjectType.PARTICIPANTION_CONTROL,
-        AvailablePermissions = Common.Enums.Permissions.Ram,
-        CanRestore = true)]
+    // One SecureAccess per class: this piece's other-version attribute is kept as a comment; the class's is in ParticipantsControl.cs.
+    // [SecureAccess(ObjectType = Common.Enums.SecureObjectType.PARTICIPANTION_CONTROL,
+    // AvailablePermissions = Common.Enums.Permissions.Ram,
+    // CanRestore = true)]
     public partial class ParticipantsControl : UserControlBasePager, IParticipants, IParticipantAdditional, IParticipantOpus, IParticipantOpusInfo
     {
         bool RBD.Client.MVP.IView.Enabled

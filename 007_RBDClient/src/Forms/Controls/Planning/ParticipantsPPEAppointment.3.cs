@@ -34,7 +34,8 @@ using RBD.Client.Common.Renders.Default;
 
 namespace RBD.Client.Forms.Controls.Planning
 {
-    [SecureAccess(ObjectType = SecureObjectType.ParticipantsPPEAppointment, AvailablePermissions = Permissions.Allow)]
+    // One SecureAccess per class: this piece's other-version attribute is kept as a comment; the class's is in ParticipantsPPEAppointment.cs.
+    // [SecureAccess(ObjectType = SecureObjectType.ParticipantsPPEAppointment, AvailablePermissions = Permissions.Allow)]
     public partial class ParticipantsPPEAppointment : UserControlPlanning, IParticipantsPPEAppointment
     {
 

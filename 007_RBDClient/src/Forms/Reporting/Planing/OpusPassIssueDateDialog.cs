@@ -10,7 +10,7 @@ using RBD.Client.MVP;
 
 namespace RBD.Client.Forms.Reporting.Planing
 {
-    public class OpusPassIssueDateDialog : Forms.FormCommon.RbdForm, IPassIssueDate
+    public partial class OpusPassIssueDateDialog : Forms.FormCommon.RbdForm, IPassIssueDate
     {
         string _selectedExamDate;
 
