@@ -359,7 +359,7 @@ namespace RBD.Client.Forms.Controls.MVP
             FillGeneralPage(pageController);
             FillParamsPage(pageController);
 
-            if (pageController.IsNeedLoadPage(TabPage.Opus))
+            if (pageController.IsNeedLoadPage((int)ParticipantCardPages.Opus))
             {
                 var list = RbdParticipantsExamsOnSchool.FindSchoolExamSubjectEntities(SelectedRow.Id);
                 ((IParticipantOpus) View).ParticipantsOpusOnSchool = list;
@@ -367,7 +367,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
             FillExamsPage(pageController);
 
-            if (pageController.IsNeedLoadPage(TabPage.ProfileTests))
+            if (pageController.IsNeedLoadPage((int)ParticipantCardPages.ProfileSubj))
             {
                 if (SelectedRow.ParticipantsProfilingSubjects == null)
                     SelectedRow.ParticipantsProfilingSubjects =
@@ -388,7 +388,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 View.ProfilingSubjectsSelected = !SelectedRow.IsNew ? proQ.Execute() : new int[0];
             }
 
-            if (pageController.IsNeedLoadPage(TabPage.ShortTest))
+            if (pageController.IsNeedLoadPage((int)ParticipantCardPages.ReducedSubj))
             {
                 if (SelectedRow.ParticipantsSubjects == null)
                     SelectedRow.ParticipantsSubjects =
@@ -412,12 +412,12 @@ namespace RBD.Client.Forms.Controls.MVP
             View.VisibleExamOnStationPage = SelectedRow.DeleteType == DeleteType.None && ServicesPresenter.ConfigService.IsPlanningStage;
             // Mass mode skips the per-participant station, doubles and detail tabs, which all
             // query by the single selected row.
-            if (pageController.IsNeedLoadPage(TabPage.ExamOnStation) && !(Executor is ParticipantsMass))
+            if (pageController.IsNeedLoadPage((int)ParticipantCardPages.ExamOnStation) && !(Executor is ParticipantsMass))
             {
                 View.ParticipantExamsOnStation = GetStationExamSubject(SelectedRow.Id);
             }
 
-            if (pageController.IsNeedLoadPage(TabPage.DoublesList) && !(Executor is ParticipantsMass))
+            if (pageController.IsNeedLoadPage((int)ParticipantCardPages.Duplicates) && !(Executor is ParticipantsMass))
             {
                 View.DoublesList = RbdParticipants.FindDoubles(SelectedRow.Id);
             }
@@ -426,23 +426,23 @@ namespace RBD.Client.Forms.Controls.MVP
             // connection.
             if (ConnectionType.Rbd == ServicesPresenter.ConfigService.ConnectionType && !(Executor is ParticipantsMass))
             {
-                if (pageController.IsNeedLoadPage(TabPage.Appeal))
+                if (pageController.IsNeedLoadPage((int)ParticipantCardPages.Appeal))
                 {
                     View.Apells = SelectedRow.FindApells();
                 }
 
-                if (pageController.IsNeedLoadPage(TabPage.SheetBlanks))
+                if (pageController.IsNeedLoadPage((int)ParticipantCardPages.Blanks))
                 {
                     // A null row gets null sheet data, while certificates below get an empty list
                     // instead.
                     View.SheetBlanks = SelectedRow.IsNull ? null : new SheetCompectByParticipantIdQuery(SelectedRow.Id).Execute();
                 }
 
-                if (pageController.IsNeedLoadPage(TabPage.Answers))
+                if (pageController.IsNeedLoadPage((int)ParticipantCardPages.Results))
                 {
                     View.Answers = SelectedRow.FindAnswers();
                 }
-                if (pageController.IsNeedLoadPage(TabPage.Certificates))
+                if (pageController.IsNeedLoadPage((int)ParticipantCardPages.Certificates))
                 {
                     var crs = new List<ParticipantCertEntity>();
                     if (!SelectedRow.IsNull)
@@ -460,11 +460,11 @@ namespace RBD.Client.Forms.Controls.MVP
 
         void FillExamsPage(ITabPageController pageController)
         {
-            if (pageController.IsNeedLoadPage(TabPage.Exams))
+            if (pageController.IsNeedLoadPage((int)ParticipantCardPages.Exams))
             {
                 // If the General tab is already loaded for this participant, the view may hold an
                 // unsaved GIA choice, so that value wins over the stored one.
-                var gia = pageController.IsLoad(SelectedRow.Id, (int)TabPage.General)
+                var gia = pageController.IsLoad(SelectedRow.Id, (int)ParticipantCardPages.General)
                     ? View.Gia
                     : SelectedRow.Gia;
                 View.ChangeExamType(gia);
