@@ -1158,7 +1158,7 @@ namespace RBD.Client
 
         private void exportOpusNumbersToPrintHouseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PrintingHouseCodesExporterPresenter.ExportCodes(CodeRangeType.OpusCodes);
+            PrintingHouseCodesExporterPresenter.ExportCodes(CodeRangeType.Opus);
         }
 
         private void stuffOrderListToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1198,7 +1198,7 @@ namespace RBD.Client
 
         private void экспортГВЭКодовРаботыДляТипографииToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PrintingHouseCodesExporterPresenter.ExportCodes(CodeRangeType.GveCodes);
+            PrintingHouseCodesExporterPresenter.ExportCodes(CodeRangeType.Gve);
         }
         private void ExportJournalToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -30,7 +30,7 @@ namespace RBD.Client.Forms.Dialogs.PrintingHouseCodes
             var saveFile = new SaveFileDialog
                 {
                     DefaultExt = "xml",
-                    FileName = string.Format("PrintingHouseCodes{0}.xml", rangeType == CodeRangeType.GveCodes ? "Gve" : "Opus")
+                    FileName = string.Format("PrintingHouseCodes{0}.xml", rangeType == CodeRangeType.Gve ? "Gve" : "Opus")
                 };
 
             DialogResult dialogResult = saveFile.ShowDialog();
@@ -78,7 +78,7 @@ namespace RBD.Client.Forms.Dialogs.PrintingHouseCodes
         {
             // GVE ranges come from their own service. Every other range type goes through the
             // factory with Key.
-            var codeRangesService = rangeType == CodeRangeType.GveCodes ? GveCodeRangeService.Create() : CodeRangeServiceFactory.Create(Key);
+            var codeRangesService = rangeType == CodeRangeType.Gve ? GveCodeRangeService.Create() : CodeRangeServiceFactory.Create(Key);
 
             var ranges = codeRangesService.GetRangeForPrintingHouse();
 
@@ -88,7 +88,7 @@ namespace RBD.Client.Forms.Dialogs.PrintingHouseCodes
                 // range with StartCode above EndCode adds nothing.
                 for(var code = item.StartCode; code <= item.EndCode; code++)
                 {
-                    yield return rangeType == CodeRangeType.GveCodes
+                    yield return rangeType == CodeRangeType.Gve
                                     ? GveBlanksCodeGenerator.ConstructBlankNumber(code)
                                     : OpusBlankCodeGenerator.ConstructBlankNumber(code);
                 }
