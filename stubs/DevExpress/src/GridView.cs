@@ -135,6 +135,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public string GroupPanelText { get; set; }
         public string ViewCaption { get; set; }
         public string NewItemRowText { get; set; }
+        public int FixedLineWidth { get; set; } = 2;
 
         internal override bool ViewEditable { get { return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly; } }
         internal override bool MultiSelectOn { get { return OptionsSelection.MultiSelect; } }
@@ -200,6 +201,16 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 
+    public class RowCellStyleEventArgs : EventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance) { RowHandle = rowHandle; Column = column; Appearance = appearance; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public AppearanceObject Appearance { get; }
+        public object CellValue { get; internal set; }
+    }
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+
     public class RowStyleEventArgs : EventArgs
     {
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
@@ -232,9 +243,31 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int RowHandle { get; set; }
     }
 
+    public class GridCellInfo
+    {
+        public int RowHandle { get; internal set; }
+        public GridColumn Column { get; internal set; }
+        public Rectangle Bounds { get; internal set; }
+        public object CellValue { get; internal set; }
+    }
+
     public class GridViewInfo
     {
         internal GridViewInfo(ColumnView view) { View = view; }
         public ColumnView View { get; }
+        /// <summary>The cell under a hit point; null outside the cells.</summary>
+        public GridCellInfo GetGridCellInfo(GridHitInfo hitInfo)
+        {
+            if (hitInfo == null || !hitInfo.InRowCell) return null;
+            return new GridCellInfo { RowHandle = hitInfo.RowHandle, Column = hitInfo.Column, CellValue = View.GetRowCellValue(hitInfo.RowHandle, hitInfo.Column) };
+        }
     }
+}
+
+namespace DevExpress.XtraGrid.Drawing
+{
+    /// <summary>Group rows are not drawn by this stand-in (rows are shown flat); the painter types exist for the handlers.</summary>
+    public class ObjectPainter { public virtual void DrawObject(object info) { } }
+    public class GridElementsPainter { public ObjectPainter GroupRow { get; } = new ObjectPainter(); }
+    public class GridGroupRowPainter { public GridElementsPainter ElementsPainter { get; } = new GridElementsPainter(); }
 }

@@ -63,7 +63,7 @@ namespace DevExpress.XtraNavBar
         public bool Visible { get { return visible; } set { visible = value; Bar?.PerformLayout(); } }
         public NavBarGroupStyle GroupStyle { get; set; }
         public NavBarGroupControlContainer ControlContainer { get; set; }
-        public NavBarGroupControlContainer ContentContainer { get { return ControlContainer; } }
+        public NavBarGroupControlContainer ContentContainer { get { return ControlContainer; } set { ControlContainer = value; } }
         public int GroupClientHeight { get; set; } = 100;
         public int ImageIndex { get; set; } = -1;
         public int LinkInterval { get; set; }

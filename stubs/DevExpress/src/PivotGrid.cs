@@ -26,10 +26,10 @@ namespace DevExpress.XtraPivotGrid
 
     public class PivotGridFieldOptions
     {
-        public bool AllowDrag { get; set; } = true;
+        public DefaultBoolean AllowDrag { get; set; }
         public bool AllowEdit { get; set; } = true;
-        public bool AllowFilter { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
+        public DefaultBoolean AllowFilter { get; set; }
+        public DefaultBoolean AllowSort { get; set; }
         public DefaultBoolean AllowSortBySummary { get; set; }
         public bool ReadOnly { get; set; }
         public bool ShowCustomTotals { get; set; } = true;
@@ -197,6 +197,8 @@ namespace DevExpress.XtraPivotGrid
         public bool ShowHorzLines { get; set; } = true;
         public bool ShowVertLines { get; set; } = true;
         public PivotDataArea DataHeadersDisplayMode { get; set; }
+        public PivotShowButtonModeEnum ShowButtonMode { get; set; }
+        public bool GroupFieldsInCustomizationWindow { get; set; } = true;
     }
     public class PivotGridOptionsCustomization
     {
@@ -271,7 +273,6 @@ namespace DevExpress.XtraPivotGrid
         public void CollapseAllRows() { }
         public void ExpandAllRows() { }
         public void BestFit() { grid.AutoResizeColumns(); }
-        public void SetWidth(int width) { Width = width; }
         public void ExportToXls(string fileName) { File.WriteAllLines(fileName, TextLines(), System.Text.Encoding.UTF8); }
         public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { ExportToXls(fileName); }
 

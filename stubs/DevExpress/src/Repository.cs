@@ -39,13 +39,15 @@ namespace DevExpress.XtraEditors.Controls
     public enum StyleIndeterminate { Unchecked, Inactive, Grayed, InactiveChecked }
     public enum ShowDropDown { Never, SingleClick, DoubleClick }
     public enum ExceptionMode { Default, DisplayError, ThrowException, NoAction, Ignore }
-    public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
 
     public class EditorButton
     {
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public EditorButton(ButtonPredefines kind, string caption) { Kind = kind; Caption = caption; }
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation, Image image)
+        { Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; Image = image; }
+        public bool IsLeft { get; set; }
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; } = "";
         public bool Visible { get; set; } = true;
@@ -212,6 +214,11 @@ namespace DevExpress.XtraEditors.Controls
     }
 }
 
+namespace DevExpress.XtraEditors
+{
+    public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
+}
+
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>Reads rows and members of any data source the client hands over (lists, tables, views).</summary>
@@ -362,8 +369,8 @@ namespace DevExpress.XtraEditors.Repository
         public Size PopupFormSize { get; set; }
         public bool ShowPopupCloseButton { get; set; } = true;
         public bool CloseOnOuterMouseClick { get; set; } = true;
-        public Keys CloseUpKey { get; set; }
-        public bool AllowNullInput { get; set; } = true;
+        public KeyShortcut CloseUpKey { get; set; } = new KeyShortcut(Keys.None);
+        public DefaultBoolean AllowNullInput { get; set; }
         public event EventHandler Popup;
         public event CancelEventHandler QueryPopUp;
         public event CloseUpEventHandler CloseUp;
@@ -512,8 +519,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemImageEdit : RepositoryItemPopupBase
     {
-        public ImageList Images { get; set; }
-        public new bool ShowDropDown { get; set; }
+        public object Images { get; set; }
+        public new ShowDropDown ShowDropDown { get; set; }
     }
 
     public class RepositoryItemProgressBar : RepositoryItem

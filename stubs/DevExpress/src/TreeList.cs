@@ -92,11 +92,9 @@ namespace DevExpress.XtraTreeList
     }
     public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
 
-    public class GetCustomNodeCellEditEventArgs : EventArgs
+    public class GetCustomNodeCellEditEventArgs : CellEventArgs
     {
-        public GetCustomNodeCellEditEventArgs(TreeListNode node, TreeListColumn column, RepositoryItem item) { Node = node; Column = column; RepositoryItem = item; }
-        public TreeListNode Node { get; }
-        public TreeListColumn Column { get; }
+        public GetCustomNodeCellEditEventArgs(TreeListNode node, TreeListColumn column, RepositoryItem item) : base(node, column, null) { RepositoryItem = item; }
         public RepositoryItem RepositoryItem { get; set; }
     }
     public delegate void GetCustomNodeCellEditEventHandler(object sender, GetCustomNodeCellEditEventArgs e);

@@ -56,6 +56,12 @@ namespace DevExpress.Utils
                 cache.Graphics.DrawString(text, Font, brush, bounds);
         }
 
+        public void DrawString(Drawing.GraphicsCache cache, string text, Rectangle bounds, StringFormat format)
+        {
+            using (var brush = new SolidBrush(ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor))
+                cache.Graphics.DrawString(text, Font, brush, bounds, format);
+        }
+
         public void DrawBackground(Drawing.GraphicsCache cache, Rectangle bounds)
         {
             if (BackColor.IsEmpty) return;
@@ -163,7 +169,7 @@ namespace DevExpress.Utils
         public int ReshowDelay { get { return tip.ReshowDelay; } set { tip.ReshowDelay = value; } }
         public ToolTipType ToolTipType { get; set; }
         public bool AllowHtmlText { get; set; }
-        public bool CloseOnClick { get; set; }
+        public DefaultBoolean CloseOnClick { get; set; }
         public bool Rounded { get; set; }
         public event ToolTipControllerCalcSizeEventHandler CalcSize;
 
@@ -261,6 +267,7 @@ namespace DevExpress.Utils.Win
 {
     public interface IPopupControl
     {
+        Form PopupWindow { get; }
         void ClosePopup();
     }
 }

@@ -53,7 +53,7 @@ namespace DevExpress.XtraEditors
         public string ToolTipTitle { get { return tip.ToolTipTitle; } set { tip.ToolTipTitle = value ?? ""; } }
         public ToolTipIconType ToolTipIconType { get; set; }
         public ToolTipController ToolTipController { get; set; }
-        public bool AllowHtmlTextInToolTip { get; set; }
+        public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public virtual StyleController StyleController { get; set; }
     }
@@ -584,7 +584,7 @@ namespace DevExpress.XtraEditors
             };
             combo.DropDown += (s, e) => RaisePopup();
             combo.DropDownClosed += (s, e) => RaiseClosed(EditValue);
-            combo.KeyDown += (s, e) => { if (e.KeyCode == Keys.Delete && e.Control && Properties.AllowNullInput) EditValue = null; };
+            combo.KeyDown += (s, e) => { if (e.KeyCode == Keys.Delete && e.Control && Properties.AllowNullInput != DefaultBoolean.False) EditValue = null; };
             return combo;
         }
         public new RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)PropertiesCore; } }
@@ -880,8 +880,15 @@ namespace DevExpress.XtraEditors
         public int Position { get { return EditValue == null ? Properties.Minimum : Convert.ToInt32(EditValue); } set { EditValue = value; } }
         public void PerformStep() { Position = Math.Min(Properties.Maximum, Position + Properties.Step); }
         public void Increment(int value) { Position = Math.Min(Properties.Maximum, Position + value); }
+        public event CustomDisplayTextEventHandler CustomDisplayText;
         protected override void ShowValue()
         {
+            if (CustomDisplayText != null)
+            {
+                var e = new CustomDisplayTextEventArgs(EditValue, Position.ToString());
+                CustomDisplayText(this, e);
+                ToolTip = e.DisplayText;
+            }
             Bar.Minimum = Properties.Minimum;
             Bar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
             Bar.Value = Math.Max(Bar.Minimum, Math.Min(Bar.Maximum, Position));
@@ -1030,6 +1037,21 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     {
         public string ErrorText { get; set; }
         public ErrorType ErrorType { get; set; }
+    }
+
+    /// <summary>Errors of controls, shown by a WinForms ErrorProvider.</summary>
+    public class DXErrorProvider : Component
+    {
+        readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+        readonly Dictionary<Control, string> errors = new Dictionary<Control, string>();
+        public DXErrorProvider() { }
+        public DXErrorProvider(IContainer container) { container?.Add(this); }
+        public ContainerControl ContainerControl { get; set; }
+        public bool HasErrors { get { return errors.Values.Any(e => !string.IsNullOrEmpty(e)); } }
+        public void SetError(Control control, string errorText) { errors[control] = errorText ?? ""; provider.SetError(control, errorText ?? ""); }
+        public void SetError(Control control, string errorText, ErrorType errorType) { SetError(control, errorText); }
+        public string GetError(Control control) { return errors.TryGetValue(control, out var e) ? e : ""; }
+        public void ClearErrors() { foreach (var c in errors.Keys.ToList()) provider.SetError(c, ""); errors.Clear(); }
     }
 
     public interface IDXDataErrorInfo

@@ -212,7 +212,7 @@ namespace DevExpress.XtraGrid
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public GridLevelNode LevelTree { get; } = new GridLevelNode();
         public ToolTipController ToolTipController { get; set; }
-        public bool AllowRestoreSelectionAndFocusedRow { get; set; }
+        public DefaultBoolean AllowRestoreSelectionAndFocusedRow { get; set; }
         public string DataMember { get; set; }
 
         public BaseView MainView
@@ -286,10 +286,10 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
+        public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
+        public DefaultBoolean AllowSort { get; set; } = DefaultBoolean.Default;
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }
         public bool ShowCaption { get; set; } = true;
@@ -356,10 +356,11 @@ namespace DevExpress.XtraGrid.Columns
         public object Tag { get; set; }
         public string ToolTip { get; set; }
         public int AbsoluteIndex { get { return View?.Columns.IndexOf(this) ?? -1; } }
+        public int VisibleWidth { get { return Width; } }
         public Type ColumnType { get { return View?.GetColumnType(this) ?? typeof(object); } }
         public bool ReadOnly { get { return OptionsColumn.ReadOnly || !OptionsColumn.AllowEdit; } }
         public void BestFit() { }
-        void Changed() { View?.LayoutChanged(); }
+        void Changed() { View?.OnColumnChanged(this); }
         public override string ToString() { return Caption; }
     }
 
@@ -533,6 +534,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class BaseView : Component, ISupportInitialize
     {
+        public virtual int RowCount { get { return 0; } }
+        public virtual object GetRow(int rowHandle) { return null; }
         GridControl grid;
         public string Name { get; set; }
         public object Tag { get; set; }

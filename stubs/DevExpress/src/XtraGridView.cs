@@ -88,6 +88,21 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler SelectionChanged;
         public event EventHandler Layout;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event EventHandler ColumnChanged;
+        public event BaseContainerValidateEditorEventHandler ValidatingEditor;
+        public event RowCellStyleEventHandler RowCellStyle;
+
+        internal void OnColumnChanged(GridColumn column) { ColumnChanged?.Invoke(column, EventArgs.Empty); LayoutChanged(); }
+
+        /// <summary>Asks ValidatingEditor about the focused cell's value; false when a handler finds it invalid.</summary>
+        public bool ValidateEditor()
+        {
+            if (ValidatingEditor == null || Grid?.CurrentCell == null) return true;
+            var e = new BaseContainerValidateEditorEventArgs(Grid.IsCurrentCellInEditMode ? Grid.CurrentCell.EditedFormattedValue : FocusedValue);
+            ValidatingEditor(this, e);
+            if (!e.Valid) Grid.CurrentCell.ErrorText = e.ErrorText ?? "";
+            return e.Valid;
+        }
 
         // ---- set-up ----
         public override void BeginInit() { initLevel++; }
@@ -405,6 +420,11 @@ namespace DevExpress.XtraGrid.Views.Base
             var app = new AppearanceObject { BackColor = rowApp.BackColor, ForeColor = rowApp.ForeColor };
             if (col.AppearanceCell.Options.UseBackColor) app.BackColor = col.AppearanceCell.BackColor;
             if (col.AppearanceCell.Options.UseForeColor) app.ForeColor = col.AppearanceCell.ForeColor;
+            if (RowCellStyle != null)
+            {
+                var cs = new RowCellStyleEventArgs(e.RowIndex, col, app) { CellValue = GetRowCellValue(e.RowIndex, col) };
+                RowCellStyle(this, cs);
+            }
             if (CustomDrawCell != null || CustomRowCellEdit != null)
             {
                 var args = new RowCellCustomDrawEventArgs { RowHandle = e.RowIndex, Column = col, Appearance = app, CellValue = GetRowCellValue(e.RowIndex, col), DisplayText = e.Value as string };
@@ -468,7 +488,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void OnHeaderClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             var col = ColumnAt(e.ColumnIndex);
-            if (col == null || e.Button != MouseButtons.Left || !col.OptionsColumn.AllowSort || !AllowSort) return;
+            if (col == null || e.Button != MouseButtons.Left || col.OptionsColumn.AllowSort == DefaultBoolean.False || !AllowSort) return;
             var next = col.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
             foreach (var c in Columns) c.SortOrder = ColumnSortOrder.None;
             SortInfo.Clear();
@@ -504,19 +524,22 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         // ---- the view's API ----
-        public int RowCount { get { return rows.Count; } }
+        public override int RowCount { get { return rows.Count; } }
         public int DataRowCount { get { return rows.Count; } }
         public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rows.Count; }
         public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
         public bool IsGroupRow(int rowHandle) { return false; }
         public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
         public bool IsFilterRow(int rowHandle) { return rowHandle == GridControl.AutoFilterRowHandle; }
+        public int GetFocusedDataSourceRowIndex() { return GetDataSourceRowIndex(FocusedRowHandle); }
+        public int GetRowLevel(int rowHandle) { return 0; }
+        public int GetDataRowHandleByGroupRowHandle(int rowHandle) { return rowHandle; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rows[rowHandle] : -1; }
         public int GetRowHandle(int dataSourceIndex) { int h = rows.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
         public int GetVisibleIndex(int rowHandle) { return rowHandle; }
         public int GetVisibleRowHandle(int visibleIndex) { return IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle; }
 
-        public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) && rows[rowHandle] < list.Count ? list[rows[rowHandle]] : null; }
+        public override object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) && rows[rowHandle] < list.Count ? list[rows[rowHandle]] : null; }
         public System.Data.DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as System.Data.DataRowView)?.Row; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
         public System.Data.DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
@@ -709,6 +732,8 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual void UpdateFooter() { }
 
         // ---- layout files, export ----
+        public void SaveLayoutToXml(string xmlFile, object options) { SaveLayoutToXml(xmlFile); }
+        public void RestoreLayoutFromXml(string xmlFile, object options) { RestoreLayoutFromXml(xmlFile); }
         public void SaveLayoutToXml(string xmlFile)
         {
             var doc = new System.Xml.XmlDocument();
