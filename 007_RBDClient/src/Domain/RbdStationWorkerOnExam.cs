@@ -5,7 +5,6 @@ using Castle.ActiveRecord;
 using TORNETOR.Client.Dto;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;
-using PerpetuumSoft.Framework.Serialization;
 using RBD.Common.Enums;
 using NHibernate.Criterion;
 using NHibernate.Mapping;

@@ -3,8 +3,6 @@ namespace RBD.Client.Domain
     using System;
     using System.Data.SqlTypes;
     using Castle.ActiveRecord;
-    using Castle.ActiveRecord.NHibernate.UserTypes;
-    using Castle.ActiveRecord.NHibernate.UserTypes.LongType;
     using Castle.ActiveRecord.Queries;
     using NHibernate.Type;
     using RBD.Client.Domain.Base;

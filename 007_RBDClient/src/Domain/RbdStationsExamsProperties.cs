@@ -3,8 +3,6 @@ namespace RBD.Client.Domain
     using System;
     using System.Data.SqlTypes;
     using Castle.ActiveRecord;
-    using Castle.ActiveRecord.NHibernate.UserTypes;
-    using Castle.ActiveRecord.NHibernate.UserTypes.LongType;
     using NHibernate.Type;
     using RBD.Client.Domain.Base;
     using RBD.Common.Enums;

@@ -5,7 +5,6 @@ using RBD.Client.Domain.Queryes;
 using RBD.Common.Enums;
 using System.ServiceModel;
 using Castle.ActiveRecord;
-using Castle.Components.Validator;
 using RBD.Client.Common.Enums;
 using RBD;
 

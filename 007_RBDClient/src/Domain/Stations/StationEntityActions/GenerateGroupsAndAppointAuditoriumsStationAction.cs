@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.Enums;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Domain.Private.Queryes.Entities;
 using RBD.Client.Domain.Queryes.Entities;

@@ -4,7 +4,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
     using Extensions;
     using Private.Queryes.Entities;
     using Queryes.Entities;
-    using Services.SeatingServices.SeatExecutors.DB;
+    using RBD.Client.Services.SeatingServices.Entity;
 
     /// <summary>
     /// Turns one seating run's results into place rows for the preparation and written parts. The

@@ -3,7 +3,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
     using System.Collections.Generic;
     using Private.Queryes.Entities;
     using Queryes.Entities;
-    using Services.SeatingServices.SeatExecutors.DB;
+    using RBD.Client.Services.SeatingServices.Entity;
 
     /// <summary>
     /// Emits one voice place row per seated participant, carrying the voice auditorium, queue

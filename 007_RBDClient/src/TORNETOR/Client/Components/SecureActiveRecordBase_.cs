@@ -1,6 +1,5 @@
 using System;
 using Castle.ActiveRecord;
-using Castle.ActiveRecord.FriendlyExceptions;
 using Castle.ActiveRecord.Framework;
 using Castle.Core;
 using Castle.Core.Logging;

@@ -6,7 +6,7 @@ using RBD.Client.Domain.Stations.AuditoriumBunches;
 using RBD.Client.Domain.Stations.AuditoriumBunches.Collectors;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Common.Enums;
-using RBD.Common.Exceptions;
+using RBD.Client.Domain.Stations.AuditoriumBunches.Collectors;
 
 namespace RBD.Client.Domain.Stations.StationEntityActions.Workers
 {
