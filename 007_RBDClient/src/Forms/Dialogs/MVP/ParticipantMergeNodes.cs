@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using RBD.Client.Domain;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.TreeList;
+using static DevExpress.XtraTreeList.TreeList;
 using RBD.Client.Services;
 
 namespace RBD.Client.Forms.Dialogs.MVP
