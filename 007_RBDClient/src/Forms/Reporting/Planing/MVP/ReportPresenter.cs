@@ -15,6 +15,12 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
         where T1 : class, IReportView
         where T2 : Form
     {
+        /// <summary>
+        /// Export settings dialog of the presenters that export a file per group (folder, format,
+        /// split); created on first export and kept, so the last choices stay.
+        /// </summary>
+        protected VerifyReportExportSettingsDialog _exportSettingDialog;
+
         protected ReportPresenter(Type form)
             : base(form)
         {
