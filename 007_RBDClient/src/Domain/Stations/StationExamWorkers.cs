@@ -3,7 +3,7 @@ namespace RBD.Client.Domain.Stations
     using System;
     using Castle.ActiveRecord.Queries;
     using NHibernate.Transform;
-    using Common.Enums;
+    using RBD.Common.Enums;
     using Helpers;
 
     public class StationExamWorkers

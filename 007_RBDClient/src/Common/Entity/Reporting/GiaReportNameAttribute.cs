@@ -7,6 +7,10 @@ namespace RBD.Client.Common.Entity.Reporting
     /// </summary>
     public class GiaReportNameAttribute : Attribute
     {
+        public GiaReportNameAttribute()
+        {
+        }
+
         public GiaReportNameAttribute(string fileName)
         {
             FileName = fileName;

@@ -2,7 +2,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
 {
     using System.Linq;
     using AuditoriumBunches.Collectors;
-    using Common.Enums;
+    using RBD.Common.Enums;
     using Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
     using Participants;
     using Private.Queryes.Entities;

@@ -2,7 +2,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
 {
     using System.Linq;
     using AuditoriumBunches.Collectors;
-    using Common.Enums;
+    using RBD.Common.Enums;
     using Private.Queryes.Entities;
     using Queryes.Entities;
 
