@@ -10,7 +10,7 @@ namespace RBD.Client.Forms
     /// <summary>
     /// Окно ожидания: после показа по очереди выполняет добавленные обработчики — Synh в потоке
     /// окна, Asynh в фоновом потоке (окно при этом отвечает), затем закрывается с OK.
-    /// Исключение обработчика закрывает окно (Abort) и поднимается в потоке окна.
+    /// Исключение обработчика закрывает окно (Abort) и передается вызвавшему ShowDialog/Execute.
     /// </summary>
     public class WaitWindow : Form, IWaitWindow
     {
@@ -79,6 +79,35 @@ namespace RBD.Client.Forms
         {
             _label.Text = text;
             return this;
+        }
+
+        /// <summary>
+        /// Shows the window and runs the handlers; an exception of a handler is thrown here, after
+        /// the window has closed.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            var result = base.ShowDialog();
+            ThrowError();
+            return result;
+        }
+
+        public new DialogResult ShowDialog(IWin32Window owner)
+        {
+            var result = base.ShowDialog(owner);
+            ThrowError();
+            return result;
+        }
+
+        /// <summary>
+        /// Throws the exception that stopped the handlers, if any.
+        /// </summary>
+        public void ThrowError()
+        {
+            if (Error != null)
+            {
+                ExceptionDispatchInfo.Capture(Error).Throw();
+            }
         }
 
         /// <summary>
@@ -158,9 +187,9 @@ namespace RBD.Client.Forms
             }
             catch (Exception ex)
             {
+                // Closes the window; ShowDialog hands the exception on to its caller.
                 Error = ex;
                 DialogResult = DialogResult.Abort;
-                ExceptionDispatchInfo.Capture(ex).Throw();
             }
         }
     }

@@ -92,11 +92,14 @@ namespace RBD.Client.MVP
         protected DialogResult ShowDialog(Form dialog)
         {
             var owner = OwnerForm;
-            if (owner == null || !owner.Visible)
+            var result = owner == null || !owner.Visible ? dialog.ShowDialog() : dialog.ShowDialog(owner);
+            // A wait window's failed handler is the caller's failure.
+            var wait = dialog as RBD.Client.Forms.WaitWindow;
+            if (wait != null)
             {
-                return dialog.ShowDialog();
+                wait.ThrowError();
             }
-            return dialog.ShowDialog(owner);
+            return result;
         }
 
         private Form ViewAsForm()
