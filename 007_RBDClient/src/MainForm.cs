@@ -16,7 +16,6 @@ using RBD.Client.Domain.StuffOrder.Entities;
 using RBD.Client.Domain.StuffOrder.Queries;
 using RBD.Client.Extensions;
 using RBD.Fbs;
-using RBD.Resources.Enums;
 
 namespace RBD.Client
 {
@@ -359,13 +358,14 @@ namespace RBD.Client
         /// <summary>
         /// The check can report after the form is gone, so a disposed form ignores it.
         /// </summary>
-        void ValidatorChecker_HasError(object sender, CustomEventArgs<IList<int>> e)
+        void ValidatorChecker_HasError(object sender, CustomHandler<bool> e)
         {
             if (IsDisposed)
                 return;
 
-            // An empty list of error codes hides the mismatch menu. Any code at all shows it.
-            var hasError = e.Argument.Any();
+            // ValidatorChecker reports whether the validator found mismatches (its Validator.txt);
+            // none hides the mismatch menu, any shows it.
+            var hasError = e.Argument;
 
             errorInDbMenu.Visible = hasError;
 
