@@ -206,7 +206,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
             }
             finally { suppressFocus = false; }
-            ApplyViewOptions(g);
+            suppressFocus = true;
+            try { ApplyViewOptions(g); } finally { suppressFocus = false; }
             RefreshData();
             Layout?.Invoke(this, EventArgs.Empty);
         }
@@ -225,9 +226,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 return new DataGridViewCheckBoxColumn { ThreeState = false };
             if (edit is RepositoryItemLookUpEditBase look && IsEditable(col))
             {
-                var entries = DataSourceHelper.GetList(look.DataSource).Cast<object>()
-                    .Select(r => new KeyValuePair<object, string>(DataSourceHelper.GetValue(r, look.ValueMember), look.DisplayFormat.Format(DataSourceHelper.GetValue(r, look.DisplayMember)))).ToList();
-                return new DataGridViewComboBoxColumn { DataSource = entries, ValueMember = "Key", DisplayMember = "Value", DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton, FlatStyle = FlatStyle.Flat };
+                var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton, FlatStyle = FlatStyle.Flat };
+                c.Items.AddRange(DataSourceHelper.GetList(look.DataSource).Cast<object>().Select(r => look.DisplayFormat.Format(DataSourceHelper.GetValue(r, look.DisplayMember))).Distinct().ToArray());
+                return c;
             }
             if (edit is RepositoryItemComboBox combo && IsEditable(col))
             {
@@ -380,7 +381,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 var ce = col.ColumnEdit as RepositoryItemCheckEdit;
                 return ce != null && !(ce.ValueChecked is bool) ? Equals(value, ce.ValueChecked) : value is bool b && b;
             }
-            if (dc is DataGridViewComboBoxColumn && col.ColumnEdit is RepositoryItemLookUpEditBase) return value;
             if (dc is DataGridViewLinkColumn && col.ColumnEdit is RepositoryItemHyperLinkEdit h && !string.IsNullOrEmpty(h.Caption)) return h.Caption;
             return DisplayText(value, col);
         }
@@ -400,12 +400,19 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (ch.Cancel) { Grid.InvalidateCell(dc.Index, handle); return; }
                 }
             }
-            else if (!(dc is DataGridViewComboBoxColumn) || col.ColumnEdit is RepositoryItemComboBox)
+            else if (col.ColumnEdit is RepositoryItemLookUpEditBase look)
+            {
+                // the combo shows display texts: the value is the key of the row shown by that text
+                var row = DataSourceHelper.GetList(look.DataSource).Cast<object>().FirstOrDefault(r => look.DisplayFormat.Format(DataSourceHelper.GetValue(r, look.DisplayMember)) == value as string);
+                value = row == null ? null : DataSourceHelper.GetValue(row, look.ValueMember);
+            }
+            else
             {
                 var type = GetColumnType(col);
                 try { value = DataSourceHelper.ConvertTo(value, type); }
                 catch (Exception) { Grid.InvalidateCell(dc.Index, handle); return; }
             }
+            if (Equals(value, GetRowCellValue(handle, col))) return;
             CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(handle, col, value));
             SetRowCellValue(handle, col, value);
             if (col.ColumnEdit is RepositoryItemCheckEdit cce) { cce.RaiseCheckedChanged(this); cce.RaiseEditValueChanged(this); }
@@ -516,7 +523,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (suppressFocus || Grid == null) return;
             int now = FocusedRowHandle;
-            if (now == prevFocused) return;
+            if (now == prevFocused || now == GridControl.InvalidRowHandle && rows.Count > 0 && Grid.Columns.Count > 0) return;
             int prev = prevFocused;
             prevFocused = now;
             FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now));
