@@ -11,7 +11,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Common.Enums;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
-using RBD.Client.Forms.Controls.GiaInheritControls;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;

@@ -17,13 +17,11 @@ using RBD.Common.Enums;
 using RBD.Common.EventArgs;
 using System.Threading;
 using RBD.Client.Common;
-using RBD.Common.Extensions.Strings;
 using DevExpress.XtraEditors.Controls;
 using System.Linq;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
-using RBD.Logic;
 using RBD.Client.Dto;
 
 namespace RBD.Client.Forms.Controls

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using os.Framework.Contracts;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;

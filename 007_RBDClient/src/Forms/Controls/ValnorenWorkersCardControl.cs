@@ -15,7 +15,6 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP; 
 using RBD.Client.Forms.Reporting; 
 using RBD.Client.Forms.Reporting.MVP; 
-using RBD.Common.ErrorCodes; 
 using RBD.Common.Enums; 
 using RBD.Common.EventArgs; 
 using ErrorEventArgs=RBD.Common.EventArgs.ErrorEventArgs; 

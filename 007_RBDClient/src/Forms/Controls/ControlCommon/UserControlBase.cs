@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using RBD.Client.Components;
-using RBD.Client.Enities;
 using TORNETOR.Client.Components;
 using RBD.Resources.Wrapper;
 using RBD.Client.Common.Entity;
@@ -22,10 +21,7 @@ using RBD.Common.Interfaces;
 using RBD.Client.Properties;
 using RBD.Client.Services;
 using RBD.Client.Services.Reporting;
-using RBD.Client.Impl;
 using RBD.Client.Forms.MVP;
-using RBD.Client.Forms.Controls.Grid.Helpers;
-using RBD.Common.Dto.Enum;
 using Message = RBD.Client.Common.Entity.Message;
 
 namespace RBD.Client.Forms.Controls.ControlCommon

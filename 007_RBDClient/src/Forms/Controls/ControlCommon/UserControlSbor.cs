@@ -10,26 +10,18 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
-using RBD.Bl.Managers;
 using RBD.Client.Common.Enums;
-using RBD.Client.Forms.Helpers;
-using RBD.Client.Services.Logging;
 using RBD.Client.Services.Reporting;
-using RBD.Client.Services.Serializing;
 using RBD.Client.Common;
 using RBD.Client.Domain;
-using RBD.Client.Domain.Address;
 using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Controls.MVP;
-using RBD.Client.Forms.Dialogs.MessageDialog;
 using RBD.Client.Forms.MVP;
 using RBD.Client.MVP;
 using RBD.Client.Forms.Dialogs.History;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
 using RBD.Common.Interfaces;
-using RBD.Client.Forms.CRM;
-using RBD.Client.Forms.CRM.ExpertsCardControl;
 
 namespace RBD.Client.Forms.Controls.ControlCommon
 {

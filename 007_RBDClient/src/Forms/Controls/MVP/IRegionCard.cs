@@ -3,7 +3,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Controls.ControlCommon;
-using RBD.Client.Forms.ListMarksControl;
 using RBD.Client.MVP;
 using RBD.Common.Interfaces;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using RBD.Client.MVP;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.Controls.ControlCommon;
-using RBD.Client.Domain.View;
 using RBD.Client.Domain;
 
 namespace RBD.Client.Forms.Controls.MVP

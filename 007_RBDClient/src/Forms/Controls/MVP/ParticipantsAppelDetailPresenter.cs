@@ -8,7 +8,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Consolidation;
 using RBD.Client.MVP;
 using System.IO;
-using RBD.Client.MVP.ViewAttributes;
 using RBD.Common.EventArgs;
 using RBD.Common.Interfaces;
 using RBD.Client.Forms.Controls.ControlCommon;

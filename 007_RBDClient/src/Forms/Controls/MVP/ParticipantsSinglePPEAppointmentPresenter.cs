@@ -6,7 +6,6 @@ using RBD.Client.Common.FilterEntity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Forms.Controls.Planning.MVP.ParticipantsAppointmentExecutors;
-using RBD.Client.Forms.ExamFilter;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
 using RBD.Client.Common;

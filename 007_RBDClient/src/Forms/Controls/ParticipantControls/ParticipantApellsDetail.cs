@@ -6,7 +6,6 @@ using RBD.Resources.Wrapper;
 using RBD.Client.Common.Entity;
 using RBD.Common.EventArgs;
 using RBD.Common.Extensions;
-using RBD.Client.Common.Base;
 
 namespace RBD.Client.Forms.Controls.ParticipantControls
 {

@@ -23,7 +23,6 @@ using RBD.Common.EventArgs;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Services.Import.Common;
-using RBD.Client.Common.Extension;
 using RBD.Common;
 using RBD.Common.Extensions;
 using RBD.Resources.Wrapper;

@@ -11,7 +11,6 @@ using NHibernate.Criterion;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Extensions;
-using RBD.Client.Forms.Common;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Dialogs;

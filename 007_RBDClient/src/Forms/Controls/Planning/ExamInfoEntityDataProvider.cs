@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Domain;
-using RBD.Client.Framework.Extensions;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 

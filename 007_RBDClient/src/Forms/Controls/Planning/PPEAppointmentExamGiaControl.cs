@@ -1,10 +1,6 @@
 using System.ServiceModel;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Layout;
-using RBD.Client.Components.Shared;
-using RBD.Client.Data.Common;
-using RBD.Client.Data.Components;
-using RBD.Client.Data.Creators;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Properties;
 using EdEval = RBD.Common.Dto.EducationForm.EducationForm.EducationFormEval;

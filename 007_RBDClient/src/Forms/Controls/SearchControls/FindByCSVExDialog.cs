@@ -12,7 +12,6 @@ using RBD.Client.Common.Entity;
 using NHibernate.Transform;
 using RBD.Client.Domain;
 using LINQtoCSV;
-using RBD.Client.Report.Patterns;
 using Aspose.Cells;
 
 namespace RBD.Client.Forms.Controls.SearchControls

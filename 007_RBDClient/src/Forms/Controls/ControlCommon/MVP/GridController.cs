@@ -10,7 +10,6 @@ using RBD.Common;
 using RBD.Common.EventArgs;
 using RBD.Common.Extensions;
 using RBD.Common.Interfaces;
-using RBD.Common.RepositoryItems;
 
 namespace RBD.Client.Forms.Controls.ControlCommon.MVP
 {

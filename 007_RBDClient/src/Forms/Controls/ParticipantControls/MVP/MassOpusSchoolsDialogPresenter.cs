@@ -10,7 +10,6 @@ using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.MVP;
-using RBD.Client.MVP.ServicesPresenter;
 
 namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
 {

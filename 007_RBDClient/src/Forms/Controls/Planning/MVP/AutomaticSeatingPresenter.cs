@@ -10,7 +10,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting.StationsReport;
 using RBD.Client.Common.Exceptions;
 using RBD.Client.Domain;
-using RBD.Client.Domain.ActiveRecord;
 using RBD.Client.Domain.Logging;
 using RBD.Client.Domain.Participants;
 using RBD.Client.Domain.Queryes.Entities;

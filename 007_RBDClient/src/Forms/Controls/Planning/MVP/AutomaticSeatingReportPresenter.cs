@@ -8,7 +8,6 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
     using Castle.ActiveRecord.Queries;
     using Common;
 
-    using Controllers.Extensions;
     using Controllers.GridView;
     using Domain;
     using Domain.Participants;

@@ -9,7 +9,6 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
   using RBD.Client.Common.Entity;
   using RBD.Client.Domain;
   using RBD.Client.Services;
-  using RBD.Common.Helpers;
 
   public class StationAuditoriumCalculator
   {

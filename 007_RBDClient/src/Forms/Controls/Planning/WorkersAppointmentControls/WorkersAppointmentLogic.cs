@@ -4,13 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using TORNETOR.Client.Dto.Interfaces;
-using TORNETOR.Client.Dto.Interfaces.Interfaces.Enums;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.Planning;
 using RBD.Client.Interfaces;
 using RBD.Common.Enums;
-using RBD.Client.Forms.Controls.AccreditationPPE;
 using Castle.ActiveRecord;
 using RBD.Client.Domain.Base;
 

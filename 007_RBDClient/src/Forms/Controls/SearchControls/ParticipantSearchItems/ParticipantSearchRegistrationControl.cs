@@ -11,7 +11,6 @@ using System.Data;
 using RBD.Client.Common;
 using RBD.Client.Components;
 using RBD.Client.Services;
-using RBD.Client.Services.Interfaces;
 using RBD.Client.Forms.Controls.SearchControls.MVP;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems;

@@ -7,8 +7,6 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
     using System.Windows.Forms;
 
     using RBD.Client.Common.Attributes;
-    using RBD.Client.Common.BaseEntity;
-    using RBD.Client.Common.Controls.BaseForm;
     using RBD.Client.Common.Entity;
     using RBD.Client.Domain;
     using RBD.Client.Domain.Base;

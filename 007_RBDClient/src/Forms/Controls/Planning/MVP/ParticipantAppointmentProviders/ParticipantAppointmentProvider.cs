@@ -6,7 +6,6 @@ using RBD.Client.Common.FilterEntity;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Domain.Participants;
-using TORNETOR.Client.Dto.Extensions;
 using RBD.Client.MVP;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantAppointmentProviders

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Core.Extensions;
 using RBD.Client.Domain.Private.Queryes.Entities;
-using RBD.Client.Domain.Referrals.Entities;
 using RBD.Common.Enums;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Services.SeatingServices;
-using RBD.Client.Services.StationServiceAgents;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Core.Extensions;
 using RBD.Client.Domain.Private.Queryes.Entities;
 using RBD.Common.Enums;
 using RBD.Client.Domain.Stations.Entities;

@@ -5,7 +5,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain.StationWorkers;
 using RBD.Client.Domain.Stations;
 using RBD.Client.Domain;
-using RBD.Client.Localization;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors

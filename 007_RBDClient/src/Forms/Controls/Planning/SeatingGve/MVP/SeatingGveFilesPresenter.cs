@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.Domain.Files;
-using RBD.Client.Common.FormatProviders;
 using RBD.Client.Domain;
 using RBD.Common.Enums;
 using System.IO;
