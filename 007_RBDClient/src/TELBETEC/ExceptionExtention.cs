@@ -1,4 +1,4 @@
-namespace TELBETEC
+namespace RBD.Client
 {
     using System.Collections.Generic;
     using System.Data.SqlClient;

@@ -4,12 +4,11 @@ using System.IO;
 using System.Security.Principal;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using TELBETEC.Client.Components;
-using TELBETEC.Client.Interfaces;
-using TELBETEC.Client.Properties;
-using TELBETEC.WinsdorContainer;
+using RBD.Client.Components;
+using RBD.Client.Interfaces;
+using static RBD.WinsdorContainer;
 
-namespace TELBETEC.Client.Services
+namespace RBD.Client.Services
 {
     public class BackupRestoreService
     {

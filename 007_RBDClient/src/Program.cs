@@ -1,0 +1,19 @@
+using System;
+using RBD.Client.ApplicationLaunchers;
+
+namespace RBD.Client
+{
+    static class Program
+    {
+        /// <summary>
+        /// Точка входа. Режим запуска выбирает ApplicationLauncher.GetLauncher; командную строку
+        /// ("-restore <pid> <файл восстановления> <файл резервной копии>") он читает сам через
+        /// Environment.GetCommandLineArgs, поэтому args дальше не передаются.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            ApplicationLauncher.GetLauncher().Launch();
+        }
+    }
+}
