@@ -18,6 +18,21 @@ namespace Castle.ActiveRecord
         {
         }
 
+        /// <summary>Whether any row of the target type matches the criteria.</summary>
+        protected internal static bool Exists(Type targetType, params ICriterion[] criteria)
+        {
+            return (bool)Execute(targetType, (session, instance) =>
+            {
+                ICriteria query = session.CreateCriteria(targetType);
+                if (criteria != null)
+                {
+                    foreach (ICriterion criterion in criteria)
+                        query.Add(criterion);
+                }
+                return Convert.ToInt32(query.SetProjection(Projections.RowCount()).UniqueResult()) > 0;
+            }, null);
+        }
+
         #region Running against a session
 
         /// <summary>Runs the call with a session for the target type; failures come out as ActiveRecordException.</summary>
