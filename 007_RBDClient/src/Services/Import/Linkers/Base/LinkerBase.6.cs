@@ -149,6 +149,12 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
 
         /// <summary>
+        /// Loads the stored objects that match the imported ones: each linker fills ExistsItems or
+        /// inserts the stored objects into the source.
+        /// </summary>
+        public abstract void FillExists();
+
+        /// <summary>
         /// Заполнение объектов существующих в БД и файле импорта
         /// </summary>
         private void FillExistsItemsFromDb()
