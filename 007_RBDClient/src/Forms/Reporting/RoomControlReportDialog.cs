@@ -12,7 +12,6 @@ using RBD.Client.Forms.Reporting;
 using RBD.Client.Common.Entity;
 using RBD.Common.Enums;
 using RBD.Client.Forms.Controls.ControlCommon;
-using DevExpress.XtraPivotGrid.Printing;
 using RBD.Common.EventArgs;
 
 

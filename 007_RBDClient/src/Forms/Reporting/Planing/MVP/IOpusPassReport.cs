@@ -56,7 +56,7 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
         /// <summary>
         /// тип файла экспорта
         /// </summary>
-        Common.Enums.ReportExportType ExportType { get; set; }
+        RBD.Common.Enums.ReportExportType ExportType { get; set; }
        
         /// <summary>
         /// подробный отчет общий или в разрезе по ОО.

@@ -10,7 +10,7 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
         /// <summary>
         /// Тип тестов.
         /// </summary>
-        Common.Enums.TestTypeCode SelectedTestType { get; set; }
+        RBD.Common.Enums.TestTypeCode SelectedTestType { get; set; }
         /// <summary>
         /// Поток
         /// </summary>
