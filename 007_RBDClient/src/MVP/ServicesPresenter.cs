@@ -101,6 +101,14 @@ namespace RBD.Client.MVP
         }
 
         /// <summary>
+        /// Блокировки объектов (даты, участники, ППЭ, аудитории, работники)
+        /// </summary>
+        public static ILocker Locker
+        {
+            get { return Resolve<ILocker>(); }
+        }
+
+        /// <summary>
         /// Ресурсы приложения (названия, значок)
         /// </summary>
         public static IWrapper Resource
