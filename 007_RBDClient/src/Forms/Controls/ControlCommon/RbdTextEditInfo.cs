@@ -198,7 +198,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
             // pictureEdit
             // 
             pictureEdit.Dock = DockStyle.Right;
-            pictureEdit.EditValue = Resources.info;
+            pictureEdit.EditValue = Properties.Resources.info;
             pictureEdit.Location = new Point(93, 0);
             pictureEdit.Name = "pictureEdit";
             pictureEdit.Properties.AllowFocused = false;

@@ -82,9 +82,9 @@ namespace RBD.Client.Forms.Controls.AutomaticUpdate.MVP
             // on the strip.
             StatusBar.Items.Insert(StatusBar.Items.IndexOf(_button), _progressBar);
 
-            _openToolStripItem = new ToolStripMenuItem("Открыть", Resources.apps, _openToolStripItem_Click);
-            _installToolStripItem = new ToolStripMenuItem("Установить обновление", Resources.ok, _installToolStripItem_Click);
-            _downloadToolStripItem = new ToolStripMenuItem("Загрузить обновление", Resources.down, _downloadToolStripItem_Click);
+            _openToolStripItem = new ToolStripMenuItem("Открыть", Properties.Resources.apps, _openToolStripItem_Click);
+            _installToolStripItem = new ToolStripMenuItem("Установить обновление", Properties.Resources.ok, _installToolStripItem_Click);
+            _downloadToolStripItem = new ToolStripMenuItem("Загрузить обновление", Properties.Resources.down, _downloadToolStripItem_Click);
 
             _button.DropDown.Items.AddRange(new[] { _openToolStripItem, _installToolStripItem, _downloadToolStripItem });
         }
@@ -106,21 +106,21 @@ namespace RBD.Client.Forms.Controls.AutomaticUpdate.MVP
                 case SborUpdateStates.CheckUpdates:
                     break;
                 case SborUpdateStates.UpdateFound:
-                    SetStatusText("Найдено подходящее обновление", Resources.ok);
+                    SetStatusText("Найдено подходящее обновление", Properties.Resources.ok);
                     ShowAlert("Найдено подходящее обновление. Загрузить его?", DownloadClick);
                     break;
                 case SborUpdateStates.UpdateNotFound:
                     break;
                 case SborUpdateStates.Downloading:
-                    SetStatusText("Загрузка обновления", Resources.down);
+                    SetStatusText("Загрузка обновления", Properties.Resources.down);
                     SyncCall(ClearProgressBar);
                     break;
                 case SborUpdateStates.CompleteDownload:
-                    SetStatusText("Обновление готово к установке", Resources.ok);
+                    SetStatusText("Обновление готово к установке", Properties.Resources.ok);
                     ShowAlert("Загрузка обновлений завершена. Приступить к обновлению системы Сбор РБД?", InstallUpdateClick);
                     break;
                 case SborUpdateStates.AlreadyExist:
-                    SetStatusText("Обновление готово к установке", Resources.ok);
+                    SetStatusText("Обновление готово к установке", Properties.Resources.ok);
                     ShowAlert("Есть неустановленное обновление. Приступить к обновлению системы Сбор РБД?", InstallUpdateClick);
                     break;
                 case SborUpdateStates.Stopped:

@@ -32,6 +32,7 @@ using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Common.Enums;
 using StationEntity = RBD.Client.Domain.Queryes.Entities.StationEntity;
 using RBD.Client.Services.Lockers;
+using TELBETEC;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {

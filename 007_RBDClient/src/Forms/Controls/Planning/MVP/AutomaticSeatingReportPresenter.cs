@@ -1,4 +1,5 @@
 using RBD.Common.Enums;
+using RBD.Client.Extensions;
 namespace RBD.Client.Forms.Controls.Planning.MVP
 {
     using System;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Common.Extensions;
+using RBD.Client.Extensions;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
 {

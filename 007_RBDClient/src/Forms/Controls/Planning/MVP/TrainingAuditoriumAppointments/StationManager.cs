@@ -11,6 +11,7 @@ using RBD.Client.Services;
 using RBD.Client.Services.SeatingServices;
 using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Common.Enums;
+using TELBETEC;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
 {

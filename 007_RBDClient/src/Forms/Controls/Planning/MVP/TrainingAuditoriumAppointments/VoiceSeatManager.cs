@@ -5,6 +5,7 @@ using RBD.Client.Domain.Private.Queryes.Entities;
 using RBD.Common.Enums;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Services.SeatingServices;
+using TELBETEC;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
 {

@@ -5,6 +5,7 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Domain.StationWorkers;
 using RBD.Common.Enums;
+using TELBETEC;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
 {

@@ -6,6 +6,7 @@ using RBD.Client.Domain;
 using RBD.Client.Domain.Helpers;
 using RBD.Common.Enums;
 using System.Windows.Forms;
+using TELBETEC;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
 {

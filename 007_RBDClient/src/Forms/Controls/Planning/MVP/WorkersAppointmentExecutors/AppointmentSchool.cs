@@ -7,6 +7,7 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Domain.StationWorkers;
 using RBD.Common.Enums;
+using TELBETEC;
 
 #endregion
 
