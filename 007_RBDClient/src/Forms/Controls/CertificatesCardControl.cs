@@ -28,7 +28,7 @@ namespace RBD.Client.Forms.Controls
     /// </summary>
     [SecureAccess(ObjectType = SecureObjectType.ppe_station_card,
         AvailablePermissions = Permissions.Insert | Permissions.Delete | Permissions.Update)]
-    [Common.IgnoreSaveSettings]
+    [IgnoreSaveSettings]
     public partial class CertificatesCardControl : UserControlSbor, ICertificateCard
     {
         public CertificatesCardControl()

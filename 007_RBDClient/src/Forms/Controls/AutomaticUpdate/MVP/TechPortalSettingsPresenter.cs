@@ -57,7 +57,7 @@ namespace RBD.Client.Forms.Controls.AutomaticUpdate.MVP
 		{
 			// The server must be a domain name or an IP address; anything else shows an error and
 			// stops the check.
-			if (View.Server.IsDomainName() || View.Server.IsIpAddress())
+			if (DataValidators.IsDomainName(View.Server) || DataValidators.IsIpAddress(View.Server))
 				return true;
 			((IShowMessage)View).ShowErrorMessage("Должно быть указано имя сервера или его ip адрес");
 			return false;

@@ -10,6 +10,7 @@ using RBD.Common;
 using RBD.Common.EventArgs;
 using RBD.Common.Extensions;
 using RBD.Common.Interfaces;
+using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.ControlCommon.MVP
 {
@@ -152,7 +153,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon.MVP
             {
                 // Only the editor of this one cell changes; the row's Choose value is left as it
                 // is, so a click on the lock image can still flip it.
-                e.RepositoryItem = (RepositoryItem)RepositoryItems.GetImage(Enums.RbdImages.Lock);
+                e.RepositoryItem = (RepositoryItem)RepositoryItems.GetImage(RbdImages.Lock);
             }
         }
     }

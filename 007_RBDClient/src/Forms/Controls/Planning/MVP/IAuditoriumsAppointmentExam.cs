@@ -167,5 +167,10 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
         }
 
         #endregion Методы
+
+        /// <summary>
+        /// На дату есть бланки: изменения запрещены
+        /// </summary>
+        bool LockExamDate { set; }
     }
 }

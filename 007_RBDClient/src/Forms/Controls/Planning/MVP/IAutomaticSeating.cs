@@ -71,5 +71,10 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
         void ClearStatusSelectedItems();
         void SetupVisibilityControls();
+
+        /// <summary>
+        /// На дату есть бланки: изменения запрещены
+        /// </summary>
+        bool LockExamDate { set; }
     }
 }

@@ -62,5 +62,10 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
         /// Switches capacity display to laboratory mode.
         /// </summary>
         void SetLaboratoryVolumeMode(Boolean value);
+
+        /// <summary>
+        /// На дату есть бланки: изменения запрещены
+        /// </summary>
+        bool LockExamDate { set; }
     }
 }

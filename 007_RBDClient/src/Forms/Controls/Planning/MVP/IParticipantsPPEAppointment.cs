@@ -146,5 +146,10 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
         void AddonExamDatesClear();
 
         void SetLabOnly(Boolean labOnly);
+
+        /// <summary>
+        /// На дату есть бланки: изменения запрещены
+        /// </summary>
+        bool LockExamDate { set; }
     }
 }

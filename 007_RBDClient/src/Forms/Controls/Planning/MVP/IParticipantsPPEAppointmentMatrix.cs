@@ -51,5 +51,10 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
         event EventHandler OnPPEShow;
         event EventHandler OnAppiontment;
         event EventHandler OnCancelLastAction;
+
+        /// <summary>
+        /// На дату есть бланки: изменения запрещены
+        /// </summary>
+        bool LockExamDate { set; }
     }
 }

@@ -77,5 +77,10 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
         {
             get;
         }
+
+        /// <summary>
+        /// На дату есть бланки: изменения запрещены
+        /// </summary>
+        bool LockExamDate { set; }
     }
 }
