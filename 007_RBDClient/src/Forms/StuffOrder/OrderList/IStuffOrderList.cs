@@ -29,6 +29,11 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
         /// </summary>
         int[] SelectedSubject { get; set; }
 
+        /// <summary>
+        /// Экзамены, которыми журнал отбирает заявки
+        /// </summary>
+        void SetExam(int[] examGlobalIds);
+        int[] SelectedExams { get; }
         void SetTechnologies(IEnumerable<INameEntity<int>> data);
         int[] SelectedTechnologies { get; set; }
 

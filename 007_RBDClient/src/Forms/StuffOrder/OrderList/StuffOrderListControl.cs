@@ -136,6 +136,13 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
             }
         }
 
+        public void SetExam(int[] examGlobalIds)
+        {
+            SelectedExams = examGlobalIds ?? new int[0];
+        }
+
+        public int[] SelectedExams { get; private set; }
+
         public void SetTechnologies(IEnumerable<INameEntity<int>> data)
         {
             technologyCheckedComboBoxEdit.Properties.Items.Clear();

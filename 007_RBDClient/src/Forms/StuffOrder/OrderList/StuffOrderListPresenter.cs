@@ -51,6 +51,17 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
         }
 
 
+        /// <summary>
+        /// Отбор журнала: экзамены выбранных этапа и даты, статусы и технологии.
+        /// </summary>
+        private void SetupFilter()
+        {
+            var executor = (StuffOrderStandartExecutor)Executor;
+            executor.ExamGlobalIds = View.SelectedExams;
+            executor.OrderStatusCodes = ((IBaseOrderListSearch)View).SelectedStuffOrderStatus;
+            executor.TechnologyCodes = View.SelectedTechnologies;
+        }
+
         private void LoadFullData()
         {
             var worker = new BackgroundWorker();
@@ -336,7 +347,7 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
             var item = DatExams.FindAll().Where(x => x.TestTypeCode != 4 && x.WaveCode == ((IBaseOrderListSearch)View).SelectedWave).ToList();
 
             // даты
-            View.SetExamDate(item); 
+            View.ExamDates = item.Select(x => x.ExamDate).Distinct().Select(x => (INameEntity<string>)new NameEntity<string>(x, x)).ToList();
 
 
             // предметы
@@ -347,7 +358,7 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
                         Name = subject.SubjectCodeName
                     }).ToArray();
 
-            View.SetSubject(subjects);
+            View.SubjectsList = subjects.Cast<INameEntity<int>>().ToList();
             
             // экзамены
             View.SetExam(DatExams.FindAll().Where(x => x.TestTypeCode != 4 &&
@@ -371,7 +382,7 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
                     Name = subject.SubjectCodeName
                 }).ToArray();
 
-            View.SetSubject(subjects);
+            View.SubjectsList = subjects.Cast<INameEntity<int>>().ToList();
 
             // экзамены
             View.SetExam(DatExams.FindAll().Where(x => x.TestTypeCode != 4 && x.WaveCode == ((IBaseOrderListSearch)View).SelectedWave && x.ExamDate == View.SelectedDate).Select(x => x.ExamGlobalID).ToArray());
