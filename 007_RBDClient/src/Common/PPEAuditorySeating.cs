@@ -1,5 +1,4 @@
 using System;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Common
 {

@@ -1,5 +1,4 @@
 using RBD.Client.Domain.Base;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Common
 {

@@ -10,7 +10,6 @@ namespace RBD.Client.Domain
     using NHibernate.Criterion;
 
     using RBD.Client.BL;
-    using RBD.Common.Enums;
 
     using RBD.Client.Domain.Base;
     using RBD.Client.Services;

@@ -4,7 +4,6 @@ using Iesi.Collections;
 using NHibernate.Criterion;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
-using RBD.Common;
 
 namespace RBD.Client.Domain
     {

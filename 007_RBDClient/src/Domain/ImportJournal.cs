@@ -3,7 +3,6 @@ using System.Linq;
 using Castle.ActiveRecord;
 using Iesi.Collections;
 using NHibernate.Criterion;
-using RBD.Common;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 using RBD.Client.Services.Import;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Castle.ActiveRecord;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Enums;
 using RBD.Client.Domain.Base;
 using RBD.Common.Enums;
 

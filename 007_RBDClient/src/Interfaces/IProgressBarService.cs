@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using RBD.Client.Services;
 using RBD.Client.Services.Export;
-using RBD.Common.EventArgs;
 
 namespace RBD.Client.Interfaces
 {

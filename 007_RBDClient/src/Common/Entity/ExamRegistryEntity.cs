@@ -1,6 +1,5 @@
 using System;
 using RBD.Client.Domain.Base;
-using RBD.Common;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 

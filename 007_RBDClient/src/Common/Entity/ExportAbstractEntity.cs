@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using RBD.Client.Services.Export;
 using RBD.Client.Services.Import.Common.Entities.UIEntities;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Common.Entity
 {

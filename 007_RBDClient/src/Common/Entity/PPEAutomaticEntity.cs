@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Common.Entity
 {

@@ -1,8 +1,6 @@
 using System;
 using NHibernate.Criterion;
 using RBD.Client.Domain;
-using RBD.Common.Enums;
-using RBD.Common.Interfaces;
 using NHibernate;
 using Castle.ActiveRecord;
 

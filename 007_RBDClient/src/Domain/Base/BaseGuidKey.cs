@@ -11,7 +11,6 @@ using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Proxy;
 
-using RBD.Client.Domain.Nested;
 using RBD.Client.Interfaces;
 using RBD.Client.Services;
 using RBD.Common.Interfaces;

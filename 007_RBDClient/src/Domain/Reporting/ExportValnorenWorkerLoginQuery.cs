@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using RBD.Client.Domain.QueryObject;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Domain.Reporting
 {

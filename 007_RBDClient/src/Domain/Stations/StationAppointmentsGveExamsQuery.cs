@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Castle.ActiveRecord.Queries;
 using RBD.Client.Domain.QueryObject;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Domain.Stations
 {

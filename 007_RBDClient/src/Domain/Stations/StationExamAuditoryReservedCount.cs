@@ -1,7 +1,6 @@
 using System;
 using RBD.Client.Domain.QueryObject;
 using System.Linq;
-using RBD.Common.Enums;
 
 namespace RBD.Client.Domain.Stations
 {

@@ -1,6 +1,5 @@
 using System;
 
-using RBD.Common.Enums;
 
 
 namespace RBD.Client.Common.Entity.Reporting

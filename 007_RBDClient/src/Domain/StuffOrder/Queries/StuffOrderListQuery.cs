@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using RBD.Client.Domain.QueryObject;
 using RBD.Client.Domain.StuffOrder.Entities;
-using RBD.Common.Extensions;
 
 namespace RBD.Client.Domain.StuffOrder.Queries
 {
