@@ -6,7 +6,6 @@ using DevExpress.UserSkins;
 using TORNETOR.Client.Components;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Components;
-using RBD.Client.Data.Repositories;
 using RBD.Client.Domain;
 using RBD.Client.Forms.MVP;
 using RBD.Client.Interfaces;

@@ -1,0 +1,58 @@
+using Castle.MicroKernel.Registration;
+using Castle.Windsor;
+using RBD.Client.BL;
+using RBD.Client.Common;
+using RBD.Client.Components;
+using RBD.Client.Forms.Controls.ControlCommon;
+using RBD.Client.Forms.Controls.SearchControls;
+using RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems;
+using RBD.Client.Interfaces;
+using RBD.Client.Services;
+using RBD.Client.Services.Export.ExportCSV;
+using RBD.Client.Services.Lockers;
+using RBD.Client.Services.ParticpantExamPermision;
+using RBD.Client.Services.Reporting;
+using RBD.Client.Services.SeatingServices.SeatExecutors;
+using RBD.Client.Services.TechnicalPortal;
+using RBD.Common.Interfaces;
+
+namespace RBD.Client.ApplicationLaunchers
+{
+    /// <summary>
+    /// Остальные службы клиента (реализации приходят в сборку вместе с этой частью).
+    /// </summary>
+    public partial class ClientServicesInstaller
+    {
+        partial void RegisterServicesWaiting(IWindsorContainer container)
+        {
+            container.Register(
+                Component.For<IConfigService>().ImplementedBy<ConfigService>().LifestyleSingleton(),
+                Component.For<IUserPrincipal>().ImplementedBy<UserPrincipal>().LifestyleSingleton(),
+                Component.For<IMessages>().ImplementedBy<Messages>().LifestyleSingleton(),
+                Component.For<IMainTreeBuilder>().ImplementedBy<MainTreeBuilder>().LifestyleSingleton(),
+                Component.For<IUIService>().ImplementedBy<UIService>().LifestyleSingleton(),
+                Component.For<IReportingService>().ImplementedBy<Services.ReportingService>().LifestyleSingleton(),
+                Component.For<IReportObserver>().ImplementedBy<ReportObserver>().LifestyleSingleton(),
+                Component.For<ITechPortalService>().ImplementedBy<TechPortalService>().LifestyleSingleton(),
+                Component.For<IAutoUpdateService>().ImplementedBy<AutoUpdateService>().LifestyleSingleton(),
+                Component.For<IValidatorChecker>().ImplementedBy<ValidatorChecker>().LifestyleSingleton(),
+                Component.For<IParticipantExamPermisionService>().ImplementedBy<ParticipantExamPermisionService>().LifestyleSingleton(),
+                Component.For<IPermissionChecker>().ImplementedBy<PermissionChecker>().LifestyleSingleton(),
+                Component.For<ISecureObjectHelper>().ImplementedBy<SecureObjectHelper>().LifestyleSingleton(),
+                Component.For<ProfileService>().LifestyleSingleton(),
+                Component.For<ILocker>().ImplementedBy<Locker>().LifestyleSingleton(),
+                Component.For<LockerWorker>().LifestyleSingleton(),
+                Component.For<LockerStation>().LifestyleSingleton(),
+                Component.For<LockerSchool>().LifestyleSingleton(),
+                Component.For<LockerParticipant>().LifestyleSingleton(),
+                Component.For<LockerAuditory>().LifestyleSingleton(),
+                Component.For<LockerAdress>().LifestyleSingleton(),
+                Component.For<SeatExecutor>().LifestyleSingleton(),
+                Component.For<CSVExporter>().LifestyleSingleton(),
+                Component.For<TreeListAbstractMethod>().LifestyleSingleton(),
+                Component.For<DublicationExDialog>().LifestyleSingleton(),
+                Component.For<ParticipantSearchItemTotalSubject>().LifestyleSingleton(),
+                Component.For<ParticipantSearchItemRegistryExam>().LifestyleSingleton());
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using Castle.MicroKernel.Registration;
+using Castle.MicroKernel.SubSystems.Configuration;
+using Castle.Windsor;
+using RBD.Client.Interfaces;
+using RBD.Client.Services;
+using RBD.Client.Services.Lockers.StationWorkers;
+using RBD.Resources.Wrapper;
+
+namespace RBD.Client.ApplicationLaunchers
+{
+    /// <summary>
+    /// Службы клиента, которые берут из контейнера запуск, презентеры и формы (WinsdorContainer.Registry
+    /// ставит все установщики сборки; слой данных — DataLayerInstaller). Все — одиночки.
+    /// Вторая часть класса (ClientServicesInstaller.2.cs) ставит службы, чьи реализации ещё не в сборке.
+    /// </summary>
+    public partial class ClientServicesInstaller : IWindsorInstaller
+    {
+        public void Install(IWindsorContainer container, IConfigurationStore store)
+        {
+            container.Register(
+                Component.For<IDateTimeService>().ImplementedBy<DateTimeService>().LifestyleSingleton(),
+                Component.For<IProgressBarService>().ImplementedBy<ProgressBarService>().LifestyleSingleton(),
+                Component.For<GlobaEventsServiceManager>().LifestyleSingleton(),
+                Component.For<IUserKeyService>().ImplementedBy<UserKeyService>().LifestyleSingleton(),
+                Component.For<LockerWorkerHolidays>().LifestyleSingleton(),
+                // Названия, значок и проверка лицензии ГИА приложения (ресурсы GiaAppResource).
+                Component.For<IWrapper>().ImplementedBy<TELBETEC.Resources.Wrapper.GiaAppWrapper>().LifestyleSingleton());
+            RegisterServicesWaiting(container);
+        }
+
+        partial void RegisterServicesWaiting(IWindsorContainer container);
+    }
+}
