@@ -3,6 +3,7 @@ using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations.AuditoriumBunches;
 using RBD.Client.Domain.Stations.AuditoriumBunches.Actions;
 using RBD.Client.Domain.Stations.Entities;
+using StationAuditoriumEntity = RBD.Client.Domain.Stations.Entities.StationAuditoriumEntity;
 using RBD.Client.Domain.Stations.StationsQueries;
 using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
 using RBD.Client.Services.SeatingServices.Entity;

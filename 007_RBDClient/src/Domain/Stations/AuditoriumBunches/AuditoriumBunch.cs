@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations.Entities;
+using StationAuditoriumEntity = RBD.Client.Domain.Stations.Entities.StationAuditoriumEntity;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Domain.Stations.AuditoriumBunches

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using RBD.Client.Domain.Stations.Entities;
+using StationAuditoriumEntity = RBD.Client.Domain.Stations.Entities.StationAuditoriumEntity;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Common.Enums;
 

@@ -4,6 +4,7 @@ using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations.AuditoriumBunches;
 using RBD.Client.Domain.Stations.AuditoriumBunches.Collectors;
 using RBD.Client.Domain.Stations.Entities;
+using StationAuditoriumEntity = RBD.Client.Domain.Stations.Entities.StationAuditoriumEntity;
 
 namespace RBD.Client.Domain.Stations.StationEntityActions
 {

@@ -1,5 +1,6 @@
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations.Entities;
+using StationAuditoriumEntity = RBD.Client.Domain.Stations.Entities.StationAuditoriumEntity;
 using RBD.Common.Algorithms.Knapsack;
 using RBD.Common.Enums;
 

@@ -3,6 +3,7 @@ using System.Linq;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations;
 using RBD.Client.Domain.Stations.Entities;
+using StationAuditoriumEntity = RBD.Client.Domain.Stations.Entities.StationAuditoriumEntity;
 
 namespace RBD.Client.Domain.Private.Queryes.Entities
 {
