@@ -41,7 +41,6 @@ namespace DevExpress.XtraBars
         public bool Enabled { get { return enabled; } set { enabled = value; foreach (var s in Shown) s.Enabled = value; } }
         public BarItemVisibility Visibility { get { return visibility; } set { visibility = value; foreach (var s in Shown) s.Visible = value != BarItemVisibility.Never; } }
         public event ItemClickEventHandler ItemClick;
-        public void PerformClick() { OnClick(); }
         internal virtual void OnClick()
         {
             var e = new ItemClickEventArgs(this, null);
@@ -63,7 +62,6 @@ namespace DevExpress.XtraBars
     {
         bool down;
         public BarButtonStyle ButtonStyle { get; set; }
-        public int GroupIndex { get; set; }
         public bool Down { get { return down; } set { down = value; foreach (var s in Shown.OfType<ToolStripButton>()) s.Checked = value; } }
         public event ItemClickEventHandler DownChanged;
         internal override void OnClick()
@@ -99,8 +97,6 @@ namespace DevExpress.XtraBars
     {
         public void AddRange(LinkPersistInfo[] links) { base.AddRange(links); }
     }
-
-    public class BarItemLinkCollection : List<BarItem> { }
 
     /// <summary>A drop-down of items.</summary>
     public class BarSubItem : BarItem
@@ -173,8 +169,6 @@ namespace DevExpress.XtraBars
     public class Bar
     {
         public Bar() { }
-        public Bar(BarManager manager) { Manager = manager; }
-        public Bar(BarManager manager, string name) { Manager = manager; BarName = name; }
         public BarManager Manager { get; set; }
         public string BarName { get; set; }
         public string Text { get; set; }
@@ -184,7 +178,6 @@ namespace DevExpress.XtraBars
         public bool Visible { get; set; } = true;
         public OptionsBar OptionsBar { get; } = new OptionsBar();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public void AddItem(BarItem item) { LinksPersistInfo.Add(new LinkPersistInfo(item)); }
         internal ToolStrip Strip;
     }
 
@@ -192,16 +185,12 @@ namespace DevExpress.XtraBars
     {
         public bool AllowQuickCustomization { get; set; } = true;
         public bool DrawDragBorder { get; set; } = true;
-        public bool UseWholeRow { get; set; }
-        public bool MultiLine { get; set; }
     }
 
     public class BarDockControl : Control
     {
         public BarDockControl() { Size = Size.Empty; }
         public BarManager Manager { get; set; }
-        public DockStyle DockStyle { get; set; }
-        public bool CausesValidation2 { get; set; }
     }
 
     public class BarCollection : List<Bar> { public void AddRange(Bar[] bars) { base.AddRange(bars); } }
@@ -211,7 +200,6 @@ namespace DevExpress.XtraBars
     /// <summary>Puts each bar as a ToolStrip on Form when initialisation ends.</summary>
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager() { }
         public BarManager(IContainer container) { container?.Add(this); }
         public BarCollection Bars { get; } = new BarCollection();
         public BarItems Items { get; } = new BarItems();
@@ -224,13 +212,10 @@ namespace DevExpress.XtraBars
         public bool AllowMoveBarOnToolbar { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
         public bool AllowShowToolbarsPopup { get; set; } = true;
-        public Bar MainMenu { get; set; }
-        public Bar StatusBar { get; set; }
         public event ItemClickEventHandler ItemClick;
         internal void RaiseItemClick(ItemClickEventArgs e) { ItemClick?.Invoke(this, e); }
         public void BeginInit() { }
         public void EndInit() { ShowBars(); }
-        public void ForceInitialize() { ShowBars(); }
 
         void ShowBars()
         {
@@ -249,20 +234,6 @@ namespace DevExpress.XtraBars
                 }
                 Form.Controls.Add(bar.Strip);
             }
-        }
-    }
-
-    public class PopupMenu : Component
-    {
-        public PopupMenu() { }
-        public PopupMenu(IContainer container) { container?.Add(this); }
-        public BarManager Manager { get; set; }
-        public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public void ShowPopup(Point screenPoint)
-        {
-            var strip = new ContextMenuStrip();
-            foreach (var l in LinksPersistInfo) strip.Items.Add(l.Item.CreateStripItem());
-            strip.Show(screenPoint);
         }
     }
 }
@@ -287,30 +258,23 @@ namespace DevExpress.XtraBars.Docking
 
     public class EndSizingEventArgs : EventArgs
     {
-        public EndSizingEventArgs(DockPanel panel) { Panel = panel; }
-        public DockPanel Panel { get; }
     }
-    public delegate void EndSizingEventHandler(object sender, EndSizingEventArgs e);
 
     public class DockPanelOptions
     {
         public bool AllowDockFill { get; set; } = true;
         public bool AllowDockLeft { get; set; } = true;
         public bool AllowDockRight { get; set; } = true;
-        public bool AllowDockTop { get; set; } = true;
-        public bool AllowDockBottom { get; set; } = true;
         public bool AllowFloating { get; set; } = true;
         public bool FloatOnDblClick { get; set; } = true;
         public bool ShowCloseButton { get; set; } = true;
         public bool ShowMaximizeButton { get; set; } = true;
-        public bool ShowAutoHideButton { get; set; } = true;
     }
 
     public class DockingOptions
     {
         public bool HideImmediatelyOnAutoHide { get; set; }
         public bool ShowCloseButton { get; set; } = true;
-        public bool ShowAutoHideButton { get; set; } = true;
     }
 
     public class ControlContainer : Panel
@@ -328,10 +292,7 @@ namespace DevExpress.XtraBars.Docking
         public DockPanelOptions Options { get; } = new DockPanelOptions();
         public Guid ID { get; set; }
         public DockManager DockManager { get; internal set; }
-        public ControlContainer ControlContainer { get { return Controls.OfType<ControlContainer>().FirstOrDefault(); } }
         public override string Text { get { return caption.Text; } set { caption.Text = value; } }
-        public int SavedIndex { get; set; }
-        public DockingStyle SavedDock { get; set; }
         public new DockingStyle Dock
         {
             get { return dock; }
@@ -357,19 +318,15 @@ namespace DevExpress.XtraBars.Docking
     public class DockManager : Component, ISupportInitialize
     {
         DockPanel active;
-        public DockManager() { }
         public DockManager(IContainer container) { container?.Add(this); }
         public ContainerControl Form { get; set; }
         public DockPanelCollection RootPanels { get; } = new DockPanelCollection();
-        public DockPanelCollection Panels { get { return RootPanels; } }
         public List<string> TopZIndexControls { get; } = new List<string>();
         public DockingOptions DockingOptions { get; } = new DockingOptions();
         public Helpers.DockMode DockMode { get; set; }
         public int DockModeVS2005FadeFramesCount { get; set; }
         public int DockModeVS2005FadeSpeed { get; set; }
-        public DockPanel ActivePanel { get { return active; } set { Activate(value); } }
         public event ActivePanelChangedEventHandler ActivePanelChanged;
-        public event EndSizingEventHandler EndSizing;
         public void BeginInit() { }
         public void EndInit() { foreach (var p in RootPanels) p.DockManager = this; }
         internal void Activate(DockPanel panel)
@@ -389,7 +346,6 @@ namespace DevExpress.XtraBars.Alerter
     public class AlertInfo
     {
         public AlertInfo(string caption, string text) { Caption = caption; Text = text; }
-        public AlertInfo(string caption, string text, Image image) : this(caption, text) { Image = image; }
         public string Caption { get; set; }
         public string Text { get; set; }
         public Image Image { get; set; }
@@ -399,11 +355,9 @@ namespace DevExpress.XtraBars.Alerter
     public class AlertButton
     {
         public AlertButton() { }
-        public AlertButton(Image image) { Image = image; }
         public string Name { get; set; }
         public string Hint { get; set; }
         public Image Image { get; set; }
-        public object Tag { get; set; }
     }
 
     public class AlertButtonCollection : List<AlertButton> { }
@@ -420,7 +374,6 @@ namespace DevExpress.XtraBars.Alerter
     {
         public AlertButtonClickEventArgs(AlertButton button, AlertInfo info, AlertForm form) { Button = button; Info = info; AlertForm = form; }
         public AlertButton Button { get; }
-        public string ButtonName { get { return Button?.Name; } }
         public AlertInfo Info { get; }
         public AlertForm AlertForm { get; }
     }
@@ -466,15 +419,11 @@ namespace DevExpress.XtraBars.Alerter
     public class AlertControl : Component
     {
         readonly List<AlertForm> forms = new List<AlertForm>();
-        public AlertControl() { }
         public AlertControl(IContainer container) { container?.Add(this); }
         public AlertButtonCollection Buttons { get; } = new AlertButtonCollection();
         public int AutoFormDelay { get; set; } = 7000;
         public AlertFormControlBoxPosition ControlBoxPosition { get; set; }
         public bool ShowPinButton { get; set; } = true;
-        public bool ShowCloseButton { get; set; } = true;
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceText { get; } = new AppearanceObject();
         public IList<AlertForm> AlertFormList { get { return forms.ToList(); } }
         public event AlertClickEventHandler AlertClick;
         public event AlertButtonClickEventHandler ButtonClick;
@@ -482,8 +431,6 @@ namespace DevExpress.XtraBars.Alerter
         public event AlertFormEventHandler FormClosing;
 
         public void Show(Form owner, string caption, string text) { Show(owner, new AlertInfo(caption, text)); }
-        public void Show(Form owner, string caption, string text, Image image) { Show(owner, new AlertInfo(caption, text, image)); }
-        public void Show(Form owner, string caption, string text, string hotTrackedText) { Show(owner, new AlertInfo(caption, text)); }
 
         /// <summary>Shows the alert above the screen's lower right corner (stacked over the open ones); it closes after AutoFormDelay.</summary>
         public void Show(Form owner, AlertInfo info)
@@ -517,6 +464,4 @@ namespace DevExpress.XtraBars.Ribbon
         public string Text { get; set; }
         public bool Visible { get; set; } = true;
     }
-    public class RibbonControl : Control { }
-    public class RibbonStatusBar : Control { }
 }

@@ -32,10 +32,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
         public bool ShowVertLines { get; set; } = true;
-        public bool ShowHorzLines { get; set; } = true;
         public bool ShowColumnHeaders { get; set; } = true;
-        public bool ShowPreview { get; set; }
-        public DefaultBoolean ShowButtonMode { get; set; }
     }
 
     public class GridOptionsBehavior
@@ -52,18 +49,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool FocusLeaveOnTab { get; set; }
         public bool KeepFocusedRowOnUpdate { get; set; } = true;
         public bool SummariesIgnoreNullValues { get; set; }
-        public bool ImmediateUpdateRowPosition { get; set; } = true;
     }
 
     public class GridOptionsCustomization
     {
         public bool AllowColumnMoving { get; set; } = true;
-        public bool AllowColumnResizing { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
         public bool AllowQuickHideColumns { get; set; } = true;
         public bool AllowSort { get; set; } = true;
-        public bool AllowRowSizing { get; set; }
     }
 
     public class GridOptionsDetail
@@ -71,7 +65,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableMasterViewMode { get; set; } = true;
         public bool ShowDetailTabs { get; set; } = true;
         public bool SmartDetailExpand { get; set; } = true;
-        public bool AllowZoomDetail { get; set; } = true;
     }
 
     public class GridOptionsFilter
@@ -81,7 +74,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowMRUFilterList { get; set; } = true;
     }
 
-    public class GridOptionsHint { public bool ShowCellHints { get; set; } = true; public bool ShowColumnHeaderHints { get; set; } = true; }
+    public class GridOptionsHint { public bool ShowCellHints { get; set; } = true; }
 
     public class GridOptionsMenu
     {
@@ -91,7 +84,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupSortSummaryItems { get; set; } = true;
     }
 
-    public class GridOptionsNavigation { public bool AutoFocusNewRow { get; set; } public bool EnterMoveNextColumn { get; set; } }
+    public class GridOptionsNavigation { public bool AutoFocusNewRow { get; set; } }
 
     public class GridOptionsSelection
     {
@@ -101,10 +94,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool MultiSelect { get; set; }
         public GridMultiSelectMode MultiSelectMode { get; set; }
         public bool UseIndicatorForSelection { get; set; } = true;
-        public bool InvertSelection { get; set; }
     }
-
-    public class GridOptionsPrint { public bool AutoWidth { get; set; } = true; public bool PrintHeader { get; set; } = true; }
 
     /// <summary>The table view: ColumnView plus the options that the grid shows (indicator, lines, editable, multi-select...).</summary>
     public class GridView : ColumnView
@@ -121,20 +111,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
-        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
         public Rectangle CustomizationFormBounds { get; set; }
         public int DetailHeight { get; set; } = 350;
         public int ColumnPanelRowHeight { get; set; } = -1;
         public int RowHeight { get; set; } = -1;
-        public int IndicatorWidth { get; set; } = -1;
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public ScrollVisibility HorzScrollVisibility { get; set; } = ScrollVisibility.Auto;
-        public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
-        public string GroupPanelText { get; set; }
-        public string ViewCaption { get; set; }
-        public string NewItemRowText { get; set; }
         public int FixedLineWidth { get; set; } = 2;
 
         internal override bool ViewEditable { get { return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly; } }
@@ -216,7 +200,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; }
-        public bool HighPriority { get; set; }
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
 }
@@ -232,8 +215,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InRowCell { get; internal set; }
         public bool InColumn { get; internal set; }
         public bool InColumnPanel { get; internal set; }
-        public bool InGroupRow { get { return false; } }
-        public bool IsValid { get { return InRow || InColumn; } }
     }
 
     public class GridGroupRowInfo
@@ -247,7 +228,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public int RowHandle { get; internal set; }
         public GridColumn Column { get; internal set; }
-        public Rectangle Bounds { get; internal set; }
         public object CellValue { get; internal set; }
     }
 

@@ -17,14 +17,12 @@ namespace DevExpress.XtraNavBar
     public class NavBarItem
     {
         public NavBarItem() { }
-        public NavBarItem(string caption) { Caption = caption; }
         public string Name { get; set; }
         public string Caption { get; set; }
         public string Hint { get; set; }
         public int ImageIndex { get; set; } = -1;
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public event NavBarLinkEventHandler LinkClicked;
         internal void RaiseLinkClicked(NavBarControl bar, NavBarItemLink link) { LinkClicked?.Invoke(bar, new NavBarLinkEventArgs(link)); }
@@ -37,16 +35,13 @@ namespace DevExpress.XtraNavBar
         public string Caption { get { return Item.Caption; } }
         public string ItemName { get { return Item.Name; } }
         public bool Visible { get { return Item.Visible; } }
-        public NavBarGroup Group { get; internal set; }
     }
 
     public class NavLinkCollection : List<NavBarItemLink>
     {
         readonly NavBarGroup group;
         internal NavLinkCollection(NavBarGroup group) { this.group = group; }
-        public new void Add(NavBarItemLink link) { link.Group = group; base.Add(link); group.Bar?.PerformLayout(); }
-        public NavBarItemLink Add(NavBarItem item) { var l = new NavBarItemLink(item); Add(l); return l; }
-        public void AddRange(NavBarItemLink[] links) { foreach (var l in links) Add(l); }
+        public void AddRange(NavBarItemLink[] links) { base.AddRange(links); group.Bar?.PerformLayout(); }
     }
 
     public class NavBarGroup
@@ -55,7 +50,6 @@ namespace DevExpress.XtraNavBar
         internal NavBarControl Bar;
         internal Button Header;
         public NavBarGroup() { ItemLinks = new NavLinkCollection(this); }
-        public NavBarGroup(string caption) : this() { Caption = caption; }
         public string Name { get; set; }
         public string Caption { get; set; }
         public string Hint { get; set; }
@@ -67,7 +61,6 @@ namespace DevExpress.XtraNavBar
         public int GroupClientHeight { get; set; } = 100;
         public int ImageIndex { get; set; } = -1;
         public int LinkInterval { get; set; }
-        public object Tag { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public NavLinkCollection ItemLinks { get; }
         public List<NavBarItemLink> VisibleItemLinks { get { return ItemLinks.Where(l => l.Visible).ToList(); } }
@@ -76,7 +69,6 @@ namespace DevExpress.XtraNavBar
     public class NavBarGroupControlContainer : Panel
     {
         public NavBarGroupControlContainer() { AutoScroll = true; }
-        public NavBarControl NavBar { get { return Parent as NavBarControl; } }
     }
 
     public class NavBarGroupEventArgs : EventArgs
@@ -97,9 +89,7 @@ namespace DevExpress.XtraNavBar
     {
         readonly NavBarControl bar;
         internal NavBarGroupCollection(NavBarControl bar) { this.bar = bar; }
-        public new void Add(NavBarGroup g) { g.Bar = bar; base.Add(g); bar.PerformLayout(); }
-        public NavBarGroup Add() { var g = new NavBarGroup(); Add(g); return g; }
-        public void AddRange(NavBarGroup[] groups) { foreach (var g in groups) Add(g); }
+        public void AddRange(NavBarGroup[] groups) { foreach (var g in groups) { g.Bar = bar; Add(g); } bar.PerformLayout(); }
         public NavBarGroup this[string name] { get { return Find(g => g.Name == name || g.Caption == name); } }
     }
 
@@ -116,7 +106,6 @@ namespace DevExpress.XtraNavBar
         public int ExpandedWidth { get; set; } = 200;
         public bool ShowOverflowPanel { get; set; } = true;
         public bool ShowSplitter { get; set; } = true;
-        public bool ShowExpandButton { get; set; } = true;
     }
 
     /// <summary>Groups stacked from the top: a header button each, then the expanded group's links or container.</summary>
@@ -134,8 +123,6 @@ namespace DevExpress.XtraNavBar
         public BaseViewInfoRegistrator View { get; set; }
         public bool AllowSelectedLink { get; set; }
         public bool UseDisabledStatePainter { get; set; } = true;
-        public ImageList SmallImages { get; set; }
-        public ImageList LargeImages { get; set; }
         public event NavBarGroupEventHandler GroupExpanded;
         public event NavBarGroupEventHandler GroupCollapsed;
         public event NavBarLinkEventHandler LinkClicked;
@@ -223,14 +210,12 @@ namespace DevExpress.XtraNavBar
 
 namespace DevExpress.XtraNavBar.ViewInfo
 {
-    public class BaseViewInfoRegistrator { public virtual string ViewName { get { return GetType().Name; } } }
+    public class BaseViewInfoRegistrator { }
     public class StandardSkinExplorerBarViewInfoRegistrator : BaseViewInfoRegistrator
     {
-        public StandardSkinExplorerBarViewInfoRegistrator() { }
         public StandardSkinExplorerBarViewInfoRegistrator(string skinName) { SkinName = skinName; }
         public string SkinName { get; }
     }
-    public class NavigationPaneViewInfoRegistrator : BaseViewInfoRegistrator { }
 
     public class NavLinkInfoArgs
     {
@@ -245,7 +230,6 @@ namespace DevExpress.XtraNavBar.ViewInfo
         public Graphics Graphics { get; internal set; }
         public Utils.Drawing.GraphicsCache Cache { get; internal set; }
         public AppearanceObject Appearance { get; internal set; }
-        public Rectangle RealBounds { get; internal set; }
         public bool Handled { get; set; }
     }
     public delegate void CustomDrawNavBarElementEventHandler(object sender, CustomDrawNavBarElementEventArgs e);

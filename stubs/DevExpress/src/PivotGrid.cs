@@ -36,18 +36,16 @@ namespace DevExpress.XtraPivotGrid
         public bool ShowGrandTotal { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool ShowTotals { get; set; } = true;
-        public PivotShowButtonModeEnum ShowButtonMode { get; set; }
     }
 
-    public class PivotGridFieldToolTips { public string ValueText { get; set; } public string HeaderText { get; set; } }
+    public class PivotGridFieldToolTips { public string ValueText { get; set; } }
     public class PivotGridFieldSortBySummaryInfo { public string FieldName { get; set; } }
-    public class PivotGridCustomTotal { public PivotGridCustomTotal() { } public PivotGridCustomTotal(PivotSummaryType type) { SummaryType = type; } public PivotSummaryType SummaryType { get; set; } }
+    public class PivotGridCustomTotal { public PivotGridCustomTotal() { } public PivotSummaryType SummaryType { get; set; } }
     public class PivotGridCustomTotalCollection : List<PivotGridCustomTotal> { public void AddRange(PivotGridCustomTotal[] totals) { base.AddRange(totals); } }
 
     public class PivotGridField
     {
         public PivotGridField() { }
-        public PivotGridField(string fieldName, PivotArea area) { FieldName = fieldName; Area = area; }
         public string Name { get; set; }
         public string FieldName { get; set; }
         public string UnboundFieldName { get; set; }
@@ -71,18 +69,15 @@ namespace DevExpress.XtraPivotGrid
         public Data.UnboundColumnType UnboundType { get; set; }
         public PivotGridFieldToolTips ToolTips { get; } = new PivotGridFieldToolTips();
         public PivotGridFieldOptions Options { get; } = new PivotGridFieldOptions();
-        public RepositoryItem FieldEdit { get; set; }
         public string EmptyCellText { get; set; } = "";
         public bool Visible { get; set; } = true;
         public object Tag { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public override string ToString() { return Caption ?? FieldName; }
     }
 
     public class PivotGridFieldCollection : List<PivotGridField>
     {
         public void AddRange(PivotGridField[] fields) { base.AddRange(fields); }
-        public PivotGridField Add(string fieldName, PivotArea area) { var f = new PivotGridField(fieldName, area); Add(f); return f; }
         public PivotGridField this[string fieldName] { get { return Find(f => f.FieldName == fieldName || f.Name == fieldName); } }
     }
 
@@ -116,15 +111,11 @@ namespace DevExpress.XtraPivotGrid
         public PivotGridField DataField { get; internal set; }
         public PivotGridField RowField { get; internal set; }
         public PivotGridField ColumnField { get; internal set; }
-        public PivotGridValueType RowValueType { get; internal set; }
         public PivotGridValueType ColumnValueType { get; internal set; }
         public object Value { get; internal set; }
         public string DisplayText { get; set; }
-        public object GetFieldValue(PivotGridField field) { return Pivot.FieldValue(field, RowIndex, ColumnIndex); }
         public object GetFieldValue(PivotGridField field, int index) { return Pivot.FieldValueAt(field, index); }
         public PivotGridField[] GetRowFields() { return Pivot.RowFields.ToArray(); }
-        public PivotGridField[] GetColumnFields() { return Pivot.ColumnFields.ToArray(); }
-        public object GetCellValue(int columnIndex, int rowIndex) { return Pivot.CellValue(rowIndex, columnIndex, DataField); }
         public PivotDrillDownDataSource CreateDrillDownDataSource() { return new PivotDrillDownDataSource(Rows ?? new List<object>()); }
     }
     public delegate void PivotCellEventHandler(object sender, PivotCellEventArgs e);
@@ -184,19 +175,13 @@ namespace DevExpress.XtraPivotGrid
         public bool ShowColumnTotals { get; set; } = true;
         public bool ShowRowGrandTotals { get; set; } = true;
         public bool ShowRowTotals { get; set; } = true;
-        public bool ShowGrandTotalsForSingleValues { get; set; }
         public bool ShowTotalsForSingleValues { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowDataHeaders { get; set; } = true;
         public bool ShowFilterHeaders { get; set; } = true;
         public bool ShowRowHeaders { get; set; } = true;
         public bool ShowFilterSeparatorBar { get; set; } = true;
-        public bool ShowColumnGrandTotalHeader { get; set; } = true;
-        public bool ShowRowGrandTotalHeader { get; set; } = true;
         public bool ShowCustomTotalsForSingleValues { get; set; }
-        public bool ShowHorzLines { get; set; } = true;
-        public bool ShowVertLines { get; set; } = true;
-        public PivotDataArea DataHeadersDisplayMode { get; set; }
         public PivotShowButtonModeEnum ShowButtonMode { get; set; }
         public bool GroupFieldsInCustomizationWindow { get; set; } = true;
     }
@@ -209,14 +194,13 @@ namespace DevExpress.XtraPivotGrid
         public bool AllowPrefilter { get; set; } = true;
         public bool AllowSort { get; set; } = true;
         public bool AllowSortBySummary { get; set; } = true;
-        public bool AllowExpand { get; set; } = true;
     }
     public class PivotGridOptionsSelection { public bool CellSelection { get; set; } = true; public bool EnableAppearanceFocusedCell { get; set; } public bool MultiSelect { get; set; } = true; }
     public class PivotGridOptionsMenu { public bool EnableFieldValueMenu { get; set; } = true; public bool EnableHeaderAreaMenu { get; set; } = true; public bool EnableHeaderMenu { get; set; } = true; }
     public class PivotGridOptionsDataField { public PivotDataArea Area { get; set; } public int AreaIndex { get; set; } = -1; }
     public class PivotGridOptionsBehavior { public bool ApplyBestFitOnFieldDragging { get; set; } public bool CopyToClipboardWithFieldValues { get; set; } }
     public class PivotGridOptionsData { public bool AllowCrossGroupVariation { get; set; } = true; public bool CaseSensitive { get; set; } = true; }
-    public class Prefilter { public bool Enabled { get; set; } = true; public string CriteriaString { get; set; } }
+    public class Prefilter { public bool Enabled { get; set; } = true; }
 
     public class PivotGridControl : Control, ISupportInitialize
     {
@@ -268,11 +252,7 @@ namespace DevExpress.XtraPivotGrid
         public object DataSource { get { return dataSource; } set { dataSource = value; RefreshData(); } }
         public void BeginInit() { updates++; }
         public void EndInit() { if (--updates <= 0) { updates = 0; RefreshData(); } }
-        public void BeginUpdate() { updates++; }
-        public void EndUpdate() { if (--updates <= 0) { updates = 0; RefreshData(); } }
         public void CollapseAllRows() { }
-        public void ExpandAllRows() { }
-        public void BestFit() { grid.AutoResizeColumns(); }
         public void ExportToXls(string fileName) { File.WriteAllLines(fileName, TextLines(), System.Text.Encoding.UTF8); }
         public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { ExportToXls(fileName); }
 

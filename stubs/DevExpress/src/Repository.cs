@@ -23,8 +23,6 @@ namespace DevExpress.XtraEditors.Mask
         public bool IgnoreMaskBlank { get; set; } = true;
         public bool SaveLiteral { get; set; } = true;
         public bool ShowPlaceHolders { get; set; } = true;
-        public bool UseMaskAsDisplayFormat { get; set; }
-        public char PlaceHolder { get; set; } = '_';
     }
 }
 
@@ -52,9 +50,7 @@ namespace DevExpress.XtraEditors.Controls
         public string Caption { get; set; } = "";
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
         public Image Image { get; set; }
-        public string ToolTip { get; set; }
         public int Width { get; set; } = -1;
 
         /// <summary>The text shown on the button.</summary>
@@ -79,9 +75,7 @@ namespace DevExpress.XtraEditors.Controls
     public class EditorButtonCollection : List<EditorButton>
     {
         public event EventHandler Changed;
-        public new void Add(EditorButton button) { base.Add(button); Changed?.Invoke(this, EventArgs.Empty); }
         public new void AddRange(IEnumerable<EditorButton> buttons) { base.AddRange(buttons); Changed?.Invoke(this, EventArgs.Empty); }
-        public new void Clear() { base.Clear(); Changed?.Invoke(this, EventArgs.Empty); }
     }
 
     public class ButtonPressedEventArgs : EventArgs
@@ -118,8 +112,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public CloseUpEventArgs(object value) { Value = value; }
         public object Value { get; set; }
-        public bool AcceptValue { get; set; } = true;
-        public PopupCloseMode CloseMode { get; set; }
     }
     public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
 
@@ -143,7 +135,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class RadioGroupItem
     {
-        public RadioGroupItem() { }
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
         public object Value { get; set; }
         public string Description { get; set; }
@@ -169,7 +160,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ImageListBoxItem : ListBoxItem
     {
-        public ImageListBoxItem() { }
         public ImageListBoxItem(object value, int imageIndex) : base(value) { ImageIndex = imageIndex; }
         public int ImageIndex { get; set; } = -1;
     }
@@ -191,17 +181,12 @@ namespace DevExpress.XtraEditors.Controls
     {
         public void Add(object value) { Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
         public void Add(object value, bool isChecked) { Add(new CheckedListBoxItem(value, isChecked)); }
-        public void Add(object value, string description) { Add(new CheckedListBoxItem(value, description)); }
         public void AddRange(object[] values) { foreach (var v in values) Add(v); }
     }
 
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo() { }
-        public LookUpColumnInfo(string fieldName) { FieldName = fieldName; }
         public LookUpColumnInfo(string fieldName, int width) { FieldName = fieldName; Width = width; }
-        public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
-        public LookUpColumnInfo(string fieldName, string caption, int width) { FieldName = fieldName; Caption = caption; Width = width; }
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; }
@@ -291,12 +276,10 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public bool AllowFocused { get; set; } = true;
-        public ExceptionMode ExceptionMode { get; set; }
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -334,8 +317,6 @@ namespace DevExpress.XtraEditors.Repository
         public int MaxLength { get { return maxLength; } set { maxLength = value; Changed(); } }
         public string NullText { get; set; } = "";
         public string NullValuePrompt { get; set; }
-        public bool NullValuePromptShowForEmptyValue { get; set; }
-        public CharacterCasing CharacterCasing { get; set; }
         public char PasswordChar { get; set; }
         public bool ValidateOnEnterKey { get; set; }
     }
@@ -343,7 +324,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
-        public bool WordWrap { get; set; } = true;
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -360,7 +340,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
     {
         public string Caption { get; set; }
-        public bool SingleClick { get; set; }
     }
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
@@ -368,7 +347,6 @@ namespace DevExpress.XtraEditors.Repository
         public Size PopupFormMinSize { get; set; }
         public Size PopupFormSize { get; set; }
         public bool ShowPopupCloseButton { get; set; } = true;
-        public bool CloseOnOuterMouseClick { get; set; } = true;
         public KeyShortcut CloseUpKey { get; set; } = new KeyShortcut(Keys.None);
         public DefaultBoolean AllowNullInput { get; set; }
         public event EventHandler Popup;
@@ -386,7 +364,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemComboBox() { Items.ListChanged += (s, e) => Changed(); }
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public bool AutoComplete { get; set; } = true;
-        public int DropDownRows { get; set; } = 7;
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
         internal void RaiseSelectedIndexChanged(object sender) { SelectedIndexChanged?.Invoke(sender, EventArgs.Empty); SelectedValueChanged?.Invoke(sender, EventArgs.Empty); }
@@ -396,8 +373,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public void AddRange(object[] items) { foreach (var i in items) Add(i); }
     }
-
-    public class RepositoryItemImageComboBox : RepositoryItemComboBox { }
 
     /// <summary>The look-up's settings: the rows (DataSource) and which member is shown and which is the value.</summary>
     public class RepositoryItemLookUpEditBase : RepositoryItemPopupBase
@@ -413,27 +388,12 @@ namespace DevExpress.XtraEditors.Repository
         public BestFitMode BestFitMode { get; set; }
         public bool ShowFooter { get; set; } = true;
         public bool ShowHeader { get; set; } = true;
-        public bool ShowLines { get; set; } = true;
-        public bool ShowDropDown { get; set; }
-        public bool ImmediatePopup { get; set; }
-
-        public object GetDataSourceValue(string member, int index)
-        {
-            var list = DataSourceHelper.GetList(DataSource);
-            return index >= 0 && index < list.Count ? DataSourceHelper.GetValue(list[index], member) : null;
-        }
 
         public object GetDataSourceRowByKeyValue(object keyValue)
         {
             foreach (var row in DataSourceHelper.GetList(DataSource))
                 if (KeyEquals(DataSourceHelper.GetValue(row, ValueMember), keyValue)) return row;
             return null;
-        }
-
-        public object GetDisplayValueByKeyValue(object keyValue)
-        {
-            var row = GetDataSourceRowByKeyValue(keyValue);
-            return row == null ? null : DataSourceHelper.GetValue(row, DisplayMember);
         }
 
         public override string GetDisplayText(object value)
@@ -456,7 +416,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
     {
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-        public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
     }
 
     public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
@@ -466,11 +425,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
-        public DateTime MinValue { get; set; } = DateTime.MinValue;
         public DateTime MaxValue { get; set; } = DateTime.MaxValue;
         public RepositoryItemButtonEdit VistaTimeProperties { get; } = new RepositoryItemButtonEdit();
-        public DefaultBoolean VistaDisplayMode { get; set; }
-        public DefaultBoolean VistaEditTime { get; set; }
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -493,10 +449,8 @@ namespace DevExpress.XtraEditors.Repository
         public StyleIndeterminate NullStyle { get; set; }
         public string DisplayValueChecked { get; set; }
         public string DisplayValueUnchecked { get; set; }
-        public string DisplayValueGrayed { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
         public bool AutoWidth { get; set; }
-        public bool AllowGrayed { get; set; }
         public event EventHandler CheckedChanged;
         public event EventHandler CheckStateChanged;
         internal void RaiseCheckedChanged(object sender) { CheckedChanged?.Invoke(sender, EventArgs.Empty); CheckStateChanged?.Invoke(sender, EventArgs.Empty); }
@@ -513,7 +467,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
-        public PictureBoxSizeMode SizeMode { get; set; } = PictureBoxSizeMode.Zoom;
         public bool ShowMenu { get; set; } = true;
     }
 
@@ -531,7 +484,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowTitle { get; set; }
         public Color StartColor { get; set; }
         public Color EndColor { get; set; }
-        public bool PercentView { get; set; } = true;
     }
 
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupBase
@@ -593,12 +545,5 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCollection : List<RepositoryItem>
     {
         public void AddRange(RepositoryItem[] items) { base.AddRange(items); }
-    }
-
-    public class PersistentRepository : Component
-    {
-        public PersistentRepository() { }
-        public PersistentRepository(IContainer container) { container?.Add(this); }
-        public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
     }
 }

@@ -28,11 +28,8 @@ namespace DevExpress.XtraTab
         XtraTabControl hiddenFrom;
         int hiddenIndex;
         public XtraTabPage() { UseVisualStyleBackColor = true; }
-        public XtraTabPage(string text) : this() { Text = text; }
         public Appearances Appearance { get; } = new Appearances();
-        public bool PageEnabled { get { return Enabled; } set { Enabled = value; } }
         public Image Image { get; set; }
-        public string Tooltip { get { return ToolTipText; } set { ToolTipText = value; } }
 
         /// <summary>A hidden page is taken out of its tab control and put back at its place when shown.</summary>
         public bool PageVisible
@@ -74,11 +71,7 @@ namespace DevExpress.XtraTab
         }
         public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
         public TabButtons HeaderButtons { get; set; }
-        public TabButtons HeaderButtonsShowMode { get; set; }
-        public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
         public XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
-        public Appearances AppearancePage { get; } = new Appearances();
-        public bool ShowTabHeader { get; set; } = true;
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;
 
@@ -136,7 +129,6 @@ namespace DevExpress.XtraTabbedMdi
 
         public IList<XtraMdiTabPage> Pages { get { return pages.AsReadOnly(); } }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
-        public Appearances AppearancePage { get; } = new Appearances();
         public event EventHandler SelectedPageChanged;
         public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;

@@ -39,7 +39,6 @@ namespace DevExpress.XtraTreeList
         public object Node { get; }
         public TreeListColumn Column { get; }
         public object NewCellData { get; }
-        public bool Cancel { get; set; }
     }
 
     public class NodeEventArgs : EventArgs
@@ -110,13 +109,9 @@ namespace DevExpress.XtraTreeList
     {
         public bool AllowExpandOnDblClick { get; set; } = true;
         public bool Editable { get; set; } = true;
-        public bool AllowIndeterminateCheckState { get; set; }
-        public bool AllowRecursiveNodeChecking { get; set; }
-        public bool EnableFiltering { get; set; }
-        public bool PopulateServiceColumns { get; set; }
     }
-    public class TreeListOptionsSelection { public bool EnableAppearanceFocusedCell { get; set; } = true; public bool MultiSelect { get; set; } public bool EnableAppearanceFocusedRow { get; set; } = true; }
-    public class TreeListOptionsView { public bool ShowCheckBoxes { get; set; } public bool ShowIndicator { get; set; } = true; public bool ShowHorzLines { get; set; } = true; public bool ShowVertLines { get; set; } = true; public bool ShowColumns { get; set; } = true; public bool ShowRoot { get; set; } = true; public bool AutoWidth { get; set; } = true; }
+    public class TreeListOptionsSelection { public bool EnableAppearanceFocusedCell { get; set; } = true; }
+    public class TreeListOptionsView { public bool ShowCheckBoxes { get; set; } }
 
     /// <summary>The tree: nodes from DataSource, each node's text made of its visible columns' values.</summary>
     public class TreeList : Control, ISupportInitialize
@@ -173,12 +168,8 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
-        public int ColumnPanelRowHeight { get; set; } = -1;
         public string KeyFieldName { get; set; } = "ID";
         public string ParentFieldName { get; set; } = "ParentID";
-        public string DataMember { get; set; }
-        public ImageList StateImageList { get; set; }
-        public ImageList SelectImageList { get; set; }
 
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
         public event GetCustomNodeCellEditEventHandler CustomNodeCellEdit;
@@ -193,30 +184,10 @@ namespace DevExpress.XtraTreeList
         public object DataSource { get { return dataSource; } set { dataSource = value; RefreshDataSource(); } }
         public void BeginInit() { updates++; }
         public void EndInit() { if (--updates <= 0) { updates = 0; RefreshDataSource(); } }
-        public void BeginUpdate() { updates++; View.BeginUpdate(); }
-        public void EndUpdate() { View.EndUpdate(); if (--updates <= 0) { updates = 0; RefreshView(); } }
         public void ExpandAll() { View.ExpandAll(); }
-        public void CollapseAll() { View.CollapseAll(); }
-
-        public TreeListNode FocusedNode
-        {
-            get { return View.SelectedNode?.Tag as TreeListNode; }
-            set { View.SelectedNode = value?.ViewNode; }
-        }
 
         /// <summary>The object that stands behind a node (the virtual node or the list row).</summary>
         public object GetDataRecordByNode(TreeListNode node) { return node?.Record; }
-
-        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
-        {
-            var nodes = parentNode?.Nodes ?? Nodes;
-            var node = nodes.AddCore(nodeData is object[] cells ? null : nodeData);
-            if (nodeData is object[] values) node.Values = values;
-            RefreshView();
-            return node;
-        }
-
-        public void ClearNodes() { Nodes.ClearCore(); RefreshView(); }
 
         /// <summary>Builds the nodes again from DataSource.</summary>
         public void RefreshDataSource()
@@ -342,12 +313,8 @@ namespace DevExpress.XtraTreeList.Columns
     {
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }
-        public bool ShowInCustomizationForm { get; set; } = true;
     }
 
     public class TreeListColumn
@@ -358,7 +325,6 @@ namespace DevExpress.XtraTreeList.Columns
         public string Caption { get; set; }
         public string FieldName { get; set; }
         public int Width { get; set; } = 75;
-        public int MinWidth { get; set; }
         public bool Visible { get { return visible; } set { visible = value; if (!value) visibleIndex = -1; else if (visibleIndex < 0) visibleIndex = Owner?.Columns.Count(c => c.Visible && c != this) ?? 0; } }
         public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value; visible = value >= 0; } }
         public int AbsoluteIndex { get { return Owner?.Columns.IndexOf(this) ?? -1; } }
@@ -367,9 +333,7 @@ namespace DevExpress.XtraTreeList.Columns
         public ColumnSortOrder SortOrder { get; set; }
         public FormatInfo Format { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
-        public object Tag { get; set; }
     }
 
     public class TreeListColumnCollection : List<TreeListColumn>
@@ -378,10 +342,7 @@ namespace DevExpress.XtraTreeList.Columns
         internal TreeListColumnCollection(TreeList owner) { this.owner = owner; }
         public TreeListColumn this[string fieldName] { get { return Find(c => c.FieldName == fieldName) ?? ColumnByName(fieldName); } }
         public TreeListColumn ColumnByName(string name) { return Find(c => c.Name == name); }
-        public TreeListColumn ColumnByFieldName(string fieldName) { return Find(c => c.FieldName == fieldName); }
-        public new void Add(TreeListColumn column) { column.Owner = owner; base.Add(column); }
-        public TreeListColumn Add() { var c = new TreeListColumn(); Add(c); return c; }
-        public void AddRange(TreeListColumn[] columns) { foreach (var c in columns) Add(c); }
+        public void AddRange(TreeListColumn[] columns) { foreach (var c in columns) { c.Owner = owner; Add(c); } }
     }
 }
 
@@ -401,22 +362,18 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode { get; }
         public TreeListNodes Nodes { get; }
         internal object Record { get; }
-        public object Tag { get; set; }
         public bool HasChildren { get { return Nodes.Count > 0; } }
-        public int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
         public int Id { get; internal set; }
         public bool Checked
         {
             get { return ViewNode?.Checked ?? isChecked; }
             set { isChecked = value; if (ViewNode != null && ViewNode.Checked != value) { TreeList.Filling = true; ViewNode.Checked = value; TreeList.Filling = false; } }
         }
-        public CheckState CheckState { get { return Checked ? CheckState.Checked : CheckState.Unchecked; } set { Checked = value == CheckState.Checked; } }
         public bool Expanded
         {
             get { return ViewNode?.IsExpanded ?? expanded; }
             set { expanded = value; if (ViewNode != null) { if (value) ViewNode.Expand(); else ViewNode.Collapse(); } }
         }
-        public bool Selected { get { return TreeList.FocusedNode == this; } set { if (value) TreeList.FocusedNode = this; } }
         public object GetValue(TreeListColumn column) { return TreeList.GetValue(this, column); }
         public object GetValue(string fieldName) { var c = TreeList.Columns[fieldName]; return c == null ? DataSourceHelper.GetValue(Record, fieldName) : GetValue(c); }
         public object this[TreeListColumn column] { get { return GetValue(column); } set { SetValue(column, value); } }
@@ -442,11 +399,6 @@ namespace DevExpress.XtraTreeList.Nodes
         internal TreeListNodes(TreeList tree, TreeListNode owner) { this.tree = tree; this.owner = owner; }
         public int Count { get { return list.Count; } }
         public TreeListNode this[int index] { get { return list[index]; } }
-        public TreeListNode FirstNode { get { return list.FirstOrDefault(); } }
-        public TreeListNode LastNode { get { return list.LastOrDefault(); } }
-        public TreeListNode ParentNode { get { return owner; } }
-        public int IndexOf(TreeListNode node) { return list.IndexOf(node); }
-        public TreeListNode Add(object[] nodeData) { return tree.AppendNode(nodeData, owner); }
         internal TreeListNode AddCore(object record) { var n = new TreeListNode(tree, owner, record) { Id = list.Count }; list.Add(n); return n; }
         internal void ClearCore() { list.Clear(); }
         public IEnumerator<TreeListNode> GetEnumerator() { return list.GetEnumerator(); }

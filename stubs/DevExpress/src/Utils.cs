@@ -17,7 +17,6 @@ namespace DevExpress.Utils
     public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
     public enum ToolTipType { Default, Standard, SuperTip }
     public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
-    public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
 
     public class AppearanceOptions
     {
@@ -50,12 +49,6 @@ namespace DevExpress.Utils
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
 
-        public void DrawString(Drawing.GraphicsCache cache, string text, Rectangle bounds)
-        {
-            using (var brush = new SolidBrush(ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor))
-                cache.Graphics.DrawString(text, Font, brush, bounds);
-        }
-
         public void DrawString(Drawing.GraphicsCache cache, string text, Rectangle bounds, StringFormat format)
         {
             using (var brush = new SolidBrush(ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor))
@@ -77,8 +70,6 @@ namespace DevExpress.Utils
         }
     }
 
-    public class SerializableAppearanceObject : AppearanceObject { }
-
     /// <summary>The named appearances of a control (grid, tree, nav bar, pivot, tabs): one class for all of them.</summary>
     public class Appearances
     {
@@ -86,17 +77,13 @@ namespace DevExpress.Utils
         public AppearanceObject EvenRow { get; } = new AppearanceObject();
         public AppearanceObject OddRow { get; } = new AppearanceObject();
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
         public AppearanceObject SelectedRow { get; } = new AppearanceObject();
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
         public AppearanceObject FooterPanel { get; } = new AppearanceObject();
-        public AppearanceObject GroupRow { get; } = new AppearanceObject();
-        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
         public AppearanceObject FixedLine { get; } = new AppearanceObject();
         public AppearanceObject RowSeparator { get; } = new AppearanceObject();
         public AppearanceObject ColumnFilterButton { get; } = new AppearanceObject();
-        public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject Cell { get; } = new AppearanceObject();
         public AppearanceObject TotalCell { get; } = new AppearanceObject();
         public AppearanceObject GrandTotalCell { get; } = new AppearanceObject();
@@ -106,7 +93,6 @@ namespace DevExpress.Utils
         public AppearanceObject ItemPressed { get; } = new AppearanceObject();
         public AppearanceObject LinkHovered { get; } = new AppearanceObject();
         public AppearanceObject PageClient { get; } = new AppearanceObject();
-        public AppearanceObject Header { get; } = new AppearanceObject();
     }
 
     public class FormatInfo
@@ -185,9 +171,6 @@ namespace DevExpress.Utils
             var p = form.PointToClient(screenPoint);
             tip.Show(text, form, p.X + 12, p.Y + 16, AutoPopDelay > 0 ? AutoPopDelay : 5000);
         }
-        public void ShowHint(string text, string title) { ShowHint(string.IsNullOrEmpty(title) ? text : title + Environment.NewLine + text); }
-        public void ShowHint(string text, string title, Control control, ToolTipLocation location) { ShowHint(text, title); }
-        public void ShowHint(string text, ToolTipLocation location) { ShowHint(text); }
 
         public void HideHint()
         {
@@ -202,16 +185,11 @@ namespace DevExpress.Utils
     {
         public DXMouseEventArgs(MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta) { }
         public bool Handled { get; set; }
-        public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e)
-        {
-            return e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
-        }
     }
 
     /// <summary>A list of images; the image stream of the designer is not kept (blank placeholders).</summary>
     public class ImageCollection : Component
     {
-        public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
         public ImageList.ImageCollection Images { get { return list.Images; } }
         readonly ImageList list = new ImageList();
@@ -240,7 +218,6 @@ namespace DevExpress.Utils.Menu
         public string Caption { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public object Tag { get; set; }
         public event EventHandler Click;
         internal void PerformClick() { Click?.Invoke(this, EventArgs.Empty); }
     }
@@ -308,14 +285,11 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; } = "";
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
-        public void SetSkinStyle(string skinName) { SkinName = skinName; }
     }
 
     /// <summary>Holds the application's look (the skin name); painting stays the WinForms default.</summary>
     public class DefaultLookAndFeel : Component
     {
-        public DefaultLookAndFeel() { }
         public DefaultLookAndFeel(IContainer container) { container?.Add(this); }
         public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
     }
@@ -360,7 +334,6 @@ namespace DevExpress.Skins
         public List<System.Reflection.Assembly> Assemblies { get; } = new List<System.Reflection.Assembly>();
         public void RegisterAssembly(System.Reflection.Assembly assembly) { if (!Assemblies.Contains(assembly)) Assemblies.Add(assembly); }
         public static void DisableFormSkinsIfAnotherSkinEngineIsRegistered() { }
-        public static void EnableFormSkins() { }
     }
 }
 

@@ -33,16 +33,9 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) { return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton); }
     }
 
-    public class XtraForm : Form
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
-
     public class XtraUserControl : UserControl
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
     public class BaseControl : Control
@@ -51,19 +44,15 @@ namespace DevExpress.XtraEditors
         string toolTip;
         public string ToolTip { get { return toolTip; } set { toolTip = value; tip.SetToolTip(this, value); } }
         public string ToolTipTitle { get { return tip.ToolTipTitle; } set { tip.ToolTipTitle = value ?? ""; } }
-        public ToolTipIconType ToolTipIconType { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public virtual StyleController StyleController { get; set; }
     }
 
     public class StyleController : Component
     {
-        public StyleController() { }
         public StyleController(IContainer container) { container?.Add(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
     public class PanelControl : Panel
@@ -87,9 +76,6 @@ namespace DevExpress.XtraEditors
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public BorderStyles BorderStyle { get; set; }
-        public bool ShowCaption { get; set; } = true;
         protected override void OnHandleCreated(EventArgs e) { Appearance.ApplyTo(this); base.OnHandleCreated(e); }
     }
 
@@ -115,9 +101,6 @@ namespace DevExpress.XtraEditors
         public ImageAlignToText ImageAlignToText { get; set; }
         public string ToolTip { get { return toolTip; } set { toolTip = value; tip.SetToolTip(this, value); } }
         public ToolTipIconType ToolTipIconType { get; set; }
-        public bool AllowHtmlString { get; set; }
-        public BorderStyles BorderStyle { get; set; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
         protected override void OnHandleCreated(EventArgs e)
         {
@@ -137,8 +120,6 @@ namespace DevExpress.XtraEditors
         public new ImageLocation ImageLocation { get; set; }
         public BorderStyles ButtonStyle { get; set; }
         public string ToolTip { get { return toolTip; } set { toolTip = value; tip.SetToolTip(this, value); } }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public bool AllowFocus { get; set; } = true;
         protected override void OnHandleCreated(EventArgs e)
         {
             if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor;
@@ -151,7 +132,6 @@ namespace DevExpress.XtraEditors
     public class CheckButton : CheckBox
     {
         public CheckButton() { Appearance = System.Windows.Forms.Appearance.Button; TextAlign = ContentAlignment.MiddleCenter; }
-        public int GroupIndex { get; set; }
     }
 
     public delegate void ShowDropDownControlEventHandler(object sender, ShowDropDownControlEventArgs e);
@@ -180,7 +160,6 @@ namespace DevExpress.XtraEditors
         internal SplitterPanel Host;
         public int MinSize { get { return Host == null ? 0 : ((SplitContainer)Host.Parent).Panel1 == Host ? ((SplitContainer)Host.Parent).Panel1MinSize : ((SplitContainer)Host.Parent).Panel2MinSize; }
             set { if (Host == null) return; var s = (SplitContainer)Host.Parent; if (s.Panel1 == Host) s.Panel1MinSize = value; else s.Panel2MinSize = value; } }
-        public bool ShowCaption { get; set; }
     }
 
     /// <summary>Two panels and a splitter: a SplitContainer.</summary>
@@ -256,7 +235,6 @@ namespace DevExpress.XtraEditors
         public bool IsModified { get; set; }
         public bool EnterMoveNextControl { get; set; }
         public bool ShowToolTips { get; set; } = true;
-        public bool InplaceType { get; set; }
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
 
@@ -293,10 +271,6 @@ namespace DevExpress.XtraEditors
 
         internal virtual void OnPropertiesChanged() { ShowValue(); }
 
-        public virtual void Reset() { EditValue = null; }
-        public void SendKey(Message msg, KeyEventArgs e) { }
-        public virtual bool DoValidate() { var e = new CancelEventArgs(); properties.RaiseValidating(this, e); return !e.Cancel; }
-
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Inner?.Focus(); }
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); if (Inner != null) Inner.Enabled = Enabled; }
 
@@ -309,6 +283,7 @@ namespace DevExpress.XtraEditors
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
+            OnPropertiesChanged();
             if (Inner != null) properties.Appearance.ApplyTo(Inner);
         }
     }
@@ -336,10 +311,6 @@ namespace DevExpress.XtraEditors
             get { return Box != null ? Box.Text : Properties.GetDisplayText(EditValue); }
             set { if (Box != null) Box.Text = value; else EditValue = value; }
         }
-
-        public void SelectAll() { Box?.SelectAll(); }
-        public int SelectionStart { get { return Box?.SelectionStart ?? 0; } set { if (Box != null) Box.SelectionStart = value; } }
-        public int SelectionLength { get { return Box?.SelectionLength ?? 0; } set { if (Box != null) Box.SelectionLength = value; } }
 
         protected override void ShowValue()
         {
@@ -399,8 +370,6 @@ namespace DevExpress.XtraEditors
         /// <summary>Buttons the inner control draws itself (a combo box's arrow) are not repeated.</summary>
         protected virtual bool ShowsButton(EditorButton button) { return button.Visible; }
 
-        public void PerformClick(EditorButton button) { OnClickButton(button); }
-
         protected virtual void OnClickButton(EditorButton button)
         {
             var e = new ButtonPressedEventArgs(button);
@@ -428,12 +397,6 @@ namespace DevExpress.XtraEditors
             }
             base.OnPropertiesChanged();
         }
-    }
-
-    public class HyperLinkEdit : ButtonEdit
-    {
-        protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemHyperLinkEdit(); }
-        public new RepositoryItemHyperLinkEdit Properties { get { return (RepositoryItemHyperLinkEdit)PropertiesCore; } }
     }
 
     /// <summary>An editor with a drop-down: events Popup, QueryPopUp, CloseUp, Closed.</summary>
@@ -518,7 +481,6 @@ namespace DevExpress.XtraEditors
             get { return Properties.Items.IndexOf(EditValue); }
             set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
         }
-        public object SelectedItem { get { return SelectedIndex >= 0 ? EditValue : null; } set { EditValue = value; } }
         public override string Text { get { return Combo.Text; } set { EditValue = value; } }
         public override void ShowPopup() { Combo.DroppedDown = true; }
         public override void ClosePopup() { Combo.DroppedDown = false; }
@@ -552,8 +514,6 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
         }
     }
-
-    public class ImageComboBoxEdit : ComboBoxEdit { }
 
     public class LookUpEditBase : PopupBaseEdit
     {
@@ -597,8 +557,6 @@ namespace DevExpress.XtraEditors
             get { return entries.FindIndex(x => RepositoryItemLookUpEditBase.KeyEquals(x.Value, EditValue)); }
             set { EditValue = value >= 0 && value < entries.Count ? entries[value].Value : null; }
         }
-        public object GetSelectedDataRow() { int i = ItemIndex; return i >= 0 ? entries[i].Row : null; }
-        public object GetColumnValue(string fieldName) { return DataSourceHelper.GetValue(GetSelectedDataRow(), fieldName); }
         public override void ShowPopup() { Combo.DroppedDown = true; }
         public override void ClosePopup() { Combo.DroppedDown = false; }
 
@@ -633,8 +591,6 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
         }
     }
-
-    public class GridLookUpEdit : LookUpEdit { }
 
     /// <summary>A date picker; EditValue is a DateTime or null (the box unchecked).</summary>
     public class DateEdit : PopupBaseEdit
@@ -898,7 +854,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A drop-down of check boxes; EditValue is the checked values joined by the separator ("1, 3").</summary>
     public class CheckedComboBoxEdit : PopupBaseEdit
     {
-        public CheckedComboBoxEdit() { Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
+        public CheckedComboBoxEdit() { Properties.Buttons.AddRange(new[] { new EditorButton(ButtonPredefines.Combo) }); }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCheckedComboBoxEdit(); }
         public new RepositoryItemCheckedComboBoxEdit Properties { get { return (RepositoryItemCheckedComboBoxEdit)PropertiesCore; } }
         protected override bool ShowsButton(EditorButton button) { return button.Visible && Properties.ShowButtons && Properties.Buttons.IndexOf(button) == Properties.Buttons.FindIndex(b => b.Kind == button.Kind); }
@@ -981,8 +937,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public BorderStyles BorderStyle { get; set; }
         public int ItemCount { get { return Items.Count; } }
-        public object GetItem(int index) { return Items[index]; }
-        public object GetItemValue(int index) { return Items[index] is ListBoxItem li ? li.Value : Items[index]; }
     }
 
     public class ListBoxControl : BaseListBoxControl { }
@@ -997,15 +951,9 @@ namespace DevExpress.XtraEditors
     {
         public CheckedListBoxControl() { CheckOnClick = true; }
         public event ItemCheckingEventHandler ItemChecking;
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public int ItemCount { get { return Items.Count; } }
         public object GetItem(int index) { return Items[index]; }
-        public object GetItemValue(int index) { return Items[index] is ListBoxItem li ? li.Value : string.IsNullOrEmpty(ValueMember) ? Items[index] : DataSourceHelper.GetValue(Items[index], ValueMember); }
-        public string GetItemText(int index) { return GetItemText(Items[index]); }
-        public System.Windows.Forms.CheckState GetItemCheckState2(int index) { return GetItemCheckState(index); }
         public new void SetItemCheckState(int index, System.Windows.Forms.CheckState state) { base.SetItemCheckState(index, state); }
-        public void CheckAll() { for (int i = 0; i < Items.Count; i++) SetItemChecked(i, true); }
-        public void UnCheckAll() { for (int i = 0; i < Items.Count; i++) SetItemChecked(i, false); }
 
         protected override void OnItemCheck(ItemCheckEventArgs ice)
         {
@@ -1045,11 +993,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
         readonly Dictionary<Control, string> errors = new Dictionary<Control, string>();
         public DXErrorProvider() { }
-        public DXErrorProvider(IContainer container) { container?.Add(this); }
-        public ContainerControl ContainerControl { get; set; }
-        public bool HasErrors { get { return errors.Values.Any(e => !string.IsNullOrEmpty(e)); } }
-        public void SetError(Control control, string errorText) { errors[control] = errorText ?? ""; provider.SetError(control, errorText ?? ""); }
-        public void SetError(Control control, string errorText, ErrorType errorType) { SetError(control, errorText); }
         public string GetError(Control control) { return errors.TryGetValue(control, out var e) ? e : ""; }
         public void ClearErrors() { foreach (var c in errors.Keys.ToList()) provider.SetError(c, ""); errors.Clear(); }
     }

@@ -24,7 +24,6 @@ namespace DevExpress.XtraPrinting
         public bool ExportHyperlinks { get; set; } = true;
         public bool ShowGridLines { get; set; }
         public bool UseNativeFormat { get; set; }
-        public string SheetName { get; set; } = "Sheet";
     }
 }
 
@@ -146,7 +145,6 @@ namespace DevExpress.XtraGrid
     public class GridLevelNode
     {
         public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
         public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
     }
 
@@ -162,8 +160,6 @@ namespace DevExpress.XtraGrid
 
     public class GridColumnSummaryItem : GridSummaryItem
     {
-        public GridColumnSummaryItem() { }
-        public GridColumnSummaryItem(SummaryItemType type, string fieldName, string displayFormat) { SummaryType = type; FieldName = fieldName; DisplayFormat = displayFormat; }
     }
 
     public class ViewCollection : List<BaseView>
@@ -179,7 +175,6 @@ namespace DevExpress.XtraGrid
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;
-        public const int AutoFilterRowHandle = int.MinValue + 2;
 
         internal readonly DataGridView Grid;
         BaseView mainView;
@@ -213,7 +208,6 @@ namespace DevExpress.XtraGrid
         public GridLevelNode LevelTree { get; } = new GridLevelNode();
         public ToolTipController ToolTipController { get; set; }
         public DefaultBoolean AllowRestoreSelectionAndFocusedRow { get; set; }
-        public string DataMember { get; set; }
 
         public BaseView MainView
         {
@@ -229,7 +223,6 @@ namespace DevExpress.XtraGrid
             }
         }
         public BaseView DefaultView { get { return MainView; } }
-        public BaseView FocusedView { get { return MainView; } set { } }
 
         public object DataSource
         {
@@ -243,12 +236,10 @@ namespace DevExpress.XtraGrid
         internal bool IsUpdating { get { return updates > 0; } }
         public void BeginInit() { updates++; }
         public void EndInit() { updates = Math.Max(0, updates - 1); (MainView as ColumnView)?.OnDataSourceChanged(); }
-        public void ForceInitialize() { (MainView as ColumnView)?.OnDataSourceChanged(); }
 
         /// <summary>Writes the shown rows to a tab-separated file (the printable form of the grid) and opens nothing.</summary>
         public void ExportToXls(string fileName) { ExportToXls(fileName, new XtraPrinting.XlsExportOptions()); }
         public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { (MainView as ColumnView)?.ExportToText(fileName); }
-        public void ExportToText(string fileName) { (MainView as ColumnView)?.ExportToText(fileName); }
 
         /// <summary>Prints the shown rows through a PrintPreviewDialog.</summary>
         public void ShowPrintPreview()
@@ -294,8 +285,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool ReadOnly { get; set; }
         public bool ShowCaption { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
-        public bool AllowIncrementalSearch { get; set; } = true;
-        public bool AllowMerge { get; set; }
     }
 
     public class OptionsColumnFilter
@@ -315,7 +304,6 @@ namespace DevExpress.XtraGrid.Columns
         public string Name { get; set; }
         public string Caption { get { return caption ?? fieldName; } set { caption = value; Changed(); } }
         public string FieldName { get { return fieldName; } set { fieldName = value ?? ""; Changed(); } }
-        public string CustomizationCaption { get; set; }
         public bool Visible
         {
             get { return visible; }
@@ -337,13 +325,10 @@ namespace DevExpress.XtraGrid.Columns
         public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }
         public RepositoryItem ColumnEdit { get { return columnEdit; } set { columnEdit = value; Changed(); } }
-        public RepositoryItem RealColumnEdit { get { return columnEdit; } }
         public UnboundColumnType UnboundType { get; set; }
-        public string UnboundExpression { get; set; }
         public ColumnFilterMode FilterMode { get; set; }
         public ColumnSortMode SortMode { get; set; }
         public ColumnSortOrder SortOrder { get; set; }
-        public int SortIndex { get; set; } = -1;
         public int GroupIndex { get; set; } = -1;
         public FixedStyle Fixed { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
@@ -355,11 +340,7 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
         public object Tag { get; set; }
         public string ToolTip { get; set; }
-        public int AbsoluteIndex { get { return View?.Columns.IndexOf(this) ?? -1; } }
-        public int VisibleWidth { get { return Width; } }
-        public Type ColumnType { get { return View?.GetColumnType(this) ?? typeof(object); } }
         public bool ReadOnly { get { return OptionsColumn.ReadOnly || !OptionsColumn.AllowEdit; } }
-        public void BestFit() { }
         void Changed() { View?.OnColumnChanged(this); }
         public override string ToString() { return Caption; }
     }
@@ -375,8 +356,6 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn this[string fieldName] { get { return ColumnByFieldName(fieldName) ?? ColumnByName(fieldName); } }
         public GridColumn ColumnByFieldName(string fieldName) { return list.FirstOrDefault(c => c.FieldName == fieldName); }
         public GridColumn ColumnByName(string name) { return list.FirstOrDefault(c => c.Name == name); }
-        public int IndexOf(GridColumn column) { return list.IndexOf(column); }
-        public bool Contains(GridColumn column) { return list.Contains(column); }
         public void Add(GridColumn column) { Attach(column); view.LayoutChanged(); }
         public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Name = "col" + fieldName }; Add(c); return c; }
         public GridColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
@@ -405,8 +384,6 @@ namespace DevExpress.XtraGrid.Columns
     {
         internal ColumnView View;
         public void AddRange(GridColumnSortInfo[] infos) { base.AddRange(infos); View?.RefreshData(); }
-        public void ClearAndAddRange(GridColumnSortInfo[] infos) { Clear(); AddRange(infos); }
-        public void ClearSorting() { Clear(); View?.RefreshData(); }
     }
 }
 
@@ -423,9 +400,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject Appearance { get; internal set; }
         public string DisplayText { get; set; }
         public object CellValue { get; internal set; }
-        public Rectangle Bounds { get; internal set; }
         public Graphics Graphics { get; internal set; }
-        public Utils.Drawing.GraphicsCache Cache { get; internal set; }
         public bool Handled { get; set; }
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -436,7 +411,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject Appearance { get; internal set; }
         public Utils.Drawing.GraphicsCache Cache { get; internal set; }
         public Graphics Graphics { get; internal set; }
-        public Rectangle Bounds { get; internal set; }
         public object Info { get; internal set; }
         public object Painter { get; internal set; }
         public bool Handled { get; set; }
@@ -538,7 +512,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual object GetRow(int rowHandle) { return null; }
         GridControl grid;
         public string Name { get; set; }
-        public object Tag { get; set; }
         public GridControl GridControl { get { return grid; } set { if (grid == value) return; grid = value; OnGridControlChanged(); } }
         internal virtual void OnGridControlChanged() { }
         public virtual void BeginInit() { }
@@ -546,7 +519,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void LayoutChanged() { }
         public virtual void RefreshData() { }
         public void Focus() { grid?.Focus(); }
-        public bool IsFocusedView { get { return grid != null && grid.ContainsFocus; } }
         public virtual object DataSource { get { return grid?.DataSource; } }
     }
 }

@@ -44,9 +44,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
         public List<GridColumn> GroupedColumns { get; } = new List<GridColumn>();
         public string ActiveFilterString { get; set; } = "";
-        public bool ActiveFilterEnabled { get; set; } = true;
         public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
-        public int GroupCount { get { return 0; } }
         public override object DataSource { get { return GridControl?.DataSource; } }
         DataGridView Grid { get { return GridControl?.Grid; } }
 
@@ -111,8 +109,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void EndUpdate() { if (--updateLevel <= 0) { updateLevel = 0; LayoutChanged(); RefreshData(); } }
         public void BeginDataUpdate() { BeginUpdate(); }
         public void EndDataUpdate() { EndUpdate(); }
-        public void BeginSort() { BeginUpdate(); }
-        public void EndSort() { EndUpdate(); }
         bool Suspended { get { return initLevel > 0 || updateLevel > 0 || GridControl == null || GridControl.IsUpdating; } }
 
         internal override void OnGridControlChanged()
@@ -534,30 +530,20 @@ namespace DevExpress.XtraGrid.Views.Base
         public override int RowCount { get { return rows.Count; } }
         public int DataRowCount { get { return rows.Count; } }
         public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rows.Count; }
-        public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
-        public bool IsGroupRow(int rowHandle) { return false; }
         public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
-        public bool IsFilterRow(int rowHandle) { return rowHandle == GridControl.AutoFilterRowHandle; }
         public int GetFocusedDataSourceRowIndex() { return GetDataSourceRowIndex(FocusedRowHandle); }
         public int GetRowLevel(int rowHandle) { return 0; }
         public int GetDataRowHandleByGroupRowHandle(int rowHandle) { return rowHandle; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rows[rowHandle] : -1; }
         public int GetRowHandle(int dataSourceIndex) { int h = rows.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
-        public int GetVisibleIndex(int rowHandle) { return rowHandle; }
-        public int GetVisibleRowHandle(int visibleIndex) { return IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle; }
 
         public override object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) && rows[rowHandle] < list.Count ? list[rows[rowHandle]] : null; }
-        public System.Data.DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as System.Data.DataRowView)?.Row; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
-        public System.Data.DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
 
         public object GetRowCellValue(int rowHandle, GridColumn column) { return IsValidRowHandle(rowHandle) ? ListValue(rows[rowHandle], column) : null; }
         public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
-        public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(FocusedRowHandle, column); }
-        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) { return column == null ? "" : DisplayText(GetRowCellValue(rowHandle, column), column); }
         public string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
-        public string GetFocusedDisplayText() { return GetRowCellDisplayText(FocusedRowHandle, FocusedColumn); }
         public object FocusedValue { get { return GetRowCellValue(FocusedRowHandle, FocusedColumn); } }
 
         /// <summary>Writes a cell (the row's member, or CustomUnboundColumnData for an unbound column) and raises CellValueChanged.</summary>
@@ -576,9 +562,6 @@ namespace DevExpress.XtraGrid.Views.Base
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }, value); }
-        public void SetFocusedRowCellValue(GridColumn column, object value) { SetRowCellValue(FocusedRowHandle, column, value); }
-        public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(FocusedRowHandle, fieldName, value); }
-        public void SetFocusedValue(object value) { SetRowCellValue(FocusedRowHandle, FocusedColumn, value); }
 
         public int FocusedRowHandle
         {
@@ -611,8 +594,6 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return Grid == null ? 0 : Math.Max(0, Grid.FirstDisplayedScrollingRowIndex); }
             set { if (Grid != null && IsValidRowHandle(value)) Grid.FirstDisplayedScrollingRowIndex = value; }
         }
-
-        public void MakeRowVisible(int rowHandle) { MakeRowVisible(rowHandle, false); }
         public void MakeRowVisible(int rowHandle, bool invalidate)
         {
             if (Grid == null || !IsValidRowHandle(rowHandle) || Grid.Rows[rowHandle].Displayed) return;
@@ -620,9 +601,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public void RefreshRow(int rowHandle) { if (Grid != null && IsValidRowHandle(rowHandle)) Grid.InvalidateRow(rowHandle); }
-        public void InvalidateRow(int rowHandle) { RefreshRow(rowHandle); }
-        public void Invalidate() { Grid?.Invalidate(); }
-        public void InvalidateRows() { Grid?.Invalidate(); }
 
         /// <summary>The handle of the first row whose field equals the value (the invalid handle when none does).</summary>
         public int LocateByValue(string fieldName, object value)
@@ -636,16 +614,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (RepositoryItemLookUpEditBase.KeyEquals(GetRowCellValue(h, column), value)) return h;
             return GridControl.InvalidRowHandle;
         }
-
-        // ---- editing ----
-        public bool IsEditing { get { return Grid?.IsCurrentCellInEditMode ?? false; } }
         public void ShowEditor() { Grid?.BeginEdit(true); }
         public void HideEditor() { Grid?.CancelEdit(); }
         public void CloseEditor() { if (Grid != null && Grid.IsCurrentCellInEditMode) Grid.EndEdit(); }
         public bool PostEditor() { return Grid == null || Grid.CommitEdit(DataGridViewDataErrorContexts.Commit); }
         public bool UpdateCurrentRow() { CloseEditor(); return true; }
-        public void CancelUpdateCurrentRow() { Grid?.CancelEdit(); }
-        public BaseEdit ActiveEditor { get { return null; } }
 
         public void DeleteRow(int rowHandle)
         {
@@ -655,7 +628,6 @@ namespace DevExpress.XtraGrid.Views.Base
             else if (!list.IsFixedSize && !list.IsReadOnly) list.Remove(row);
             if (watched == null) RefreshData();
         }
-        public void DeleteSelectedRows() { foreach (var h in GetSelectedRows().OrderByDescending(h => h)) DeleteRow(h); }
         public void AddNewRow()
         {
             if (watched != null && watched.AllowNew) { watched.AddNew(); RefreshData(); FocusedRowHandle = rows.Count - 1; }
@@ -668,7 +640,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (i >= 0) Grid[i, FocusedRowHandle].ErrorText = errorText ?? "";
             else Grid.Rows[FocusedRowHandle].ErrorText = errorText ?? "";
         }
-        public void SetColumnError(GridColumn column, string errorText, XtraEditors.DXErrorProvider.ErrorType type) { SetColumnError(column, errorText); }
         public string GetColumnError(GridColumn column)
         {
             if (Grid == null || !IsValidRowHandle(FocusedRowHandle)) return "";
@@ -676,7 +647,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return i >= 0 ? Grid[i, FocusedRowHandle].ErrorText : Grid.Rows[FocusedRowHandle].ErrorText;
         }
         public bool HasColumnErrors { get { return Grid != null && IsValidRowHandle(FocusedRowHandle) && Grid.Rows[FocusedRowHandle].Cells.Cast<DataGridViewCell>().Any(c => c.ErrorText.Length > 0); } }
-        public void ClearColumnErrors() { if (Grid != null && IsValidRowHandle(FocusedRowHandle)) foreach (DataGridViewCell c in Grid.Rows[FocusedRowHandle].Cells) c.ErrorText = ""; }
 
         // ---- selection ----
         internal virtual bool MultiSelectOn { get { return false; } }
@@ -689,18 +659,10 @@ namespace DevExpress.XtraGrid.Views.Base
             return set.Where(IsValidRowHandle).ToArray();
         }
         public int SelectedRowsCount { get { return GetSelectedRows().Length; } }
-        public bool IsRowSelected(int rowHandle) { return GetSelectedRows().Contains(rowHandle); }
         public void SelectRow(int rowHandle) { if (Grid != null && IsValidRowHandle(rowHandle)) Grid.Rows[rowHandle].Selected = true; }
-        public void UnselectRow(int rowHandle) { if (Grid != null && IsValidRowHandle(rowHandle)) Grid.Rows[rowHandle].Selected = false; }
-        public void SelectRange(int startRowHandle, int endRowHandle) { for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h); }
         public void ClearSelection() { Grid?.ClearSelection(); }
-        public void SelectAll() { Grid?.SelectAll(); }
-
-        // ---- sorting, filter, groups, summaries ----
-        public void ClearSorting() { foreach (var c in Columns) c.SortOrder = ColumnSortOrder.None; SortInfo.Clear(); LayoutChanged(); }
         public void ClearColumnsFilter() { ActiveFilterString = ""; ColumnFilterChanged?.Invoke(this, EventArgs.Empty); RefreshData(); }
         public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
         public void BestFitColumns() { Grid?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
 
         /// <summary>Computes each column's summary (Custom ones through CustomSummaryCalculate: Start, Calculate per row, Finalize).</summary>
@@ -783,7 +745,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         internal void ExportToText(string fileName) { File.WriteAllLines(fileName, GetTextLines(), Encoding.UTF8); }
         public void ExportToXls(string fileName) { ExportToText(fileName); }
-        public void CopyToClipboard() { Clipboard.SetText(string.Join(Environment.NewLine, GetSelectedRows().Select(h => string.Join("\t", Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Select(c => GetRowCellDisplayText(h, c)))))); }
 
         // ---- hit test ----
         public GridHitInfo CalcHitInfo(Point point)
