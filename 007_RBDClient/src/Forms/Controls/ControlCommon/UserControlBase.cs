@@ -14,7 +14,6 @@ using RBD.Client.Services.OpenCard;
 using System.Drawing;
 using System.Drawing.Imaging;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraLayout;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
 using RBD.Common.Interfaces;
@@ -22,7 +21,6 @@ using RBD.Client.Properties;
 using RBD.Client.Services;
 using RBD.Client.Services.Reporting;
 using RBD.Client.Forms.MVP;
-using Message = RBD.Client.Common.Entity.Message;
 
 namespace RBD.Client.Forms.Controls.ControlCommon
 {

@@ -8,6 +8,7 @@ using RBD.Client.Common.Enums;
 using RBD.Client.Domain;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
+using RBD.Client.Components;
 
 #endregion
 

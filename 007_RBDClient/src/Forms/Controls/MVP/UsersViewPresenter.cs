@@ -10,6 +10,7 @@ using RBD.Client.Common.Enums;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
+using RBD.Client.Components;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

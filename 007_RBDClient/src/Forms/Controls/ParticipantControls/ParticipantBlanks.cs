@@ -18,7 +18,6 @@ using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Common.Enums;
 using log4net;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraLayout.Customization;
 
 namespace RBD.Client.Forms.Controls.ParticipantControls
 {
