@@ -8,7 +8,7 @@ namespace RBD.Client.Utils
     /// Загрузка ключа пользователя при запуске: без сохранённого подходящего ключа работа не
     /// начинается.
     /// </summary>
-    public static class UserKeyLoader
+    public static partial class UserKeyLoader
     {
         /// <summary>
         /// true, если сохранённый ключ загружен
@@ -21,8 +21,19 @@ namespace RBD.Client.Utils
                 return true;
             }
             Logger.GetLogger().Info("Ключ пользователя не найден или не подходит");
+            ImportKey();
+            if (userKeyService.TryFillKey())
+            {
+                return true;
+            }
             Logger.NotifyUser("Ключ пользователя не загружен. Импортируйте ключ, полученный в РЦОИ.");
             return false;
         }
+
+        /// <summary>
+        /// Импорт ключа (UserKeyLoader.2.cs): мастер импорта при пустом ключе строит шаги выбора
+        /// ключа.
+        /// </summary>
+        static partial void ImportKey();
     }
 }
