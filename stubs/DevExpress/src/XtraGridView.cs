@@ -295,6 +295,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 try
                 {
                     if (g.IsCurrentCellInEditMode) g.CancelEdit();
+                    ApplyViewOptions(g);
+                    foreach (DataGridViewColumn dc in g.Columns) if (dc.Tag is GridColumn gc) dc.ReadOnly = !IsEditable(gc);
                     g.RowCount = 0;
                     if (g.Columns.Count > 0) g.RowCount = rows.Count;
                     if (rows.Count > 0 && g.Columns.Count > 0)
@@ -454,6 +456,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var col = ColumnAt(e.ColumnIndex);
             if (col == null) return;
+            if (!IsEditable(col)) { e.Cancel = true; return; }
             var item = col.ColumnEdit;
             if (CustomRowCellEdit != null || CustomRowCellEditForEditing != null)
             {
