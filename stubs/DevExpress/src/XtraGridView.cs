@@ -128,7 +128,7 @@ namespace DevExpress.XtraGrid.Views.Base
             g.EditingControlShowing += (s, e) => ShownEditor?.Invoke(this, EventArgs.Empty);
             g.CurrentCellDirtyStateChanged += (s, e) =>
             {
-                if (g.IsCurrentCellDirty && (g.CurrentCell is DataGridViewCheckBoxCell || g.CurrentCell is DataGridViewComboBoxCell))
+                if (g.IsCurrentCellDirty && g.CurrentCell is DataGridViewCheckBoxCell)
                     g.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             g.CellContentClick += OnCellContentClick;
