@@ -7,13 +7,11 @@ using DevExpress.XtraEditors;
 using TORNETOR.Client.Dto.Extensions;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
-using RBD.Client.Design;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Forms.Controls.ParticipantControls;
 using RBD.Client.MVP;
-using RBD.Client.MVP.ServicesPresenter;
 using RBD.Common.Enums;
 using NHCriterion  = NHibernate.Criterion;
 using Container = Castle.Windsor.IWindsorContainer;
@@ -296,8 +294,8 @@ namespace RBD.Client.Forms.Dialogs.MVP {
 							{
 								var dialog = new YesNoDefault();
 								var oldExam = exmWithSameSubject.First().Exam;
-								var message = $"Участник {participant.Fio} зарегистрирован на {exam.SubjectCode.SubjectCodeName}({oldExam.ExamDateParsed}). Изменить дату экзамена? ";
-								resolveOnSubject = dialog.Show("Конфликт", message, CurrentView) == DialogResult.Yes;
+								var subjectMessage = $"Участник {participant.Fio} зарегистрирован на {exam.SubjectCode.SubjectCodeName}({oldExam.ExamDateParsed}). Изменить дату экзамена? ";
+								resolveOnSubject = dialog.Show("Конфликт", subjectMessage, CurrentView) == DialogResult.Yes;
 								if (dialog.Default)
 									_resolveOneSubjectConflict = resolveOnSubject;
 							}
@@ -321,9 +319,9 @@ namespace RBD.Client.Forms.Dialogs.MVP {
 							// on this day has a station assignment.
 							if (registeredLingvaOnThisDay != null && registeredLingvaOnThisDay.ParticipantsExamsOnStation.Any())
 							{
-								var message = $"Участник {participant.Fio} зарегистрирован на {exam.SubjectCode.SubjectCodeName}({exam.ExamDateParsed}).\n"+ 
+								var subjectMessage = $"Участник {participant.Fio} зарегистрирован на {exam.SubjectCode.SubjectCodeName}({exam.ExamDateParsed}).\n"+ 
 								              "Добавление регистрации на одну из частей экзамена заблокировано для участников, которые распределены в ППЭ на другую часть.";
-								XtraMessageBox.Show(CurrentView, message, "Регистрация на экзамены", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								XtraMessageBox.Show(CurrentView, subjectMessage, "Регистрация на экзамены", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 								continue;
 							}
 						}
