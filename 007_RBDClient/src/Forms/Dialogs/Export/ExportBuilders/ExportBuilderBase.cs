@@ -9,6 +9,7 @@ using RBD.Client.Domain;
 using RBD.Client.MVP;
 using RBD.Client.Services.Export;
 using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Interfaces;
 
 namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 {
@@ -40,6 +41,14 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         /// Options of the last build
         /// </summary>
         protected ExportSettings Settings { get; set; }
+
+        /// <summary>
+        /// Key of the user (its level, school and municipality)
+        /// </summary>
+        protected static IKeyCode Key
+        {
+            get { return ServicesPresenter.Key; }
+        }
 
         public abstract List<ExportAbstractEntity> BuildExportPreview(ExportSettings settings);
 
