@@ -124,6 +124,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override bool ViewEditable { get { return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly; } }
         internal override bool MultiSelectOn { get { return OptionsSelection.MultiSelect; } }
         internal override bool AllowSort { get { return OptionsCustomization.AllowSort; } }
+        internal override bool ShowsAutoFilterRow { get { return OptionsView.ShowAutoFilterRow; } }
 
         internal override void ApplyViewOptions(DataGridView g)
         {

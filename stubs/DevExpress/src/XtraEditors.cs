@@ -679,7 +679,11 @@ namespace DevExpress.XtraEditors
         {
             if (Spin == null) return;
             Updating = true;
-            try { Spin.Value = Math.Max(Spin.Minimum, Math.Min(Spin.Maximum, Value)); }
+            try
+            {
+                Spin.DecimalPlaces = Properties.IsFloatValue && decimal.Truncate(Value) != Value ? 2 : 0;
+                Spin.Value = Math.Max(Spin.Minimum, Math.Min(Spin.Maximum, Value));
+            }
             finally { Updating = false; }
         }
 
@@ -691,7 +695,6 @@ namespace DevExpress.XtraEditors
                 bool limited = p.MinValue != 0 || p.MaxValue != 0;
                 Spin.Minimum = limited ? p.MinValue : -1000000000;
                 Spin.Maximum = limited ? Math.Max(p.MinValue, p.MaxValue) : 1000000000;
-                Spin.DecimalPlaces = p.IsFloatValue ? 2 : 0;
                 Spin.Increment = p.Increment;
                 Spin.ReadOnly = p.ReadOnly;
             }

@@ -191,12 +191,14 @@ namespace DevExpress.XtraGrid
             };
             Grid.DataError += (s, e) => e.ThrowException = false;
             Controls.Add(Grid);
+            Controls.Add(FilterStrip);
             EmbeddedNavigator.Visible = false;
             Controls.Add(EmbeddedNavigator);
             Size = new Size(400, 200);
         }
 
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+        internal readonly Panel FilterStrip = new Panel { Dock = DockStyle.Top, Height = 22, Visible = false };
         public bool UseEmbeddedNavigator
         {
             get { return EmbeddedNavigator.Visible; }

@@ -43,7 +43,21 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnCollection Columns { get; }
         public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
         public List<GridColumn> GroupedColumns { get; } = new List<GridColumn>();
-        public string ActiveFilterString { get; set; } = "";
+        readonly Dictionary<GridColumn, string> autoFilter = new Dictionary<GridColumn, string>();
+        string filterString = "";
+
+        /// <summary>The filter typed into the auto-filter row ("StartsWith([Field], 'text') And ..."); set to "" to clear it.</summary>
+        public string ActiveFilterString
+        {
+            get { return autoFilter.Count == 0 ? filterString : string.Join(" And ", autoFilter.Select(f => "StartsWith([" + f.Key.FieldName + "], '" + f.Value.Replace("'", "''") + "')")); }
+            set
+            {
+                filterString = value ?? "";
+                if (filterString.Length > 0 || autoFilter.Count == 0) return;
+                autoFilter.Clear();
+                if (GridControl != null) foreach (Control c in GridControl.FilterStrip.Controls) c.Text = "";
+            }
+        }
         public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
         public override object DataSource { get { return GridControl?.DataSource; } }
         DataGridView Grid { get { return GridControl?.Grid; } }
@@ -136,9 +150,13 @@ namespace DevExpress.XtraGrid.Views.Base
             g.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
             g.Click += (s, e) => Click?.Invoke(this, e);
             g.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
-            g.MouseMove += (s, e) => MouseMove?.Invoke(this, e);
-            g.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
-            g.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
+            g.MouseMove += (s, e) => MouseMove?.Invoke(this, Shift(e));
+            g.MouseDown += (s, e) => MouseDown?.Invoke(this, Shift(e));
+            g.MouseUp += (s, e) => MouseUp?.Invoke(this, Shift(e));
+            g.ColumnWidthChanged += (s, e) => PlaceFilterBoxes();
+            g.Scroll += (s, e) => PlaceFilterBoxes();
+            g.SizeChanged += (s, e) => PlaceFilterBoxes();
+            g.Paint += (s, e) => PlaceFilterBoxes();
             g.MouseLeave += (s, e) => MouseLeave?.Invoke(this, e);
             g.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
             g.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
@@ -204,6 +222,7 @@ namespace DevExpress.XtraGrid.Views.Base
             finally { suppressFocus = false; }
             suppressFocus = true;
             try { ApplyViewOptions(g); } finally { suppressFocus = false; }
+            BuildFilterRow();
             RefreshData();
             Layout?.Invoke(this, EventArgs.Empty);
         }
@@ -296,6 +315,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     if (g.IsCurrentCellInEditMode) g.CancelEdit();
                     ApplyViewOptions(g);
+                    if (GridControl.FilterStrip.Visible != ShowsAutoFilterRow) BuildFilterRow();
                     foreach (DataGridViewColumn dc in g.Columns) if (dc.Tag is GridColumn gc) dc.ReadOnly = !IsEditable(gc);
                     g.RowCount = 0;
                     if (g.Columns.Count > 0) g.RowCount = rows.Count;
@@ -319,12 +339,60 @@ namespace DevExpress.XtraGrid.Views.Base
             return 0;
         }
 
+        /// <summary>Mouse positions relative to the grid control (the data area may stand below the filter row).</summary>
+        MouseEventArgs Shift(MouseEventArgs e) { return Grid.Left == 0 && Grid.Top == 0 ? e : new MouseEventArgs(e.Button, e.Clicks, e.X + Grid.Left, e.Y + Grid.Top, e.Delta); }
+
         bool RowVisible(int listIndex)
         {
-            if (CustomRowFilter == null) return true;
-            var e = new RowFilterEventArgs(listIndex);
-            CustomRowFilter(this, e);
-            return !e.Handled || e.Visible;
+            if (CustomRowFilter != null)
+            {
+                var e = new RowFilterEventArgs(listIndex);
+                CustomRowFilter(this, e);
+                if (e.Handled) return e.Visible;
+            }
+            foreach (var f in autoFilter)
+                if (!DisplayText(ListValue(listIndex, f.Key), f.Key).StartsWith(f.Value, StringComparison.CurrentCultureIgnoreCase)) return false;
+            return true;
+        }
+
+        internal virtual bool ShowsAutoFilterRow { get { return false; } }
+
+        /// <summary>The auto-filter row: a text box above each column; typing keeps the rows whose text begins so.</summary>
+        void BuildFilterRow()
+        {
+            var strip = GridControl.FilterStrip;
+            strip.Visible = ShowsAutoFilterRow;
+            strip.Controls.Clear();
+            if (!strip.Visible) return;
+            foreach (DataGridViewColumn dc in Grid.Columns)
+            {
+                var col = dc.Tag as GridColumn;
+                if (col == null || !col.OptionsFilter.AllowAutoFilter) continue;
+                var box = new TextBox { Tag = dc, BorderStyle = BorderStyle.FixedSingle, Text = autoFilter.TryGetValue(col, out var t) ? t : "" };
+                box.TextChanged += (s, e) =>
+                {
+                    if (box.Text.Length == 0) autoFilter.Remove(col); else autoFilter[col] = box.Text;
+                    RefreshData();
+                    ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
+                };
+                strip.Controls.Add(box);
+            }
+            PlaceFilterBoxes();
+        }
+
+        void PlaceFilterBoxes()
+        {
+            var strip = GridControl?.FilterStrip;
+            if (strip == null || !strip.Visible) return;
+            foreach (Control c in strip.Controls)
+            {
+                var dc = (DataGridViewColumn)c.Tag;
+                if (dc.DataGridView == null) continue;
+                var r = Grid.GetColumnDisplayRectangle(dc.Index, false);
+                var bounds = new Rectangle(Grid.Left + r.X, 0, r.Width, strip.Height);
+                if (c.Visible != r.Width > 0) c.Visible = r.Width > 0;
+                if (c.Bounds != bounds) c.Bounds = bounds;
+            }
         }
 
         int CompareRows(int a, int b, List<Tuple<GridColumn, ColumnSortOrder>> sorts)
@@ -484,8 +552,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (e.RowIndex < 0) return;
             var cellRect = Grid.GetCellDisplayRectangle(Math.Max(0, e.ColumnIndex), e.RowIndex, false);
-            int x = cellRect.X + e.X, y = cellRect.Y + e.Y;
-            if (e.ColumnIndex < 0) { var r = Grid.GetRowDisplayRectangle(e.RowIndex, false); x = r.X + e.X; y = r.Y + e.Y; }
+            int x = cellRect.X + e.X + Grid.Left, y = cellRect.Y + e.Y + Grid.Top;
+            if (e.ColumnIndex < 0) { var r = Grid.GetRowDisplayRectangle(e.RowIndex, false); x = r.X + e.X + Grid.Left; y = r.Y + e.Y + Grid.Top; }
             var hit = CalcHitInfo(x, y);
             RowCellClick?.Invoke(this, new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, x, y, e.Delta), e.RowIndex, ColumnAt(e.ColumnIndex)));
             RowClick?.Invoke(this, new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, x, y, e.Delta), e.RowIndex) { HitInfo = hit });
@@ -664,7 +732,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int SelectedRowsCount { get { return GetSelectedRows().Length; } }
         public void SelectRow(int rowHandle) { if (Grid != null && IsValidRowHandle(rowHandle)) Grid.Rows[rowHandle].Selected = true; }
         public void ClearSelection() { Grid?.ClearSelection(); }
-        public void ClearColumnsFilter() { ActiveFilterString = ""; ColumnFilterChanged?.Invoke(this, EventArgs.Empty); RefreshData(); }
+        public void ClearColumnsFilter() { ActiveFilterString = ""; RefreshData(); ColumnFilterChanged?.Invoke(this, EventArgs.Empty); }
         public void ExpandAllGroups() { }
         public void BestFitColumns() { Grid?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
 
