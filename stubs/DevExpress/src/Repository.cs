@@ -207,7 +207,7 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>Reads rows and members of any data source the client hands over (lists, tables, views).</summary>
-    public static class DataSourceHelper
+    internal static class DataSourceHelper
     {
         public static IList GetList(object dataSource)
         {
