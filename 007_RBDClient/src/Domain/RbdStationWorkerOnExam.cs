@@ -14,7 +14,7 @@ using System.ServiceModel;
 using Castle.ActiveRecord.Queries;
 using Castle.ActiveRecord.Framework.Internal;
 using Castle.Core;
-using ActiveRecordExtensions = RBD.Client.Domain.ActiveRecordExtensions;
+using ActiveRecordExtensions = RBD.ActiveRecordExtensions;
 using DatExams = RBD.Client.Domain.DatExams;
 
 namespace RBD.Client.Domain

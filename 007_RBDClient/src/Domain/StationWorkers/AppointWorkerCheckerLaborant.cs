@@ -22,7 +22,7 @@ namespace RBD.Client.Domain.StationWorkers
         {
             if (this.SubjectCode != 4 && this.SubjectCode != 5 && this.SubjectCode != 3)
             {
-                this.ErrorCode = WorkerAppointErrorCode.LaborantNotNeed;
+                this.ErrorCode = LaborantErrorCode;
                 return false;
             }
 
@@ -37,6 +37,14 @@ namespace RBD.Client.Domain.StationWorkers
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// Код ошибки, когда лаборант на предмете не нужен
+        /// </summary>
+        protected virtual WorkerAppointErrorCode LaborantErrorCode
+        {
+            get { return WorkerAppointErrorCode.LaborantNotNeed; }
         }
     }
 }

@@ -35,7 +35,7 @@ namespace RBD.Client.Common.Entity.Reporting
             get { return ((!string.IsNullOrEmpty(DocumentSeries) ? DocumentSeries : string.Empty) + (!string.IsNullOrEmpty(DocumentNumber) ? "-" + DocumentNumber : string.Empty)).Trim(); }
         }
         public string Exams { get; set; }
-        public string SchoolGroupHeader
+        public virtual string SchoolGroupHeader
         {
             // Staff with no school code fall under a shared header for workplaces outside schools.
             get { return SchoolCode.HasValue ? SchoolName : "Прочие места работы (не ОО)"; }
@@ -50,7 +50,7 @@ namespace RBD.Client.Common.Entity.Reporting
         public int? SchoolCode { get; set; }
         public string SchoolName { get; set; }
         public string NotSchoolJob { get; set; }
-        public string WorkerJob
+        public virtual string WorkerJob
         {
             // Without a school code, NotSchoolJob is used in place of the school code and name.
             get { return SchoolCode.HasValue ? SchoolCode.Value + " - " + SchoolName : NotSchoolJob; }
