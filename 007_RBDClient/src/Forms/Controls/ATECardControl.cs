@@ -1,0 +1,118 @@
+using RBD.Client.Common;
+using RBD.Client.Common.Enums;
+using RBD.Client.Domain;
+using RBD.Client.Forms.Controls.ControlCommon;
+using RBD.Client.Forms.Controls.MVP;
+using RBD.Common.Enums;
+
+// Элемент карточки АТЕ (административно-территориальная единица)
+
+namespace RBD.Client.Forms.Controls
+{
+    /// <summary>
+    /// Карточка АТЕ: таблица АТЕ региона и поля выбранной записи (код, наименование,
+    /// ответственный, телефоны, e-mail). Устроена и защищена как карточка МСУ (объект доступа Gov).
+    /// </summary>
+    [SecureAccess(ObjectType = SecureObjectType.Gov, AvailablePermissions = Permissions.Read | Permissions.Update | Permissions.Export, CanRestore = true)]
+    public class ATECardControl : UserControlSbor, IATECard
+    {
+        private readonly DevExpress.XtraTab.XtraTabControl xtraTabControl1;
+        private readonly RbdTextEdit tb_code;
+        private readonly TextEditUpperLetter tb_Name;
+        private readonly TextEditUpperLetter tb_ChargeFIO;
+        private readonly RbdTextEditInfo tb_Phones;
+        private readonly RbdTextEditInfo tb_Mails;
+
+        public ATECardControl()
+        {
+            var layout = new CardLayout(this, "АТЕ",
+                CardLayout.Column("Код", "AreaCode"),
+                CardLayout.Column("Наименование АТЕ", "AreaName"),
+                CardLayout.Column("ФИО ответственного", "ChargeFIO"),
+                CardLayout.Column("Телефоны", "Phones"),
+                CardLayout.Column("E-mail", "Mails"));
+            tb_code = layout.Field("Код:", new RbdTextEdit { Name = "tb_code" }, 80);
+            tb_Name = layout.Field("Наименование:", new TextEditUpperLetter { Name = "tb_Name" }, 450);
+            tb_ChargeFIO = layout.Field("ФИО ответственного:", new TextEditUpperLetter { Name = "tb_ChargeFIO" }, 450);
+            tb_Phones = layout.Field("Телефоны:", new RbdTextEditInfo { Name = "tb_Phones" }, 300);
+            tb_Mails = layout.Field("E-mail:", new RbdTextEditInfo { Name = "tb_Mails" }, 300);
+
+            xtraTabControl1 = layout.Tabs;
+            SetupControls(layout.Tabs, layout.Buttons, layout.Grid);
+        }
+
+        public override void SwitchToMode(ControlMode mode)
+        {
+            base.SwitchToMode(mode);
+            // Card fields are locked in view mode and unlocked for new and edit.
+            xtraTabControl1.DisableControls(IsViewMode);
+            if (IsNewMode || IsEditMode)
+            {
+                tb_code.Focus();
+            }
+        }
+
+        #region IATECard
+
+        public string AreaName
+        {
+            get { return tb_Name.Text.Trim(); }
+            set { tb_Name.Text = value; }
+        }
+
+        public int Code
+        {
+            get { return tb_code.Text.Trim().To<int>(); }
+            set { tb_code.Text = value.ToString(); }
+        }
+
+        public string Mails
+        {
+            get { return tb_Mails.Text.Trim(); }
+            set { tb_Mails.Text = value; }
+        }
+
+        public string Phones
+        {
+            get { return tb_Phones.Text.Trim(); }
+            set { tb_Phones.Text = value; }
+        }
+
+        public string ChargeFIO
+        {
+            get { return tb_ChargeFIO.Text.Trim(); }
+            set { tb_ChargeFIO.Text = value; }
+        }
+
+        public RbdAreas SelectedRow
+        {
+            get { return SelectedObject as RbdAreas ?? RbdAreas.NullObject; }
+        }
+
+        public void UpdateRowGrid(RbdAreas row)
+        {
+            if (!IsViewMode)
+            {
+                SwitchToMode(ControlMode.View);
+            }
+            GridController.AddOrUpdateRow(row);
+        }
+
+        #endregion
+
+        protected override string ReportName
+        {
+            get { return "ATECardReport"; }
+        }
+
+        public override bool AllowUpdateExceptCode
+        {
+            set
+            {
+                base.AllowUpdateExceptCode = value;
+                // As on the MSU card: the code is editable only by the regional centre.
+                tb_code.Properties.ReadOnly = value || !Key.IsValnoren;
+            }
+        }
+    }
+}
