@@ -78,7 +78,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
 
         private void View_OnAdd(object sender, EventArgs e)
         {
-            SchoolsDictionaryDialogPresenter presenter = new SchoolsDictionaryDialogPresenter(typeof(SchoolDictionaryDialog),null, null);
+            SchoolsDictionaryDialogPresenter presenter = new SchoolsDictionaryDialogPresenter(typeof(SchoolDictionaryDialog), (Guid?)null, null);
             presenter.View.AllowMultiselect = true;
             presenter.View.FormTitle = "Выберите ОО";
             if (presenter.CurrentView.ShowDialog((Form)sender) == DialogResult.OK)
