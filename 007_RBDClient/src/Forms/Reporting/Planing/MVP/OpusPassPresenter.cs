@@ -45,9 +45,12 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
             get { return "OP03_OpusPass"; }
         }
 
-        private bool GetData()
+        /// <summary>
+        /// The notices of the stage, exam dates, municipality, district and schools chosen
+        /// </summary>
+        protected virtual List<OpusPassReportItem> GetItems()
         {
-            _reportItems = OpusPassReport.GetItems(
+            return OpusPassReport.GetItems(
                 View.SelectedWave,
                 View.SelectedGovernment.HasValue ? new[] { View.SelectedGovernment.Value } : null,
                 View.SelectedArea.HasValue ? new[] { View.SelectedArea.Value } : null,
@@ -56,6 +59,11 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
                 View.PrintNoActual,
                 View.PrintAllParcipantPass,
                 View.ExamIds).ToList();
+        }
+
+        private bool GetData()
+        {
+            _reportItems = GetItems();
 
             if (_reportItems.Count == 0)
             {
@@ -75,11 +83,7 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
 
         protected override void ShowReport()
         {
-            if (!View.SelectedWave.HasValue)
-            {
-                View.ShowInfoMessage("Выберите этап");
-                return;
-            }
+            if (!CheckBeforeRunReport()) return;
             if (View.Print)
             {
                 if (!GetData()) return;
@@ -101,6 +105,16 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
                 return;
             }
             ExportReport();
+        }
+
+        protected override bool CheckBeforeRunReport()
+        {
+            if (!View.SelectedWave.HasValue)
+            {
+                View.ShowInfoMessage("Выберите этап");
+                return false;
+            }
+            return true;
         }
 
         protected override void ExportReport()
