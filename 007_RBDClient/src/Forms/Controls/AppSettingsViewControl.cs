@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
-using Key = RBD.Client.Enums.ConstructorMode.Key;
 
 namespace RBD.Client.Forms.Controls
 {

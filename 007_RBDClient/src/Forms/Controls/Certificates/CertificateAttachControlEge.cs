@@ -30,7 +30,7 @@ namespace RBD.Client.Forms.Controls.Certificates
             InitializeComponent();
         }
 
-        public string ValnorenWorkerFio { get; set; }
+        public string ValnorenEmployee { get; set; }
 
         public event EventHandler OnStationWorkerClick;
         private void workerButtonEdit_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)

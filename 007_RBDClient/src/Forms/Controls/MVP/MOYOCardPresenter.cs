@@ -284,8 +284,8 @@ namespace RBD.Client.Forms.Controls.MVP
                     expert.School = null;
                     expert.SaveAndFlush();
                 }
-                var stations = RbdStations.FindByGovernmentRelation(SelectedRow.Id);
-                foreach (var station in stations)
+                var governmentStations = RbdStations.FindByGovernmentRelation(SelectedRow.Id);
+                foreach (var station in governmentStations)
                 {
                     // Stations already marked deleted are left as they are, so their delete type
                     // is not overwritten.

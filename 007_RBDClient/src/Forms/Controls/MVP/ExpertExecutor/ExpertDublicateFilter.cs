@@ -43,5 +43,6 @@ namespace RBD.Client.Forms.Controls.MVP.ExpertExecutor
 
         public int? Region { get; set; }
         public Guid? Government { get; set; }
+        public Guid? Area { get; set; }
     }
 }

@@ -24,7 +24,7 @@ namespace RBD.Client.Forms.Controls.Planning.PPEAppointmentControls
         private int subjectCode;
         private bool choose;
         private bool hasChange;
-        private Common.Enums.TestTypeCode testTypeCode;
+        private RBD.Common.Enums.TestTypeCode testTypeCode;
         private string stationFlagNames;
         /// <summary>
         /// StationId defaults to Guid.Empty until assigned, and nothing checks it against
@@ -118,7 +118,7 @@ namespace RBD.Client.Forms.Controls.Planning.PPEAppointmentControls
         get => hasChange; set => hasChange = value;
     }
 
-    public Common.Enums.TestTypeCode TestTypeCode
+    public RBD.Common.Enums.TestTypeCode TestTypeCode
     {
         get => testTypeCode;
         set => testTypeCode = value;

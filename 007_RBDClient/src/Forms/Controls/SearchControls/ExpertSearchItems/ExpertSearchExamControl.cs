@@ -29,8 +29,8 @@ namespace RBD.Client.Forms.Controls.SearchControls.ExpertSearchItems
             // TestTypeCode property casts the selected value straight to it.
             var breakTypes = new[]
                                  {
-                                     new EnumDescription(5, TestTypeCode.Gve.GetDescription()),
-                                     new EnumDescription(4, TestTypeCode.Ege.GetDescription()),
+                                     new EnumDescription(5, RBD.Common.Enums.TestTypeCode.Gve.GetDescription()),
+                                     new EnumDescription(4, RBD.Common.Enums.TestTypeCode.Ege.GetDescription()),
                                      new EnumDescription(0, "Все"),
                                  }.ToList();
             giaTypeComboBoxEdit.Bind(breakTypes, "Value", "Description");
