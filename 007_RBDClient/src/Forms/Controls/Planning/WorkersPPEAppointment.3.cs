@@ -123,9 +123,9 @@ namespace RBD.Client.Forms.Controls.Planning
 
                 // ExamFilter is checked here only after ExamFilter.ExamDate has already been read
                 // in the lock checks above.
-                if (ExamFilter != null && OnCancelAppointWorkers != null && workerList.Any())
+                if (ExamFilter != null && ptg != null && workerList.Any())
                 {
-                    OnCancelAppointWorkers(workerList);
+                    ptg(workerList);
                 }
             }
         }
@@ -139,12 +139,12 @@ namespace RBD.Client.Forms.Controls.Planning
                     MessageBoxIcon.Asterisk);
                 return;
             }
-            if (ExamFilter != null && OnCancelAppointStation != null && CurrentWorkerPositionCode.HasValue)
+            if (ExamFilter != null && ptj != null && CurrentWorkerPositionCode.HasValue)
             {
-                // The expanded nodes are saved before OnCancelAppointStation reloads the tree, so ExpandNodes can
+                // The expanded nodes are saved before ptj reloads the tree, so ExpandNodes can
                 // restore them afterwards by RootHash.
                 GetExpandedNodes(treeList1.Nodes);
-                OnCancelAppointStation(CurrentWorkerPositionCode.Value);
+                ptj(CurrentWorkerPositionCode.Value);
             }
         }
 
@@ -176,7 +176,7 @@ namespace RBD.Client.Forms.Controls.Planning
                     {
                         // The expanded nodes are captured before the cancel reloads the data.
                         GetExpandedNodes(treeList1.Nodes);
-                        if (OnCancelSingleWorker != null)
+                        if (pth != null)
                         {
                             // A non-empty id means a single worker row. An empty id means a group
                             // row, which cancels all of its children at once.
@@ -194,7 +194,7 @@ namespace RBD.Client.Forms.Controls.Planning
                                     if (!Locker.IsWorkerInSeat(record.Item.StationWorkerID,
                                                 ExamFilter.ExamDate.ToExamDateString()))
                                     {
-                                        OnCancelSingleWorker(record.Item.StationWorkerID);
+                                        pth(record.Item.StationWorkerID);
                                     }
                                     else
                                     {
@@ -229,9 +229,9 @@ namespace RBD.Client.Forms.Controls.Planning
                                 {
                                     XtraMessageBox.Show(this, $"{exportWorkerIds.Count()} работников заблокированы, т.к. на эту дату есть экспорт в ППЭ");
                                 }
-                                // Unlike OnCancelSingleWorker above, OnCancelWorker is not null-checked here, and it is called
+                                // Unlike pth above, pti is not null-checked here, and it is called
                                 // even when every child was locked and ids is empty.
-                                OnCancelWorker(ids);
+                                pti(ids);
                             }
                         }
                     }
