@@ -83,10 +83,10 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
         }
     }
 
-    class OneSideWritingGveBlank : BlankBase
+    class OneSideWritingOpusBlank : BlankBase
     {
 
-        public OneSideWritingGveBlank(ReportItem opusReportItem)
+        public OneSideWritingOpusBlank(ReportItem opusReportItem)
             : base(opusReportItem)
         {
         }
@@ -127,14 +127,14 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
     }
 
 
-    class ManualOneSideWritingGveBlank : BlankBase
+    class ManualOneSideWritingOpusBlank : BlankBase
     {
 
         /// <summary>
         /// The manual sheet has nothing printed on it, so the report item is only a placeholder
         /// with an empty work code.
         /// </summary>
-        public ManualOneSideWritingGveBlank()
+        public ManualOneSideWritingOpusBlank()
             : base(new ReportItem(""))
         {
         }

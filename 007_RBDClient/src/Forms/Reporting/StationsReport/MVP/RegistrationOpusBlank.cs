@@ -43,11 +43,11 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
             {
                 new ReportText(SecreCode, 5,
                     new PointF(105, 2960), 
-                    size: new Size(325, 50))
+                    blockSize: new Size(325, 50))
                 {Direction = Direction.Vertical},
                 new ReportText(ReportItem.BlankWorkCode, 19,
                     new PointF(1737, 603),
-                    size: new Size(639, 120)),
+                    blockSize: new Size(639, 120)),
             };
         }
     }
