@@ -488,7 +488,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                // or there were none, because dialogResult starts as Yes. It is Recalculate only
                // after the user answered No.
                StationAuditoriumCalculatorType calculatorType = dialogResult == DialogResult.Yes ?
-                    StationAuditoriumCalculatorType.Add : StationAuditoriumCalculatorType.Recalculate;     //Тип ADD или RE(для первоначальных значений)
+                    StationAuditoriumCalculatorType.Addon : StationAuditoriumCalculatorType.Recalculate;     //Тип ADD или RE(для первоначальных значений)
                var stationIds = stations.Select(x => x.StationID).ToArray();
                var auditoriesCollection = RbdAuditoriums.GetAuditoriumExamsEntities(stationIds,
                     View.ExamFilter,

@@ -8,6 +8,7 @@ using RBD.Common.Enums;
 using System.IO;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.FormCommon;
+using RBD.Client.Common.FormatProviders;
 
 namespace RBD.Client.Forms.Controls.Planning.SeatingGve.MVP
 {
