@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using NHibernate;
+using NHibernate.Engine;
 using NHibernate.SqlTypes;
 using NHibernate.UserTypes;
 using RBD.Client.Common.Enums;
@@ -186,11 +188,11 @@ namespace TORNETOR.Client.Common
             return x.GetHashCode();
         }
 
-        public object NullSafeGet(IDataReader rs, string[] names, object owner)
+        public object NullSafeGet(DbDataReader rs, string[] names, ISessionImplementor session, object owner)
         {
             SecureAccessPermissions value = null;
             // The column is read as a byte array. A NULL column gives null, not an empty set.
-            var memoryStream = NHibernateUtil.Binary.NullSafeGet(rs, names[0]) as byte[];
+            var memoryStream = NHibernateUtil.Binary.NullSafeGet(rs, names[0], session) as byte[];
             if (memoryStream != null)
             {
                 // Tries the XML format, then the older binary format. If both fail, the result is
@@ -201,17 +203,17 @@ namespace TORNETOR.Client.Common
             return value;
         }
 
-        public void NullSafeSet(IDbCommand cmd, object value, int index)
+        public void NullSafeSet(DbCommand cmd, object value, int index, ISessionImplementor session)
         {
             if (value == null)
             {
-                NHibernateUtil.Binary.NullSafeSet(cmd, null, index);
+                NHibernateUtil.Binary.NullSafeSet(cmd, null, index, session);
             }
             else
             {
                 // Always writes XML, so any row saved again moves from the binary format to XML.
                 var memoryStream = SecureHelper.XmlSerialize(((SecureAccessPermissions)value).PermissionMap);
-                NHibernateUtil.Binary.NullSafeSet(cmd, memoryStream, index);
+                NHibernateUtil.Binary.NullSafeSet(cmd, memoryStream, index, session);
             }
         }
 
