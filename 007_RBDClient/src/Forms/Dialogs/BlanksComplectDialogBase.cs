@@ -257,6 +257,47 @@ namespace RBD.Client.Forms.Dialogs
         }
 
         /// <summary>
+        /// Итог по пятибалльной шкале (сочинение); этот диалог его не показывает.
+        /// </summary>
+        public virtual string Mark5StringResult
+        {
+            set { }
+        }
+
+        /// <summary>
+        /// Результаты сочинения по критериям; этот диалог их не показывает и принимает в пустое
+        /// представление.
+        /// </summary>
+        public virtual IOpusResultsView OpusResults
+        {
+            get { return NoOpusResults.Instance; }
+        }
+
+        /// <summary>
+        /// Сдавал в устной форме; этот диалог признак не показывает.
+        /// </summary>
+        public virtual bool VoiceOvz
+        {
+            set { }
+        }
+
+        /// <summary>
+        /// Результаты сочинения, которые некуда показать.
+        /// </summary>
+        private class NoOpusResults : IOpusResultsView
+        {
+            public static readonly NoOpusResults Instance = new NoOpusResults();
+            public bool? One { set { } }
+            public bool? Two { set { } }
+            public bool? Three { set { } }
+            public bool? Four { set { } }
+            public bool? Five { set { } }
+            public bool? ReqOne { set { } }
+            public bool? ReqTwo { set { } }
+            public void Clear() { }
+        }
+
+        /// <summary>
         /// Implemented explicitly so IView reaches the form's Enabled without hiding the public
         /// member.
         /// </summary>
