@@ -17,6 +17,7 @@ using RBD.Client.Services;
 using RBD.Client.Services.CodeRanges;
 using RBD.Client.Services.PrintingServices;
 using RBD.Client.Services.Reporting;
+using ReportingService = RBD.Client.Services.Reporting.ReportingService;
 
 // ReSharper disable once CheckNamespace
 namespace RBD.Client.Forms.Reporting.MVP

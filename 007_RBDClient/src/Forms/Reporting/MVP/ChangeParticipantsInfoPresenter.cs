@@ -9,6 +9,7 @@ namespace RBD.Client.Forms.Reporting.MVP
     using RBD.Client.MVP;
     using RBD.Client.Services;
     using RBD.Client.Services.Reporting;
+    using ReportingService = RBD.Client.Services.Reporting.ReportingService;
     using RBD.Common.Enums;
 
     public class ChangeParticipantsInfoPresenter : ReportPresenter<INoFilterReport, Form>

@@ -17,6 +17,7 @@ using System.IO;
 using RBD.Common;
 using System.Diagnostics;
 using RBD.Client.Services.Reporting;
+using ReportingService = RBD.Client.Services.Reporting.ReportingService;
 using RBD.Client.Reporting;
 using RBD.Client.Services.LogServices;
 using RBD.Client.Forms.Reporting.StationsReport.MVP;

@@ -11,6 +11,7 @@ using RBD.Client.MVP;
 using RBD.Client.Reporting;
 using RBD.Client.Services;
 using RBD.Client.Services.Reporting;
+using ReportingService = RBD.Client.Services.Reporting.ReportingService;
 using RBD.Common.Extensions;
 
 namespace RBD.Client.Forms.Reporting.MVP

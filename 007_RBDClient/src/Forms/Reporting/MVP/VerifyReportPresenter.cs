@@ -12,6 +12,7 @@ using RBD.Client.Reporting;
 using RBD.Client.Reporting.ReportingQueries;
 using RBD.Client.Services;
 using RBD.Client.Services.Reporting;
+using ReportingService = RBD.Client.Services.Reporting.ReportingService;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Reporting.MVP

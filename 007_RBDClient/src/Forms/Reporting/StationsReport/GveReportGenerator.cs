@@ -8,6 +8,7 @@ using RBD.Client.Reporting;
 using RBD.Client.Services;
 using RBD.Client.Services.AsposeCells;
 using RBD.Client.Services.Reporting;
+using ReportingService = RBD.Client.Services.Reporting.ReportingService;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Reporting.StationsReport

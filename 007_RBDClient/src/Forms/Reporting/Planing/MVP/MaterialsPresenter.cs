@@ -8,6 +8,7 @@ using RBD.Client.Services;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using RBD.Client.Services.Reporting;
+using ReportingService = RBD.Client.Services.Reporting.ReportingService;
 
 namespace RBD.Client.Forms.Reporting.Planing.MVP
 {

@@ -85,7 +85,18 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
             if (!CheckBeforeRunReport()) return;
             var report = Prepare();
             if (report == null) return;
+            if (UseReportExportNewMethod)
+            {
+                report.LoadReport(ReportName).ExportReport(ReportName, RBD.Client.Services.AutomaticDeletingHeaders.ExportWithoutChanges);
+                return;
+            }
             report.LoadReport(ReportName).ExportReport(ReportName);
         }
+
+        /// <summary>
+        /// Экспорт без пересохранения книги Excel (файл остается таким, каким его записала служба
+        /// отчетов), как у новых отчетов
+        /// </summary>
+        protected bool UseReportExportNewMethod { get; set; }
     }
 }
