@@ -328,7 +328,7 @@ namespace RBD.Client.Forms.Controls
 
         private void AddressButtonEditAddressButtonClick(object sender, ButtonPressedEventArgs e)
         {
-            if (OnSaveOrCreateClick != null) OnSaveOrCreateClick(this, System.EventArgs.Empty);
+            if (OnAddressEdit != null) OnAddressEdit(this, System.EventArgs.Empty);
         }
 
 		private void gridControl1_Click(object sender, EventArgs e)
@@ -429,8 +429,8 @@ namespace RBD.Client.Forms.Controls
 			// subscribers must handle an empty or unchanged set.
 			var dates = presenter.DisplayDates;
 
-			if (OnCancelDateForStations != null)
-				OnCancelDateForStations(items.ToArray(), dates);
+			if (OnCancelExport != null)
+				OnCancelExport(items.ToArray(), dates);
 		}
 
 		private void GridDeleteAll()
@@ -450,8 +450,8 @@ namespace RBD.Client.Forms.Controls
 				// The control is disabled for the duration of the delete handler; finally
 				// re-enables it even if the handler throws or the user answers No.
 				Enabled = false;
-				if (OnGridDeleteAll != null)
-					OnGridDeleteAll(this, new CustomEventArgs<Guid[]>(items.ToArray()));
+				if (OnDeleteGroup != null)
+					OnDeleteGroup(this, new CustomEventArgs<Guid[]>(items.ToArray()));
 			}
 			finally
 			{

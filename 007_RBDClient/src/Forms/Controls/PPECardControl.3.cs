@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
-using RBD.Client.Forms.Editors;
 using RBD.Client.MVP;
 using RBD.Common.Interfaces;
 using RBD.Client.Common.Entity;
@@ -14,10 +13,7 @@ using RBD.Client.Common.Enums;
 using RBD.Client.Domain.Queryes;
 using RBD.Client.Services.Reporting;
 using RBD.Client.Common;
-using RBD.Client.Common.Entity.StationComposite;
 using RBD.Client.Domain;
-using RBD.Client.Domain.Criterias;
-using RBD.Client.Updater;
 using RBD.Common;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
@@ -25,7 +21,6 @@ using RBD.Common.Extensions;
 using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.Dialogs;
-using RBD.Client.Forms.ReportingApp;
 using Castle.ActiveRecord.Framework;
 
 namespace RBD.Client.Forms.Controls

@@ -26,7 +26,7 @@ namespace RBD.Client.Forms.Controls
 
         /// <summary>
         /// Fills the new station from school SchoolId: its name, area, government, phones and
-        /// mails. It then raises aizc with exactly one address id. If the school is not found,
+        /// mails. It then raises OnSelectSchoolAddress with exactly one address id. If the school is not found,
         /// nothing on the card changes.
         /// </summary>
         private void OnInsertByOY(Guid SchoolId)
@@ -57,7 +57,7 @@ namespace RBD.Client.Forms.Controls
                     var selection = presenter.Selections.FirstOrDefault();
                     if (selection != null)
                     {
-                        aizc(this, new CustomEventArgs<Guid>((Guid)selection));
+                        OnSelectSchoolAddress(this, new CustomEventArgs<Guid>((Guid)selection));
                     }
                 }
                 else
@@ -73,7 +73,7 @@ namespace RBD.Client.Forms.Controls
             else
             {
             //если адресов нет
-            aizc(this, new CustomEventArgs<Guid>(Guid.Empty));
+            OnSelectSchoolAddress(this, new CustomEventArgs<Guid>(Guid.Empty));
             }
             Phones = sch.Phones;
             Mails = sch.Mails;
@@ -86,7 +86,7 @@ namespace RBD.Client.Forms.Controls
         public void SchoolAddressChoose(RbdSchools sch)
         {
             Guid adress = sch.Addresses.First().Address.Id;
-            aizc(this, new CustomEventArgs<Guid>(adress));
+            OnSelectSchoolAddress(this, new CustomEventArgs<Guid>(adress));
         }
 
         #endregion
@@ -126,13 +126,13 @@ namespace RBD.Client.Forms.Controls
         private void swosAppointmentControl_OnDeleteClick()
         {
             // Does nothing when no station row is selected. With no workers chosen, the user gets
-            // a message instead of aize firing.
+            // a message instead of OnUnappointWorkers firing.
             if (gridViewStations.GetSelectedRows().Length > 0)
             {
                 if (SelectedStationWorkers.Count == 0)
                     XtraMessageBox.Show(this, "Выберите работников", "Внимание",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
-                else aize(SelectedRow);
+                else OnUnappointWorkers(SelectedRow);
             }
         }
 
@@ -410,11 +410,11 @@ namespace RBD.Client.Forms.Controls
 
         private void ebNCP_CheckedChanged(object sender, EventArgs e)
         {
-            aizg(sender, new CustomEventArgs<StationFlags>(StationFlags.IsNCP));
+            OnChangeHomeNCP(sender, new CustomEventArgs<StationFlags>(StationFlags.IsNCP));
         }
         private void ebPPEatHome_CheckedChanged(object sender, EventArgs e)
         {
-            aizg(sender, new CustomEventArgs<StationFlags>(StationFlags.IsPrivate));
+            OnChangeHomeNCP(sender, new CustomEventArgs<StationFlags>(StationFlags.IsPrivate));
         }
 
         /// <summary>
@@ -427,8 +427,8 @@ namespace RBD.Client.Forms.Controls
             if ((bool)e.NewValue)
             {
                 var eventArgs = new System.ComponentModel.CancelEventArgs();
-                aizj(sender, eventArgs);
-                // A subscriber to aizj can veto the check by setting Cancel.
+                OnChangingPPEatHome(sender, eventArgs);
+                // A subscriber to OnChangingPPEatHome can veto the check by setting Cancel.
                 e.Cancel = eventArgs.Cancel;
                 oySelector.Refresh();
             }

@@ -174,6 +174,14 @@ namespace RBD.Client.Forms.Controls
 
         #endregion
 
+        private EventHandler<CustomEventArgs<RbdAuditoriums>> aizl;
+        private EventHandler aizm;
+        private Action<bool> aizn;
+        private Action<KeyValuePair<DatExams[], StationsEntity>> aizo;
+        private Guid aizs;
+        private Guid? aizt;
+        private Guid aizu;
+
         public event EventHandler<CustomEventArgs<Guid[]>> OnDeleteGroup;
 
         public event Action<Guid[], HashSet<DateTime>> OnCancelExport;
@@ -202,8 +210,8 @@ namespace RBD.Client.Forms.Controls
 
         public event EventHandler<CustomEventArgs<Guid>> OnSchoolAddressChoose
         {
-            add => aizc += value;
-            remove => aizc -= value;
+            add => OnSelectSchoolAddress += value;
+            remove => OnSelectSchoolAddress -= value;
         }
 
         #endregion

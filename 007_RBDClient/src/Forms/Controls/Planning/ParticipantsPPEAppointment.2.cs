@@ -273,12 +273,12 @@ namespace RBD.Client.Forms.Controls.Planning
                 // same ids.
                 var expandedNodes = GetExpandedNodes(treeList2.Nodes, new HashSet<Guid>());
  
-                if (afna != null)
+                if (OnAppiontment != null)
                 {
                     var targets = SelectedParticipants.Values.ToList();
                     var target = data[0];
                     var eArgs = new CustomEventArgs<PartisipantPPEEntity>(new PartisipantPPEEntity(targets, target));
-                    afna(this, eArgs);
+                    OnAppiontment(this, eArgs);
                 }
                 ExpandNodes(treeList2.Nodes, expandedNodes);
             }

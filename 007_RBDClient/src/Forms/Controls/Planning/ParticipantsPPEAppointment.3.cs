@@ -12,25 +12,17 @@ using DevExpress.XtraTreeList.Columns;
 using NHibernate.Transform;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Entity.View;
 using RBD.Client.Common.Enums;
 using RBD.Client.Domain;
-using RBD.Client.Forms.Common;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Planning.MVP;
-using RBD.Client.Forms.Controls.ViewEntity;
-using RBD.Client.Forms.Report;
-using RBD.Client.InterCommunication.Participants;
-using RBD.Client.InterCommunication.PPE;
 using RBD.Client.MVP;
 using RBD.Common;
 using RBD.Common.EventArgs;
 using RBD.Common.Interfaces;
 using RBD.Resources;
-using RBD.Client.Forms.Appointment;
 using Castle.ActiveRecord.Queries;
 using System.Runtime.CompilerServices;
-using RBD.Client.Common.Renders.Default;
 
 namespace RBD.Client.Forms.Controls.Planning
 {
@@ -309,18 +301,18 @@ namespace RBD.Client.Forms.Controls.Planning
 
 		private void simpleButton3_Click(object sender, EventArgs e)
 		{
-			if (OnSaveFilial != null)
+			if (OnCancelLastAction != null)
 			{
-				OnSaveFilial(this, e);
+				OnCancelLastAction(this, e);
 			}
 		}
 
 
 		private void cb_Subjects_EditValueChanged(object sender, EventArgs e)
 		{
-			if (OnEditSubject != null && SelectedSubject.HasValue)
+			if (OnAddonSubjectChange != null && SelectedSubject.HasValue)
 			{
-				OnEditSubject(this, new CustomEventArgs<int>(SelectedSubject.Value));
+				OnAddonSubjectChange(this, new CustomEventArgs<int>(SelectedSubject.Value));
 			}
 		}
 
@@ -392,7 +384,7 @@ namespace RBD.Client.Forms.Controls.Planning
 						"Внимание",
 						MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
-					OnBackPPEParticipantsAppointment(this, new CustomEventArgs<List<PPEAppointmentEntity>>(participants));
+					OnCancelAppiontmentPpe(this, new CustomEventArgs<List<PPEAppointmentEntity>>(participants));
 				}
 			}
 			else

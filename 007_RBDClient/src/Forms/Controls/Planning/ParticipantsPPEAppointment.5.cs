@@ -9,7 +9,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraTreeList.Menu;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.Controls.ControlCommon;
@@ -171,13 +170,13 @@ namespace RBD.Client.Forms.Controls.Planning
                 }
             }
 
-            // The expanded node ids are captured before afnb runs and reapplied afterwards, so the
-            // user keeps the same open branches. The tree is restored even when afnb is null or
+            // The expanded node ids are captured before OnCancelAppiontment runs and reapplied afterwards, so the
+            // user keeps the same open branches. The tree is restored even when OnCancelAppiontment is null or
             // nothing is cancelled.
             var hs = GetExpandedNodes(treeList2.Nodes, new HashSet<Guid>());
-            // afnb is invoked only with a non-empty list; a null handler makes the cancellation a
+            // OnCancelAppiontment is invoked only with a non-empty list; a null handler makes the cancellation a
             // no-op apart from the warnings above.
-            if (afnb != null && participants.Count > 0) afnb(participants);
+            if (OnCancelAppiontment != null && participants.Count > 0) OnCancelAppiontment(participants);
             ExpandNodes(treeList2.Nodes, hs);
         }
 

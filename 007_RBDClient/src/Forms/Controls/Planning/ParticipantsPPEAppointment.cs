@@ -14,7 +14,6 @@ using RBD.Client.Common.FilterEntity;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Forms.Dialogs.MVP;
-using RBD.Client.Forms.Extentions;
 using RBD.Common;
 using RBD.Common.Attributes;
 using RBD.Common.Enums;
@@ -40,6 +39,10 @@ namespace RBD.Client.Forms.Controls.Planning
         private int currentSubject;
 
         private System.ComponentModel.IContainer components = null;
+
+        private EventHandler<CustomEventArgs<List<PPEAutomaticEntity>>> afmz;
+        private bool afnl;
+        private bool afnp;
 
         private DevExpress.XtraEditors.RadioGroup radioParticipant;
         private System.Windows.Forms.SplitContainer splitContainer1;

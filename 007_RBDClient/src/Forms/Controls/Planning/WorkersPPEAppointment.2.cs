@@ -112,7 +112,7 @@ namespace RBD.Client.Forms.Controls.Planning
 
 			switch ((WorkerTypeOrder)(rg_selectedType.SelectedIndex))
 			{
-				case WorkerTypeOrder.Chief:
+				case WorkerTypeOrder.WorkPlace:
 					treeList1.Columns.ColumnByName("PositionCodeName").Visible = true;
 					treeList1.Columns.ColumnByName("AttachOnStation").Visible = true;
 					treeList1.Columns.ColumnByName("workPlace").Visible = false;
@@ -121,7 +121,7 @@ namespace RBD.Client.Forms.Controls.Planning
 					treeList1.Columns.ColumnByName("AttachOnStation").VisibleIndex = 3;
 					treeList1.Columns.ColumnByName("CancelAppoint").VisibleIndex = 4;
 					break;
-				case WorkerTypeOrder.WorkerOnPlace:
+				case WorkerTypeOrder.Station:
 					treeList1.Columns.ColumnByName("PositionCodeName").Visible = true;
 					treeList1.Columns.ColumnByName("AttachOnStation").Visible = false;
 					treeList1.Columns.ColumnByName("workPlace").Visible = true;
@@ -130,7 +130,7 @@ namespace RBD.Client.Forms.Controls.Planning
 					treeList1.Columns.ColumnByName("workPlace").VisibleIndex = 3;
 					treeList1.Columns.ColumnByName("CancelAppoint").VisibleIndex = 4;
 					break;
-				case WorkerTypeOrder.AllWorker:
+				case WorkerTypeOrder.Position:
 					treeList1.Columns.ColumnByName("PositionCodeName").Visible = false;
 					treeList1.Columns.ColumnByName("AttachOnStation").Visible = true;
 					treeList1.Columns.ColumnByName("workPlace").Visible = true;
@@ -139,7 +139,7 @@ namespace RBD.Client.Forms.Controls.Planning
 					treeList1.Columns.ColumnByName("workPlace").VisibleIndex = 3;
 					treeList1.Columns.ColumnByName("CancelAppoint").VisibleIndex = 4;
 					break;
-				case WorkerTypeOrder.WorkerAppointedOnExam:
+				case WorkerTypeOrder.Guid:
 					treeList1.Columns.ColumnByName("PositionCodeName").Visible = true;
 					treeList1.Columns.ColumnByName("AttachOnStation").Visible = true;
 					treeList1.Columns.ColumnByName("workPlace").Visible = true;

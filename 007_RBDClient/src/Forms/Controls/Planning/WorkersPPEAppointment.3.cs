@@ -12,8 +12,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Common.Parameters;
 using RBD.Client.Common.SecurityTags.Classes;
 using RBD.Client.Domain;
-using RBD.Client.Domain.PackModel;
-using RBD.Client.Domain.SecurityTags;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Helpers;
@@ -123,9 +121,9 @@ namespace RBD.Client.Forms.Controls.Planning
 
                 // ExamFilter is checked here only after ExamFilter.ExamDate has already been read
                 // in the lock checks above.
-                if (ExamFilter != null && ptg != null && workerList.Any())
+                if (ExamFilter != null && OnCancelAppointWorkers != null && workerList.Any())
                 {
-                    ptg(workerList);
+                    OnCancelAppointWorkers(workerList);
                 }
             }
         }
@@ -139,12 +137,12 @@ namespace RBD.Client.Forms.Controls.Planning
                     MessageBoxIcon.Asterisk);
                 return;
             }
-            if (ExamFilter != null && ptj != null && CurrentWorkerPositionCode.HasValue)
+            if (ExamFilter != null && OnCancelAppointStation != null && CurrentWorkerPositionCode.HasValue)
             {
-                // The expanded nodes are saved before ptj reloads the tree, so ExpandNodes can
+                // The expanded nodes are saved before OnCancelAppointStation reloads the tree, so ExpandNodes can
                 // restore them afterwards by RootHash.
                 GetExpandedNodes(treeList1.Nodes);
-                ptj(CurrentWorkerPositionCode.Value);
+                OnCancelAppointStation(CurrentWorkerPositionCode.Value);
             }
         }
 
@@ -176,7 +174,7 @@ namespace RBD.Client.Forms.Controls.Planning
                     {
                         // The expanded nodes are captured before the cancel reloads the data.
                         GetExpandedNodes(treeList1.Nodes);
-                        if (pth != null)
+                        if (OnCancelSingleWorker != null)
                         {
                             // A non-empty id means a single worker row. An empty id means a group
                             // row, which cancels all of its children at once.
@@ -194,7 +192,7 @@ namespace RBD.Client.Forms.Controls.Planning
                                     if (!Locker.IsWorkerInSeat(record.Item.StationWorkerID,
                                                 ExamFilter.ExamDate.ToExamDateString()))
                                     {
-                                        pth(record.Item.StationWorkerID);
+                                        OnCancelSingleWorker(record.Item.StationWorkerID);
                                     }
                                     else
                                     {
@@ -229,9 +227,9 @@ namespace RBD.Client.Forms.Controls.Planning
                                 {
                                     XtraMessageBox.Show(this, $"{exportWorkerIds.Count()} работников заблокированы, т.к. на эту дату есть экспорт в ППЭ");
                                 }
-                                // Unlike pth above, pti is not null-checked here, and it is called
+                                // Unlike OnCancelSingleWorker above, OnCancelWorker is not null-checked here, and it is called
                                 // even when every child was locked and ids is empty.
-                                pti(ids);
+                                OnCancelWorker(ids);
                             }
                         }
                     }

@@ -282,12 +282,12 @@ namespace RBD.Client.Forms.Controls.Planning
 
         private void bt_HasAppointCache_Click(object sender, EventArgs e)
         {
-            // Expanded nodes are stored before the ptf callback runs, so they can be restored
+            // Expanded nodes are stored before the OnCancelLastAction callback runs, so they can be restored
             // after the tree reloads.
-            if (ptf != null)
+            if (OnCancelLastAction != null)
             {
                 GetExpandedNodes(treeList1.Nodes);
-                ptf(this, e);
+                OnCancelLastAction(this, e);
             }
         }
 

@@ -13,12 +13,10 @@ using DevExpress.XtraEditors;
 using RBD.Client.MVP;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
-using RBD.Client.Forms.Controls.ReportsControl;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Domain;
-using RBD.Client.Forms.Controls.Export;
 using RBD.Client.DictionaryService.Service;
 using RBD.Client.DictionaryService.ServiceFacade;
 using RBD.Client.Domain.Base;
@@ -328,6 +326,12 @@ namespace RBD.Client.Forms.Controls.Planning
         }
 
         List<WorkersAppointmentEntity> _workers = new List<WorkersAppointmentEntity>();
+        /// <summary>RootHash of the tree's expanded group rows, kept across reloads.</summary>
+        private readonly HashSet<int> ExpandedNodes = new HashSet<int>();
+        /// <summary>Position codes whose appointment is checked for the school (OY).</summary>
+        private WorkerPositionCode[] _workerPositionCodesNeededChechkForOy;
+        /// <summary>Parameters of the chosen appointment type, shown in pn_AppointContainer.</summary>
+        private Control WorkerAppointTypeControl;
 
         private void SetDataSource(object datasource)
         {
