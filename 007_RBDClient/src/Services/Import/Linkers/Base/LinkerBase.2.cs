@@ -40,6 +40,19 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
         #region Search Source Extension
 
+        // Lookups over the source lists, built on first use; a linker that replaces a list sets its lookup back to null.
+        protected Dictionary<AuditoriumsDto, ImportEntity<AuditoriumsDto>> _auditoriums_dict;
+        protected Dictionary<Guid, ImportStationEntity> _stations_dict;
+        protected Dictionary<Guid, ImportParticipantEntity> _participants_dict;
+        protected Dictionary<Guid, ImportStationWorkerEntity> _workers_dict;
+        protected Dictionary<Guid, ImportSchoolEntity> _schools_dict;
+        protected Dictionary<PlacesDto, ImportEntity<PlacesDto>> _pl_dict;
+        protected Dictionary<StationsExamsDto, ImportEntity<StationsExamsDto>> _se_dict;
+        protected Dictionary<ParticipantsExamsDto, ImportEntity<ParticipantsExamsDto>> _pe_dict;
+        protected Dictionary<ParticipantsExamsOnStationDto, ImportEntity<ParticipantsExamsOnStationDto>> _peos_dict;
+        protected Dictionary<StationExamAuditoryDto, ImportEntity<StationExamAuditoryDto>> _sea_dict;
+        protected Dictionary<StationWorkerOnStationDto, ImportEntity<StationWorkerOnStationDto>> _swos_dict;
+
         private Dictionary<AuditoriumsDto, ImportEntity<AuditoriumsDto>> AuditoriumsDictionary
         {
             get

@@ -195,6 +195,30 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
 
         /// <summary>
+        /// Добавление отсутствующих требуемых объектов из БД в копию источника (Items): объект, которого там ещё нет,
+        /// входит как объект из БД; помеченный удалённым, если он не найден в файле импорта, и принудительным,
+        /// если он взят из БД лишь как дополнение к объектам импорта (такие FillExists больше не ищет в БД).
+        /// </summary>
+        /// <param name="existents">Существующие объекты в БД для добавления</param>
+        /// <param name="markNotFoundAsDeleted">Признак отметки добавляемых объектов, не найденных в файле импорта, как удаленных</param>
+        /// <param name="isDbAddon">Признак объектов, добавленных из БД как дополнение к объектам импорта</param>
+        public void InsertExistentsInSource(IEnumerable<TEntityDto> existents, bool markNotFoundAsDeleted, bool isDbAddon)
+        {
+            var present = new HashSet<TEntityDto>(Items.Select(c => c.Item));
+            foreach (var dto in existents)
+            {
+                if (dto == null || !present.Add(dto))
+                    continue;
+
+                var entity = markNotFoundAsDeleted
+                    ? dto.ToAutoDeletedEntity<TEntityDto, TEntity>()
+                    : dto.ToImportEntity<TEntityDto, TEntity>();
+                entity.Forced = isDbAddon;
+                Items.Add(entity);
+            }
+        }
+
+        /// <summary>
         /// Объединение объектов файла импорта с существующими объектами планирования  (удаление объекта планирования не найденного в файле)
         /// с разметкой объектов планирования не найденных в файле импорта как "удаленные".
         /// </summary>

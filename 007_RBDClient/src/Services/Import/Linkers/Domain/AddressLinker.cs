@@ -99,7 +99,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
             var res = RbdAddress.FindDtoByIds(intIds);
             ExistsItems.UnionWith(res);
 
-            InsertExistentsInSource(ExistsItems, replace: false);
+            InsertExistentsInSource(ExistsItems, false);
         }
     }
 }

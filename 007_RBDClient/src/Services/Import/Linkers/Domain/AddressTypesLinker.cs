@@ -40,7 +40,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
             var addresType = new HashSet<AddressTypeDto>();
             // The whole address type dictionary is loaded from the database as existing entries.
             addresType.UnionWith(RbdcDictionary<RbdcAddressTypes>.FindAll().ToDto());
-            InsertExistentsInSource(addresType, replace: false, itemDeleted: false);
+            InsertExistentsInSource(addresType, false, false);
         }
     }
 }

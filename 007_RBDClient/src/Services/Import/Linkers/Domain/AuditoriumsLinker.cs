@@ -93,7 +93,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
             if (ksSur.Count > 0)
             {
                 addedItems.UnionWith(new AuditoriumsDtoQuery().FindAllBySurrogateKeys(ksSur));
-                InsertExistentsInSource(addedItems, forced: false, isbd: true);
+                InsertExistentsInSource(addedItems, false, true);
             }
 
             //
@@ -110,7 +110,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
                 // depends on how AuditoriumsDto equality is defined, so it may not be by
                 // reference.
                 addedItems.ExceptWith(Items.Select(c => c.Item));
-                InsertExistentsInSource(addedItems, forced: false, isbd: false);
+                InsertExistentsInSource(addedItems, false, false);
                 var correctIds = new HashSet<AuditoriumSurrogateKey>();
                 correctIds.UnionWith(addedItems.Select(c => c.AuditoriumSurrogateKey));
                 // Every import entity whose key matches one of the rooms just inserted is marked
@@ -141,7 +141,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
                 // permanently deleted stations are pulled in even if they are already deleted.
                 addedItems.UnionWith(new AuditoriumsDtoQuery().FindAll(ids, FindType.ByStationId));
                 addedItems.ExceptWith(Items.Select(c => c.Item));
-                InsertExistentsInSource(addedItems, forced: false, isbd: false);
+                InsertExistentsInSource(addedItems, false, false);
                 var newIds = new HashSet<AuditoriumSurrogateKey>();
                 newIds.UnionWith(addedItems.Select(c => c.AuditoriumSurrogateKey));
                 foreach (var entity in Items.Where(c => newIds.Contains(c.Item.AuditoriumSurrogateKey)))

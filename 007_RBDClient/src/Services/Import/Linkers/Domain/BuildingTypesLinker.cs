@@ -45,7 +45,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
             // The whole building type dictionary is loaded and added without replacing entries
             // already imported.
             buildingTypes.UnionWith(RbdcDictionary<RbdcBuildingTypes>.FindAll().ToDto());
-            InsertExistentsInSource(buildingTypes, replace: false, itemDeleted: false);
+            InsertExistentsInSource(buildingTypes, false, false);
         }
 
         #endregion

@@ -122,7 +122,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
 
                 // Station-referenced centers enter the source as database add-ons, not as manual
                 // links.
-                this.InsertExistentsInSource(foundCenters, manualLink: false, dbAddon: true);
+                this.InsertExistentsInSource(foundCenters, false, true);
             }
         }
         #endregion

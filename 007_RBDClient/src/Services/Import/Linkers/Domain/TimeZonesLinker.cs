@@ -43,7 +43,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
             // The whole time zone dictionary is loaded and added without replacing entries already
             // imported.
             timeZones.UnionWith(RbdcDictionary<RbdcTimeZones>.FindAll().ToDto());
-            InsertExistentsInSource(timeZones, replace: false, itemDeleted: false);
+            InsertExistentsInSource(timeZones, false, false);
         }
 
         #endregion

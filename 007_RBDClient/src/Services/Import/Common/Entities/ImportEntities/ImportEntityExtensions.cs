@@ -201,6 +201,38 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
         /// </summary>
         /// <param name="source">Основной список</param>
         /// <returns></returns>
+        // The data source's lists call ExcludeDuplicatesByHash(source) without type arguments: these name them.
+        public static List<ImportEntity<TEntityDto>> ExcludeDuplicatesByHash<TEntityDto>(this List<ImportEntity<TEntityDto>> source, ImportDataSource deserialized)
+            where TEntityDto : DtoBase
+        {
+            return source.ExcludeDuplicatesByHash<ImportEntity<TEntityDto>, TEntityDto>(deserialized);
+        }
+
+        public static List<ImportParticipantEntity> ExcludeDuplicatesByHash(this List<ImportParticipantEntity> source, ImportDataSource deserialized)
+        {
+            return source.ExcludeDuplicatesByHash<ImportParticipantEntity, TORNETOR.Client.Dto.ParticipantsDto>(deserialized);
+        }
+
+        public static List<ImportStationEntity> ExcludeDuplicatesByHash(this List<ImportStationEntity> source, ImportDataSource deserialized)
+        {
+            return source.ExcludeDuplicatesByHash<ImportStationEntity, TORNETOR.Client.Dto.StationsDto>(deserialized);
+        }
+
+        public static List<ImportSchoolEntity> ExcludeDuplicatesByHash(this List<ImportSchoolEntity> source, ImportDataSource deserialized)
+        {
+            return source.ExcludeDuplicatesByHash<ImportSchoolEntity, TORNETOR.Client.Dto.SchoolsDto>(deserialized);
+        }
+
+        public static List<ImportStationWorkerEntity> ExcludeDuplicatesByHash(this List<ImportStationWorkerEntity> source, ImportDataSource deserialized)
+        {
+            return source.ExcludeDuplicatesByHash<ImportStationWorkerEntity, TORNETOR.Client.Dto.StationWorkersDto>(deserialized);
+        }
+
+        public static List<ImportExpertEntity> ExcludeDuplicatesByHash(this List<ImportExpertEntity> source, ImportDataSource deserialized)
+        {
+            return source.ExcludeDuplicatesByHash<ImportExpertEntity, TORNETOR.Client.Dto.ExpertsDto>(deserialized);
+        }
+
         public static List<TEntity> ExcludeDuplicatesByHash<TEntity, TEntityDto>(this List<TEntity> source)
             where TEntity : ImportEntity<TEntityDto>
             where TEntityDto : DtoBase
