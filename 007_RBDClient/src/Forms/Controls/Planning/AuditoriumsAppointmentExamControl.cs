@@ -24,6 +24,7 @@ using RBD.Common.Interfaces;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Enums;
+using PPEAppointmentCalculation = RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation;
 
 #endregion
 

@@ -25,6 +25,7 @@ using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Forms.Controls.Planning.PPEAppointmentControls;
 using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraEditors.Repository;
+using PPEAppointmentCalculation = RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation;
 
 namespace RBD.Client.Forms.Controls.Planning
 {
