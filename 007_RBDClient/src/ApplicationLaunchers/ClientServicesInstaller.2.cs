@@ -31,7 +31,7 @@ namespace RBD.Client.ApplicationLaunchers
                 Component.For<IMessages>().ImplementedBy<Messages>().LifestyleSingleton(),
                 Component.For<IMainTreeBuilder>().ImplementedBy<MainTreeBuilder>().LifestyleSingleton(),
                 Component.For<IUIService>().ImplementedBy<UIService>().LifestyleSingleton(),
-                Component.For<IReportingService>().ImplementedBy<Services.ReportingService>().LifestyleSingleton(),
+                Component.For<IReportingService>().ImplementedBy<Services.Reporting.ReportingService>().LifestyleSingleton(),
                 Component.For<IReportObserver>().ImplementedBy<ReportObserver>().LifestyleSingleton(),
                 Component.For<ITechPortalService>().ImplementedBy<TechPortalService>().LifestyleSingleton(),
                 Component.For<IAutoUpdateService>().ImplementedBy<AutoUpdateService>().LifestyleSingleton(),

@@ -75,9 +75,9 @@ namespace RBD.Client.MVP
             get { return Resolve<IProgressBarService>(); }
         }
 
-        public static IReportingService ReportingSerivce
+        public static RBD.Client.Services.Reporting.ReportingService ReportingSerivce
         {
-            get { return Resolve<IReportingService>(); }
+            get { return (RBD.Client.Services.Reporting.ReportingService)Resolve<IReportingService>(); }
         }
 
         public static IUIService UIService
