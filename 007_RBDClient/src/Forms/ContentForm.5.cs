@@ -18,12 +18,7 @@ using RBD.Client.Forms.Dialogs.Export.MVP;
 using RBD.Client.Forms.Dialogs.Export;
 using RBD.Client.Forms.Import;
 using RBD.Client.Forms.Import.MVP;
-using RBD.Client.Common.Resources.Enums;
 using DbTypeCode = RBD.Common.Enums.TestTypeCode;
-using DbDropoutType = RBD.Common.Enums.DropoutType;
-using RBD.Client.Forms.Dialogs.MVP.Presenters;
-using RBD.Client.Components.Dto.Presenter;
-using RBD.Client.Forms.Controls.Secure.Presenters;
 
 namespace RBD.Client.Forms
 {

@@ -1,5 +1,7 @@
 using CommonComponents.Utils;
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using RBD.Client.Domain;
 using RBD.Client.Helpers;
@@ -14,14 +16,11 @@ using RBD.AbbyyAuthorizer;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using Castle.ActiveRecord;
-using RBD.Client.Common.Persons;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
-using RBD.Client.Forms.ProgressForms;
 using Castle.ActiveRecord.Framework;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.ControlCommon;
-using RBD.Client.Common.MainTreeBuilder;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Common.Interfaces;
 using RBD.Resources;
@@ -60,6 +59,33 @@ namespace RBD.Client.Forms
         /// —сылка на последний дерево в табе администрировани€ что была выбрана
         /// </summary>
         private TreeView _lastTreeViewVisisble = null;
+
+        /// <summary>
+        /// Backing field of FormId.
+        /// </summary>
+        private Guid aiwf;
+
+        /// <summary>
+        /// Back colour of the node whose content is shown (SelectNode sets it, GetSelectedNode finds it).
+        /// </summary>
+        private static readonly Color SelectedNodeBackColor = Color.FromArgb(183, 210, 235);
+
+        /// <summary>
+        /// Node types that SelectNode shows as a control in the content area (the dialog nodes
+        /// Updater, Connection and Backup are left out, so that showing a tree opens no dialog).
+        /// </summary>
+        private static readonly HashSet<MainTreeType> _typesWithControls = new HashSet<MainTreeType>
+        {
+            MainTreeType.Region, MainTreeType.Moyo, MainTreeType.ATE, MainTreeType.OrgRoles, MainTreeType.RegionPpoi,
+            MainTreeType.Yo, MainTreeType.RegionPpoiYo, MainTreeType.RegionPpoiPPE, MainTreeType.RegionPpoiPPEYO,
+            MainTreeType.Participant, MainTreeType.RegionPpoiPPEAppeal, MainTreeType.OrgRolesAnswers,
+            MainTreeType.OrgRolesAnswersMathLevel, MainTreeType.RegionPpoiPPECerts, MainTreeType.OrgRolesBlanks,
+            MainTreeType.OrgRolesBlanksMathLevel, MainTreeType.ClassroomsEmployees, MainTreeType.OPPEWorkers,
+            MainTreeType.MainSearchExpert, MainTreeType.MainSearchExpertEge, MainTreeType.SearchExpert,
+            MainTreeType.SearchExpertEge, MainTreeType.UsersKeys, MainTreeType.Role, MainTreeType.Audit,
+            MainTreeType.RestoreData, MainTreeType.DeletedIis, MainTreeType.DeletedObject, MainTreeType.Controls,
+            MainTreeType.TechPortal, MainTreeType.AppSettings, MainTreeType.BigBrother, MainTreeType.CertificatePrint
+        };
         #endregion
 
         public ContentForm()

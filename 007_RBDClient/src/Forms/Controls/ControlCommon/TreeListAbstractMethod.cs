@@ -9,7 +9,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
     /// </summary>
     public class TreeListAbstractMethod
     {
-        public IBaseTreeList GetFactory(Castle.ActiveRecord.ActiveRecordBase type, TreeView[] treeViewCollection)
+        public IBaseTreeList GetFactory(Castle.ActiveRecord.ActiveRecordBase type, params TreeView[] treeViewCollection)
         {
             if (type is RbdGovernments)
             {
