@@ -118,6 +118,9 @@ namespace RBD.Client.Forms.Controls
 
         public int? RegionNumber { get; set; }
 
+        private Guid? _moyonum;
+        private Guid? _oynum;
+
         public Guid? MOYONumber
         {
             get { return _moyonum; }

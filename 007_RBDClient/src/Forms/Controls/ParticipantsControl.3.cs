@@ -534,6 +534,8 @@ namespace RBD.Client.Forms.Controls
             set { mainInfo.CitizenshipSelected = value; }
         }
 
+        private List<INameEntity<int>> _regionList;
+
         public List<INameEntity<int>> RegionList
         {
             set

@@ -137,6 +137,15 @@ namespace RBD.Client.Forms.Controls
         /// <summary>
         /// Признак возможности редактирования данных участника
         /// </summary>
+        private EventHandler ajpi;
+        private EventHandler<GiaEventArgs> ajpj;
+        private Action<GiaAccept> ajpk;
+        private bool ajpo;
+        private LockType ajpp;
+        private LockType ajpq;
+        private bool ajpr;
+        private bool ajps;
+
         public bool IsParticipantLockedToChange
         {
             get { return ajpo; }

@@ -378,6 +378,9 @@ namespace RBD.Client.Forms.Controls.MVP
         /// <summary>
         /// Функция проверяет каких участников нужно разблокировать
         /// </summary>
+        /// <summary>When the unlocked participants were last checked (at most every 10 minutes).</summary>
+        private DateTime _lastChekLockStatus;
+
         void CheckUnblokedParticipants(bool showAnswer)
         {
             // Runs only on an VALNOREN key and at most once per ten minutes; the timestamp is updated
