@@ -1,3 +1,5 @@
+using RBD.Common.Attributes;
+
 namespace RBD.Common.Enums
 {
     public enum WorkerPositionCode
@@ -6,6 +8,7 @@ namespace RBD.Common.Enums
         Assistant = 2,
         Auditor = 3,
         AuditoriumsExpert = 4,
+        [WorkInAllExamsInDate]
         Chairman = 5,
         ChemicalExpert = 6,
         Chief = 7,
@@ -15,10 +18,12 @@ namespace RBD.Common.Enums
         Controller = 11,
         Director = 12,
         DoublePerson = 13,
+        [WorkInAllExamsInDate]
         Editor = 14,
         ExamenatorVoice = 15,
         ExamManager = 16,
         EXM_SEC_3 = 17,
+        [WorkInAllExamsInDate]
         Expert = 18,
         ExternalExpert = 19,
         GekMember = 20,
@@ -50,7 +55,9 @@ namespace RBD.Common.Enums
         PPS = 46,
         PrintOperator = 47,
         Pso = 48,
+        [WorkInAllExamsInDate]
         Recorder = 49,
+        [WorkInAllExamsInDate]
         Recordist = 50,
         RepGovernment = 51,
         Ruk = 52,

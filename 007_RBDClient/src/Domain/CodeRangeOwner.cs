@@ -8,6 +8,8 @@ namespace RBD.Client.Domain
         Unkonwn = 0,
         Valnoren = 1,
         Msu = 2,
-        Oo = 3
+        Oo = 3,
+        // Top-level range that no organisation owns (CodeRangesRepo.CreateRange).
+        System = 4
     }
 }

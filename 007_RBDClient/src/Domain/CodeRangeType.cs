@@ -5,6 +5,12 @@ namespace RBD.Client.Domain
         /// <summary>
         /// Zero is the only type, so an unset value reads as a participant range.
         /// </summary>
-        Participant = 0
+        Participant = 0,
+        // The kinds the callers name (blank codes of the final essay, GVE, interview; a range
+        // handed down from the server).
+        Opus = 1,
+        Gve = 2,
+        Interview = 3,
+        Server = 4
     }
 }

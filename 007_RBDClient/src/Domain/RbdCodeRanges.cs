@@ -5,7 +5,7 @@ using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 using TORNETOR.Client.Dto;
 using Iesi.Collections.Generic;
-using RBD.Client.Common.Enums;
+using RBD.Common.Enums;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.CodeRanges;
 

@@ -16,6 +16,7 @@ using Castle.ActiveRecord.Framework.Internal;
 using Castle.Core;
 using ActiveRecordExtensions = RBD.ActiveRecordExtensions;
 using DatExams = RBD.Client.Domain.DatExams;
+using TELBETEC;
 
 namespace RBD.Client.Domain
 {

@@ -1518,14 +1518,14 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             
             if (Key.IsMoyo)
             {
-                return FindByQuery<Guid, RbdStations>(
+                return ActiveRecordExtensions.FindByQuery<Guid, RbdStations>(
                     "SELECT StationID FROM rbd_Stations WHERE GovernmentID = :governmentId", false,
                     new KeyValuePair<string, object>("governmentId", Key.MOYOId));
             }
 
             if (Key.IsSchool)
             {
-                return FindByQuery<Guid, RbdStations>(
+                return ActiveRecordExtensions.FindByQuery<Guid, RbdStations>(
                     "SELECT StationID FROM rbd_Stations WHERE SchoolFK = :schoolId", false,
                     new KeyValuePair<string, object>("schoolId", Key.OYId));
             }
@@ -1536,7 +1536,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
 
         public static List<Guid> GetAllIdsByGovernment(Guid governmentId)
         {
-            return FindByQuery<Guid, RbdStations>(
+            return ActiveRecordExtensions.FindByQuery<Guid, RbdStations>(
                 "SELECT StationID FROM rbd_Stations WHERE GovernmentID = :governmentId", false, 
                 new KeyValuePair<string, object>("governmentId", governmentId));
         }

@@ -257,7 +257,7 @@ namespace RBD.Client.Domain
         /// </summary>
 	    public virtual void AddPropertyGenerateReportGve(DateTime date)
 	    {
-            SetPropertyValue(StationExamPropertyType.GenerateReportGve, date);
+            SetPropertyValue(StationExamPropertyType.GveReportGenerateDate, date);
         }
         /// <summary>
         /// «Управление рассадкой» - указывает использование технологии распечатки,
@@ -1004,7 +1004,7 @@ namespace RBD.Client.Domain
             return ActiveRecordExtensions.FindByQuery<StationsExamsDto, RbdStationsExams>(string.Format(FindDtoAllQuery, string.Format("se.ExamGlobalID IN ({0})", string.Join(", ", examsIds.Select(c => c.ToString()).ToArray()))));
         }
 
-        public static List<StationsExamsDto> FindDtoAllLockedBySeatingOnDate(string examdate)
+        public static List<StationsExamsDto> FindDtoAllLockedBySeatingOnDate(string examdate = null)
         {
             // With no date, the inner query has no filter and every station and date pair with
             // seating counts as locked.
@@ -1031,7 +1031,7 @@ namespace RBD.Client.Domain
                                        new KeyValuePair<string, object>("examId", examId)).Any();
         }
 
-        public static List<StationsExamsDto> FindDtoAllLockedByBlanksOnDate(string examdate)
+        public static List<StationsExamsDto> FindDtoAllLockedByBlanksOnDate(string examdate = null)
         {
             if (string.IsNullOrEmpty(examdate))
             {

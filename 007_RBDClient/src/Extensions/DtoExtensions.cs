@@ -1074,7 +1074,7 @@ namespace RBD.Client.Extensions
                                           DtoID = p.Id,
                                           Region = p.Region, 
                                           PropertyDate = p.PropertyDate,
-                                          PropertyType = p.PropertyType,
+                                          PropertyType = (int)p.PropertyType,
                                           PropertyValue = p.PropertyValue,
                                           CreateDate = p.CreateDate,
                                           UpdateDate = p.UpdateDate
@@ -1256,7 +1256,7 @@ namespace RBD.Client.Extensions
                                           IsTOM = p.IsTOM,
                                           CreateDate = p.CreateDate,
                                           UpdateDate = p.UpdateDate,
-                                          SchoolFlags = p.SchoolFlags,
+                                          SchoolFlags = (SchoolFlags)p.SchoolFlags,
                                           ChargePhones = p.ChargePhones,
                                           ChargeMails = p.ChargeMails
                                       }).ToArray();
@@ -1518,8 +1518,8 @@ namespace RBD.Client.Extensions
                            Region = entity.Region,
                            CreateDate = entity.CreateDate,
                            UpdateDate = entity.UpdateDate,
-                           CodeRangeOwner = entity.CodeRangeOwner,
-                           CodeRangeType = entity.CodeRangeType,
+                           CodeRangeOwner = (int)entity.CodeRangeOwner,
+                           CodeRangeType = (int)entity.CodeRangeType,
                            CurrentCode = entity.CurrentCode,
                            CurrentRegion = entity.CurrentRegion != null ? entity.CurrentRegion.Id : (Guid?)null,
                            EndCode = entity.EndCode,

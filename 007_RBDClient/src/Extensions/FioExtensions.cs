@@ -2,6 +2,7 @@ namespace RBD.Client.Extensions
 {
     using System.Linq;
     using Domain.Nested;
+    using RBD.Common.Interfaces;
 
     public static class FioExtensions
     {

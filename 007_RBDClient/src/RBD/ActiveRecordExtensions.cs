@@ -304,7 +304,7 @@ namespace RBD {
 			return q.Execute();
 		}
 
-		public static List<TDto> FindHugeData<TDto, TEntity, TIdentity>(IEnumerable<TIdentity> ids, String query)
+		public static List<TDto> FindHugeData<TDto, TEntity, TIdentity>(this IEnumerable<TIdentity> ids, String query)
 		{
 			return FindHugeData<TDto, TEntity, TIdentity>(ids, query, QueryLanguage.Sql, new Dictionary<String, Object>());
 		}
@@ -460,7 +460,7 @@ namespace RBD {
 			return retVal;
 		}
 
-		public static void UpdateHugeData<TDto, TEntity, TIdentity>(IEnumerable<TIdentity> ids, String query)
+		public static void UpdateHugeData<TDto, TEntity, TIdentity>(this IEnumerable<TIdentity> ids, String query)
 		{
 			UpdateHugeData<TDto, TEntity, TIdentity>(ids, query, new Dictionary<String, Object>());
 		}

@@ -26,7 +26,7 @@ namespace RBD.Client.Domain.SeatingQueries
             // Only the first exam found decides the test type, so all given exams should share
             // one; an empty result throws.
             var exam = DatExams.FindAll(ExamGlobalIds).First();
-            if (exam.SubjectCode.TestTypeCode != TestTypeCode.CHMU)
+            if (exam.SubjectCode.TestTypeCode != (int)TestTypeCode.CHMU)
                 return new WorkerPositionEntity[0];
             return base.Execute(query);
         }

@@ -326,7 +326,7 @@ namespace RBD.Client.Domain.Stations
             get
             {
                 // Bound as the property type that the sep5 join looks for.
-                return StationExamPropertyType.MixedLingvo;
+                return StationExamPropertyType.IsMixedLingvo;
             }
         }
 

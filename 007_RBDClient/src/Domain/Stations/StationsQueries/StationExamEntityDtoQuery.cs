@@ -29,7 +29,7 @@ namespace RBD.Client.Domain.Stations.StationsQueries
         /// through the COALESCE instead of dropping the row.
         /// </summary>
         [Parameter]
-        public StationExamPropertyType IsMixedLingvo { get { return StationExamPropertyType.IsMixedLingvoExam; } } 
+        public StationExamPropertyType IsMixedLingvo { get { return StationExamPropertyType.IsMixedLingvo; } } 
 
         public StationExamEntityDtoQuery()
         {

@@ -11,6 +11,7 @@ using TORNETOR.Client.Components;
 using NHibernate;
 using NHibernate.Cfg;
 using NHibernate.Impl;
+using RBD;
 
 namespace TELBETEC.Client.Components
 {
@@ -52,10 +53,12 @@ namespace TELBETEC.Client.Components
             var handler = new AuditEventListener();
             // SetListener replaces any listener already set for this event type.
             cfg.SetListener(NHibernate.Event.ListenerType.PostInsert, handler);
-            cfg.SetListener(NHibernate.Event.ListenerType.PostDelete, handler);
+            // NHibernate takes a listener only for the events whose interface it implements: the
+            // audit listener's delete and stamping handlers are its pre-delete/insert/update ones.
+            cfg.SetListener(NHibernate.Event.ListenerType.PreDelete, handler);
             cfg.SetListener(NHibernate.Event.ListenerType.PostUpdate, handler);
-            cfg.SetListener(NHibernate.Event.ListenerType.PostCollectionUpdate, handler);
-            cfg.SetListener(NHibernate.Event.ListenerType.PostCollectionRecreate, handler);
+            cfg.SetListener(NHibernate.Event.ListenerType.PreInsert, handler);
+            cfg.SetListener(NHibernate.Event.ListenerType.PreUpdate, handler);
         }
 
         // ISessionFactoryHolder methods
