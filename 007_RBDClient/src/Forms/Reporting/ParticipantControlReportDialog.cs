@@ -33,7 +33,7 @@ namespace RBD.Client.Forms.Reporting
                                   };
 
             selGovernment.AllowMultiselect = false;
-            selGovernment.OnSelect += new EventHandler(delegate { SelectedGovernment = selGovernment.SingleSelection; });
+            selGovernment.OnSelect += new EventHandler(delegate { SelectedGovernment = (Guid?)selGovernment.SingleSelection; });
             selGovernment.OnClick += delegate
                                     {
                                         // Rebuilt on every click, so Key is resolved from the
@@ -43,7 +43,7 @@ namespace RBD.Client.Forms.Reporting
                                     };
 
             selArea.AllowMultiselect = false;
-            selArea.OnSelect += new EventHandler(delegate { SelectedArea = selArea.SingleSelection; });
+            selArea.OnSelect += new EventHandler(delegate { SelectedArea = (Guid?)selArea.SingleSelection; });
             selArea.OnClick += delegate
                               {
                                   selArea.Presenter = new AreasDictionaryDialogPresenter(typeof(CommonDictionaryDialog),
@@ -51,7 +51,7 @@ namespace RBD.Client.Forms.Reporting
                               };
 
             selSchool.AllowMultiselect = false;
-            selSchool.OnSelect += new EventHandler(delegate { SelectedSchool = selSchool.SingleSelection; });
+            selSchool.OnSelect += new EventHandler(delegate { SelectedSchool = (Guid?)selSchool.SingleSelection; });
             selSchool.OnClick += delegate
                                 {
                                     // Built at click time so the school list takes the government

@@ -121,7 +121,7 @@ namespace RBD.Client.Forms.Reporting
             get
             {
                 // Resolved from the container on each access rather than cached.
-                return Rbd.Helpers.WinsdorContainer.GetContainer.Resolve<IKeyCode>();
+                return WinsdorContainer.GetContainer.Resolve<IKeyCode>();
             }
         }
 

@@ -28,7 +28,7 @@ namespace RBD.Client.Forms.Reporting
 
       MoyoSelector.Title = "Справочник МСУ";
       MoyoSelector.AllowMultiselect = false;
-      MoyoSelector.OnSelect += delegate(object sender, EventArgs e) { SelectedGovernment = MoyoSelector.SingleSelection; };
+      MoyoSelector.OnSelect += delegate(object sender, EventArgs e) { SelectedGovernment = (Guid?)MoyoSelector.SingleSelection; };
       MoyoSelector.OnClick += delegate(object sender, CancelHandler e)
       {
         MoyoSelector.Presenter = new GovernmentsDictionaryDialogPresenter(typeof(CommonDictionaryDialog), Key.RegionCode);
@@ -36,7 +36,7 @@ namespace RBD.Client.Forms.Reporting
 
       OySelector.Title = "Справочник OО";
       OySelector.AllowMultiselect = false;
-      OySelector.OnSelect += delegate(object sender, EventArgs e) { SelectedSchool = OySelector.SingleSelection; };
+      OySelector.OnSelect += delegate(object sender, EventArgs e) { SelectedSchool = (Guid?)OySelector.SingleSelection; };
       OySelector.OnClick += delegate(object sender, CancelHandler e)
       {
         // The school dictionary is filtered by the government chosen at click time; when none is

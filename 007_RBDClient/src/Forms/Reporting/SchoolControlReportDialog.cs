@@ -127,24 +127,24 @@ namespace RBD.Client.Forms.Reporting
             if (radioButtonMOUO.Checked)
             {
                 SelectedAte = null;
-                AteSelector.SetSelectedValue((AreaEntity)null);
+                AteSelector.SetSelectedValue((INameEntity<Guid>)null);
                 AteSelector.Visible = false;
                 MoyoSelector.Visible = true;
             }
             if (radioButtonATE.Checked)
             {
                 SelectedMoyo = null;
-                MoyoSelector.SetSelectedValue((GovernmentEntity)null);
+                MoyoSelector.SetSelectedValue((INameEntity<Guid>)null);
                 MoyoSelector.Visible = false;
                 AteSelector.Visible = true;
             }
             if (radioButtonNone.Checked)
             {
                 SelectedAte = null;
-                AteSelector.SetSelectedValue((AreaEntity)null);
+                AteSelector.SetSelectedValue((INameEntity<Guid>)null);
                 AteSelector.Visible = false;
                 SelectedMoyo = null;
-                MoyoSelector.SetSelectedValue((GovernmentEntity)null);
+                MoyoSelector.SetSelectedValue((INameEntity<Guid>)null);
                 MoyoSelector.Visible = false;
             }
         }

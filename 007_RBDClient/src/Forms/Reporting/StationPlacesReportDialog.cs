@@ -27,7 +27,7 @@ namespace RBD.Client.Forms.Reporting
             // The selector is limited to one pick because only SingleSelection is copied into
             // SelectedMoyo.
             MoyoSelector.AllowMultiselect = false;
-            MoyoSelector.OnSelect += delegate { SelectedMoyo = MoyoSelector.SingleSelection; };
+            MoyoSelector.OnSelect += delegate { SelectedMoyo = (Guid?)MoyoSelector.SingleSelection; };
             MoyoSelector.OnClick += delegate
                                         {
                                             // The presenter is built on each click rather than
@@ -39,7 +39,7 @@ namespace RBD.Client.Forms.Reporting
                                         };
 
             AteSelector.AllowMultiselect = false;
-            AteSelector.OnSelect += delegate { SelectedAte = AteSelector.SingleSelection; };
+            AteSelector.OnSelect += delegate { SelectedAte = (Guid?)AteSelector.SingleSelection; };
             AteSelector.OnClick += delegate { AteSelector.Presenter = new AreasDictionaryDialogPresenter(typeof (CommonDictionaryDialog), Key.RegionCode); };
 
             // Only the Government button is subscribed. Unchecking it also raises CheckedChanged,

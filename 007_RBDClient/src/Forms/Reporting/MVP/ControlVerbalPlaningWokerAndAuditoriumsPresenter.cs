@@ -94,7 +94,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                 var exam = DatExams.Find(View.SelectedExam);
                 return ServicesPresenter.ReportingSerivce
                     .AddParam("wave", exam.WaveObjectCode.WaveName)
-                    .AddParam("examDate", DateTimeExtensions.ToShortDate(DateTime.Parse(exam.ExamDate)))
+                    .AddParam("examDate", DateExtensions.ToShortDate(DateTime.Parse(exam.ExamDate)))
                     .AddParam("subject", exam.SubjectCode.SubjectCode + " - " + exam.SubjectCode.SubjectName)
                     .AddDataSource("reportItems", volunteerReportItems);
             }

@@ -10,6 +10,11 @@ namespace RBD.Client.Forms.Reporting.MVP
     /// </summary>
     public interface IStationWorkerLoginsReport : IReportView, RBD.Client.MVP.IView, IShowMessage
     {
+        /// <summary>
+        /// Сообщение (одно для IReportView и IShowMessage)
+        /// </summary>
+        new void ShowInfoMessage(string message);
+
         Guid[] GovernmentIds { get; set; }
         Guid[] AreaIds { get; set; }
         Guid[] SchoolIds { get; set; }

@@ -10,6 +10,11 @@ namespace RBD.Client.Forms.Reporting.MVP
     /// </summary>
     public interface IValnorenWorkerLoginsReport : IReportView, RBD.Client.MVP.IView, IShowMessage
     {
+        /// <summary>
+        /// Сообщение (одно для IReportView и IShowMessage)
+        /// </summary>
+        new void ShowInfoMessage(string message);
+
         bool NewOnly { get; }
         bool Recreate { get; }
         bool RecreateInactive { get; }

@@ -933,7 +933,7 @@ namespace RBD.Client.Forms.Reporting.MVP
         private void View_OnSaveList(object sender, EventArgs e)
         {
             // Saved under the same profile key that the load handler reads back.
-            Profile.SerializeToXML<StationsPrm>("StationsReportParameters", View.ReportList);
+            Profile.SerializeToXML("StationsReportParameters", View.ReportList);
         }
 
         private void View_OnShowReportExport(object sender, EventArgs e)

@@ -48,7 +48,7 @@ namespace RBD.Client.Forms.Reporting.Planing
 
             MoyoSelector.AllowMultiselect = false;
             MoyoSelector.UndefinedText = "МСУ не определен";
-            MoyoSelector.OnSelect += delegate { SelectedMoyo = MoyoSelector.SingleSelection; };
+            MoyoSelector.OnSelect += delegate { SelectedMoyo = (Guid?)MoyoSelector.SingleSelection; };
             // A new presenter is created on each click so the dictionary opens for the region of
             // the key resolved at that moment.
             MoyoSelector.OnClick += (a, b) => MoyoSelector.Presenter = new GovernmentsDictionaryDialogPresenter(typeof(CommonDictionaryDialog), Key.RegionCode);
@@ -60,12 +60,12 @@ namespace RBD.Client.Forms.Reporting.Planing
             le_SWorkerPosition.Bind(source);
             le_SWorkerPosition.EditValue = -1;
 
-            selSchool.OnSelect += (object a, EventArgs b) => { SelectedSchool = selSchool.SingleSelection; };
+            selSchool.OnSelect += (object a, EventArgs b) => { SelectedSchool = (Guid?)selSchool.SingleSelection; };
             // The school list is limited to the selected education authority, read at click time,
             // so a later authority change takes effect on the next click.
             selSchool.OnClick += delegate { selSchool.Presenter = new SchoolsDictionaryDialogPresenter(typeof(SchoolDictionaryDialog), SelectedMoyo); };
 
-            selStation.OnSelect += delegate { SelectedStation = selStation.SingleSelection; };
+            selStation.OnSelect += delegate { SelectedStation = (Guid?)selStation.SingleSelection; };
             // With no authority the station list gets an empty array, and with no school it gets
             // Guid.Empty as the school filter.
             selStation.OnClick += delegate { selStation.Presenter = new StationsDictionaryDialogPresenter(typeof(CommonDictionaryDialog), SelectedMoyo.HasValue

@@ -27,13 +27,13 @@ namespace RBD.Client.Forms.Reporting.Planing
             examDateSelector.Init(false);
             examDateSelector.OnSelect += (() => SelectedExamDate = examDateSelector.SelectedExamDate);
             MoyoSelector.AllowMultiselect = false;
-            MoyoSelector.OnSelect += ((a, b) => SelectedMoyo = MoyoSelector.SingleSelection);
+            MoyoSelector.OnSelect += ((a, b) => SelectedMoyo = (Guid?)MoyoSelector.SingleSelection);
             // A new presenter is built on every click, so the dictionary always reflects the
             // current region key.
             MoyoSelector.OnClick += ((a, b) => MoyoSelector.Presenter =
                 new GovernmentsDictionaryDialogPresenter(typeof(CommonDictionaryDialog), Key.RegionCode, null));
             AteSelector.AllowMultiselect = false;
-            AteSelector.OnSelect += ((a, b) => SelectedAte = AteSelector.SingleSelection);
+            AteSelector.OnSelect += ((a, b) => SelectedAte = (Guid?)AteSelector.SingleSelection);
             AteSelector.OnClick += ((a, b) => AteSelector.Presenter =
                 new AreasDictionaryDialogPresenter(typeof(CommonDictionaryDialog), Key.RegionCode));
 

@@ -34,7 +34,7 @@ namespace RBD.Client.Forms.Reporting.Planing
 
             MoyoSelector.AllowMultiselect = false;
             MoyoSelector.UndefinedText = "МСУ не определен";
-            MoyoSelector.OnSelect += (a, b) => SelectedMoyo = MoyoSelector.SingleSelection;
+            MoyoSelector.OnSelect += (a, b) => SelectedMoyo = (Guid?)MoyoSelector.SingleSelection;
             // A new dictionary presenter is created on each click, limited to the region code
             // resolved from the container.
             MoyoSelector.OnClick += (a, b) => MoyoSelector.Presenter = new Dialogs.MVP.GovernmentsDictionaryDialogPresenter(typeof(Dialogs.CommonDictionaryDialog), Key.RegionCode, null);

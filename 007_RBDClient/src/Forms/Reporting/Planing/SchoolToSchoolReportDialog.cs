@@ -45,13 +45,13 @@ namespace RBD.Client.Forms.Reporting.Planing
             examSelectorControl.OnSelect += () => { SelectedExam = examSelectorControl.SelectedExam; };
 
             MoyoSelector.AllowMultiselect = false;
-            MoyoSelector.OnSelect += (a, b) => { SelectedMoyo = MoyoSelector.SingleSelection; };
+            MoyoSelector.OnSelect += (a, b) => { SelectedMoyo = (Guid?)MoyoSelector.SingleSelection; };
             // The dictionary presenter is created on each click, so it always uses the region key
             // current at that moment.
             MoyoSelector.OnClick += (a, b) => { MoyoSelector.Presenter = new GovernmentsDictionaryDialogPresenter(typeof(CommonDictionaryDialog), Key.RegionCode, null); };
 
             AteSelector.AllowMultiselect = false;
-            AteSelector.OnSelect += (a, b) => { SelectedAte = AteSelector.SingleSelection; };
+            AteSelector.OnSelect += (a, b) => { SelectedAte = (Guid?)AteSelector.SingleSelection; };
             AteSelector.OnClick += (a, b) => { AteSelector.Presenter = new AreasDictionaryDialogPresenter(typeof(CommonDictionaryDialog), Key.RegionCode); };
 
 

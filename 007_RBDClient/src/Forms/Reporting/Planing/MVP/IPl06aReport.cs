@@ -10,6 +10,11 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
     /// </summary>
     public interface IPl06aReport : IReportView, RBD.Client.MVP.IView, IShowMessage
     {
+        /// <summary>
+        /// Сообщение (одно для IReportView и IShowMessage)
+        /// </summary>
+        new void ShowInfoMessage(string message);
+
         ReportDataType RerportKind { get; set; }
         TestTypeCode  SelectedTestType { get; set; }
         /// <summary>

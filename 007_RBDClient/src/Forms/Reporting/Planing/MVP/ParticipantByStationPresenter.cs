@@ -48,7 +48,7 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
 
             // Sums the NotDistributed values for the same exam and region filters, independent of
             // SelectedOy; an empty result gives 0.
-            long notDistributed = SharedData.NotDistributed.GetAll(View.SelectedExam.Value, View.SelectedMoyo, View.SelectedAte).Sum(x => x.NotDistributed);
+            long notDistributed = RBD.Client.Reporting.SharedData.NotDistributed.GetAll(View.SelectedExam.Value, View.SelectedMoyo, View.SelectedAte).Sum(x => x.NotDistributed);
             
             var reportingSerivce = ServicesPresenter.ReportingSerivce
                 .AddParam("wave", exam.WaveObjectCode.WaveName)

@@ -58,7 +58,7 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
                 + ")"
                 : "Все";
             var positionName = View.SelectedSWorkerPosition != null
-                                ? RbdcSWorkerPositions.FindAll().First(x => x.Code == View.SelectedSWorkerPosition).Name
+                                ? RbdcSWorkerPositions.FindAll().First(x => x.SWorkerPositionCode == View.SelectedSWorkerPosition).SWorkerPositionName
                                 : "Все";
 
             // With no rows the user is warned and null is returned, and no report parameters are

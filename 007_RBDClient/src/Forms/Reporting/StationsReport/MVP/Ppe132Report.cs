@@ -145,7 +145,7 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
         /// <summary>
         /// Число участников по клеткам сотен, десятков и единиц строки
         /// </summary>
-        private void PrintCount(List<ReportText> texts, int count, float top)
+        private void PrintCount(List<ReportText> texts, long count, float top)
         {
             var y = top + AudienceRowHeight / 2 + 3;
             texts.Add(ReportText.Center((count / 100 % 10).ToString(), 15, new PointF(1912, y)));

@@ -29,7 +29,7 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
             // Код предмета
             string subject = ExamItem.SubjectCode.ToString("00");
             texts.Add(new ReportText(subject, 16, new PointF(1233, 95), new Size(225, 70)));
-            string subjectShortName = ExamItem.SubjectShortName.Substring(0, 3).ToUpper();
+            string subjectShortName = RBD.Client.Domain.DatSubjects.Find(ExamItem.SubjectCode).SubjectShortName.Substring(0, 3).ToUpper();
             texts.Add(new ReportText(subjectShortName, 16, new PointF(1489, 95), new Size(249, 70)));
             // Дата экзамена
             var date = System.DateTime.ParseExact(ExamItem.ExamDate, "yyyy.MM.dd", null);
