@@ -36,7 +36,6 @@ namespace RBD.Client
     using DevExpress.XtraEditors;
     using DevExpress.XtraTabbedMdi;
     using DevExpress.XtraTab;
-    using DevExpress.XtraTab.ViewInfo;
 
     using RBD.Client.Forms;
     using RBD.Client.Forms.Controls.AutomaticUpdate.MVP;
