@@ -525,7 +525,7 @@ namespace RBD.Client.Domain
         /// With isManual null, any seating row counts; otherwise only rows with the matching
         /// IsManual flag count.
         /// </summary>
-        public static bool IsAuditoriumInSeating(Guid auditoriumId, bool? isManual)
+        public static bool IsAuditoriumInSeating(Guid auditoriumId, bool? isManual = null)
         {
             var query = new SimpleQuery<Guid>(typeof(RbdAuditoriums), QueryLanguage.Sql, 
                 String.Format(AuditoriumInSeating_query, "where peps.AuditoriumID = :auditoriumId" + 
@@ -541,7 +541,7 @@ namespace RBD.Client.Domain
             return query.Execute().Length > 0;
         }
 
-        public static List<Guid> AuditoriumsInSeatingIds(bool? isManual)
+        public static List<Guid> AuditoriumsInSeatingIds(bool? isManual = null)
         {
             var query = new SimpleQuery<Guid>(typeof(RbdAuditoriums), QueryLanguage.Sql,
                 String.Format(AuditoriumInSeating_query, isManual.HasValue ? "WHERE peps.IsManual = :isManual" : ""));

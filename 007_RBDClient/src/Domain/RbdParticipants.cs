@@ -2096,7 +2096,7 @@ namespace RBD.Client.Domain
             return sq.Execute().Length > 0;
         }
 
-        public static LockType IsParticipantInSeatOnExam(Guid participantId, int examGlobalId, bool? isManual)
+        public static LockType IsParticipantInSeatOnExam(Guid participantId, int examGlobalId, bool? isManual = null)
         {
             var sq = new SimpleQuery<Guid>(typeof(RbdParticipants), QueryLanguage.Sql,
                                           string.Format(@"

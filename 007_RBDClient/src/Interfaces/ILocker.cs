@@ -263,7 +263,7 @@ namespace RBD.Client.Interfaces
         /// <param name="examDate"></param>
         /// <param name="subjectCode"></param>
         /// <returns></returns>
-        bool IsPPEInSeat( Guid stationId, DateTime? examDate, Int32? subjectCode );
+        bool IsPPEInSeat( Guid stationId, DateTime? examDate, Int32? subjectCode = null );
 
         /// <summary>
         /// проверяет, есть ли работники или обучаемые по типу теста

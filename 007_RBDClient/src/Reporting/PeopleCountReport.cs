@@ -11,7 +11,6 @@ using RBD.Common.Enums;
 using Castle.ActiveRecord;
 using RBD.Client.Helpers;
 using RBD.Client.Reporting.ReportingQueries;
-using RBD.Common.Helpers;
 using RBD.Common.Interfaces;
 using SubjectItem = RBD.Client.Common.Entity.Reporting.SubjectItem;
 

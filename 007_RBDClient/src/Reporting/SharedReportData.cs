@@ -49,6 +49,34 @@ namespace RBD.Client.Reporting
             return query;
         }
 
+        /// <summary>
+        /// Subjects of the chosen test type when one is given, else of the exam type (all of them for
+        /// Gia.None), as BuildGiaExpression lets a test type stand over the exam type; ordered by code,
+        /// the code shown in front of the name.
+        /// </summary>
+        public static List<SubjectItem> GetSubjects(Gia gia, TestTypeCode? testType)
+        {
+            var items = DatSubjects.FindAll().AsEnumerable();
+
+            if (testType.HasValue)
+            {
+                items = items.Where(c => c.TestTypeCode == (int)testType.Value);
+            }
+            else if (gia != Gia.None)
+            {
+                items = items.Where(c => gia.ToTestTypeCodes().Contains(c.TestTypeCode));
+            }
+
+            return items
+                .Select(item => new SubjectItem
+                {
+                    SubjectCode = item.SubjectCode,
+                    SubjectName = item.SubjectCode + " - " + item.SubjectName
+                })
+                .OrderBy(x => x.SubjectCode)
+                .ToList();
+        }
+
         public static List<SubjectItem> GetSubjectsWithoutVoice(Gia gia)
         {
             // Voice subjects are always left out; Gia.None skips the test-type filter and returns

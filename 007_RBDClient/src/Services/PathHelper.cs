@@ -37,7 +37,7 @@ namespace RBD.Client.Services
             return new DirectoryInfo(Directory.GetCurrentDirectory()).GetFiles().Select(x => x.Name).ToArray();
         }
 
-        protected static IFolderService FolderService { get { return WinsdorContainer.WinsdorContainer.GetContainer.Resolve<IFolderService>(); } }
+        protected static IFolderService FolderService { get { return WinsdorContainer.GetContainer.Resolve<IFolderService>(); } }
 
         public static string NewPdfFileName()
         {

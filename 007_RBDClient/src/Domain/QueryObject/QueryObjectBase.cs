@@ -50,6 +50,14 @@ namespace RBD.Client.Domain.QueryObject
             _strParams[index] = condition ? text : string.Empty;
         }
 
+        /// <summary>
+        /// Подстановка {index}: text всегда.
+        /// </summary>
+        protected void SetStrParam(int index, string text)
+        {
+            SetStrParam(index, true, text);
+        }
+
         protected static IConfigService ConfigService
         {
             get { return WinsdorContainer.GetContainer.Resolve<IConfigService>(); }

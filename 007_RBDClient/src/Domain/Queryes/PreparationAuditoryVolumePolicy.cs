@@ -47,7 +47,7 @@ namespace RBD.Client.Domain.Queryes
         /// <summary>
         /// Расчет кол-ва рабочих мест
         /// </summary>
-        public static int GetWorkPlaceCount(int distributedPeople)
+        public static int GetWorkPlaceCount(this int distributedPeople)
         {
             return GetWorkPlaceCount(distributedPeople, LimitPotencial.None);
         }
@@ -66,7 +66,7 @@ namespace RBD.Client.Domain.Queryes
         /// <summary>
         /// Расчет кол-ва рабочих мест
         /// </summary>
-        public static long GetWorkPlaceCount(long distributedPeople)
+        public static long GetWorkPlaceCount(this long distributedPeople)
         {
             return GetWorkPlaceCount(distributedPeople, LimitPotencial.None);
         }

@@ -1,5 +1,6 @@
 using System.Text;
 using Castle.ActiveRecord.Queries;
+using RBD.Client.Components;
 using RBD.Client.Domain;
 using RBD.Common.Enums;
 

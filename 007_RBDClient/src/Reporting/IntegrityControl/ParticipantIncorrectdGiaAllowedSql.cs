@@ -31,7 +31,7 @@ namespace RBD.Client.Reporting.IntegrityControl
         private static RBD.Common.Interfaces.IConfigService ConfigService
         {
             // Each read resolves the config service from the Windsor container again.
-            get { return RBD.Client.WinsdorContainer.GetContainer.Resolve<RBD.Common.Interfaces.IConfigService>(); }
+            get { return WinsdorContainer.GetContainer.Resolve<RBD.Common.Interfaces.IConfigService>(); }
         }
     }
 }

@@ -228,7 +228,7 @@ namespace RBD.Client.Services.Lockers
             return LockerStations.IsPPEInSeat(stationId);
         }
 
-        public bool IsPPEInSeat(Guid stationId, DateTime? examDate, int? subjectCode)
+        public bool IsPPEInSeat(Guid stationId, DateTime? examDate, int? subjectCode = null)
         {
             return LockerStations.IsPPEInSeat(stationId, examDate, subjectCode);
         }

@@ -82,7 +82,7 @@ namespace RBD.Client.Services.Lockers
             return Stations.Any(x => x.StationId == stationId && x.HasSeat == 1);
         }
 
-        public bool IsPPEInSeat(Guid stationId, DateTime? examDate, int? subjectCode, TestTypeCode? testTypeCode)
+        public bool IsPPEInSeat(Guid stationId, DateTime? examDate, int? subjectCode, TestTypeCode? testTypeCode = null)
         {
             if (Reset)
             {

@@ -53,7 +53,7 @@ namespace RBD.Client.Services.LogServices
 
         protected static string GetUserLogin()
         {
-            var user = WinsdorContainer.WinsdorContainer.GetContainer.Resolve<IUserPrincipal>().User;
+            var user = WinsdorContainer.GetContainer.Resolve<IUserPrincipal>().User;
             // Falls back to "undefined" when no user is signed in, so log entries never carry a
             // null login.
             return user != null ? user.Login : "undefined";
@@ -61,13 +61,13 @@ namespace RBD.Client.Services.LogServices
 
         protected static string GetUserName()
         {
-            var user = WinsdorContainer.WinsdorContainer.GetContainer.Resolve<IUserPrincipal>().User;
+            var user = WinsdorContainer.GetContainer.Resolve<IUserPrincipal>().User;
             return user != null ? user.UserName : "undefined";
         }
 
-        protected static ISerializer Serializer { get { return WinsdorContainer.WinsdorContainer.GetContainer.Resolve<ISerializer>(); } }
-        protected static IKeyCode Key { get { return WinsdorContainer.WinsdorContainer.GetContainer.Resolve<IKeyCode>(); } }
-        protected static IConfigService ConfigService { get { return WinsdorContainer.WinsdorContainer.GetContainer.Resolve<IConfigService>(); } }
+        protected static ISerializer Serializer { get { return WinsdorContainer.GetContainer.Resolve<ISerializer>(); } }
+        protected static IKeyCode Key { get { return WinsdorContainer.GetContainer.Resolve<IKeyCode>(); } }
+        protected static IConfigService ConfigService { get { return WinsdorContainer.GetContainer.Resolve<IConfigService>(); } }
 
         /// <summary>
         /// All three conditions must hold; callers get null instead of a log row when logging is

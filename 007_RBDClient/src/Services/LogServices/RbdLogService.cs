@@ -72,6 +72,6 @@ namespace RBD.Client.Services.LogServices
             }
         }
 
-        protected static ISerializer Serializer { get { return WinsdorContainer.WinsdorContainer.GetContainer.Resolve<ISerializer>(); } }
+        protected static ISerializer Serializer { get { return WinsdorContainer.GetContainer.Resolve<ISerializer>(); } }
     } 
 }

@@ -29,6 +29,11 @@ namespace RBD.Client.Common.Entity.Reporting
         {
         }
 
+        public CAReportItem(string _item, string _val, bool _bold)
+            : this(_item, _val, _bold, false)
+        {
+        }
+
         public CAReportItem(string _item, string _val, bool _bold, bool _shift)
         {
             item = _item;

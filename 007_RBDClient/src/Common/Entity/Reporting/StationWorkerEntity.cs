@@ -133,6 +133,17 @@ namespace RBD.Client.Common.Entity.Reporting
 
         public string Mails { get; set; }
 
+        // Portal login, password and SNILS of the worker, the name of its MSU and its roles (the logins report).
+        public string Login { get; set; }
+
+        public string Pass { get; set; }
+
+        public string Snils { get; set; }
+
+        public string MsuName { get; set; }
+
+        public string PositionNames { get; set; }
+
         /// <summary>
         /// A plain method, not a constructor: the lists stay null until it is called.
         /// </summary>

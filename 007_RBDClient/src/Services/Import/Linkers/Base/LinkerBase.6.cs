@@ -325,7 +325,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         {
             get
             {
-                return WinsdorContainer.WinsdorContainer.GetContainer.Resolve<ILocker>();
+                return WinsdorContainer.GetContainer.Resolve<ILocker>();
             }
         }
 
@@ -369,7 +369,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         {
             get
             {
-                return WinsdorContainer.WinsdorContainer.GetContainer.Resolve<IKeyCode>();
+                return WinsdorContainer.GetContainer.Resolve<IKeyCode>();
             }
         }
 
@@ -377,7 +377,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         {
             get
             {
-                return WinsdorContainer.WinsdorContainer.GetContainer.Resolve<IConfigService>();
+                return WinsdorContainer.GetContainer.Resolve<IConfigService>();
             }
         }
 
