@@ -383,6 +383,40 @@ namespace RBD.Client.Domain
             return query.Execute() > 0;
         }
 
+        /// <summary>
+        /// Назначить работника на экзамен ППЭ в должности (и роли). Работник без связи с этим ППЭ
+        /// получает её, как при назначении членов ГЭК; назначение записывается сразу.
+        /// </summary>
+        public virtual RbdStationWorkerOnExam AppointOnExam(RbdStationsExams stationExam, WorkerPositionCode position, WorkerRoleCode? role = null)
+        {
+            var workerPosition = RbdcSWorkerPositions.Find(position);
+            var workerOnStation = StationWorkerOnStation.FirstOrDefault(x => x.Station.Id == stationExam.Station.Id);
+            if (workerOnStation == null)
+            {
+                workerOnStation = new RbdStationWorkerOnStation
+                {
+                    Id = Guid.NewGuid(),
+                    WorkerPosition = workerPosition,
+                    WorkerType = WorkerType.WithYaAppointment,
+                    StationWorker = this,
+                    Station = stationExam.Station
+                };
+                workerOnStation.CreateAndFlush();
+                StationWorkerOnStation.Add(workerOnStation);
+            }
+
+            var workerOnExam = new RbdStationWorkerOnExam
+            {
+                Id = Guid.NewGuid(),
+                StationExam = stationExam,
+                WorkerPosition = workerPosition,
+                StationWorkerOnStation = workerOnStation,
+                SWorkerRole = role.HasValue ? RbdcSWorkerRoles.Find(role.Value) : null
+            };
+            workerOnExam.CreateAndFlush();
+            return workerOnExam;
+        }
+
         #endregion
 
         #region Восстановление

@@ -10,7 +10,7 @@ namespace RBD.Client.Extensions
         /// Splits on single spaces, so double spaces yield empty parts and lose initials. "Ivanov
         /// Ivan Petrovich" gives "Ivanov I. P.". A null fio throws.
         /// </summary>
-        public static string GetShortName(string fio)
+        public static string GetShortName(this string fio)
         {
             var fioParts = fio.Split(' ');
             var surname = fioParts.FirstOrDefault();
@@ -26,7 +26,7 @@ namespace RBD.Client.Extensions
         }
 
 
-        public static string GetFullName(string surname, string name, string secondName)
+        public static string GetFullName(this string surname, string name, string secondName)
         {
             return string.Format(@"{0} {1} {2}", surname, name, secondName).Trim();
         }

@@ -73,7 +73,7 @@ namespace RBD.Client.Common.Entity
 
         public string Document
         {
-            get { return DocumentExtensions.GetFullName(DocumentSeries, DocumentNumber); }
+            get { return RBD.Client.Extensions.DocumentExtensions.GetFullName(DocumentSeries, DocumentNumber); }
         }
 
         public int VariantCode { get; set; }

@@ -24,6 +24,8 @@ namespace RBD.Client.Domain.Queryes.Entities
 
         public int SubjectCode { get; set; }
 
+        public RBD.Common.Enums.LimitPotencial LimitPotencial { get; set; }
+
         public int Capacity
         {
             // A missing PlacesCount counts as zero seats here, unlike

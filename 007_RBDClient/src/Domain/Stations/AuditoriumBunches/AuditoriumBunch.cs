@@ -40,7 +40,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches
 
         public override StationEntity Station => PreparationAuditorium.Station;
         
-        public override AuditoriumBunchType BunchType => AuditoriumBunchType.Bunch;
+        public override AuditoriumBunchType BunchType => AuditoriumBunchType.Standard;
 
 
         /// <summary>

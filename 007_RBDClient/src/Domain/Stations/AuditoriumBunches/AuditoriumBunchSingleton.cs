@@ -72,7 +72,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches
             action.Execute(this);
         }
 
-        public override T Collect<T>(Collectors.IAuditoriumBunchCollector<T> action)
+        public override T Collect<T>(IAuditoriumBunchCollector<T> action)
         {
             return action.Execute(this);
         }

@@ -9,6 +9,7 @@ using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
 using RBD.Common.Algorithms.Knapsack;
 using RBD.Common.Enums;
+using AuditoriumAppointmentEntity = RBD.Client.Domain.Private.Queryes.Entities.AuditoriumAppointmentEntity;
 
 namespace RBD.Client.Domain.Stations.Entities
 {
