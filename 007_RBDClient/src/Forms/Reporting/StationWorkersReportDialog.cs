@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
+using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Reporting;
 using RBD.Client.Forms.Dialogs;
