@@ -25,6 +25,14 @@ namespace RBD.Client.Properties
             }
         }
 
+        /// <summary>
+        /// Ключ печати PDF (Foxit), который PdfHelper регистрирует при первом обращении: ключа нет, пустая строка.
+        /// </summary>
+        internal static string FoxitPdfPrintingLicense
+        {
+            get { return string.Empty; }
+        }
+
         internal static Bitmap _lock
         {
             get { return Blank("_lock"); }
