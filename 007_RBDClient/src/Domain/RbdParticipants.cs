@@ -35,6 +35,7 @@ using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 using RBD.Fbs;
 using Logger = RBD.Client.Components.Logger;
+using ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType;
 
 namespace RBD.Client.Domain
 {
@@ -1320,7 +1321,7 @@ namespace RBD.Client.Domain
             }
             // A restored participant becomes HasDoubleBlocking instead of Normal while active
             // locks exist on it.
-            DeleteType = RbdLocks.IsActiveLocks(Id) ? DeleteType.Locked : DeleteType.None;
+            DeleteType = RbdLocks.IsActiveLocks(Id, ObjectTypeCode.Participant) ? DeleteType.Locked : DeleteType.None;
             Save();
             return RestoredInfo.SuccessfulOne(this);
         }
@@ -1983,7 +1984,7 @@ namespace RBD.Client.Domain
             var deleted = SchoolParticipants.Where(x => forDelIds.Contains(x.School.Id)).ToList();
             // Removed links are only dropped from the set. Orphan-delete cascade removes them on
             // save.
-            SchoolParticipants.RemoveAll(deleted);
+            SchoolParticipants.ExceptWith(deleted);
 
             var schools = RbdSchools.FindAll(forAddingIds);
             AddSchoolParticipant(schools);

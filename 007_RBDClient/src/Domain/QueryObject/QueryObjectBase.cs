@@ -51,6 +51,14 @@ namespace RBD.Client.Domain.QueryObject
         }
 
         /// <summary>
+        /// Подстановка {index}: text, если condition, иначе elseText.
+        /// </summary>
+        protected void SetStrParam(int index, bool condition, string text, string elseText)
+        {
+            _strParams[index] = condition ? text : elseText;
+        }
+
+        /// <summary>
         /// Подстановка {index}: text всегда.
         /// </summary>
         protected void SetStrParam(int index, string text)

@@ -47,9 +47,9 @@ namespace RBD.Client.Domain.Stations
 
 
         [Parameter]
-        public Common.Enums.TestTypeCode TestTypeCode
+        public RBD.Common.Enums.TestTypeCode TestTypeCode
         {
-            get { return Common.Enums.TestTypeCode.Main; }
+            get { return RBD.Common.Enums.TestTypeCode.Main; }
         }
     }
 }
