@@ -21,7 +21,6 @@ using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using System.Diagnostics.CodeAnalysis;
 using Castle.ActiveRecord;
-using DevExpress.XtraLayout;
 using RBD.Client.Common.Entity.Extenders;
 using RBD.Common.Interfaces;
 using RBD.Client.Common.Enums;

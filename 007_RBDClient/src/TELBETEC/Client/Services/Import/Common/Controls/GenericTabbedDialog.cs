@@ -10,8 +10,6 @@ using DevExpress.XtraEditors;
 using TELBETEC.Client.Forms.FormCommon;
 using TELBETEC.Client.Services.Import.DataSource;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTreeList.Nodes;
 using TELBETEC.Client.Services.Import.Common.MVP;
 using TELBETEC.Client.Services.Import.Common.Controls;
