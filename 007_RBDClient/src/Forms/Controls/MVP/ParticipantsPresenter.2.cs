@@ -24,7 +24,6 @@ using RBD.Client.Domain.Consolidation.Blanks;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Common.Enums;
 using RBD.Common.Enums.Providers;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;

@@ -23,7 +23,6 @@ using DevExpress.XtraGrid.Views.Base;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Forms.Controls.Planning.PPEAppointmentControls;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraEditors.Repository;
 using PPEAppointmentCalculation = RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation;
 

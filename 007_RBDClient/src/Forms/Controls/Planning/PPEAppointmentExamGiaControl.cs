@@ -1,6 +1,5 @@
 using System.ServiceModel;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Views.Layout;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Properties;
 using EdEval = RBD.Common.Dto.EducationForm.EducationForm.EducationFormEval;

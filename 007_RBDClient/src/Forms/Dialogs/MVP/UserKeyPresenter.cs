@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using DevExpress.Data.Linq;
 using DevExpress.XtraEditors;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;

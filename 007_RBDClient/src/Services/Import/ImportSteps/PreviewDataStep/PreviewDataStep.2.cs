@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.Data.Filtering;
 using RBD.Client.MVP;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
