@@ -7,7 +7,6 @@ using RBD.Client.Common;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.SearchControls.MVP;
-using DevExpress.XtraEditors.DXErrorProvider;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.SearchControls.ExpertSearchItems
