@@ -1,5 +1,4 @@
 using RBD.Client.Helpers;
-using ClaimedParticipantsExams = RBD.Client.ActiveRecord.ClaimedParticipantsExams;
 
 namespace RBD.Client.Services.Import.DataSource.Actions
 {
