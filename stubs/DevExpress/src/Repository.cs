@@ -372,6 +372,7 @@ namespace DevExpress.XtraEditors.Repository
     public class ComboBoxItemCollection : BindingList<object>
     {
         public void AddRange(object[] items) { foreach (var i in items) Add(i); }
+        public void AddRange(ICollection items) { foreach (var i in items) Add(i); }
     }
 
     /// <summary>The look-up's settings: the rows (DataSource) and which member is shown and which is the value.</summary>

@@ -185,6 +185,11 @@ namespace DevExpress.XtraTreeList
         public void BeginInit() { updates++; }
         public void EndInit() { if (--updates <= 0) { updates = 0; RefreshDataSource(); } }
         public void ExpandAll() { View.ExpandAll(); }
+        /// <summary>Holds the tree's repaint until EndUpdate (many nodes changed at once).</summary>
+        public void BeginUpdate() { View.BeginUpdate(); }
+        public void EndUpdate() { View.EndUpdate(); }
+        /// <summary>Height of the column header panel (the tree shows no header row; kept as set).</summary>
+        public int ColumnPanelRowHeight { get; set; } = -1;
 
         /// <summary>The object that stands behind a node (the virtual node or the list row).</summary>
         public object GetDataRecordByNode(TreeListNode node) { return node?.Record; }
@@ -307,6 +312,12 @@ namespace DevExpress.XtraTreeList
     }
 }
 
+namespace DevExpress.XtraTreeList.Data
+{
+    /// <summary>The value type of a tree list column that is not bound to a data member.</summary>
+    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+}
+
 namespace DevExpress.XtraTreeList.Columns
 {
     public class TreeListOptionsColumn
@@ -329,7 +340,7 @@ namespace DevExpress.XtraTreeList.Columns
         public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value; visible = value >= 0; } }
         public int AbsoluteIndex { get { return Owner?.Columns.IndexOf(this) ?? -1; } }
         public RepositoryItem ColumnEdit { get; set; }
-        public UnboundColumnType UnboundType { get; set; }
+        public Data.UnboundColumnType UnboundType { get; set; }
         public ColumnSortOrder SortOrder { get; set; }
         public FormatInfo Format { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();

@@ -134,6 +134,23 @@ namespace DevExpress.XtraGrid.Views.Base
             g.CellValueNeeded += (s, e) => e.Value = CellValue(e.RowIndex, ColumnAt(e.ColumnIndex), g.Columns[e.ColumnIndex]);
             g.CellValuePushed += (s, e) => PushValue(e.RowIndex, ColumnAt(e.ColumnIndex), g.Columns[e.ColumnIndex], e.Value);
             g.CellFormatting += OnCellFormatting;
+            g.CellErrorTextNeeded += (s, e) =>
+            {
+                // A row object that reports its own errors (IDXDataErrorInfo) marks its cells and its row.
+                var data = e.ErrorText.Length == 0 ? GetRow(e.RowIndex) as DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo : null;
+                var col = ColumnAt(e.ColumnIndex);
+                if (data == null || string.IsNullOrEmpty(col?.FieldName)) return;
+                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                data.GetPropertyError(col.FieldName, info);
+                e.ErrorText = info.ErrorText ?? "";
+            };
+            g.RowErrorTextNeeded += (s, e) =>
+            {
+                if (e.ErrorText.Length > 0 || !(GetRow(e.RowIndex) is DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo data)) return;
+                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                data.GetError(info);
+                e.ErrorText = info.ErrorText ?? "";
+            };
             g.CurrentCellChanged += (s, e) => OnFocusMoved();
             g.CellMouseClick += OnCellMouseClick;
             g.ColumnHeaderMouseClick += OnHeaderClick;
