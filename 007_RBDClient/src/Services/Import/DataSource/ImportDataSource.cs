@@ -167,6 +167,15 @@ namespace RBD.Client.Services.Import.DataSource
         [ImportData(typeof(StationFormsFieldsHelperLinker), ImportGroup.Domain)]
         public List<ImportEntity<StationFormsFieldsHelperDto>> StationFormsFieldsHelper { get; set; }
 
+        [ImportData(typeof(ClassParallelsLinker), ImportGroup.Domain)]
+        public List<ImportEntity<ClassParallelsDto>> ClassParallels { get; set; }
+
+        [ImportData(typeof(ClassProfilesLinker), ImportGroup.Domain)]
+        public List<ImportEntity<ClassProfilesDto>> ClassProfiles { get; set; }
+
+        [ImportData(typeof(LockDatesLinker), ImportGroup.Domain)]
+        public List<ImportEntity<LockDatesDto>> LockDates { get; set; }
+
         #endregion
 
         #region Commons
@@ -224,6 +233,9 @@ namespace RBD.Client.Services.Import.DataSource
         [GridItem("Предметы по сокр. программе участников", ImportGroup.Commons, LockUnselect = true)]
         [ImportData(typeof(ParticipantsSubjectsLinker), ImportGroup.Participants)]
         public List<ImportEntity<ParticipantsSubjectDto>> ParticipantsSubjects { get; set; }
+
+        [ImportData(typeof(ParticipantsGiaSubjectsLinker), ImportGroup.Participants)]
+        public List<ImportEntity<ParticipantsGiaSubjectDto>> ParticipantsGiaSubjects { get; set; }
 
         [GridItem("Доп. места регистрации участников", ImportGroup.Commons)]
         [ImportData(typeof(SchoolParticipantsLinker), ImportGroup.Participants)]
@@ -356,6 +368,9 @@ namespace RBD.Client.Services.Import.DataSource
         [GridItem("Назначения аудиторий на экз.", ImportGroup.Technologies)]
         [ImportData(typeof(StationExamAuditoryLinker), ImportGroup.Technologies)]
         public List<ImportEntity<StationExamAuditoryDto>> StationExamAuditory { get; set; }
+
+        [ImportData(typeof(StationExamAuditoryPropsLinker), ImportGroup.Technologies)]
+        public List<ImportEntity<StationExamAuditoryPropsDto>> StationExamAuditoryProps { get; set; }
 
         [GridItem("Назначения работников на экз.", ImportGroup.Technologies)]
         [ImportData(typeof(StationWorkerOnExamLinker), ImportGroup.Technologies)]

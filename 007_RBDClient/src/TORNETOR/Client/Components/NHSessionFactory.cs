@@ -87,6 +87,16 @@ namespace TORNETOR.Client.Components
             _transaction = Session.BeginTransaction();
         }
 
+        /// <summary>
+        /// Начать транзакцию; без force уже открытая транзакция остаётся в силе.
+        /// </summary>
+        public void OpenTransaction(bool force)
+        {
+            if (!force && _transaction != null && _transaction.IsActive)
+                return;
+            OpenTransaction();
+        }
+
         public void CommitTransaction()
         {
             var transaction = _transaction;

@@ -8,6 +8,19 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
 {
     public static class DataSourceExtensions
     {
+        /// <summary>
+        /// Слияние записей справочника временного источника: записи с одинаковым ключом (идентификатором справочника)
+        /// считаются одной записью, остаётся первая из них, в прежнем порядке; записи без объекта пропускаются.
+        /// </summary>
+        public static List<ImportEntity<TDto>> Merge<TDto, TKey>(this List<ImportEntity<TDto>> source, System.Func<TDto, TKey> key)
+            where TDto : TORNETOR.Client.Dto.Interfaces.DtoBase
+        {
+            var seen = new HashSet<TKey>();
+            return source
+                .Where(c => c != null && c.Item != null && seen.Add(key(c.Item)))
+                .ToList();
+        }
+
         public static DeserializedData ToDeserializedSource(this ImportDataSource entity, ImportSourceFile source)
         {
             // A null entity gives null, not an empty object.

@@ -43,7 +43,7 @@ namespace RBD.Client.Services.Import.Executors.SaveDto
             }
 
             // The progress step happens once for the whole batch, even when nothing was saved.
-            this.MessageManager.DoProgressStep();
+            MessageManager.DoProgressStep();
         }
     }
 }

@@ -49,10 +49,10 @@ namespace RBD.Client.Services.Import.Linkers.Domain
         protected override void AfterLink(HashSet<ImportEntity<LockDatesDto>> items, bool replace)
         {
             // записываем данные в глобальный импорт
-            if (this.WizardSettings.AllowImportDictionaries)
+            if (WizardSettings.AllowImportDictionaries)
                 this.Source.LockDates = this.Items.ToList();
             else
-                this.DataSourceManager.DataSource.LockDates = this.Items.ToList();
+                DataSourceManager.DataSource.LockDates = this.Items.ToList();
         }
 
         /// <summary>

@@ -266,6 +266,14 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.ExecuteBase
 			}
 		}
 
+		/// <summary>
+		/// Отметить обработку очередной записи (объекта с данным идентификатором) в прогрессбаре
+		/// </summary>
+		protected void SetProess(Guid id)
+		{
+			CurrentProccess += 1;
+		}
+
 		protected abstract U GetItem(Object dtoBase);
 
 		/// <summary>
