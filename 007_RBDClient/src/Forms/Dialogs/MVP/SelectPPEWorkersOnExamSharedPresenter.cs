@@ -85,7 +85,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
             // Если список работников пуст - выйти из процедуры
             if (!View.SelectedWorkers.Any()) return;
             // Выбранная должность не совпадает в выбранной в списке
-            if (View.SelectedWorkers.Any(x => x.SWorkerPositionID != View.SelectedWorkerPosition))
+            if (View.SelectedWorkers.Any(x => (int)x.SWorkerPositionID != View.SelectedWorkerPosition))
             {
                 // Casting the chosen position to the enum assumes the selected id matches a
                 // WorkerPositionCode value.
