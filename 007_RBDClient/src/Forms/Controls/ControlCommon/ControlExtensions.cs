@@ -128,6 +128,14 @@ namespace RBD.Client.Forms
         }
 
         /// <summary>
+        /// Есть ли в таблице отмеченные строки.
+        /// </summary>
+        public static bool GridHasCheck<T>(this GridView view) where T : class
+        {
+            return view.GridGetCheck<T>().Count > 0;
+        }
+
+        /// <summary>
         /// Отмечает или снимает отметку со всех строк, которые показывает таблица.
         /// </summary>
         public static void GridCheckChange<T>(this GridView view, bool check) where T : class
