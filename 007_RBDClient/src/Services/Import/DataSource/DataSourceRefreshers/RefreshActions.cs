@@ -8,20 +8,20 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
         /// <summary>
         /// Copies only the exclusion flag. IsExcludedByParent is left as it was.
         /// </summary>
-        public static void MarkAsExcluded(IImportEntity c, IImportEntity entity)
+        public static void MarkAsExcluded(this IImportEntity c, IImportEntity entity)
         {
             c.IsExcluded = entity.IsExcluded;
  
         }
 
-        public static void MarkAsExcludedByParent(IImportEntity c, IImportEntity entity)
+        public static void MarkAsExcludedByParent(this IImportEntity c, IImportEntity entity)
         {
             c.IsExcluded = entity.IsExcluded;
             c.IsExcludedByParent = entity.IsExcluded;
         }
 
 
-        public static void ReFillItentity(IImportEntity c, IImportEntity entity)
+        public static void ReFillItentity(this IImportEntity c, IImportEntity entity)
         {
             c.DtoId = entity.IdInDb;
         }
@@ -30,7 +30,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
         /// Each flag is applied only when the child does not have it yet, so repeated calls add no
         /// duplicate notes.
         /// </summary>
-        public static void MarkDeletedBroken(IImportEntity c, IImportEntity entity)
+        public static void MarkDeletedBroken(this IImportEntity c, IImportEntity entity)
         {
             if (!c.IsBroken && entity.IsBroken)
                 MarkBroken(c, entity.Name);
@@ -44,7 +44,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
         /// Sets locked, broken and hidden together, so the record is skipped by the station passes
         /// that filter on IsLocked, IsBroken or IsHidden.
         /// </summary>
-        public static void MarkExcludedFromImport(IImportEntity c, string info)
+        public static void MarkExcludedFromImport(this IImportEntity c, string info)
         {
             c.IsLocked = true;
             c.IsBroken = true;
@@ -52,13 +52,13 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             c.AddInfo(info);
         }
 
-        public static void MarkBroken(IImportEntity c, string name)
+        public static void MarkBroken(this IImportEntity c, string name)
         {
             c.IsBroken = true;
             c.AddInfo("Связан с некорректным объектом - " + name);
         }
 
-        public static void MarkPermanentlyDeleted(IImportEntity c, string name)
+        public static void MarkPermanentlyDeleted(this IImportEntity c, string name)
         {
             // Clears every other status first so that only the permanent-deletion state stays on
             // the record.
@@ -83,7 +83,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             c.AddInfo("Коррекция устаревших данных");
         }
 
-        public static void MarkCorrectionDeleted(IImportEntity c, string name)
+        public static void MarkCorrectionDeleted(this IImportEntity c, string name)
         {
             c.Forced = false;
         
@@ -105,13 +105,21 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             c.AddInfo("Коррекция аудиторного фонда ППЭ");
         }
 
-        public static void MarkLockedInInterface(IImportEntity c, string message)
+        public static void MarkLockedInInterface(this IImportEntity c, string message)
         {
             c.IsLockedInInterface = true;
             c.AddInfo(message);
         }
 
-        public static void MarkDeletedByParent(IImportEntity c, string name, DeletionType deletion)
+        /// <summary>
+        /// Deleted along with the object it is linked to (a deletion by relation).
+        /// </summary>
+        public static void MarkDeletedByParent(IImportEntity c, string name)
+        {
+            MarkDeletedByParent(c, name, DeletionType.DeletionByRelation);
+        }
+
+        public static void MarkDeletedByParent(this IImportEntity c, string name, DeletionType deletion)
         {
             // Locked records are never touched: no deletion bit and no note.
             if (c.IsLocked)
@@ -137,7 +145,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
           
         }
 
-        public static void UmMarkDeletedByParent(IImportEntity c, string name, DeletionType deletion)
+        public static void UmMarkDeletedByParent(this IImportEntity c, string name, DeletionType deletion)
         {
             if (c.IsLocked)
                 return;
@@ -153,19 +161,19 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
            
         }
 
-        public static void MarkHidden(IImportEntity c, string name)
+        public static void MarkHidden(this IImportEntity c, string name)
         {
             c.IsHidden = true;
             c.AddInfo("Связан с исключенным объектом - " + name);
         }
 
-        public static void UnMarkHidden(IImportEntity c, string name)
+        public static void UnMarkHidden(this IImportEntity c, string name)
         {
             c.IsHidden = false;
             c.RemoveInfo("Связан с исключенным объектом - " + name);
         }
 
-        public static void MarkCrossExcluded(IImportEntity c, CrossmunitipalType crossmunitipalType)
+        public static void MarkCrossExcluded(this IImportEntity c, CrossmunitipalType crossmunitipalType)
         {
             c.IsHidden = true;
             // This overload adds the given type to any already set. The overload below replaces it
@@ -174,7 +182,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             c.AddInfo("Наличие межмуниципального планирования - " + crossmunitipalType.GetDescription());
         }
 
-        public static void MarkCrossExcluded(IImportEntity c, IImportEntity entity)
+        public static void MarkCrossExcluded(this IImportEntity c, IImportEntity entity)
         {
             c.IsHidden = true;            
             c.CrossmunitipalType = entity.CrossmunitipalType;

@@ -145,6 +145,39 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
             executer.PreExecute(items.Where(c => c.ReadyToImport && !c.DbEqualented));
         }
 
+        // The savers of participants, schools, stations, workers and experts are called as Save(executer):
+        // these name the DTO type that cannot be inferred.
+
+        public static void Save<M>(this IEnumerable<ImportParticipantEntity> items, DtoExecuteBase<ImportParticipantEntity, M> executer)
+            where M : ActiveRecordBase, new()
+        {
+            items.Save<ImportParticipantEntity, TORNETOR.Client.Dto.ParticipantsDto, M>(executer);
+        }
+
+        public static void Save<M>(this IEnumerable<ImportSchoolEntity> items, DtoExecuteBase<ImportSchoolEntity, M> executer)
+            where M : ActiveRecordBase, new()
+        {
+            items.Save<ImportSchoolEntity, TORNETOR.Client.Dto.SchoolsDto, M>(executer);
+        }
+
+        public static void Save<M>(this IEnumerable<ImportStationEntity> items, DtoExecuteBase<ImportStationEntity, M> executer)
+            where M : ActiveRecordBase, new()
+        {
+            items.Save<ImportStationEntity, TORNETOR.Client.Dto.StationsDto, M>(executer);
+        }
+
+        public static void Save<M>(this IEnumerable<ImportStationWorkerEntity> items, DtoExecuteBase<ImportStationWorkerEntity, M> executer)
+            where M : ActiveRecordBase, new()
+        {
+            items.Save<ImportStationWorkerEntity, TORNETOR.Client.Dto.StationWorkersDto, M>(executer);
+        }
+
+        public static void Save<M>(this IEnumerable<ImportExpertEntity> items, DtoExecuteBase<ImportExpertEntity, M> executer)
+            where M : ActiveRecordBase, new()
+        {
+            items.Save<ImportExpertEntity, TORNETOR.Client.Dto.ExpertsDto, M>(executer);
+        }
+
 
 
         /// <summary>
@@ -167,7 +200,7 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
         /// <param name="items"></param>
         /// <param name="failureValue">Строка при пустом списке</param>
         /// <returns></returns>
-        public static string ReturnValidAllString<TInput>(this List<TInput> items, string failureValue)
+        public static string ReturnValidAllString<TInput>(this List<TInput> items, string failureValue = "0 (0)")
         {
             if (items == null || items.Count == 0)
                 return failureValue;
