@@ -33,6 +33,7 @@ namespace RBD.Client.ApplicationLaunchers
                 Component.For<IUIService>().ImplementedBy<UIService>().LifestyleSingleton(),
                 Component.For<IReportingService>().ImplementedBy<Services.Reporting.ReportingService>().LifestyleSingleton(),
                 Component.For<IReportObserver>().ImplementedBy<ReportObserver>().LifestyleSingleton(),
+                Component.For<Services.Shedulers.ISheduler>().ImplementedBy<Services.Shedulers.Scheduler>().LifestyleSingleton(),
                 Component.For<ITechPortalService>().ImplementedBy<TechPortalService>().LifestyleSingleton(),
                 Component.For<IAutoUpdateService>().ImplementedBy<AutoUpdateService>().LifestyleSingleton(),
                 Component.For<IValidatorChecker>().ImplementedBy<ValidatorChecker>().LifestyleSingleton(),

@@ -90,6 +90,11 @@ namespace RBD.Client.MVP
             get { return Resolve<IImporterData>(); }
         }
 
+        public static RBD.Client.Services.Shedulers.ISheduler Sheduler
+        {
+            get { return Resolve<RBD.Client.Services.Shedulers.ISheduler>(); }
+        }
+
         public static ITechPortalService TechPortalService
         {
             get { return Resolve<ITechPortalService>(); }
