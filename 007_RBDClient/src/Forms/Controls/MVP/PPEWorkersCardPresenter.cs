@@ -297,6 +297,41 @@ namespace RBD.Client.Forms.Controls.MVP
         }
 
         /// <summary>
+        /// ППЭ работника (привязка экзаменатора, как читает PPEWorkerCardEntity): новые ППЭ
+        /// привязываются, снятые отвязываются, кроме заблокированных привязок.
+        /// </summary>
+        private void SaveStations(RbdStationWorkers worker)
+        {
+            var selected = new HashSet<Guid>(View.SelectedStation ?? new Guid[0]);
+            var stored = RbdStationWorkerOnStation.FindByWorker(worker.Id)
+                .Where(x => x.WorkerType == WorkerType.Экзаменатор)
+                .ToArray();
+            var locked = new List<string>();
+            foreach (var item in stored.Where(x => !selected.Contains(x.Station.Id)))
+            {
+                if (Locker.IsStationWorkerOnStationLocked(worker.Id, item.Station.Id).AsBool())
+                {
+                    locked.Add(item.Station.StationCode.ToString());
+                    continue;
+                }
+                item.DeleteAndFlush();
+            }
+            foreach (var stationId in selected.Except(stored.Select(x => x.Station.Id)))
+            {
+                new RbdStationWorkerOnStation
+                    {
+                        Id = Guid.NewGuid(),
+                        Station = RbdStations.Find(stationId),
+                        StationWorker = worker,
+                        WorkerType = WorkerType.Экзаменатор,
+                        WorkerPosition = worker.WorkerPosition
+                    }.CreateAndFlush();
+            }
+            if (locked.Count > 0)
+                View.ShowWarningMessage("Привязка к ППЭ " + string.Join(", ", locked.ToArray()) + " заблокирована и не снята", "Наличие блокировок");
+        }
+
+        /// <summary>
         /// Как у сотрудников РЦОИ: СНИЛС с неверной контрольной суммой сохраняется только с
         /// согласия пользователя.
         /// </summary>
@@ -323,6 +358,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 FillFromView(worker);
                 worker.SaveAndFlush();
                 SaveSubjects(worker);
+                SaveStations(worker);
             }
             View.UpdateRowGrid(PPEWorkerCardEntity.Create(worker));
             ServicesPresenter.UIService.RefreshFormsData<IPPEWorkersCard>(View);
@@ -344,6 +380,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 if (isNew) worker.CreateAndFlush();
                 else worker.SaveAndFlush();
                 SaveSubjects(worker);
+                SaveStations(worker);
             }
             BuildList();
             View.UpdateRowGrid(PPEWorkerCardEntity.Create(worker));
