@@ -134,23 +134,6 @@ namespace DevExpress.XtraGrid.Views.Base
             g.CellValueNeeded += (s, e) => e.Value = CellValue(e.RowIndex, ColumnAt(e.ColumnIndex), g.Columns[e.ColumnIndex]);
             g.CellValuePushed += (s, e) => PushValue(e.RowIndex, ColumnAt(e.ColumnIndex), g.Columns[e.ColumnIndex], e.Value);
             g.CellFormatting += OnCellFormatting;
-            g.CellErrorTextNeeded += (s, e) =>
-            {
-                // A row object that reports its own errors (IDXDataErrorInfo) marks its cells and its row.
-                var data = e.ErrorText.Length == 0 ? GetRow(e.RowIndex) as DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo : null;
-                var col = ColumnAt(e.ColumnIndex);
-                if (data == null || string.IsNullOrEmpty(col?.FieldName)) return;
-                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
-                data.GetPropertyError(col.FieldName, info);
-                e.ErrorText = info.ErrorText ?? "";
-            };
-            g.RowErrorTextNeeded += (s, e) =>
-            {
-                if (e.ErrorText.Length > 0 || !(GetRow(e.RowIndex) is DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo data)) return;
-                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
-                data.GetError(info);
-                e.ErrorText = info.ErrorText ?? "";
-            };
             g.CurrentCellChanged += (s, e) => OnFocusMoved();
             g.CellMouseClick += OnCellMouseClick;
             g.ColumnHeaderMouseClick += OnHeaderClick;
@@ -521,9 +504,38 @@ namespace DevExpress.XtraGrid.Views.Base
                 CustomDrawCell?.Invoke(this, args);
                 if (args.DisplayText != null && e.Value is string && args.DisplayText != (string)e.Value) { e.Value = args.DisplayText; e.FormattingApplied = true; }
             }
+            ShowDataErrors(e.RowIndex, e.ColumnIndex, col);
             if (!app.BackColor.IsEmpty) e.CellStyle.BackColor = Color.FromArgb(255, app.BackColor);
             if (!app.ForeColor.IsEmpty) e.CellStyle.ForeColor = app.ForeColor;
             if (app.TextOptions.HAlignment != HorzAlignment.Default) e.CellStyle.Alignment = Align(app.TextOptions.HAlignment);
+        }
+
+        // Cells and rows whose error text comes from their row object (IDXDataErrorInfo), so that an error set
+        // by SetColumnError stays untouched.
+        readonly HashSet<object> dataErrorMarks = new HashSet<object>();
+
+        /// <summary>A row object that reports its own errors (IDXDataErrorInfo) marks the cell and the row.</summary>
+        void ShowDataErrors(int rowIndex, int columnIndex, GridColumn col)
+        {
+            if (!(GetRow(rowIndex) is DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo data)) return;
+            var cell = Grid[columnIndex, rowIndex];
+            if (!string.IsNullOrEmpty(col.FieldName) && (cell.ErrorText.Length == 0 || dataErrorMarks.Contains(cell)))
+            {
+                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                data.GetPropertyError(col.FieldName, info);
+                var text = info.ErrorText ?? "";
+                if (cell.ErrorText != text) cell.ErrorText = text;
+                if (text.Length > 0) dataErrorMarks.Add(cell); else dataErrorMarks.Remove(cell);
+            }
+            var row = Grid.Rows[rowIndex];
+            if (columnIndex == 0 && (row.ErrorText.Length == 0 || dataErrorMarks.Contains(row)))
+            {
+                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                data.GetError(info);
+                var text = info.ErrorText ?? "";
+                if (row.ErrorText != text) row.ErrorText = text;
+                if (text.Length > 0) dataErrorMarks.Add(row); else dataErrorMarks.Remove(row);
+            }
         }
 
         internal virtual AppearanceObject RowAppearance(int handle)
