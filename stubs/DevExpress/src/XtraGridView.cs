@@ -195,6 +195,7 @@ namespace DevExpress.XtraGrid.Views.Base
             try
             {
                 g.RowCount = 0;
+                dataErrorMarks.Clear();
                 g.Columns.Clear();
                 bool frozen = true;
                 foreach (var col in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList())
@@ -318,6 +319,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (GridControl.FilterStrip.Visible != ShowsAutoFilterRow) BuildFilterRow();
                     foreach (DataGridViewColumn dc in g.Columns) if (dc.Tag is GridColumn gc) dc.ReadOnly = !IsEditable(gc);
                     g.RowCount = 0;
+                    dataErrorMarks.Clear();
                     if (g.Columns.Count > 0) g.RowCount = rows.Count;
                     if (rows.Count > 0 && g.Columns.Count > 0)
                     {
