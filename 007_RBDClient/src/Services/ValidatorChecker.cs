@@ -1,4 +1,5 @@
 using System;
+using TORNETOR.Client.Dto.Interfaces;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -63,6 +64,17 @@ namespace RBD.Client.Services
         }
 
         public event EventHandler<CustomHandler<bool>> HasError;
+
+        /// <summary>
+        /// Проверка целостности: на сервере — программой проверки (Start), в локальном режиме — запросом (StartLocal).
+        /// </summary>
+        public void CheckData()
+        {
+            if (ConfigService.ConnectionType == ConnectionType.Mssql)
+                Start();
+            else
+                StartLocal();
+        }
 
         private void ValidatorCheckerStart(object state)
         {
@@ -1215,7 +1227,7 @@ namespace RBD.Client.Services
 
                     // The progress bar is reset for each auditorium. DoEvents lets the form
                     // repaint while this long loop holds the UI thread.
-                    ProgressBarService.ProgressBarChange<IntegrityViewControl>(null, 0);
+                    ProgressBarService.ProgressBarChange<IntegrityViewControl>((string)null, 0);
                     Application.DoEvents(); 
 
                     for (int row = 1; row <= maxRow; row++)
@@ -1232,7 +1244,7 @@ namespace RBD.Client.Services
                                 // interval.
                                 index++;
 
-                                ProgressBarService.ProgressBarChange<IntegrityViewControl>(null, index * 100 / total);
+                                ProgressBarService.ProgressBarChange<IntegrityViewControl>((string)null, index * 100 / total);
 
                                 var pl = new RbdcPlaces
                                 {

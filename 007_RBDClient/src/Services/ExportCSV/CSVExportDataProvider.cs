@@ -1,4 +1,5 @@
 using System;
+using TORNETOR.Client.Dto.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 using Castle.ActiveRecord.Queries;

@@ -1,4 +1,5 @@
 using System;
+using TORNETOR.Client.Dto.Interfaces;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
