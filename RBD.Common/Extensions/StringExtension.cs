@@ -13,6 +13,22 @@ namespace RBD
     /// </summary>
     public static class StringExtension
     {
+        /// <summary>
+        /// string.Format над строкой-шаблоном.
+        /// </summary>
+        public static string FormatWith(this string format, params object[] args)
+        {
+            return string.Format(format, args);
+        }
+
+        /// <summary>
+        /// Логическое значение текстом, как его показывает клиент: «Да» или «Нет».
+        /// </summary>
+        public static string AsString(this bool value)
+        {
+            return value ? "Да" : "Нет";
+        }
+
         private static readonly Regex Cyrillic = new Regex(@"^[А-Яа-яЁё \-]+$");
         private static readonly Regex CyrillicWithDigits = new Regex(@"^[А-Яа-яЁё0-9]+$");
 

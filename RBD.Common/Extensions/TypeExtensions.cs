@@ -10,6 +10,14 @@ namespace RBD
     /// </summary>
     public static class TypeExtensions
     {
+        /// <summary>
+        /// Перечисление с атрибутом [Flags].
+        /// </summary>
+        public static bool IsFlags(this Type type)
+        {
+            return type.IsEnum && type.IsDefined(typeof(FlagsAttribute), false);
+        }
+
         public static string PropertyName<T>(Expression<Func<T, object>> property)
         {
             return GetMember(property).Name;

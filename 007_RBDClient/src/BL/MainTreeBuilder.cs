@@ -227,7 +227,7 @@ namespace RBD.Client.BL
                 // The inner GROUP BY gives one row per government and participant pair, so summing
                 // the constant 1 counts distinct participants. A participant joined twice under
                 // the same government counts once: 3 pairs give 3.
-                SimpleQuery<Tuple<Guid, long>> subpartisipants = new SimpleQuery<Tuple<Guid, long>>(typeof(RbdGovernments), QueryLanguage.Sql,
+                SimpleQuery<Common.Entity.Tuple<Guid, long>> subpartisipants = new SimpleQuery<Common.Entity.Tuple<Guid, long>>(typeof(RbdGovernments), QueryLanguage.Sql,
                     @"select t.GovernmentID as X1, sum(t.ParticipantID) as X2
 				from(
 				SELECT s.GovernmentID as GovernmentID, 1 AS ParticipantID
@@ -239,7 +239,7 @@ namespace RBD.Client.BL
 				group by t.GovernmentID");
                 // Columns are aliased X1 and X2 so AliasToBean can fill the tuple's properties by
                 // name.
-                subpartisipants.SetResultTransformer(Transformers.AliasToBean(typeof(Tuple<Guid, long>)));
+                subpartisipants.SetResultTransformer(Transformers.AliasToBean(typeof(Common.Entity.Tuple<Guid, long>)));
 
                 var subResult = subpartisipants.Execute();
 
@@ -291,9 +291,9 @@ namespace RBD.Client.BL
         /// </summary>
         private static List<PartisipantTreeEntity> GetPartisipantTreeEntitySql(string qstring)
         {
-            SimpleQuery<Tuple<int, Guid, string, int, Guid, string>> subSql = new SimpleQuery<Tuple<int, Guid, string, int, Guid, string>>(typeof(AcAppeals), QueryLanguage.Sql, qstring);
-            subSql.SetResultTransformer(Transformers.AliasToBean(typeof(Tuple<int, Guid, string, int, Guid, string>)));
-            Tuple<int, Guid, string, int, Guid, string>[] subDescendantResult = subSql.Execute();
+            SimpleQuery<Common.Entity.Tuple<int, Guid, string, int, Guid, string>> subSql = new SimpleQuery<Common.Entity.Tuple<int, Guid, string, int, Guid, string>>(typeof(AcAppeals), QueryLanguage.Sql, qstring);
+            subSql.SetResultTransformer(Transformers.AliasToBean(typeof(Common.Entity.Tuple<int, Guid, string, int, Guid, string>)));
+            Common.Entity.Tuple<int, Guid, string, int, Guid, string>[] subDescendantResult = subSql.Execute();
             var result = new List<PartisipantTreeEntity>();
             // Distinct keeps first-seen order, so governments appear in the order the query
             // returns them.

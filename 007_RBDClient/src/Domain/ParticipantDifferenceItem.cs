@@ -161,7 +161,7 @@ namespace RBD.Client.Domain
                         Field = "Признак удаления",
                         OldValue = string.Empty,
                         NewValue = string.Empty,
-                        Action = (old.DeleteType == Common.Enums.DeleteType.Delete) ? "Удален" : "Восстановлен",
+                        Action = (old.DeleteType == RBD.Common.Enums.DeleteType.Delete) ? "Удален" : "Восстановлен",
                         Date = now.UpdateDate.ToString()
                     });
             }
@@ -378,7 +378,7 @@ namespace RBD.Client.Domain
                         Field = "Признак удаления",
                         OldValue = string.Empty,
                         NewValue = string.Empty,
-                        Action = (old.DeleteType == Common.Enums.DeleteType.Delete) ? "Удален" : "Восстановлен" ,
+                        Action = (old.DeleteType == RBD.Common.Enums.DeleteType.Delete) ? "Удален" : "Восстановлен" ,
                         Date = now.UpdateDate.ToString()
                     });
             }

@@ -19,6 +19,11 @@ namespace RBD.Client.Domain.Base
         [BelongsTo(Column = "ClassParallelID", NotNull = true)]
         public virtual RbdcClassParallels ClassParallel { get; set; }
 
+        protected static IKeyCode Key
+        {
+            get { return WinsdorContainer.GetContainer.Resolve<IKeyCode>(); }
+        }
+
         /// <summary>
         /// Keeps only entries whose class parallel matches the distribution: 9 when
         /// Key.IsGiaDistrib() is true, otherwise 11. Entries for any other parallel are removed
