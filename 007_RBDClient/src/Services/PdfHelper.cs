@@ -126,7 +126,9 @@ namespace RBD.Client.Services
             Document document = new Document();
 
             //create new pdf copy object
-            PdfCopy copy = new PdfCopy(document, new FileStream(outputFileName, FileMode.Create, FileAccess.Write, FileShare.None));
+            // The output stream is closed here once the document is done: the served iTextSharp's copy does not close it.
+            var output = new FileStream(outputFileName, FileMode.Create, FileAccess.Write, FileShare.None);
+            PdfCopy copy = new PdfCopy(document, output);
 
             //open the document for concatenating
             document.Open();
@@ -150,6 +152,7 @@ namespace RBD.Client.Services
             }
 
             document.Close(); //close the writer
+            output.Dispose();
         }
 
         /// <summary>
