@@ -264,8 +264,11 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         internal BaseEdit OwnerEdit;
         bool readOnly;
         public string Name { get; set; }

@@ -60,8 +60,11 @@ namespace DevExpress.XtraTab
         }
     }
 
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         XtraTabPage prev;
         public XtraTabControl() { Size = new Size(300, 300); }
         public new XtraTabPage SelectedTabPage

@@ -188,8 +188,11 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A list of images; the image stream of the designer is not kept (blank placeholders).</summary>
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public ImageCollection(IContainer container) { container?.Add(this); }
         public ImageList.ImageCollection Images { get { return list.Images; } }
         readonly ImageList list = new ImageList();

@@ -55,8 +55,11 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         BorderStyles borderStyle = BorderStyles.Default;
         public PanelControl() { base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; }
         public new BorderStyles BorderStyle
@@ -72,8 +75,11 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A panel with a caption: a GroupBox.</summary>
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         protected override void OnHandleCreated(EventArgs e) { Appearance.ApplyTo(this); base.OnHandleCreated(e); }
@@ -163,8 +169,11 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Two panels and a splitter: a SplitContainer.</summary>
-    public class SplitContainerControl : Control
+    public class SplitContainerControl : Control, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
         SplitFixedPanel fixedPanel = SplitFixedPanel.Panel1;
         public SplitContainerControl()
@@ -935,8 +944,11 @@ namespace DevExpress.XtraEditors
         public override void ClosePopup() { CloseDropDown(); }
     }
 
-    public class BaseListBoxControl : ListBox
+    public class BaseListBoxControl : ListBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public BorderStyles BorderStyle { get; set; }
         public int ItemCount { get { return Items.Count; } }
@@ -950,8 +962,11 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A checked list; DataSource rows are shown by DisplayMember, their values read by ValueMember.</summary>
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public CheckedListBoxControl() { CheckOnClick = true; }
         public event ItemCheckingEventHandler ItemChecking;
         public int ItemCount { get { return Items.Count; } }
