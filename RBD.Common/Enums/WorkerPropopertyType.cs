@@ -2,10 +2,12 @@ namespace RBD.Common.Enums
 {
     public enum WorkerPropopertyType
     {
-        Gve = 1,
-        NeedCertificate = 2,
-        RegisterOsnaz = 3,
-        Snils = 4,
-        WorkerRole = 5
+        // The station worker queries read rbd_StationWorkerProperties: PropertyType 1 is the
+        // certificate need, 3 the role, 5 the SNILS.
+        NeedCertificate = 1,
+        Gve = 2,
+        WorkerRole = 3,
+        RegisterOsnaz = 4,
+        Snils = 5
     }
 }
