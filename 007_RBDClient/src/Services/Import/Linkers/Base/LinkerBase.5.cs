@@ -26,6 +26,15 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
         protected Dictionary<TEntityDto, TEntityDto> ExistsItems = new Dictionary<TEntityDto, TEntityDto>();
 
+        // Backing fields of Source, Group and Items, and whether this linker looks up the stored objects (FillExists).
+        private ImportDataSource ihx;
+
+        private ImportGroup ihy;
+
+        private HashSet<TEntity> ihz;
+
+        private readonly bool _fillExists;
+
         private HashSet<Guid> _workersIds = new HashSet<Guid>();
 
         private HashSet<Guid> _governmentsIds = new HashSet<Guid>();
