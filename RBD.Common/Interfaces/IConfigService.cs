@@ -24,6 +24,11 @@ namespace RBD.Common.Interfaces
 
         string AppConfigConnectionString { get; set; }
 
+        /// <summary>
+        /// Строка подключения, с которой инициализирован ActiveRecord (CastleActiveRecord).
+        /// </summary>
+        string ConnectionString { get; set; }
+
         string ExportDistribPath { get; set; }
 
         bool IsDistribGia9 { get; }

@@ -26,7 +26,6 @@ namespace RBD.Client.ApplicationLaunchers
         partial void RegisterServicesWaiting(IWindsorContainer container)
         {
             container.Register(
-                Component.For<IConfigService>().ImplementedBy<ConfigService>().LifestyleSingleton(),
                 Component.For<IUserPrincipal>().ImplementedBy<UserPrincipal>().LifestyleSingleton(),
                 Component.For<IMessages>().ImplementedBy<Messages>().LifestyleSingleton(),
                 Component.For<IMainTreeBuilder>().ImplementedBy<MainTreeBuilder>().LifestyleSingleton(),

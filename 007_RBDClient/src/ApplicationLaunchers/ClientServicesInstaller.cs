@@ -4,6 +4,7 @@ using Castle.Windsor;
 using RBD.Client.Interfaces;
 using RBD.Client.Services;
 using RBD.Client.Services.Lockers.StationWorkers;
+using RBD.Common.Interfaces;
 using RBD.Resources.Wrapper;
 
 namespace RBD.Client.ApplicationLaunchers
@@ -18,6 +19,7 @@ namespace RBD.Client.ApplicationLaunchers
         public void Install(IWindsorContainer container, IConfigurationStore store)
         {
             container.Register(
+                Component.For<IConfigService>().ImplementedBy<ConfigService>().LifestyleSingleton(),
                 Component.For<IDateTimeService>().ImplementedBy<DateTimeService>().LifestyleSingleton(),
                 Component.For<IProgressBarService>().ImplementedBy<ProgressBarService>().LifestyleSingleton(),
                 Component.For<GlobaEventsServiceManager>().LifestyleSingleton(),

@@ -87,7 +87,7 @@ namespace RBD.Client.Components
             if (connectioStringNode == null || string.IsNullOrEmpty(connectioStringNode.Value))
             {
                 configForActiveRecord.Children.
-                    Add(new Castle.Core.Configuration.MutableConfiguration("connection.connection_string",
+                    Add(new global::Castle.Core.Configuration.MutableConfiguration("connection.connection_string",
                     Configurator.CurrentConnectionString));
             }
 
@@ -176,7 +176,7 @@ namespace RBD.Client.Components
                                                                            // Enlisting the command puts it in the session's
                                                                            // current transaction, so raw SQL commits or rolls
                                                                            // back together with the mapped operations.
-                                                                           session.Transaction.Enlist(command);
+                                                                           session.Transaction.Enlist((System.Data.Common.DbCommand)command);
 
                                                                            action(command);
 

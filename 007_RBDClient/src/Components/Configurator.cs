@@ -48,6 +48,19 @@ namespace RBD.Client.Components
                 }
                 return _localConnectionString;
             }
+            set
+            {
+                // CastleActiveRecord.Initialize sets the string it hands to ActiveRecord (the xml's or app.config's).
+                if (IsNetVersion())
+                {
+                    _sqlConnectionStringBuilder = new SqlConnectionStringBuilder(value);
+                    _sqlConnectionStringBuilder.ApplicationName = VersionHelper.GetApplicationName();
+                }
+                else
+                {
+                    _localConnectionString = value;
+                }
+            }
         }
 
         public static string GetConnectionStringWithoutAppName()

@@ -278,6 +278,11 @@ namespace RBD.Client.Services
         }
 
 
+        /// <summary>
+        /// The connection string ActiveRecord was initialized with (set by CastleActiveRecord).
+        /// </summary>
+        public string ConnectionString { get; set; }
+
         public string AppConfigConnectionString
         {
             get
