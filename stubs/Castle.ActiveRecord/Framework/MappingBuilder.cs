@@ -293,7 +293,8 @@ namespace Castle.ActiveRecord.Framework.Internal
             switch (generator)
             {
                 case PrimaryKeyType.Assigned: return "assigned";
-                case PrimaryKeyType.Identity: return "identity";
+                // "native" is the identity column where the dialect has one (SQL Server) and a sequence elsewhere (Firebird: hibernate_sequence).
+                case PrimaryKeyType.Identity: return "native";
                 case PrimaryKeyType.UuidHex: return "uuid.hex";
                 case PrimaryKeyType.Guid:
                 case PrimaryKeyType.GuidNGen: return "guid";
