@@ -63,6 +63,8 @@ namespace RBD.Common.Enums
         Tryout = 55,
         Verbal = 56,
         VoiceWithMachine = 57,
-        WHOmePart = 58
+        WHOmePart = 58,
+        /// <summary> Квазиустная форма (код предмета — письменный + 50) </summary>
+        VoiceQuasi = 59
     }
 }

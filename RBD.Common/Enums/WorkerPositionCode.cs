@@ -71,6 +71,8 @@ namespace RBD.Common.Enums
         Video = 60,
         Worker = 61,
         WSet = 62,
-        Руководитель_ОУ = 63
+        Руководитель_ОУ = 63,
+        /// <summary> Агент ППЭ </summary>
+        StationAgent = 64
     }
 }

@@ -33,6 +33,9 @@ namespace TORNETOR.Client.Dto.Interfaces
     Boolean IsRennefen { get; }
     Boolean IsZoo { get; }
 
+    /// <summary> Регион распределения с рассадкой для устной части (признак ключа) </summary>
+    Boolean VoiceSeating { get; }
+
     Guid MOYOId { get; }
     GovernmentKeyDto MOYO { get; }
 

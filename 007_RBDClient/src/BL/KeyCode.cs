@@ -59,6 +59,11 @@ namespace RBD.Client.BL
         /// </summary>
         public bool IsZoo { get; set; }
 
+        /// <summary>
+        /// Регион распределения с рассадкой для устной части (признак ключа)
+        /// </summary>
+        public bool VoiceSeating { get; set; }
+
         public bool IsEmpty
         {
             get { return RegionCode == 0 || Region == Guid.Empty; }
@@ -124,6 +129,7 @@ namespace RBD.Client.BL
             GiaLicense = key.GiaLicense;
             GiaForm = key.GiaFormId();
             IsZoo = key.IsZoo;
+            VoiceSeating = key.VoiceSeating;
             return true;
         }
     }

@@ -9,6 +9,7 @@ using NHibernate.Transform;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;
+using RBD.Client.Domain.Certificates;
 using RBD.Client.Domain.Nested;
 using RBD.Client.Domain.StationWorkers;
 using RBD.Common.Enums;
@@ -415,6 +416,131 @@ namespace RBD.Client.Domain
             };
             workerOnExam.CreateAndFlush();
             return workerOnExam;
+        }
+
+        #endregion
+
+        #region Параметры работника (rbd_StationWorkerProperties)
+
+        private bool? _isNeedCertificate;
+        private bool? _isGveWorker;
+        private int? _workerRoleId;
+        private bool _workerRoleLoaded;
+        private readonly HashSet<WorkerPropopertyType> _changedProperties = new HashSet<WorkerPropopertyType>();
+
+        /// <summary>
+        /// Аккредитации работника
+        /// </summary>
+        public virtual RbdStationWorkersAccreditation[] GetAccreditations
+        {
+            get { return IsNew ? new RbdStationWorkersAccreditation[0] : RbdStationWorkersAccreditation.FindByWorker(this); }
+        }
+
+        /// <summary>
+        /// Отпуска (периоды отсутствия) работника
+        /// </summary>
+        public virtual RbdStationWorkerskersHolidays[] GetHolidays
+        {
+            get { return IsNew ? new RbdStationWorkerskersHolidays[0] : RbdStationWorkerskersHolidays.FindByWorker(this); }
+        }
+
+        /// <summary>
+        /// Нужен сертификат: строка параметров NeedCertificate со значением "1".
+        /// Записывается при сохранении работника.
+        /// </summary>
+        public virtual bool IsNeedCertificate
+        {
+            get
+            {
+                if (!_isNeedCertificate.HasValue) _isNeedCertificate = GetPropertyValue(WorkerPropopertyType.NeedCertificate) == "1";
+                return _isNeedCertificate.Value;
+            }
+            set { _isNeedCertificate = value; _changedProperties.Add(WorkerPropopertyType.NeedCertificate); }
+        }
+
+        /// <summary>
+        /// Работник ГВЭ: строка параметров Gve со значением "1" (как её читает отбор работников ГВЭ).
+        /// </summary>
+        public virtual bool IsGveWorker
+        {
+            get
+            {
+                if (!_isGveWorker.HasValue) _isGveWorker = GetPropertyValue(WorkerPropopertyType.Gve) == "1";
+                return _isGveWorker.Value;
+            }
+            set { _isGveWorker = value; _changedProperties.Add(WorkerPropopertyType.Gve); }
+        }
+
+        /// <summary>
+        /// Роль работника: код из строки параметров WorkerRole; нет строки — роль не задана.
+        /// </summary>
+        public virtual int? WorkerRoleId
+        {
+            get
+            {
+                if (!_workerRoleLoaded)
+                {
+                    int role;
+                    _workerRoleId = int.TryParse(GetPropertyValue(WorkerPropopertyType.WorkerRole), out role) ? role : (int?) null;
+                    _workerRoleLoaded = true;
+                }
+                return _workerRoleId;
+            }
+            set { _workerRoleId = value; _workerRoleLoaded = true; _changedProperties.Add(WorkerPropopertyType.WorkerRole); }
+        }
+
+        private string GetPropertyValue(WorkerPropopertyType type)
+        {
+            if (Id == Guid.Empty) return null;
+            var row = RbdStationWorkerProperties.FindAll(Id, type).FirstOrDefault(x => !x.IsDeleted);
+            return row != null ? row.ParamValue : null;
+        }
+
+        /// <summary>
+        /// Записать изменённые параметры: флаги — "1"/"0", роль — её код; снятая роль удаляет строку.
+        /// </summary>
+        private void SaveChangedProperties()
+        {
+            foreach (var type in _changedProperties)
+            {
+                string value;
+                switch (type)
+                {
+                    case WorkerPropopertyType.NeedCertificate: value = IsNeedCertificate ? "1" : "0"; break;
+                    case WorkerPropopertyType.Gve: value = IsGveWorker ? "1" : "0"; break;
+                    default: value = WorkerRoleId.HasValue ? WorkerRoleId.Value.ToString() : null; break;
+                }
+                var rows = RbdStationWorkerProperties.FindAll(Id, type);
+                if (value == null)
+                {
+                    foreach (var row in rows) row.DeleteAndFlush();
+                    continue;
+                }
+                var stored = rows.FirstOrDefault() ?? new RbdStationWorkerProperties
+                {
+                    Id = Guid.NewGuid(),
+                    StationWorker = this,
+                    ParamCode = type,
+                    CreateDate = DateTime.Now
+                };
+                stored.ParamValue = value;
+                stored.IsDeleted = false;
+                stored.UpdateDate = DateTime.Now;
+                stored.SaveAndFlush();
+            }
+            _changedProperties.Clear();
+        }
+
+        public override void CreateAndFlush()
+        {
+            base.CreateAndFlush();
+            SaveChangedProperties();
+        }
+
+        public override void SaveAndFlush()
+        {
+            base.SaveAndFlush();
+            SaveChangedProperties();
         }
 
         #endregion

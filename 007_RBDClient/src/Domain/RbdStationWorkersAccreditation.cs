@@ -7,7 +7,6 @@ namespace RBD.Client.Domain
     using Castle.ActiveRecord.Queries;
     using TORNETOR.Client.Dto;
     using RBD.Client.Domain.Base;
-    using RBD.Client.Domain.Services;
     using RBD.Client.Extensions;
 
     /// <summary>

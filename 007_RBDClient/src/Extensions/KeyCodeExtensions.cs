@@ -44,6 +44,16 @@ namespace RBD.Client.Extensions
             return GiaService.GetDistribTypeByLicense(key.RegionCode, key.GiaLicense);
         }
 
+        /// <summary>
+        /// Регион распределения с рассадкой для устной части: признак ключа
+        /// (TORNETOR.Client.Dto.Extensions.KeyCodeExtensions.IsVoiceSeating). Not an extension here, so
+        /// files that import both namespaces call the key's extension without ambiguity.
+        /// </summary>
+        public static bool IsVoiceSeating(IKeyCode key)
+        {
+            return TORNETOR.Client.Dto.Extensions.KeyCodeExtensions.IsVoiceSeating(key);
+        }
+
         public static bool IsGiaDistrib(this IKeyCode key)
         {
             return GetDistribTypeByLicense(key).HasAttribute<Gia9Attribute>();

@@ -1,6 +1,7 @@
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
+using TORNETOR.Client.Dto.Extensions;
 
 namespace RBD.Client.Services
 {

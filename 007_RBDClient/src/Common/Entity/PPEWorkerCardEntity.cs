@@ -44,7 +44,7 @@ namespace RBD.Client.Common.Entity
                 NotSchoolJob = worker.NotSchoolJob,
                 Sex = worker.Sex,
                 WorkerPositionID = worker.WorkerPosition != null ? worker.WorkerPosition.SWorkerPositionID : (int?)null,
-                SWorkerCategory = worker.WorkerCategory,
+                SWorkerCategory = worker.WorkerCategory.ToString(),
                 EducationTypeID = worker.EducationType != null ? worker.EducationType.EduTypeID : (int?)null,
                 WorkerOnStation = GetWorkerOnStation(worker.Id),
                 PrecedingYear = worker.PrecedingYear,

@@ -94,7 +94,7 @@ namespace RBD.Client.Common.Entity
                 if (Subjects.Count == 0) return "";
                 // Only subjects of the speciality test type are listed, one per line after the
                 // heading.
-                var subject = DatSubjects.FindAll(Subjects.ToArray()).Where(x => x.TestTypeCode == (int) TestType.Speciality).Select(x => x.SubjectName).ToArray();
+                var subject = DatSubjects.FindAll(Subjects.ToArray()).Where(x => x.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Specialisation).Select(x => x.SubjectName).ToArray();
                 return string.Format("Специализация:\n{0}", string.Join(",\n", subject));
             }
         }

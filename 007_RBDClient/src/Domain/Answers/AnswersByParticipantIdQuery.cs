@@ -3,7 +3,6 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.QueryObject;
-using RBD.Client.Domain.Services;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 

@@ -258,7 +258,7 @@ namespace RBD.Client.Domain.Stations
             // requested.
             SetStrParam(7, OnlyLab, "a.IsLab = 1", "0 = 1");
             // Each call loads the exam to read its test type.
-            if (DatExams.Find(ExamId).TestTypeCode == (int)TestType.GVE)
+            if (DatExams.Find(ExamId).TestTypeCode == (int)RBD.Common.Enums.TestTypeCode.Gve)
             {
                 // This is an inner join, so for GVE only stations with auditorium reservations for
                 // this exam and format are returned.

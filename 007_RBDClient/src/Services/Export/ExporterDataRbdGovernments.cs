@@ -9,6 +9,7 @@ using RBD.Client.Domain;
 using RBD.Client.Extensions;
 using RBD.Client.Services.CodeRanges;
 using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Extensions;
 
 namespace RBD.Client.Services.Export
 {

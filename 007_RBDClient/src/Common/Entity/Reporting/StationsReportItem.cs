@@ -117,7 +117,7 @@ namespace RBD.Client.Common.Entity.Reporting
                     // A worker listed under several exams is added once, keyed by StationWorkerId;
                     // the first occurrence wins, so its exam-specific data is what the report
                     // sees.
-                    foreach (var worker in exam.Workers.Where(x => x.SWorkerPositionCode == (int) TSPNesAndWorkers.ISAudManager))
+                    foreach (var worker in exam.Workers.Where(x => x.SWorkerPositionCode == (int) RBD.Common.Enums.WorkerPositionCode.Organizer))
                     {
                         var localWorker = worker;
                         // Linear scan per worker, so cost grows with the square of the worker
@@ -169,7 +169,7 @@ namespace RBD.Client.Common.Entity.Reporting
                 {
                     // Same dedup rule as the inside managers list, filtered by the outside manager
                     // position.
-                    foreach (var worker in exam.Workers.Where(x => x.SWorkerPositionCode == (int) TSPNesAndWorkers.OSAudManager))
+                    foreach (var worker in exam.Workers.Where(x => x.SWorkerPositionCode == (int) RBD.Common.Enums.WorkerPositionCode.OrganizerOutAuditorium))
                     {
                         var localWorker = worker;
                         if (result.Count(y => y.StationWorkerId == localWorker.StationWorkerId) == 0)
@@ -194,7 +194,7 @@ namespace RBD.Client.Common.Entity.Reporting
                 // exams is never found.
                 if (Exams.Count > 0)
                 {
-                    var agents = Exams[0].Workers.Where(x => x.SWorkerPositionCode == (int) TSPNesAndWorkers.StationAgent).ToList();
+                    var agents = Exams[0].Workers.Where(x => x.SWorkerPositionCode == (int) RBD.Common.Enums.WorkerPositionCode.StationAgent).ToList();
                     // Null unless exactly one agent is listed there; zero or several agents both
                     // give null.
                     if (agents.Count == 1)

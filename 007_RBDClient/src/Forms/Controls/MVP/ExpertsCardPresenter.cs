@@ -25,6 +25,7 @@ using RBD.Client.Forms.Controls.MVP.ExpertExecutor;
 using RBD.Common.EventArgs;
 using System.Linq;
 using RBD.Client.Domain.Extensions;
+using TORNETOR.Client.Dto.Extensions;
 
 namespace RBD.Client.Forms.Controls.MVP
 {

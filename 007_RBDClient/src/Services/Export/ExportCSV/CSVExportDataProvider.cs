@@ -233,7 +233,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             if (examIds.Length > 0)
             {
                 critParticipant.CreateCriteria("pe.Exam","EX")
-                    .Add(Restrictions.Eq("EX.TestTypeCode", (int)TestType.ПробныйЭкзамен))
+                    .Add(Restrictions.Eq("EX.TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
                     .Add(Restrictions.In("EX.ExamGlobalID", examIds));
             }
 
@@ -262,7 +262,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             if (examIds.Length > 0)
             {
                 criteria.CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)TestType.ПробныйЭкзамен))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 
@@ -315,7 +315,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critParticipantExams.GetCriteriaByAlias("SE")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)TestType.ПробныйЭкзамен))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 
@@ -354,7 +354,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             if (examIds.Length > 0)
             {
                 crits.CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)TestType.ПробныйЭкзамен))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 
@@ -380,7 +380,7 @@ namespace RBD.Client.Services.Export.ExportCSV
 				", examIds.Length > 0 ? " and ex.ExamGlobalID in (:examIds) and ex.TestTypeCode = :ttcode " : string.Empty));
 
             cr2.SetParameter("ppeid", ppeid);
-            cr2.SetParameter("ttcode", (int) TestType.ПробныйЭкзамен);
+            cr2.SetParameter("ttcode", (int) RBD.Common.Enums.TestTypeCode.Tryout);
 
             if (examIds.Length > 0)
             {
@@ -437,7 +437,7 @@ namespace RBD.Client.Services.Export.ExportCSV
 				", examIds.Length > 0 ? " and ex.ExamGlobalID in (:examIds) and ex.TestTypeCode = :ttcode " : string.Empty));
 
             crit.SetParameter("ppeid", ppeid);
-            crit.SetParameter("ttcode", (int)TestType.ПробныйЭкзамен);
+            crit.SetParameter("ttcode", (int)RBD.Common.Enums.TestTypeCode.Tryout);
             if (examIds.Length > 0)
             {
                 crit.SetParameterList("examIds", examIds);
@@ -488,7 +488,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critStExams.GetCriteriaByAlias("this")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)TestType.ПробныйЭкзамен))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 
@@ -533,7 +533,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critParticipantExams.GetCriteriaByAlias("SE")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)TestType.ПробныйЭкзамен))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
             critParticipantExams.SetResultTransformer(new DistinctRootEntityResultTransformer());
@@ -566,7 +566,7 @@ namespace RBD.Client.Services.Export.ExportCSV
 							ex.ExamGlobalID in (:examIds) and
                             ex.TestTypeCode = :ttcode ");
                 cr2.SetParameter("ppeid", ppeid);
-                cr2.SetParameter("ttcode", (int)TestType.ПробныйЭкзамен);
+                cr2.SetParameter("ttcode", (int)RBD.Common.Enums.TestTypeCode.Tryout);
                 cr2.SetParameterList("examIds", examIds);
 
                 result.UnionWith(cr2.Execute());
@@ -650,7 +650,7 @@ namespace RBD.Client.Services.Export.ExportCSV
              = new SimpleQuery<WorkerPositionsOnExam>(typeof(RbdStationWorkerOnExam), QueryLanguage.Sql, sql);
             crit.SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean(typeof(WorkerPositionsOnExam)));
             crit.SetParameter("ppeid", ppeid);
-            crit.SetParameter("ttcode", (int)TestType.ПробныйЭкзамен);
+            crit.SetParameter("ttcode", (int)RBD.Common.Enums.TestTypeCode.Tryout);
             crit.SetParameterList("examIds", examIds);
             return crit.Execute().ToList();
         }
@@ -674,7 +674,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critStWorker.GetCriteriaByAlias("SE")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)TestType.ПробныйЭкзамен))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
             critStWorker.SetResultTransformer(new DistinctRootEntityResultTransformer());
@@ -713,7 +713,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critStationExamAud.GetCriteriaByAlias("SE")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)TestType.ПробныйЭкзамен))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 

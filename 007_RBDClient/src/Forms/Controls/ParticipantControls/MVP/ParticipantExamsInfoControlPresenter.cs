@@ -339,7 +339,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
         {
             // Only the format code of oral exams can be edited. All other ticked dates are left as
             // they are.
-            var existsExam = View.SelectedExamsRow.Exams.FirstOrDefault(x => x.ExamId == exam.ExamId && x.TestTypeCode == (int)TestType.Oral);
+            var existsExam = View.SelectedExamsRow.Exams.FirstOrDefault(x => x.ExamId == exam.ExamId && x.TestTypeCode == (int)RBD.Common.Enums.TestTypeCode.Oral);
             if (existsExam != null)
                 existsExam.ExamFormatCode = exam.ExamFormatCode;
         }

@@ -231,7 +231,7 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
       validExams.UnionWith(exams.Where(c => c.Item.ExamDate.ToDate().Date >= DateTimeService.Now.Date).Select(c => c.Item.ExamGlobalID));
       foreach (var participantsExam in source.ParticipantsExams.Where(c => !c.IsDeletedPermanently).Where(c => c.IsNew).Where(c => !validExams.Contains(c.Item.Exam)))
       RefreshActions.MarkExcludedFromImport(participantsExam, "Заблокировано, так как экзамен уже прошел");
-      foreach (var participantsExam in source.ParticipantsExams.Where(c => c.Item.ExamDto != null).Where(c => c.Item.ExamDto.TestTypeCode == (Int32)TestType.Oral)
+      foreach (var participantsExam in source.ParticipantsExams.Where(c => c.Item.ExamDto != null).Where(c => c.Item.ExamDto.TestTypeCode == (Int32)RBD.Common.Enums.TestTypeCode.Oral)
                                               .Where(c => !c.IsDeletedPermanently).Where(c => c.IsDeleted).Where(c => !validExams.Contains(c.Item.Exam)))
       RefreshActions.MarkExcludedFromImport(participantsExam, "Заблокировано, так как экзамен уже прошел");
     }

@@ -7,6 +7,7 @@ using RBD.Client.Domain;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Domain.Participants;
 using RBD.Client.MVP;
+using TORNETOR.Client.Dto.Extensions;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantAppointmentProviders
 {
