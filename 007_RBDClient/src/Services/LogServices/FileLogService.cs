@@ -16,7 +16,7 @@ namespace RBD.Client.Services.LogServices
                                           Data = data,
                                           UserDataType = userDataType
                                       };
-            var serializer = new Serializer();
+            var serializer = new ClientSerializer();
             var entityData = serializer.Serialize(simpleLogEntity);
             // Base64 keeps each entry on one line, so the reader can split entries by line.
             var row = Convert.ToBase64String(entityData);
@@ -69,7 +69,7 @@ namespace RBD.Client.Services.LogServices
         private static SimpleLogEntity DeserializeLogEntity(string line)
         {
             var data = Convert.FromBase64String(line);
-            var serializer = new Serializer();
+            var serializer = new ClientSerializer();
             try
             {
                 return serializer.Deserialize<SimpleLogEntity>(data);
