@@ -26,6 +26,7 @@ using RBD.Client.Domain.Queryes;
 using RBD.Client.Domain.Services;
 using RBD.Client.Dto.Attributes;
 using RBD.Client.Forms.Controls.MVP;
+using ParticipantExecutor = RBD.Client.Forms.Controls.MVP.ParticipantExecutor;
 using RBD.Client.Forms.Controls.Planning.FilterControls;
 using RBD.Client.Forms.Controls.Planning.FilterControls.MVP;
 using RBD.Client.Forms.Controls.Planning.MVP;
