@@ -5,6 +5,7 @@ using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Client.Services.SeatingServices.Entity.Dto;
 using RBD.Client.Services.SeatingServices.Queries;
 using RBD.Common.Enums;
+using TELBETEC;
 
 namespace RBD.Client.Services.SeatingServices.DBExecutors
 {

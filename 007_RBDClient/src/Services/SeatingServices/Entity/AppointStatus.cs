@@ -27,6 +27,10 @@ namespace RBD.Client.Services.SeatingServices.Entity
         /// </summary>
         None,
         Complete,
-        Error
+        Error,
+        /// <summary>
+        /// Пункт рассажен не полностью (нет участников или не хватает работников)
+        /// </summary>
+        NotComplete
     }
 }

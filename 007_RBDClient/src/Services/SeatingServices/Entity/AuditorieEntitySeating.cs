@@ -213,6 +213,14 @@ namespace RBD.Client.Services.SeatingServices.Entity
 
         public HashSet<PlacesEntitySeating> Places { get; set; }
 
+        /// <summary>
+        /// Выполняет действие над назначением
+        /// </summary>
+        public void Do(Action<AuditoryAppointSeating> action)
+        {
+            action(this);
+        }
+
         public int PlaceEmpty
         {
             get

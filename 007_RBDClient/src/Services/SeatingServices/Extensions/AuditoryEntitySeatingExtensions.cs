@@ -22,15 +22,19 @@ namespace RBD.Client.Services.SeatingServices.Extensions
             switch (order)
             {
                 case AuditoriumFillOrder.None:
+                case AuditoriumFillOrder.WaitersDesc:
                     items.Do(x => x.Auditory = x.Auditory.OrderByDescending(z => z.AuditoryAppointStatus).ToList());
                     break;
                 case AuditoriumFillOrder.AudNumAsc:
+                case AuditoriumFillOrder.WaitersCodeAsc:
                     items.Do(x => x.Auditory = x.Auditory.OrderByDescending(z => z.AuditoryAppointStatus).ThenBy(z => z.AuditoryCode).ToList());
                     break;
                 case AuditoriumFillOrder.VolDesc:
+                case AuditoriumFillOrder.WaitersVolumeDesc:
                     items.Do(x => x.Auditory = x.Auditory.OrderByDescending(z => z.AuditoryAppointStatus).ThenByDescending(z => z.Volume).ToList());
                     break;
                 case AuditoriumFillOrder.VolAsc:
+                case AuditoriumFillOrder.WaitersVolumeAsc:
                     items.Do(x => x.Auditory = x.Auditory.OrderByDescending(z => z.AuditoryAppointStatus).ThenBy(z => z.Volume).ToList());
                     break;
             }

@@ -15,6 +15,7 @@ using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Client.Services.SeatingServices.Extensions;
 using RBD.Client.Services.SeatingServices.SeatExecutors.DB;
 using RBD.Common.Enums;
+using TELBETEC;
 
 namespace RBD.Client.Services.SeatingServices.SeatExecutors
 {
