@@ -68,7 +68,7 @@ namespace RBD.Client.Services.SeatingServices.DBExecutors
         }
 
         /// <summary>
-        /// Загружает исправные места аудиторий пунктов, не занятые участниками этих экзаменов
+        /// Загружает исправные места аудиторий пунктов, не занятые участниками в день этих экзаменов
         /// </summary>
         /// <param name="stationIds">идентификаторы пунктов</param>
         /// <param name="examIds">идентификаторы экзаменов</param>

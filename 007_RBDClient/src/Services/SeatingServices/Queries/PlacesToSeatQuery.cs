@@ -5,9 +5,10 @@ using RBD.Client.Services.SeatingServices.Entity;
 namespace RBD.Client.Services.SeatingServices.Queries
 {
     /// <summary>
-    /// Исправные места аудиторий пунктов, на которые ещё не посажены участники данных экзаменов
+    /// Исправные места аудиторий пунктов, не занятые участниками в день данных экзаменов (место,
+    /// занятое на экзамене того же дня, не даётся; занятое в другой день - даётся)
     /// </summary>
-    internal class PlacesToSeatQuery : ReportBaseQuery<PlacesEntitySeating>
+    public class PlacesToSeatQuery : ReportBaseQuery<PlacesEntitySeating>
     {
         public PlacesToSeatQuery(Guid[] stationIds, int[] examGlobalIds)
         {
@@ -36,8 +37,9 @@ namespace RBD.Client.Services.SeatingServices.Queries
                                 SELECT pp.PlacesID
                                 FROM rbd_ParticipantsExamPStation pp
                                 JOIN rbd_StationsExams se ON se.StationsExamsID = pp.StationsExamsID
+                                JOIN dat_Exams e ON e.ExamGlobalID = se.ExamGlobalID
                                 WHERE pp.PlacesID = p.PlacesID
-                                    AND se.ExamGlobalID IN (:ExamGlobalIds))";
+                                    AND e.ExamDate IN (SELECT de.ExamDate FROM dat_Exams de WHERE de.ExamGlobalID IN (:ExamGlobalIds)))";
             }
         }
 
