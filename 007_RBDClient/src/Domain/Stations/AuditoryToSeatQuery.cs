@@ -40,7 +40,7 @@ namespace RBD.Client.Domain.Stations
             get
             {
                 return @"SELECT  
-                count(CAST(pp.PExamPlacesOnStationID AS VARCHAR(38))) AS tmp_AlreadySeat,
+                count(pp.PExamPlacesOnStationID) AS tmp_AlreadySeat,
 	            s.StationID AS StationId,
 	            a.AuditoriumID AS AuditoryId,
 	            a.AuditoriumCode AS AuditoryCode,

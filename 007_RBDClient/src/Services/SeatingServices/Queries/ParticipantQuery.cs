@@ -11,7 +11,7 @@ namespace RBD.Client.Services.SeatingServices.Queries
     /// пункт/экзамен/школа/класс/ограничения/категория/формат: сколько ещё не посажено и сколько
     /// уже посажено на места
     /// </summary>
-    internal class ParticipantQuery : ReportBaseQuery<ParticipantEntitySeating>
+    public class ParticipantQuery : ReportBaseQuery<ParticipantEntitySeating>
     {
         public ParticipantQuery(ParametersSeating parameters)
         {
@@ -60,13 +60,10 @@ namespace RBD.Client.Services.SeatingServices.Queries
         /// </summary>
         protected override void BeforeGetQuery()
         {
-            if (ExcludeWithoutGiaAllowed)
-            {
-                SetStrParam(0, @" LEFT JOIN rbd_ParticipantProperties ppr ON p.ParticipantID = ppr.ParticipantId AND ppr.Property = :GiaAllowedProperty
+            SetStrParam(0, ExcludeWithoutGiaAllowed, @" LEFT JOIN rbd_ParticipantProperties ppr ON p.ParticipantID = ppr.ParticipantId AND ppr.Property = :GiaAllowedProperty
                                   LEFT JOIN rbd_ParticipantExamDecisions rped ON pe.ParticipantID = rped.ParticipantID AND pe.ExamGlobalID = rped.ExamGlobalID ");
-                SetStrParam(1, @" AND (ppr.PValue = 1 OR pc.CategoryCode <> :CurrentYearCategory)
+            SetStrParam(1, ExcludeWithoutGiaAllowed, @" AND (ppr.PValue = '1' OR pc.CategoryCode <> :CurrentYearCategory)
                                   AND COALESCE(rped.DecisionValue, 1) <> 0 ");
-            }
         }
 
         [Parameter]

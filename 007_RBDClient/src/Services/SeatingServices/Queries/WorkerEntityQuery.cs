@@ -11,7 +11,7 @@ namespace RBD.Client.Services.SeatingServices.Queries
     /// Работники пунктов, назначенные на экзамены даты рассадки и ещё не назначенные в аудиторию:
     /// строка на работника, предмет его профиля (-1, если профиля нет), пункт и экзамен
     /// </summary>
-    internal class WorkerEntityQuery : ReportBaseQuery<WorkerEntitySeatingDto>
+    public class WorkerEntityQuery : ReportBaseQuery<WorkerEntitySeatingDto>
     {
         /// <summary>
         /// Дата берётся по первому экзамену рассадки: все экзамены рассадки в один день.

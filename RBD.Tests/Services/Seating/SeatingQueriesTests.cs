@@ -8,17 +8,18 @@ using Castle.ActiveRecord;
 using Castle.ActiveRecord.Framework.Config;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Client.Services.SeatingServices.Queries;
 using RBD.Common.Enums;
 
 namespace RBD.Tests.Services.Seating
 {
     /// <summary>
-    /// The places that automatic seating may give (PlacesToSeatQuery, as StationsExecutor.LoadPlaces runs it) on a
-    /// fresh local database (make-localdb.sh, through the Firebird server), through ActiveRecord set up from local.xml.
+    /// The places that automatic seating may give (PlacesToSeatQuery, as StationsExecutor.LoadPlaces runs it) and the
+    /// participant groups it seats (ParticipantQuery, as ParticipantsExecutor runs it) on a fresh local database (make-localdb.sh, through the Firebird server), through ActiveRecord set up from local.xml.
     /// </summary>
     [TestFixture]
-    public class FreePlacesQueryTests
+    public class SeatingQueriesTests
     {
         private string folder;
 
@@ -76,6 +77,56 @@ namespace RBD.Tests.Services.Seating
             var place = places.Single(x => x.PlaceId == takenOtherDay);
             Assert.AreEqual(new object[] { station, auditorium, 2, 2, LimitPotencial.Special, AuditoriumDirection.RightOrLeftRows },
                 new object[] { place.StationId, place.AuditoryId, place.Row, place.Col, place.LimitPotencial, place.OrganizerOrder });
+        }
+
+        [Test]
+        public void ParticipantsAreCountedUnseatedAndSeatedAndThoseWithoutAdmissionLeftOutWhenAsked()
+        {
+            if (!File.Exists("/usr/bin/isql-fb"))
+                Assert.Ignore("Firebird (firebird3.0-server, firebird3.0-utils) is not installed");
+            string clientFolder = FindClientFolder();
+            string database = Path.Combine(folder, "LOCALDB.FDB");
+            Run("chmod", "777 \"" + folder + "\"");
+            Run("sh", "\"" + Path.Combine(clientFolder, "db", "make-localdb.sh") + "\" \"" + database + "\"");
+            var settings = LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), database);
+
+            Guid station = Guid.NewGuid(), school = Guid.NewGuid(), stationExam = Guid.NewGuid();
+            using (var connection = new FbConnection(settings.Item2))
+            {
+                connection.Open();
+                // Category 11 is the current year's base category (code 1), 12 one of another year (code 3).
+                Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (11, 1, 'ОО текущего года')");
+                Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (12, 3, 'Прошлых лет')");
+                Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 7, 'ППЭ 7', '', @p1, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", station, Guid.NewGuid());
+                Exec(connection, "INSERT INTO rbd_StationsExams (StationsExamsID, ExamGlobalID, StationID, CreateDate, REGION) VALUES (@p0, 5, @p1, CURRENT_TIMESTAMP, 1)", stationExam, station);
+                // 9А of the current year: one admitted and seated, one admitted, one without admission; 9Б of another year: one.
+                AddParticipant(connection, school, "9А", 11, true, true, stationExam);
+                AddParticipant(connection, school, "9А", 11, true, false, stationExam);
+                AddParticipant(connection, school, "9А", 11, false, false, stationExam);
+                AddParticipant(connection, school, "9Б", 12, false, false, stationExam);
+            }
+
+            ActiveRecordStarter.Initialize(settings.Item1);
+            var parameters = new ParametersSeating { Stations = new[] { station }, ExamGlobalIds = new[] { 5 } };
+            Func<string[]> groups = () => new ParticipantQuery(parameters).Execute()
+                .Select(x => string.Format("{0} {1} {2} {3}", x.ClassName, x.ParticipantCategory, x.ParticipantCount, x.AlreadySeat))
+                .OrderBy(x => x).ToArray();
+
+            CollectionAssert.AreEqual(new[] { "9А 1 2 1", "9Б 3 1 0" }, groups());
+            parameters.ExcludeWithoutGiaAllowed = true;
+            CollectionAssert.AreEqual(new[] { "9А 1 1 1", "9Б 3 1 0" }, groups());
+        }
+
+        private static void AddParticipant(FbConnection connection, Guid school, string schoolClass, int category, bool admitted, bool seated, Guid stationExam)
+        {
+            Guid participant = Guid.NewGuid(), participantExam = Guid.NewGuid(), onStation = Guid.NewGuid();
+            Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 'Иванов', 'Иван', '1', 1, 1, 1, @p1, CURRENT_TIMESTAMP, 0, @p2, 0, 1, @p3, CURRENT_TIMESTAMP, 1)", participant, schoolClass, category, school);
+            Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 5, CURRENT_TIMESTAMP, 1)", participantExam, participant);
+            Exec(connection, "INSERT INTO rbd_ParticipantsExamsOnStation (ParticipantsExamsOnStationID, ExamGlobalID, ParticipantsExamsID, StationsExamsID, CreateDate, REGION) VALUES (@p0, 5, @p1, @p2, CURRENT_TIMESTAMP, 1)", onStation, participantExam, stationExam);
+            if (admitted)
+                Exec(connection, "INSERT INTO rbd_ParticipantProperties (PropertyID, ParticipantID, Property, PValue, REGION) VALUES (@p0, @p1, @p2, '1', 1)", Guid.NewGuid(), participant, (int)ParticipantPropopertyType.GiaAllowed);
+            if (seated)
+                Exec(connection, "INSERT INTO rbd_ParticipantsExamPStation (PExamPlacesOnStationID, StationExamAuditoryID, StationsExamsID, PlacesID, AuditoriumID, ParticipantsExamsOnStationID, REGION) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, 1)", Guid.NewGuid(), Guid.NewGuid(), stationExam, Guid.NewGuid(), Guid.NewGuid(), onStation);
         }
 
         private static void AddAuditorium(FbConnection connection, Guid station, Guid auditorium, int limit)
