@@ -1769,12 +1769,13 @@ CREATE TABLE res_Complects (
     CONSTRAINT PK_res_Complects PRIMARY KEY (ComplectID)
 );
 
-/* Domain/Private/HumanTests.cs */
+/* Domain/Private/HumanTests.cs; SQL of the participant search and exam registration: ProcessCondition. */
 CREATE TABLE res_HumanTests (
     HumanTestID    CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ParticipantFK  CHAR(16) CHARACTER SET OCTETS,
     ExamDate       VARCHAR(255),
     SubjectCode    INTEGER,
+    ProcessCondition INTEGER,
     CONSTRAINT PK_res_HumanTests PRIMARY KEY (HumanTestID)
 );
 
