@@ -33,6 +33,15 @@ namespace RBD
         }
 
         /// <summary>
+        /// Описание значения, чей тип задан параметром (T : struct, IConvertible), как у перечислений.
+        /// </summary>
+        public static string GetDescription<T>(this T value) where T : struct, IConvertible
+        {
+            var enumValue = (object)value as Enum;
+            return enumValue != null ? enumValue.GetDescription() : value.ToString();
+        }
+
+        /// <summary>
         /// Текст [Description] типа, иначе его имя.
         /// </summary>
         public static string GetDescription(this Type type)
