@@ -53,7 +53,7 @@ namespace RBD.Client.Domain
         /// <summary>
         /// Ред / 2D Координата на това място
         /// </summary>
-        [Property(Column = "Row", ColumnType = "int", NotNull = true)]
+        [Property(Column = "`Row`", ColumnType = "int", NotNull = true)]
         public virtual int Row
         {
             get { return row; }
