@@ -5,6 +5,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
     using Private.Queryes.Entities;
     using Queryes.Entities;
     using RBD.Client.Services.SeatingServices.Entity;
+    using RBD.Client.Services.SeatingServices.SeatExecutors.DB;
 
     /// <summary>
     /// Turns one seating run's results into place rows for the preparation and written parts. The

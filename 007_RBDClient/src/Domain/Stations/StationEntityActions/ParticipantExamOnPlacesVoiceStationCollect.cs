@@ -4,6 +4,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
     using Private.Queryes.Entities;
     using Queryes.Entities;
     using RBD.Client.Services.SeatingServices.Entity;
+    using RBD.Client.Services.SeatingServices.SeatExecutors.DB;
 
     /// <summary>
     /// Emits one voice place row per seated participant, carrying the voice auditorium, queue
