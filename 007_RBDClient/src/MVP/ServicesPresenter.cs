@@ -120,5 +120,13 @@ namespace RBD.Client.MVP
         {
             get { return Resolve<IWrapper>(); }
         }
+
+        /// <summary>
+        /// Вошедший пользователь и его права
+        /// </summary>
+        public static IUserPrincipal UserPrincipal
+        {
+            get { return Resolve<IUserPrincipal>(); }
+        }
     }
 }
