@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Locks;
+using RBD.Common.Enums;
 
 namespace RBD.Client.Services.Lockers
 {
@@ -40,7 +41,7 @@ namespace RBD.Client.Services.Lockers
 			// for callers.
 			_examDatesWithBlanks = events
 				.Where(x => x.IsHasBlanks)
-				.Where(x => x.TestTypeCode == TestTypeCode.GiaUniversal)
+				.Where(x => x.TestTypeCode == (int)TestTypeCode.GiaUniversal)
 				.Select(x => x.ExamDate.ToDate())
 				.Distinct()
 				.ToList();
@@ -105,7 +106,7 @@ namespace RBD.Client.Services.Lockers
 		/// </summary>
 		public bool IsParticipantHasGiaBlanks(Guid participantId)
 		{
-			return IsLockParticipant(participantId, x => x.IsHasBlanks && x.TestTypeCode != TestTypeCode.Gve);
+			return IsLockParticipant(participantId, x => x.IsHasBlanks && x.TestTypeCode != (int)TestTypeCode.Gve);
 		}
 
 		public bool IsParticipantHasBlanks(Guid participantId, DateTime examDate)
@@ -216,7 +217,7 @@ namespace RBD.Client.Services.Lockers
 		{
 			if (_notRespectfulParticipants.ContainsKey(participantId))
 			{
-				return _notRespectfulParticipants[participantId].Any(x => x.SubjectCode.EqualEgeSubjects(subjectCode));
+				return _notRespectfulParticipants[participantId].Any(x => DatSubjects.EqualEgeSubjects(x.SubjectCode, subjectCode));
 			}
 
 			return false;
@@ -248,7 +249,7 @@ namespace RBD.Client.Services.Lockers
 			if (_notRespectfulParticipants.ContainsKey(participantId))
 			{
 				return _notRespectfulParticipants[participantId]
-					.FirstOrDefault(x => x.SubjectCode.EqualEgeSubjects(subjectCode))
+					.FirstOrDefault(x => DatSubjects.EqualEgeSubjects(x.SubjectCode, subjectCode))
 					.Return(x => (int?) x.ExamGlobalId, null);
 			}
 
