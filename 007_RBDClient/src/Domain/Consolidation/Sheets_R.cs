@@ -6,7 +6,6 @@ using NHibernate.Transform;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Nested;
 using RBD.Common.Enums;
-using DafFormTemplate = RBD.Client.Domain.SettingsBase.DafFormTemplate;
 using System;
 using TORNETOR.Client.Dto;
 using QRCoder;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Castle.ActiveRecord;
 using DevExpress.XtraEditors;
-using PrepaymentPilot.Gui.WindowsClient.MVP;
 using RBD.Client.Domain;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
