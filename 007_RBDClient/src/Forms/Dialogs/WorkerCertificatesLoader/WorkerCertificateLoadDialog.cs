@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using RBD.Client.Forms.FormCommon;
 using RBD.Client.Services;
+using RBD.Client.Services.Reporting;
 using RBD.Client.Services.StationWorkers;
 
 namespace RBD.Client.Forms.Dialogs.WorkerCertificatesLoader
