@@ -26,7 +26,7 @@ namespace Castle.ActiveRecord.Framework.Internal
         /// <summary>Whether the type carries [ActiveRecord] itself.</summary>
         public static bool IsMapped(Type type)
         {
-            return !type.IsAbstract && type.GetCustomAttributes(typeof(ActiveRecordAttribute), false).Length > 0;
+            return !type.IsAbstract && !type.ContainsGenericParameters && type.GetCustomAttributes(typeof(ActiveRecordAttribute), false).Length > 0;
         }
 
         /// <summary>One hbm.xml document a type.</summary>
