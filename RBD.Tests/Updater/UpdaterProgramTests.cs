@@ -205,21 +205,12 @@ namespace RBD.Tests.Updater
 
         private void MakeDatabase(params string[] statements)
         {
-            string script = FindMakeLocalDb();
-            password = SysdbaPassword();
+            string script = Path.Combine(FreshLocalDatabase.FindClientFolder(), "db", "make-localdb.sh");
+            password = FreshLocalDatabase.SysdbaPassword();
             // The server (user firebird) writes the database file.
             Chmod(root);
             Chmod(app);
-            var start = new ProcessStartInfo("sh", Quote(script) + " " + Quote(Database))
-            {
-                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
-            };
-            using (var process = Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                Assert.AreEqual(0, process.ExitCode, output);
-            }
+            FreshLocalDatabase.Run("sh", Quote(script) + " " + Quote(Database));
             using (var connection = new FbConnection(Connection(Database)))
             {
                 connection.Open();
@@ -261,28 +252,6 @@ namespace RBD.Tests.Updater
                 }
             }
             return patch;
-        }
-
-        private static string FindMakeLocalDb()
-        {
-            if (!File.Exists("/usr/bin/isql-fb"))
-                Assert.Ignore("Firebird (firebird3.0-server, firebird3.0-utils) is not installed");
-            for (var dir = new DirectoryInfo(TestContext.CurrentContext.TestDirectory); dir != null; dir = dir.Parent)
-            {
-                string script = Path.Combine(dir.FullName, "007_RBDClient", "db", "make-localdb.sh");
-                if (File.Exists(script))
-                    return script;
-            }
-            throw new FileNotFoundException("007_RBDClient/db/make-localdb.sh");
-        }
-
-        private static string SysdbaPassword()
-        {
-            string password = Environment.GetEnvironmentVariable("ISC_PASSWORD");
-            if (!string.IsNullOrEmpty(password))
-                return password;
-            string line = File.ReadAllLines("/etc/firebird/3.0/SYSDBA.password").First(l => l.StartsWith("ISC_PASSWORD="));
-            return line.Substring("ISC_PASSWORD=".Length).Trim('"');
         }
 
         private static void Chmod(string folder)

@@ -1,11 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Xml;
 using Castle.ActiveRecord;
-using Castle.ActiveRecord.Framework.Config;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.Services.SeatingServices.Entity;
@@ -40,13 +36,9 @@ namespace RBD.Tests.Services.Seating
         [Test]
         public void APlaceTakenOnTheExamDayOrBadIsNotGivenOneTakenOnAnotherDayIs()
         {
-            if (!File.Exists("/usr/bin/isql-fb"))
-                Assert.Ignore("Firebird (firebird3.0-server, firebird3.0-utils) is not installed");
-            string clientFolder = FindClientFolder();
-            string database = Path.Combine(folder, "LOCALDB.FDB");
-            Run("chmod", "777 \"" + folder + "\"");
-            Run("sh", "\"" + Path.Combine(clientFolder, "db", "make-localdb.sh") + "\" \"" + database + "\"");
-            var settings = LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), database);
+            string clientFolder = FreshLocalDatabase.FindClientFolder();
+            string database = FreshLocalDatabase.Make(folder);
+            var settings = FreshLocalDatabase.LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), database);
 
             Guid station = Guid.NewGuid(), auditorium = Guid.NewGuid(), otherStation = Guid.NewGuid();
             Guid free = Guid.NewGuid(), bad = Guid.NewGuid(), takenSameDay = Guid.NewGuid(), takenOtherDay = Guid.NewGuid();
@@ -82,13 +74,9 @@ namespace RBD.Tests.Services.Seating
         [Test]
         public void ParticipantsAreCountedUnseatedAndSeatedAndThoseWithoutAdmissionLeftOutWhenAsked()
         {
-            if (!File.Exists("/usr/bin/isql-fb"))
-                Assert.Ignore("Firebird (firebird3.0-server, firebird3.0-utils) is not installed");
-            string clientFolder = FindClientFolder();
-            string database = Path.Combine(folder, "LOCALDB.FDB");
-            Run("chmod", "777 \"" + folder + "\"");
-            Run("sh", "\"" + Path.Combine(clientFolder, "db", "make-localdb.sh") + "\" \"" + database + "\"");
-            var settings = LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), database);
+            string clientFolder = FreshLocalDatabase.FindClientFolder();
+            string database = FreshLocalDatabase.Make(folder);
+            var settings = FreshLocalDatabase.LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), database);
 
             Guid station = Guid.NewGuid(), school = Guid.NewGuid(), stationExam = Guid.NewGuid();
             using (var connection = new FbConnection(settings.Item2))
@@ -153,57 +141,6 @@ namespace RBD.Tests.Services.Seating
                 for (var i = 0; i < values.Length; i++)
                     command.Parameters.AddWithValue("@p" + i, values[i]);
                 command.ExecuteNonQuery();
-            }
-        }
-
-        /// <summary>
-        /// The settings of local.xml with its connection string sent to the server; the connection string.
-        /// </summary>
-        private static Tuple<InPlaceConfigurationSource, string> LocalXmlSettings(string path, string database)
-        {
-            var document = new XmlDocument();
-            document.Load(path);
-            var settings = new Dictionary<string, string>();
-            foreach (XmlElement add in document.SelectNodes("/activerecord/config/add"))
-                settings[add.GetAttribute("key")] = add.GetAttribute("value");
-            var connection = new FbConnectionStringBuilder(settings["connection.connection_string"])
-            {
-                ServerType = FbServerType.Default, DataSource = "127.0.0.1", Port = 3050, Database = database, Password = SysdbaPassword()
-            };
-            settings["connection.connection_string"] = connection.ConnectionString;
-            var source = new InPlaceConfigurationSource();
-            source.Add(typeof(ActiveRecordBase), settings);
-            return Tuple.Create(source, connection.ConnectionString);
-        }
-
-        private static string FindClientFolder()
-        {
-            for (var dir = new DirectoryInfo(TestContext.CurrentContext.TestDirectory); dir != null; dir = dir.Parent)
-            {
-                string client = Path.Combine(dir.FullName, "007_RBDClient");
-                if (File.Exists(Path.Combine(client, "db", "make-localdb.sh")))
-                    return client;
-            }
-            throw new FileNotFoundException("007_RBDClient/db/make-localdb.sh");
-        }
-
-        private static string SysdbaPassword()
-        {
-            string password = Environment.GetEnvironmentVariable("ISC_PASSWORD");
-            if (!string.IsNullOrEmpty(password))
-                return password;
-            string line = File.ReadAllLines("/etc/firebird/3.0/SYSDBA.password").First(l => l.StartsWith("ISC_PASSWORD="));
-            return line.Substring("ISC_PASSWORD=".Length).Trim('"');
-        }
-
-        private static void Run(string file, string arguments)
-        {
-            var start = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            using (var process = Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                Assert.AreEqual(0, process.ExitCode, output);
             }
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
@@ -37,14 +36,10 @@ namespace RBD.Tests.Client.Domain.Participants
         [Test]
         public void SchoolClassRowsCountTheClassOnTheExamAndItsPartOnEachStation()
         {
-            if (!File.Exists("/usr/bin/isql-fb"))
-                Assert.Ignore("Firebird (firebird3.0-server, firebird3.0-utils) is not installed");
-            string database = Path.Combine(folder, "LOCALDB.FDB");
-            Run("chmod", "777 \"" + folder + "\"");
-            Run("sh", "\"" + Path.Combine(FindClientFolder(), "db", "make-localdb.sh") + "\" \"" + database + "\"");
+            string database = FreshLocalDatabase.Make(folder);
             string connectionString = new FbConnectionStringBuilder
             {
-                DataSource = "127.0.0.1", Port = 3050, Database = database, UserID = "SYSDBA", Password = SysdbaPassword(), Charset = "UTF8"
+                DataSource = "127.0.0.1", Port = 3050, Database = database, UserID = "SYSDBA", Password = FreshLocalDatabase.SysdbaPassword(), Charset = "UTF8"
             }.ConnectionString;
 
             Guid government = Guid.NewGuid(), school = Guid.NewGuid(), station = Guid.NewGuid(), stationExam = Guid.NewGuid();
@@ -99,37 +94,6 @@ namespace RBD.Tests.Client.Domain.Participants
                 for (var i = 0; i < values.Length; i++)
                     command.Parameters.AddWithValue("@p" + i, values[i]);
                 command.ExecuteNonQuery();
-            }
-        }
-
-        private static string FindClientFolder()
-        {
-            for (var dir = new DirectoryInfo(TestContext.CurrentContext.TestDirectory); dir != null; dir = dir.Parent)
-            {
-                string client = Path.Combine(dir.FullName, "007_RBDClient");
-                if (File.Exists(Path.Combine(client, "db", "make-localdb.sh")))
-                    return client;
-            }
-            throw new FileNotFoundException("007_RBDClient/db/make-localdb.sh");
-        }
-
-        private static string SysdbaPassword()
-        {
-            string password = Environment.GetEnvironmentVariable("ISC_PASSWORD");
-            if (!string.IsNullOrEmpty(password))
-                return password;
-            string line = File.ReadAllLines("/etc/firebird/3.0/SYSDBA.password").First(l => l.StartsWith("ISC_PASSWORD="));
-            return line.Substring("ISC_PASSWORD=".Length).Trim('"');
-        }
-
-        private static void Run(string file, string arguments)
-        {
-            var start = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            using (var process = Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                Assert.AreEqual(0, process.ExitCode, output);
             }
         }
     }
