@@ -12,7 +12,7 @@ namespace RBD.Client.Common
         /// </summary>
         public SecureAccessAttribute()
         {
-            AvailablePermissions = Permissions.NonePremission;
+            AvailablePermissions = Permissions.None;
             CanRestore = false;
         }
 

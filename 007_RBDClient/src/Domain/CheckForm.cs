@@ -1,14 +1,11 @@
 namespace RBD.Client.Domain
 {
     /// <summary>
-    /// Форма проверки работ эксперта: письменная (Regular, также Text) или устная (Voice,
-    /// также Verbal).
+    /// Форма проверки работ эксперта: письменная (Regular) или устная (Voice).
     /// </summary>
     public enum CheckForm
     {
         Regular = 0,
-        Text = Regular,
-        Voice = 1,
-        Verbal = Voice
+        Voice = 1
     }
 }

@@ -3,15 +3,13 @@ using System;
 namespace RBD.Client.Common.Enums
 {
     /// <summary>
-    /// Права на защищаемый объект (битовые флаги). None и его написания Nothing, NonePremission —
+    /// Права на защищаемый объект (битовые флаги). None —
     /// нет прав; All и FullControl — все права.
     /// </summary>
     [Flags]
     public enum Permissions : long
     {
         None = 0,
-        Nothing = None,
-        NonePremission = None,
         View = 1L << 0,
         Create = 1L << 1,
         Update = 1L << 2,

@@ -78,7 +78,7 @@ namespace RBD.Client.Domain.Experts
             // The form value is written into the SQL as a literal number, not bound as a
             // parameter.
             SetStrParam(3, CheckVoiceAllowed,
-                @" and es.CheckForm = {0} ".FormatWith((int) CheckForm.Verbal));                                
+                @" and es.CheckForm = {0} ".FormatWith((int) CheckForm.Voice));                                
         }
 
         protected override string Query

@@ -117,7 +117,7 @@ namespace RBD.Client.Forms.Controls
                 // since none of them is kept without View. Ticking View alone replaces the mask
                 // with View only.
                 if (e.Column.FieldName == "View")
-                    p.ObjectPermissions = ((bool) e.Value) ? Permissions.View : Permissions.Nothing;
+                    p.ObjectPermissions = ((bool) e.Value) ? Permissions.View : Permissions.None;
                 // Ticking "edit except code" replaces the mask with UpdateExceptCode | View, so
                 // any Update, Create or Delete already set is dropped. Unticking it also clears
                 // Create and Delete.
