@@ -31,6 +31,7 @@ using Order = NHibernate.Criterion.Order;
 using RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation;
 using RBD.Client.Services.Lockers;
 using TELBETEC;
+using Castle.Core;
 
 
 

@@ -112,6 +112,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
         /// applied.
         /// </summary>
         WorkerSpecializationType WorkerSpecialization { get; }
+
+        /// <summary>
+        /// Дата экзамена заблокирована: назначения на нее не меняются.
+        /// </summary>
+        bool LockExamDate { set; }
     }
 
     /// <summary>

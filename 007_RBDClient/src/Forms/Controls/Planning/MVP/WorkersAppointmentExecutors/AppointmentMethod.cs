@@ -145,6 +145,14 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
 
         public abstract void Appointment();
 
+        /// <summary>
+        /// Параметры способа назначения с панели окна; способы, которым они нужны, их запоминают.
+        /// </summary>
+        public virtual AppointmentMethod SetParameters(IWorkerAppointType appointTypeParameter)
+        {
+            return this;
+        }
+
         protected void InvokeMessage(string message)
         {
             var dialog = Message;

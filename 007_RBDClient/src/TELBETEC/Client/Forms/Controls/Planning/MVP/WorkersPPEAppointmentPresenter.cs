@@ -10,6 +10,7 @@ using RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
+using RBD.Client.Common.Enums;
 using RBD.Client.Domain.Helpers;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.BL;
