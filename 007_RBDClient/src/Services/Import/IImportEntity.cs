@@ -19,6 +19,9 @@ namespace RBD.Client.Services.Import
 
         Guid IdInDb { get; set; }
 
+        /// <summary>The duplicate group the record belongs to (Guid.Empty when it has no duplicates).</summary>
+        Guid GroupId { get; set; }
+
         IDto IItem { get; set; }
 
         ImportSourceFile ImportSource { get; set; }

@@ -30,6 +30,15 @@ namespace RBD.Client.Services.Import.DataSource
 
         public ExportSettings ExportSettings { get; set; }
 
+        /// <summary>The sender's name, as written into the package.</summary>
+        public string SenderName { get; set; }
+
+        /// <summary>The version of the client that wrote the package.</summary>
+        public string Version { get; set; }
+
+        /// <summary>When the package was written.</summary>
+        public DateTime ExportDate { get; set; }
+
         /// <summary>The date of the sender's last import here, as shown ("---" when none).</summary>
         [XmlIgnore]
         public string SenderLastImportDate { get; set; }

@@ -5,6 +5,7 @@ namespace RBD.Client.Services.Import.ImportWizard.Base
 	using RBD.Client.Services.Import.Messaging;
 	using RBD.Client.Services.Import.Profiles;
 
+	using Castle.MicroKernel.Registration;
 	using Castle.Windsor;
 
 	/// <summary>
@@ -22,11 +23,11 @@ namespace RBD.Client.Services.Import.ImportWizard.Base
 		public static void Initialize()
 		{
 			_managers = new WindsorContainer();
-			_managers.AddComponent<WizardSettingsManager>();
-			_managers.AddComponent<WizardProfileManager>();
-			_managers.AddComponent<WizardMessageManager>();
-			_managers.AddComponent<WizardDataSourceManager>();
-			_managers.AddComponent<WizardLinkerDataManager>();
+			_managers.Register(Component.For<WizardSettingsManager>());
+			_managers.Register(Component.For<WizardProfileManager>());
+			_managers.Register(Component.For<WizardMessageManager>());
+			_managers.Register(Component.For<WizardDataSourceManager>());
+			_managers.Register(Component.For<WizardLinkerDataManager>());
 		}
 
 		public static IWindsorContainer GetManager 

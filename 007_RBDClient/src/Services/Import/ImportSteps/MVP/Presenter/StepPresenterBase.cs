@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using RBD.Client.MVP;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.Executors.Base;
@@ -19,6 +21,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
         where TView : class
     {
         private readonly List<string> _validationMessages = new List<string>();
+        private readonly List<string> _questionMessages = new List<string>();
         private List<IStepExecutor> _executors = new List<IStepExecutor>();
 
         protected StepPresenterBase(Type view)
@@ -48,14 +51,28 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
             _validationMessages.Add(message);
         }
 
+        /// <summary>
+        /// A warning that does not block: when Validate found nothing blocking, the collected
+        /// questions are shown together and the wizard goes on only if the user agrees.
+        /// </summary>
+        protected void AddQuestionMessage(string message)
+        {
+            _questionMessages.Add(message);
+        }
+
         public bool IsValid
         {
             get
             {
                 _validationMessages.Clear();
+                _questionMessages.Clear();
                 Validate();
                 foreach (var message in _validationMessages)
                     MessageManager.SendWarningMessage(message);
+                if (_validationMessages.Count == 0 && _questionMessages.Count > 0 &&
+                    XtraMessageBox.Show(string.Join("\n", _questionMessages.ToArray()) + "\n\nПродолжить?", "Внимание!",
+                                        MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                    return false;
                 return _validationMessages.Count == 0 && PreValidate();
             }
         }
