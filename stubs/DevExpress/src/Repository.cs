@@ -451,6 +451,7 @@ namespace DevExpress.XtraEditors.Repository
         public object ValueUnchecked { get; set; } = false;
         public object ValueGrayed { get; set; }
         public StyleIndeterminate NullStyle { get; set; }
+        public bool AllowGrayed { get; set; }
         public string DisplayValueChecked { get; set; }
         public string DisplayValueUnchecked { get; set; }
         public int RadioGroupIndex { get; set; } = -1;

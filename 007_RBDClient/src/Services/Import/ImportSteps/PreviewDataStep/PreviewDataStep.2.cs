@@ -8,9 +8,6 @@ using Castle.ActiveRecord;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
-using NHibernate.Expression;
-using Order = NHibernate.Expression.Order;
-using BinaryExpression = NHibernate.Expression.BinaryExpression;
 
 
 

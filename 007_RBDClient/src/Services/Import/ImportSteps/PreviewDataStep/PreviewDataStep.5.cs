@@ -12,7 +12,6 @@ using RBD.Client.Services.Import.Messaging;
 
 namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
 {
-    [IgnoreSaveSettings]
     public partial class PreviewDataStep : StepControlBase,
                                            IPreviewDataStep,
                                            IView,

@@ -1,4 +1,4 @@
-namespace TELBETEC.Client.Services.Import.ImportSteps.PreviewDataStep
+namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
 {
     partial class PreviewDataStep
     {

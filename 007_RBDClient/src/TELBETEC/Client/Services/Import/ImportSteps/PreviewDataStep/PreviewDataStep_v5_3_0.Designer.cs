@@ -1,8 +1,8 @@
-using TELBETEC.Client.MVP;
-using TELBETEC.Client.Services.Import.ImportSteps.Base;
-using TELBETEC.Client.Services.Import.ImportSteps.MVP.Interface;
+using RBD.Client.MVP;
+using RBD.Client.Services.Import.ImportSteps.Base;
+using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 
-namespace TELBETEC.Client.Services.Import.ImportSteps.PreviewDataStep
+namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
 {
 	public partial class PreviewDataStep : StepControlBase, IPreviewDataStep, IView, IOyChecks, IParticipantsChecks, IStationsChecks, IStationWorkersChecks, IExpertsChecks, IPlanningChecks
 	{
