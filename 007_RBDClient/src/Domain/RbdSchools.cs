@@ -462,6 +462,39 @@ WHERE s.DeleteType = 0
                 Restrictions.Eq("Region", region));
         }
 
+        /// <summary>
+        /// ОО региона, удалённые с видом удаления type (список восстановления)
+        /// </summary>
+        public static RBD.Client.Common.Entity.DeletedObjectEntity[] FindDeletedObjects(int region, DeleteType type)
+        {
+            var query = new SimpleQuery<RBD.Client.Common.Entity.DeletedObjectEntity>(typeof(RbdSchools), QueryLanguage.Sql,
+            @"
+                select s.SchoolID as Id,
+                        s.SchoolName as ItemName,
+                        s.SchoolCode as ItemCode,
+                        s.LawAddress as ItemData,
+                        s.UpdateDate as UpdateDate
+                from rbd_Schools as s
+                where s.DeleteType = :dtype
+                        and s.REGION = :region");
+            query.SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean(typeof(RBD.Client.Common.Entity.DeletedObjectEntity)));
+            query.SetParameter("dtype", type);
+            query.SetParameter("region", region);
+            return query.Execute();
+        }
+
+        /// <summary>
+        /// Окончательно удалить ОО, если она удалена с видом удаления deleteType
+        /// </summary>
+        public static void Remove(Guid id, DeleteType deleteType)
+        {
+            var school = Find(id);
+            if (school.DeleteType == deleteType)
+            {
+                school.Delete();
+            }
+        }
+
         public virtual List<RestoredInfo> CanRestore()
         {
             return RestoredInfo.SuccessfulOne(this);

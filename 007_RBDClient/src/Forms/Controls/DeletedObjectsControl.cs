@@ -211,6 +211,11 @@ namespace RBD.Client.Forms.Controls
             set { CodeColumn.Caption = value; }
         }
 
+        public bool CodeColumnVisible
+        {
+            set { CodeColumn.Visible = value; }
+        }
+
         public string NameColumnCaption
         {
             set { NameColumn.Caption = value; }

@@ -35,7 +35,7 @@ namespace RBD.Client.Forms.Controls.MVP
                             RbdAreas.Exists(rec.AreaCode, ServicesPresenter.Key.RegionCode, rec.Id))
                             found = true;
                         else
-                            rec.Restore(DeleteType.SystemDelete);
+                            rec.TryRestore(DeleteType.SystemDelete);
                     });
                 }
 

@@ -6,6 +6,7 @@ using Castle.ActiveRecord;
 using DevExpress.XtraEditors;
 using RBD.Client.Common.Enums;
 using RBD.Client.Domain;
+using RBD.Client.Domain.Base;
 using RBD.Client.MVP;
 using RBD.Common.Enums;
 using RBD.Client.Components;
@@ -101,7 +102,7 @@ namespace RBD.Client.Forms.Controls.MVP
                             RbdPCenters.Exists(station.PCenterCode, Key.RegionCode, station.Id))
                             found = true;
                         else
-                            station.Restore(DeleteType.PCenterDelete);
+                            station.TryRestore(DeleteType.PCenterDelete);
                     });
 
                 // A single message covers every skipped record, so the user is not told which ones
@@ -168,7 +169,7 @@ namespace RBD.Client.Forms.Controls.MVP
                         // Both checks run for each expert so the message can name the code, the
                         // passport, or both.
                         if (!existsExpertCode && !existsExpertPassport )
-                            expert.Restore(DeleteType.All);
+                            expert.TryRestore(DeleteType.All);
                     });
 
                 // The combined message is chosen first, since either flag alone would hide the
@@ -219,7 +220,7 @@ namespace RBD.Client.Forms.Controls.MVP
                         if (existsWorkerPassport)
                             foundPass = true;
                         else
-                            worker.Restore(DeleteType.StationWorkers);
+                            worker.TryRestore(DeleteType.StationWorkers);
                     });
                     // Restores are flushed while the scope is still open, so the reload below
                     // reads the saved state.
@@ -262,7 +263,7 @@ namespace RBD.Client.Forms.Controls.MVP
                             || RbdAuditoriums.ExistsByCode(auditorium.AuditoriumCode, auditorium.Id, auditorium.Station.Id))
                             found = true;
                         else
-                            auditorium.Restore(DeleteType.RbdAuditorium);
+                            auditorium.TryRestore(DeleteType.RbdAuditorium);
                     });
                     // The message is shown while the session scope is still open, before the list
                     // is reloaded.
@@ -306,7 +307,7 @@ namespace RBD.Client.Forms.Controls.MVP
                             if (existsStationName)
                                 foundName = true;
                             if (!existsStationCode && !existsStationName)
-                                station.Restore(DeleteType.RbdStations);
+                                station.TryRestore(DeleteType.RbdStations);
                         });
 
                         // The combined message is chosen first, since either flag alone would hide
@@ -367,7 +368,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     {
                         // Restore reports false when it refuses; the message below blames an
                         // existing answer sheet.
-                        foundAssignmentSheets |= !part.Restore(DeleteType.Participants);
+                        foundAssignmentSheets |= part.TryRestore(DeleteType.Participants).Exists(x => x.RestoreResult != RestoreResult.Ok);
                     }
                 }
 
@@ -414,12 +415,11 @@ namespace RBD.Client.Forms.Controls.MVP
                             View.Selection.ForEach(id =>
                             {
                                 var school = RbdSchools.Find(id);
-                                // These checks pass neither region nor Id, unlike the government
-                                // and centre checks.
-                                if (RbdSchools.Exists(school.SchoolCode) || RbdSchools.Exists(school.SchoolName))
+                                // The code must be free among the live schools of the school's region.
+                                if (RbdSchools.Exists(school.SchoolCode, school.Region, school.Id))
                                     found = true;
                                 else
-                                    school.Restore(DeleteType.Schools);
+                                    school.TryRestore(DeleteType.Schools);
                             });
                         if (found)
                             XtraMessageBox.Show(CurrentView, "Некоторые ОУ не восстановлены так как у них не уникальный код или наименование");
@@ -457,7 +457,7 @@ namespace RBD.Client.Forms.Controls.MVP
                         RbdGovernments.Exists(gov.GovernmentCode, Key.RegionCode, gov.Id))
                         found = true;
                     else 
-                        gov.Restore(DeleteType.Governments);
+                        gov.TryRestore(DeleteType.Governments);
                 });
                 if (found)
                     XtraMessageBox.Show(CurrentView, "Некоторые МОУО не восстановлены так как у них не уникальный код или наименование");

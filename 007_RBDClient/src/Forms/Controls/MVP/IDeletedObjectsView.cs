@@ -20,6 +20,7 @@ namespace RBD.Client.Forms.Controls.MVP
         /// Column captions are set by the presenter because they depend on the object type shown.
         /// </summary>
         string CodeColumnCaption { set; }
+        bool CodeColumnVisible { set; }
         string NameColumnCaption { set; }
         string DataColumnCaption { set; }
         /// <summary>

@@ -20,6 +20,10 @@ namespace RBD.Client.Forms.Controls.MVP
         IFilterPPEControl PPEFilterControls { get; }
         bool EnableCancelButton { set; }
         /// <summary>
+        /// Registration is closed on an exam date that already has blanks.
+        /// </summary>
+        bool LockExamDate { set; }
+        /// <summary>
         /// Filter flags for participants with a minimal mark, unsuccessful registration or an
         /// annulled result.
         /// </summary>
