@@ -84,6 +84,11 @@ namespace RBD.Client.Components
             get { return Folder("Update"); }
         }
 
+        public string VersionImportFileFolder
+        {
+            get { return Path.Combine(Folder("VersionImport"), "RBD.Client.exe"); }
+        }
+
         public string GiaLicense
         {
             get { return Path.Combine(TORNETORFolderPath, "gia.lic"); }

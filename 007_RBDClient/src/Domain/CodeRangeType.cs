@@ -10,7 +10,8 @@ namespace RBD.Client.Domain
         // handed down from the server).
         Opus = 1,
         Gve = 2,
-        Interview = 3,
+        // Interview-code ranges are type 0: the export-of-interview-codes queries count CodeRangeType = 0.
+        Interview = 0,
         Server = 4
     }
 }

@@ -333,9 +333,9 @@ namespace RBD.Client.Domain
             return query.Execute().ToList();
         }
 
-        public static bool IsStationWorkerInAutoSeating(Guid workerId)
+        public static LockType IsStationWorkerInAutoSeating(Guid workerId)
         {
-            return WorkerIds(WorkerInAutoSeating_query, workerId).Count > 0;
+            return WorkerIds(WorkerInAutoSeating_query, workerId).Count > 0 ? LockType.AutoSeating : LockType.NotLocked;
         }
 
         public static List<Guid> StationWorkersInAutoSeatingIds()
@@ -343,9 +343,9 @@ namespace RBD.Client.Domain
             return WorkerIds(WorkerInAutoSeating_query, null);
         }
 
-        public static bool IsStationWorkerHasBlanks(Guid workerId)
+        public static LockType IsStationWorkerHasBlanks(Guid workerId)
         {
-            return WorkerIds(WorkerHasBlanks_query, workerId).Count > 0;
+            return WorkerIds(WorkerHasBlanks_query, workerId).Count > 0 ? LockType.HasBlanks : LockType.NotLocked;
         }
 
         public static List<Guid> StationWorkersHasBlanksIds()
@@ -353,9 +353,9 @@ namespace RBD.Client.Domain
             return WorkerIds(WorkerHasBlanks_query, null);
         }
 
-        public static bool IsStationWorkerExportedToPPE(Guid workerId)
+        public static LockType IsStationWorkerExportedToPPE(Guid workerId)
         {
-            return WorkerIds(WorkerExportedToPPE_query, workerId).Count > 0;
+            return WorkerIds(WorkerExportedToPPE_query, workerId).Count > 0 ? LockType.HasPPEs : LockType.NotLocked;
         }
 
         public static List<Guid> StationWorkersExportedToPPEIds()
@@ -363,9 +363,9 @@ namespace RBD.Client.Domain
             return WorkerIds(WorkerExportedToPPE_query, null);
         }
 
-        public static bool IsStationWorkerHasCertificate(Guid workerId)
+        public static LockType IsStationWorkerHasCertificate(Guid workerId)
         {
-            return WorkerIds(WorkerHasCertificate_query, workerId).Count > 0;
+            return WorkerIds(WorkerHasCertificate_query, workerId).Count > 0 ? LockType.HasCertificateValnorenWorker : LockType.NotLocked;
         }
 
         public static List<Guid> StationWorkersHasCertificateIds()
@@ -376,12 +376,12 @@ namespace RBD.Client.Domain
         /// <summary>
         /// Работник назначен хотя бы на один экзамен
         /// </summary>
-        public static bool IsStationWorkerBusyOnExam(Guid workerId)
+        public static LockType IsStationWorkerBusyOnExam(Guid workerId)
         {
             var query = new ScalarQuery<int>(typeof(RbdStationWorkers), QueryLanguage.Sql,
                 "SELECT COUNT(*) FROM rbd_StationWorkerOnExam swoe WHERE swoe.StationWorkerId = :workerId");
             query.SetParameter("workerId", workerId);
-            return query.Execute() > 0;
+            return query.Execute() > 0 ? LockType.HaveGiaOrAppointment : LockType.NotLocked;
         }
 
         /// <summary>

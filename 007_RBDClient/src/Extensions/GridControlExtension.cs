@@ -1,6 +1,7 @@
 namespace RBD.Client.Extensions
 {
     using DevExpress.XtraGrid;
+    using RBD.Common.Interfaces;
 
     public static class GridControlExtension
     {

@@ -33,6 +33,12 @@ namespace RBD.Client.Interfaces
         string UpdateUpdaterVersion { get; }
 
         /// <summary>
+        /// Файл программы версии, полученной импортом, в её папке: программа обновления
+        /// (-r) копирует эту папку в папку программы и записывает файл в базу.
+        /// </summary>
+        string VersionImportFileFolder { get; }
+
+        /// <summary>
         /// Файл лицензии ГИА
         /// </summary>
         string GiaLicense { get; }

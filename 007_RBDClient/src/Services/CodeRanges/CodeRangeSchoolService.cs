@@ -28,7 +28,7 @@ namespace RBD.Client.Services.CodeRanges
                 Restrictions.Eq("CodeRangeType",CodeRangeType.Opus)
             };
         }
-        protected virtual CodeRangeOwner CodeRangeOwner => CodeRangeOwner.School;
+        protected virtual CodeRangeOwner CodeRangeOwner => CodeRangeOwner.Oo;
 
         /// <summary>
         /// Ranges are picked by their owner value, so a derived class that overrides CodeRangeOwner
@@ -43,7 +43,7 @@ namespace RBD.Client.Services.CodeRanges
         /// never appears in both.
         /// </summary>
         protected System.Collections.Generic.IEnumerable<RbdCodeRanges> MyUnmappedRanges =>
-            Ranges.Where(x => x.CodeRangeOwner == CodeRangeOwner.None);
+            Ranges.Where(x => x.CodeRangeOwner == CodeRangeOwner.Unkonwn);
 
         public virtual RbdCodeRanges[] GetRangesForGovernment(Guid governmentId)
         {

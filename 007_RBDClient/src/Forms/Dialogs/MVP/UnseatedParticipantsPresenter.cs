@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Castle.ActiveRecord;
+using Castle.Core;
 using NHibernate.Linq;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;

@@ -3,6 +3,7 @@ using RBD.Client.Domain;
 using RBD.Common.Enums;
 using RBD.Client.Interfaces;
 using RBD.Client.BL;
+using TORNETOR.Client.Dto.Interfaces;
 
 namespace TORNETOR.Client.BL
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Castle.ActiveRecord;
 using TORNETOR.Client.Dto;
 using TORNETOR.Client.Dto.Interfaces;
@@ -13,6 +14,17 @@ namespace RBD.Client.Forms.Dialogs.Addresses.Utils
 {
     public static class AddressExtensions
     {
+        /// <summary>
+        /// Допустимые в адресе символы: буквы, цифры, пробел и знаки - . , / ( ) № " '.
+        /// Пустое значение допустимо: его отсутствие проверяется отдельно.
+        /// </summary>
+        private static readonly Regex AddressSymbols = new Regex(@"^[\p{L}\d\s\-\.,/()№""']*$");
+
+        public static bool IsAddressValidSymbols(this string value)
+        {
+            return string.IsNullOrEmpty(value) || AddressSymbols.IsMatch(value);
+        }
+
         /// <summary>
         /// One shared provider serves the parameterless overload; the other overload lets callers
         /// supply their own.

@@ -75,6 +75,15 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
         }
 
         /// <summary>
+        /// Condition (to append after WHERE on dat_Exams ex) that leaves out the exams of the additional
+        /// stage (wave 3) in a package for the region: the region's exporter never takes them.
+        /// </summary>
+        protected string GetAdditionalWaveFilter()
+        {
+            return Reciever == MainTreeType.Region ? " and ex.WaveCode <> 3 " : string.Empty;
+        }
+
+        /// <summary>
         /// Condition (to append after WHERE on rbd_Participants p) that leaves out participants whose
         /// registration is locked, while blocking by date is on; empty otherwise.
         /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using RBD.Client.MVP;
 
 namespace RBD.Client.Forms.Dialogs.Export.MVP
@@ -15,6 +16,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
         string TitleText { set; }
 
         string Path { get; }
+        Form ParentForm { get; }
         /// <summary>
         /// Write-only; the integer is shown directly as the progress bar's text.
         /// </summary>

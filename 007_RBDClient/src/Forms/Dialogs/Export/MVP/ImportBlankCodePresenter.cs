@@ -13,7 +13,6 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.MVP;
 using RBD.Common.Extensions;
 using FileFormatException = System.IO.FileFormatException;
-using RBD.Client.Components;
 
 #endregion
 
@@ -83,8 +82,8 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
 						// save and lands in the general catch.
 						var rangeEntity = new RbdCodeRanges
 						{
-							CodeRangeOwner = codeRange.CodeRangeOwner,
-							CodeRangeType = codeRange.CodeRangeType,
+							CodeRangeOwner = (CodeRangeOwner)codeRange.CodeRangeOwner,
+							CodeRangeType = (CodeRangeType)codeRange.CodeRangeType,
 							CurrentCode = codeRange.CurrentCode,
 							Id = codeRange.DtoID,
 							EndCode = codeRange.EndCode,
