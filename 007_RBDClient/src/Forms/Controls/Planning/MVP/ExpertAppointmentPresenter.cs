@@ -47,7 +47,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
 				// Government ids apply only when that filter type is chosen and some are selected,
 				// otherwise area ids do. With no selection both arrays stay empty.
-				if (View.ExamFilter.SelectedType == ExamMainFilterType.Gov && View.ExamFilter.Governments.Any())
+				if (View.ExamFilter.SelectedType == ExamMainFilterType.Government && View.ExamFilter.Governments.Any())
 				{
 					govIds = View.ExamFilter.Governments;
 				}
