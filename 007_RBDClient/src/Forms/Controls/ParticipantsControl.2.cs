@@ -14,22 +14,16 @@ using RBD.Client.MVP;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Controls.ParticipantControls;
-using RBD.Client.Common.Mvp.Binders;
-using ProgrammicalExtensions = Rbd.Extensions.ProgrammicalExtensions;
-using MonadicExtensions = Rbd.Extensions.MonadicExtensions;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using System.Diagnostics.CodeAnalysis;
 using Castle.ActiveRecord;
-using RBD.Client.Common.Entity.Extenders;
 using RBD.Common.Interfaces;
 using RBD.Client.Common.Enums;
 using System.Data;
 using RBD.Client.Forms.Controls.ParticipantControls.MVP;
-using RBD.Client.Forms.Results;
 using RBD.Client.Common;
 using TORNETOR.Client.Dto;
-using RBD.Client.Forms.Controls.Tables;
 
 namespace RBD.Client.Forms.Controls
 {
@@ -400,7 +394,7 @@ namespace RBD.Client.Forms.Controls
                                     SelectedItems);
             // The grid reloads when the dialog's presenter reports a change, so results appear
             // after the modal dialog closes.
-            presenter.Refresh += Grid_OnRefresh;
+            presenter.Refresh += RaiseEventRefresh;
 
             presenter.CurrentView.ShowDialog(this);
         }
@@ -410,7 +404,7 @@ namespace RBD.Client.Forms.Controls
             var presenter = new ParticipantBlockRegistryPresenter(
                                     typeof(ParticipantBlockRegistryDialog),
                                     SelectedItems);
-            presenter.Refresh += Grid_OnRefresh;
+            presenter.Refresh += RaiseEventRefresh;
 
             presenter.CurrentView.ShowDialog(this);
         }
@@ -420,7 +414,7 @@ namespace RBD.Client.Forms.Controls
             var presenter = new ParticipantMassGiaAllowedPresenter(
                                     typeof(ParticipantMassGiaAllowedDialog),
                                     SelectedItems);
-            presenter.Refresh += Grid_OnRefresh;
+            presenter.Refresh += RaiseEventRefresh;
 
             presenter.CurrentView.ShowDialog(this);
         }
@@ -440,8 +434,8 @@ namespace RBD.Client.Forms.Controls
                 // back on even if a handler throws.
                 this.Enabled = false;
                 // With no subscriber nothing is deleted, even after the user confirms.
-                if (OnDeleteSelectedParticipants != null)
-                    OnDeleteSelectedParticipants(this, new CustomEventArgs<Guid[]>(SelectedItems.Select(y => y.Id).ToArray()));
+                if (OnDeleteGroup != null)
+                    OnDeleteGroup(this, new CustomEventArgs<Guid[]>(SelectedItems.Select(y => y.Id).ToArray()));
             }
             finally
             {
@@ -604,7 +598,7 @@ namespace RBD.Client.Forms.Controls
             var presenter = new ParticipantsMergeCancelPresenter(
                                     typeof(ParticipantsMergeCancelDialog),
                                     SelectedItems);
-            presenter.Refresh += Grid_OnRefresh;
+            presenter.Refresh += RaiseEventRefresh;
 
             presenter.CurrentView.ShowDialog(this);
         }

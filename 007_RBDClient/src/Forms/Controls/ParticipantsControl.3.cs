@@ -10,14 +10,10 @@ using PerpetuumSoft.Reporting.Components;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Enums;
-using RBD.Client.Common.EventHandlers;
 using RBD.Client.Components;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Consolidation;
-using RBD.Client.Domain.Contracts.BusinessLogics.StrategyBase;
-using RBD.Client.Domain.Contracts.Queries;
-using RBD.Client.Domain.Contracts.Queries.PagingSearch;
 using RBD.Client.Domain.Services;
 using RBD.Client.Extensions;
 using RBD.Client.Forms.Controls.ControlCommon;
@@ -32,8 +28,6 @@ using RBD.Client.Properties;
 using RBD.Common;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
-using RBD.Common.Extentions;
-using StringExtension = RBD.Client.Common.Utilities.StringExtension;
 
 namespace RBD.Client.Forms.Controls
 {
@@ -51,7 +45,7 @@ namespace RBD.Client.Forms.Controls
         {
             MassChangeOYDialogPresenter presenter = new MassChangeOYDialogPresenter(typeof(MassChangeOYDialog),
                                                                                     SelectedItems);
-            presenter.Refresh += participantControl_OnSelectParticipant;
+            presenter.Refresh += RaiseEventRefresh;
             presenter.SetGovernmentId(MOYONumber);
             presenter.CurrentView.ShowDialog(this);
         }
@@ -330,6 +324,8 @@ namespace RBD.Client.Forms.Controls
         public event EventHandler OnCheckUnblockedParticipants;
 
         public event EventHandler OnShowDropoutParticipants;
+
+        private String _comment;
 
         public String Comment
         {

@@ -10,9 +10,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using TORNETOR.Client.Dto;
 using NHibernate.Linq;
-using PerpetuumSoft.Framework.Messaging;
 using RBD.Client.Common.Entity;
-using RBD.Client.Dto.Reports;
 using RBD.Client.Forms.Controls.CardReportHelpers;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP;
@@ -28,9 +26,6 @@ using RBD.Common.Extensions;
 using RBD.Common.Interfaces;
 using RBD.Resources;
 using RbdParticipants = RBD.Client.Domain.RbdParticipants;
-using RBD.Client.Forms.Controls.ParticipantControls.ParticipantAdditionalInfos;
-using RBD.Client.Forms.Controls.ParticipantControls.ParticipantAdditionalInfos.SubjectChange;
-using RBD.Client.Forms.Controls.ParticipantControls.ParticipantOpus;
 
 namespace RBD.Client.Forms.Controls
 {
@@ -40,6 +35,8 @@ namespace RBD.Client.Forms.Controls
     public partial class ParticipantsControl : UserControlBasePager, IParticipants, IParticipantOpus, IParticipantOpusInfo
     {
         #region Поля контрола
+
+        private bool _isLoading;
 
         public bool IsLoading
         {
@@ -425,7 +422,7 @@ namespace RBD.Client.Forms.Controls
 
             // This raises the assignment request with the chosen exam row. It is called without a
             // null check, so a subscriber must exist.
-            ajor(this, new CustomEventArgs<StationExamSubjectEntity>(examEntity));
+            OpenSingleAppoint(this, new CustomEventArgs<StationExamSubjectEntity>(examEntity));
         }
 
         public bool SecondWaveControlVisible

@@ -18,7 +18,6 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.ParticipantControls;
 using RBD.Client.Forms.Controls.ParticipantControls.MVP;
 using RBD.Client.Services;
-using Enums=RBD.Client.Forms.Controls.ControlCommon.Enums;
 using RBD.Common.EventArgs;
 using DevExpress.Data;
 using System.Transactions;
@@ -99,7 +98,7 @@ namespace RBD.Client.Forms.Controls
             Buttons.OnLocksClick += (s, e) => ShowLocks(s, e);
             // The lock state is read when the click happens, so handlers receive the current value
             // rather than the one at subscription time.
-            mainInfo.ParticipantDoublesClick += (s, e) => OnParticipantDoublesClick(this, new CustomEventArgs<Boolean>(IsParticipantLockedToChange));
+            mainInfo.ParticipantDoublesClick += (s, e) => OnParticipantDoublesOpen(this, new CustomEventArgs<Boolean>(IsParticipantLockedToChange));
             // Restore is enabled by the Modify permission on participant exams, not on
             // participants.
             Buttons.RestoreEnabled = UserPrincipal.UserPermissions.AllowAccess(SecureObjectType.ParticipantExam, RBD.Client.Common.Enums.Permissions.Modify);
@@ -149,7 +148,7 @@ namespace RBD.Client.Forms.Controls
             // Only Edit and Add mode pass the change on; in any other mode the request is ignored
             // and the ChangingEventArgs is left untouched.
             if(CurrentMode == ControlMode.Edit || CurrentMode == ControlMode.Add)
-                OnGiaAllowedChanging(sender, changingEventArgs);
+                OnChangingGiaAllowed(sender, changingEventArgs);
         }
 
         private void paramInfo_OnGiaAllowedChaged(object sender, CustomEventArgs<bool> eventArgs)
@@ -159,7 +158,7 @@ namespace RBD.Client.Forms.Controls
 
         private void OpusInfoOnOnSelectingParticipantOpusSchool(object sender, CustomEventArgs<ChoosingOpusDate> customEventArgs)
         {
-            OnSelectingParticipantOpusSchool(sender, customEventArgs);
+            OnChoosingParticipantOpusSchool(sender, customEventArgs);
         }
 
         private void paramInfo_OnGiaTypeChanged(object sender, EventArgs e)

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain.Consolidation;
-using RBD.Client.Domain.Consolidation.Apells;
 using RBD.Client.Domain.Consolidation.Blanks;
-using RBD.Client.Domain.Enums;
 using RBD.Client.Domain.Extensions;
 using TORNETOR.Client.Dto.Extensions;
 using RBD.Client.Forms.Controls.ControlCommon;
@@ -19,11 +17,9 @@ using RBD.Client.MVP;
 using RBD.Client.Services.LogServices;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Consolidation;
-using RBD.Client.Domain.Consolidation.Apells;
 using RBD.Client.Domain.Consolidation.Blanks;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Common.Enums;
-using RBD.Common.Enums.Providers;
 using DevExpress.XtraEditors;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
@@ -32,7 +28,6 @@ using NHibernate.Criterion;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Common.EventArgs;
-using StateType = RBD.Client.Domain.Enums.StateType;
 using RBD.Client.Reporting;
 
 namespace RBD.Client.Forms.Controls.MVP
@@ -164,7 +159,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
         private IEnumerable<int> GetEgeGveExams(IEnumerable<int> exams)
         {
-            foreach (var e in exams.Where(DatExamsExtensions.IsEgeOrGve))
+            foreach (var e in exams.Where(x => DatExams.IsEgeExam(x) || DatExams.IsGveExam(x)))
             {
                 yield return e;
             }
@@ -172,7 +167,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
         private IEnumerable<int> GetOpusExams(IEnumerable<int> exams)
         {
-            foreach (var e in exams.Where(x=>x.IsOpusExam()))
+            foreach (var e in exams.Where(x => DatExams.IsOpusExam(DatExams.Find(x))))
             {
                 yield return e;
             }
@@ -267,12 +262,12 @@ namespace RBD.Client.Forms.Controls.MVP
                 // the selection and reported, not cancelled.
                 if (!ServicesPresenter.Key.IsValnoren)
                 {
-                    var excluded = selected.Count(x => x.WaveCode == (long) SchoolExamWave.Additional);
+                    var excluded = selected.Count(x => x.WaveCode == (long) Planning.ExamWave.Addition);
                     if (excluded > 0)
                     {
                         sb.AppendLine("Снятие с дополнительного этапа возможно только на уровне РЦОИ.");
                         sb.AppendLine("Назначения на доп. этап будут проигнорированы");
-                        selected = selected.Where(x => x.WaveCode != (long)SchoolExamWave.Additional)
+                        selected = selected.Where(x => x.WaveCode != (long)Planning.ExamWave.Addition)
                             .ToArray();
                     }
                 }
@@ -290,7 +285,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     foreach (var examGlobalId in selected.Select(x => x.ExamGlobalID).Distinct())
                     {
                         var linCode = examGlobalId;
-                        var linkedIds = linCode.GetLinkedIds();
+                        var linkedIds = DatExamsExtensions.GetLinkedIds(linCode);
                         examGlobalIds.AddRange(linkedIds);
                     }
 
@@ -329,7 +324,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     // voice 29 pairs with written 9, matched only on the same exam date.
                     var writtenSubjectCode = voice.SubjectCode - 20;
                     var written =
-                        result.Where(x => x.SubjectCode == writtenSubjectCode).FirstOrDefault(x => x.DateEx == voice.DateEx);
+                        result.Where(x => x.SubjectCode == writtenSubjectCode).FirstOrDefault(x => x.ExamDate == voice.ExamDate);
                     // A voice exam with no written exam on the same date stays in the list as its
                     // own row; only a matched pair collapses into one mixed-form row.
                     if (written != null)

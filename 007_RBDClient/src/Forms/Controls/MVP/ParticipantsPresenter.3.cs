@@ -16,24 +16,15 @@ using RBD.Client.Common;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Extensions;
-using RBD.Client.Control.Reports;
-using RBD.Client.DictionaryCache.AllDictionaryCache;
 using RBD.Client.Domain;
-using RBD.Client.Excel;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP.ParticipantExecutor;
 using RBD.Client.Forms.Controls.MVP.RerocordCreators;
-using RBD.Client.Forms.Controls.ParticipantsRC;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.MVP;
-using RBD.Client.MVP.ServicesPresenter;
 using RBD.Client.Services;
 using RBD.Client.Services.LogServices;
 using RBD.Client.Utils;
-using RBD.Client.Utils.ExpressionHelper;
-using RBD.Client.Utils.Reports;
-using RBD.Common.Dto.Utils;
-using RBD.Common.Dto.Utils.Enums;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
 using RBD.Client.Properties;
@@ -80,7 +71,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 participant.Refresh();
                 // Checked before FillFromView overwrites the entity, so the personal-data change
                 // is marked against the values it had on entry.
-                bool isPersonalData = View.IsChangedPersonalInfo();
+                bool isPersonalData = IParticipantsExtensions.IsChangedPersonalInfo(View);
                 if (isPersonalData)
                     participant.PersonalInfoChanged();
 
@@ -91,7 +82,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     locks.SaveAndFlush();
                 }
 
-                participant = FillFromView(participant);
+                participant = FillFromView(participant, false);
                 FillFromViewOvzInfo(participant);
 
                 participant.UpdateAndFlush();
@@ -185,7 +176,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     // kept only in that case.
                     var delete = participant.ParticipantsExams.Any(x => x.Id == entity.ParticipantsExamsID);
                     var pExamId = entity.ParticipantsExamsID;
-                    var pass = existingExamPasses.FirstOrDefault(x => x.ParticipantsExamsId == pExamId);
+                    var pass = existingExamPasses.FirstOrDefault(x => x.ParticipantExam.Id == pExamId);
                     // Updates an existing pass date or adds a new one; otherwise any stored date
                     // is removed, so clearing the date or dropping the exam deletes the pass
                     // record.
@@ -213,7 +204,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 {
                     var delete = participant.ParticipantsExams.Any(x => x.Id == entity.ParticipantsExamsID);
                     var pExamId = entity.ParticipantsExamsID;
-                    var pass = existingExamPasses.FirstOrDefault(x => x.ParticipantsExamsId == pExamId);
+                    var pass = existingExamPasses.FirstOrDefault(x => x.ParticipantExam.Id == pExamId);
                     if (entity.ExamPassIssueDate.HasValue && delete)
                     {
                         if (pass != null)
@@ -259,10 +250,10 @@ namespace RBD.Client.Forms.Controls.MVP
                 RbdLocks.FindBlockedExamIdsByParticipant(SelectedRow.Id);
       
             var blockbyDateEgeRegDates = SelectedRow.ParticipantsExams.Select(x => x.Exam)
-               .Where(x => participantExamLockIds.Contains(x.Id))
+               .Where(x => participantExamLockIds.Contains(x.ExamGlobalID))
                .Select(x => x.ToString());
 
-            View.UpdateExamCount(SelectedRow.Id);
+            View.UpdateExamCount(new[] { SelectedRow.Id });
 
             // Falls back to the standard lock view unless date blocking applies and either the
             // participant itself or one of its exams is blocked by date.
@@ -436,7 +427,7 @@ namespace RBD.Client.Forms.Controls.MVP
         /// <param name="participantId">Id Участника</param>
         private bool IsParticipantsProfilingSubjectTabLoaded(Guid participantId)
         {
-            return PageController.IsLoad(participantId, ParticipantTabController.TabsOfParticipant.ProfilingSubject);
+            return PageController.IsLoad(participantId, (int)ParticipantCardPages.ProfileSubj);
         }
 
         /// <summary>
@@ -445,7 +436,7 @@ namespace RBD.Client.Forms.Controls.MVP
         /// <param name="participantId">Id Участника</param>
         private bool IsParticipantsSubjectTabLoaded(Guid participantId)
         {
-            return PageController.IsLoad(participantId, ParticipantTabController.TabsOfParticipant.Subjects);
+            return PageController.IsLoad(participantId, (int)ParticipantCardPages.ReducedSubj);
         }
 
         /// <summary>

@@ -6,15 +6,11 @@ using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 using NHibernate.Criterion;
 using RBD.Client.Common.Entity;
-using RBD.Client.Dictonaries;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Nested;
 using RBD.Client.Forms.Controls.ParticipantControls;
-using RBD.Client.Forms.Enums;
-using RBD.Client.Forms.Filters;
 using RBD.Client.MVP;
-using RBD.Client.MVP.Commands;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
 using RBD.Client.Services.Lockers;
@@ -204,9 +200,9 @@ namespace RBD.Client.Forms.Controls.MVP
         private void FillFormatCode(RbdParticipantsExams ex)
         {
             // Only GVE exams carry a format code; other exam types keep their default.
-            if (ex.Exam.TestTypeCode != (int)EExamTypeCodes.Gve) return;
+            if (ex.Exam.TestTypeCode != (int)TestTypeCode.Gve) return;
 
-            var subject = View.SubjectExamEntityList.FirstOrDefault(x => x.Code == ex.Exam.SubjectCode);
+            var subject = View.SubjectExamEntityList.FirstOrDefault(x => x.SubjectCode == ex.Exam.SubjectCode.SubjectCode);
 
             if (subject == null) return;
 
@@ -333,7 +329,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
             foreach (var subject in exams)
             {
-                examsWithFormatCode.AddRange(subject.Exams.Where(x => x.TestTypeCode == (int)EExamTypeCodes.Gve).Select(x => 
+                examsWithFormatCode.AddRange(subject.Exams.Where(x => x.TestTypeCode == (int)TestTypeCode.Gve).Select(x => 
                                                     new RBD.Client.Common.Entity.Tuple<DatExams, ExamFormatCode>(
                                                         DatExams.Find(x.ExamId), (ExamFormatCode)(x.ExamFormatCode))));
             }

@@ -11,8 +11,6 @@ using NHibernate.Hql.Ast;
 using NHibernate.Linq;
 using NHibernate.SqlCommand;
 using NHibernate.Transform;
-using RBD.Client.Common.Utilities.Generator;
-using RBD.Client.Common.Utilities.OPO;
 using RBD.Client.Components;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Consolidation.MarksQueries;
@@ -28,9 +26,7 @@ using DevExpress.XtraEditors;
 using RBD.Resources;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
-using RBD.Client.Domain.Components.MVP;
 using RBD.Client.Forms.Controls.MVP;
-using RBD.Client.Forms.ControlsFASTReport;
 using System.Configuration;
 using RBD.Client.Services.Lockers;
 
@@ -150,7 +146,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 var examStationAppoint =
                     RbdParticipantsExamsOnStation.FindAll(
                         RbdParticipantsExamsOnStation.Columns.ParticipantsExams,
-                        exams.Where(p => exam.Contains(p.Exam.Id)).ToArray());
+                        exams.Where(p => exam.Contains(p.Exam.ExamGlobalID)).ToArray());
 
                 if (examStationAppoint.Length == 0) return;
 
@@ -232,9 +228,9 @@ namespace RBD.Client.Forms.Controls.MVP
                 using (new TransactionScope())
                 {
                     // Document type 13 gets the configured prefix appended to its display name.
-                    _documentType = RbdcDocumentTypes.FindAll().Select(p => new RbdDocumentType { DocumentTypeCode = p.DocumentTypeCode, DocumentTypeName = p.DocumentTypeCode == 13 ? p.DocumentTypeName + ConfigService.FastQrLinkPrefix : p.DocumentTypeName }).Cast<INameEntity<int>>().ToList();
-                    _regionList = RbdcRegionsCategories.FindAll().Select(p => new RbdRegionControl { Region = p.RegionCode, RegionName = p.RegionName }).Cast<INameEntity<int>>().ToList();
-                    _participiantCategories = ParticipantCategory.FindAll(Order.Asc(ParticipantCategory.Columns.SortIndex)).Select(p => new RbdParticipantCategory { CategoryID = p.CategoryID, CategoryName = p.CategoryName }).Cast<INameEntity<int>>().ToList();
+                    _documentType = RbdcDocumentTypes.FindAll().Select(p => new NameEntity<int> { ID = p.DocumentTypeCode, Name = p.DocumentTypeCode == 13 ? p.DocumentTypeName + ConfigService.FastQrLinkPrefix : p.DocumentTypeName }).Cast<INameEntity<int>>().ToList();
+                    _regionList = RbdRegions.FindAll().Select(p => new NameEntity<int> { ID = p.REGION, Name = p.RegionName }).Cast<INameEntity<int>>().ToList();
+                    _participiantCategories = RbdcParticipantCategories.FindAll().OrderBy(p => p.SortBy).Select(p => new NameEntity<int> { ID = p.CategoryID, Name = p.CategoryName }).Cast<INameEntity<int>>().ToList();
                     
                     var W1withNoW2 = Convert.ToBoolean(ConfigurationManager.AppSettings["W1withNoW2"]);
                     // In second-wave insert mode, with the W1withNoW2 setting on, the item at
@@ -247,8 +243,8 @@ namespace RBD.Client.Forms.Controls.MVP
                     }
 
 
-                    _educationForms = RbdcStudyType.FindAll().Select(p => new RbdSchoolTypeControl { SchoolTypeCode = p.Code, SchoolTypeName = p.Name }).Cast<INameEntity<int>>().ToList();
-                    citizenship = RbdcCitizenship.FindAll().Select(p => new RbdCitizenship {CitizenshipID = p.CitizenshipID, CitizenshipName = p.CitizenshipName, OksmNumber = p.OksmNumber }).Cast<INameEntity<int>>().ToList();
+                    _educationForms = RbdcStudy.FindAll().Select(p => new NameEntity<int> { ID = p.Code, Name = p.Name }).Cast<INameEntity<int>>().ToList();
+                    citizenship = RbdcCitizenship.FindAll().Select(p => new NameEntity<int> { ID = p.CitizenshipID, Name = p.CitizenshipName }).Cast<INameEntity<int>>().ToList();
 
                     #region Фильтры
 
@@ -269,11 +265,11 @@ namespace RBD.Client.Forms.Controls.MVP
 
                     #endregion
 
-                    View.DocumentTypeItems = _documentType;
-                    View.RegionItems = _regionList;
-                    View.ParticipiantCategories_items = _participiantCategories;
-                    View.EducationForms_items = _educationForms;
-                    View.CitizenshipItems = citizenship;
+                    View.DocumentType = _documentType;
+                    View.RegionList = _regionList;
+                    View.ParticipiantCategories = _participiantCategories;
+                    View.EducationForms = _educationForms;
+                    View.CitizenshipParticipant = citizenship;
                     View.CitizenshipSelected = RbdcCitizenship.Rf.CitizenshipID;
 
 

@@ -122,7 +122,20 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
 
                 return subjects;
             }
-        
+            set
+            {
+                // The stored subjects are shown checked without asking OnSubjectsChecking: a
+                // group is checked when one of its subject codes is among the given ones.
+                var codes = new HashSet<int>(value ?? new int[0]);
+                SetItemChecking(false);
+                for (int i = 0; i < groupProfilingSubjects.ItemCount; i++)
+                {
+                    var item = groupProfilingSubjects.GetItem(i) as INameEntity<string>;
+                    var itemCodes = item == null ? new int[0] : item.ID.Split('_').Select(c => c.To<int>()).ToArray();
+                    groupProfilingSubjects.SetItemCheckState(i, itemCodes.Any(codes.Contains) ? CheckState.Checked : CheckState.Unchecked);
+                }
+                SetItemChecking(true);
+            }
         }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public SubjectsInfoControl Control
