@@ -952,7 +952,6 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
             this.tab_Properties.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tab_Properties.Location = new System.Drawing.Point(0, 0);
             this.tab_Properties.Name = "tab_Properties";
-            this.tab_Properties.SelectedTabPage = this.tab_OY;
             this.tab_Properties.Size = new System.Drawing.Size(974, 667);
             this.tab_Properties.TabIndex = 0;
             this.tab_Properties.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
@@ -962,6 +961,7 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
             this.tab_StationWorkers,
             this.tab_Experts,
             this.tab_Planning});
+            this.tab_Properties.SelectedTabPage = this.tab_OY;
             // 
             // tab_OY
             // 
