@@ -1880,7 +1880,7 @@ namespace RBD.Client.Services.Import.Common.MVP
                                             ? c.Item.Seniority.ToString()
                                             : "---",
                                     EducationType = c.Item.EducationTypeName,
-                                    SWorkerCategory = c.Item.SWorkerCategory,
+                                    SWorkerCategory = c.Item.SWorkerCategory.ToString(),
                                     Phones = c.Item.Phones,
                                     Mails = c.Item.Mails
                                 });

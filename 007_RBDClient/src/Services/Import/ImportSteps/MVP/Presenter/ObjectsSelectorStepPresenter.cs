@@ -17,7 +17,6 @@ using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Common.Enums;
 using RBD.Common.Extensions;
-using RBD.Common.Managers;
 using CommonHelper = RBD.Client.Services.Import.Common.CommonHelper;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
