@@ -1043,7 +1043,7 @@ namespace RBD.Client
 
         private void TemplateSearchParticipant_Click(object sender, EventArgs e)
         {
-            var scTemplate = new SearchTemplatePresenter(typeof(SearchTemplateDialog), MainTreeType.ParticipantList);
+            var scTemplate = new SearchTemplatePresenter(typeof(SearchTemplateDialog), MainTreeType.Participant);
             scTemplate.CurrentView.ShowDialog(this);
         }
 

@@ -54,6 +54,16 @@ namespace RBD.Client.Extensions
             return TORNETOR.Client.Dto.Extensions.KeyCodeExtensions.IsVoiceSeating(key);
         }
 
+        /// <summary>
+        /// Действие над ключом, как Do над последовательностью (RBD.MonadicExtensions): без ключа
+        /// (null) не выполняется.
+        /// </summary>
+        public static void Do(this IKeyCode key, Action<IKeyCode> action)
+        {
+            if (key != null)
+                action(key);
+        }
+
         public static bool IsGiaDistrib(this IKeyCode key)
         {
             return GetDistribTypeByLicense(key).HasAttribute<Gia9Attribute>();

@@ -64,7 +64,7 @@ namespace RBD.Client.Forms
         {
             expertsTab.Expanded = true;
             ExpertsTree.Nodes[0].Expand();
-            var p = new ExpertsCardPresenter(typeof(ExpertsCardControl), school.Region, null);
+            var p = new ExpertsCardPresenter(typeof(ExpertsCardControl), school.Region, null, null, null);
             p.FilterBySchool(school);
             CreateContentControl<UserControlBase>(p.CurrentView);
             p.View.ShowClearFilter();
@@ -77,7 +77,7 @@ namespace RBD.Client.Forms
             ExpertsTree.AfterSelect -= treeView1_AfterSelect;
             expertsTab.Expanded = true;
             ExpertsTree.Nodes[0].Expand();
-            var p = new ExpertsCardPresenter(typeof(ExpertsCardControl), AppContext.Key.RegionCode, expertId);
+            var p = new ExpertsCardPresenter(typeof(ExpertsCardControl), Key.RegionCode, expertId);
             CreateContentControl<UserControlBase>(p.CurrentView);
             ExpertsTree.AfterSelect += treeView1_AfterSelect;
         }
@@ -494,7 +494,7 @@ namespace RBD.Client.Forms
                     var newTxt = string.Empty;
                     if (data.MoyoCode.HasValue)
                     {
-                        var e = entity.FirstOrDefault(x => x.MoyoCode == data.MoyoCode);
+                        var e = entity.FirstOrDefault(x => x.GovernmentId == data.MoyoCode);
                         if (e != null)
                             newTxt = string.Format("МСУ {0} ({1})", e.GovernmentCode, e.ExpertCount);
                     }
@@ -621,13 +621,13 @@ namespace RBD.Client.Forms
                     var newTxt = string.Empty;
                     if (data.MoyoCode.HasValue && !data.OyCode.HasValue)
                     {
-                        var e = entity.FirstOrDefault(x => x.Id == item.Name);
+                        var e = entity.FirstOrDefault(x => x.ID.ToString() == item.Name);
                         if (e != null)
                             newTxt = string.Format("МСУ {0} ({1})", e.Code, e.ItemCount);
                     }
                     else if (data.MoyoCode.HasValue && data.OyCode.HasValue)
                     {
-                        var e = entity.FirstOrDefault(x => x.Id == item.Name);
+                        var e = entity.FirstOrDefault(x => x.ID.ToString() == item.Name);
                         if (e != null)
                             newTxt = string.Format("ОО {0} ({1})", e.Code, e.ItemCount);
                     }

@@ -9,7 +9,6 @@ using DevExpress.XtraNavBar;
 using DevExpress.XtraNavBar.ViewInfo;
 using RBD.Client.Common;
 using RBD.Client.Common.Enums;
-using RBD.Client.Common.ViewInterfaces;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.ControlCommon;

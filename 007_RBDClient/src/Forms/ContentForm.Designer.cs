@@ -717,7 +717,6 @@ namespace RBD.Client.Forms
             this.ExportNavBarItem.Caption = "Экспорт в ФИС ФРДО";
             this.ExportNavBarItem.ImageIndex = 51;
             this.ExportNavBarItem.Name = "ExportNavBarItem";
-            this.ExportNavBarItem.LinkClicked += new DevExpress.XtraNavBar.NavBarLinkEventHandler(this.ExportNavBarItem_LinkClicked);
             // 
             // navBarItem2
             // 
@@ -829,7 +828,6 @@ namespace RBD.Client.Forms
             this.navBarItem18.Caption = "Других Минобразований";
             this.navBarItem18.ImageIndex = 67;
             this.navBarItem18.Name = "navBarItem18";
-            this.navBarItem18.LinkClicked += new DevExpress.XtraNavBar.NavBarLinkEventHandler(this.navBarItem18_LinkClicked);
             // 
             // navBarItem20
             // 

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using RBD.Client.Forms.MVP;
 using System;
+using System.Configuration;
 using System.Collections.Generic;
 using System.Reflection.Emit;
 using RBD.Client.Domain;
@@ -17,7 +18,7 @@ namespace RBD.Client.Forms
         public StandardChildForm()
         {
             // The designer layout is skipped when the ServerApp option is present.
-            if (!ConfigurationManager.AppOptions.ContainsKey("ServerApp"))
+            if (ConfigurationManager.AppSettings["ServerApp"] == null)
             {
                 InitializeComponent();
             }

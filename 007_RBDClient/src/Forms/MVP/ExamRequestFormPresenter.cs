@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using RBD.Client.Forms.Controls.MVP;
-using RBD.Client.Forms.FormGeneration;
 using RBD.Client.MVP;
 
 namespace RBD.Client.Forms.MVP
