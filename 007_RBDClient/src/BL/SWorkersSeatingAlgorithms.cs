@@ -12,7 +12,6 @@ using RBD.Client.Domain.Extensions;
 using RBD.Client.Domain.Helpers;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations.Entities;
-using RBD.Client.Dto.Extensions;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Interfaces;
 using RBD.Client.Services;

@@ -1,7 +1,6 @@
 using System;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Base;
-using RBD.Client.Domain.View;
 
 namespace RBD.Client.Common.Entity
 {

@@ -213,6 +213,9 @@ namespace RBD.Client.Common.Entity
 
         public T1 X1 { get => x1Core; set => x1Core = value; }
         public T2 X2 { get => x2Core; set => x2Core = value; }
+        // The same two parts under the names the import linkers use.
+        public T1 First { get => X1; set => X1 = value; }
+        public T2 Second { get => X2; set => X2 = value; }
 
         public override bool Equals(object obj)
         {
@@ -257,6 +260,7 @@ namespace RBD.Client.Common.Entity
         }
 
         public T3 X3 { get => x3Core; set => x3Core = value; }
+        public T3 Third { get => X3; set => X3 = value; }
 
         public override bool Equals(object obj)
         {

@@ -1,5 +1,4 @@
 using System;
-using RBD.Client.Domain.View;
 using NHibernate.Criterion;
 using NHibernate.SqlCommand;
 using RBD.Common.Enums;

@@ -41,7 +41,7 @@ namespace RBD.Client.Domain.Extensions
             return CheckDocument(document.DocumentType, document.DocumentSeries, document.DocumentNumber);
         }
 
-        public static IEnumerable<string> CheckDocument(int? documentType, string documentSeries, string documentNumber)
+        public static IEnumerable<string> CheckDocument(this int? documentType, string documentSeries, string documentNumber)
         {
             return CheckDocument(documentType, documentSeries, documentNumber, true);
         }
@@ -76,7 +76,7 @@ namespace RBD.Client.Domain.Extensions
         /// <summary>
         /// Returns a list of error messages, and an empty list means the document passed.
         /// </summary>
-        public static IEnumerable<string> CheckDocument(int? documentType, string documentSeries, string documentNumber, bool documentTypeRequired)
+        public static IEnumerable<string> CheckDocument(this int? documentType, string documentSeries, string documentNumber, bool documentTypeRequired)
         {
             if (documentType == null)
             {

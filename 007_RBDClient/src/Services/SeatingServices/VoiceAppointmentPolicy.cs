@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Domain.Queryes;
 using RBD.Client.Domain.Queryes.Entities;
-using RBD.Client.Domain.Queryes.Entities.AuditoriumSeats;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
 using RBD.Client.Services.SeatingServices.Extensions;

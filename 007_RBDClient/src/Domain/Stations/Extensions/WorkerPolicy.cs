@@ -36,7 +36,7 @@ namespace RBD.Client.Domain.Stations.Extensions
             get { return WinsdorContainer.GetContainer.Resolve<IConfigService>(); }
         }
 
-        public static bool IsPhoneRequired(int workerPosition)
+        public static bool IsPhoneRequired(this int workerPosition)
         {
             // The IsRennefenGia9 module check runs before the config check, so it overrides
             // IsDistribGia9.
@@ -57,7 +57,7 @@ namespace RBD.Client.Domain.Stations.Extensions
             return false;
         }
 
-        public static bool IsMailsRequired(int workerPosition)
+        public static bool IsMailsRequired(this int workerPosition)
         {
             // Under IsRennefenGia9 every position except 8 needs an email.
             if (Modules.IsRennefenGia9)

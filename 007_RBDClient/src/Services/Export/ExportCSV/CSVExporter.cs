@@ -20,7 +20,6 @@ namespace RBD.Client.Services.Export.ExportCSV
 
     using RBD.Client.BL;
     using RBD.Client.Common.Entity;
-    using RBD.Client.Configuration;
     using RBD.Client.Domain;
     using RBD.Client.Domain.DtoQueries;
     using RBD.Client.Domain.Participants;

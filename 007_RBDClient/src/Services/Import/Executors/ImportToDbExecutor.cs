@@ -1,10 +1,6 @@
 using System;
 using RBD.Client.Domain;
-using RBD.Client.ExtendedControls.Forms.MessageService;
-using RBD.Client.Reporting.Blanks.GovBlanks;
 using RBD.Client.Services.Import.DataSource;
-using RBD.Client.Services.Import.DataSource.Dto.Refreshers;
-using RBD.Client.Services.Import.DataSource.Dto.Refreshers.List;
 using RBD.Client.Services.Import.Executors.Base;
 using RBD.Client.Services.Import.Executors.ImportToDb;
 using RBD.Common.Enums;

@@ -4,11 +4,9 @@ using System.IO;
 using System.Text;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.Extractors.Base;
-using RBD.Client.Services.Import.Processors;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-using TORNETOR.Client.Dto.Exceptions;
 using TORNETOR.Client.Dto;
 using log4net;
 

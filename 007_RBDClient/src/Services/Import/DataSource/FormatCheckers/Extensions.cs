@@ -17,6 +17,14 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
 			return datasource.Exams.Where(c => c.Item.SubjectDto.TestTypeCode == 4 && c.Item.SubjectDto.SubjectName == "Химия");
 		}
 
+		/// <summary>
+		/// Адреса ОО из загружаемых данных (строки адресов несут идентификатор ОО); удалённые не входят.
+		/// </summary>
+		public static IEnumerable<SchoolAddressDto> GetSchoolAddress(this ImportDataSource datasource, System.Guid school)
+		{
+			return datasource.SchoolAddress.Where(c => c.Item.School == school && !c.IsDeleted).Select(c => c.Item);
+		}
+
 		public static bool IsRealRegionExam(this ImportDataSource datasource)
 		{
 			// True if any setting row that is ready to import and not deleted sets chemistry lab

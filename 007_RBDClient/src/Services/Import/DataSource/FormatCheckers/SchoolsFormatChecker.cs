@@ -144,7 +144,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
 			{
 				// Only addresses of type 1 and kind Main count; several non-main addresses are
 				// allowed.
-				var mainAddresses = item.Item.SchoolAddress.Where(x => x.AddressType == 1 && x.AddressKind == (int)SchoolAdressKind.Main);
+				var mainAddresses = DataSourceManager.DataSource.GetSchoolAddress(item.DtoId).Where(x => x.AddressType == 1 && x.AddressKind == (int)SchoolAdressKind.Main);
 				// Marking the school as broken keeps it out of loading, not just warned, unlike
 				// the deleted-school checks.
 				if (mainAddresses.Count() > 1)

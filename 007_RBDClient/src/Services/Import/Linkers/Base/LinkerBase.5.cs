@@ -4,11 +4,8 @@ using System.Linq;
 using TORNETOR.Client.Dto;
 using TORNETOR.Client.Dto.Extensions;
 using TORNETOR.Client.Dto.Interfaces;
-using TORNETOR.Client.Imports;
 using NHibernate.Criterion;
-using RBD.Client.DataAccess;
 using RBD.Client.Domain;
-using RBD.Client.Services.Import.Common.Entities.Interfaces;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.ImportWizard.Base;
 using RBD.Client.Services.Import.Linkers.Domain;
@@ -159,7 +156,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
             return keyValuePair;
         }
 
-        public ImportEntity<AddressDto> TryFindAddress(ref TEntity entity, ref HashSet<Guid> addressIds, Guid addressId, bool isNull)
+        public ImportEntity<AddressDto> TryFindAddress(ref TEntity entity, ref HashSet<Guid> addressIds, Guid addressId, bool isNull = false)
         {
             var dto = GetDto<AddressDto, RbdAddress>(Source.Address.Select(c => c.Item), addressId, ref entity, isNull, null, null, null);
 

@@ -11,7 +11,6 @@ using RBD.Client.Services.Import.Messaging;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 using RBD.Client.Interfaces;
-using RBD.Client.Services.Import.Exceptions.DataSource;
 using Castle.ActiveRecord;
 using NHibernate.Criterion;
 
@@ -32,16 +31,16 @@ namespace RBD.Client.Services.Import.Linkers.Base
         /// <param name="entityId">идентификатор объекта</param>
         /// <param name="entity">Текущая привязываемая сущность из файла загрузки</param>
         /// <param name="isNull">Является ли объект эелемента справочника необязательным</param>
-        /// <param name="description">Описание групп (для сообщений об ошибках)</param>
-        /// <param name="dtoExpression">Условия для выборки объекта (исключая Code)</param>
-        /// <param name="domainExpression">Условия для выборки бизнес объекта</param>
-        public RBD.Client.Common.Entity.Tuple<TDto, bool> GetDto<TDto, TDomain>(IEnumerable<TDto> source, object entityId, ref TEntity entity, bool isNull, string description, Func<TDto, bool> dtoExpression, ICriterion[] domainExpression)
+        /// <param name="action">Описание групп (для сообщений об ошибках)</param>
+        /// <param name="predicate">Условия для выборки объекта (исключая Code)</param>
+        /// <param name="criteria">Условия для выборки бизнес объекта</param>
+        public RBD.Client.Common.Entity.Tuple<TDto, bool> GetDto<TDto, TDomain>(IEnumerable<TDto> source, object entityId, ref TEntity entity, bool isNull, string action = null, Func<TDto, bool> predicate = null, params ICriterion[] criteria)
             where TDto : DtoBase
             where TDomain : ActiveRecordBase<TDomain>
         {
             // The lookup and binding are handed to the shared linker manager; this wrapper only
             // supplies the entity's type arguments.
-            return LinkerManager.LinkDto<TEntity, TEntityDto, TDto, TDomain>(source, entityId, ref entity, isNull, description, dtoExpression, domainExpression);
+            return LinkerManager.LinkDto<TEntity, TEntityDto, TDto, TDomain>(source, entityId, ref entity, isNull, action, predicate, criteria);
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         /// </summary>
         public ImportEntity<AuditoriumsDto> TryFindAuditory(ref TEntity entity,
             ref HashSet<AuditoriumsDto> aItems, AuditoriumsDto aItem,
-            Guid stationId, string auditoriumCode, bool isNull)
+            Guid stationId, string auditoriumCode, bool isNull = false)
         {
             var aILocal =
                 GetDtoFromDictionary<ImportEntity<AuditoriumsDto>, AuditoriumsDto, RbdAuditoriums, AuditoriumsDto>(
@@ -95,7 +95,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         /// registered in the id set, Source and the dictionary with a note naming the referring
         /// entity.
         /// </summary>
-        public ImportStationEntity TryFindStation(ref TEntity entity, ref HashSet<Guid> stationsIds, Guid stationId, bool isNull)
+        public ImportStationEntity TryFindStation(ref TEntity entity, ref HashSet<Guid> stationsIds, Guid stationId, bool isNull = false)
         {
             var sILocal =
                 GetDtoFromDictionary<ImportStationEntity, StationsDto, RbdStations, Guid>(StationsDictionary,
@@ -125,7 +125,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
             return sIFromGoogle;
         }
 
-        public ImportParticipantEntity TryFindParticipant(ref TEntity entity, ref HashSet<Guid> participantsIds, Guid participantId, bool isNull)
+        public ImportParticipantEntity TryFindParticipant(ref TEntity entity, ref HashSet<Guid> participantsIds, Guid participantId, bool isNull = false)
         {
             var pILocal =
                 GetDtoFromDictionary<ImportParticipantEntity, ParticipantsDto, RbdParticipants, Guid>(
@@ -153,7 +153,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         }
 
         public ImportStationWorkerEntity TryFindStationWorker(ref TEntity entity, ref HashSet<Guid> workersIds,
-            Guid workerId, bool isNull)
+            Guid workerId, bool isNull = false)
         {
             var swILocal =
                 GetDtoFromDictionary<ImportStationWorkerEntity, StationWorkersDto, RbdStationWorkers, Guid>(
@@ -180,7 +180,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
             return swIFromGoogle;
         }
 
-        public ImportSchoolEntity TryFindSchool(ref TEntity entity, ref HashSet<Guid> schoolsIds, Guid schoolId, bool isNull)
+        public ImportSchoolEntity TryFindSchool(ref TEntity entity, ref HashSet<Guid> schoolsIds, Guid schoolId, bool isNull = false)
         {
             var schILocal =
                 GetDtoFromDictionary<ImportSchoolEntity, SchoolsDto, RbdSchools, Guid>(
@@ -207,7 +207,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         }
 
         public ImportEntity<AuditoriumBunchDto> TryFindAuditoriumBunch(ref TEntity entity, ref HashSet<Guid> auditoriumBunchIds,
-            Guid auditoriumBunchId, bool isNull)
+            Guid auditoriumBunchId, bool isNull = false)
         {
             // Auditorium groups, governments, areas and experts have no dictionary. Both lookups
             // scan the Source list linearly, and no "Извлечено по ссылке" note is added for them.
@@ -234,7 +234,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         }
 
         public ImportEntity<GovernmentsDto> TryFindGovernment(ref TEntity entity, ref HashSet<Guid> governmentsIds,
-            Guid governmentId, bool isNull)
+            Guid governmentId, bool isNull = false)
         {
             var g =
                 GetDto<GovernmentsDto, RbdGovernments>(Source.Governments.Select(c => c.Item), governmentId, ref entity,
@@ -277,7 +277,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
             return aFromGoogle;
         }
 
-        public ImportEntity<ExpertsDto> TryFindExpert(ref TEntity entity, ref HashSet<Guid> expertsIds, Guid expertId, bool isNull)
+        public ImportEntity<ExpertsDto> TryFindExpert(ref TEntity entity, ref HashSet<Guid> expertsIds, Guid expertId, bool isNull = false)
         {
             var e =
                 GetDto<ExpertsDto, RbdExperts>(Source.Experts.Select(c => c.Item), expertId, ref entity,

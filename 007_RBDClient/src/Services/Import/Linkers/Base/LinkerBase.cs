@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TORNETOR.Client.Dto;
 using TORNETOR.Client.Dto.Interfaces;
-using TORNETOR.Client.Dto.Library;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.ImportWizard.Base;

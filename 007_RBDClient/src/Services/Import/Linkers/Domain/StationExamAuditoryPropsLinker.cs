@@ -9,9 +9,9 @@ namespace RBD.Client.Services.Import.Linkers.Domain
     using NHibernate.Linq;
 
     using RBD.Client.Domain;
+    using RBD.Client.Common.Entity;
     using RBD.Client.Extensions;
     using RBD.Client.Services.Import.Common.Entities.ImportEntities;
-    using RBD.Client.Services.Import.Common.Exceptions;
     using RBD.Client.Services.Import.DataSource;
     using RBD.Client.Services.Import.Linkers.Base;
     using RBD.Common.Enums;

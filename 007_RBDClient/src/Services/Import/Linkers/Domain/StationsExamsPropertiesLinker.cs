@@ -13,6 +13,7 @@ using RBD.Client.Services.Import.Linkers.Base;
 namespace RBD.Client.Services.Import.Linkers.Domain
 {
     using NHibernate.Linq;
+    using RBD.Client.Common.Entity;
 
     public class StationsExamsPropertiesLinker : LinkerBase<ImportEntity<StationsExamsPropertiesDto>, StationsExamsPropertiesDto, Guid>
     {

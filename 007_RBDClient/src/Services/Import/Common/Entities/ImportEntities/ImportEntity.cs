@@ -118,6 +118,11 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
 
         public ImportGroup ImportGroup { get { return _item != null ? _item.ImportGroup : ImportGroup.Service; } }
 
+        /// <summary>
+        /// The item was brought in from the database by a reference (ToImportEntity), not read from a file.
+        /// </summary>
+        public bool DtoFromImportEntity { get { return _importSource != null && _importSource.SourceType == SourceType.Db; } }
+
         public ExclusionType Exclusion { get; set; }
 
         public DeletionType Deletion { get; set; }

@@ -20,8 +20,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.Base
         /// Flags each item whose number, series and birthday fail the document check, attaching the
         /// messages to the item.
         /// </summary>
-        public static void CheckDocument<TEntity, TDto>(this IEnumerable<TEntity> items, Func<TEntity, RBD.Client.Common.Entity.Tuple<Guid, int?, string, string>> express, bool documentNumberNotNull)
-            where TEntity : ImportEntity<TDto>
+        public static void CheckDocument<TDto>(this IEnumerable<ImportEntity<TDto>> items, Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, int?, string, string>> express, bool documentNumberNotNull)
             where TDto : DtoBase
         {
             foreach (var item in items)
@@ -73,9 +72,8 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.Base
             return duplicates;
         }
 
-        public static void CheckWorkerPosition<TEntity, TDto>(this IEnumerable<TEntity> items,
-            Func<TEntity, RBD.Client.Common.Entity.Tuple<Guid, int?>> express)
-            where TEntity : ImportEntity<TDto>
+        public static void CheckWorkerPosition<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, int?>> express)
             where TDto : DtoBase
         {
             var workerPositionFullList = items.Select(express);
@@ -90,6 +88,161 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.Base
                 item.IsBroken = true;
                 item.AddInfo("Значение должности работника указано неверно");
             }
+        }
+
+        /// <summary>
+        /// Целое поле вне [min, max] — ошибка формата: запись отмечается и не загружается.
+        /// </summary>
+        public static void CheckInt<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, int>> express, int min, int max, string fieldName)
+            where TDto : DtoBase
+        {
+            foreach (var item in items)
+            {
+                var value = express(item).X2;
+                if (value < min || value > max) MarkFormatError(item, RangeMessage(fieldName, min, max));
+            }
+        }
+
+        /// <summary>
+        /// Как CheckInt, пустое значение допустимо.
+        /// </summary>
+        public static void CheckNullableInt<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, int?>> express, int min, int max, string fieldName)
+            where TDto : DtoBase
+        {
+            foreach (var item in items)
+            {
+                var value = express(item).X2;
+                if (value.HasValue && (value.Value < min || value.Value > max)) MarkFormatError(item, RangeMessage(fieldName, min, max));
+            }
+        }
+
+        /// <summary>
+        /// Год рождения: 0 (или год пустой даты) — не указан, это ошибка только для обязательного поля;
+        /// иначе год должен быть от 1900 до текущего.
+        /// </summary>
+        public static void CheckBirthYear<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, int>> express, bool mandatory)
+            where TDto : DtoBase
+        {
+            foreach (var item in items)
+            {
+                var year = express(item).X2;
+                if (year <= 1)
+                {
+                    if (mandatory) MarkFormatError(item, "Не заполнено обязательное поле - Год рождения");
+                }
+                else if (year < 1900 || year > DateTime.Today.Year)
+                {
+                    MarkFormatError(item, "Год рождения указан неверно: " + year);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Текст: обязательность и длина.
+        /// </summary>
+        public static void CheckText<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, string>> express, int maxLength, bool mandatory, string fieldName)
+            where TDto : DtoBase
+        {
+            items.CheckString(express, maxLength, mandatory, fieldName, null, null);
+        }
+
+        /// <summary>
+        /// Текст без управляющих символов (коды меньше 32).
+        /// </summary>
+        public static void CheckChars32<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, string>> express, int maxLength, bool mandatory, string fieldName)
+            where TDto : DtoBase
+        {
+            items.CheckString(express, maxLength, mandatory, fieldName, StringExtension.IsAllCharsGt32, "содержит недопустимые символы");
+        }
+
+        public static void CheckCyrillic<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, string>> express, int maxLength, bool mandatory, string fieldName)
+            where TDto : DtoBase
+        {
+            items.CheckString(express, maxLength, mandatory, fieldName, StringExtension.IsCyrillic, "должно быть набрано на русском");
+        }
+
+        public static void CheckFullNameCyrillic<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, string>> express, int maxLength, bool mandatory, string fieldName)
+            where TDto : DtoBase
+        {
+            items.CheckString(express, maxLength, mandatory, fieldName, EntityExtentions.IsFullNameCyrillic,
+                "может содержать только русские буквы, пробел и дефис");
+        }
+
+        /// <summary>
+        /// Телефоны через ';'.
+        /// </summary>
+        public static void CheckPhone<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, string>> express, int maxLength, bool mandatory, string fieldName)
+            where TDto : DtoBase
+        {
+            items.CheckString(express, maxLength, mandatory, fieldName, DataValidators.IsPhonesString, "содержит некорректный номер телефона");
+        }
+
+        /// <summary>
+        /// Адреса электронной почты через ';'.
+        /// </summary>
+        public static void CheckEmail<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, string>> express, int maxLength, bool mandatory, string fieldName)
+            where TDto : DtoBase
+        {
+            items.CheckString(express, maxLength, mandatory, fieldName, DataValidators.IsEmailsString, "содержит некорректный e-mail");
+        }
+
+        /// <summary>
+        /// Необязательная дата: заполненное значение должно укладываться в допустимый для БД диапазон.
+        /// </summary>
+        public static void CheckDateTime<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, DateTime?>> express, string fieldName)
+            where TDto : DtoBase
+        {
+            foreach (var item in items)
+            {
+                var value = express(item).X2;
+                if (value.HasValue && value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
+                    MarkFormatError(item, string.Format("Поле \"{0}\" содержит недопустимую дату {1:dd.MM.yyyy}", fieldName, value.Value));
+            }
+        }
+
+        private static void CheckString<TDto>(this IEnumerable<ImportEntity<TDto>> items,
+            Func<ImportEntity<TDto>, RBD.Client.Common.Entity.Tuple<Guid, string>> express, int maxLength, bool mandatory, string fieldName,
+            Func<string, bool> isValid, string formatMessage)
+            where TDto : DtoBase
+        {
+            foreach (var item in items)
+            {
+                var value = express(item).X2;
+                if (string.IsNullOrEmpty(value))
+                {
+                    if (mandatory) MarkFormatError(item, "Не заполнено обязательное поле - " + fieldName);
+                    continue;
+                }
+                if (value.Length > maxLength)
+                    MarkFormatError(item, string.Format("Поле \"{0}\" длиннее {1} символов", fieldName, maxLength));
+                if (isValid != null && !isValid(value))
+                    MarkFormatError(item, string.Format("Поле \"{0}\" {1}", fieldName, formatMessage));
+            }
+        }
+
+        private static string RangeMessage(string fieldName, int min, int max)
+        {
+            return string.Format("Значение поля \"{0}\" должно быть от {1} до {2}", fieldName, min, max);
+        }
+
+        /// <summary>
+        /// Как в CheckDocument: ошибка формата, запись не загружается, сообщение — в её списке.
+        /// </summary>
+        private static void MarkFormatError<TDto>(ImportEntity<TDto> item, string message) where TDto : DtoBase
+        {
+            item.IsCryticalFormat = true;
+            item.IsBroken = true;
+            item.AddInfo(message);
         }
     }
 

@@ -412,7 +412,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.Validators
                     {
                         break;
                     }
-                    if (!c.Item.SchoolAddress.Any(y => y.AddressType == 2))
+                    if (!FormatCheckerBase.DataSourceManager.DataSource.GetSchoolAddress(c.DtoId).Any(y => y.AddressType == 2))
                     {
                         c.IsCryticalFormat = true;
                         // During a down import, a missing mandatory field keeps the school in the
@@ -422,7 +422,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.Validators
                         if (Key.IsSchool) c.IsDangerousFormat = true;
                         c.AddDangerousError("Не заполнено обязательное поле - Юридический адрес");
                     }
-                    if (!(c.Item.SchoolAddress.Select(x => x.AddressDto)).All(ValidateAddress))
+                    if (!(FormatCheckerBase.DataSourceManager.DataSource.GetSchoolAddress(c.DtoId).Select(x => x.AddressDto)).All(ValidateAddress))
                     {
                         c.IsCryticalFormat = true;
                         c.IsBroken = true;
@@ -512,13 +512,13 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.Validators
                 schools.CheckText(c => new Tuple<Guid, string> { X1 = c.DtoId, X2 = c.Item.LicRegNo }, 80, false,
                                   "Рег. номер лицензии");
                 schools.CheckChars32(c => new Tuple<Guid, string> { X1 = c.DtoId, X2 = c.Item.ShortName }, 255, !LoadFromKey, "Краткое наименование ОО");
-                schools.CheckDateTime(c => new Tuple<Guid, string> { X1 = c.DtoId, X2 = c.Item.LicIssueDate },
+                schools.CheckDateTime(c => new Tuple<Guid, DateTime?> { X1 = c.DtoId, X2 = c.Item.LicIssueDate },
                                       "Дата выдачи лицензии");
-                schools.CheckDateTime(c => new Tuple<Guid, string> { X1 = c.DtoId, X2 = c.Item.LicFinishingDate },
+                schools.CheckDateTime(c => new Tuple<Guid, DateTime?> { X1 = c.DtoId, X2 = c.Item.LicFinishingDate },
                                       "Дата окончания лицензии");
-                schools.CheckDateTime(c => new Tuple<Guid, string> { X1 = c.DtoId, X2 = c.Item.AccCertIssueDate },
+                schools.CheckDateTime(c => new Tuple<Guid, DateTime?> { X1 = c.DtoId, X2 = c.Item.AccCertIssueDate },
                                       "Дата выдачи свидетельства о гос. аккредитации");
-                schools.CheckDateTime(c => new Tuple<Guid, string> { X1 = c.DtoId, X2 = c.Item.AccCertFinishingDate },
+                schools.CheckDateTime(c => new Tuple<Guid, DateTime?> { X1 = c.DtoId, X2 = c.Item.AccCertFinishingDate },
                                       "Дата окончания действия свидетельства о гос. аккредитации");
                 schools.CheckText(c => new Tuple<Guid, string> { X1 = c.DtoId, X2 = c.Item.AccCertRegNo }, 80, false,
                                   "Рег. номер свидетельства о гос. аккредитации");

@@ -6,7 +6,6 @@ using RBD.Client.Domain.Stations;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract;
 using TORNETOR.Client.Dto;
-using SessionScopeWrapper = RBD.Client.Common.SessionScopeWrapper;
 
 namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
 {
