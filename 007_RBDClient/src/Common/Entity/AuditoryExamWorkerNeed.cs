@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace RBD.Client.Common.Entity
 {
@@ -18,5 +19,21 @@ namespace RBD.Client.Common.Entity
         public HashSet<int> ExamIds { get; set; }
         public Guid AuditoryId { get; set; }
         public int NotEnough { get; set; }
+
+        /// <summary>
+        /// Предметы экзаменов аудитории через запятую (для подсказки о нехватке работников).
+        /// </summary>
+        public string Exams
+        {
+            get { return string.Join(", ", RBD.Client.Domain.DatExams.FromIds(ExamIds).Select(x => x.SubjectCode.SubjectName).ToArray()); }
+        }
+
+        /// <summary>
+        /// Сколько работников не хватает в аудитории.
+        /// </summary>
+        public int Sum
+        {
+            get { return NotEnough; }
+        }
     }
 }

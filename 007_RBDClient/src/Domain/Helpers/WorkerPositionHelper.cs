@@ -46,7 +46,7 @@ namespace RBD.Client.Domain.Helpers
             return GetPositionsWorkInAllExamsInDate().Cast<int>().ToArray();
         }
 
-        public static bool WorkInAllExamsInDate(WorkerPositionCode position)
+        public static bool WorkInAllExamsInDate(this WorkerPositionCode position)
         {
             return GetPositionsWorkInAllExamsInDate().Contains(position);
         }

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 using RBD.Client.Common.Entity;
-using RBD.Client.Common.Parameters;
-using RBD.Client.Common.SecurityTags.Classes;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.Planning.MVP;
@@ -76,14 +74,14 @@ namespace RBD.Client.Forms.Controls.Planning
                     if (ExamFilter.TestType.HasValue)
                     {
                         var subjects = DatSubjects.FindNameEntityWithCodesAll();
-                        ((pn_AppointContainer.Controls[0] as WorkerAppointTemplate).SubjectsBind(subjects));
+                        (pn_AppointContainer.Controls[0] as WorkerAppointTemplate).SubjectsBind(subjects);
                     }
                     break;
             }
             // The no-OY option is shown only for position codes in
             // _workerPositionCodesNeededChechkForOy, and never for the Fill or AddAppointment
             // modes.
-            noWorkerOyCheckEdit.Visible = AppointType != WorkersAppointmentType.Fill && AppointType != WorkersAppointmentType.AddAppointment && CurrentWorkerPositionCode.HasValue &&
+            noWorkerOyCheckEdit.Visible = AppointType != WorkersAppointmentType.AddAppointment && CurrentWorkerPositionCode.HasValue &&
                 _workerPositionCodesNeededChechkForOy.Contains(CurrentWorkerPositionCode.Value);
         }
 
@@ -444,7 +442,7 @@ namespace RBD.Client.Forms.Controls.Planning
             // them.
             return item.WorkerCount == 1 && 
                 CurrentWorkerPositionCode == WorkerPositionCode.GekMember &&
-                item.ExamIds.Any(x => technologies.HasFlag(x.ExamTechnologyCode));
+                item.ExamIds.Any(x => technologies.HasFlag(x.ExamTechnology));
         }
     }
 }

@@ -17,8 +17,6 @@ using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Common.Attributes;
 using RBD.Client.Domain;
-using RBD.Client.DictionaryService.Service;
-using RBD.Client.DictionaryService.ServiceFacade;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Stations;
 using System.Windows.Input;
