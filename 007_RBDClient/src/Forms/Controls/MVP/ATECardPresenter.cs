@@ -175,9 +175,9 @@ namespace RBD.Client.Forms.Controls.MVP
 										  WHERE s.SchoolID = :SchoolID
 									)";
 
-                        var sq = new SimpleQuery<object>(typeof(RbdParticipants), QueryLanguage.Sql, hql)
-                            .SetParameter("SchoolID", sch.Id)
-                            .SetParameter("del", DeleteType.SystemDelete);
+                        var sq = new SimpleQuery<object>(typeof(RbdParticipants), QueryLanguage.Sql, hql);
+                        sq.SetParameter("SchoolID", sch.Id);
+                        sq.SetParameter("del", DeleteType.SystemDelete);
                         sq.Execute();
 
                         MessagesService.CallMainTreeDelete(sch);
@@ -315,9 +315,9 @@ namespace RBD.Client.Forms.Controls.MVP
 
             if (!View.ChargeFIO.IsCyrillic())
                 ml.Add("ФИО может содержать только символы кириллицы, пробел, дефис");
-            if (!View.Phones.IsPhonesString())
+            if (!DataValidators.IsPhonesString(View.Phones))
                 ml.Add("Поле Телефоны заполнено неверно");
-            if (!View.Mails.IsEmailsString())
+            if (!DataValidators.IsEmailsString(View.Mails))
                 ml.Add("Поле электронная почта заполнено неверно");
 
             if (ml.HasMessages)
