@@ -18,7 +18,7 @@ namespace RBD.Client.Domain
     [Serializable]
     [ActiveRecord("rbd_Schools", Lazy = true)]
     [Description("ОО")]
-    public class RbdSchools : BaseGuidCreateDate<RbdSchools>, ICloneable, IDeletableItem
+    public partial class RbdSchools : BaseGuidCreateDate<RbdSchools>, ICloneable, IDeletableItem
     {
         /// <summary>
         /// {0} — пусто (все ОО) или дополнительный фильтр по s.SchoolID с параметром :schoolId.

@@ -318,6 +318,36 @@ namespace RBD.Client.Domain
                        }.Execute();
         }
 
+
+        /// <summary>
+        /// Работники МСУ governmentIds для прикрепления к ППЭ stationId.
+        /// </summary>
+        public static PPEWorkerEntity[] FindEntity(IEnumerable<Guid> governmentIds, Guid stationId, int? workerPositionId, bool onlyUnappointed)
+        {
+            return new WorkerEntityForStationQuery
+                       {
+                           GovernmentIds = governmentIds == null ? new Guid[0] : governmentIds.ToArray(),
+                           StationId = stationId,
+                           WorkerPositionId = workerPositionId,
+                           OnlyUnappointed = onlyUnappointed
+                       }.Execute();
+        }
+
+        /// <summary>
+        /// Работники для назначения на экзамены exams в ППЭ stationId, ещё не назначенные на них.
+        /// </summary>
+        public static PPEWorkerEntity[] FindEntityOnStationForApplyOnExam(IEnumerable<DatExams> exams, Guid stationId, WorkerType workerType, Guid? governmentId)
+        {
+            var examIds = exams.Select(x => x.ExamGlobalID).ToArray();
+            return new WorkerEntityForExamsQuery
+                       {
+                           ExamGlobalIds = examIds.Length > 0 ? examIds : new[] { -1 },
+                           StationId = stationId,
+                           WorkerType = workerType,
+                           GovernmentId = governmentId
+                       }.Execute();
+        }
+
         #endregion
 
         #region Блокировки
