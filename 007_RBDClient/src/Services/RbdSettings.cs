@@ -20,7 +20,7 @@ namespace RBD.Client.Services
             return NeedLaboratories(new[] { examGlobalId });
         }
 
-        public static bool NeedLaboratories(int[] examGlobalIds)
+        public static bool NeedLaboratories(this int[] examGlobalIds)
         {
             if (!ChemicalLabControl)
                 return false;

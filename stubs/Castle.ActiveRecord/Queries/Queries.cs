@@ -203,7 +203,7 @@ namespace Castle.ActiveRecord.Queries
             this.projections = projections;
         }
 
-        public TResult[] Execute()
+        public IList<TResult> Execute()
         {
             return (TResult[])ActiveRecordMediator.Execute(typeof(ARType), (session, o) =>
                 detachedCriteria.GetExecutableCriteria(session)

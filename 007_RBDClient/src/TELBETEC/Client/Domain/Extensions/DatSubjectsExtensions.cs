@@ -30,7 +30,7 @@ namespace RBD.Client.Domain.Extensions
             return DatSubjects.TryFind(voiceSubjectCode);
         }
 
-        public static bool IsLingvo(int subjectCode)
+        public static bool IsLingvo(this int subjectCode)
         {
             // Reduces the code modulo 50, then modulo 20, so written, oral and quasi variants map
             // together: 79 % 50 = 29, 29 % 20 = 9.
