@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using Castle.ActiveRecord;
 using RBD.Client.Common;
+using RBD.Client.Components;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.Reporting.StationsReport;
 using RBD.Client.Common.Exceptions;
@@ -13,7 +14,6 @@ using RBD.Client.Domain;
 using RBD.Client.Domain.Logging;
 using RBD.Client.Domain.Participants;
 using RBD.Client.Domain.Queryes.Entities;
-using RBD.Client.Domain.RbdStations.Entities;
 using RBD.Client.Domain.SeatingQueries;
 using RBD.Client.Domain.Stations;
 using RBD.Client.Domain.Stations.StationEntityActions;
@@ -24,7 +24,6 @@ using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.Reporting;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Client.MVP;
-using RBD.Client.MVP.ServicesPresenter.Interface;
 using RBD.Client.Services;
 using RBD.Client.Services.LogServices;
 using RBD.Client.Services.SeatingServices;
@@ -193,7 +192,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
             List<SeatingLogEntity> items = SeatingLogService.GetLogEntities().OrderBy(x => x.CreateDate)
                 .ToList();
-            Serializer serializer = new Serializer();
+            ClientSerializer serializer = new ClientSerializer();
             string fileName = string.Format("c:\\log\\{0}.xml", DateTime.Now.ToString("yyyyMMddHHmmss"));
             serializer.Serialize(fileName, items, false);
             View.ShowInfoMessage(String.Format("Лог сохранен: {0}", fileName));

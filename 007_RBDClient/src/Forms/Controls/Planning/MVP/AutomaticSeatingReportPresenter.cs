@@ -127,7 +127,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             /// </summary>
             public int AlreadySeat { get; set; }
 
-            public Common.Enums.AuditoriumTypes AuditoryType { get; set; }
+            public RBD.Common.Enums.AuditoriumTypes AuditoryType { get; set; }
             public string AuditoryTypeName { get { return AuditoryType.GetDescription(); } }
 
             public string PreparationAuditoriumCodes { get; set; }
@@ -656,17 +656,17 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                     stationReportItem.ParticipantsWithoutGiaAllowed =
                         new ParticipantsWithoutGiaAllowed(
                             DatExams.FindAll(x => x.ExamDate == date).Select(x => x.ExamGlobalID).ToArray(),
-                            StationId).Execute();
+                            new[] { StationId }).Execute();
                     stationReportItem.ParticipantsWithNegativeDecisions =
                         new ParticipantsWithNegativeDecisions(
                             DatExams.FindAll(x => x.ExamDate == date).Select(x => x.ExamGlobalID).ToArray(),
-                            StationId).Execute();
+                            new[] { StationId }).Execute();
                     var examsOnDate = DatExams.FindAll(x => x.ExamDate == date);
                     var specialExamArray = examsOnDate
                         .Where(x => x.TestTypeCode == (int)testType)
                         .Select(x => x.ExamGlobalID).ToArray();
                     stationReportItem.WorkersSpecializationWarnings =
-                        new GetStationWorkerPositionWithSpecQuery(specialExamArray, StationId).Execute().ToList();
+                        new GetStationWorkerPositionWithSpecQuery(specialExamArray, new[] { StationId }).Execute().ToList();
                 }
             }
 
