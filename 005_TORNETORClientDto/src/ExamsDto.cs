@@ -15,7 +15,7 @@ namespace TORNETOR.Client.Dto
   /// </summary>
   [Serializable]
   [Description("Экзамены")]
-  public class ExamsDto : DtoBase, IEquatable<ExamsDto>, IDtoWithSubject
+  public class ExamsDto : DtoBase, IEquatable<ExamsDto>, IDtoWithSubject, IDtoWithWave, IDtoWithSchemeVersion
   {
     [CsvColumn(Name = "Дата экзамена", FieldIndex = 1)]
     public string ExamDate { get; set; }

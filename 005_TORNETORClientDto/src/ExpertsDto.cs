@@ -16,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Эксперты")]
   [BulkTable(tableName: "rbd_Experts", schemaName: "Experts", RootTagName = "ArrayOfExpertsDto")]
-  public class ExpertsDto : DtoCreateDateBase, IEquatable<ExpertsDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class ExpertsDto : DtoCreateDateBase, IEquatable<ExpertsDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter, IDtoWithDocument, IPeopleDto
   {
     public string BirthYear { get; set; }
 

@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Участники")]
   [BulkTable(tableName: "rbd_Participants", schemaName: "Participants", RootTagName = "ArrayOfParticipantsDto")]
-  public class ParticipantsDto : DtoCreateDateBase, IEquatable<ParticipantsDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class ParticipantsDto : DtoCreateDateBase, IEquatable<ParticipantsDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter, IDtoWithDocument, IPeopleDto
   {
     [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }

@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Экзамены участников")]
   [BulkTable(tableName: "rbd_ParticipantsExams", schemaName: "ParticipantsExams", RootTagName = "ArrayOfParticipantsExamsDto")]
-  public class ParticipantsExamsDto : DtoCreateDateBase, IEquatable<ParticipantsExamsDto>, IDtoWithParticipant, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class ParticipantsExamsDto : DtoCreateDateBase, IEquatable<ParticipantsExamsDto>, IDtoWithParticipant, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter, IDtoWithExam
   {
     [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }

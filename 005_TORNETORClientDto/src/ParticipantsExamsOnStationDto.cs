@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Распределения участников на экз.")]
   [BulkTable(tableName: "rbd_ParticipantsExamsOnStation", schemaName: "ParticipantsExamsOnStation", RootTagName = "ArrayOfParticipantsExamsOnStationDto")]
-  public class ParticipantsExamsOnStationDto : DtoCreateDateBase, IEquatable<ParticipantsExamsOnStationDto>, IDtoWithStationExam, IDtoWithParticipantExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class ParticipantsExamsOnStationDto : DtoCreateDateBase, IEquatable<ParticipantsExamsOnStationDto>, IDtoWithStationExam, IDtoWithParticipantExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter, IDtoWithExam
   {
     [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }

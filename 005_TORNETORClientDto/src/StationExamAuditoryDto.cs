@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Назначения аудиторий на экз.")]
   [BulkTable(tableName: "rbd_StationExamAuditory", schemaName: "StationExamAuditory", RootTagName = "ArrayOfStationExamAuditoryDto")]
-  public class StationExamAuditoryDto : DtoCreateDateBase, IEquatable<StationExamAuditoryDto>, IDtoWithStation, IDtoWithAuditorium, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class StationExamAuditoryDto : DtoCreateDateBase, IEquatable<StationExamAuditoryDto>, IDtoWithStation, IDtoWithAuditorium, IDtoWithStationExam, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter, IDtoWithExam
   {
     [CsvColumn(Name = "Дата-время создания", FieldIndex = 5)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }

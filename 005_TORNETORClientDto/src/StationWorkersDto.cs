@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Работники ППЭ")]
   [BulkTable(tableName: "rbd_StationWorkers", schemaName: "StationWorkers", RootTagName = "ArrayOfStationWorkersDto")]
-  public class StationWorkersDto : DtoCreateDateBase, IEquatable<StationWorkersDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class StationWorkersDto : DtoCreateDateBase, IEquatable<StationWorkersDto>, IFioDocumentBirthDate, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter, IPeopleDto
   {
     [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
     public override Guid DtoID { get { return base.DtoID; } set { base.DtoID = value; } }

@@ -17,7 +17,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Назначения ППЭ на экз.")]
   [BulkTable(tableName: "rbd_StationsExams", schemaName: "StationsExams", RootTagName = "ArrayOfStationsExamsDto")]
-  public class StationsExamsDto : DtoCreateDateBase, IEquatable<StationsExamsDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
+  public class StationsExamsDto : DtoCreateDateBase, IEquatable<StationsExamsDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter, IDtoWithExam
   {
     [CsvColumn(Name = "Дата-время создания", FieldIndex = 4)]
     public override DateTime CreateDate { get { return base.CreateDate; } set { base.CreateDate = value; } }

@@ -15,7 +15,7 @@ namespace TORNETOR.Client.Dto
   /// </summary>
   [Serializable]
   [Description("Предметы")]
-  public class SubjectsDto : DtoBase, IEquatable<SubjectsDto>
+  public class SubjectsDto : DtoBase, IEquatable<SubjectsDto>, IDtoWithSchemeVersion
   {
     [CsvColumn(Name = "NeedThirdCheck", FieldIndex = 1)]
     public bool NeedThirdCheck { get; set; }

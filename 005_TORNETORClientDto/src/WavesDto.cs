@@ -15,7 +15,7 @@ namespace TORNETOR.Client.Dto
   /// </summary>
   [Serializable]
   [Description("Этапы")]
-  public class WavesDto : DtoBase, IEquatable<WavesDto>
+  public class WavesDto : DtoBase, IEquatable<WavesDto>, IDtoWithSchemeVersion
   {
     [CsvColumn(Name = "SchemeVersionID", FieldIndex = 1)]
     public decimal SchemeVersionID { get; set; }

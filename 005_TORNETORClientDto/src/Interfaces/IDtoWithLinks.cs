@@ -63,6 +63,40 @@ namespace TORNETOR.Client.Dto.Interfaces
     SWorkerPositionsDto WorkerPositionDto { get; set; }
   }
 
+  /// <summary> DTO со ссылкой на экзамен </summary>
+  public interface IDtoWithExam
+  {
+    Int32 Exam { get; set; }
+    ExamsDto ExamDto { get; set; }
+  }
+
+  /// <summary> DTO с кодом волны </summary>
+  public interface IDtoWithWave
+  {
+    Int32 WaveCode { get; set; }
+    WavesDto WaveDto { get; set; }
+  }
+
+  /// <summary> DTO с версией схемы </summary>
+  public interface IDtoWithSchemeVersion
+  {
+    Decimal SchemeVersionID { get; set; }
+  }
+
+  /// <summary> DTO с типом документа </summary>
+  public interface IDtoWithDocument
+  {
+    Int32 DocumentTypeCode { get; set; }
+  }
+
+  /// <summary> DTO человека: фамилия, имя, отчество </summary>
+  public interface IPeopleDto
+  {
+    String Surname { get; set; }
+    String Name { get; set; }
+    String SecondName { get; set; }
+  }
+
   /// <summary> DTO со ссылкой на эксперта </summary>
   public interface IDtoWithExpert
   {

@@ -1107,5 +1107,22 @@ namespace RBD.Client.Domain
             query.Execute();
         }
 
-    }
+    
+        /// <summary>
+        /// The participant's registration on the exam is appointed to a station in the database.
+        /// </summary>
+        public static bool KeysPresented(Guid participantId, int examId)
+        {
+            var query = new ScalarQuery<int>(typeof(RbdParticipantsExamsOnStation), QueryLanguage.Sql,
+                @"
+				select count(*)
+				from rbd_ParticipantsExamsOnStation peos
+					join rbd_ParticipantsExams pe on pe.ParticipantsExamsID = peos.ParticipantsExamsID
+				where pe.ParticipantID = :participantId and pe.ExamGlobalID = :examId
+			");
+            query.SetParameter("participantId", participantId);
+            query.SetParameter("examId", examId);
+            return query.Execute() > 0;
+        }
+}
 }

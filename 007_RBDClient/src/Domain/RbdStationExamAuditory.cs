@@ -374,6 +374,25 @@ namespace RBD.Client.Domain
             return res.ToArray();
         }
 
-    }
+    
+        /// <summary>
+        /// The auditorium of the station is appointed on the exam in the database.
+        /// </summary>
+        public static bool KeysPresented(Guid stationId, string auditoriumCode, int examId)
+        {
+            var query = new Castle.ActiveRecord.Queries.ScalarQuery<int>(typeof(RbdStationExamAuditory), Castle.ActiveRecord.Queries.QueryLanguage.Sql,
+                @"
+				select count(*)
+				from rbd_StationExamAuditory sea
+					join rbd_StationsExams se on se.StationsExamsID = sea.StationsExamsID
+					join rbd_Auditoriums a on a.AuditoriumID = sea.AuditoriumID
+				where se.StationID = :stationId and se.ExamGlobalID = :examId and a.AuditoriumCode = :auditoriumCode
+			");
+            query.SetParameter("stationId", stationId);
+            query.SetParameter("examId", examId);
+            query.SetParameter("auditoriumCode", auditoriumCode);
+            return query.Execute() > 0;
+        }
+}
 
 }

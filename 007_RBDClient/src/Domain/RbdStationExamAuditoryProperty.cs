@@ -53,5 +53,32 @@ namespace RBD.Client.Domain
         public RbdStationExamAuditoryProperty()
         {
         }
-    }
+    
+        /// <summary>
+        /// The properties (not deleted) of the auditoriums appointed on exams at the given stations,
+        /// with the station, exam and auditorium code they belong to.
+        /// </summary>
+        public static TORNETOR.Client.Dto.StationExamAuditoryPropsDto[] FindDtoAllByStation(Guid[] stationIds)
+        {
+            const string query = @"
+                SELECT 
+                    seap.Region as REGION,
+                    seap.StationExamAuditoryPropertyID as DtoID,
+                    sea.StationExamAuditoryID as StationExamAuditory,
+                    se.StationID as Station,
+                    se.ExamGlobalID as Exam,
+                    a.AuditoriumCode as AuditoriumCode,
+                    CAST(seap.PropertyType AS INTEGER) as PropertyProperty,
+                    seap.PropertyValue as PropertyValue,
+                    seap.PropertyDate as PropertyDate,
+                    seap.CreateDate,
+                    seap.UpdateDate
+                FROM rbd_StationExamAuditoryProps seap
+                    JOIN rbd_StationExamAuditory sea ON sea.StationExamAuditoryID = seap.StationExamAuditoryID
+                    JOIN rbd_StationsExams se ON se.StationsExamsID = sea.StationsExamsID
+                    JOIN rbd_Auditoriums a ON a.AuditoriumID = sea.AuditoriumID
+                WHERE seap.IsDeleted = 0 and se.StationID IN (:ids)";
+            return ActiveRecordExtensions.FindHugeData<TORNETOR.Client.Dto.StationExamAuditoryPropsDto, RbdStationExamAuditoryProperty, Guid>(stationIds, query).ToArray();
+        }
+}
 }

@@ -133,7 +133,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
                     ref entity,
                     false,
                     action: null,
-                    predicate: c => c.OCATO == OCATO.ToString(),
+                    predicate: c => c.OCATO == OCATO,
                     Restrictions.Eq("OCATO", OCATO.ToString()));
 
                 if (township.X1 != null)
@@ -166,7 +166,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
                 ref entity,
                 false,
                 action: null,
-                predicate: c => c.OCATO == OCATO.ToString(),
+                predicate: c => c.OCATO == OCATO,
                 Restrictions.Eq("OCATO", OCATO.ToString()));
 
             if (township.X1 != null)

@@ -113,7 +113,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         {
             var r = GetDto<WavesDto, DatWaves>(Waves.Select(c => c.Item),
                 waveCode, ref entity, isNull: false,
-                predicate: wave => wave.Code == waveCode,
+                predicate: wave => wave.WaveCode == waveCode,
                 criteria: Restrictions.Eq("Code", waveCode));
             if (r.X1 != null && r.X2)
                 Waves.Add(r.X1.ToImportEntity());
@@ -128,7 +128,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         {
             var r = GetDto<AddressTypeDto, RbdcAddressTypes>(AddressTypes.Select(c => c.Item),
                 addressTypeId, ref entity, isNull: false,
-                predicate: addressType => addressType.Id == addressTypeId,
+                predicate: addressType => addressType.AddressTypeID == addressTypeId,
                 criteria: Restrictions.Eq("Id", addressTypeId));
             if (r.X1 != null && r.X2)
             {
@@ -143,7 +143,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         {
             var r = GetDto<LocalityTypeDto, RbdcLocalityTypes>(LocalityTypes.Select(c => c.Item),
                 localityTypeId, ref entity, isNull: false,
-                predicate: localityType => localityType.Id == localityTypeId,
+                predicate: localityType => localityType.LocalityTypeID == localityTypeId,
                 criteria: Restrictions.Eq("Id", localityTypeId));
             if (r.X1 != null && r.X2)
             {
@@ -159,7 +159,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         {
             var r = GetDto<StreetTypeDto, RbdcStreetTypes>(StreetTypes.Select(c => c.Item),
                 streetTypeId, ref entity, isNull: false,
-                predicate: streetType => streetType.Id == streetTypeId,
+                predicate: streetType => streetType.StreetTypeID == streetTypeId,
                 criteria: Restrictions.Eq("Id", streetTypeId));
             if (r.X1 != null && r.X2)
             {
@@ -174,7 +174,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         {
             var r = GetDto<BuildingTypeDto, RbdcBuildingTypes>(BuildingTypes.Select(c => c.Item),
                 buildingTypeId, ref entity, isNull: false,
-                predicate: buildingType => buildingType.Id == buildingTypeId,
+                predicate: buildingType => buildingType.BuildingTypeID == buildingTypeId,
                 criteria: Restrictions.Eq("Id", buildingTypeId));
             if (r.X1 != null && r.X2)
             {

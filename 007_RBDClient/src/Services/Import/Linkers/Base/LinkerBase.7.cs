@@ -67,7 +67,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         }
 
         public ImportEntity<StationExamAuditoryDto> TryFindStationExamAuditory(ref TEntity entity, ref HashSet<StationExamAuditoryDto> seaItems,
-            StationExamAuditoryDto seaItem, Guid stationId, string auditoriumCode, int examId, bool isNull)
+            StationExamAuditoryDto seaItem, Guid stationId, string auditoriumCode, int examId, bool isNull = false)
         {
             return TryFindInDictionary<StationExamAuditoryDto, RbdStationExamAuditory>(ref entity, ref seaItems, SeaDictionary,
                 Source.StationExamAuditory, seaItem, isNull,
@@ -100,6 +100,57 @@ namespace RBD.Client.Services.Import.Linkers.Base
                     .Add(Restrictions.Eq("a.AuditoriumCode", auditoriumCode))
                     .Add(Restrictions.Eq("Row", row))
                     .Add(Restrictions.Eq("Col", col)));
+        }
+
+        /// <summary>
+        /// The region the record belongs to must be known (a record without a region is left as it is).
+        /// </summary>
+        private void BindRegion(TEntity entity, RegionDtoBase regionDto)
+        {
+            if (regionDto.Region != 0)
+                TryFindRegion(ref entity, regionDto.Region);
+        }
+
+        /// <summary>
+        /// A document type, when given, must be in the dictionary; an unknown one is reported, the
+        /// record is not broken by it.
+        /// </summary>
+        private void BindDocument(TEntity entity, IDtoWithDocument dtoWithDocument)
+        {
+            if (dtoWithDocument.DocumentTypeCode != 0)
+                TryFindDocumentType(ref entity, dtoWithDocument.DocumentTypeCode, true);
+        }
+
+        private void BindSubject(TEntity entity, IDtoWithSubject dtoWithSubject)
+        {
+            if (dtoWithSubject.SubjectDto == null)
+                dtoWithSubject.SubjectDto = TryFindSubject(ref entity, dtoWithSubject.SubjectCode);
+        }
+
+        private void BindWave(TEntity entity, IDtoWithWave dtoWithWave)
+        {
+            if (dtoWithWave.WaveDto == null)
+                dtoWithWave.WaveDto = TryFindWave(ref entity, dtoWithWave.WaveCode);
+        }
+
+        private void BindExam(TEntity entity, IDtoWithExam dtoWithExam)
+        {
+            if (dtoWithExam.ExamDto == null)
+                dtoWithExam.ExamDto = TryFindExam(ref entity, dtoWithExam.Exam);
+        }
+
+        private void BindSchemeVersion(TEntity entity, IDtoWithSchemeVersion dtoWithSchemeVersion)
+        {
+            TryFindSchemeVersion(ref entity, dtoWithSchemeVersion.SchemeVersionID);
+        }
+
+        /// <summary>
+        /// The position is optional (code 0 or an unknown code leaves it unset and is reported).
+        /// </summary>
+        private void BindWorkerPositions(TEntity entity, IDtoWithWorkerPosition dtoWithWorkerPosition)
+        {
+            if (dtoWithWorkerPosition.WorkerPositionDto == null && dtoWithWorkerPosition.WorkerPositionCode != 0)
+                dtoWithWorkerPosition.WorkerPositionDto = TryFindWorkerPositionByCode(ref entity, dtoWithWorkerPosition.WorkerPositionCode, true);
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
             // isNull is passed straight through to GetDto. The code itself does not check for a
             // zero or missing code; any such handling is up to GetDto.
             var result = GetDto<OrganizationRolesDto, RbdOrganizationRoles>(OrganizationRoles.Select(c => c.Item),
-                organizationRoleCode, ref entity, isNull, null, c => c.OrganizationRole.Code == organizationRoleCode,
+                organizationRoleCode, ref entity, isNull, null, c => c.OrgRoleCode == organizationRoleCode,
                 // критерии для поиска в базе
                 NHibernate.Criterion.Restrictions.Eq("OrgRoleCode", organizationRoleCode));
             // Roles have no dictionary and no id set. A role loaded from the database is appended
@@ -31,7 +31,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
         public SWorkerRoleDto TryFindSWorkerRole(ref TEntity entity, int sworkerRoleCode, bool isNull)
         {
             var result = GetDto<SWorkerRoleDto, RbdcSWorkerRoles>(SWorkerRoles.Select(c => c.Item),
-                sworkerRoleCode, ref entity, isNull, null, c => c.SWorkerRole.Code == sworkerRoleCode,
+                sworkerRoleCode, ref entity, isNull, null, c => c.SWorkerRoleCode == sworkerRoleCode,
                 // критерии для поиска в базе
                 NHibernate.Criterion.Restrictions.Eq("Code", sworkerRoleCode));
             if (result.X1 != null && result.X2)

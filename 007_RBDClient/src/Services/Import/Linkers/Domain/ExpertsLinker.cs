@@ -9,6 +9,7 @@ using RBD.Client.Extensions;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.DataSource.FormatCheckers;
+using CheckersExtensions = RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtensions;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.Linkers.Base;
 

@@ -3,6 +3,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using Castle.Core;
 
     using RBD.Client.Domain.DtoQueries;
     using RBD.Client.Extensions;

@@ -7,6 +7,7 @@ using RBD.Client.Extensions;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.DataSource.FormatCheckers;
+using CheckersExtensions = RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtensions;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.Linkers.Base;
 using RBD.Common.Enums;
@@ -252,7 +253,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
 
 			// The second argument is true only when a stored row exists and its DeleteType counts
 			// as deleted. With no stored row it is false.
-			TryHideDeleted(ref entity, entity.DbItem.With(c => c.DeleteType).Return(c => c.IsDeleted(), false));
+			TryHideDeleted(ref entity, entity.DbItem.Return(c => c.DeleteType.IsDeleted(), false));
 		}
 
 		protected override void OnChangedItem(ImportParticipantEntity entity)

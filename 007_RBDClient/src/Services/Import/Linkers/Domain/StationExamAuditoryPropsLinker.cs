@@ -96,7 +96,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
         public override void FillExists()
         {
             /* Если обрабатываем Печать-Ввод-Обработка, то рассматривам синхронизацию только субъектом РФ */
-            if (this.WizardSettings.Sender == ImportSenderType.PrintInputProcessor)
+            if (WizardSettings.Sender == ImportSenderType.PrintInputProcessor)
                 return;
 
             #region Собираем данные
@@ -184,7 +184,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
             existsDto.RemoveWhere(x => !stationsExamAuditory.Any(y => x.Station == y.First && y.Second == x.Exam && y.Third == x.AuditoriumCode));
 
             // Очищаем данные по статусу, если обрабатываем "Печать-Ввод-Обработка"
-            if (this.WizardSettings.Sender == ImportSenderType.PrintProcessor)
+            if (WizardSettings.Sender == ImportSenderType.PrintProcessor)
             {
                 // оставляем только отключенные аудитории
                 existsDto.RemoveWhere(x => x.PropertyProperty != 0 && x.PropertyProperty != 1);
@@ -194,7 +194,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
 
             // Если субъект синхронизирует данные, то за основу обработки берем флаг экспорта из справочника,
             // для ОИВ всегда считаем истиной
-            var allowExport = this.WizardSettings.Sender == ImportSenderType.PrintProcessor || this.Source.Sender.ExportSettings.ExportPlanning;
+            var allowExport = WizardSettings.Sender == ImportSenderType.PrintProcessor || this.Source.Sender.ExportSettings.ExportPlanning;
 
             // For PrintProcessor allowExport is always true; otherwise it follows the sender's
             // ExportPlanning setting.
