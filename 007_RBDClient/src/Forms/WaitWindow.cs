@@ -58,9 +58,10 @@ namespace RBD.Client.Forms
         /// </summary>
         public Exception Error { get; private set; }
 
-        public void Add(CallDelegateMethod method, EventHandler handler)
+        public WaitWindow Add(CallDelegateMethod method, EventHandler handler)
         {
             _handlers.Add(new KeyValuePair<CallDelegateMethod, EventHandler>(method, handler));
+            return this;
         }
 
         public IWaitWindow AddSynh(EventHandler eventHandler)

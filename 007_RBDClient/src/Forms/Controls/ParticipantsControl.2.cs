@@ -111,6 +111,11 @@ namespace RBD.Client.Forms.Controls
 
         public int? RegionNumber { get; set; }
 
+        /// <summary>
+        /// The pager of the participant list that opened this view (the mass input dialog hands it over).
+        /// </summary>
+        public FormCommon.IPager SetPager { get; set; }
+
         private Guid? _moyonum;
         private Guid? _oynum;
 
@@ -637,10 +642,10 @@ namespace RBD.Client.Forms.Controls
                 var selectedParticipants = dialog.SelectedParticipantsId;
                 var selectedexams =  dialog.SelectedExams;
                     
-                if (OnCancelAppointment != null)
+                if (OnCancelStationAppoint != null)
                 {
                     this.Enabled = false;
-                    OnCancelAppointment(selectedParticipants.ToArray(), selectedexams.ToArray());
+                    OnCancelStationAppoint(selectedParticipants.ToArray(), selectedexams.ToArray());
                     // Cached details are cleared and reloaded only when the current row was among
                     // those affected, because its appointments may have just changed.
                     if (entities.Contains(SelectedRow))//если выделен участник на котором снимают назначение

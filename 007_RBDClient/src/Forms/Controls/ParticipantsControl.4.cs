@@ -340,10 +340,10 @@ namespace RBD.Client.Forms.Controls
                         styleDate.CustomDisplayText += (hyp, ev) =>
                         {
                             if (entity.ExamPassIssueSubject != null)
-                                ev.DisplayText = String.Format("{0} ({1})", entity.ExamPassIssueDate.Value.Date.ToClientString(),
+                                ev.DisplayText = String.Format("{0} ({1})", entity.ExamPassIssueDate.Value.Date.ToShortDate(),
                                   entity.ExamPassIssueSubject.FullName);
                             else
-                                ev.DisplayText = String.Format("{0}", entity.ExamPassIssueDate.Value.Date.ToClientString());
+                                ev.DisplayText = String.Format("{0}", entity.ExamPassIssueDate.Value.Date.ToShortDate());
                         };
 
                     e.RepositoryItem = styleDate;

@@ -14,6 +14,11 @@ namespace RBD.Client.MVP
         /// </summary>
         public bool Default { get; private set; }
 
+        /// <summary>
+        /// Последний ответ; с отметкой Default он действует для всех следующих вопросов
+        /// </summary>
+        public DialogResult DialogResult { get; private set; }
+
         public DialogResult Show(string caption, string message, IWin32Window owner)
         {
             using (var form = new Form())
@@ -39,6 +44,7 @@ namespace RBD.Client.MVP
                 var result = owner == null ? form.ShowDialog() : form.ShowDialog(owner);
                 if (result != DialogResult.Yes) result = DialogResult.No;
                 Default = remember.Checked;
+                DialogResult = result;
                 return result;
             }
         }

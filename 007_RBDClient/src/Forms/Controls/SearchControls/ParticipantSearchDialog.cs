@@ -1,0 +1,70 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using RBD.Client.Forms.FormCommon;
+
+namespace RBD.Client.Forms.Controls.SearchControls
+{
+    /// <summary>
+    /// Поиск участников по параметрам: панель поиска участников, «Найти» строит запрос в
+    /// исполнителе окна списка (TreeParams.Executor) и закрывает окно с ответом OK. Окно
+    /// прячется, а не закрывается, так что введённые условия остаются до следующего поиска.
+    /// </summary>
+    public class ParticipantSearchDialog : RbdForm
+    {
+        private readonly ParticipantsSearchControl _search = new ParticipantsSearchControl();
+        private TreeParams _params;
+        private bool _bound;
+
+        public ParticipantSearchDialog()
+        {
+            Text = "Поиск участников";
+            StartPosition = FormStartPosition.CenterParent;
+            MinimizeBox = ShowInTaskbar = false;
+            ClientSize = new Size(760, 560);
+
+            _search.Dock = DockStyle.Fill;
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
+            var cancel = new Button { Text = "Отмена", AutoSize = true, DialogResult = DialogResult.Cancel };
+            var find = new Button { Text = "Найти", AutoSize = true };
+            var clear = new Button { Text = "Очистить", AutoSize = true };
+            find.Click += Find_Click;
+            clear.Click += (s, e) => _search.ClearData();
+            buttons.Controls.AddRange(new Control[] { cancel, find, clear });
+            Controls.Add(_search);
+            Controls.Add(buttons);
+            CancelButton = cancel;
+            FormClosing += (s, e) =>
+            {
+                // Closed by the user: hidden instead, the dialog is shown again later.
+                if (e.CloseReason == CloseReason.UserClosing)
+                {
+                    e.Cancel = true;
+                    DialogResult = DialogResult.Cancel;
+                    Hide();
+                }
+            };
+        }
+
+        public DialogResult Show(IWin32Window owner, TreeParams treeParams)
+        {
+            _params = treeParams;
+            if (!_bound)
+            {
+                _search.BindControl();
+                _bound = true;
+            }
+            return ShowDialog(owner);
+        }
+
+        private void Find_Click(object sender, EventArgs e)
+        {
+            // The registration section's conditions are checked first; a failed check keeps
+            // the dialog open.
+            if (!_search.Check())
+                return;
+            _search.Search(_params);
+            DialogResult = DialogResult.OK;
+        }
+    }
+}
