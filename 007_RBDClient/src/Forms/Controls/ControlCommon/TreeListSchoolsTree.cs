@@ -79,7 +79,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                     Name = string.Format("{0}-{1}", (int)MainTreeType.SchoolPPEContainerCount, Data.Id),
                     Text = string.Format(MainTreeType.SchoolPPEContainerCount.GetDescription(),
                                                  Data.SchoolCode,
-                                                 Data.SchoolRegistration.Count),
+                                                 RbdSchools.ParticipantsCountInSchool(Data.Id)),
                     Tag = new TreeListDataEntity(Data.Government.Region, Data.Government.Id, Data.Id, MainTreeType.SchoolNode)
                 };
 
@@ -109,7 +109,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                     Name = string.Format("{0}-{1}-{2}", (int)MainTreeType.SchoolPPEContainerCount, (int)MainTreeType.SchoolNode, Data.Id),
                     Text = string.Format(MainTreeType.SchoolPPEContainerCount.GetDescription(),
                                                  Data.SchoolCode,
-                                                 Data.SchoolRegistration.Count),
+                                                 RbdSchools.ParticipantsCountInSchool(Data.Id)),
                     Tag = new TreeListDataEntity(Data.Government.Region, Data.Government.Id, Data.Id, MainTreeType.SchoolNode)
                 };
 

@@ -13,7 +13,7 @@ namespace RBD.Client.Forms.Controls.MVP
     /// View contract for one staff card: it edits identity, document, certificate and contact
     /// fields and reports lock states; the filter and mode come from the inherited interfaces.
     /// </summary>
-    public interface IValnorenWorkerCard : IViewSbor<ValnorenWorkerDto>, IControlMode, IShowMessage, IFilterControl
+    public interface IValnorenWorkerCard : IViewSbor, ISourceControl<ValnorenWorkerDto>, IControlMode, IShowMessage, IFilterControl
     {
         string Surname { get; set; }
         string Name { get; set; }

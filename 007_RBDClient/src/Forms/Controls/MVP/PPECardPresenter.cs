@@ -183,7 +183,7 @@ namespace RBD.Client.Forms.Controls.MVP
             View.LimitPotencialAuditoriumsCountNeeded = View.AuditoriumsList.Count(x => x.LimitPotencial == LimitPotencial.Special);
         }
 
-        private static AuditoryEntity ToEntity(RbdAuditoriums auditorium)
+        internal static AuditoryEntity ToEntity(RbdAuditoriums auditorium)
         {
             var entity = new AuditoryEntity
                              {

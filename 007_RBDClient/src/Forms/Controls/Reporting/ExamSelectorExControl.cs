@@ -79,7 +79,7 @@ namespace RBD.Client.Forms.Controls.Reporting
             cb_subjects.EditValue = null;
             cb_subjects.Properties.DataSource = null;
             cb_subjects.Properties.NullText = "Выберите из списка";
-            var dates = DatExams.FindDates(SelectedWave, SelectedGia.ToGia());
+            var dates = DatExams.FindDates(SelectedWave, SelectedGia.ToGia(), null);
             var gia = DatExams.FindAll(DatExams.IsEgeExam);
 
             // Appends the subjects of that date, ordered by code and joined with ", ". The right

@@ -258,7 +258,7 @@ namespace RBD.Client.Forms.Controls.AutomaticUpdate.MVP
 
         private void ShowAlert(string text, EventHandler handler)
         {
-            RunHandler((a, b) => AlertService.ShowAlert(_ownerForm, "Обновление Сбор РБД", text, handler));
+            RunHandler((a, b) => new AlertService().ShowAlert(_ownerForm, "Обновление Сбор РБД", text, handler));
         }
 
         private ToolStrip StatusBar

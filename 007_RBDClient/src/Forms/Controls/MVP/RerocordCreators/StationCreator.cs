@@ -49,7 +49,7 @@ namespace RBD.Client.Forms.Controls.MVP.RerocordCreators
 			// just saved.
 			if (deleteType == DeleteType.None) {
 				station.Refresh();
-				View.AuditoriumsList = station.Auditoriums.ToEntity();
+				View.AuditoriumsList = station.Auditoriums.Select(PPECardPresenter.ToEntity).ToList();
 				
 			}
 		}
