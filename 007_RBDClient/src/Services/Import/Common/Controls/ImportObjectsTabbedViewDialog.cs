@@ -37,7 +37,7 @@ namespace RBD.Client.Services.Import.Common.Controls
         {
             // Tabs are hidden through PageVisible rather than removed, so the indices the enum
             // relies on stay stable after a tab is hidden.
-            tab_Properties.TabPages[(int)page].PageVisible = show;
+            new[] { tab_PEPS, tab_PEOS, tab_SWOE, tab_SEA, tab_SE, tab_EE, tab_PVEPS }[(int)page].PageVisible = show;
         }
 
         /// <summary>

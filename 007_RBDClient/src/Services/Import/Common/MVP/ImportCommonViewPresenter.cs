@@ -13,7 +13,7 @@ namespace RBD.Client.Services.Import.Common.MVP
     /// Презентер просмотра импортированных объектов
     /// </summary>
     /// <typeparam name="T">тип объекта</typeparam>
-    public class ImportCommonViewPresenter<T> : Presenter<IImportObjectsView, Form> where T : IImportEntity
+    public class ImportCommonViewPresenter<T> : Presenter<IImportObjectsView, Form>, IImportCommonViewPresenter<T> where T : IImportEntity
     {
         /// <summary>
         /// Объекты

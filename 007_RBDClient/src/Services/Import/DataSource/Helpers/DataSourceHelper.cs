@@ -16,6 +16,12 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
 {
     public static class DataSourceHelper
     {
+        /// <summary>
+        /// The parent id of schools outside the tree of governing bodies (a school with no MOYO,
+        /// as schools entered by hand are): such schools are grouped by their duplicate group.
+        /// </summary>
+        public static readonly Guid MassiveId = Guid.Empty;
+
         #region methods
 
         /// <summary>

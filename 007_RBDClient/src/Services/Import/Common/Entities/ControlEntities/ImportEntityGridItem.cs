@@ -1,3 +1,4 @@
+using System;
 using RBD.Common.Enums;
 namespace RBD.Client.Services.Import.Common.Entities.ControlEntities
 {
@@ -12,7 +13,7 @@ namespace RBD.Client.Services.Import.Common.Entities.ControlEntities
         /// </summary>
         public bool? Choose { get; set; }
         public bool UncheckNeeded { get; set; }
-        public object Id { get; set; }
+        public Guid Id { get; set; }
         public bool IsDisabled { get; set; }
         public string Errors { get; set; }
         /// <summary>

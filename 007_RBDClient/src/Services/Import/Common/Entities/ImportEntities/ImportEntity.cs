@@ -265,6 +265,18 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
             }
         }
 
+        /// <summary>
+        /// The grid's form of the cascade: Excluded takes the leaves out of the import (the flag
+        /// IsExcluded reads), Unexcluded brings them back; leaves changed by the import follow only
+        /// with excludeChanged, and only those that pass where.
+        /// </summary>
+        public void ExcludeLeafs(ExclusionType exclusion, bool excludeChanged = false, Func<IImportEntity, bool> where = null)
+        {
+            var exclude = exclusion != ExclusionType.Unexcluded;
+            Func<IImportEntity, bool> query = c => (excludeChanged || !c.IsChanged) && (where == null || where(c));
+            ExcludeLeafs(exclude ? ExclusionType.ExclusionOfParticipants : ~ExclusionType.ExclusionOfParticipants, null, false, exclude, query);
+        }
+
         #region Смена связей
 
         private void ProcessSwithedItems(bool exclude)
@@ -368,6 +380,21 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
         public void ProcessParentsForced(ExclusionType exclusion, string message, bool exclude, Func<IImportEntity, bool> query, bool lockInInterface)
         {
             OnProcessParents(exclusion, message, exclude, query, lockInInterface);
+        }
+
+        /// <summary>
+        /// The grid's form of the walk up to the parents (Excluded / Unexcluded as in the ExcludeLeafs
+        /// of the grid): with reloadEisu the parents are raised whatever this record is, else only
+        /// when this record passes whereParents itself.
+        /// </summary>
+        public void ProcessParentsForced(ExclusionType exclusion, bool reloadEisu = false, Func<IImportEntity, bool> whereParents = null)
+        {
+            var exclude = exclusion != ExclusionType.Unexcluded;
+            var flags = exclude ? ExclusionType.ExclusionOfParticipants : ~ExclusionType.ExclusionOfParticipants;
+            if (reloadEisu)
+                ProcessParentsForced(flags, null, exclude, whereParents);
+            else
+                ProcessParents(flags, null, exclude, whereParents);
         }
 
         protected virtual bool TryToProcessParent(ExclusionType exclusion, string message, bool exclude, Func<IImportEntity, bool> query, bool lockInInterface)
@@ -544,6 +571,41 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
         {
             get { return (Exclusion & ExclusionType.ExclusionOfParticipants) == ExclusionType.ExclusionOfParticipants; }
             set { if (value) Exclusion |= ExclusionType.ExclusionOfParticipants; else Exclusion &= ~ExclusionType.ExclusionOfParticipants; }
+        }
+
+        public bool IsNotExcluded { get { return !IsExcluded; } }
+
+        /// <summary>For an auditorium: its exam point is deleted in the import.</summary>
+        public bool StationIsDeleted
+        {
+            get
+            {
+                var station = AuditoriumStation;
+                return station != null && station.IsDeleted;
+            }
+        }
+
+        /// <summary>For an auditorium: its exam point is broken in the import (cannot be loaded as it is).</summary>
+        public bool WithIncorrectPpe
+        {
+            get
+            {
+                var station = AuditoriumStation;
+                return station != null && station.IsAnyBroken;
+            }
+        }
+
+        /// <summary>The exam point of an auditorium among the wizard's data (null for other records).</summary>
+        private ImportStationEntity AuditoriumStation
+        {
+            get
+            {
+                var auditorium = _item as AuditoriumsDto;
+                if (auditorium == null)
+                    return null;
+                var dataSource = ImportWizard.Base.WizardManagers.GetManager.Resolve<WizardDataSourceManager>().DataSource;
+                return dataSource == null ? null : dataSource.Stations.FirstOrDefault(c => c.DtoId == auditorium.Station);
+            }
         }
 
         public bool IsLocked

@@ -37,6 +37,12 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
 
         public bool HasDeletedFbsExamCertificates { get; set; }
 
+        /// <summary>
+        /// The echelon of the participant's processing; a regional import offers the first echelon
+        /// for choice. Every participant is in the first one unless marked otherwise.
+        /// </summary>
+        public int EcheloonNumber { get; set; } = 1;
+
         public override bool HasCrytical
         {
             get

@@ -37,5 +37,20 @@ namespace RBD.Client.Services.Import.Common.Entities.ImportEntities
         }
 
         public bool DeletedOYWithPlanning { get; set; }
+
+        /// <summary>
+        /// The school's parent in the tree of the import: its governing body (MOYO);
+        /// DataSourceHelper.MassiveId for a school that has none.
+        /// </summary>
+        public System.Guid ParentId
+        {
+            get { return Item != null ? Item.Government : DataSource.Helpers.DataSourceHelper.MassiveId; }
+        }
+
+        /// <summary>The organisational structure (governing body) the school belongs to.</summary>
+        public System.Guid OrgStructureId
+        {
+            get { return ParentId; }
+        }
     }
 }

@@ -10,14 +10,11 @@ using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Common.Entities.UIEntities;
 using RBD.Client.Services.Import.Common.Enums;
-using RBD.Client.Services.Import.Common.Exceptions;
 using RBD.Client.Services.Import.Common.MVP;
-using RBD.Client.Services.Import.Common.Services;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
-using RBD.Common.Entities.Printing;
 using RBD.Common.Enums;
 
 #endregion

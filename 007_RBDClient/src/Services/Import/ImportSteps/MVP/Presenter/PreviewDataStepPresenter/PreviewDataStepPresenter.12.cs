@@ -106,7 +106,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             {
                 // The flag passed here is true when the school is new but not ready to import. The
                 // predicate matches participants to the school by DtoId.
-                InsertPartitipant(ref item, filteredParticipants, school.DtoId, !school.ReadyToImport && school.IsNew, school.Item.SchoolCode.ToString(), school.Item.SchoolName, c => c.School.DtoId == school.DtoId);
+                InsertPartitipant(ref item, filteredParticipants, school.DtoId, !school.ReadyToImport && school.IsNew, school.Item.SchoolCode.ToString(), school.Item.SchoolName, c => c.Item.SchoolRegistration == school.DtoId);
             }
             return item;
         }
@@ -123,7 +123,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             var item = new List<ImportEntityGridItem>();
             foreach (var government in governments)
             {
-                InsertPartitipant(ref item, filteredParticipants, government.DtoId, !government.ReadyToImport && government.IsNew, government.Item.GovernmentCode.ToString(), government.Item.GovernmentName, c => c.Government.DtoId == government.DtoId);
+                InsertPartitipant(ref item, filteredParticipants, government.DtoId, !government.ReadyToImport && government.IsNew, government.Item.GovernmentCode.ToString(), government.Item.GovernmentName, c => c.Item.SchoolRegistrationDto != null && c.Item.SchoolRegistrationDto.Government == government.DtoId);
             }
             return item;
         }

@@ -97,12 +97,12 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
 
                 // Unselected participants are marked excluded first and selected ones included
                 // second. A participant found in both lists therefore ends up included.
-                foreach (var participant in DataSourceManager.DataSource.Participants.Where(c => dialog.Unselections.Any(x => x.DtoId == c.DtoId)))
+                foreach (var participant in DataSourceManager.DataSource.Participants.Where(c => dialog.Unselections.Contains(c.DtoId)))
                 {
                     ImportParticipantEntity t = participant;
                     ObjectsTreeRefreshers.RefreshPlanningTree(t, true);
                 }
-                foreach (var participant in DataSourceManager.DataSource.Participants.Where(c => dialog.Selections.Any(x => x.DtoId == c.DtoId)))
+                foreach (var participant in DataSourceManager.DataSource.Participants.Where(c => dialog.Selections.Contains(c.DtoId)))
                 {
                     ImportParticipantEntity t = participant;
                     ObjectsTreeRefreshers.RefreshPlanningTree(t, false);

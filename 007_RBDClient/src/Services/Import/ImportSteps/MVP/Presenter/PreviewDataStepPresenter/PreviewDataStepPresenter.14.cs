@@ -11,7 +11,6 @@ using RBD.Client.Services.Import.Common.MVP.Duplicates;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Client.Services.Import.Common;
-using Logger = RBD.Client.Services.Import.Common.Logger;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter
 {
@@ -109,7 +108,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
 			var pIds =  new HashSet<Guid>();
 			 pIds.UnionWith(duplicatedParticipants.Select(c => c.DtoId));
 			// Only exam records that belong to a duplicated participant are handed to the dialog.
-			var part = DataSourceManager.DataSource.ParticipantsExams.Where(c => pIds.Contains(c.Data.IdParticipant));
+			var part = DataSourceManager.DataSource.ParticipantsExams.Where(c => pIds.Contains(c.Item.Participant));
 			var subjects = DataSourceManager.DataSource.Subjects.Where(c => c.ReadyToProcess);
 			// The data sources are refilled only when the dialog closes with OK; any other result
 			// leaves the preview unchanged.

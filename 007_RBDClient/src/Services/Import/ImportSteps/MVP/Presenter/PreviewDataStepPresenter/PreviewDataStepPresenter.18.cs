@@ -12,7 +12,6 @@ using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Common.Enums;
-using ReportComponent = RBD.Report.Components.ReportComponent;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter
 {

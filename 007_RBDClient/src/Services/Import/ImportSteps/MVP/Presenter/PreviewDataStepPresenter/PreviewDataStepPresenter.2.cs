@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TORNETOR.Client.Dto;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.Helpers;
@@ -45,39 +46,39 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             // The filters run in a fixed order and each call gets the ignore set returned by the
             // one before it, so an expert handled by an earlier filter is carried through the
             // later ones.
-            ignoreList = SeparateCollection(ref expertsCollectionFiltered, 
+            ignoreList = SeparateCollection<ImportExpertEntity, ExpertsDto>(ref expertsCollectionFiltered, 
                                             View.ExpertNew, c => c.IsNew, c => !c.IsNew, 
                                             DataSourceManager.DataSource.Experts, ignoreList);
 
-            ignoreList = SeparateCollection(ref expertsCollectionFiltered, 
+            ignoreList = SeparateCollection<ImportExpertEntity, ExpertsDto>(ref expertsCollectionFiltered, 
                                             View.ExpertChanged, c => c.IsChanged, c => !c.IsChanged, 
                                             DataSourceManager.DataSource.Experts, ignoreList);
 
-            ignoreList = SeparateCollection(ref expertsCollectionFiltered, 
+            ignoreList = SeparateCollection<ImportExpertEntity, ExpertsDto>(ref expertsCollectionFiltered, 
                                             View.ExpertObsolete, c => c.IsObsolete, c => !c.IsObsolete, 
                                             DataSourceManager.DataSource.Experts, ignoreList);
 
-            ignoreList = SeparateCollection(ref expertsCollectionFiltered, 
+            ignoreList = SeparateCollection<ImportExpertEntity, ExpertsDto>(ref expertsCollectionFiltered, 
                                             View.ExpertDeleted, c => c.IsDeleted, c => !c.IsDeleted, 
                                             DataSourceManager.DataSource.Experts, ignoreList);
 
-            ignoreList = SeparateCollection(ref expertsCollectionFiltered, 
+            ignoreList = SeparateCollection<ImportExpertEntity, ExpertsDto>(ref expertsCollectionFiltered, 
                                             View.ExpertCryticalFormat, c => c.IsCryticalFormat, c => !c.IsCryticalFormat, 
                                             DataSourceManager.DataSource.Experts, ignoreList);
 
-            ignoreList = SeparateCollection(ref expertsCollectionFiltered, 
+            ignoreList = SeparateCollection<ImportExpertEntity, ExpertsDto>(ref expertsCollectionFiltered, 
                                             View.ExpertWithoutSpec, c => c.ExpertWithoutSpec, c => !c.ExpertWithoutSpec, 
                                             DataSourceManager.DataSource.Experts, ignoreList);
 
-            ignoreList = SeparateCollection(ref expertsCollectionFiltered, 
+            ignoreList = SeparateCollection<ImportExpertEntity, ExpertsDto>(ref expertsCollectionFiltered, 
                                             View.ExpertWithChangedPersData, c => c.ExpertWithChangedPersData, c => !c.ExpertWithChangedPersData, 
                                             DataSourceManager.DataSource.Experts, ignoreList);
 
-            ignoreList = SeparateCollection(ref expertsCollectionFiltered, 
+            ignoreList = SeparateCollection<ImportExpertEntity, ExpertsDto>(ref expertsCollectionFiltered, 
                                             View.ExpertCodeChanged, c => c.IsCodeChanged, c => !c.IsCodeChanged,
                                             DataSourceManager.DataSource.Experts, ignoreList);
 
-            ignoreList = SeparateCollection(ref expertsCollectionFiltered, 
+            ignoreList = SeparateCollection<ImportExpertEntity, ExpertsDto>(ref expertsCollectionFiltered, 
                                             View.ExpertCodeNonUnique, c => c.IsCodeNonUnique, c => !c.IsCodeNonUnique,
                                             DataSourceManager.DataSource.Experts, ignoreList);
             // Only a forced refresh touches the planning tree; without it, nothing here refreshes

@@ -13,7 +13,6 @@ using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.ImportSteps.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Common.Enums;
-using FormState = RBD.Client.Services.Import.Common.Enums.FormState;
 
 namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter
 {

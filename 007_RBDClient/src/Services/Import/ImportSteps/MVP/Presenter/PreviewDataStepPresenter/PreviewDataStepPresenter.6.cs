@@ -29,35 +29,35 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             // station with several flags is seen in first.
             var extractedStations = new HashSet<Guid>();
             //новые
-            extractedStations = SeparateCollection(ref stationsCollecton, View.StationNew, c => c.IsNew, c => !c.IsNew,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.StationNew, c => c.IsNew, c => !c.IsNew,
                                                   DataSourceManager.DataSource.Stations, extractedStations);
             //измененные
-            extractedStations = SeparateCollection(ref stationsCollecton, View.PPEChanged, c => c.IsChanged, c => !c.IsChanged,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.PPEChanged, c => c.IsChanged, c => !c.IsChanged,
                                                   DataSourceManager.DataSource.Stations, extractedStations);
             //выбывающие
-            extractedStations = SeparateCollection(ref stationsCollecton, View.StationObsolete, c => c.IsObsolete, c => !c.IsObsolete,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.StationObsolete, c => c.IsObsolete, c => !c.IsObsolete,
                                                   DataSourceManager.DataSource.Stations, extractedStations);
             //удаленные
-            extractedStations = SeparateCollection(ref stationsCollecton, View.PPEDeleted, c => c.IsDeleted, c => !c.IsDeleted,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.PPEDeleted, c => c.IsDeleted, c => !c.IsDeleted,
                                                   DataSourceManager.DataSource.Stations, extractedStations);
             //с устаревшим форматом
-            extractedStations = SeparateCollection(ref stationsCollecton, View.StationCryticalFormat, c => c.IsCryticalFormat, c => !c.IsCryticalFormat,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.StationCryticalFormat, c => c.IsCryticalFormat, c => !c.IsCryticalFormat,
                                                   DataSourceManager.DataSource.Stations, extractedStations);
             // с измененным кодом
-            extractedStations = SeparateCollection(ref stationsCollecton, View.StationCodeChanged, c => c.IsCodeChanged, c => !c.IsCodeChanged,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.StationCodeChanged, c => c.IsCodeChanged, c => !c.IsCodeChanged,
                                                   DataSourceManager.DataSource.Stations, extractedStations);
             //изменения с удаленными помещениями
-            extractedStations = SeparateCollection(ref stationsCollecton, View.PPEWithDeletedAuditoriums, c => c.PPEWithDeletedAuditoriums,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.PPEWithDeletedAuditoriums, c => c.PPEWithDeletedAuditoriums,
                                                   c => !c.PPEWithDeletedAuditoriums, DataSourceManager.DataSource.Stations, extractedStations);
             //изменения с измененными помещениями
-            extractedStations = SeparateCollection(ref stationsCollecton, View.PPEWithIncorrectedAuditoriums, c => c.WithIncorrectedAuditoriums,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.PPEWithIncorrectedAuditoriums, c => c.WithIncorrectedAuditoriums,
                                                   c => !c.WithIncorrectedAuditoriums, DataSourceManager.DataSource.Stations, extractedStations);
             //изменения с пустым списком помещений
-            extractedStations = SeparateCollection(ref stationsCollecton, View.PPEWithoutAuditoriums,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.PPEWithoutAuditoriums,
                                                    c => c.PPEWithoutAuditoriums, c => !c.PPEWithoutAuditoriums,
                                                    DataSourceManager.DataSource.Stations, extractedStations);
             //Изменение буквы ПЭ при изменении планирования
-            extractedStations = SeparateCollection(ref stationsCollecton, View.PPECryticalPlanningChanges,
+            extractedStations = SeparateCollection<ImportStationEntity, StationsDto>(ref stationsCollecton, View.PPECryticalPlanningChanges,
                                                    c => c.CryticalPlanningChanges, c => !c.CryticalPlanningChanges,
                                                    DataSourceManager.DataSource.Stations, extractedStations);
             // When force is set, every excluded station still in the remainder and every station

@@ -180,7 +180,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             // ... исключая те, что загружены из БД и отмечены как удаленные
             return DataSourceManager.DataSource.Auditoriums.Where(
                 q => 
-                    stationsIds.Contains(q.Item.Station.Value)
+                    stationsIds.Contains(q.Item.Station)
                     && !(!q.IsNew && !q.ReadyToProcess && q.IsDeleted) && !(q.WithIncorrectPpe && q.IsDeleted) 
                     && !q.StationIsDeleted);
         }

@@ -28,7 +28,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             // On a forced refresh the station checkboxes keep their current states. The other tabs
             // rebuild their filters every time.
             if (!force) RefreshStationsFilter();
-            var newStationsSource = GetStationsSource(force, onlyTech: false);
+            var newStationsSource = GetStationsSource(force, firstcall: false);
             // A null source means the data did not change, so the grid keeps its current source.
             if (newStationsSource != null)
             {
@@ -38,7 +38,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                 View.ProcessEvents();
             }
             RefreshOYFilter();
-            var newOYSource = GetOYSource(force, onlyTech: false);
+            var newOYSource = GetOYSource(force, firstcall: false);
             if (newOYSource != null)
             {
                 View.SetOYSource(newOYSource);
@@ -46,7 +46,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             }
 
             RefreshStationWorkersFilter();
-            var newStationWorkersSource = GetStationWorkersSource(force, onlyTech: false);
+            var newStationWorkersSource = GetStationWorkersSource(force, firstcall: false);
             if (newStationWorkersSource != null)
             {
                 // The staff tab is switched on only when at least one worker is ready to process.

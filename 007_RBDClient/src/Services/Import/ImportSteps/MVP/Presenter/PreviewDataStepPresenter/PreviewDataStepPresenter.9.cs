@@ -139,7 +139,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
 			foreach (var government in lstGovernments)
 			{
 				InsertSchool(ref result, filteredSchools, government.DtoId, !government.ReadyToImport && government.IsNew, government.Item.GovernmentCode.ToString(), government.Item.GovernmentName,
-							 c => c.Government==government.Item);
+							 c => c.Item.Government == government.DtoId);
 			}
 			return result;
 		}

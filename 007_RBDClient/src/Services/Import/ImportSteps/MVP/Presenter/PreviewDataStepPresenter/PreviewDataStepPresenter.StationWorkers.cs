@@ -55,7 +55,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             var workersIds = new HashSet<Guid>();
             workersIds.UnionWith(filteredAllWithoutDeleted.Select(c => c.DtoId));
 
-            var swos = DataSourceManager.DataSource.StationWorkerOnStation.Where(c => workersIds.Contains(c.Id.StationWorkerId));
+            var swos = DataSourceManager.DataSource.StationWorkerOnStation.Where(c => workersIds.Contains(c.Item.StationWorker));
 
             result.Add(new ImportEntityGridItem
             {
@@ -116,7 +116,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                 var workersIds = new HashSet<Guid>();
                 workersIds.UnionWith(DataSourceManager.DataSource.StationWorkers.Where(filteredExpression).Select(c => c.DtoId));
 
-                var swos = DataSourceManager.DataSource.StationWorkerOnStation.Where(c => workersIds.Contains(c.Id.StationWorkerId));
+                var swos = DataSourceManager.DataSource.StationWorkerOnStation.Where(c => workersIds.Contains(c.Item.StationWorker));
                 presenter.ShowDialog(swos.OfType<IImportEntity>(), parms);
                 
                 return;
@@ -126,7 +126,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
 
             parms.GridInfoTitle = parms.ObjectsCategory + " работники ППЭ";
 
-            var entities = DataSourceManager.DataSource.StationWorkers.Where(filteredExpression).GetStationWorkersItems(category);
+            var entities = DataSourceHelper.GetStationWorkersItems(DataSourceManager.DataSource.StationWorkers.Where(filteredExpression), category);
             
             // When the category is empty for this group, no dialog opens and nothing is refreshed.
             if (!entities.Any()) return;

@@ -12,6 +12,7 @@ using RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtensions;
 using RBD.Client.Services.Import.Executors;
 using RBD.Client.Services.Import.Executors.Correctors;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
+using RBD.Client.MVP;
 
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto.Interfaces;
