@@ -12,6 +12,8 @@ namespace RBD.Common.Enums
         Lock = 8,
         TickLocked = 9,
         TickNotAllow = 10,
-        Warn = 11
+        Warn = 11,
+        Ok = 12,
+        Ok2 = 13
     }
 }

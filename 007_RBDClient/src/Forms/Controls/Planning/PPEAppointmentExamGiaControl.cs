@@ -2,7 +2,6 @@ using System.ServiceModel;
 using System.Windows.Forms;
 using RBD.Client.Forms.Controls.Planning.MVP;
 using RBD.Client.Properties;
-using EdEval = RBD.Common.Dto.EducationForm.EducationForm.EducationFormEval;
 using RBD.Resources;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
 using MessageBox = System.Windows.Forms.MessageBox;

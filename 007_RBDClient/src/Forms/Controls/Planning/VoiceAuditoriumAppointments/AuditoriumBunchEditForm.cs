@@ -6,7 +6,6 @@ using RBD.Client.MVP;
 using DevExpress.XtraEditors;
 using RBD.Client.Forms.Controls.ControlCommon;
 using DevExpress.XtraGrid.Views.Grid;
-using StationAuditoriumItem = RBD.Client.Dto.Planning.VoiceExam.VoiceAuditorium;
 
 namespace RBD.Client.Forms.Controls.Planning.VoiceAuditoriumAppointments
 {

@@ -248,7 +248,7 @@ namespace RBD.Client.Forms.Controls.Planning.WorkersAppointmentControls
             // The old subject selection is cleared before the dates are reloaded, so subjects from
             // the previous stage never stay ticked.
             SelectedSubject = null;
-            var datexams = DatExams.FindStationExamsDates(stationId, SelectedWave);
+            var datexams = DatExams.FindStationExamsDates(stationId, SelectedWave, null);
             // Keeps only dates that have at least one exam whose ID is not a
             // written-and-voice-on-one-day exam. Several exams on the same date collapse into one
             // entry, keyed by the raw date string; Name holds the short display form of that date.

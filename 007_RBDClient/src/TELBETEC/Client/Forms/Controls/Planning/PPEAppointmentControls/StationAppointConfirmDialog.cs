@@ -135,10 +135,10 @@ namespace RBD.Client.Forms.Controls.Planning.PPEAppointmentControls
             }
 
             else if (e.Column == sborScanInStationGridColumn)
-                e.RepositoryItem = choosenRow.SborScanInStation ? RepositoryItems.GetImage(TelbetecImages.Ok) : RepositoryItems.Empty;
+                e.RepositoryItem = choosenRow.SborScanInStation ? RepositoryItems.GetImage(RbdImages.Ok) : RepositoryItems.Empty;
 
             else if (e.Column == sborPrintEvvetiaGridColumn)
-                e.RepositoryItem = choosenRow.SborPrintEvvetia ? RepositoryItems.GetImage(TelbetecImages.Ok2) : RepositoryItems.Empty;
+                e.RepositoryItem = choosenRow.SborPrintEvvetia ? RepositoryItems.GetImage(RbdImages.Ok2) : RepositoryItems.Empty;
         }
 
         /// <summary>
