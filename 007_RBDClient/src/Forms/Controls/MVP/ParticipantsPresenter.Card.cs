@@ -63,6 +63,15 @@ namespace RBD.Client.Forms.Controls.MVP
             }
         }
 
+        /// <summary>
+        /// The mass input window may close once the row being edited is saved or given up (the
+        /// same question as when the row loses focus).
+        /// </summary>
+        public bool TryCloseDialog()
+        {
+            return SaveRecordWhenFocusLost();
+        }
+
         protected override RbdParticipants SelectedRow
         {
             get { return View.SelectedRow; }
