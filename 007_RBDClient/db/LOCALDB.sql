@@ -63,6 +63,16 @@ CREATE TABLE rbd_SearchTemplates (
     CONSTRAINT PK_rbd_SearchTemplates PRIMARY KEY (SearchTemplateId)
 );
 
+/* Domain/RbdImportTemplates.cs: import templates of the wizard's preview step (the template as XML). */
+CREATE TABLE rbd_ImportTemplates (
+    ImportTemplateId    CHAR(16) CHARACTER SET OCTETS NOT NULL,
+    ImportTemplateCode  VARCHAR(255),
+    ImportTemplateName  VARCHAR(255) NOT NULL,
+    UpdateDate          TIMESTAMP NOT NULL,
+    Template            BLOB SUB_TYPE 0 NOT NULL,
+    CONSTRAINT PK_rbd_ImportTemplates PRIMARY KEY (ImportTemplateId)
+);
+
 /* Domain/RbdSchools.cs (Where DeleteType; OrderBy SchoolCode). 001 CastleActiveRecord.UpdateIncorrectDates (-p)
    reads the four dates as text and clears those that do not parse as dates: they stay VARCHAR. */
 CREATE TABLE rbd_Schools (
