@@ -268,6 +268,16 @@ WHERE s.DeleteType = 0
         [Property(NotNull = true)]
         public virtual DeleteType DeleteType { get; set; }
 
+        /// <summary>
+        /// ОО на дому: признак SchoolFlags.IsCountry, с которым телефоны, почта, должность и ФИО
+        /// руководителя и ответственных не обязательны (как при проверке импорта).
+        /// </summary>
+        public virtual bool IsHome
+        {
+            get { return (SchoolFlags & (int)RBD.Common.Enums.SchoolFlags.IsCountry) != 0; }
+            set { SchoolFlags = value ? SchoolFlags | (int)RBD.Common.Enums.SchoolFlags.IsCountry : SchoolFlags & ~(int)RBD.Common.Enums.SchoolFlags.IsCountry; }
+        }
+
         public override string ToString()
         {
             return SchoolCode.ToString();
@@ -279,6 +289,23 @@ WHERE s.DeleteType = 0
         }
 
         #region Поиск
+
+        /// <summary>
+        /// Неудалённые ОО; каждый фильтр необязателен (null — без отбора).
+        /// </summary>
+        public static RbdSchools[] FindAll(Guid? governmentId, Guid? areaId, Guid? schoolId, int? region)
+        {
+            var criteria = DetachedCriteria.For<RbdSchools>().Add(Restrictions.Eq("DeleteType", DeleteType.None));
+            if (region.HasValue)
+                criteria.Add(Restrictions.Eq("Region", region.Value));
+            if (governmentId.HasValue)
+                criteria.Add(Restrictions.Eq("Government.Id", governmentId.Value));
+            if (areaId.HasValue)
+                criteria.Add(Restrictions.Eq("Area.Id", areaId.Value));
+            if (schoolId.HasValue)
+                criteria.Add(Restrictions.Eq("Id", schoolId.Value));
+            return FindAll(criteria);
+        }
 
         /// <summary>
         /// Все ОО АТЕ (в том числе удалённые)

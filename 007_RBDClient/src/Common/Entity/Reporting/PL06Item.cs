@@ -2,6 +2,14 @@ namespace RBD.Client.Common.Entity.Reporting
 {
     public class PL06Item : SWorkerPlanItem
     {
+        /// <summary>
+        /// ППЭ назначения работника и ОО, при которой ППЭ (строки группируются по работнику и ППЭ)
+        /// </summary>
+        public System.Guid StationId { get; set; }
+        public int StationCode { get; set; }
+        public string StationName { get; set; }
+        public System.Guid? SchoolId { get; set; }
+
         public int? WorkerSchoolCode { get; set; }
         public string WorkerSchoolName { get; set; }
 

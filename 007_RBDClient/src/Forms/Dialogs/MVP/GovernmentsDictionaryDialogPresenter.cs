@@ -79,6 +79,14 @@ namespace RBD.Client.Forms.Dialogs.MVP
         }
 
         /// <summary>
+        /// Все органы управления региона, без кнопки "Применить".
+        /// </summary>
+        public GovernmentsDictionaryDialogPresenter(Type form, int? regionId)
+            : this(form, regionId, (Guid?)null)
+        {
+        }
+
+        /// <summary>
         /// Keeps the Apply button hidden and can restrict the list to a single body through moyoId.
         /// </summary>
         public GovernmentsDictionaryDialogPresenter(Type form, int? regionId, Guid? moyoId)

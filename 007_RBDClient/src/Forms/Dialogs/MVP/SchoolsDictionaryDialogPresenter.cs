@@ -46,6 +46,10 @@ namespace RBD.Client.Forms.Dialogs.MVP
 			View.Load += View_Load;
 		}
 
+		public SchoolsDictionaryDialogPresenter(Type form, Guid? governmentId) : this(form, governmentId, (Guid?)null)
+		{
+		}
+
 		public SchoolsDictionaryDialogPresenter(Type form, Guid[] governmentId, Guid[] areaId) : base(form)
 		{
 			GovernmentId = governmentId;

@@ -57,7 +57,7 @@ namespace RBD.Client.Forms.Reporting.Planing
                 // "Коды ОО: 5, 12". A single selection keeps the selector's own text.
                 if (SelectedSchools.Length > 1)
                 {
-                    ds_school.SetSelectedValue<int>(new NameEntity<int> { Name =
+                    ds_school.SetSelectedValue(new NameEntity<int> { Name =
                         "Коды ОО: " + string.Join(", ", RbdSchools.FindAllByIds(SelectedSchools)
                             .OrderBy(x => x.SchoolCode)
                             .Select(x => x.SchoolCode.ToString()).ToArray())});

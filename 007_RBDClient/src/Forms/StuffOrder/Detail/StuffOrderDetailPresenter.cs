@@ -219,7 +219,7 @@ namespace RBD.Client.Forms.StuffOrder.Detail
             }
 
             _stuffOrderTotals = new StuffOrderTotalsQuery(examGlobalId).Execute();
-            var examTotals = new ExamamineTotalsQuery(examGlobalId).ExecuteScalar();
+            var examTotals = new ExamamineTotalsQuery(examGlobalId).Execute().FirstOrDefault();
 
             FillHeader(Order, examTotals);
             FillTotals(Order);
