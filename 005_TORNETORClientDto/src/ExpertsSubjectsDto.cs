@@ -22,12 +22,12 @@ namespace TORNETOR.Client.Dto
 
     public Guid Expert { get; set; }
 
-    public int ExpertCategoryCode { get; set; }
+    public int? ExpertCategoryCode { get; set; }
 
     [XmlIgnore]
     public ExpertCategoriesDto ExpertCategoryDto { get; set; }
 
-    public int ExpertCategoryId { get; set; }
+    public int? ExpertCategoryId { get; set; }
 
     public string ExpertUID { get; set; }
 

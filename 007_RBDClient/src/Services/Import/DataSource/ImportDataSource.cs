@@ -176,6 +176,9 @@ namespace RBD.Client.Services.Import.DataSource
         [ImportData(typeof(LockDatesLinker), ImportGroup.Domain)]
         public List<ImportEntity<LockDatesDto>> LockDates { get; set; }
 
+        [ImportData(typeof(YearsLinker), ImportGroup.Domain)]
+        public List<ImportEntity<YearsDto>> Years { get; set; }
+
         #endregion
 
         #region Commons
@@ -292,6 +295,9 @@ namespace RBD.Client.Services.Import.DataSource
         [ImportData(typeof(StationWorkersAccreditationsLinker), ImportGroup.Participants)]
         [GridItem("Cведения об аккредитации общественных наблюдателей", ImportGroup.Commons)]
         public List<ImportEntity<StationWorkersAccreditationDto>> StationWorkersAccreditations { get; set; }
+
+        [ImportData(typeof(StationWorkersPositionsLinker), ImportGroup.Participants)]
+        public List<ImportEntity<StationWorkersPositionsDto>> StationWorkersPositions { get; set; }
 
         [GridItem("Профильные предметы участников", ImportGroup.Commons, LockUnselect = true)]
         [ImportData(typeof(ParticipantsProfilingSubjectsLinker), ImportGroup.Participants)]

@@ -103,6 +103,28 @@ namespace RBD.Client.Services.Import.Linkers.Base
         }
 
         /// <summary>
+        /// As BindStationExam: the auditorium's appointment on the exam at the station, matched by
+        /// station, auditorium code and exam (the key is built as StationWorkerOnExamLinker builds it).
+        /// </summary>
+        protected void BindStationExamAuditory(TEntity entity, IDtoWithStationExamAuditory dtoWithStationExamAuditory,
+            Action<TEntity, ImportEntity<StationExamAuditoryDto>> additional)
+        {
+            if (dtoWithStationExamAuditory.StationExamAuditoryDto == null)
+            {
+                var seaEntity = TryFindStationExamAuditory(ref entity, ref StationExamAuditory,
+                    dtoWithStationExamAuditory.DirtyStationExamAuditoryDto(exam => DatExams.Find(exam).SubjectCode.IsVoice),
+                    dtoWithStationExamAuditory.Station, dtoWithStationExamAuditory.AuditoriumCode, dtoWithStationExamAuditory.Exam);
+
+                if (seaEntity != null)
+                {
+                    dtoWithStationExamAuditory.StationExamAuditoryDto = seaEntity.Item;
+                    seaEntity.Item.OnExclude += entity.ExcludeLeafs;
+                    additional(entity, seaEntity);
+                }
+            }
+        }
+
+        /// <summary>
         /// The region the record belongs to must be known (a record without a region is left as it is).
         /// </summary>
         private void BindRegion(TEntity entity, RegionDtoBase regionDto)
