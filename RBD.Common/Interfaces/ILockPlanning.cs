@@ -5,5 +5,9 @@ namespace RBD.Common.Interfaces
     /// </summary>
     public interface ILockPlanning
     {
+        /// <summary>
+        /// На дату экзамена есть бланки: редактирование планирования закрыто.
+        /// </summary>
+        bool LockExamDate { set; }
     }
 }

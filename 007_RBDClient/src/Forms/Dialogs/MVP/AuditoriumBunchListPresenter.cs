@@ -69,7 +69,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
 		{
 			// Group-type bunches open the group edit presenter; every other type is treated as a
 			// single bunch and opens the limited-abilities edit presenter.
-			if (e.Bunch.BunchType == AuditoriumBunchType.BunchGroup)
+			if (e.Bunch.BunchType == AuditoriumBunchType.Standard)
 			{
 				var presenter = new AuditoriumBunchEditPresenter(
 					typeof (AuditoriumBunchEditForm),
