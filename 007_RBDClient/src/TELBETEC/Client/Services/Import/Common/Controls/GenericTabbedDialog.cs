@@ -4,34 +4,32 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TELBETEC.Client.Tasks.Etrm;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using TELBETEC.Client.Forms.FormCommon;
-using TELBETEC.Client.Services.Import.DataSource;
+using RBD.Client.Forms.FormCommon;
+using RBD.Client.Services.Import.DataSource;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using TELBETEC.Client.Services.Import.Common.MVP;
-using TELBETEC.Client.Services.Import.Common.Controls;
-using TELBETEC.Client.Common;
+using RBD.Client.Services.Import.Common.MVP;
+using RBD.Client.Common;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid;
-using TELBETEC.Client.Services.Import.Common.Entities.UIEntities;
-using TELBETEC.Client.Common.Entity;
+using RBD.Client.Services.Import.Common.Entities.UIEntities;
+using RBD.Client.Common.Entity;
 using DevExpress.XtraTab;
-using TELBETEC.Client.Services.Import.Common.Entities.ImportEntities;
-using TELBETEC.Client.Services.Reporting;
+using RBD.Client.Services.Import.Common.Entities.ImportEntities;
+using RBD.Client.Services.Reporting;
 
 
-namespace TELBETEC.Client.Services.Import.Common.Controls
+namespace RBD.Client.Services.Import.Common.Controls
 {
     /// <summary>
     /// Dialog that shows, one tab per grid-marked collection of the import data source, the records
     /// flagged with a critical format error, and lets the user confirm or cancel producing the
     /// export file.
     /// </summary>
-    public class GenericTabbedDialog : TelbetecForm, IGenericTabbedView
+    public class GenericTabbedDialog : RbdForm, IGenericTabbedView
     {
         public GenericViewParams Params
         {
@@ -54,7 +52,7 @@ namespace TELBETEC.Client.Services.Import.Common.Controls
         public GenericTabbedDialog()
         {
             InitializeComponent();
-            GridViewsCollection = new List<TELBETEC.Client.Common.Entity.Tuple<GridView, string>>();
+            GridViewsCollection = new List<RBD.Client.Common.Entity.Tuple<GridView, string>>();
         }
 
         public void BuildInterface(ImportDataSource source)
@@ -95,7 +93,7 @@ namespace TELBETEC.Client.Services.Import.Common.Controls
 
                         // The view is registered together with the tab caption; the caption later
                         // becomes the suffix of the Excel file name.
-                        GridViewsCollection.Add(new TELBETEC.Client.Common.Entity.Tuple<GridView, string>(gridView, page.Text));
+                        GridViewsCollection.Add(new RBD.Client.Common.Entity.Tuple<GridView, string>(gridView, page.Text));
 
                         gridView.GridControl = grid;
                         grid.MainView = gridView;
@@ -242,7 +240,7 @@ namespace TELBETEC.Client.Services.Import.Common.Controls
             grid.DataSource = source.ToArray();
         }
 
-        public void PopulateColumns(GridView grid, List<TELBETEC.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity> columns)
+        public void PopulateColumns(GridView grid, List<RBD.Client.Services.Import.Common.Entities.ControlEntities.GridColumnEntity> columns)
         {
             grid.CreateColumns(columns);
         }
@@ -257,7 +255,7 @@ namespace TELBETEC.Client.Services.Import.Common.Controls
 
         #region " Private Fields "
 
-        readonly List<TELBETEC.Client.Common.Entity.Tuple<GridView, string>> GridViewsCollection;
+        readonly List<RBD.Client.Common.Entity.Tuple<GridView, string>> GridViewsCollection;
 
         #endregion
 

@@ -1,12 +1,12 @@
 using System;
 using System.Windows.Forms;
 
-using TELBETEC.Client.MVP;
-using TELBETEC.Client.Services.Import.DataSource;
-using TELBETEC.Client.Services.Import.Common.Entities.UIEntities;
+using RBD.Client.MVP;
+using RBD.Client.Services.Import.DataSource;
+using RBD.Client.Services.Import.Common.Entities.UIEntities;
 
 
-namespace TELBETEC.Client.Services.Import.Common.MVP
+namespace RBD.Client.Services.Import.Common.MVP
 {
     /// <summary>
     /// Presenter that shows GenericTabbedDialog modally over a parent control and returns how the
