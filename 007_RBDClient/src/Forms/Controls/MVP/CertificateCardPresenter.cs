@@ -653,7 +653,7 @@ namespace RBD.Client.Forms.Controls.MVP
             // the current region code.
             service = service.AddParam("RegionName", RbdRegions.Find(Key.RegionCode).RegionName.ToUpper());
 
-            service.ShowReport("CertificateList");
+            service.ShowReport("CertificateList", OwnerForm);
         }
     }
 
