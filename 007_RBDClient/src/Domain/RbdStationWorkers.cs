@@ -22,7 +22,7 @@ namespace RBD.Client.Domain
     [Serializable]
     [ActiveRecord("rbd_StationWorkers", Lazy = true)]
     [Description("Работник ППЭ")]
-    public class RbdStationWorkers : BaseGuidCreateDate<RbdStationWorkers>, ICloneable, IDeletableItem, IPeople
+    public partial class RbdStationWorkers : BaseGuidCreateDate<RbdStationWorkers>, ICloneable, IDeletableItem, IPeople
     {
         /// <summary>
         /// {0} — пусто (все работники) или фильтр по sw.StationWorkerID с параметром :workerId.

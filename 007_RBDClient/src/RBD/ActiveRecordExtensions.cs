@@ -324,7 +324,7 @@ namespace RBD {
 		/// single IN list stays small. For example, 1700 ids run three queries with 800, 800 and
 		/// 100 ids. Empty ids run no query and return an empty list.
 		/// </summary>
-		public static List<TDto> FindHugeData<TDto, TEntity, TIdentity>(IEnumerable<TIdentity> ids, String query, QueryLanguage hql, ICollection<KeyValuePair<String, Object>> otherParameters) {
+		public static List<TDto> FindHugeData<TDto, TEntity, TIdentity>(this IEnumerable<TIdentity> ids, String query, QueryLanguage hql, ICollection<KeyValuePair<String, Object>> otherParameters) {
 			List<TDto> retVal = new List<TDto>();
 
 			HashSet<TIdentity> maxParameters = new HashSet<TIdentity>();
