@@ -100,5 +100,37 @@ namespace RBD.Client.Forms.Controls.MVP
                 Pager.GotoFirstPage();
             }
         }
+
+        #region Список только для просмотра
+
+        // The list shows consolidated results: nothing is entered, saved or deleted here.
+
+        protected override bool Validate()
+        {
+            return false;
+        }
+
+        protected override bool SaveRecord()
+        {
+            return false;
+        }
+
+        protected override bool InsertRecord(ParticipantAppealMain record)
+        {
+            return false;
+        }
+
+        protected override bool DeleteRecord()
+        {
+            return false;
+        }
+
+        protected override ParticipantAppealMain CreateNewRow()
+        {
+            return new ParticipantAppealMain();
+        }
+
+
+        #endregion
     }
 }

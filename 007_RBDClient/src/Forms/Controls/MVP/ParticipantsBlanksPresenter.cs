@@ -258,5 +258,37 @@ namespace RBD.Client.Forms.Controls.MVP
                 return View.SelectedRow;
             }
         }
+
+        #region Список только для просмотра
+
+        // The list shows consolidated results: nothing is entered, saved or deleted here.
+
+        protected override bool Validate()
+        {
+            return false;
+        }
+
+        protected override bool SaveRecord()
+        {
+            return false;
+        }
+
+        protected override bool InsertRecord(ParticipantBlankComplect record)
+        {
+            return false;
+        }
+
+        protected override bool DeleteRecord()
+        {
+            return false;
+        }
+
+        protected override ParticipantBlankComplect CreateNewRow()
+        {
+            return new ParticipantBlankComplect();
+        }
+
+
+        #endregion
     }
 }

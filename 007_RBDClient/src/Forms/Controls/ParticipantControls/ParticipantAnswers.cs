@@ -108,7 +108,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
                 {
                     e.Appearance.SetBackColor(Color.DarkGray);
                 }
-                else if (entity.MinDegree <= 2)
+                else if ((int)entity.MinDegree <= 2)
                     e.Appearance.SetBackColor(Color.Red);
 
             }

@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using NHibernate.Linq;
+using Castle.Core.Internal;
 
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;

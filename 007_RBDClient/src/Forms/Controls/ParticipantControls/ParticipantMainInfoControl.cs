@@ -6,7 +6,6 @@ using RBD.Client.Common.Entity;
 using RBD.Common.Enums;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Common.Extensions;
-using WinsdorContainer = RBD.Client.Common.DI.WindsorContainerFactory;
 using TORNETOR.Client.Dto.Interfaces;
 
 namespace RBD.Client.Forms.Controls.ParticipantControls

@@ -234,7 +234,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
 
                             if (Key.IsMoyo && school != null && school.Government.Id != Key.MOYOId)
                             {
-                                var text = string.Format("Нельзя снять назначение на экзамен, так как выбранное ОО({0}-{1})  принадлежит другому МСУ ({2}-{3})", school.SchoolCode, school.ShortName, school.GovernmentCode, school.GovernmentName);
+                                var text = string.Format("Нельзя снять назначение на экзамен, так как выбранное ОО({0}-{1})  принадлежит другому МСУ ({2}-{3})", school.SchoolCode, school.ShortName, school.GovernmentCode, school.Government.GovernmentName);
                                 entity.Choose = true;
                                 gridView2.RefreshData();
                                 XtraMessageBox.Show(this, text, "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);

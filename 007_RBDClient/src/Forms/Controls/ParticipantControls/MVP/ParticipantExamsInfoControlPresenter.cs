@@ -400,7 +400,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
                     {
                         // Two subjects for which IsMathEge holds may not share a reserve date, and
                         // unlike other clashes this one cannot be confirmed.
-                        if (exam.SubjectCode.IsMathEge() && anotherWaveexs.Any(x => x.SubjectCode.IsMathEge()))
+                        if (SubjectHelper.IsMathEge(exam.SubjectCode) && anotherWaveexs.Any(x => SubjectHelper.IsMathEge(x.SubjectCode)))
                         {
                             msg.Add(string.Format("Участник уже назначен на резервную дату {0} для сдачи экзамена по предметам: {1}.", exam.ExamDate,
                                     string.Join(", ", anotherWaveexs.Select(x => x.SubjectName).ToArray())));
