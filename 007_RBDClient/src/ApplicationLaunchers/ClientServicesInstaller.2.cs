@@ -52,7 +52,9 @@ namespace RBD.Client.ApplicationLaunchers
                 Component.For<TreeListAbstractMethod>().LifestyleSingleton(),
                 Component.For<DublicationExDialog>().LifestyleSingleton(),
                 Component.For<ParticipantSearchItemTotalSubject>().LifestyleSingleton(),
-                Component.For<ParticipantSearchItemRegistryExam>().LifestyleSingleton());
+                Component.For<ParticipantSearchItemRegistryExam>().LifestyleSingleton(),
+                Component.For<Services.Restore.IRestoreDataService>().ImplementedBy<Services.Restore.RestoreDataService>().LifestyleSingleton(),
+                Component.For<CommonComponents.Utils.RestoreDataContainer>().LifestyleSingleton());
         }
     }
 }
