@@ -303,7 +303,7 @@ namespace RBD.Client.Forms.Controls
 
         public List<EnumDescription> GenderTypes
         {
-            set { value.Bind(cb_gender, "Value", "Description"); }
+            set { LookupExtensions.Bind(cb_gender, value, "Value", "Description"); }
         }
 
         public Gender? Sex

@@ -3,11 +3,10 @@ using System.Windows.Forms;
 using RBD.Client.Forms.FormCommon;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
-using RBD.Client.Forms.Dialogs.MVP;
 
 namespace RBD.Client.Forms.Controls.WorkerControls
 {
-    public class WorkerHolidaysEditForm : RbdForm, IWorkerHolidays, RBD.Client.MVP.IView, IWorkerHolidaysEntity, IControlMode
+    public class WorkerHolidaysEditForm : RbdForm, RBD.Client.MVP.IView, IWorkerHolidaysEntity, IControlMode
     {
         private ControlMode _currentMode;
 
