@@ -38,6 +38,17 @@ namespace RBD
         }
 
         /// <summary>
+        /// Последовательность null или пуста.
+        /// </summary>
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> source)
+        {
+            if (source == null)
+                return true;
+            using (var enumerator = source.GetEnumerator())
+                return !enumerator.MoveNext();
+        }
+
+        /// <summary>
         /// Есть ли ключ в словаре; если нет — вызывается notFound.
         /// </summary>
         public static bool TryFind<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, Action notFound)

@@ -39,6 +39,11 @@ namespace RBD.Client.Common.Entity
         /// Starts as an empty list, so reading Items is never null unless a caller sets null.
         /// </summary>
         private List<ParticipantAutomaticEntity> items = new List<ParticipantAutomaticEntity>();
+
+        /// <summary>
+        /// Группы участников (ItemId), которые можно распределять в этот ППЭ
+        /// </summary>
+        public List<Guid> Participants { get; set; }
         public List<ParticipantAutomaticEntity> Items
         {
             get { return items; }

@@ -27,6 +27,34 @@ namespace RBD.Client.Common.Entity
         }
 
         /// <summary>
+        /// Узел ОО верхнего уровня: наименование, всего и не распределено; код ППЭ считается по
+        /// потомкам.
+        /// </summary>
+        public ParticipantAppointmentTreeList(System.Guid itemId, string itemName, long total, long notAppointed)
+            : this(null, new object[] { itemName, total, notAppointed, null },
+                   new ParticipantAppointmentEntity { ItemId = itemId, ItemType = ParticipantAppointmentTypeOrder.School })
+        {
+        }
+
+        /// <summary>
+        /// Узел класса под узлом ОО parent (строка класса item, его класс pClass).
+        /// </summary>
+        public ParticipantAppointmentTreeList(ParticipantAppointmentTreeList parent, string itemName, long total, long notAppointed, ParticipantAppointmentEntity item, string pClass)
+            : this(parent, new object[] { itemName, total, notAppointed, null }, item)
+        {
+            item.PClass = pClass;
+        }
+
+        /// <summary>
+        /// Узел участника; к классу его присоединяет ChildrenCoreNoLazy класса. Код ППЭ — ППЭ
+        /// распределения участника, className — класс участника (за видимыми колонками).
+        /// </summary>
+        public ParticipantAppointmentTreeList(System.Guid itemId, System.Guid parentItem, string itemName, string className, long total, long notAppointed, ParticipantAppointmentEntity item)
+            : this(null, new object[] { itemName, total, notAppointed, item.StationCode, className }, item)
+        {
+        }
+
+        /// <summary>
         /// Adds the given children and registers this node with its parent. Because Childs is a
         /// set, calling it again adds no duplicates. Returns this so calls can be chained.
         /// </summary>

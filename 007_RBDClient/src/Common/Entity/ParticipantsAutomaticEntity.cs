@@ -75,6 +75,10 @@ namespace RBD.Client.Common.Entity
         /// </summary>
         public Guid[] AvaliblePPE { get; set; }
         /// <summary>
+        /// ППЭ, в которых группа уже распределена на текущий экзамен
+        /// </summary>
+        public Guid[] OcupedPPE { get; set; }
+        /// <summary>
         /// РУ регистрации
         /// </summary>
         public Guid PPERegistration { get; set; }

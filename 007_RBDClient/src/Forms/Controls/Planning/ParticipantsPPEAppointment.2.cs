@@ -381,7 +381,7 @@ namespace RBD.Client.Forms.Controls.Planning
             {
                 if (item.ItemType == ParticipantAppointmentTypeOrder.School)
                 {
-                    var schoolCount = FullParticipantsData.Where(d => d.EsrSchool == item.ItemId).Count();
+                    var schoolCount = FullParticipantsData.Where(d => d.ItemType == ParticipantAppointmentTypeOrder.Participant && d.ParentItem == item.ItemId).Count();
                     if (schoolCount > item.ItemCount)
                     {
                         groupCheckString += "школу, а не отдельных участников!";
@@ -391,7 +391,7 @@ namespace RBD.Client.Forms.Controls.Planning
                 }
                 if (item.ItemType == ParticipantAppointmentTypeOrder.Class)
                 {
-                    var classCount = FullParticipantsData.Count(d => d.EsrClass == item.ItemId);
+                    var classCount = FullParticipantsData.Count(d => d.ItemType == ParticipantAppointmentTypeOrder.Participant && d.ParentItem == item.ItemId && d.PClass == item.PClass);
                     if (classCount > item.ItemCount)
                     {
                         groupCheckString += "класс, а не отдельных участников!";
@@ -421,7 +421,8 @@ namespace RBD.Client.Forms.Controls.Planning
                        {
                            PPEId = item.StationID,
                            SchoolBaseStation = item.SchoolBaseStation,
-                           PPEAvalible = item.GetFreeVolume(ExamFilter.GiaForm)
+                           PPEAvalible = item.GetFreeVolume(ExamFilter.GiaForm),
+                           Participants = data.Select(x => x.ItemId).ToList()
                        }).Where(c => c.PPEAvalible > 0).ToArray();
 
             if (ppeItems.Length == 0)

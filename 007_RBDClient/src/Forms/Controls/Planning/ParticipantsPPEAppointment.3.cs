@@ -144,10 +144,10 @@ namespace RBD.Client.Forms.Controls.Planning
 					{
                         case ParticipantAppointmentTypeOrder.Class:
                         case ParticipantAppointmentTypeOrder.School:
-                            p.AvaliblePPE = stationFromParticipant.Where((x) => x.ItemId == p.ItemId).Select((x) => x.StationId).ToArray();
+                            p.AvaliblePPE = stationFromParticipant.Where((x) => x.SchoolId == p.ItemId).Select((x) => x.StationId).ToArray();
                             break;
 						case ParticipantAppointmentTypeOrder.Participant:
-							p.AvaliblePPE = stationFromParticipant.Where((x) => x.ItemId == p.ItemId).Select((x) => x.StationId).ToArray();
+							p.AvaliblePPE = stationFromParticipant.Where((x) => x.SchoolId == p.ItemId).Select((x) => x.StationId).ToArray();
 							break;
 					}
 					
@@ -215,12 +215,12 @@ namespace RBD.Client.Forms.Controls.Planning
 					{
 						case ParticipantAppointmentTypeOrder.Class:
 						case ParticipantAppointmentTypeOrder.School:
-                            p.AvaliblePPE = templatedApointmentsPpe.Where((x) => x.ItemId == p.ItemId).Select((x) => x.StationId).ToArray();
-                            p.OcupedPPE = currentApointmentsPpe.Where(x => x.ItemId == p.ItemId).Select(z => z.StationId).ToArray();
+                            p.AvaliblePPE = templatedApointmentsPpe.Where((x) => x.SchoolId == p.ItemId).Select((x) => x.StationId).ToArray();
+                            p.OcupedPPE = currentApointmentsPpe.Where(x => x.SchoolId == p.ItemId).Select(z => z.StationId).ToArray();
 				             break;
 						case ParticipantAppointmentTypeOrder.Participant:
-                            p.AvaliblePPE = templatedApointmentsPpe.Where((x) => x.ItemId == p.ItemId).Select((x) => x.StationId).ToArray();
-							p.OcupedPPE = currentApointmentsPpe.Where((x) => x.ItemId == p.ItemId).Select((x) => x.StationId).ToArray();
+                            p.AvaliblePPE = templatedApointmentsPpe.Where((x) => x.SchoolId == p.ItemId).Select((x) => x.StationId).ToArray();
+							p.OcupedPPE = currentApointmentsPpe.Where((x) => x.SchoolId == p.ItemId).Select((x) => x.StationId).ToArray();
 							break;
 					}
 					return p;

@@ -115,7 +115,7 @@ namespace RBD.Client.Forms.Controls.Planning
                     // Every school must have at least one class row. A school without one throws
                     // KeyNotFoundException here.
                     var classes = classGroupTree[school.Item.ItemId]
-                        .Select(c => new ParticipantAppointmentTreeList(c.ParentItem, c.ItemName, c.ParcipantTotal, c.ParcipantNotAppiontment, c.Entity, c.PClass))
+                        .Select(c => new ParticipantAppointmentTreeList(school, c.ItemName, c.ParcipantTotal, c.ParcipantNotAppiontment, c.Entity, c.PClass))
                         .ToArray();
                     foreach (ParticipantAppointmentTreeList cls in classes)
                     {
@@ -129,7 +129,7 @@ namespace RBD.Client.Forms.Controls.Planning
                                     p.ItemId, 
                                     p.ParentItem, 
                                     p.ItemName, 
-                                    p.ClassName ?? p.PTypeObject.ToString(), 
+                                    p.PClass ?? p.ItemType.ToString(), 
                                     p.ParcipantTotal, 
                                     p.ParcipantNotAppiontment, 
                                     p));
