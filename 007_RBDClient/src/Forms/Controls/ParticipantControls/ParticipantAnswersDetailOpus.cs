@@ -134,7 +134,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
 			this.xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl();
 			this.xtraTabPage1 = new DevExpress.XtraTab.XtraTabPage();
 			this.voiceOvzLabel = new System.Windows.Forms.Label();
-			this.opusResultsControl1 = new RBD.Client.Forms.Controls.ParticipantControls.OpusResultsControl();
+			this.opusResultsControl1 = new RBD.Client.Forms.Controls.OpusResultsControl();
 			this.mark5StringTextEdit = new DevExpress.XtraEditors.TextEdit();
 			this.label38 = new System.Windows.Forms.Label();
 			this.tb_VariantNumber = new DevExpress.XtraEditors.TextEdit();

@@ -12,7 +12,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
     /// <summary>
     /// Данные об апелляции. 
     /// </summary>
-    public class ParticipantApellsDetail : DevExpress.XtraEditors.XtraUserControl, MVP.IParticipantApellsDetail, RBD.Client.MVP.IView
+    public class ParticipantApellsDetail : DevExpress.XtraEditors.XtraUserControl, Controls.MVP.IParticipantApellsDetail, RBD.Client.MVP.IView
     {
         /// <summary>
         /// Starts empty so the comment dialog has text even if AppelMain was never set.

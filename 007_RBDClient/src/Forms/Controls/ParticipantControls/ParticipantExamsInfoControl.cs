@@ -12,7 +12,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using NHibernate.Linq;
-using Castle.Core.Internal;
+using Castle.Core;
 
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;

@@ -274,7 +274,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
                 if (schoolo != null && schoolo.Government.Id != Key.MOYOId)
                 {
                     var text = string.Format("Нельзя задать новое ОО, так как выбранное ОО({0}-{1})  принадлежит другому МСУ ({2}-{3})",
-                                             schoolo.SchoolCode, schoolo.ShortName, schoolo.GovernmentCode, schoolo.GovernmentName);
+                                             schoolo.SchoolCode, schoolo.ShortName, schoolo.GovernmentCode, schoolo.Government.GovernmentName);
                     XtraMessageBox.Show(this, text, "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
