@@ -20,11 +20,9 @@ namespace RBD.Client.Reporting
         }
 
         /// <summary>
-        /// Показатели этапа wave (код этапа экзаменов, обязателен)
+        /// Показатели региона :region на экзаменах этапа :wave, строки ExamPreparationItem
         /// </summary>
-        public static ExamPreparationItem[] GetItems(int? wave)
-        {
-            var query = new SimpleQuery<ExamPreparationItem>(typeof(RbdStations), QueryLanguage.Sql, @"
+        public const string Query = @"
                 select * from
                 (
                     select 0 as NeedSplit, 1 as GroupId, 1 as OrderField,
@@ -116,7 +114,14 @@ namespace RBD.Client.Reporting
                         inner join rbd_StationWorkers SW on SW.StationWorkerID = SWE.StationWorkerID
                     where SW.DeleteType = 0 and SE.REGION = :region and EX.WaveCode = :wave
                 ) A
-                order by A.GroupId, A.OrderField");
+                order by A.GroupId, A.OrderField";
+
+        /// <summary>
+        /// Показатели этапа wave (код этапа экзаменов, обязателен)
+        /// </summary>
+        public static ExamPreparationItem[] GetItems(int? wave)
+        {
+            var query = new SimpleQuery<ExamPreparationItem>(typeof(RbdStations), QueryLanguage.Sql, Query);
             query.SetParameter("wave", wave.Value);
             query.SetParameter("region", Key.RegionCode);
             query.SetResultTransformer(Transformers.AliasToBean(typeof(ExamPreparationItem)));

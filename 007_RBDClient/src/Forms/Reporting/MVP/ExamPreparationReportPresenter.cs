@@ -37,7 +37,8 @@ namespace RBD.Client.Forms.Reporting.MVP
         protected override ReportingService Prepare()
         {
             var reportItems = ExamPreparationReport.GetItems(View.SelectedWave);
-            if (reportItems.Length == 0)
+            // Every figure is counted, so the rows always come; a stage with nothing at all is no report.
+            if (reportItems.All(x => Convert.ToInt64(x.ParamValue) == 0))
             {
                 XtraMessageBox.Show("Выбранному фильтру не соответствует ни одна запись в базе данных. Задайте другой фильтр", "Предупреждение", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return null;
