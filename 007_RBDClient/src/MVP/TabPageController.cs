@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using RBD.Client.Domain.Base;
+using RBD.Client.Forms.Controls.MVP;
+
+namespace RBD.Client.MVP
+{
+    /// <summary>
+    /// Загрузка вкладок карточки справочника по мере надобности: вкладка загружается, когда она
+    /// выбрана (или загружаются все — для редактирования), один раз на запись, пока кэш не очищен.
+    /// Представление просит загрузить выбранную вкладку, все вкладки или очистить кэш своими событиями.
+    /// </summary>
+    public class TabPageController : ITabPageController
+    {
+        private readonly Action<ITabPageController> _populateInfo;
+        private readonly IViewSbor _view;
+        private readonly Dictionary<Guid, HashSet<int>> _loadedPages = new Dictionary<Guid, HashSet<int>>();
+        private HashSet<int> _availablePages;
+        private bool _allPages;
+
+        public TabPageController(Action<ITabPageController> populateInfo, IViewSbor view)
+        {
+            _populateInfo = populateInfo;
+            _view = view;
+            _view.OnPopulateInfo += (s, e) => Populate();
+            _view.OnPopulateInfoAllPages += (s, e) => PopulateAllPages();
+            _view.OnClearCache += (s, e) => Clear();
+        }
+
+        private Guid CurrentId
+        {
+            get
+            {
+                var row = _view.SelectedObject as IGuidKey;
+                return row == null ? Guid.Empty : row.Id;
+            }
+        }
+
+        /// <summary>
+        /// Вкладку надо загрузить: она доступна, выбрана (у представления без вкладок — любая;
+        /// при загрузке всех — каждая) и ещё не загружена для текущей записи. Ответ «да» отмечает
+        /// её загруженной.
+        /// </summary>
+        public bool IsNeedLoadPage(int page)
+        {
+            var available = _availablePages ?? new HashSet<int>(_view.AvailableTabPages() ?? Enumerable.Empty<int>());
+            if (available.Count > 0 && !available.Contains(page))
+                return false;
+
+            var selected = _view.GetSelectedTabPage();
+            if (!_allPages && selected != -1 && selected != page)
+                return false;
+
+            HashSet<int> pages;
+            if (!_loadedPages.TryGetValue(CurrentId, out pages))
+            {
+                pages = new HashSet<int>();
+                _loadedPages.Add(CurrentId, pages);
+            }
+            return pages.Add(page);
+        }
+
+        public void Populate()
+        {
+            _allPages = false;
+            _populateInfo(this);
+        }
+
+        public void PopulateAllPages()
+        {
+            _allPages = true;
+            try
+            {
+                _populateInfo(this);
+            }
+            finally
+            {
+                _allPages = false;
+            }
+        }
+
+        public void Clear()
+        {
+            _loadedPages.Clear();
+        }
+
+        public bool IsLoad(Guid id, int page)
+        {
+            HashSet<int> pages;
+            return _loadedPages.TryGetValue(id, out pages) && pages.Contains(page);
+        }
+
+        public void SetAvailablePages(IEnumerable<int> availablePages)
+        {
+            _availablePages = availablePages == null ? null : new HashSet<int>(availablePages);
+        }
+    }
+}
