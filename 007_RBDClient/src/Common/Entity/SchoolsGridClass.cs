@@ -1,5 +1,6 @@
 using System;
 using RBD.Client.Domain;
+using RBD.Client.Domain.View;
 using RBD.Client.Domain.Base;
 
 namespace RBD.Client.Common.Entity

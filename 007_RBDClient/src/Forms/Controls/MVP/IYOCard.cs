@@ -4,6 +4,7 @@ using RBD.Client.MVP;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Domain;
+using RBD.Client.Domain.View;
 
 namespace RBD.Client.Forms.Controls.MVP
 {
