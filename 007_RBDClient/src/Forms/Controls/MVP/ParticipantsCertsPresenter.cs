@@ -33,7 +33,7 @@ namespace RBD.Client.Forms.Controls.MVP
             Oy = oy;
             // A certificate id takes precedence: the executor then returns only that certificate
             // and ignores moyo and oy as filters.
-            Executor = certId.HasValue ? (ISqlExecutor<ParticipantCertMain>)new CertsSingle(certId.Value) :
+            Executor = certId.HasValue ? (AbstractFactory<ParticipantCertMain>)new CertsSingle(certId.Value) :
                 new CertsStandart(moyo, oy);
         }
 
@@ -90,7 +90,7 @@ namespace RBD.Client.Forms.Controls.MVP
         {
             Moyo = moyo;
             Oy = oy;
-            Executor = certId.HasValue ? (ISqlExecutor<ParticipantCertMain>)new CertsSingle(certId.Value)
+            Executor = certId.HasValue ? (AbstractFactory<ParticipantCertMain>)new CertsSingle(certId.Value)
                                            : new CertsStandart(moyo, oy);
             // The search button is hidden again on every reinitialisation, and the pager then goes
             // back to the first page.
@@ -102,5 +102,56 @@ namespace RBD.Client.Forms.Controls.MVP
         {
             ReInitialize(moyo, oy, null);
         }
+
+        protected override ParticipantCertMain SelectedRow
+        {
+            get { return View.SelectedRow; }
+        }
+
+        protected override void ClearFilter()
+        {
+            Executor = new CertsStandart(Moyo, Oy);
+            Pager.GotoFirstPage();
+        }
+
+        /// <summary>
+        /// The certificates of the MSU/school chosen in the tree, from the first page.
+        /// </summary>
+        protected override void ShowFilter()
+        {
+            Executor = new CertsFilter(Moyo, Oy);
+            Pager.GotoFirstPage();
+        }
+
+        #region Список только для просмотра
+
+        // Printed certificates come from the consolidation: nothing is entered, saved or deleted.
+
+        protected override bool Validate()
+        {
+            return false;
+        }
+
+        protected override bool SaveRecord()
+        {
+            return false;
+        }
+
+        protected override bool InsertRecord(ParticipantCertMain record)
+        {
+            return false;
+        }
+
+        protected override bool DeleteRecord()
+        {
+            return false;
+        }
+
+        protected override ParticipantCertMain CreateNewRow()
+        {
+            return new ParticipantCertMain();
+        }
+
+        #endregion
     }
 }
