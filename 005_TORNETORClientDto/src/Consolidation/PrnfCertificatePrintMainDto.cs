@@ -19,7 +19,7 @@ namespace TORNETOR.Client.Dto.Consolidation
   [BulkTable(tableName: "prnf_CertificatePrintMain", schemaName: "CertificatePrintMain", RootTagName = "ArrayOfPrnfCertificatePrintMainDto", IsResTable = true)]
   public class PrnfCertificatePrintMainDto : RegionDtoBase, IEquatable<PrnfCertificatePrintMainDto>, IUidableDto, IDtoProcessorAccepter, IDtoCollectorAccepter
   {
-    public int AreaCode { get; set; }
+    public int? AreaCode { get; set; }
 
     public int DocumentNumber { get; set; }
 
@@ -43,7 +43,7 @@ namespace TORNETOR.Client.Dto.Consolidation
 
     public string Reserve5 { get; set; }
 
-    public int SchoolCode { get; set; }
+    public int? SchoolCode { get; set; }
 
     public string SecondName { get; set; }
 

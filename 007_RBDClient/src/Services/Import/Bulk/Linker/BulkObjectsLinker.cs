@@ -232,6 +232,18 @@ namespace RBD.Client.Services.Import.Bulk.Linker
                                       () => action(dto, "Неверное значение справочника rbdc_TownTypes ({0})", id));
         }
 
+        /// <summary>A record without a town type refers to none, so there is nothing to verify.</summary>
+        public bool VerifyTownTypeId(DtoBase dto, int? id, ErrorAction action)
+        {
+            return !id.HasValue || VerifyTownTypeId(dto, id.Value, action);
+        }
+
+        /// <summary>A record without a township refers to none, so there is nothing to verify.</summary>
+        public bool VerifyTownshipId(DtoBase dto, int? id, ErrorAction action)
+        {
+            return !id.HasValue || VerifyTownshipId(dto, id.Value, action);
+        }
+
         //метод проверки на наличие townshipId в списке id районов, городов областного подчинения
         public bool VerifyTownshipId(DtoBase dto, int id, ErrorAction action)
         {

@@ -2,24 +2,39 @@ using System;
 
 namespace RBD.Client.Services.Import.Bulk.Linker
 {
-    // Composite keys of the bulk linker's dictionaries (e.g. participant id + exam -> participant
-    // exam id). Two keys are equal when all their parts are equal.
+    // Composite keys of the bulk linker's dictionaries (e.g. participant UID + exam -> participant
+    // exam id). The "Guid" parts are the objects' UIDs as the bulk files give them (GUID text),
+    // compared ignoring case as the linker's UID tables compare them; two keys are equal when all
+    // their parts are equal.
+
+    internal static class KeyParts
+    {
+        public static bool Same(string a, string b)
+        {
+            return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static int Hash(string a)
+        {
+            return a != null ? StringComparer.OrdinalIgnoreCase.GetHashCode(a) : 0;
+        }
+    }
 
     public sealed class GuidIntKey : IEquatable<GuidIntKey>
     {
-        public GuidIntKey(Guid first, int second)
+        public GuidIntKey(string first, int second)
         {
             First = first;
             Second = second;
         }
 
-        public Guid First { get; private set; }
+        public string First { get; private set; }
 
         public int Second { get; private set; }
 
         public bool Equals(GuidIntKey other)
         {
-            return other != null && First == other.First && Second == other.Second;
+            return other != null && KeyParts.Same(First, other.First) && Second == other.Second;
         }
 
         public override bool Equals(object obj)
@@ -29,7 +44,7 @@ namespace RBD.Client.Services.Import.Bulk.Linker
 
         public override int GetHashCode()
         {
-            return (First.GetHashCode() * 397) ^ Second;
+            return (KeyParts.Hash(First) * 397) ^ Second;
         }
 
         public override string ToString()
@@ -40,19 +55,19 @@ namespace RBD.Client.Services.Import.Bulk.Linker
 
     public sealed class GuidGuidKey : IEquatable<GuidGuidKey>
     {
-        public GuidGuidKey(Guid first, Guid second)
+        public GuidGuidKey(string first, string second)
         {
             First = first;
             Second = second;
         }
 
-        public Guid First { get; private set; }
+        public string First { get; private set; }
 
-        public Guid Second { get; private set; }
+        public string Second { get; private set; }
 
         public bool Equals(GuidGuidKey other)
         {
-            return other != null && First == other.First && Second == other.Second;
+            return other != null && KeyParts.Same(First, other.First) && KeyParts.Same(Second, other.Second);
         }
 
         public override bool Equals(object obj)
@@ -62,7 +77,7 @@ namespace RBD.Client.Services.Import.Bulk.Linker
 
         public override int GetHashCode()
         {
-            return (First.GetHashCode() * 397) ^ Second.GetHashCode();
+            return (KeyParts.Hash(First) * 397) ^ KeyParts.Hash(Second);
         }
 
         public override string ToString()
@@ -73,22 +88,22 @@ namespace RBD.Client.Services.Import.Bulk.Linker
 
     public sealed class GuidGuidIntKey : IEquatable<GuidGuidIntKey>
     {
-        public GuidGuidIntKey(Guid first, Guid second, int third)
+        public GuidGuidIntKey(string first, string second, int third)
         {
             First = first;
             Second = second;
             Third = third;
         }
 
-        public Guid First { get; private set; }
+        public string First { get; private set; }
 
-        public Guid Second { get; private set; }
+        public string Second { get; private set; }
 
         public int Third { get; private set; }
 
         public bool Equals(GuidGuidIntKey other)
         {
-            return other != null && First == other.First && Second == other.Second && Third == other.Third;
+            return other != null && KeyParts.Same(First, other.First) && KeyParts.Same(Second, other.Second) && Third == other.Third;
         }
 
         public override bool Equals(object obj)
@@ -98,7 +113,7 @@ namespace RBD.Client.Services.Import.Bulk.Linker
 
         public override int GetHashCode()
         {
-            return (((First.GetHashCode() * 397) ^ Second.GetHashCode()) * 397) ^ Third;
+            return (((KeyParts.Hash(First) * 397) ^ KeyParts.Hash(Second)) * 397) ^ Third;
         }
 
         public override string ToString()
@@ -109,22 +124,22 @@ namespace RBD.Client.Services.Import.Bulk.Linker
 
     public sealed class GuidGuidGuidKey : IEquatable<GuidGuidGuidKey>
     {
-        public GuidGuidGuidKey(Guid first, Guid second, Guid third)
+        public GuidGuidGuidKey(string first, string second, string third)
         {
             First = first;
             Second = second;
             Third = third;
         }
 
-        public Guid First { get; private set; }
+        public string First { get; private set; }
 
-        public Guid Second { get; private set; }
+        public string Second { get; private set; }
 
-        public Guid Third { get; private set; }
+        public string Third { get; private set; }
 
         public bool Equals(GuidGuidGuidKey other)
         {
-            return other != null && First == other.First && Second == other.Second && Third == other.Third;
+            return other != null && KeyParts.Same(First, other.First) && KeyParts.Same(Second, other.Second) && KeyParts.Same(Third, other.Third);
         }
 
         public override bool Equals(object obj)
@@ -134,7 +149,7 @@ namespace RBD.Client.Services.Import.Bulk.Linker
 
         public override int GetHashCode()
         {
-            return (((First.GetHashCode() * 397) ^ Second.GetHashCode()) * 397) ^ Third.GetHashCode();
+            return (((KeyParts.Hash(First) * 397) ^ KeyParts.Hash(Second)) * 397) ^ KeyParts.Hash(Third);
         }
 
         public override string ToString()
@@ -143,31 +158,29 @@ namespace RBD.Client.Services.Import.Bulk.Linker
         }
     }
 
+    /// <summary>A subtest: its UID, its human test's UID, its type and its name.</summary>
     public sealed class GuidGuidIntIntStrKey : IEquatable<GuidGuidIntIntStrKey>
     {
-        public GuidGuidIntIntStrKey(Guid first, Guid second, int third, int fourth, string fifth)
+        public GuidGuidIntIntStrKey(string first, string second, int third, string fourth)
         {
             First = first;
             Second = second;
             Third = third;
             Fourth = fourth;
-            Fifth = fifth;
         }
 
-        public Guid First { get; private set; }
+        public string First { get; private set; }
 
-        public Guid Second { get; private set; }
+        public string Second { get; private set; }
 
         public int Third { get; private set; }
 
-        public int Fourth { get; private set; }
-
-        public string Fifth { get; private set; }
+        public string Fourth { get; private set; }
 
         public bool Equals(GuidGuidIntIntStrKey other)
         {
-            return other != null && First == other.First && Second == other.Second && Third == other.Third
-                   && Fourth == other.Fourth && string.Equals(Fifth, other.Fifth);
+            return other != null && KeyParts.Same(First, other.First) && KeyParts.Same(Second, other.Second) && Third == other.Third
+                   && string.Equals(Fourth, other.Fourth);
         }
 
         public override bool Equals(object obj)
@@ -177,15 +190,14 @@ namespace RBD.Client.Services.Import.Bulk.Linker
 
         public override int GetHashCode()
         {
-            int hash = (First.GetHashCode() * 397) ^ Second.GetHashCode();
+            int hash = (KeyParts.Hash(First) * 397) ^ KeyParts.Hash(Second);
             hash = (hash * 397) ^ Third;
-            hash = (hash * 397) ^ Fourth;
-            return (hash * 397) ^ (Fifth != null ? Fifth.GetHashCode() : 0);
+            return (hash * 397) ^ (Fourth != null ? Fourth.GetHashCode() : 0);
         }
 
         public override string ToString()
         {
-            return string.Format("{0}/{1}/{2}/{3}/{4}", First, Second, Third, Fourth, Fifth);
+            return string.Format("{0}/{1}/{2}/{3}", First, Second, Third, Fourth);
         }
     }
 }
