@@ -70,7 +70,7 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _educationTypeName;
 
-    public int ExpertCategory { get; set; }
+    public int? ExpertCategory { get; set; }
 
     public int? ExpertCategoryCode { get; set; }
 

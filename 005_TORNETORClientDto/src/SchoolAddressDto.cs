@@ -25,6 +25,10 @@ namespace TORNETOR.Client.Dto
 
     public int AddressKind { get; set; }
 
+    /// <summary> Адрес текстом (составляется при загрузке) </summary>
+    [XmlIgnore]
+    public string AddressDescription { get; set; }
+
     public int AddressType { get; set; }
 
     public string AddressUID { get; set; }

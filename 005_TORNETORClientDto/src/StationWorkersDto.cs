@@ -77,7 +77,7 @@ namespace TORNETOR.Client.Dto
     public string GovernmentUID { get; set; }
 
     [XmlIgnore]
-    public bool IsGveWorker { get; set; }
+    public bool? IsGveWorker { get; set; }
 
     public string Mails { get; set; }
 

@@ -12,6 +12,11 @@ namespace RBD.Client.Domain
         ScanInPpe = 2,
         // Bilingual exam (the value is not shown by the code: next free one).
         IsMixedLingvo = 3,
-        StandardIsActive = 4
+        StandardIsActive = 4,
+        // Audio playback of a listening exam, one property per way set in the station exam's
+        // technology code (PlaybackAudio): next free values.
+        BroadcastingPlayback = 5,
+        YandexPlayback = 6,
+        DolbyMedicalPlayback = 7
     }
 }

@@ -86,6 +86,16 @@ namespace RBD.Client.Services.Import
 
         bool IsNotBrokenHidden { get; }
 
+        bool IsCryticalFormat { get; set; }
+
+        bool IsObsolete { get; set; }
+
+        bool IsCodeChanged { get; set; }
+
+        bool IsCodeNonUnique { get; set; }
+
+        bool CryticalPlanningChanges { get; set; }
+
         void AddInfo(string message);
 
         void RemoveInfo(string message);

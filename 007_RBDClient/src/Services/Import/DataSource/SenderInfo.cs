@@ -75,7 +75,11 @@ namespace RBD.Client.Services.Import.DataSource
         [XmlIgnore]
         public string ExCodeName
         {
-            get { return string.Format("{0} ({1})", CodeName, SenderId); }
+            // A label set by the reader of the package (an exam point's code and name) is shown as set.
+            get { return _exCodeName ?? string.Format("{0} ({1})", CodeName, SenderId); }
+            set { _exCodeName = value; }
         }
+
+        private string _exCodeName;
     }
 }

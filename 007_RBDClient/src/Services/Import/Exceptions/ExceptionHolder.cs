@@ -43,9 +43,9 @@ namespace RBD.Client.Services.Import.Exceptions
 				MessageManager.SendWarningMessage(errorMessage.Message);
 		}
 
-		public void AddWarning(string message, bool showMessage = true)
+		public void AddWarning(string message, bool showMessage = true, bool autoApplyAllowed = true)
 		{
-			var warningMessage = new ImportMessage(message);
+			var warningMessage = new ImportMessage(message) { AutoApplyAllowed = autoApplyAllowed };
 			if (!_errors.Contains(warningMessage)) _errors.Add(warningMessage);
 
 			if (showMessage) MessageManager.SendWarningMessage(warningMessage.Message);

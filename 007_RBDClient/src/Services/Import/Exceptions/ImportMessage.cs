@@ -56,6 +56,12 @@ namespace RBD.Client.Services.Import.Exceptions
             set { _messageType = value; }
         }
 
+        /// <summary>
+        /// Whether the warning may be accepted on its own (false: the record it is about stays out
+        /// until the user sees to it).
+        /// </summary>
+        public bool AutoApplyAllowed { get; set; } = true;
+
         public override bool Equals( object obj )
         {
             if ( ReferenceEquals( null, obj ) ) return false;

@@ -159,7 +159,7 @@ namespace RBD.Client.Services.Import.DataSource.Actions
             // Requisites are keyed by their integer requisite type rather than by a row
             // identifier, so two requisites of the same type count as the same key when merging.
             _dataSource.RegionRequisites.AddRange(
-                _tmpDataSource.RegionRequisites.Merge(x => x.RequisiteTypeInt));
+                _tmpDataSource.RegionRequisites.Merge(x => (int)x.RequisiteType));
         }
 
         public void Citizenships()

@@ -23,7 +23,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
                 // share the same participant and exam date. Attestation exams are left out, so
                 // they never clash with another exam on the same day.
                 duplicates.UnionWith(DataSourceManager.DataSource.ParticipantsExamsOnStation
-                        .Where(c => c.ReadyToImport && !c.IsDeleted && c.Item.ExamDto.ExamType != ExamTypeCode.Attestation)
+                        .Where(c => c.ReadyToImport && !c.IsDeleted && c.Item.ExamDto.ExamType != (int)ExamTypeCode.Attestation)
                         .Select(c => new Tuple<System.Guid, string>() { X1 = c.Item.Participant, X2 = c.Item.ExamDto.ExamDate })
                         .GroupBy(x => x)
                         .Where(g => g.Count() > 1)
@@ -44,7 +44,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
                 foreach (var p in DataSourceManager.DataSource.ParticipantsExamsOnStation.Where(c => c.ReadyToImport && !c.IsDeleted &&
                                                                                                       c.Item.Participant == duplicate.X1 &&
                                                                                                       c.Item.ExamDto.ExamDate.Equals(duplicate.X2)
-                                                                                                      && c.Item.ExamDto.ExamType != ExamTypeCode.Attestation))
+                                                                                                      && c.Item.ExamDto.ExamType != (int)ExamTypeCode.Attestation))
                 {
                     if (!first)
                     {
@@ -176,11 +176,11 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
 
             var toIgnore = DataSourceManager.DataSource.ParticipantsExamsOnStation
                 .Where(x => !x.IsCrossmunitipal)
-                .Where(x => x.Item.ExamDto.TestTypeCode == TestTypeCode.Gve)
+                .Where(x => x.Item.ExamDto.TestTypeCode == (int)TestTypeCode.Gve)
                 .Where(c => c.IsDeleted && !c.IsNew && !c.ReadyToImport)
                 .Where(x => x.ErrorsParsed.IndexOf("экзамен уже прошел", System.StringComparison.Ordinal) < 0);
             var participantsParsed = DataSourceManager.DataSource.ParticipantsExamsOnStation
-                .Where(x => x.Item.ExamDto.TestTypeCode == TestTypeCode.Gve)
+                .Where(x => x.Item.ExamDto.TestTypeCode == (int)TestTypeCode.Gve)
                 .Where(c => !c.IsDeleted && c.ReadyToImport)
                 .Where(x => !x.Item.IsForeignParticipant());
 
@@ -188,10 +188,10 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
             participants.UnionWith(participantsParsed.Select(c => c.Item));
 
             var auditoryToIgnore = DataSourceManager.DataSource.StationExamAuditory
-                .Where(x => x.Item.ExamDto.TestTypeCode == TestTypeCode.Gve)
+                .Where(x => x.Item.ExamDto.TestTypeCode == (int)TestTypeCode.Gve)
                 .Where(c => c.IsDeleted && !c.IsNew && !c.ReadyToImport);
             var auditoryParsed = DataSourceManager.DataSource.StationExamAuditory
-                .Where(x => x.Item.ExamDto.TestTypeCode == TestTypeCode.Gve)
+                .Where(x => x.Item.ExamDto.TestTypeCode == (int)TestTypeCode.Gve)
                 .Where(c => !c.IsDeleted && c.ReadyToImport);
             auditories.UnionWith(auditoryToIgnore.Select(c => c.Item));
             auditories.UnionWith(auditoryParsed.Select(c => c.Item));

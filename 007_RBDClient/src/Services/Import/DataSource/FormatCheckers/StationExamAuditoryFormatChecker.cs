@@ -73,7 +73,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
             if (WizardSettings.Sender == ImportSenderType.SoftRIS)
             {
                 // The subject/form check applies only to GVE exams imported from SoftRIS.
-                foreach (var item in availableImportEntities.Where(x => x.Item.ExamDto.TestTypeCode ==  (int)DatTestTypes.Gve))
+                foreach (var item in availableImportEntities.Where(x => x.Item.ExamDto.TestTypeCode ==  (int)TestTypeCode.Gve))
                 {
                     ExamFormatCode[] gveFormats = ExamFormatCodeHelper.GetGveFormatsBySubjectCode((int)item.Item.ExamDto.SubjectCode);
 

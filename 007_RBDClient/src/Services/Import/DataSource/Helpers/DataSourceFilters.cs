@@ -507,10 +507,10 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
     {
       string reason = null;
       Func<ImportEntity<GovernmentsDto>, bool> cgovs = null;
-      Func<ImportEntity<SchoolsDto>, bool> csch = null;
-      Func<ImportEntity<ParticipantsDto>, bool> cpar = null;
-      Func<ImportEntity<StationsDto>, bool> cst = null;
-      Func<ImportEntity<StationWorkersDto>, bool> cswrs = null;
+      Func<ImportSchoolEntity, bool> csch = null;
+      Func<ImportParticipantEntity, bool> cpar = null;
+      Func<ImportStationEntity, bool> cst = null;
+      Func<ImportStationWorkerEntity, bool> cswrs = null;
 
       if ((WizardSettings.Sender == ImportSenderType.Brus || WizardSettings.Sender == ImportSenderType.BrusArchive) && Key.IsMoyo)
       {

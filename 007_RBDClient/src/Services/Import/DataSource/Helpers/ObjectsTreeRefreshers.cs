@@ -27,6 +27,14 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
 
         static Func<IImportEntity, bool> _ReadyToExclude = c => c.ReadyToExclude;
 
+        /// <summary>
+        /// Forces the exclusion up to the parents that pass parentPredicate, with no message.
+        /// </summary>
+        private static void ProcessParentsForced(this IImportEntity item, ExclusionType exclusion, Func<IImportEntity, bool> parentPredicate)
+        {
+            item.ProcessParentsForced(exclusion, null, true, parentPredicate);
+        }
+
         public static void RefreshPlanningTree(this ImportSchoolEntity item, bool exclude)
         {
             //Школы

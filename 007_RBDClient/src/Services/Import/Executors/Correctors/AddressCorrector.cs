@@ -6,6 +6,7 @@ using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Forms.Dialogs.Addresses.Utils;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource;
+using RBD.Client.Services.Import.DataSource.FormatCheckers;
 using RBD.Client.Services.Import.Linkers.Domain;
 using RBD.Common.Enums;
 
@@ -59,7 +60,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 
             foreach (var school in schools)
             {
-                foreach (var schoolAddress in school.SchoolAddress)
+                foreach (var schoolAddress in dataSource.GetSchoolAddress(school.DtoID))
                 {
                     if (schoolAddress.AddressDto == null)
                         continue;
@@ -70,7 +71,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                 }
 
                 // Юридический адрес
-                var lawAddress = school.SchoolAddress.FirstOrDefault(x => x.AddressType == 2);
+                var lawAddress = dataSource.GetSchoolAddress(school.DtoID).FirstOrDefault(x => x.AddressType == 2);
                 // Type 2 is taken as the legal address; only the first match is used, and it is
                 // skipped when it has no address record.
                 if (lawAddress != null && lawAddress.AddressDto != null)
@@ -79,7 +80,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                 }
 
                 // Фактические адреса
-                var addresses = school.SchoolAddress
+                var addresses = dataSource.GetSchoolAddress(school.DtoID)
                     .Where(x => x.AddressType == 1)
                     .Select(x => x.AddressDescription)
                     .OrderBy(x => x)

@@ -1,6 +1,7 @@
 using System.Linq;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.DataSource.Helpers;
+using DataSourceRefreshers = RBD.Client.Services.Import.DataSource.DataSourceRefreshers;
 using RBD.Client.Services.Import.Executors.Base;
 using RBD.Common.Enums;
 

@@ -20,7 +20,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
             // exam, where their role is kept.
             dataSource.StationWorkerOnExam
                 .Where(x => x.ImportSource.SourceType == SourceType.CVS &&
-                            x.Item.WorkerPositionCode == RbdcWorkerPositions.Assistant 
+                            x.Item.WorkerPositionCode == (int)WorkerPositionCode.Assistant 
                             && x.Item.SWorkerRoleCode != null
                             && !DatExams.IsVoiceExam(x.Item.Exam))
                 .Do(x => x.Item.SWorkerRoleCode = null);

@@ -30,7 +30,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 
                 // Only audio-type exams get playback properties; the exam must be found by
                 // DatExams.Find, since its result is used without a null check.
-                if (exam.TestTypeCode != TestTypeCode.Audio)
+                if (exam.TestTypeCode != (int)TestTypeCode.Audio)
                 {
                     continue;
                 }
@@ -78,7 +78,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                                  DtoID = Guid.NewGuid(),
                                  Station = item.Station,
                                  Exam = item.Exam,
-                                 PropertyType = property,
+                                 PropertyType = (int)property,
                                  PropertyValue = "1",
                                  Region = item.Region,
                                  CreateDate = DateTimeService.Now,

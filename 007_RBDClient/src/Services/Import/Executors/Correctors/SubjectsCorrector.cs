@@ -281,7 +281,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
                                                                      ExpertCategoryId = firstEntity.ExpertCategoryId,
                                                                      ExpertCategoryCode = firstEntity.ExpertCategoryCode,
                                                                      ThirdVerifyAcc = firstEntity.ThirdVerifyAcc,
-                                                                     CheckForm = ((haveVoiceCheck && DatSubjectsExtensions.VoiceSubjectCodes.Contains(code)) ? CheckForm.Voice : CheckForm.Regular)
+                                                                     CheckForm = (int)((haveVoiceCheck && DatSubjectsExtensions.VoiceSubjectCodes.Contains(code)) ? CheckForm.Voice : CheckForm.Regular)
                                                                  };
                     entities.AddRange(missedItem);
                 }

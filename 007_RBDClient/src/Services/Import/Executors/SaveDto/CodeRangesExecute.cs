@@ -27,8 +27,8 @@ namespace RBD.Client.Services.Import.Executors.SaveDto
                 var tmp = GetItem(item.Item);
                 // The filter admits only new items, so a fresh id is always generated here.
                 tmp.Id = item.IsNew ? Guid.NewGuid() : item.DtoId;
-                tmp.CodeRangeOwner = item.Item.CodeRangeOwner;
-                tmp.CodeRangeType = item.Item.CodeRangeType;
+                tmp.CodeRangeOwner = (CodeRangeOwner)item.Item.CodeRangeOwner;
+                tmp.CodeRangeType = (CodeRangeType)item.Item.CodeRangeType;
                 tmp.CurrentCode = item.Item.CurrentCode;
                 tmp.EndCode = item.Item.EndCode;
                 tmp.StartCode = item.Item.StartCode;

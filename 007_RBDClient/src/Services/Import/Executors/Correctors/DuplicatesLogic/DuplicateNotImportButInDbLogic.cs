@@ -66,7 +66,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors.DuplicatesLogic
                     // The main participant's existing exams, registrations and assignments are
                     // pulled in too, so the checks below can see what the main already has.
                     var participantExams =
-                        RbdParticipantsExams.FindDtoAllByParticipants(duplicateItem.DbItem.ParticipantDouble.Value);
+                        RbdParticipantsExams.FindDtoAllByParticipants(new[] { duplicateItem.DbItem.ParticipantDouble.Value });
                     foreach (var itemDto in participantExams)
                     {
                         // A row already present in source is not added a second time. This relies
@@ -79,7 +79,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors.DuplicatesLogic
                     }
 
                     var participantExamsOnStation =
-                        RbdParticipantsExamsOnStation.FindDtoAllByParticipants(duplicateItem.DbItem.ParticipantDouble.Value);
+                        RbdParticipantsExamsOnStation.FindDtoAllByParticipants(new[] { duplicateItem.DbItem.ParticipantDouble.Value });
                     foreach (var itemDto in participantExamsOnStation)
                     {
                         if (!peos.Contains(itemDto))

@@ -31,7 +31,7 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.ExecuteAbstract
             // parameter.
             foreach (var type in types)
             {
-                var ids = dtos.Where(x => x.PropertyType == type).Select(x => x.StationsExams).ToList();
+                var ids = dtos.Where(x => x.PropertyType == type).Select(x => new Guid(x.StationsExams)).ToList();
                 var parameters = new Dictionary<string, object> {{"PropType", type}};
                 const string query = "UPDATE rbd_StationsExamsProperties SET IsDeleted = 1 WHERE StationsExamsID IN (:ids) and PropertyType =:PropType ";
                 // Ids go through UpdateHugeData, which fills the :ids list in the query.

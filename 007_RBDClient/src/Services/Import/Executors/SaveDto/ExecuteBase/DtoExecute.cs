@@ -92,7 +92,7 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.ExecuteBase
 		/// <param name="items">Массив объектов для обновления</param>
 		/// <param name="query">Выполняемый SQL</param>
 		/// <param name="linkQueries">Массив SQL для обновления ссылочных объектов</param>
-		public void UpdateDuplicatesInDb(IEnumerable<IDuplicated> items, string query, string linkQueries)
+		public void UpdateDuplicatesInDb(IEnumerable<IDuplicated> items, string query, string linkQueries = null)
 		{
 			var importedGroupIds = new HashSet<Guid>();
 			// Only groups whose main entity is ready to import and has a non-empty GroupId count;

@@ -213,6 +213,18 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.ExecuteBase
 		}
 
 		/// <summary>
+		/// Безвозвратное удаление с указанным признаком удаления
+		/// </summary>
+		protected void MarkPermanentlyDeleted(IEnumerable<Guid> ids, RBD.Common.Enums.DeleteType deleteType)
+		{
+			if (ids.Any())
+			{
+				var query = string.Format("UPDATE {0} SET DeleteType = :deleteType WHERE {1} IN (:ids)", typeof(U).TableName(), typeof(U).PrimaryKeyName());
+				ActiveRecordExtensions.UpdateHugeData<T, U, Guid>(ids, query, new Dictionary<string, object> { { "deleteType", (int)deleteType } });
+			}
+		}
+
+		/// <summary>
 		/// Описание шага
 		/// </summary>
 		protected virtual string StepDescription

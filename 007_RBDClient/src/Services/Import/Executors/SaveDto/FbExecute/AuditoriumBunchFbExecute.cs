@@ -26,7 +26,7 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
                 
                 item.Name = m.Item.BunchName;
                 item.Description = m.Item.BunchDescription;
-                item.BunchType = m.Item.BunchType;
+                item.BunchType = (RBD.Client.Domain.Stations.AuditoriumBunchType)m.Item.BunchType;
                 item.ExamDate = m.Item.ExamDate;
                 item.LimitPotencial = m.Item.LimitPotencial;
                 item.Priority = m.Item.Priority;

@@ -32,7 +32,7 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
                     ? Domain.Dictionaries.RbdcExpertCategories.TryFind(item.Item.ExpertCategoryId)
                     : Domain.Dictionaries.RbdcExpertCategories.TryFind(RbdcExpertCategories.FistCategory);
                 ms.ThirdVerifyAcc = item.Item.ThirdVerifyAcc;
-                ms.CheckForm = item.Item.CheckForm;
+                ms.CheckForm = (CheckForm)item.Item.CheckForm;
 
                 this.SaveItem(item.IsNew, ms);
                 // The database id replaces the exchange id so later steps refer to the stored

@@ -29,7 +29,7 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
         // Subject and participant are resolved on every pass, new or existing, so a changed code
         // relinks the row.
         var item = GetItem(importItem.Item);
-        item.Subject = RbdSubjects.Find(importItem.Item.SubjectCode);
+        item.Subject = DatSubjects.Find(importItem.Item.SubjectCode);
         item.Participant = RbdParticipants.Find(importItem.Item.Participant);
         SaveItem(importItem.IsNew, item);
         // The database id is written back to both fields so later executors that refer to this row

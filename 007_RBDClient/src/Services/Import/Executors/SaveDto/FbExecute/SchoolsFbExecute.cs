@@ -59,7 +59,7 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
         item.AccCertFinishingDate = importItem.Item.AccCertFinishingDate;
         item.IsTOM = importItem.Item.IsTOM;
         item.AccCertRegNo = importItem.Item.AccCertRegNo;
-        item.SchoolFlags = importItem.Item.SchoolFlags;
+        item.SchoolFlags = (int)importItem.Item.SchoolFlags;
         item.ChargePhones = importItem.Item.ChargePhones;
         item.ChargeMails = importItem.Item.ChargeMails;
         SaveItem(importItem.Item, item);

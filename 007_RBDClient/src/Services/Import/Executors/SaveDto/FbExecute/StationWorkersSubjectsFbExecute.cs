@@ -27,7 +27,7 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
         SetProess(importItem.Item.StationWorker);
 
         var item = GetItem(importItem.Item);
-        item.Subject = RbdSubjects.Find(importItem.Item.SubjectCode);
+        item.Subject = DatSubjects.Find(importItem.Item.SubjectCode);
         item.StationWorker = RbdStationWorkers.Find(importItem.Item.StationWorker);
         SaveItem(importItem.IsNew, item);
         // The database id is written back so the DTO and the import entity share the same key.

@@ -28,7 +28,7 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
                 // Set explicitly because the id must equal DtoId for later references to match.
                 param.Id = item.DtoId;
                 param.StationExam = RbdStationsExams.Find(item.Item.StationsExams);
-                param.PropertyType = item.Item.PropertyType;
+                param.PropertyType = (StationExamPropertyType)item.Item.PropertyType;
                 param.PropertyValue = item.Item.PropertyValue;
                 param.PropertyDate = item.Item.PropertyDate;
                 param.IsDeleted = item.Item.IsDeleted;

@@ -23,12 +23,12 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute {
             // and for saves.
             if (Key.IsValnoren)
             {
-                Delete(items.Where(x => x.IsDeleted && !x.IsDeletedByParent && x.Item.Property >= 4)
+                Delete(items.Where(x => x.IsDeleted && !x.IsDeletedByParent && (int)x.Item.Property >= 4)
                             .Select(x => x.DtoId));
 
                 // The filter is applied after the delete, so lower-numbered properties are neither
                 // removed nor written.
-                items = items.Where(x => x.Item.Property >= 4);
+                items = items.Where(x => (int)x.Item.Property >= 4);
             }
             else
             {
