@@ -152,5 +152,24 @@ namespace RBD
             }
             return result.ToString();
         }
+
+        /// <summary>
+        /// Только цифры строки (null — пустая строка): «123-456-789 01» даёт «12345678901».
+        /// </summary>
+        public static string GetNumericSymbols(this string text)
+        {
+            return string.IsNullOrEmpty(text) ? string.Empty : new string(text.Where(char.IsDigit).ToArray());
+        }
+
+        /// <summary>
+        /// СНИЛС в виде «000-000-000 00» из его 11 цифр; строка с другим числом цифр — только её цифры.
+        /// </summary>
+        public static string ToSnilsFormat(this string text)
+        {
+            var digits = text.GetNumericSymbols();
+            if (digits.Length != 11)
+                return digits;
+            return string.Format("{0}-{1}-{2} {3}", digits.Substring(0, 3), digits.Substring(3, 3), digits.Substring(6, 3), digits.Substring(9, 2));
+        }
     }
 }

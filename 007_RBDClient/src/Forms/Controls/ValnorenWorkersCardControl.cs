@@ -17,7 +17,6 @@ using RBD.Client.Forms.Reporting;
 using RBD.Client.Forms.Reporting.MVP; 
 using RBD.Common.Enums; 
 using RBD.Common.EventArgs; 
-using ErrorEventArgs=RBD.Common.EventArgs.ErrorEventArgs; 
 
 namespace RBD.Client.Forms.Controls
 {
