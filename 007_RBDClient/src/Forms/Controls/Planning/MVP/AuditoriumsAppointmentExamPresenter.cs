@@ -17,6 +17,7 @@ using RBD.Client.Services.SeatingServices.Entity;
 using System.Collections;
 using DevExpress.XtraEditors;
 using NHibernate.Linq;
+using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
 using RBD.Common.EventArgs;
