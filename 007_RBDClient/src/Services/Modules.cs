@@ -107,6 +107,14 @@ namespace RBD.Client.Services
             get { return IsRennefenGia9 && Key.IsValnoren; }
         }
         /// <summary>
+        /// Предметы ГИА участника списком вместо отметок допуска по русскому языку и математике:
+        /// в поставке распределения ГИА-9, где карточка участника этих отметок не показывает
+        /// </summary>
+        public static bool ParticipantGiaSubject
+        {
+            get { return Config.IsDistribGia9; }
+        }
+        /// <summary>
         /// Отображается СНИЛС у сотрудников
         /// Только Москва для распределения
         /// </summary>

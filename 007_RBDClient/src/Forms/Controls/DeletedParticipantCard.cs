@@ -105,6 +105,15 @@ namespace RBD.Client.Forms.Controls
                                                       return array;
                                                   });
             }
+            set
+            {
+                // An item is checked when all the subject ids it stands for are given.
+                var ids = new HashSet<int>(value ?? new int[0]);
+                var items = (GiaSubjects ?? new List<INameEntity<string>>())
+                    .Where(x => x.ID.Split('_').All(c => ids.Contains(c.To<int>())))
+                    .Select(x => x.ID).ToArray();
+                giaSubjectsCheckedComboBoxEdit.EditValue = string.Join(",", items);
+            }
         }
 
         #region IDeletedParticipantCard Members
