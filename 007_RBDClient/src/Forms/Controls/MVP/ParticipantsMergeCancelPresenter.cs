@@ -8,12 +8,14 @@ using NHibernate.Criterion;
 using RBD.Client.Domain;
 using RBD.Client.MVP;
 using RBD.Client.Services.Lockers;
+using RBD.Common.Enums;
 
 namespace RBD.Client.Forms.Controls.MVP
 {
     /// <summary>
     /// Отмена объединения дублей: у дублей выбранных участников (основных записей) снимается
-    /// ссылка на основную запись (ParticipantDouble), они снова становятся отдельными участниками.
+    /// ссылка на основную запись (ParticipantDouble) и отметка «удалён как дубль», они снова
+    /// становятся отдельными участниками.
     /// По выбору у основной записи удаляются и перенесённые с дублей связи с ОО и регистрации на
     /// экзамены, которые есть у дублей.
     /// </summary>
@@ -21,7 +23,7 @@ namespace RBD.Client.Forms.Controls.MVP
     {
         private const string DoublesQuery = @"select p.ParticipantID from rbd_Participants p where p.ParticipantDouble in (:ids)";
         private const string WithDoublesQuery = @"select distinct p.ParticipantDouble from rbd_Participants p where p.ParticipantDouble in (:ids)";
-        private const string UnlinkQuery = @"update rbd_Participants set ParticipantDouble = null, UpdateDate = :now where ParticipantDouble in (:ids)";
+        private const string UnlinkQuery = @"update rbd_Participants set ParticipantDouble = null, UpdateDate = :now, DeleteType = case when DeleteType = :markLikeDouble then :none else DeleteType end where ParticipantDouble in (:ids)";
 
         public event EventHandler Refresh;
 
@@ -71,6 +73,8 @@ namespace RBD.Client.Forms.Controls.MVP
                     }
                     var unlink = SessionFactory.Session.CreateSQLQuery(UnlinkQuery);
                     unlink.SetParameter("now", DateTimeService.Now);
+                    unlink.SetParameter("markLikeDouble", (int)DeleteType.MarkLikeDouble);
+                    unlink.SetParameter("none", (int)DeleteType.None);
                     unlink.SetParameterList("ids", _participants);
                     unlink.ExecuteUpdate();
                 }
