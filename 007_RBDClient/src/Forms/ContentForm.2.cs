@@ -44,7 +44,7 @@ namespace RBD.Client.Forms
                 var data = node.Tag as TreeListDataEntity;
                 if (goverments.Contains(data.MoyoCode))
                 {
-                    if (data.Type == MainTreeType.PPEWorkers)
+                    if (data.Type == MainTreeType.PanelPPEWorker)
                     {
                         colGov.Add(node);
                     }
@@ -177,7 +177,7 @@ namespace RBD.Client.Forms
             {
                 var Data = node.Tag as TreeListDataEntity;
                 if (Data == null) continue;
-                if (Data.Type == MainTreeType.PPEWorkers)
+                if (Data.Type == MainTreeType.PanelPPEWorker)
                 {
                     if (moyoId == null)
                     {
@@ -190,7 +190,7 @@ namespace RBD.Client.Forms
                         {
                             var Data1 = n.Tag as TreeListDataEntity;
                             if (Data1 == null) continue;
-                            if (Data1.Type == MainTreeType.PPEWorkers)
+                            if (Data1.Type == MainTreeType.PanelPPEWorker)
                             {
                                 if (Data1.MoyoCode == moyoId)
                                 {
@@ -261,7 +261,7 @@ namespace RBD.Client.Forms
             TreeNode nNode = null;
             foreach (TreeNode node in regionDictionaryTree.Nodes)
             {
-                if (node.Tag is TreeListDataEntity && ((TreeListDataEntity)node.Tag).Type == MainTreeType.RegionSchool)
+                if (node.Tag is TreeListDataEntity && ((TreeListDataEntity)node.Tag).Type == MainTreeType.MoyOy)
                 {
                     nNode = node;
                     foreach (TreeNode n in node.Nodes)
@@ -294,7 +294,7 @@ namespace RBD.Client.Forms
             // root.
             foreach (TreeNode node in ppeTree.Nodes[0].Nodes)
             {
-                if (node.Tag is TreeListDataEntity && ((TreeListDataEntity)(node.Tag)).Type == MainTreeType.PpeViewPanelTree)
+                if (node.Tag is TreeListDataEntity && ((TreeListDataEntity)(node.Tag)).Type == MainTreeType.Ppe)
                 {
                     if (moyoId == null)
                     {
@@ -404,7 +404,7 @@ namespace RBD.Client.Forms
             foreach (TreeNode n in hierarhyTree.Nodes)
             {
                 var data = n.Tag as TreeListDataEntity;
-                if (data.Type == MainTreeType.ParticipantsSchool)
+                if (data.Type == MainTreeType.Participant)
                 {
                     SelectNode(hierarhyTree, n);
                     return;
@@ -560,7 +560,7 @@ namespace RBD.Client.Forms
             foreach (TreeNode item in regionDictionaryTree.Nodes)
             {
                 var data = item.Tag as TreeListDataEntity;
-                if (data.Type != MainTreeType.RegionSchool) continue;
+                if (data.Type != MainTreeType.MoyOy) continue;
 
                 // count is the number of governments handled so far, and a missing government's
                 // node is inserted at that index. HashSet enumeration order is unspecified, so new
@@ -568,7 +568,7 @@ namespace RBD.Client.Forms
                 var count = 0;
                 foreach (var treeEntity in regionEntities)
                 {
-                    var node = item.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.RegionMoyRbd, treeEntity.GovernmentID), true);
+                    var node = item.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.GovernmentContent, treeEntity.GovernmentID), true);
                     if (node.Length > 0)
                     {
                         var text = string.Format("МСУ {0} ({1})", treeEntity.GovernmentCode, treeEntity.SchoolCount);
@@ -585,14 +585,14 @@ namespace RBD.Client.Forms
                     }
                     else
                     {
-                        var nodes = item.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.RegionMoyRbd, treeEntity.GovernmentID), true);
+                        var nodes = item.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.GovernmentContent, treeEntity.GovernmentID), true);
                         if (nodes.Length == 0)
                         {
                             var concreteMoy = new TreeNode
                             {
-                                Name = string.Format("{0}-{1}", (int)MainTreeType.RegionMoyRbd, treeEntity.GovernmentID),
-                                Text = string.Format(MainTreeType.RegionMoyRbd.GetDescription(), treeEntity.GovernmentCode, treeEntity.SchoolCount),
-                                Tag = new TreeListDataEntity(Key.RegionCode, treeEntity.GovernmentID, MainTreeType.RegionMoyRbd)
+                                Name = string.Format("{0}-{1}", (int)MainTreeType.GovernmentContent, treeEntity.GovernmentID),
+                                Text = string.Format("МСУ {0} ({1})", treeEntity.GovernmentCode, treeEntity.SchoolCount),
+                                Tag = new TreeListDataEntity(Key.RegionCode, treeEntity.GovernmentID, MainTreeType.GovernmentContent)
                             };
                             EventHandler addLbl = delegate
                             {
@@ -616,7 +616,7 @@ namespace RBD.Client.Forms
             foreach (TreeNode item in nodes)
             {
                 var data = item.Tag as TreeListDataEntity;
-                if (data.Type == MainTreeType.ParticipantsSchool)
+                if (data.Type == MainTreeType.Participant)
                 {
                     var newTxt = string.Empty;
                     if (data.MoyoCode.HasValue && !data.OyCode.HasValue)

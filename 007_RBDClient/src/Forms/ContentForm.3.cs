@@ -384,7 +384,7 @@ namespace RBD.Client.Forms {
             var regionNode = CreateNode(Key.RegionCode.ToString(), Key.RegionCode, mainTreeType);
             // Same layout as the blanks tree. Any type other than AnswersOpus goes to
             // treeViewResults.
-            var isOpus = mainTreeType == MainTreeType.AnswersOpus; 
+            var isOpus = mainTreeType == MainTreeType.ResultsOpus; 
             var items = MainTreeBuilder.GetAnswers(isOpus);
             foreach (var item in items.Where(p => !p.Parent.HasValue)) {
                 var governmentNode = new TreeNode {
@@ -405,7 +405,7 @@ namespace RBD.Client.Forms {
                 }
                 regionNode.Nodes.Add(governmentNode);
             }
-            if (mainTreeType == MainTreeType.AnswersOpus) {
+            if (mainTreeType == MainTreeType.ResultsOpus) {
                 treeViewResultsOpus.Nodes.Add(regionNode);
             }
             else {

@@ -111,7 +111,7 @@ namespace RBD.Client.Forms
             {
                 hierarhyTree.Nodes.Clear();
 
-                var regionNode = CreateNode(Key.RegionCode.ToString(), Key.RegionCode, MainTreeType.EssentialAteUnion);
+                var regionNode = CreateNode(Key.RegionCode.ToString(), Key.RegionCode, MainTreeType.Participant);
 
                 var participantList = MainTreeBuilder.GetPartisipantsTree(Key.RegionCode);
 
@@ -131,7 +131,7 @@ namespace RBD.Client.Forms
                         Text = String.Format("МСУ {0} ({1})",
                             item.Code,
                             item.ItemCount),
-                        Tag = new TreeListDataEntity(Key.RegionCode, item.ID, MainTreeType.EssentialAteUnion),
+                        Tag = new TreeListDataEntity(Key.RegionCode, item.ID, MainTreeType.Participant),
                         ToolTipText = item.ToolTipText,
                     };
 
@@ -147,7 +147,7 @@ namespace RBD.Client.Forms
                             Text = String.Format("ОО {0} ({1})",
                                 partisipant.Code,
                                 partisipant.ItemCount),
-                            Tag = new TreeListDataEntity(Key.RegionCode, item.ID, partisipant.ID, MainTreeType.EssentialAteUnion),
+                            Tag = new TreeListDataEntity(Key.RegionCode, item.ID, partisipant.ID, MainTreeType.Participant),
                             ToolTipText = partisipant.ToolTipText,
                         };
                         moyNode.Nodes.Add(subNode);
@@ -169,7 +169,7 @@ namespace RBD.Client.Forms
                     // Every top-level node of hierarhyTree must carry a TreeListDataEntity,
                     // because the cast result is used without a null check.
                     var entity = participantsNode.Tag as TreeListDataEntity;
-                    if (entity.Type != MainTreeType.EssentialAteUnion)
+                    if (entity.Type != MainTreeType.Participant)
                         continue;
 
                     // The list is fetched inside the loop, once for each top-level node of type
@@ -218,7 +218,7 @@ namespace RBD.Client.Forms
                                 Text = String.Format("МСУ {0} ({1})",
                                  rootParticipant.Code,
                                  rootParticipant.ItemCount),
-                                Tag = new TreeListDataEntity(Key.RegionCode, rootParticipant.ID, MainTreeType.EssentialAteUnion),
+                                Tag = new TreeListDataEntity(Key.RegionCode, rootParticipant.ID, MainTreeType.Participant),
                                 ToolTipText = rootParticipant.ToolTipText,
                             };
                             // Invoke returns only after the insert, so the node is in the tree
@@ -275,7 +275,7 @@ namespace RBD.Client.Forms
                         Text = String.Format("ОО {0} ({1})",
                             participant.Code,
                             participant.ItemCount),
-                        Tag = new TreeListDataEntity(Key.RegionCode, treeEntity.ID, participant.ID, MainTreeType.EssentialAteUnion),
+                        Tag = new TreeListDataEntity(Key.RegionCode, treeEntity.ID, participant.ID, MainTreeType.Participant),
                         ToolTipText = participant.ToolTipText,
                     };
                     Invoke(new EventHandler(delegate
@@ -304,7 +304,7 @@ namespace RBD.Client.Forms
             string tooltip = string.Empty;
             switch (treeType)
             {
-                case MainTreeType.OrganizerRole:
+                case MainTreeType.OrgRoles:
                     var textTreeListMenuItem2 = treeType.GetDescription();
                     // Only OrganizerRole gets a tooltip. All other types keep an empty string.
                     tooltip = textTreeListMenuItem2 +
@@ -351,7 +351,7 @@ namespace RBD.Client.Forms
             }
             if (AllowViewAccess(SecureObjectType.OrganizerRole))
             {
-                regionNode.Nodes.Add(CreateRegionNode(MainTreeType.OrganizerRoleList));
+                regionNode.Nodes.Add(CreateRegionNode(MainTreeType.OrgRoles));
             }
             // The region node is added even when access rights leave it with no children.
             regionDictionaryTree.Nodes.Add(regionNode);

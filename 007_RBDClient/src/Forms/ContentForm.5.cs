@@ -83,8 +83,8 @@ namespace RBD.Client.Forms
                             ppoiPresenter.FocusedRowId = param as Guid?;
                         view = ppoiPresenter.CurrentView;
                         break;
-                    case MainTreeType.Yo:
-                    case MainTreeType.RegionPpoiYo:
+                    case MainTreeType.GovernmentContent:
+                    case MainTreeType.MoyOy:
                         // Yo and RegionPpoiYo nodes share one card. When a YO card is already
                         // current, its control stays in place and is reinitialized. In that case
                         // view stays null and the content area is not rebuilt.
@@ -109,8 +109,8 @@ namespace RBD.Client.Forms
                         }
 
                         break;
-                    case MainTreeType.RegionPpoiPPE:
-                    case MainTreeType.RegionPpoiPPEYO:
+                    case MainTreeType.ActadRegionContent:
+                    case MainTreeType.RegionAte:
                         // A YO card opened from a Yo node is reused here as well, only
                         // reinitialized with the PPE argument shape. No row focus is passed on
                         // this path.
@@ -153,7 +153,7 @@ namespace RBD.Client.Forms
                         }
 
                         break;
-                    case MainTreeType.RegionPpoiPPEAppeal:
+                    case MainTreeType.Appeals:
                         var appealPresenter = _currentPresenter as ParticipantsAppealPresenter;
                         if (appealPresenter == null)
                         {
@@ -169,7 +169,7 @@ namespace RBD.Client.Forms
                             appealPresenter.ReInitialize(tag.MoyoCode, tag.OyCode);
                         }
                         break;
-                    case MainTreeType.OrgRolesAnswers:
+                    case MainTreeType.Results:
                         var orgRolesAnswersPresenter = _currentPresenter as ParticipantsAnswerPresenter;
                         // Subject and MathLevel answers share one presenter class and are told
                         // apart by TestTypeCode. A current presenter is reused here unless it is
@@ -206,7 +206,7 @@ namespace RBD.Client.Forms
                             orgRolesAnswersPresenter.ReInitialize(tag.MoyoCode, tag.OyCode);
                         }
                         break;
-                    case MainTreeType.RegionPpoiPPECerts:
+                    case MainTreeType.CertResults:
                         var certsPresenter = _currentPresenter as ParticipantsCertsPresenter;
                         if (certsPresenter == null)
                         {
@@ -224,7 +224,7 @@ namespace RBD.Client.Forms
                             certsPresenter.ReInitialize(tag.MoyoCode, tag.OyCode, param as Guid?);
                         }
                         break;
-                    case MainTreeType.OrgRolesBlanks:
+                    case MainTreeType.Blanks:
                         var orgBlankCodesPresenter = _currentPresenter as ParticipantsBlanksPresenter;
                         // Same rule as the answers nodes: a MathLevel blanks presenter is never
                         // reused for this node, so moving between the two blanks nodes builds a
@@ -263,7 +263,7 @@ namespace RBD.Client.Forms
                         break;
                     // The PPE card follows the YO pattern: focus is set first, then the existing
                     // card is reinitialized.
-                    case MainTreeType.ClassroomsEmployees:
+                    case MainTreeType.Ppe:
                         var ppePresenter = _currentPresenter as PPECardPresenter;
                         if (ppePresenter == null)
                         {
@@ -278,7 +278,7 @@ namespace RBD.Client.Forms
                             ppePresenter.ReInitialize(tag.Region, tag.MoyoCode);
                         }
                         break;
-                    case MainTreeType.OPPEWorkers:
+                    case MainTreeType.PanelPPEWorker:
                         var ppePersPresenter = _currentPresenter as PPEWorkersCardPresenter;
                         if (ppePersPresenter == null)
                         {
@@ -296,9 +296,9 @@ namespace RBD.Client.Forms
                         break;
                     // All four expert search nodes share one card. Switching between them
                     // reinitializes it with the node's region, subject, MOYO code and area.
-                    case MainTreeType.MainSearchExpert:
-                    case MainTreeType.MainSearchExpertEge:
-                    case MainTreeType.SearchExpert:
+                    case MainTreeType.ExpertBySubject:
+                    case MainTreeType.ExpertByMoyo:
+                    case MainTreeType.ExpertByAte:
                     case MainTreeType.SearchExpertEge:
                         var expertsPresenter = _currentPresenter as ExpertsCardPresenter;
                         if (expertsPresenter == null)

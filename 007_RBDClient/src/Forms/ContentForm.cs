@@ -77,11 +77,11 @@ namespace RBD.Client.Forms
         private static readonly HashSet<MainTreeType> _typesWithControls = new HashSet<MainTreeType>
         {
             MainTreeType.Region, MainTreeType.Moyo, MainTreeType.ATE, MainTreeType.OrgRoles, MainTreeType.RegionPpoi,
-            MainTreeType.Yo, MainTreeType.RegionPpoiYo, MainTreeType.RegionPpoiPPE, MainTreeType.RegionPpoiPPEYO,
-            MainTreeType.Participant, MainTreeType.RegionPpoiPPEAppeal, MainTreeType.OrgRolesAnswers,
-            MainTreeType.OrgRolesAnswersMathLevel, MainTreeType.RegionPpoiPPECerts, MainTreeType.OrgRolesBlanks,
-            MainTreeType.OrgRolesBlanksMathLevel, MainTreeType.ClassroomsEmployees, MainTreeType.OPPEWorkers,
-            MainTreeType.MainSearchExpert, MainTreeType.MainSearchExpertEge, MainTreeType.SearchExpert,
+            MainTreeType.GovernmentContent, MainTreeType.MoyOy, MainTreeType.ActadRegionContent, MainTreeType.RegionAte,
+            MainTreeType.Participant, MainTreeType.Appeals, MainTreeType.Results,
+            MainTreeType.OrgRolesAnswersMathLevel, MainTreeType.CertResults, MainTreeType.Blanks,
+            MainTreeType.OrgRolesBlanksMathLevel, MainTreeType.Ppe, MainTreeType.PanelPPEWorker,
+            MainTreeType.ExpertBySubject, MainTreeType.ExpertByMoyo, MainTreeType.ExpertByAte,
             MainTreeType.SearchExpertEge, MainTreeType.UsersKeys, MainTreeType.Role, MainTreeType.Audit,
             MainTreeType.RestoreData, MainTreeType.DeletedIis, MainTreeType.DeletedObject, MainTreeType.Controls,
             MainTreeType.TechPortal, MainTreeType.AppSettings, MainTreeType.BigBrother, MainTreeType.CertificatePrint
