@@ -28,7 +28,7 @@ namespace RBD.Client.Domain.StationWorkers
 
             // Only in this mode does the laborant's specialization have to include the subject.
             // Elsewhere any laborant passes for those subjects.
-            if (Services.Modules.IsUltimateGia9)
+            if (RBD.Client.Services.Modules.IsUltimateGia9)
             {//в SpecializationId лаборанта заносится код предмета, поэтому сравниваем код текущего предмета и level-а
                 if (!this.Specialization.Contains(this.SubjectCode))
                 {

@@ -7,5 +7,7 @@ namespace RBD.Client.Domain.Stations
     {
         Standard = 0,
         Singleton = 1,
+        // A bunch for migration (special limited-potential) auditoriums.
+        Migration = 2,
     }
 }

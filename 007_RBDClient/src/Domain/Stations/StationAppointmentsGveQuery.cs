@@ -27,11 +27,11 @@ namespace RBD.Client.Domain.Stations
         /// literal code in the SQL.
         /// </summary>
         [Parameter]
-        public Common.Enums.WorkerPositionCode OrganizerInAuditoriumID
+        public RBD.Common.Enums.WorkerPositionCode OrganizerInAuditoriumID
         {
             get
             {
-                return Common.Enums.WorkerPositionCode.OrganizerInAuditorium;
+                return RBD.Common.Enums.WorkerPositionCode.Organizer;
             }
         }
 

@@ -26,11 +26,11 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
 					DtoID = aaudBunch.Id,
 					Region = Key.RegionCode,
 					BunchName = aaudBunch.GroupName,
-                    BunchType = aaudBunch.BunchType,
+                    BunchType = (int)aaudBunch.BunchType,
 					BunchDescription = aaudBunch.GroupDescription,
 					ExamDate = aaudBunch.ExamDate,
 					Station = station.StationId,
-					LimitPotencial = ((aaudBunch.BunchType == RBD.Common.Enums.AuditoriumBunchType.Migration)?RBD.Common.Enums.LimitPotencial.Special:RBD.Common.Enums.LimitPotencial.None)
+					LimitPotencial = ((aaudBunch.BunchType == RBD.Client.Domain.Stations.AuditoriumBunchType.Migration)?RBD.Common.Enums.LimitPotencial.Special:RBD.Common.Enums.LimitPotencial.None)
 				};
 			}
 		}

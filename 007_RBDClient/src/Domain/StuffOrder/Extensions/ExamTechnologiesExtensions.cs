@@ -3,6 +3,7 @@ namespace RBD.Client.Domain.StuffOrder.Extensions
     using System;
 
     using RBD.Client.Domain.Dictionaries;
+    using RBD.Common.Enums;
 
     public static class ExamTechnologiesExtensions
     {
@@ -12,7 +13,7 @@ namespace RBD.Client.Domain.StuffOrder.Extensions
         /// </summary>
         public static Predicate<RegionQueryTypeCode> GetRegionQueryTypeFilter(this RbdcExamTechnologies technology)
         {
-            switch (technology.Code)
+            switch ((ExamTypeCode)technology.Code)
             {
                 case ExamTypeCode.LocalRegional:
                 case ExamTypeCode.CentralizedEkzamenGia11:

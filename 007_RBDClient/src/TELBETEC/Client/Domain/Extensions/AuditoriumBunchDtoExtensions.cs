@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Domain.Stations.AuditoriumBunches;
+using RBD.Client.Domain.Stations;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Domain.Stations.StationsQueries;
 using RBD.Common.Enums;
@@ -28,7 +29,7 @@ namespace RBD.Client.Domain.Extensions
             var voiceAuditoriums = auditoriumsDto.Where(x => voiceIds.Contains(x.AuditoriumId));
 
             AuditoriumBunchBase bunch = null;
-            if (bunchEntity.BunchType == AuditoriumBunchType.Regular)
+            if (bunchEntity.BunchType == AuditoriumBunchType.Standard)
             {
                 // Only the first preparation id is used; First throws if there is none or if its
                 // auditorium is absent from auditoriumsDto.

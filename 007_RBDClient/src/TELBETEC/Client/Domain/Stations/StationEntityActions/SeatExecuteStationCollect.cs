@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using TELBETEC;
 using RBD.Client.Domain.Private.Queryes;
 using RBD.Client.Domain.Private.Queryes.Entities;
 using RBD.Client.Domain.Queryes.Entities;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Domain.Stations.StationEntityActions.Workers;
 using TELBETEC.Common.Enums;
+using RBD.Common.Enums;
 
 namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
 {
