@@ -215,6 +215,20 @@ namespace RBD
             return (selectedItem !=null)?(Guid?)selectedItem.ID:null;
         }
 
+        /// <summary>
+        /// Список значений перечисления (EnumExtensions.ToEnumList): выбирается значение, показывается описание.
+        /// </summary>
+        public static void Bind(this LookUpEdit lookup, List<EnumDescription> datasource)
+        {
+            lookup.Properties.ValueMember = "Value";
+            lookup.Properties.DisplayMember = "Description";
+            if (lookup.Properties.Columns["Description"] == null)
+            {
+                lookup.Properties.Columns.Add(new LookUpColumnInfo("Description", 200));
+            }
+            lookup.Properties.DataSource = datasource;
+        }
+
         public static void BindFlags<T>(this LookUpEdit lookup, T editValue)
         {
             lookup.DataBindings.Clear();

@@ -26,7 +26,7 @@ namespace RBD.Client.Forms.Controls.MVP
             base.Load();
         }
 
-        private void FillFromView(Users user)
+        protected virtual void FillFromView(Users user)
         {
             user.Login = View.Login;
             user.Password = View.Password;

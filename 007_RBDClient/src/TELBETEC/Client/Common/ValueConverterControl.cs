@@ -1,4 +1,5 @@
 using System;
+using RBD.Common.Enums;
 using TELBETEC.Common.Enums;
 
 namespace RBD.Client.Common

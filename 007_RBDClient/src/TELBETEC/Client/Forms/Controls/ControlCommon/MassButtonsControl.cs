@@ -144,7 +144,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         /// Copies the binding into a new list, so later changes to the binding are not seen here.
         /// An id that is not found leaves the index where it was.
         /// </summary>
-        public void SetSource<T>(TelbetecBinding<T> source, Guid? rowId) where T : class, IGuidKey
+        public void SetSource<T>(RbdBinding<T> source, Guid? rowId) where T : class, IGuidKey
         {
             DataSource = new List<object>();
             foreach (T item in source)

@@ -6,14 +6,12 @@ using System.Windows.Forms;
 using Castle.ActiveRecord;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using PrepaymentPilot.Gui.WindowsClient.Dialog;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Interfaces;
 using RBD.Client.MVP;
 using RBD.Common.EventArgs;
-using BrariTor.General;
 
 namespace RBD.Client.Forms.Controls.MVP
 {
