@@ -23,6 +23,7 @@ using RBD.Common.Enums;
 using NHibernate.Criterion;
 using LogManager = RBD.Client.Components.Logger;
 using RBD.Client.Domain.Stations;
+using RBD.Client.Domain.StationWorkers;
 
 
 namespace RBD.Client.BL

@@ -42,6 +42,12 @@ namespace RBD.Client.Common.Entity
         public WorkersAppointmentTreeList(WorkersAppointmentTreeList parent, object[] cells) : this(parent, cells, new WorkersAppointmentEntity())
         { }
 
+        /// <summary>
+        /// A node with no cells of its own, such as the root of a grouping.
+        /// </summary>
+        public WorkersAppointmentTreeList(WorkersAppointmentTreeList parent) : this(parent, new object[0])
+        { }
+
         public WorkersAppointmentTreeList ChildrenCore(HashSet<WorkersAppointmentTreeList> childs)
         {
             if (childs.Count > 0)

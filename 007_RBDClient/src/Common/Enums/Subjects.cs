@@ -5,6 +5,9 @@ namespace RBD.Client.Common.Enums
     /// </summary>
     public enum Subjects
     {
+        /// <summary> Химия (RbdSettings.NeedLaboratories) </summary>
+        Chemistry = 4,
+
         /// <summary> Информатика и ИКТ </summary>
         Inf = 5
     }

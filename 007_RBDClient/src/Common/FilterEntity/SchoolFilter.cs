@@ -1,4 +1,5 @@
 using System;
+using RBD.Client.Domain.View;
 using NHibernate.Criterion;
 using NHibernate.SqlCommand;
 using RBD.Common.Enums;

@@ -6,7 +6,7 @@ namespace RBD.Client.Domain.StationWorkers
     public class AppointWorkerCheckerOrgInAudOrAssistant : AppointWorkerChecker
     {
         public AppointWorkerCheckerOrgInAudOrAssistant(IEnumerable<int> workerSubjects, DatExams exam)
-            : base(workerSubjects, exam)
+            : base(workerSubjects, exam.SubjectCode.SubjectCode)
         {
         }
 

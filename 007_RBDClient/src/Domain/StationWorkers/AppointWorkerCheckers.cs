@@ -83,7 +83,7 @@ namespace RBD.Client.Domain.StationWorkers {
 		/// even when the specialization would also fail.
 		/// </summary>
 		public override bool CanAppoint() {
-			if(SubjectCode != (int)KnownSubject.Chemistry) {
+			if(SubjectCode != (int)RBD.Client.Common.Enums.Subjects.Chemistry) {
 				ErrorCode = WorkerAppointErrorCode.ChemicalExpertNotNeed;
 				return false;
 			}

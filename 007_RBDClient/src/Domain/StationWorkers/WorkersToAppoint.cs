@@ -231,7 +231,7 @@ namespace RBD.Client.Domain.StationWorkers
 				FROM rbd_StationWorkersSubjects sws
 				WHERE sws.StationWorkerID = sw.StationWorkerID
 					AND sws.SubjectCode IN (:Subjects))",
-                    specType == WorkerSpecializationType.NotSpecialized ? "NOT" : string.Empty);
+                    specType == WorkerSpecializationType.Exclude ? "NOT" : string.Empty);
             
         }
     }

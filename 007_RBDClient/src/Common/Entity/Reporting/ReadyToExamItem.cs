@@ -970,7 +970,7 @@ namespace RBD.Client.Common.Entity.Reporting
                 // Only the first element of the enum description is shown, in brackets after the
                 // date. If the code is defined, "date_3" gives "25.05 (x)", where x is that
                 // element.
-                string shortDesc = EnumExtensions.GetDescription<RBD.Common.Enums.ExamFormatCode>((RBD.Common.Enums.ExamFormatCode)Convert.ToInt32(values[1]))[0];
+                string shortDesc = EnumExtensions.GetDescription<RBD.Common.Enums.ExamFormatCode>((RBD.Common.Enums.ExamFormatCode)Convert.ToInt32(values[1]))[0].ToString();
                 sb.AppendFormat(" ({0})", (shortDesc));
             }
             return sb.ToString();
