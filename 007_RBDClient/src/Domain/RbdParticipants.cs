@@ -45,7 +45,7 @@ namespace RBD.Client.Domain
     [DtoClassAttribute(typeof(ParticipantsDto))]
     [Description("Участник")]
     [ActiveRecordAttribute("rbd_Participants", Lazy = true)]
-    public class RbdParticipants : BaseGuidCreateDate<RbdParticipants>, IChooseExtension, ICloneable, IDeletableItem, IPeople, IDXDataErrorInfo
+    public partial class RbdParticipants : BaseGuidCreateDate<RbdParticipants>, IChooseExtension, ICloneable, IDeletableItem, IPeople, IDXDataErrorInfo
     {
         public const string FindDtoAll_Query = @"SELECT 
                    p.ParticipantID as DtoID
