@@ -103,46 +103,46 @@ namespace RBD.Client.Services.Import.Common.Controls
 			// lbl_Template
 			// 
 			this.lbl_Template.AutoSize = true;
-			this.lbl_Template.Location = new Point(5, 9);
+			this.lbl_Template.Location = new Point(5, 6);
 			this.lbl_Template.Name = "lbl_Template";
 			this.lbl_Template.Text = "Шаблон импорта:";
 			// 
 			// lookUp_Templates
 			// 
-			this.lookUp_Templates.Location = new Point(105, 6);
+			this.lookUp_Templates.Location = new Point(105, 3);
 			this.lookUp_Templates.Name = "lookUp_Templates";
-			this.lookUp_Templates.Size = new Size(300, 20);
+			this.lookUp_Templates.Size = new Size(322, 20);
 			this.lookUp_Templates.TabIndex = 0;
 			// 
 			// btn_SaveChanges
 			// 
-			this.btn_SaveChanges.Location = new Point(411, 5);
+			this.btn_SaveChanges.Location = new Point(5, 26);
 			this.btn_SaveChanges.Name = "btn_SaveChanges";
-			this.btn_SaveChanges.Size = new Size(130, 21);
+			this.btn_SaveChanges.Size = new Size(125, 21);
 			this.btn_SaveChanges.TabIndex = 1;
 			this.btn_SaveChanges.Text = "Сохранить изменения";
 			// 
 			// btn_SaveAsNew
 			// 
-			this.btn_SaveAsNew.Location = new Point(547, 5);
+			this.btn_SaveAsNew.Location = new Point(134, 26);
 			this.btn_SaveAsNew.Name = "btn_SaveAsNew";
-			this.btn_SaveAsNew.Size = new Size(130, 21);
+			this.btn_SaveAsNew.Size = new Size(125, 21);
 			this.btn_SaveAsNew.TabIndex = 2;
 			this.btn_SaveAsNew.Text = "Сохранить как новый";
 			// 
 			// btn_Edit
 			// 
-			this.btn_Edit.Location = new Point(683, 5);
+			this.btn_Edit.Location = new Point(263, 26);
 			this.btn_Edit.Name = "btn_Edit";
-			this.btn_Edit.Size = new Size(90, 21);
+			this.btn_Edit.Size = new Size(80, 21);
 			this.btn_Edit.TabIndex = 3;
 			this.btn_Edit.Text = "Изменить";
 			// 
 			// btn_Delete
 			// 
-			this.btn_Delete.Location = new Point(779, 5);
+			this.btn_Delete.Location = new Point(347, 26);
 			this.btn_Delete.Name = "btn_Delete";
-			this.btn_Delete.Size = new Size(90, 21);
+			this.btn_Delete.Size = new Size(80, 21);
 			this.btn_Delete.TabIndex = 4;
 			this.btn_Delete.Text = "Удалить";
 			// 
@@ -155,7 +155,7 @@ namespace RBD.Client.Services.Import.Common.Controls
 			this.Controls.Add(this.btn_Edit);
 			this.Controls.Add(this.btn_Delete);
 			this.Name = "ImportTemplateSelectorControl";
-			this.Size = new Size(880, 32);
+			this.Size = new Size(432, 49);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

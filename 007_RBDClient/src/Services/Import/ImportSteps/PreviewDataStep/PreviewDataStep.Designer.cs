@@ -1006,8 +1006,7 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
             this.gv_OY.TabIndex = 3;
             this.gv_OY.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridViewOY,
-            this.gridView4,
-            this.gridView1});
+            this.gridView4});
             // 
             // gridViewOY
             // 

@@ -340,9 +340,20 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
             return check.CheckState == CheckState.Indeterminate ? (bool?)null : check.Checked;
         }
 
-        static void SetCheck(CheckEdit check, bool? value)
+        // Set while a box is set from code, so that a grayed value is kept.
+        bool _settingCheck;
+
+        void SetCheck(CheckEdit check, bool? value)
         {
-            check.CheckState = value == null ? CheckState.Indeterminate : value.Value ? CheckState.Checked : CheckState.Unchecked;
+            _settingCheck = true;
+            try
+            {
+                check.CheckState = value == null ? CheckState.Indeterminate : value.Value ? CheckState.Checked : CheckState.Unchecked;
+            }
+            finally
+            {
+                _settingCheck = false;
+            }
         }
 
         public bool? OYDeleted { get { return GetCheck(cb_OYDeleted); } set { SetCheck(cb_OYDeleted, value); } }
@@ -419,7 +430,7 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
         private void cb_CheckStateChanged(object sender, EventArgs e)
         {
             var check = sender as CheckEdit;
-            if (check == null || DisableCheckEvents) return;
+            if (check == null || DisableCheckEvents || _settingCheck) return;
             if (check.CheckState == CheckState.Indeterminate) check.Checked = !check.Checked;
         }
 
