@@ -323,6 +323,18 @@ namespace RBD.Client.Forms.Controls.SearchControls.ExpertSearchItems
 
                 return result.ToArray();
             }
+            set
+            {
+                // A specialization is checked when one of its subject codes is given (a template
+                // restores the codes it saved).
+                var codes = new HashSet<Int32>(value ?? new Int32[0]);
+                for (int i = 0; i < cb_subjectList.ItemCount; i++)
+                {
+                    var item = cb_subjectList.GetItem(i) as INameEntity<string>;
+                    var itemCodes = item == null ? new Int32[0] : item.ID.Split('_').Select(c => c.To<Int32>()).ToArray();
+                    cb_subjectList.SetItemChecked(i, itemCodes.Any(codes.Contains));
+                }
+            }
         }
 
         /// <summary>
