@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using Castle.ActiveRecord;
 using Castle.ActiveRecord.Queries;
 using NHibernate.Criterion;
@@ -10,6 +11,7 @@ using RBD.Client.Common.Attributes;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Base;
 using RBD.Client.Domain.Certificates;
+using RBD.Client.Domain.Dictionaries;
 using RBD.Client.Domain.Nested;
 using RBD.Client.Domain.StationWorkers;
 using RBD.Common.Enums;
@@ -346,6 +348,59 @@ namespace RBD.Client.Domain
                            WorkerType = workerType,
                            GovernmentId = governmentId
                        }.Execute();
+        }
+
+        #endregion
+
+        #region Сертификат
+
+        private RbdCertificatesIssued FindIssuedCertificate()
+        {
+            return RbdCertificatesIssued.FindAll(Restrictions.Eq("StationWorker.Id", Id)).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Сертификат, выданный работнику (rbd_CertificatesIssued), или null.
+        /// </summary>
+        public virtual TornetorCertificate Certificate
+        {
+            get
+            {
+                var issued = FindIssuedCertificate();
+                return issued == null ? null : issued.Certificate;
+            }
+        }
+
+        /// <summary>
+        /// Сертификат работника из его данных (X.509): данные прежнего сертификата работника
+        /// заменяются, иначе сертификат заводится и привязывается к работнику (статус 3 «Привязан»).
+        /// </summary>
+        public virtual void SetCertificate(byte[] rawData)
+        {
+            var x509 = new X509Certificate2(rawData);
+            using (new TransactionScope())
+            {
+                var issued = FindIssuedCertificate();
+                var certificate = issued == null
+                    ? new TornetorCertificate { CreateDate = DateTime.Now, TokenSn = string.Empty }
+                    : issued.Certificate;
+                certificate.RawData = rawData;
+                certificate.RegNumber = x509.SerialNumber;
+                certificate.Save();
+                if (issued == null)
+                {
+                    issued = new RbdCertificatesIssued
+                    {
+                        Certificate = certificate,
+                        StationWorker = this,
+                        Status = RbdcDictionary<RbdcCertificateStatuses>.Find(3),
+                        StatusDate = DateTime.Now,
+                        CreateDate = DateTime.Now
+                    };
+                }
+                issued.UpdateDate = DateTime.Now;
+                issued.Save();
+            }
         }
 
         #endregion
