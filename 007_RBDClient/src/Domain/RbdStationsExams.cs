@@ -1199,7 +1199,7 @@ namespace RBD.Client.Domain
         /// <summary>
         /// Добавление аудитории с указанием признака подготовки и формата экзамена
         /// </summary>
-        public virtual RbdStationExamAuditory AddAuditorium(RbdAuditoriums auditorium, int placeCount, bool isPreparation, ExamFormatCode code)
+        public virtual RbdStationExamAuditory AddAuditorium(RbdAuditoriums auditorium, int placeCount, bool isPreparation, ExamFormatCode code = ExamFormatCode.None)
         {
             // A new room gets a fresh id and an unset potential limit, is saved at once and then
             // joins the in-memory set.

@@ -35,15 +35,15 @@ namespace RBD.Client.Common.Entity
         /// A loaded record is always chosen. Only hasworker == 1 counts as true. Places is set
         /// before Choose, and its setter may also set Choose.
         /// </summary>
-        public StationAppointmentExam(int examId, int? places, int participantsApplied, int hasworker, ExamTechnology technologies, bool lockBySeat, bool isMixedLingvo)
+        public StationAppointmentExam(int examGlobalId, int? placeCount, int participantCount, int hasWorker, ExamTechnology flagTechnologies, bool lockBySeat, bool isMixedLingvo)
         {
-            ExamGlobalId = examId;
-            Places = places;
+            ExamGlobalId = examGlobalId;
+            Places = placeCount;
             Choose = true;
             IsOldRecord = true;
-            _hasWorker = hasworker == 1;
-            ParticipantsApplied = participantsApplied;
-            Technologies = technologies;
+            _hasWorker = hasWorker == 1;
+            ParticipantsApplied = participantCount;
+            Technologies = flagTechnologies;
             LockBySeat = lockBySeat;
             IsMixedLingvo = isMixedLingvo;
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using RBD.Client.Domain.Queryes.Entities;
+using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Domain.Stations.StationsQueries;
 using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
 using RBD.Client.Services.SeatingServices.Entity;

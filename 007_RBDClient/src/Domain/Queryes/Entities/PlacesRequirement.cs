@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
 using RBD.Common.Enums;
 

@@ -73,11 +73,25 @@ namespace RBD.Client.Domain.Stations.Entities
         public List<int> Specializations { get; private set; }
 
         /// <summary>
+        /// The appointments the auditorium already has, as StationAuditoriumAppointmentHelper loads
+        /// them from the database (exam, places, preparation).
+        /// </summary>
+        public void SetAppointments(IEnumerable<RBD.Client.Domain.Queryes.Entities.AuditoriumAppointmentEntity> appointments)
+        {
+            Appointments = appointments.Select(x => new AuditoriumAppointmentEntity(this)
+                                                    {
+                                                        ExamGlobalId = x.ExamGlobalId,
+                                                        PlacesCount = x.PlacesCount,
+                                                        IsPreparation = x.IsPreparation
+                                                    }).ToList();
+        }
+
+        /// <summary>
         /// Adds an appointment without checking for an existing one on the same exam; queries that
         /// look up by exam use only the first match.
         /// </summary>
         public void Appoint(int examGlobalId,
-            bool isPreparation, int placeCount, bool isVirtual, int seatedParticipants)
+            bool isPreparation, int placeCount, bool isVirtual = false, int seatedParticipants = 0)
         {
             var result = new AuditoriumAppointmentEntity(this)
                          {

@@ -12,7 +12,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Actions
 
         public void Execute(AuditoriumBunchSingleton bunch)
         {
-            bunch.Auditorium.Do(x => x.Appointments.Clear());
+            if (bunch.Auditorium != null) bunch.Auditorium.Appointments.Clear();
         }
     }
 }

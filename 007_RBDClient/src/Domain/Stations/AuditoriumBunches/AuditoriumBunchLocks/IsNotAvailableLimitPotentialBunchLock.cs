@@ -21,7 +21,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.AuditoriumBunchLocks
             // All rooms in a bunch must share one limiting potential. Two or more distinct values
             // lock the bunch. An empty room set gives zero distinct values and so no lock.
             var ent = bunch.Collect(new BunchAuditoriumCollector());
-            return ent.Select(x => x.LimitPotencial).Distinct().Count() > 1 ? BunchLocks.LimitimitingPotencialIsNotAvailable : BunchLocks.None;
+            return ent.Select(x => x.LimitPotencial).Distinct().Count() > 1 ? BunchLocks.DifferentLimitPotential : BunchLocks.None;
         }
     }
 }
