@@ -40,7 +40,7 @@ namespace RBD.Client.MVP
         /// <summary>
         /// Вкладку надо загрузить: она доступна, выбрана (у представления без вкладок — любая;
         /// при загрузке всех — каждая) и ещё не загружена для текущей записи. Ответ «да» отмечает
-        /// её загруженной.
+        /// её загруженной (кроме новой записи).
         /// </summary>
         public bool IsNeedLoadPage(int page)
         {
@@ -52,11 +52,16 @@ namespace RBD.Client.MVP
             if (!_allPages && selected != -1 && selected != page)
                 return false;
 
+            // Новая (ещё не сохранённая) запись загружается всегда: у всех новых записей один пустой Id.
+            var id = CurrentId;
+            if (id == Guid.Empty)
+                return true;
+
             HashSet<int> pages;
-            if (!_loadedPages.TryGetValue(CurrentId, out pages))
+            if (!_loadedPages.TryGetValue(id, out pages))
             {
                 pages = new HashSet<int>();
-                _loadedPages.Add(CurrentId, pages);
+                _loadedPages.Add(id, pages);
             }
             return pages.Add(page);
         }
