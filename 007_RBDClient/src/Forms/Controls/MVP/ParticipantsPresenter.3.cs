@@ -313,8 +313,8 @@ namespace RBD.Client.Forms.Controls.MVP
             EventHandler att = (a, n) =>
             {
                 // Insert and its log entry run together inside the wait window.
-                participant.Insert();
-                participant.LogazationInsert();
+                participant.CreateAndFlush();
+                ParticipantLogService.New(participant);
             };
             WaitWindow.ExecuteSync(CurrentView, att);
 
