@@ -373,7 +373,7 @@ namespace RBD.Client.Services.Export
             var duplicatesIds = new HashSet<Guid>();
             // Only deleted participants seed the search; a live participant's double link is not
             // followed from here.
-            duplicatesIds.UnionWith(result.Where(x => x.DeleteType < ParticipantDeleteType.IsOk && x.ParticipantDouble.HasValue).Select(x => x.ParticipantDouble.Value));
+            duplicatesIds.UnionWith(result.Where(x => (int)x.DeleteType < (int)ParticipantDeleteType.IsOk && x.ParticipantDouble.HasValue).Select(x => x.ParticipantDouble.Value));
             HashSet<Guid> duplicates;
             while ((duplicates = GetParticipantDuplicates(ref result, duplicatesIds)).Count > 0)
             {
@@ -422,7 +422,7 @@ namespace RBD.Client.Services.Export
                                     Participant = item.ParticipantId,
                                     Property = item.Mark5 == 2 ? ParticipantPropopertyType.ExamHasOpusSpecial : ParticipantPropopertyType.ExamHasOpus,
                                     Region = Key.RegionCode,
-                                    PValue = item.ExamDate
+                                    PValue = item.ExamDate.ToExamDateString()
                                 }).ToList();
             
             // Adds a flag property with value "1" for each participant the locker reports as

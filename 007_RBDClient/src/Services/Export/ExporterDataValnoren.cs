@@ -9,6 +9,7 @@ using Castle.ActiveRecord;
 using NHibernate.SqlCommand;
 using RBD.Client.Domain;
 using RBD.Client.Domain.DtoQueries;
+using DtoQueries = RBD.Client.Domain.DtoQueries;
 using RBD.Client.Extensions;
 using TORNETOR.Client.Dto.Extensions;
 using TORNETOR.Client.Dto.Common;

@@ -2,6 +2,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumEntityActions
 {
     using System.Linq;
 
+    using RBD.Client.Domain.Extensions;
     using RBD.Client.Domain.Private.Queryes.Entities;
     using RBD.Client.Domain.Stations.Entities;
 

@@ -3,6 +3,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
     using System.Collections.Generic;
     using System.Linq;
     using Extensions;
+    using RBD.Client.Domain.Extensions;
     using Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
     using Private.Queryes.Entities;
     using Queryes.Entities;

@@ -2,6 +2,7 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
 {
     using System.Collections.Generic;
     using Extensions;
+    using RBD.Client.Domain.Extensions;
     using Private.Queryes.Entities;
     using Queryes.Entities;
     using RBD.Client.Services.SeatingServices.Entity;

@@ -10,6 +10,7 @@ namespace RBD.Client.Services.Export.ExportCSV
     using System.Windows.Forms;
 
     using Castle.ActiveRecord;
+    using Castle.Core;
 
     using TORNETOR.Client.Dto;
     using TORNETOR.Client.Dto.Interfaces;

@@ -4,6 +4,7 @@ using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations;
 using RBD.Client.Domain.Stations.Entities;
 using StationAuditoriumEntity = RBD.Client.Domain.Stations.Entities.StationAuditoriumEntity;
+using StationEntityActions = RBD.Client.Domain.Stations.StationEntityActions;
 
 namespace RBD.Client.Domain.Private.Queryes.Entities
 {
