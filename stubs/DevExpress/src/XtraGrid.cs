@@ -221,6 +221,7 @@ namespace DevExpress.XtraGrid
                 {
                     if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                     value.GridControl = this;
+                    value.OnGridControlChanged();
                 }
             }
         }

@@ -60,7 +60,8 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
         public override object DataSource { get { return GridControl?.DataSource; } }
-        DataGridView Grid { get { return GridControl?.Grid; } }
+        // Only the grid's MainView drives its DataGridView; the other views of its ViewCollection wait.
+        DataGridView Grid { get { return GridControl != null && GridControl.MainView == this ? GridControl.Grid : null; } }
 
         public event RowClickEventHandler RowClick;
         public event RowCellClickEventHandler RowCellClick;
