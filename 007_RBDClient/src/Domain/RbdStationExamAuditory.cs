@@ -393,6 +393,38 @@ namespace RBD.Client.Domain
             query.SetParameter("auditoriumCode", auditoriumCode);
             return query.Execute() > 0;
         }
+
+        /// <summary>
+        /// The auditorium's property "без печати" (property 1 of rbd_StationExamAuditoryProps, value
+        /// "1"; the reports read it so).
+        /// </summary>
+        private const StationExamAuditoryPropertyType NoPrintEvvetiaProperty = (StationExamAuditoryPropertyType)1;
+
+        private RbdStationExamAuditoryProperty FindNoPrintEvvetia()
+        {
+            return RbdStationExamAuditoryProperty.FindFirst(
+                Restrictions.Eq("StationExamAuditoryId", Id),
+                Restrictions.Eq("PropertyType", NoPrintEvvetiaProperty),
+                Restrictions.Eq("IsDeleted", false));
+        }
+
+        public virtual bool GetNoPrintEvvetia()
+        {
+            var property = FindNoPrintEvvetia();
+            return property != null && property.PropertyValue == "1";
+        }
+
+        public virtual void SaveNoPrintEvvetia(bool noPrint)
+        {
+            var property = FindNoPrintEvvetia() ?? new RbdStationExamAuditoryProperty
+                                                  {
+                                                      Id = Guid.NewGuid(),
+                                                      StationExamAuditoryId = Id,
+                                                      PropertyType = NoPrintEvvetiaProperty
+                                                  };
+            property.PropertyValue = noPrint ? "1" : "0";
+            property.Save();
+        }
 }
 
 }

@@ -48,6 +48,13 @@ namespace RBD.Client.Services
             // distribution region with voice seating.
             get { return Config.IsDistribGia9 && Key.IsVoiceSeating(); }
         }
+        /// <summary>
+        /// Варианты ГВЭ аудиторий (свойство 0 назначения аудитории): Москва для регионов распределения.
+        /// </summary>
+        public static bool WithGveVariant
+        {
+            get { return IsRennefenGia9; }
+        }
         // Видит только Москва для регионов распределения
         public static bool IsRennefenGia9
         {

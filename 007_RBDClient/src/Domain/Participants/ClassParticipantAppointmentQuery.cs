@@ -53,7 +53,7 @@ namespace RBD.Client.Domain.Participants
             // With lock by date on, participants with no lock row count as status 0 and stay in;
             // only the LockAndDenyChoiceDate status is dropped.
             SetStrParam(4, ConfigService.BlockByDateEnabled, string.Format(" and COALESCE(l.LockStatusCode, 0) !=  {0} ",
-                                                             (int)DocDictLockModeTypes.LockAndDenyChoiceDate));
+                                                             (int)RBD.Common.Enums.LockStatusType.Locked));
 
             // FormatCode narrows the rows only for exams whose test type code is 5; for other
             // exams it is bound but unused. DatExams.Find must return the exam.

@@ -109,7 +109,7 @@ namespace RBD.Client.Domain.Participants
             SetStrParam(2, Governments.Length > 0, " and s.GovernmentID IN (:Governments) ");
             SetStrParam(3, PartisipantLimit, " and p.LimitPotencial = 1 ");
             SetStrParam(4, ConfigService.BlockByDateEnabled, string.Format(" and COALESCE(l.LockStatusCode, 0) !=  {0} ",
-                                                             (int)DocDictLockModeTypes.LockAndDenyChoiceDate));
+                                                             (int)RBD.Common.Enums.LockStatusType.Locked));
 
             // The format filter only applies when the exam's test type code is 5.
             SetStrParam(5, DatExams.Find(ExamId).TestTypeCode == 5, " and pe.ExamFormatCode = :FormatCode ");

@@ -53,7 +53,7 @@ namespace RBD.Client.Domain.Participants
             // Rows without a lock count as status 0, so only participants locked with
             // LockAndDenyChoiceDate are removed when lock by date is on.
             SetStrParam(4, ConfigService.BlockByDateEnabled, string.Format(" and COALESCE(l.LockStatusCode, 0) !=  {0} ",
-                                                             (int)DocDictLockModeTypes.LockAndDenyChoiceDate));
+                                                             (int)RBD.Common.Enums.LockStatusType.Locked));
 
             // The exam must exist; only test type code 5 limits rows to the chosen format.
             SetStrParam(5, DatExams.Find(ExamId).TestTypeCode == 5, " and pe.ExamFormatCode = :FormatCode ");

@@ -16,6 +16,9 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches
         public List<StationAuditoriumEntity> VoiceAuditoriums { get; set; }
         public StationAuditoriumEntity PreparationAuditorium { get; set; }
         public StationAuditoriumEntity WrittenAuditorium { get; set; }
+        /// <summary>Аудитории подготовки и проведения — без печати (AuditoriumBunchSetNoPrintAction сохраняет).</summary>
+        public bool PreparationAuditoriumNoPrint { get; set; }
+        public bool WrittenAuditoriumNoPrint { get; set; }
         public AuditoriumBunch(IEnumerable<StationAuditoriumEntity> voiceAuditoriums, StationAuditoriumEntity preparationAuditorium, StationAuditoriumEntity writtenAuditorium)
         {
             VoiceAuditoriums = new List<StationAuditoriumEntity>(voiceAuditoriums);

@@ -15,6 +15,8 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches
         /// Null after the parameterless constructor, so Station throws until this is set.
         /// </summary>
         public StationAuditoriumEntity Auditorium { get; set; }
+        /// <summary>Аудитория — без печати (AuditoriumBunchSetNoPrintAction сохраняет).</summary>
+        public bool AuditoriumNoPrint { get; set; }
         /// <summary>
         /// Counts as one place whatever the room's actual capacity.
         /// </summary>
