@@ -126,6 +126,8 @@ namespace DevExpress.XtraEditors
         public new ImageLocation ImageLocation { get; set; }
         public BorderStyles ButtonStyle { get; set; }
         public string ToolTip { get { return toolTip; } set { toolTip = value; tip.SetToolTip(this, value); } }
+        // A plain property: the caption keeps the whole button (designers pad 21-pixel buttons by 10).
+        public new Padding Padding { get; set; }
         protected override void OnHandleCreated(EventArgs e)
         {
             if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor;
@@ -138,6 +140,7 @@ namespace DevExpress.XtraEditors
     public class CheckButton : CheckBox
     {
         public CheckButton() { Appearance = System.Windows.Forms.Appearance.Button; TextAlign = ContentAlignment.MiddleCenter; }
+        public new Padding Padding { get; set; }
     }
 
     public delegate void ShowDropDownControlEventHandler(object sender, ShowDropDownControlEventArgs e);
