@@ -96,7 +96,7 @@ namespace RBD.Client.Domain.Reporting
             // so open-ended documents compare as far in the future. The comparison operator comes
             // from SearchEqualType.
             SetStrParam(ParamPositions.Six, DateTo.HasValue,
-                $" AND COALESCE(pd.{nameof(ParticipantDocument.DateTo)}, {
+                $" AND COALESCE(pd.{nameof(RbdParticipantDocuments.DateTo)}, {
                         SqlHelper.ServerDateFunction()
                     } + 1000 * 365) {
                         SearchEqualType.GetOperatorValue()

@@ -42,7 +42,7 @@ namespace RBD.Client.Domain.Stations.StationsQueries
         {
             if (ExcludeWithoutGiaAllowed)
             {
-                SetStrParam(0, string.Format(" LEFT JOIN rbd_ParticipantProperties pp ON p.ParticipantID = pp.ParticipantId AND pp.Property = {0} ", (int)PParticipantProperties.GiaAllowed));
+                SetStrParam(0, string.Format(" LEFT JOIN rbd_ParticipantProperties pp ON p.ParticipantID = pp.ParticipantId AND pp.Property = {0} ", (int)ParticipantPropopertyType.GiaAllowed));
                 SetStrParam(1, " LEFT JOIN rbdc_ParticipantCategories pc ON p.ParticipantCategoryFK = pc.CategoryID ");
                 // Keeps a participant if GIA admission is set, or if the participant is not in the
                 // current-year base category. With a null category, the inequality is unknown, so
