@@ -135,7 +135,11 @@ namespace RBD.Client.Forms.Controls.SearchControls.MVP
         {
             using (new SessionScope())
             {
-                return RbdSearchTemplatesParticipant.FindAll()
+                var items = RbdSearchTemplatesParticipant.FindAll();
+                // The author (a lazy user) is read while the session is open; the grid shows the name later.
+                foreach (var item in items.Where(x => x.UpdateUserId != null))
+                    NHibernate.NHibernateUtil.Initialize(item.UpdateUserId);
+                return items
                     .OrderBy(x => x.SearchTemplateType).ThenBy(x => x.SearchTemplateCode)
                     .Select(x => new SearchTemplatesEntity
                         {
