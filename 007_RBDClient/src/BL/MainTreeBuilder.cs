@@ -373,7 +373,7 @@ namespace RBD.Client.BL
 				                WHERE school.SchoolID = p.SchoolRegistration
 					                AND {0})
 			"
-            , (onlyOpus ? string.Format("h.TestTypeCode = {0}", (int)Enums.TestType.Group_NUSH) : string.Format("h.TestTypeCode != {0}", (int)Enums.TestType.Group_NUSH))));
+            , (onlyOpus ? string.Format("h.TestTypeCode = {0}", (int)RBD.Common.Enums.TestTypeCode.ED) : string.Format("h.TestTypeCode != {0}", (int)RBD.Common.Enums.TestTypeCode.ED))));
         }
 
         public List<PartisipantTreeEntity> GetAppeals()
@@ -422,7 +422,7 @@ namespace RBD.Client.BL
 		                    WHERE p.SchoolRegistration = sc.SchoolID
 			                    AND {0})
                     order by g.GovernmentCode, sc.SchoolCode
-			", (onlyOpus ? string.Format("h.TestTypeCode = {0}", (int)Enums.TestType.Group_NUSH) : string.Format("h.TestTypeCode != {0}", (int)Enums.TestType.Group_NUSH))));
+			", (onlyOpus ? string.Format("h.TestTypeCode = {0}", (int)RBD.Common.Enums.TestTypeCode.ED) : string.Format("h.TestTypeCode != {0}", (int)RBD.Common.Enums.TestTypeCode.ED))));
         }
     }
 }
