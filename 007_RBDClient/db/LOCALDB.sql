@@ -2141,8 +2141,8 @@ CREATE TABLE v_MarksResult (
    (GEN_RBD_ID, GEN_TELBETEC_ID), and without one (FirebirdDialect's native generator uses HIBERNATE_SEQUENCE:
    rbdc_EducationTypes, rbdc_SWorkerPositions). */
 /* Domain/View/SchoolCard.cs; Reporting/IntegrityControl/VirtualSchool.cs */
-CREATE VIEW v_SchoolCard (SchoolID, isVirtualSchool, GovernmentCode, GovernmentName, AreaCode, ParticipantCount) AS
-SELECT s.SchoolID, s.isVirtualSchool, COALESCE(g.GovernmentCode, 0), g.GovernmentName, COALESCE(a.AreaCode, 0),
+CREATE VIEW v_SchoolCard (SchoolID, REGION, isVirtualSchool, GovernmentCode, GovernmentName, AreaCode, ParticipantCount) AS
+SELECT s.SchoolID, s.REGION, s.isVirtualSchool, COALESCE(g.GovernmentCode, 0), g.GovernmentName, COALESCE(a.AreaCode, 0),
        (SELECT COUNT(*) FROM rbd_Participants p WHERE p.SchoolRegistration = s.SchoolID AND p.DeleteType = 0)
 FROM rbd_Schools s
 LEFT JOIN rbd_Governments g ON g.GovernmentID = s.GovernmentID

@@ -69,7 +69,7 @@ namespace RBD.Client.Domain
         /// Stores the template: over the saved one with its id, as a new one when it has none.
         /// Returns the id it is stored under.
         /// </summary>
-        public Guid Save(ImportTemplate template)
+        public virtual Guid Save(ImportTemplate template)
         {
             var record = template.IsNew ? null : TryFind(template.Id);
             var isNew = record == null;
