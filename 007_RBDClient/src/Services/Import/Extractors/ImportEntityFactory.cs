@@ -18,12 +18,13 @@ namespace RBD.Client.Services.Import.Extractors
     public static class ImportEntityFactory
     {
         /// <summary>
-        /// A new DTO of the collection's type, or null when no collection has that name.
+        /// A new DTO of the collection's type, or null when no collection has that name (a DTO type
+        /// the CSV reader does not visit throws on its first record, see DtoBase.Visit).
         /// </summary>
-        public static IDtoProcessorAccepter GetInstanceOfDto(string name)
+        public static DtoBase GetInstanceOfDto(string name)
         {
             var dtoType = GetDtoType(FindCollection(name));
-            return dtoType == null ? null : Activator.CreateInstance(dtoType) as IDtoProcessorAccepter;
+            return dtoType == null ? null : (DtoBase)Activator.CreateInstance(dtoType);
         }
 
         /// <summary>

@@ -1,0 +1,142 @@
+using System;
+using System.Linq;
+using NUnit.Framework;
+using RBD.Client.Domain;
+using RBD.Client.Services.Import.Common.Entities.ImportEntities;
+using RBD.Client.Services.Import.DataSource.FormatCheckers.Base;
+using RBD.Client.Services.Import.Extractors;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto;
+using Tuple2 = RBD.Client.Common.Entity.Tuple<System.Guid, string>;
+using TupleInt = RBD.Client.Common.Entity.Tuple<System.Guid, int>;
+
+namespace RBD.Tests.Client.Import
+{
+    /// <summary>
+    /// Format checks of imported records (FormatCheckerHelper) that the import wizard's validators
+    /// run before a package is loaded, and the CSV file name to collection mapping.
+    /// </summary>
+    [TestFixture]
+    public class ImportFormatChecksTests
+    {
+        private static ImportEntity<AreasDto> Area(int code, string name, string phones)
+        {
+            return new ImportEntity<AreasDto>(new AreasDto { DtoID = Guid.NewGuid(), AreaCode = code, AreaName = name, Phones = phones });
+        }
+
+        [Test]
+        public void AnAreaWithBadFieldsIsKeptOutOfTheImportWithTheReasons()
+        {
+            var good = Area(12, "Центральный", "+7(495)123-45-67");
+            var bad = Area(1000, "", "123");
+            var areas = new[] { good, bad };
+
+            areas.CheckInt(c => new TupleInt { X1 = c.DtoId, X2 = c.Item.AreaCode }, 0, 999, "Код АТЕ");
+            areas.CheckChars32(c => new Tuple2 { X1 = c.DtoId, X2 = c.Item.AreaName }, 255, true, "Наименование АТЕ");
+            areas.CheckPhone(c => new Tuple2 { X1 = c.DtoId, X2 = c.Item.Phones }, 80, false, "Телефон");
+
+            Assert.IsFalse(good.IsBroken);
+            Assert.IsFalse(good.IsCryticalFormat);
+            Assert.IsTrue(bad.IsBroken);
+            Assert.IsTrue(bad.IsCryticalFormat);
+            StringAssert.Contains("Код АТЕ", bad.ErrorsParsed);
+            StringAssert.Contains("Не заполнено обязательное поле - Наименование АТЕ", bad.ErrorsParsed);
+            StringAssert.Contains("Телефон", bad.ErrorsParsed);
+            CollectionAssert.AreEqual(new[] { good }, areas.Where(c => c.IsNotBrokenHidden).ToArray());
+        }
+
+        [Test]
+        public void AnEmptyOptionalFieldPassesAndControlCharactersDoNot()
+        {
+            var empty = Area(1, null, null);
+            var tab = Area(1, "Name\twith tab", null);
+            var areas = new[] { empty, tab };
+
+            areas.CheckChars32(c => new Tuple2 { X1 = c.DtoId, X2 = c.Item.AreaName }, 255, false, "Наименование");
+
+            Assert.IsFalse(empty.IsBroken);
+            Assert.IsTrue(tab.IsBroken);
+        }
+
+        [Test]
+        public void TextLongerThanAllowedIsAFormatError()
+        {
+            var area = Area(1, new string('а', 11), null);
+
+            new[] { area }.CheckText(c => new Tuple2 { X1 = c.DtoId, X2 = c.Item.AreaName }, 10, true, "Наименование");
+
+            Assert.IsTrue(area.IsBroken);
+        }
+
+        [Test]
+        public void RangeBoundsAreAllowed()
+        {
+            var low = Area(0, "x", null);
+            var high = Area(999, "x", null);
+
+            new[] { low, high }.CheckInt(c => new TupleInt { X1 = c.DtoId, X2 = c.Item.AreaCode }, 0, 999, "Код");
+
+            Assert.IsFalse(low.IsBroken);
+            Assert.IsFalse(high.IsBroken);
+        }
+
+        [Test]
+        public void AMissingBirthYearFailsOnlyWhereItIsMandatory()
+        {
+            var missing = Area(0, "x", null);
+            var old = Area(1850, "x", null);
+
+            new[] { missing, old }.CheckBirthYear(c => new TupleInt { X1 = c.DtoId, X2 = c.Item.AreaCode }, false);
+            Assert.IsFalse(missing.IsBroken);
+            Assert.IsTrue(old.IsBroken);
+
+            var required = Area(0, "x", null);
+            new[] { required }.CheckBirthYear(c => new TupleInt { X1 = c.DtoId, X2 = c.Item.AreaCode }, true);
+            Assert.IsTrue(required.IsBroken);
+        }
+
+        [Test]
+        public void ADateBeforeTheDatabaseRangeIsAFormatError()
+        {
+            var school = new ImportEntity<SchoolsDto>(new SchoolsDto { DtoID = Guid.NewGuid(), LicIssueDate = new DateTime(1700, 1, 1) });
+            var fine = new ImportEntity<SchoolsDto>(new SchoolsDto { DtoID = Guid.NewGuid(), LicIssueDate = new DateTime(2020, 1, 1) });
+
+            new[] { school, fine }.CheckDateTime(c => new RBD.Client.Common.Entity.Tuple<Guid, DateTime?> { X1 = c.DtoId, X2 = c.Item.LicIssueDate }, "Дата");
+
+            Assert.IsTrue(school.IsBroken);
+            Assert.IsFalse(fine.IsBroken);
+        }
+
+        [Test]
+        public void LockedAndDateBlockedRecordsAreNotDeleted()
+        {
+            Assert.IsFalse(DeleteType.None.IsDeleted());
+            Assert.IsFalse(DeleteType.Locked.IsDeleted());
+            Assert.IsFalse(DeleteType.BlockedByDate.IsDeleted());
+            Assert.IsFalse(DeleteType.StationAppointment.IsDeleted());
+            Assert.IsTrue(DeleteType.ForcedDeleting.IsDeleted());
+            Assert.IsTrue(DeleteType.Delete.IsDeleted());
+        }
+
+        [Test]
+        public void AStoredObjectIsLinkedThroughTheConversionWrittenForItsType()
+        {
+            var year = new RbdcYears { YearID = 5, YearCode = "2026", YearName = "2025/2026", IsActive = true };
+
+            var dto = RBD.Client.Extensions.DomainDtoExtensions.ToDto<RbdcYears, YearsDto>(year);
+
+            Assert.AreEqual(5, dto.YearID);
+            Assert.AreEqual("2025/2026", dto.YearName);
+            Assert.IsTrue(dto.IsActive);
+            Assert.Throws<NotSupportedException>(() => RBD.Client.Extensions.DomainDtoExtensions.ToDto<RbdcYears, ExamsDto>(year));
+        }
+
+        [Test]
+        public void ACsvFileNameNamesTheCollectionItsRecordsGoTo()
+        {
+            Assert.IsInstanceOf<ExamsDto>(ImportEntityFactory.GetInstanceOfDto("exams"));
+            Assert.IsInstanceOf<SchoolsDto>(ImportEntityFactory.GetInstanceOfDto("SCHOOLS"));
+            Assert.IsNull(ImportEntityFactory.GetInstanceOfDto("nosuchcollection"));
+        }
+    }
+}
