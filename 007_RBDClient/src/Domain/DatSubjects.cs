@@ -231,6 +231,15 @@ namespace RBD.Client.Domain
             return Cache.FindAll<DatSubjects>().Where(x => x.SchemeVersionID == sv).OrderBy(x => x.SubjectCode).ToArray();
         }
 
+        /// <summary>
+        /// The subjects a participant's subject lists (short programme, profiling) offer: the
+        /// written ones, since an oral part goes with its written subject.
+        /// </summary>
+        public static DatSubjects[] FindSpecializations()
+        {
+            return FindAllWithoutVoice();
+        }
+
         public static DatSubjects[] FindAllWithoutVoice()
         {
             // Both the VoiceSubjectCodes and the VoiceSubjectCodesQuasi sets are excluded,
