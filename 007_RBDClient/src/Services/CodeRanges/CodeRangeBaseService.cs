@@ -37,24 +37,53 @@ namespace RBD.Client.Services.CodeRanges
             get { return Ranges; }
         }
 
+        /// <summary>
+        /// Диапазоны, выделенные из range нижним уровням: их коды уровень сам не выдаёт.
+        /// </summary>
+        private static RbdCodeRanges[] Children(RbdCodeRanges range)
+        {
+            return RbdCodeRanges.FindAll(Restrictions.Eq("ParentCodeRange", range));
+        }
+
+        private static long ChildCodesBelow(RbdCodeRanges range, RbdCodeRanges[] children)
+        {
+            return children.Where(c => c.StartCode < range.CurrentCode)
+                .Sum(c => Math.Min(c.EndCode, range.CurrentCode - 1) - c.StartCode + 1);
+        }
+
+        private static long ChildCodesFrom(RbdCodeRanges range, RbdCodeRanges[] children)
+        {
+            return children.Where(c => c.EndCode >= range.CurrentCode)
+                .Sum(c => c.EndCode - Math.Max(c.StartCode, range.CurrentCode) + 1);
+        }
+
         public string GetNextBlankCode()
         {
-            var range = MyRanges.FirstOrDefault(x => !x.IsFull);
-            if (range == null)
+            foreach (var range in MyRanges)
             {
-                throw new ApplicationException("Свободные коды бланков закончились");
+                var children = Children(range);
+                while (!range.IsFull && range.CurrentCode <= range.EndCode)
+                {
+                    var child = children.FirstOrDefault(x => x.StartCode <= range.CurrentCode && range.CurrentCode <= x.EndCode);
+                    if (child == null)
+                    {
+                        return ConstructBlankNumber(range.GetNext());
+                    }
+                    range.CurrentCode = child.EndCode + 1;
+                    range.Save();
+                }
             }
-            return ConstructBlankNumber(range.GetNext());
+            throw new ApplicationException("Свободные коды бланков закончились");
         }
 
         public long GetRemainingCodes()
         {
-            return MyRanges.Sum(x => x.Remaining);
+            return MyRanges.Sum(x => Math.Max(0, x.Remaining - ChildCodesFrom(x, Children(x))));
         }
 
         public long GetUsedCodesCount()
         {
-            return MyRanges.Sum(x => x.Used);
+            return MyRanges.Sum(x => x.Used - ChildCodesBelow(x, Children(x)));
         }
 
         /// <summary>
