@@ -45,7 +45,7 @@ namespace RBD.Client.Domain.Stations
         {
             // The SQL text lives in resources. Placeholders {0} to {6} there must match the
             // fragments set in BeforeGetQuery.
-            get { return Resource1.StationsForCalculateQuery; }
+            get { return Queryes.StationPlanningResource.StationsForCalculateQuery; }
         }
 
         /// <summary>
