@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Castle.ActiveRecord;
 using NHibernate.Criterion;
 using RBD.Client.Common.Entity.Reporting;
 using RBD.Client.Domain;
@@ -24,6 +25,8 @@ namespace RBD.Client.Reporting
         /// </summary>
         public SWorkerControlItem[] GetItems(Guid? selectedGovernment, Guid? selectedSchool)
         {
+            // The workers' MSU and school are read in the session that loaded them; a report writes nothing.
+            using (new SessionScope(FlushAction.Never))
             return GetErrorItems().Join(Items, error => error.Id, worker => worker.Id,
                     (error, worker) => new { error, worker })
                 .Where(x => !selectedGovernment.HasValue
