@@ -142,5 +142,20 @@ namespace RBD.Common.Interfaces
         bool OpusReportVisible { get; }
 
         bool StuffOrderVisible { get; }
+
+        /// <summary>
+        /// The signed-in operator.
+        /// </summary>
+        IOperatorService OperatorService { get; }
+
+        /// <summary>
+        /// Appended to the name of the document type of the fast QR link (code 13) in the lists.
+        /// </summary>
+        string FastQrLinkPrefix { get; }
+
+        /// <summary>
+        /// The participant card offers every document type; otherwise only the base kinds.
+        /// </summary>
+        bool IsDocumentTypeFilterNotChanged { get; }
     }
 }

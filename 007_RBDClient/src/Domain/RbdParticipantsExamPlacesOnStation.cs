@@ -22,7 +22,7 @@ namespace RBD.Client.Domain
     /// in code, so it must be set before saving; an empty Guid marks the row as unsaved.
     /// </summary>
     [ActiveRecord("RBD_PARTICIPANTSEXAMPSTATION", Lazy = true)]
-	public class RbdParticipantsExamPlacesOnStation : BaseGuidKey<RbdParticipantsExamPlacesOnStation>
+	public partial class RbdParticipantsExamPlacesOnStation : BaseGuidKey<RbdParticipantsExamPlacesOnStation>
     {
         /// <summary>
         /// Declared for batch sizing but not read by any member shown here; the batched loops below

@@ -17,7 +17,7 @@ namespace RBD.Client.Domain
     /// Класс экзаменов для участника
     /// </summary>
     [ActiveRecord("rbd_ParticipantsExams", Lazy = true)]
-    public class RbdParticipantsExams : BaseGuidCreateDate<RbdParticipantsExams>
+    public partial class RbdParticipantsExams : BaseGuidCreateDate<RbdParticipantsExams>
     {
         /// <summary>Идентификатор</summary>
         private Guid id;

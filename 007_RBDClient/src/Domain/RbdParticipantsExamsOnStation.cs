@@ -19,7 +19,7 @@ namespace RBD.Client.Domain
 	/// Assignment of the participant on station exam.
 	/// </summary>
 	[ActiveRecord("rbd_ParticipantsExamsOnStation", Lazy = true)]
-	public class RbdParticipantsExamsOnStation : BaseGuidCreateDate<RbdParticipantsExamsOnStation>
+	public partial class RbdParticipantsExamsOnStation : BaseGuidCreateDate<RbdParticipantsExamsOnStation>
 	{
 		/// <summary>
 		/// Links one participant exam to the station exam where it is held. Places in auditoriums
@@ -412,7 +412,8 @@ namespace RBD.Client.Domain
             // The plain joins to exams, waves and subjects drop participant exams with no matching
             // exam row. The left joins keep exams that have no station, place or passport yet, and
             // those columns come back null. ep takes passports with status below 8. ep2 takes
-            // status exactly 8 and supplies ExamPassIssueDate.
+            // status exactly 8 and supplies ExamPassIssueDate. PrintCount counts the blanks of the
+            // exam's day (sheets and tests, as the participant locker does), Used the binding's places.
             var query = new SimpleQuery<StationExamSubjectEntity>(typeof(RbdParticipantsExamsOnStation), QueryLanguage.Sql,
                 $@"
 				SELECT 
@@ -421,6 +422,10 @@ namespace RBD.Client.Domain
 					pe.ExamGlobalID, subj.SubjectName, ex.ExamDate, st.StationCode, st.StationName, w.WaveName, w.WaveCode, subj.SubjectCode as SubjectCode,
 					place.Col, place.Row, a.OrganizerOrder, a.AuditoriumID as AuditoriumID, a.AuditoriumCode,
                     ep.ExamPassLastPrintDate, ep.ExamPassStatus, st.StationId, ep2.ExamPassLastPrintDate as ExamPassIssueDate,
+                    CAST((SELECT COUNT(*) FROM sht_Sheets_R r WHERE r.ParticipantID = pe.ParticipantID AND r.ExamDate = ex.ExamDate)
+                        + (SELECT COUNT(*) FROM res_HumanTests h WHERE h.ParticipantFK = pe.ParticipantID AND h.ExamDate = ex.ExamDate) AS INTEGER) as PrintCount,
+                    CAST((SELECT COUNT(*) FROM rbd_ParticipantsExamPStation u WHERE u.ParticipantsExamsOnStationID = peos.ParticipantsExamsOnStationID)
+                        + (SELECT COUNT(*) FROM orl_ParticipantsExamPStation o WHERE o.ParticipantsExamsOnStationID = peos.ParticipantsExamsOnStationID) AS INTEGER) as Used,
                     subj.TestTypeCode, pe.ExamFormatCode
 				FROM rbd_ParticipantsExams pe
                 left join rbd_locks l on pe.ParticipantID = l.objectId and l.ExamGlobalId = pe.ExamGlobalId    

@@ -9,7 +9,7 @@ namespace RBD.Client.Domain
     /// </summary>
     /// <example>Документ, удостоверяющий личность</example>
     [ActiveRecord("rbdc_DocumentTypes", Lazy = true, Cache = CacheEnum.ReadWrite), Serializable]
-    public class RbdcDocumentTypes : RbdcDictionary<RbdcDocumentTypes>
+    public partial class RbdcDocumentTypes : RbdcDictionary<RbdcDocumentTypes>
     {
         #region Properties
 

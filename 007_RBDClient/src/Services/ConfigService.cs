@@ -952,6 +952,29 @@ namespace RBD.Client.Services
         }
 
 
+        public IOperatorService OperatorService
+        {
+            get { return new OperatorService(); }
+        }
+
+        /// <summary>
+        /// The app setting FastQrLinkPrefix; without it the document type keeps its own name.
+        /// </summary>
+        public string FastQrLinkPrefix
+        {
+            get { return GetAppSetting("FastQrLinkPrefix"); }
+        }
+
+        /// <summary>
+        /// The app setting DocumentTypeFilterNotChanged = 1 offers every document type; by
+        /// default the card offers the base kinds only.
+        /// </summary>
+        public bool IsDocumentTypeFilterNotChanged
+        {
+            get { return GetAppSetting("DocumentTypeFilterNotChanged") == "1"; }
+        }
+
+
         /// <summary>
         /// Test Stages.
         /// </summary>

@@ -11,7 +11,7 @@ namespace RBD.Client.Common.Entity
     /// <summary>
     /// Класс для отображения экзаменов в пункте проведения экзаменов
     /// </summary>
-    public class StationExamSubjectEntity : IChooseExtension, IExamBinding
+    public partial class StationExamSubjectEntity : IChooseExtension, IExamBinding
     {
         /// <summary>
         /// Gets or sets идентификатор назначенного на пункт проведения экзамена

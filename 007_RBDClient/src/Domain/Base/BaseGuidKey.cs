@@ -21,7 +21,7 @@ namespace RBD.Client.Domain.Base
     /// Base for ActiveRecord entities keyed by a Guid; equality and hashing go by Id once the
     /// entity has one, and by reference while it is new.
     /// </summary>
-    public abstract class BaseGuidKey<T> : ActiveRecordBase<T>, IGuidKey, IEquatable<BaseGuidKey<T>>
+    public abstract partial class BaseGuidKey<T> : ActiveRecordBase<T>, IGuidKey, IEquatable<BaseGuidKey<T>>
     {
         /// <summary>
         /// Keeps the hash a transient entity was first given, so it stays in the same hash bucket

@@ -1,3 +1,4 @@
+using System.Linq;
 using RBD.Client.Domain.Participants;
 using RBD.Client.Services;
 
@@ -25,6 +26,16 @@ namespace RBD.Client.Domain.Extensions
                 RbdParticipantsNotes.SetNote(participant.Id, comment);
             else
                 participant.Comment = comment;
+        }
+
+        /// <summary>
+        /// A blocked participant may not be registered on the additional stage (wave 3; the import
+        /// drops such registrations of a blocked participant): one who holds the block and such a
+        /// registration when his card is saved gets the block applied anew.
+        /// </summary>
+        public static bool IsBlockParticipant(this RbdParticipants participant)
+        {
+            return participant.Blocked && participant.ParticipantsExams.Any(x => x.Exam.WaveCode == 3);
         }
     }
 }

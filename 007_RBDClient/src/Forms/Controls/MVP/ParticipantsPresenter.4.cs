@@ -36,7 +36,7 @@ namespace RBD.Client.Forms.Controls.MVP
             // A VUZ participant with a valid test takes the other selected region; everyone else
             // takes the selected region, or the key's region code when none is selected.
             participant.FinishRegion = RbdRegions.Find(
-                View.ParticipiantCategorySelected == (int)RbdcParticipantCategory.VUZ && View.HaveValidTest
+                View.ParticipiantCategorySelected == (int)ParticipantCategory.Graduate && View.HaveValidTest
                 ? View.SelectedRegionAnother
                 : View.SelectedRegion ?? ServicesPresenter.Key.RegionCode
             );
@@ -51,7 +51,7 @@ namespace RBD.Client.Forms.Controls.MVP
             participant.Study = View.EducationFormSelected.HasValue ? RbdcDictionary<RbdcStudy>.Find(View.EducationFormSelected) : null;
             // The outgoing school name is kept only for a VUZ participant with a valid test and is
             // cleared to an empty string otherwise.
-            participant.SchoolOutcomingName = View.ParticipiantCategorySelected == (int)RbdcParticipantCategory.VUZ && View.HaveValidTest ? View.SchoolOutcomingName : string.Empty;
+            participant.SchoolOutcomingName = View.ParticipiantCategorySelected == (int)ParticipantCategory.Graduate && View.HaveValidTest ? View.SchoolOutcomingName : string.Empty;
             participant.SchoolRegistration = RbdSchools.TryFind(View.SchoolsSelected);
             // An auth code is generated only for new records and only under the Moyo or Valnoren key.
             if (participant.IsNew)
