@@ -1010,6 +1010,14 @@ namespace RBD.Client.Services
                              WHERE s.DeleteType = 0 AND s.StationID = rbd_Stations.StationID), 0)
                     WHERE DeleteType = 0^";
 
+        /// <summary>
+        /// Statements of the repair (QueryRepair, separated by '^'), as the import's correction runs them.
+        /// </summary>
+        public static List<string> GetRepairQueries(bool mssqlConnection)
+        {
+            return QueryRepair.Split('^').ToList();
+        }
+
         public static string QueryRepair
         {
             // The explicit '^' between the two blocks is required because CommonQueryRepair does
