@@ -6,11 +6,6 @@ namespace RBD.Client.Services.ValidateChecker
     public static partial class DataValidatorScripts
     {
         /// <summary>
-        /// Clears the deletion markers (IsDeleted = 1) that the import leaves: ValidatorChecker's statements, '^'-separated.
-        /// </summary>
-        public static readonly string BreakMarkers = ValidatorChecker.BreakMarkers_Query;
-
-        /// <summary>
         /// Gives every participant without a code (empty or "0") a new one, as
         /// RbdParticipants.GenerateAuthCode does: 12 random digits, the first not 0, made again
         /// while another live participant holds the same code, at most eleven times. T-SQL: it
