@@ -4,6 +4,7 @@ using RBD.Client.Domain.Queryes;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments;
+using RBD.Client.Services.SeatingServices.Extensions;
 using RBD.Common.Enums;
 
 namespace RBD.Client.Services.SeatingServices
@@ -78,7 +79,7 @@ namespace RBD.Client.Services.SeatingServices
                             freePlace.AppointOnExam(appointment.ExamGlobalId);
                             // Participants are poured into each place until it is full; any left
                             // over once the places run out are not placed.
-                            while (participantQwont > 0 && freePlace.GetEmptyPlaces() > 0)
+                            while (participantQwont > 0 && freePlace.GetVoiceExamAvailableCount() > 0)
                             {
                                 freePlace.AddExam();
                                 participantQwont--;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Services.SeatingServices;
+using RBD.Common.Algorithms.Knapsack;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
 {
@@ -8,7 +9,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
     /// Рабочее место устной части в аудитории: назначается на один экзамен (AppointOnExam), затем
     /// принимает очередь участников этого экзамена — по одному VoiceExam на каждого (AddExam).
     /// </summary>
-    public class VoicePlaceEntity : PlaceEntity
+    public class VoicePlaceEntity : PlaceEntity, IVolumeObj
     {
         public VoicePlaceEntity(StationAuditoriumEntity auditorium)
             : base(auditorium)
@@ -34,6 +35,19 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
         public int VoiceExamCount
         {
             get { return PlaceExams.Count; }
+        }
+
+        /// <summary>
+        /// Сколько мест подготовки занимает рабочее место: по одному на участника в его очереди.
+        /// </summary>
+        public int Capacity
+        {
+            get { return VoiceExamCount; }
+        }
+
+        public bool IsEmpty
+        {
+            get { return VoiceExamCount == 0; }
         }
 
         public void AppointOnExam(int examGlobalId)
