@@ -64,11 +64,35 @@ namespace RBD.Client.Domain.Sql
             }
         }
 
+        internal static string StationListQuery
+        {
+            get
+            {
+                return ResourceManager.GetString("StationListQuery", resourceCulture);
+            }
+        }
+
         internal static string StationWorkerListQuery
         {
             get
             {
                 return ResourceManager.GetString("StationWorkerListQuery", resourceCulture);
+            }
+        }
+
+        internal static string ValnorenWorkerListQuery
+        {
+            get
+            {
+                return ResourceManager.GetString("ValnorenWorkerListQuery", resourceCulture);
+            }
+        }
+
+        internal static string ValnorenWorkersListQuery
+        {
+            get
+            {
+                return ResourceManager.GetString("ValnorenWorkersListQuery", resourceCulture);
             }
         }
     }
