@@ -50,6 +50,7 @@ namespace RBD.Client.ApplicationLaunchers
                 Component.For<SeatExecutor>().LifestyleSingleton(),
                 Component.For<CSVExporter>().LifestyleSingleton(),
                 Component.For<Services.Export.ExporterData>().LifestyleSingleton(),
+                Component.For<Services.Export.ExporterData>().LifestyleSingleton(),
                 Component.For<TreeListAbstractMethod>().LifestyleSingleton(),
                 Component.For<DublicationExDialog>().LifestyleSingleton(),
                 Component.For<ParticipantSearchItemTotalSubject>().LifestyleSingleton(),
