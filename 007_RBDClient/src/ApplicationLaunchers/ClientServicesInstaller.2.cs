@@ -50,11 +50,15 @@ namespace RBD.Client.ApplicationLaunchers
                 Component.For<SeatExecutor>().LifestyleSingleton(),
                 Component.For<CSVExporter>().LifestyleSingleton(),
                 Component.For<Services.Export.ExporterData>().LifestyleSingleton(),
-                Component.For<Services.Export.ExporterData>().LifestyleSingleton(),
                 Component.For<TreeListAbstractMethod>().LifestyleSingleton(),
                 Component.For<DublicationExDialog>().LifestyleSingleton(),
+                Component.For<ExpertsSearchDialog>().LifestyleSingleton(),
+                Component.For<ParticipantAppealSearchDialog>().LifestyleSingleton(),
+                Component.For<ParticipantBlankSearchDialog>().LifestyleSingleton(),
                 Component.For<ParticipantSearchItemTotalSubject>().LifestyleSingleton(),
                 Component.For<ParticipantSearchItemRegistryExam>().LifestyleSingleton(),
+                Component.For<ParticipantSearchItemBetweenDates>().LifestyleSingleton(),
+                Component.For<ParticipantSearchItemExamFormat>().LifestyleSingleton(),
                 Component.For<Services.Restore.IRestoreDataService>().ImplementedBy<Services.Restore.RestoreDataService>().LifestyleSingleton(),
                 Component.For<CommonComponents.Utils.RestoreDataContainer>().LifestyleSingleton());
         }
