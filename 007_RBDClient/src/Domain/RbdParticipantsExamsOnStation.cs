@@ -420,7 +420,7 @@ namespace RBD.Client.Domain
 					pe.ParticipantsExamsID as ParticipantsExamsID, 
 					peos.ParticipantsExamsOnStationID as ParticipantsExamsOnStationId, 
 					pe.ExamGlobalID, subj.SubjectName, ex.ExamDate, st.StationCode, st.StationName, w.WaveName, w.WaveCode, subj.SubjectCode as SubjectCode,
-					place.Col, place.Row, a.OrganizerOrder, a.AuditoriumID as AuditoriumID, a.AuditoriumCode,
+					place.Col, place.""Row"", a.OrganizerOrder, a.AuditoriumID as AuditoriumID, a.AuditoriumCode,
                     ep.ExamPassLastPrintDate, ep.ExamPassStatus, st.StationId, ep2.ExamPassLastPrintDate as ExamPassIssueDate,
                     CAST((SELECT COUNT(*) FROM sht_Sheets_R r WHERE r.ParticipantID = pe.ParticipantID AND r.ExamDate = ex.ExamDate)
                         + (SELECT COUNT(*) FROM res_HumanTests h WHERE h.ParticipantFK = pe.ParticipantID AND h.ExamDate = ex.ExamDate) AS INTEGER) as PrintCount,
