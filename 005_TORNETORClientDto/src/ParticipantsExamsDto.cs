@@ -44,6 +44,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "ExamPassStatus", FieldIndex = 6)]
     public int? ExamPassStatus { get; set; }
 
+    /// <summary> ExamPassStatus as the registrations' queries select it (alias ExamPassStatusProperty) </summary>
+    [XmlIgnore]
+    public int? ExamPassStatusProperty { get { return ExamPassStatus; } set { ExamPassStatus = value; } }
+
     [CsvColumn(Name = "ExamPassStatusFlag", FieldIndex = 7)]
     public ExamPassType? ExamPassStatusFlag { get; set; }
 
