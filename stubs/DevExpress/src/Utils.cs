@@ -187,7 +187,7 @@ namespace DevExpress.Utils
         public bool Handled { get; set; }
     }
 
-    /// <summary>A list of images; the image stream of the designer is not kept (blank placeholders).</summary>
+    /// <summary>A list of images; the designer's image stream (its resource) fills it.</summary>
     public class ImageCollection : Component, ISupportInitialize
     {
         void ISupportInitialize.BeginInit() { }
@@ -196,10 +196,21 @@ namespace DevExpress.Utils
         public ImageCollection(IContainer container) { container?.Add(this); }
         public ImageList.ImageCollection Images { get { return list.Images; } }
         readonly ImageList list = new ImageList();
-        public ImageCollectionStreamer ImageStream { get; set; }
+        ImageCollectionStreamer stream;
+        public ImageCollectionStreamer ImageStream
+        {
+            get { return stream; }
+            set { stream = value; if (value != null) list.Images.AddRange(value.Images); }
+        }
     }
 
-    public class ImageCollectionStreamer { }
+    /// <summary>The images of an ImageCollection as a designer's resource keeps them (binary-serialized).</summary>
+    [Serializable]
+    public class ImageCollectionStreamer
+    {
+        public ImageCollectionStreamer(Image[] images) { Images = images; }
+        public Image[] Images { get; }
+    }
 }
 
 namespace DevExpress.Utils.Drawing
