@@ -39,7 +39,8 @@ namespace RBD.Common.Enums
         ExportAll = 35,
         ExportOU = 36,
         ExportRegion = 37,
-        FederalPPEExport = 38,
+        // The PPE export (main menu) is read by the export dialog as the PPE receiver.
+        FederalPPEExport = Ppe,
         Gek = 39,
         GovernmentContent = 40,
         ImportExpertContent = 41,
