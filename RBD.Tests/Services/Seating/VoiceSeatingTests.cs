@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+using NUnit.Framework;
+using RBD.Client.Domain.Queryes.Entities;
+using RBD.Client.Domain.Stations.Entities;
+using RBD.Client.Services.SeatingServices;
+using RBD.Common.Enums;
+
+namespace RBD.Tests.Services.Seating
+{
+    /// <summary>
+    /// The oral part's seating as AuditoriumManager.AppointAuditoriums joins it: the voice work places of the oral
+    /// rooms take the exam's participants (VoiceWorkPlacesAppointer), then the places in use are packed into the
+    /// preparation rooms (PreparationAuditoriumAppointer), a work place taking one preparation seat per participant
+    /// in its queue.
+    /// </summary>
+    [TestFixture]
+    public class VoiceSeatingTests
+    {
+        [Test]
+        public void FiveParticipantsOnTwoWorkPlacesPrepareInRoomsOfThreeAndTwoSeats()
+        {
+            var voiceRoom = new StationAuditoriumEntity(null) { AuditoriumId = Guid.NewGuid(), PlaceCountVoice = 2 };
+            var roomOfThree = new StationAuditoriumEntity(null) { AuditoriumId = Guid.NewGuid(), PlaceCount = 3 };
+            var roomOfTwo = new StationAuditoriumEntity(null) { AuditoriumId = Guid.NewGuid(), PlaceCount = 2 };
+            var people = new IExamCapacity[] { new ExamParticipantCount { ExamGlobalId = 7, ParticipantCount = 5, VoiceExam = true } };
+
+            var voicePlaces = new VoiceWorkPlacesAppointer(new[] { voiceRoom });
+            voicePlaces.DistributePeople(people);
+            voicePlaces.FillVoicePlaces(people);
+            var usePlaces = voicePlaces.GetUsePlaces();
+            var result = new PreparationAuditoriumAppointer(new[] { roomOfThree, roomOfTwo }).DistributePeople(usePlaces, false);
+
+            // The queues hold 3 and 2; each work place's participants prepare together, one room each.
+            Assert.That(usePlaces.Select(x => x.VoiceExamCount).OrderBy(x => x), Is.EqualTo(new[] { 2, 3 }));
+            Assert.That(result.Select(x => Tuple.Create(x.AuditoriumId, x.ExamGlobalId, x.PlaceCount, x.IsPreparation)),
+                Is.EquivalentTo(new[]
+                {
+                    Tuple.Create(roomOfThree.AuditoriumId, 7, 3, true),
+                    Tuple.Create(roomOfTwo.AuditoriumId, 7, 2, true)
+                }));
+        }
+    }
+}
