@@ -1,5 +1,6 @@
 using System;
 using RBD.Client.ApplicationLaunchers;
+using RBD.Client.Components;
 
 namespace RBD.Client
 {
@@ -13,6 +14,7 @@ namespace RBD.Client
         [STAThread]
         static void Main(string[] args)
         {
+            Logger.Initialize(Configurator.IsNetVersion());
             ApplicationLauncher.GetLauncher().Launch();
         }
     }

@@ -49,8 +49,11 @@ namespace DevExpress.XtraEditors
         public virtual StyleController StyleController { get; set; }
     }
 
-    public class StyleController : Component
+    public class StyleController : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public StyleController(IContainer container) { container?.Add(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }

@@ -217,6 +217,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (col.AppearanceCell.Options.UseFont) dc.DefaultCellStyle.Font = col.AppearanceCell.Font;
                     frozen &= col.Fixed == FixedStyle.Left;
                     dc.Frozen = frozen;
+                    // A fixed (frozen) column keeps its width: the grid refuses Fill while a frozen column follows it.
+                    if (frozen) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                     if (col.SortOrder != ColumnSortOrder.None) dc.HeaderCell.SortGlyphDirection = col.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending;
                     g.Columns.Add(dc);
                 }
