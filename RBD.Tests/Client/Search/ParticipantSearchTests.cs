@@ -1,0 +1,151 @@
+using System;
+using System.IO;
+using System.Linq;
+using Castle.ActiveRecord;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.BL;
+using RBD.Client.Common.Entity;
+using RBD.Client.Domain;
+using RBD.Client.Forms.Controls.MVP.ParticipantExecutor;
+using RBD.Client.Forms.Controls.SearchControls;
+using RBD.Client.Forms.Controls.SearchControls.MVP;
+using RBD.Client.Forms.FormCommon;
+using RBD.Client.Interfaces;
+using RBD.Common.Enums;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace RBD.Tests.Client.Search
+{
+    /// <summary>
+    /// The participant search of the "Поиск" menu on a fresh local database: the search panel's conditions (as a
+    /// search template sets them) built into the list's query (ParticipantsSearchControl.Search → ParticipantsFilter),
+    /// a saved template applied, and the duplicates search (ParticipantQueryDublication, as DublicationExDialog runs it).
+    /// </summary>
+    [TestFixture]
+    public class ParticipantSearchTests
+    {
+        private string folder;
+        private Guid region = Guid.NewGuid(), government = Guid.NewGuid(), schoolA = Guid.NewGuid(), schoolB = Guid.NewGuid();
+        private Guid petrovA = Guid.NewGuid(), petrovB = Guid.NewGuid(), sidorov = Guid.NewGuid(), petrovaDeleted = Guid.NewGuid();
+
+        [OneTimeSetUp]
+        public void MakeDatabase()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+                Assert.Ignore("needs a display: run the tests under xvfb-run -a");
+            string clientFolder = FreshLocalDatabase.FindClientFolder();
+            folder = Path.Combine(Path.GetTempPath(), "rbd-search-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var settings = FreshLocalDatabase.LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), FreshLocalDatabase.Make(folder));
+            using (var connection = new FbConnection(settings.Item2))
+            {
+                connection.Open();
+                Exec(connection, "INSERT INTO rbd_CurrentRegion (ID, REGION, Name) VALUES (@p0, 1, 'Регион')", region);
+                Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (1, 1, 'Выпускник')");
+                Exec(connection, "INSERT INTO rbdc_Citizenship (CitizenshipID, CitizenshipCode, CitizenshipName) VALUES (1, 1, 'РФ')");
+                Exec(connection, "INSERT INTO rbdc_Study (Code, Name) VALUES (1, 'Очно')");
+                Exec(connection, "INSERT INTO rbdc_DocumentTypes (DocumentTypeCode, DocumentTypeName) VALUES (1, 'Паспорт')");
+                Exec(connection, "INSERT INTO rbdc_SchoolTypes (SchoolTypeID, SchoolTypeCode, SchoolTypeName) VALUES (1, 1, 'Тип')");
+                Exec(connection, "INSERT INTO rbdc_SchoolKinds (SchoolKindID, SchoolTypeFK, SchoolKindCode, SchoolKindName) VALUES (1, 1, 1, 'Вид')");
+                Exec(connection, "INSERT INTO rbdc_SchoolProperties (SchoolPropertyID, SchoolPropertyCode, SchoolPropertyName) VALUES (1, 1, 'Гос')");
+                Exec(connection, "INSERT INTO rbdc_TownTypes (TownTypeID, TownTypeCode, TownTypeName) VALUES (1, 1, 'Город')");
+                Exec(connection, "INSERT INTO rbd_Townships (TownshipID, REGION, OCATO, TownshipName) VALUES (1, 1, '45000000', 'Город')");
+                Guid area = Guid.NewGuid();
+                Exec(connection, "INSERT INTO rbd_Areas (AreaID, AreaCode, AreaName, REGION) VALUES (@p0, 1, 'АТЕ', 1)", area);
+                Exec(connection, "INSERT INTO rbd_Governments (GovernmentID, RegionID, GovernmentCode, GovernmentName, LawAddress, ChargeFIO, Phones, Mails, ChargePosition, GType, SpecialistFIO, CreateDate, REGION) VALUES (@p0, @p1, 12, 'МСУ 12', '', '', '', '', '', 1, '', CURRENT_TIMESTAMP, 1)", government, region);
+                foreach (var school in new[] { Tuple.Create(schoolA, 120), Tuple.Create(schoolB, 121) })
+                    Exec(connection, "INSERT INTO rbd_Schools (SchoolID, TownshipFK, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, 1, @p1, @p2, 0, @p3, 1, 1, 1, 'ОО', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school.Item1, government, school.Item2, area);
+                // Petrov is entered twice (same name and passport) in two schools; Petrova is deleted.
+                Participant(connection, petrovA, "Петров", "Пётр", "Иванович", "123456", 0, schoolA);
+                Participant(connection, petrovB, "Петров", "Пётр", "Иванович", "123456", 0, schoolB);
+                Participant(connection, sidorov, "Сидоров", "Иван", "Петрович", "654321", 0, schoolA);
+                Participant(connection, petrovaDeleted, "Петрова", "Анна", "Ивановна", "111111", (int)DeleteType.Delete, schoolA);
+            }
+            ActiveRecordStarter.Initialize(settings.Item1, typeof(RbdSchools).Assembly.GetTypes()
+                .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ActiveRecordBase)) && t.IsDefined(typeof(ActiveRecordAttribute), false))
+                .ToArray());
+            WinsdorContainer.GetContainer.Resolve<CacheDictionary>().Clear();
+            Assert.IsTrue(WinsdorContainer.GetContainer.Resolve<IKeyCode>().Load(new KeyCode(1, region, null)));
+        }
+
+        [OneTimeTearDown]
+        public void TearDown()
+        {
+            FbConnection.ClearAllPools();
+            if (folder != null) Directory.Delete(folder, true);
+        }
+
+        /// <summary>The participant list's executor after the search panel, set to the template, built its query in the scope.</summary>
+        private static Guid[] Found(SearchTemplate template, Guid? school)
+        {
+            var executor = new ParticipantsFilter(1, null, school, FilterType.Search);
+            var search = new ParticipantsSearchControl();
+            search.BindControl();
+            search.Template = template;
+            Assert.IsTrue(search.Check());
+            search.Search(new TreeParams(executor, school));
+            return executor.Get(new PagerController()).Select(x => x.Id).ToArray();
+        }
+
+        private static SearchTemplate Fio(string fio)
+        {
+            return new SearchTemplate { Values = new[] { new SearchTemplateItem { ClassName = "ParticipantSearchPersonalControl", FieldName = "Fio", Value = fio } } };
+        }
+
+        [Test]
+        public void TheSearchByNameFindsTheLiveParticipantsOnly()
+        {
+            CollectionAssert.AreEquivalent(new[] { petrovA, petrovB }, Found(Fio("петров"), null));
+        }
+
+        [Test]
+        public void TheSearchInASchoolFindsItsParticipantsOnly()
+        {
+            CollectionAssert.AreEqual(new[] { petrovB }, Found(Fio("Петров"), schoolB));
+        }
+
+        [Test]
+        public void ASavedTemplateIsAppliedWithTwoWordsInEitherOrder()
+        {
+            var saved = new RbdSearchTemplatesParticipant
+            {
+                Id = Guid.NewGuid(), SearchTemplateType = SearchTemplateType.Participant, SearchTemplateCode = "1",
+                SearchTemplateName = "Сидоровы", UpdateDate = DateTime.Now, Template = Fio("Иван Сидоров")
+            };
+            saved.CreateAndFlush();
+
+            var template = new SearchTemplateParticipant().GetTemplate(saved.Id);
+
+            CollectionAssert.AreEqual(new[] { sidorov }, Found(template, null));
+        }
+
+        [Test]
+        public void DuplicatesByNameAndDocumentAreTheScopesRowsWithATwinAnywhere()
+        {
+            var everywhere = new ParticipantsFilter(1, null, null, FilterType.Doubles);
+            everywhere.Query = ParticipantQueryDublication.GetFIODocDublication(new TreeParams(everywhere), false, false);
+            CollectionAssert.AreEquivalent(new[] { petrovA, petrovB }, everywhere.Get(new PagerController()).Select(x => x.Id));
+
+            var inSchool = new ParticipantsFilter(1, null, schoolA, FilterType.Doubles);
+            inSchool.Query = ParticipantQueryDublication.GetFIODocDublication(new TreeParams(inSchool, schoolA), false, false);
+            CollectionAssert.AreEqual(new[] { petrovA }, inSchool.Get(new PagerController()).Select(x => x.Id));
+        }
+
+        private static void Participant(FbConnection connection, Guid id, string surname, string name, string second, string number, int deleteType, Guid school)
+        {
+            Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, SecondName, DocumentSeries, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, @p1, @p2, @p3, '4510', @p4, 1, 1, 1, '11А', CURRENT_TIMESTAMP, 0, 1, @p5, 1, @p6, CURRENT_TIMESTAMP, 1)",
+                id, surname, name, second, number, deleteType, school);
+        }
+
+        private static void Exec(FbConnection connection, string sql, params object[] values)
+        {
+            using (var command = new FbCommand(sql, connection))
+            {
+                for (var i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                command.ExecuteNonQuery();
+            }
+        }
+    }
+}
