@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Castle.ActiveRecord;
+using Castle.ActiveRecord.Framework;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.BL;
+using RBD.Client.Components;
+using RBD.Client.Domain;
+using RBD.Client.Interfaces;
+using TORNETOR.Client.Dto.Interfaces;
+
+namespace RBD.Tests.Client.Collect
+{
+    /// <summary>
+    /// A fresh local database (make-localdb.sh, through the Firebird server) with one region and its MSU 12 and
+    /// area; ActiveRecord started as CastleActiveRecord.Initialize starts it from local.xml (the client's session
+    /// holder and ThreadScopeInfo, in whose scope the screens' lists run); the region's key and the local user.
+    /// </summary>
+    public abstract class CollectDatabase
+    {
+        protected string Folder;
+        protected Guid Region, Government, Area;
+
+        [SetUp]
+        public void MakeDatabase()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "rbd-collect-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            string clientFolder = FreshLocalDatabase.FindClientFolder();
+            var settings = FreshLocalDatabase.LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), FreshLocalDatabase.Make(Folder));
+            Region = Guid.NewGuid(); Government = Guid.NewGuid(); Area = Guid.NewGuid();
+            using (var connection = new FbConnection(settings.Item2))
+            {
+                connection.Open();
+                Exec(connection, "INSERT INTO rbd_CurrentRegion (ID, REGION, Name) VALUES (@p0, 1, 'Регион')", Region);
+                Exec(connection, "INSERT INTO rbd_Areas (AreaID, AreaCode, AreaName, REGION) VALUES (@p0, 1, 'АТЕ', 1)", Area);
+                Exec(connection, "INSERT INTO rbd_Governments (GovernmentID, RegionID, GovernmentCode, GovernmentName, LawAddress, ChargeFIO, Phones, Mails, ChargePosition, GType, SpecialistFIO, CreateDate, REGION) VALUES (@p0, @p1, 12, 'МСУ 12', '', '', '', '', '', 1, '', CURRENT_TIMESTAMP, 1)", Government, Region);
+                Fill(connection);
+            }
+            // The holder and scope info local.xml names, as CastleActiveRecord.Initialize reads them.
+            settings.Item1.SessionFactoryHolderImplementation = typeof(TELBETEC.Client.Components.NHibernateSessionManager);
+            settings.Item1.ThreadScopeInfoImplementation = typeof(ThreadScopeInfo);
+            var container = WinsdorContainer.GetContainer;
+            SessionFactoryHolderDelegate threadScope = holder => holder.ThreadScopeInfo = container.Resolve<IThreadScopeInfo>();
+            ActiveRecordStarter.SessionFactoryHolderCreated += threadScope;
+            try
+            {
+                ActiveRecordStarter.Initialize(settings.Item1, typeof(RbdSchools).Assembly.GetTypes()
+                    .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ActiveRecordBase)) && t.IsDefined(typeof(ActiveRecordAttribute), false))
+                    .ToArray());
+            }
+            finally
+            {
+                ActiveRecordStarter.SessionFactoryHolderCreated -= threadScope;
+            }
+            container.Resolve<CacheDictionary>().Clear();
+            Assert.IsTrue(container.Resolve<IKeyCode>().Load(new KeyCode(1, Region, null)));
+            container.Resolve<IUserPrincipal>().LocalAuthorize();
+            container.Resolve<IUserPrincipal>().SetPermissions();
+        }
+
+        [TearDown]
+        public void DropDatabase()
+        {
+            // The client's scope stack is static: its scopes end with this database.
+            var scopes = WinsdorContainer.GetContainer.Resolve<IThreadScopeInfo>().CurrentStack;
+            while (scopes.Count > 0)
+                ((IDisposable)scopes.Peek()).Dispose();
+            FbConnection.ClearAllPools();
+            Directory.Delete(Folder, true);
+        }
+
+        /// <summary>
+        /// The rows a test needs besides the region, its MSU and area.
+        /// </summary>
+        protected abstract void Fill(FbConnection connection);
+
+        /// <summary>
+        /// Shows the screen on a form (its Load builds the list), runs the steps, closes the form; the texts of the
+        /// message boxes shown meanwhile (each closed at once: it would wait for a click).
+        /// </summary>
+        protected static List<string> OnForm(Control view, Action steps)
+        {
+            var messages = new List<string>();
+            EventHandler closeMessages = (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+                {
+                    messages.Add(box.Text + ": " + string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)));
+                    box.Close();
+                }
+            };
+            Application.Idle += closeMessages;
+            try
+            {
+                using (var form = new Form())
+                {
+                    form.Controls.Add(view);
+                    form.Show();
+                    Application.DoEvents();
+                    steps();
+                }
+            }
+            catch (Exception e) when (messages.Count > 0)
+            {
+                throw new AssertionException(string.Join("\n", messages), e);
+            }
+            finally
+            {
+                Application.Idle -= closeMessages;
+            }
+            return messages;
+        }
+
+        /// <summary>
+        /// Clicks the card's button (btnAdd, btnSave…) as the user does.
+        /// </summary>
+        protected static void Click(Control view, string button)
+        {
+            ((Button)view.Controls.Find(button, true).Single()).PerformClick();
+            Application.DoEvents();
+        }
+
+        protected static void Exec(FbConnection connection, string sql, params object[] values)
+        {
+            using (var command = new FbCommand(sql, connection))
+            {
+                for (var i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                command.ExecuteNonQuery();
+            }
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.Common.Entity;
+using RBD.Common.Enums;
+using RBD.Client.Forms.Controls;
+using RBD.Client.Forms.Controls.MVP;
+
+namespace RBD.Tests.Client.Collect
+{
+    /// <summary>
+    /// The schools card (YOCardPresenter on YOCardControl, as ContentForm opens it for the «ОО по МСУ» node).
+    /// </summary>
+    [TestFixture]
+    public class SchoolCardTests : CollectDatabase
+    {
+        protected override void Fill(FbConnection connection)
+        {
+            Exec(connection, "INSERT INTO rbdc_SchoolTypes (SchoolTypeID, SchoolTypeCode, SchoolTypeName) VALUES (1, 1, 'Тип')");
+            Exec(connection, "INSERT INTO rbdc_SchoolKinds (SchoolKindID, SchoolTypeFK, SchoolKindCode, SchoolKindName) VALUES (1, 1, 1, 'Вид')");
+            Exec(connection, "INSERT INTO rbdc_SchoolProperties (SchoolPropertyID, SchoolPropertyCode, SchoolPropertyName) VALUES (1, 1, 'Гос')");
+            Exec(connection, "INSERT INTO rbdc_TownTypes (TownTypeID, TownTypeCode, TownTypeName) VALUES (1, 1, 'Город')");
+        }
+
+        [Test]
+        public void ANewSchoolSavedInTheCardIsListedUnderItsMsu()
+        {
+            var presenter = new YOCardPresenter(typeof(YOCardControl), 1, Government);
+            var view = (YOCardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnAdd");
+                view.SchoolCode = 120;
+                view.SchoolName = "Школа 120";
+                view.SelectedArea = Area;
+                view.RbdcSchoolKindsSelected = 1;
+                view.RbdcSchoolPropertiesSelected = 1;
+                view.RbdcTownTypesSelected = 1;
+                Click(view, "btnSave");
+
+                Assert.AreEqual(ControlMode.View, view.CurrentMode);
+                var row = view.GetSource<SchoolGridClass>().Single();
+                Assert.AreEqual(new object[] { 120, "Школа 120", 12, 1 }, new object[] { row.SchoolCode, row.SchoolName, row.X3, row.X4 });
+            });
+            CollectionAssert.IsEmpty(messages);
+        }
+    }
+}

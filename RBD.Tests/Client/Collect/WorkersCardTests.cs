@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.Common.Entity;
+using RBD.Client.Forms.Controls;
+using RBD.Client.Forms.Controls.MVP;
+
+namespace RBD.Tests.Client.Collect
+{
+    /// <summary>
+    /// The PPE workers card (PPEWorkersCardPresenter on PPEWorkersCardControl, as ContentForm opens it for an MSU's
+    /// «Работники ППЭ» node).
+    /// </summary>
+    [TestFixture]
+    public class WorkersCardTests : CollectDatabase
+    {
+        protected override void Fill(FbConnection connection)
+        {
+            Exec(connection, "INSERT INTO rbdc_DocumentTypes (DocumentTypeCode, DocumentTypeName) VALUES (1, 'Паспорт')");
+            Exec(connection, "INSERT INTO rbdc_SWorkerPositions (SWorkerPositionID, SWorkerPositionCode, SWorkerPositionName) VALUES (1, 1, 'Организатор')");
+            AddWorker(connection, 1, "Петров", Government, 0, "100001");
+            AddWorker(connection, 2, "Сидоров", Government, 1, "100002");
+            AddWorker(connection, 3, "Иванов", Guid.NewGuid(), 0, "100003");
+        }
+
+        [Test]
+        public void TheCardListsTheMsusLiveWorkersAndRefusesANewWorkerWithAPassportOnFile()
+        {
+            var presenter = PPEWorkersCardPresenter.Create(typeof(PPEWorkersCardControl), 1, Government, null);
+            var view = (PPEWorkersCardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                CollectionAssert.AreEqual(new[] { "Петров" }, view.GetSource<PPEWorkerCardEntity>().Select(x => x.Surname).ToArray());
+
+                Click(view, "btnAdd");
+                view.Surname = "Кузнецов";
+                view.WorkerName = "Иван";
+                view.SelectedDocumentType = 1;
+                view.DocumentSeries = "4500";
+                view.DocumentNumber = "100003";
+                view.BirthYear = 1980;
+                view.SelectedWorkerPosition = 1;
+                Click(view, "btnSave");
+                Assert.AreEqual(1, view.GetSource<PPEWorkerCardEntity>().Count(x => !x.IsNew));
+            });
+            Assert.That(messages.Single(), Does.Contain("Работник с такими паспортными данными уже существует"));
+        }
+
+        private static void AddWorker(FbConnection connection, int code, string surname, Guid government, int deleteType, string number)
+        {
+            Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, StationWorkerCode, Surname, Name, DocumentTypeCode, DocumentSeries, DocumentNumber, BirthYear, GovernmentID, WorkerPositionID, SWorkerCategory, DeleteType, CreateDate, REGION) VALUES (@p0, @p1, @p2, 'Пётр', 1, '4500', @p3, 1980, @p4, 1, 0, @p5, CURRENT_TIMESTAMP, 1)",
+                Guid.NewGuid(), code, surname, number, government, deleteType);
+        }
+    }
+}
