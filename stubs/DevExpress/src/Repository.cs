@@ -179,8 +179,8 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CheckedListBoxItemCollection : List<CheckedListBoxItem>
     {
-        public void Add(object value) { Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
-        public void Add(object value, bool isChecked) { Add(new CheckedListBoxItem(value, isChecked)); }
+        public void Add(object value) { base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
+        public void Add(object value, bool isChecked) { base.Add(new CheckedListBoxItem(value, isChecked)); }
         public void AddRange(object[] values) { foreach (var v in values) Add(v); }
     }
 
