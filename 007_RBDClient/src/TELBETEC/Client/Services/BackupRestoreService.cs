@@ -80,7 +80,9 @@ namespace RBD.Client.Services
                 var process = Process.GetProcessById(processId);
                 // Waits at most 15 seconds; if the old instance is still running afterwards, the
                 // copy below is attempted anyway.
-                process.WaitForExit(15000);
+                // Polled: under Mono WaitForExit returns at once for a process that is not this one's child.
+                var waitUntil = DateTime.Now.AddSeconds(15);
+                while (!process.HasExited && DateTime.Now < waitUntil) System.Threading.Thread.Sleep(200);
             }
             catch (ArgumentException)
             {
