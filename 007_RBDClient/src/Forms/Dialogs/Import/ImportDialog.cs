@@ -71,10 +71,11 @@ namespace RBD.Client.Forms.Dialogs.Import
             // Subscribers run before the window geometry is saved.
             OnClose();
 
-            // Settings are reloaded and only the window fields are overwritten before saving.
+            // Settings are reloaded and only the window fields are overwritten before saving; the size is the client
+            // size, which the load restores.
             WizardSettings wizSettings = WizardSettings.LoadSettings();
-            wizSettings.WizardWidth = Width;
-            wizSettings.WizardHeight = Height;
+            wizSettings.WizardWidth = ClientSize.Width;
+            wizSettings.WizardHeight = ClientSize.Height;
             wizSettings.WizardX = Location.X;
             wizSettings.WizardY = Location.Y;
             wizSettings.WizardMaximized = this.WindowState == FormWindowState.Maximized;
