@@ -27,7 +27,7 @@ namespace RBD.Tests.Client.Search
     {
         private string folder;
         private Guid region = Guid.NewGuid(), government = Guid.NewGuid(), schoolA = Guid.NewGuid(), schoolB = Guid.NewGuid();
-        private Guid petrovA = Guid.NewGuid(), petrovB = Guid.NewGuid(), sidorov = Guid.NewGuid(), petrovaDeleted = Guid.NewGuid();
+        private Guid petrovA = Guid.NewGuid(), petrovB = Guid.NewGuid(), sidorov = Guid.NewGuid(), petrovaDeleted = Guid.NewGuid(), kuznetsov1 = Guid.NewGuid(), kuznetsov2 = Guid.NewGuid();
 
         [OneTimeSetUp]
         public void MakeDatabase()
@@ -56,11 +56,14 @@ namespace RBD.Tests.Client.Search
                 Exec(connection, "INSERT INTO rbd_Governments (GovernmentID, RegionID, GovernmentCode, GovernmentName, LawAddress, ChargeFIO, Phones, Mails, ChargePosition, GType, SpecialistFIO, CreateDate, REGION) VALUES (@p0, @p1, 12, 'МСУ 12', '', '', '', '', '', 1, '', CURRENT_TIMESTAMP, 1)", government, region);
                 foreach (var school in new[] { Tuple.Create(schoolA, 120), Tuple.Create(schoolB, 121) })
                     Exec(connection, "INSERT INTO rbd_Schools (SchoolID, TownshipFK, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, 1, @p1, @p2, 0, @p3, 1, 1, 1, 'ОО', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school.Item1, government, school.Item2, area);
-                // Petrov is entered twice (same name and passport) in two schools; Petrova is deleted.
+                // Petrov is entered twice (same name and passport) in schools A and B; Petrova is deleted.
                 Participant(connection, petrovA, "Петров", "Пётр", "Иванович", "123456", 0, schoolA);
                 Participant(connection, petrovB, "Петров", "Пётр", "Иванович", "123456", 0, schoolB);
                 Participant(connection, sidorov, "Сидоров", "Иван", "Петрович", "654321", 0, schoolA);
                 Participant(connection, petrovaDeleted, "Петрова", "Анна", "Ивановна", "111111", (int)DeleteType.Delete, schoolA);
+                // Kuznetsov is entered twice in school A only.
+                Participant(connection, kuznetsov1, "Кузнецов", "Олег", "Олегович", "222222", 0, schoolA);
+                Participant(connection, kuznetsov2, "Кузнецов", "Олег", "Олегович", "222222", 0, schoolA);
             }
             ActiveRecordStarter.Initialize(settings.Item1, typeof(RbdSchools).Assembly.GetTypes()
                 .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ActiveRecordBase)) && t.IsDefined(typeof(ActiveRecordAttribute), false))
@@ -82,10 +85,19 @@ namespace RBD.Tests.Client.Search
             var executor = new ParticipantsFilter(1, null, school, FilterType.Search);
             var search = new ParticipantsSearchControl();
             search.BindControl();
+            search.ClearData();
             search.Template = template;
             Assert.IsTrue(search.Check());
             search.Search(new TreeParams(executor, school));
-            return executor.Get(new PagerController()).Select(x => x.Id).ToArray();
+            return executor.Get(Page()).Select(x => x.Id).ToArray();
+        }
+
+        /// <summary>The list's first page, as its grid sets the pager up.</summary>
+        private static PagerController Page()
+        {
+            var pager = new PagerController();
+            pager.Setup(50);
+            return pager;
         }
 
         private static SearchTemplate Fio(string fio)
@@ -121,15 +133,15 @@ namespace RBD.Tests.Client.Search
         }
 
         [Test]
-        public void DuplicatesByNameAndDocumentAreTheScopesRowsWithATwinAnywhere()
+        public void DuplicatesByNameAndDocumentAreTheKeysWithARowInTheScopeAndItsTwinsAnywhere()
         {
             var everywhere = new ParticipantsFilter(1, null, null, FilterType.Doubles);
             everywhere.Query = ParticipantQueryDublication.GetFIODocDublication(new TreeParams(everywhere), false, false);
-            CollectionAssert.AreEquivalent(new[] { petrovA, petrovB }, everywhere.Get(new PagerController()).Select(x => x.Id));
+            CollectionAssert.AreEquivalent(new[] { petrovA, petrovB, kuznetsov1, kuznetsov2 }, everywhere.Get(Page()).Select(x => x.Id));
 
-            var inSchool = new ParticipantsFilter(1, null, schoolA, FilterType.Doubles);
-            inSchool.Query = ParticipantQueryDublication.GetFIODocDublication(new TreeParams(inSchool, schoolA), false, false);
-            CollectionAssert.AreEqual(new[] { petrovA }, inSchool.Get(new PagerController()).Select(x => x.Id));
+            var inSchoolB = new ParticipantsFilter(1, null, schoolB, FilterType.Doubles);
+            inSchoolB.Query = ParticipantQueryDublication.GetFIODocDublication(new TreeParams(inSchoolB, schoolB), false, false);
+            CollectionAssert.AreEquivalent(new[] { petrovA, petrovB }, inSchoolB.Get(Page()).Select(x => x.Id));
         }
 
         private static void Participant(FbConnection connection, Guid id, string surname, string name, string second, string number, int deleteType, Guid school)

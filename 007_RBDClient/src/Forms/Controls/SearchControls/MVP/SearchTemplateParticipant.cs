@@ -60,6 +60,8 @@ namespace RBD.Client.Forms.Controls.SearchControls.MVP
             using (var search = new ParticipantsSearchControl())
             {
                 search.BindControl();
+                // Binding puts some sections off their defaults (HasChange); only the template's conditions apply.
+                search.ClearData();
                 search.Template = template;
                 if (!search.Check())
                     return;
@@ -189,7 +191,10 @@ namespace RBD.Client.Forms.Controls.SearchControls.MVP
 
                 search.BindControl();
                 if (template != null)
+                {
+                    search.ClearData();
                     search.Template = template;
+                }
                 search.Dock = DockStyle.Top;
                 search.Height = search.SearchPanelsHeight;
                 search.SearchPanelsHeightChange += (s, e) => search.Height = search.SearchPanelsHeight;
