@@ -246,6 +246,19 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Пол", FieldIndex = 28)]
     public Gender Sex { get; set; }
 
+    /// <summary> Sex, Gia, GiaAccept, DeleteType and LimitPotencial as the participants' queries select them
+    /// (CAST(p.Sex AS INTEGER) as SexProperty…) </summary>
+    [XmlIgnore]
+    public int SexProperty { get { return (int)Sex; } set { Sex = (Gender)value; } }
+    [XmlIgnore]
+    public int GiaProperty { get { return (int)Gia; } set { Gia = (Gia)value; } }
+    [XmlIgnore]
+    public int GiaAcceptProperty { get { return (int)GiaAccept; } set { GiaAccept = (GiaAccept)value; } }
+    [XmlIgnore]
+    public int DeleteTypeProperty { get { return (int)DeleteType; } set { DeleteType = (DeleteType)value; } }
+    [XmlIgnore]
+    public int LimitPotencialProperty { get { return (int)LimitPotencial; } set { LimitPotencial = (LimitPotencial)value; } }
+
     /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
     public String SexName

@@ -974,6 +974,9 @@ namespace DevExpress.XtraEditors
         void ISupportInitialize.EndInit() { }
 
         public CheckedListBoxControl() { CheckOnClick = true; }
+        // The designers ask for multi selection, which WinForms' CheckedListBox refuses: the value is kept, the list
+        // selects one row (its checks are what the code reads).
+        public new SelectionMode SelectionMode { get; set; } = SelectionMode.One;
         public event ItemCheckingEventHandler ItemChecking;
         public int ItemCount { get { return Items.Count; } }
         public object GetItem(int index) { return Items[index]; }

@@ -255,7 +255,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 c.Items.AddRange(combo.Items.Select(i => i?.ToString() ?? "").Distinct().ToArray());
                 return c;
             }
-            if (edit is RepositoryItemHyperLinkEdit) return new DataGridViewLinkColumn { TrackVisitedState = false };
+            // Mono's DataGridViewLinkColumn.TrackVisitedState setter throws while the column has no grid: the default stays.
+            if (edit is RepositoryItemHyperLinkEdit) return new DataGridViewLinkColumn();
             if (edit is RepositoryItemButtonEdit be && !(edit is RepositoryItemPopupBase) && be.TextEditStyle == TextEditStyles.HideTextEditor)
                 return new DataGridViewButtonColumn { Text = be.Buttons.FirstOrDefault()?.Face ?? "…", UseColumnTextForButtonValue = false };
             return new DataGridViewTextBoxColumn();

@@ -178,7 +178,8 @@ namespace RBD.Client.Forms.Controls.MVP
         {
             View.AuditoriumsList = station == null
                 ? new List<AuditoryEntity>()
-                : station.Auditoriums.Select(ToEntity).ToList();
+                : RbdAuditoriums.FindAllByProperty("Station", station).Where(x => x.DeleteType == DeleteType.None)
+                    .OrderBy(x => x.AuditoriumCode).Select(ToEntity).ToList();
             View.RecalcAuditoriumsData();
             View.LimitPotencialAuditoriumsCountNeeded = View.AuditoriumsList.Count(x => x.LimitPotencial == LimitPotencial.Special);
         }

@@ -127,8 +127,9 @@ namespace RBD.Client.Forms.Controls.MVP
             UpdateExams(participant);
             UpdateParticipantExamsOnSchools(participant, create);
 
-            // Saved again only when the school participant links actually changed.
-            if (participant.UpdateSchoolParticipants(View.SchoolParticipantsIds))
+            // Saved again only when the school participant links actually changed (none chosen: the
+            // registration-places dialog was not opened, the links stay).
+            if (View.SchoolParticipantsIds != null && participant.UpdateSchoolParticipants(View.SchoolParticipantsIds))
                 participant.Save();
 
             return participant;

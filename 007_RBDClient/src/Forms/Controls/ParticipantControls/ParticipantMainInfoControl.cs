@@ -57,7 +57,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
         {
             // Casts the editor value straight to Gender?, which relies on the lookup binding
             // values of the Gender enum.
-            get { return (Gender?)cb_gender.EditValue; }
+            get { return cb_gender.EditValue == null ? (Gender?)null : (Gender)Convert.ToInt32(cb_gender.EditValue); }
             set { cb_gender.EditValue = (int?)value; }
         }
 
