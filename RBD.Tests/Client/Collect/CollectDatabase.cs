@@ -81,7 +81,8 @@ namespace RBD.Tests.Client.Collect
 
         /// <summary>
         /// Shows the screen on a form (its Load builds the list), runs the steps, closes the form; the texts of the
-        /// message boxes shown meanwhile (each closed at once: it would wait for a click).
+        /// message boxes shown meanwhile (each closed at once: it would wait for a click) and of the errors the window's
+        /// handlers raised.
         /// </summary>
         protected static List<string> OnForm(Control view, Action steps)
         {
@@ -90,16 +91,21 @@ namespace RBD.Tests.Client.Collect
             {
                 foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
                 {
-                    messages.Add(box.Text + ": " + string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)));
+                    // Mono's message box draws its text (field msgbox_text) instead of holding it in a label.
+                    var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    messages.Add(box.Text + ": " + (text != null ? text.GetValue(box) : string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text))));
                     box.Close();
                 }
             };
+            // An error in a handler of the window (Load builds the list) goes to ThreadException, not to the test.
+            System.Threading.ThreadExceptionEventHandler error = (s, e) => messages.Add(e.Exception.ToString());
             Application.Idle += closeMessages;
+            Application.ThreadException += error;
             try
             {
                 using (var form = new Form())
                 {
-                    form.Controls.Add(view);
+                form.Controls.Add(view);
                     form.Show();
                     Application.DoEvents();
                     steps();
@@ -112,6 +118,7 @@ namespace RBD.Tests.Client.Collect
             finally
             {
                 Application.Idle -= closeMessages;
+                Application.ThreadException -= error;
             }
             return messages;
         }

@@ -44,6 +44,8 @@ namespace RBD.Tests.Client.Collect
                 var row = view.GetSource<StationsEntity>().Single();
                 Assert.AreEqual(new object[] { 7, "ППЭ 7", 12, 1 }, new object[] { row.StationCode, row.StationName, row.GovernmentCode, row.AreaCode });
 
+                // The card shows the rooms just saved (the new station's collection in the session stays empty).
+                CollectionAssert.AreEqual(new[] { "101", "102" }, view.AuditoriumsList.Select(x => x.AuditoriumCode).ToArray());
                 Click(view, "btnEdit");
                 view.AuditoriumsList = view.AuditoriumsList.Where(x => x.AuditoriumCode == "101").ToList();
                 Click(view, "btnSave");
