@@ -68,10 +68,17 @@ namespace RBD.Tests.Client.Collect
         {
             // The client's scope stack is static: its scopes end with this database.
             var scopes = WinsdorContainer.GetContainer.Resolve<IThreadScopeInfo>().CurrentStack;
-            while (scopes.Count > 0)
-                ((IDisposable)scopes.Peek()).Dispose();
-            FbConnection.ClearAllPools();
-            Directory.Delete(Folder, true);
+            try
+            {
+                while (scopes.Count > 0)
+                    ((IDisposable)scopes.Peek()).Dispose();
+            }
+            finally
+            {
+                scopes.Clear();
+                FbConnection.ClearAllPools();
+                Directory.Delete(Folder, true);
+            }
         }
 
         /// <summary>
