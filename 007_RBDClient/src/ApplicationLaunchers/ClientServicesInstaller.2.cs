@@ -39,6 +39,7 @@ namespace RBD.Client.ApplicationLaunchers
                 Component.For<IParticipantExamPermisionService>().ImplementedBy<ParticipantExamPermisionService>().LifestyleSingleton(),
                 Component.For<IPermissionChecker>().ImplementedBy<PermissionChecker>().LifestyleSingleton(),
                 Component.For<ISecureObjectHelper>().ImplementedBy<SecureObjectHelper>().LifestyleSingleton(),
+                Component.For<ISecureAccessPermissionsHolder>().ImplementedBy<SecureAccessPermissionsHolder>().LifestyleSingleton(),
                 Component.For<ProfileService>().LifestyleSingleton(),
                 Component.For<ILocker>().ImplementedBy<Locker>().LifestyleSingleton(),
                 Component.For<LockerWorker>().LifestyleSingleton(),

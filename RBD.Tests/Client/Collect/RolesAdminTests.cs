@@ -26,7 +26,6 @@ namespace RBD.Tests.Client.Collect
         }
 
         [Test]
-        [Ignore("No class implements ISecureAccessPermissionsHolder (RolesViewPresenter.Load resolves it): the Role node fails to load")]
         public void ARoleSavedOnTheScreenGivesItsUsersItsRightsAndASecondRoleOfTheSameNameIsRefused()
         {
             var presenterType = typeof(RolesViewSborControl).Assembly.GetType("RBD.Client.Forms.Controls.MVP.RolesViewPresenter");

@@ -538,7 +538,7 @@ namespace RBD.Client.Forms.Controls
             // ObjectNameColumn
             // 
             ObjectNameColumn.Caption = "Название объекта";
-            ObjectNameColumn.FieldName = "Name";
+            ObjectNameColumn.FieldName = "ObjectName";
             ObjectNameColumn.Name = "ObjectNameColumn";
             ObjectNameColumn.OptionsColumn.AllowEdit = false;
             ObjectNameColumn.Visible = true;
@@ -671,7 +671,7 @@ namespace RBD.Client.Forms.Controls
             // gridColumn1
             // 
             gridColumn1.Caption = "Раздел планирования";
-            gridColumn1.FieldName = "Name";
+            gridColumn1.FieldName = "ObjectName";
             gridColumn1.Name = "gridColumn1";
             gridColumn1.OptionsColumn.AllowEdit = false;
             gridColumn1.Visible = true;
