@@ -69,16 +69,16 @@ namespace RBD.Client.Components
             get { return AvailablePermissions; }
         }
 
-        // Наборы ключей МСУ и ОО код клиента не задаёт и не запрашивает: их ограничения проверяет
-        // PermissionChecker по принадлежности объекта.
+        // Наборы ключей МСУ и ОО код клиента отдельно не задаёт: их ограничения проверяет PermissionChecker по
+        // принадлежности объекта, поэтому набор ключа, как и у РЦОИ, полный.
         public SecureAccessPermissions MOYOPermissions
         {
-            get { throw new NotSupportedException("Набор прав ключа МСУ не задан"); }
+            get { return AvailablePermissions; }
         }
 
         public SecureAccessPermissions OYPermissions
         {
-            get { throw new NotSupportedException("Набор прав ключа ОО не задан"); }
+            get { return AvailablePermissions; }
         }
 
         /// <summary>
