@@ -13,7 +13,7 @@ namespace RBD.Tests.Client.Collect
     /// <summary>
     /// The participants register (ParticipantsPresenter on ParticipantsControl, as ContentForm opens it for a
     /// school's node of the «Участники» tree).
-    /// Adding a participant on the card does not work yet (see the report): InsertRecord stores the new row without the card's fields.
+    /// A participant added on the card is stored with the card's fields and listed; an edited one is saved and listed anew.
     /// </summary>
     [TestFixture]
     public class ParticipantCardTests : CollectDatabase
@@ -30,6 +30,40 @@ namespace RBD.Tests.Client.Collect
                 Exec(connection, "INSERT INTO rbdc_DocumentTypes (DocumentTypeCode, DocumentTypeName) SELECT COUNT(*) + 1, @p0 FROM rbdc_DocumentTypes", type);
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
             Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, DocumentSeries, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, FinishRegion, CreateDate, REGION) VALUES (@p0, 1, 3, '4500', 'Иванов', 'Иван', '123456', 1, 0, 0, '11А', '2008-03-01', 0, 2, 0, 1, @p1, 1, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), school);
+        }
+
+        [Test]
+        public void AParticipantAddedOnTheCardIsStoredWithItsFieldsAndListed()
+        {
+            var presenter = new ParticipantsPresenter(typeof(ParticipantsControl), 1, Government, school, null);
+            var view = (ParticipantsControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnAdd");
+                view.Surname = "Сидорова";
+                view.ParticipantName = "Анна";
+                view.DocumentTypeSelected = 3;
+                view.DocumentSeries = "4501";
+                view.DocumentNumber = "654321";
+                view.BirthDay = new DateTime(2008, 5, 2);
+                view.Sex = Gender.Female;
+                view.CitizenshipSelected = 1;
+                view.ParticipiantCategorySelected = 2;
+                view.EducationFormSelected = 1;
+                view.PClass = "11Б";
+                view.SchoolsSelected = school;
+                Click(view, "btnSave");
+
+                Assert.AreEqual(ControlMode.View, view.CurrentMode);
+                CollectionAssert.AreEquivalent(new[] { "Иванов", "Сидорова" }, view.GetSource<RbdParticipants>().Select(x => x.Fio.Surname));
+            });
+            CollectionAssert.IsEmpty(messages);
+            using (new SessionScope())
+            {
+                var participant = ActiveRecordBase<RbdParticipants>.FindAll().Single(x => x.Fio.Surname == "Сидорова");
+                Assert.AreEqual(new object[] { "Анна", "4501", "654321", new DateTime(2008, 5, 2), school },
+                    new object[] { participant.Fio.Name, participant.Document.DocumentSeries, participant.Document.DocumentNumber, participant.BirthDay, participant.SchoolRegistration.Id });
+            }
         }
 
         [Test]

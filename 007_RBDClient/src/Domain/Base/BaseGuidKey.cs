@@ -265,12 +265,17 @@ namespace RBD.Client.Domain.Base
         /// </summary>
         public override void Save()
         {
-            if (IsNew)
+            var isNew = IsNew;
+            if (isNew)
             {
                 Id = Guid.NewGuid();
             }
             PreSaveModifications();
-            base.Save();
+            // With the key just given, SaveOrUpdate would take a new record for a stored one and update it.
+            if (isNew)
+                base.Create();
+            else
+                base.Save();
         }
 
         public override void Update()

@@ -312,8 +312,14 @@ namespace RBD.Client.Forms.Controls.MVP
 
             EventHandler att = (a, n) =>
             {
-                // Insert and its log entry run together inside the wait window.
-                participant.CreateAndFlush();
+                // Insert and its log entry run together inside the wait window; the card's fields,
+                // subjects and exams are written with the new participant in one transaction.
+                using (new TransactionScope())
+                {
+                    participant = FillFromView(participant, true);
+                    FillFromViewOvzInfo(participant);
+                    participant.CreateAndFlush();
+                }
                 ParticipantLogService.New(participant);
             };
             WaitWindow.ExecuteSync(CurrentView, att);
