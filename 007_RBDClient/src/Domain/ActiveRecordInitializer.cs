@@ -1,6 +1,6 @@
 using RBD.Client.Components;
 
-namespace RBD.Client.Domain
+namespace RBD.Client
 {
     /// <summary>
     /// Однократная инициализация ActiveRecord клиента (local.xml или net.xml по настройке Version).

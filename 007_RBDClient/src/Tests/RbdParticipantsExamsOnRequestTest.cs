@@ -44,10 +44,8 @@ namespace RBD.Client.Tests
             row.UpdateDate = DateTime.Now;
 
             
-            // The Id is read before the insert, so it relies on CreateRequest having already set
-            // it.
-            _rowId = row.Id;
             row.CreateAndFlush();
+            _rowId = row.Id;
 
 
             //проверим не в кеше-ли добавленная строка

@@ -4,6 +4,7 @@ using System.Linq;
 using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using RBD.Client.BL;
 using RBD.Client.Domain;
 
 namespace RBD.Tests.Forms.Controls
@@ -64,6 +65,8 @@ namespace RBD.Tests.Forms.Controls
             ActiveRecordStarter.Initialize(settings.Item1, typeof(RbdParticipantsExams).Assembly.GetTypes()
                 .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ActiveRecordBase)) && t.IsDefined(typeof(ActiveRecordAttribute), false))
                 .ToArray());
+            // The dictionaries read by the participant's constructor are cached by the fixtures before this one.
+            RBD.WinsdorContainer.GetContainer.Resolve<CacheDictionary>().Clear();
         }
 
         [TearDown]
