@@ -23,6 +23,26 @@ namespace RBD.Client.Services.Import.Common {
     /// row colouring, space-bar selection and date sorting.
     /// </summary>
     public static class GridViewHelper {
+        /// <summary>The check column the rows are chosen in, first and fixed on the left.</summary>
+        public static GridColumn CreateChooseColumn() {
+            var column = new GridColumn();
+            column.ColumnEdit = new RepositoryItemCheckEdit();
+            column.FieldName = "Choose";
+            column.Fixed = FixedStyle.Left;
+            column.MaxWidth = 25;
+            column.MinWidth = 25;
+            column.Name = "colChoose";
+            column.OptionsColumn.AllowEdit = false;
+            column.OptionsColumn.FixedWidth = true;
+            column.OptionsColumn.ShowCaption = false;
+            column.OptionsFilter.AllowAutoFilter = false;
+            column.OptionsFilter.AllowFilter = false;
+            column.Visible = true;
+            column.VisibleIndex = 0;
+            column.Width = 25;
+            return column;
+        }
+
         /// <summary>
         /// Columns whose field name is already in the grid are skipped, so repeated calls add only
         /// new ones. Every column starts read-only and becomes editable only through IsEditable.

@@ -87,7 +87,7 @@ namespace RBD.Client.Services.Import.ImportSteps
             this.components = new System.ComponentModel.Container();
             this.grid_Sbor = new DevExpress.XtraGrid.GridControl();
             this.gridViewSbor = new GridView();
-            this.col_Choose = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_Choose = GridViewHelper.CreateChooseColumn();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Sbor)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewSbor)).BeginInit();
             this.SuspendLayout();
@@ -109,22 +109,6 @@ namespace RBD.Client.Services.Import.ImportSteps
             this.gridViewSbor.Name = "gridViewSbor";
             this.gridViewSbor.OptionsView.ShowFooter = true;
             this.gridViewSbor.OptionsView.ShowGroupPanel = false;
-            // 
-            // col_Choose
-            // 
-            this.col_Choose.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.col_Choose.FieldName = "Choose";
-            this.col_Choose.Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left;
-            this.col_Choose.MaxWidth = 25;
-            this.col_Choose.MinWidth = 25;
-            this.col_Choose.Name = "col_Choose";
-            this.col_Choose.OptionsColumn.AllowEdit = false;
-            this.col_Choose.OptionsColumn.FixedWidth = true;
-            this.col_Choose.OptionsColumn.ShowCaption = false;
-            this.col_Choose.OptionsFilter.AllowFilter = false;
-            this.col_Choose.Visible = true;
-            this.col_Choose.VisibleIndex = 0;
-            this.col_Choose.Width = 25;
             // 
             // FilesSelectorStep
             // 

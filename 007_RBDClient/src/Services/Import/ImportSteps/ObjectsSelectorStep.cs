@@ -117,7 +117,7 @@ namespace RBD.Client.Services.Import.ImportSteps
             this.components = new System.ComponentModel.Container();
             this.grid_Objects = new DevExpress.XtraGrid.GridControl();
             this.gridViewObjects = new GridView();
-            this.col_Choose = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_Choose = GridViewHelper.CreateChooseColumn();
             this.pnl_Selection = new Panel();
             this.lnk_SelectAll = new LinkLabel();
             this.lnk_UnselectAll = new LinkLabel();
@@ -142,22 +142,6 @@ namespace RBD.Client.Services.Import.ImportSteps
             this.gridViewObjects.GridControl = this.grid_Objects;
             this.gridViewObjects.Name = "gridViewObjects";
             this.gridViewObjects.OptionsView.ShowGroupPanel = false;
-            // 
-            // col_Choose
-            // 
-            this.col_Choose.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.col_Choose.FieldName = "Choose";
-            this.col_Choose.Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left;
-            this.col_Choose.MaxWidth = 25;
-            this.col_Choose.MinWidth = 25;
-            this.col_Choose.Name = "col_Choose";
-            this.col_Choose.OptionsColumn.AllowEdit = false;
-            this.col_Choose.OptionsColumn.FixedWidth = true;
-            this.col_Choose.OptionsColumn.ShowCaption = false;
-            this.col_Choose.OptionsFilter.AllowFilter = false;
-            this.col_Choose.Visible = true;
-            this.col_Choose.VisibleIndex = 0;
-            this.col_Choose.Width = 25;
             // 
             // pnl_Selection
             // 

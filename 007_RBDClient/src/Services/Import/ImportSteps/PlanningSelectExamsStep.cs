@@ -99,7 +99,7 @@ namespace RBD.Client.Services.Import.ImportSteps
             this.components = new System.ComponentModel.Container();
             this.grid_Exams = new DevExpress.XtraGrid.GridControl();
             this.gridViewExams = new GridView();
-            this.col_Choose = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_Choose = GridViewHelper.CreateChooseColumn();
             ((System.ComponentModel.ISupportInitialize)(this.grid_Exams)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewExams)).BeginInit();
             this.SuspendLayout();
@@ -120,22 +120,6 @@ namespace RBD.Client.Services.Import.ImportSteps
             this.gridViewExams.GridControl = this.grid_Exams;
             this.gridViewExams.Name = "gridViewExams";
             this.gridViewExams.OptionsView.ShowGroupPanel = false;
-            // 
-            // col_Choose
-            // 
-            this.col_Choose.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.col_Choose.FieldName = "Choose";
-            this.col_Choose.Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left;
-            this.col_Choose.MaxWidth = 25;
-            this.col_Choose.MinWidth = 25;
-            this.col_Choose.Name = "col_Choose";
-            this.col_Choose.OptionsColumn.AllowEdit = false;
-            this.col_Choose.OptionsColumn.FixedWidth = true;
-            this.col_Choose.OptionsColumn.ShowCaption = false;
-            this.col_Choose.OptionsFilter.AllowFilter = false;
-            this.col_Choose.Visible = true;
-            this.col_Choose.VisibleIndex = 0;
-            this.col_Choose.Width = 25;
             // 
             // PlanningSelectExamsStep
             // 

@@ -144,27 +144,6 @@ namespace RBD.Client.Services.Import.Common.Controls
             base.Dispose(disposing);
         }
 
-        /// <summary>The check column the rows are chosen in, first and fixed on the left.</summary>
-        private static DevExpress.XtraGrid.Columns.GridColumn CreateChooseColumn()
-        {
-            var column = new DevExpress.XtraGrid.Columns.GridColumn();
-            column.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            column.FieldName = "Choose";
-            column.Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left;
-            column.MaxWidth = 25;
-            column.MinWidth = 25;
-            column.Name = "colChoose";
-            column.OptionsColumn.AllowEdit = false;
-            column.OptionsColumn.FixedWidth = true;
-            column.OptionsColumn.ShowCaption = false;
-            column.OptionsFilter.AllowAutoFilter = false;
-            column.OptionsFilter.AllowFilter = false;
-            column.Visible = true;
-            column.VisibleIndex = 0;
-            column.Width = 25;
-            return column;
-        }
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -225,7 +204,7 @@ namespace RBD.Client.Services.Import.Common.Controls
             // gridView
             // 
             this.gridView.ColumnPanelRowHeight = 35;
-            this.gridView.Columns.Add(CreateChooseColumn());
+            this.gridView.Columns.Add(GridViewHelper.CreateChooseColumn());
             this.gridView.GridControl = this.grid;
             this.gridView.Name = "gridView";
             this.gridView.OptionsView.ShowAutoFilterRow = true;
