@@ -67,6 +67,23 @@ namespace RBD.Tests
             return Tuple.Create(source, connection.ConnectionString);
         }
 
+        /// <summary>
+        /// Ends the scopes left on the client's scope stack (ThreadScopeInfo: one static stack), newest first.
+        /// </summary>
+        public static void EndClientScopes()
+        {
+            var scopes = WinsdorContainer.GetContainer.Resolve<Castle.ActiveRecord.Framework.IThreadScopeInfo>().CurrentStack;
+            try
+            {
+                while (scopes.Count > 0)
+                    ((IDisposable)scopes.Peek()).Dispose();
+            }
+            finally
+            {
+                scopes.Clear();
+            }
+        }
+
         public static string SysdbaPassword()
         {
             string password = Environment.GetEnvironmentVariable("ISC_PASSWORD");

@@ -67,15 +67,12 @@ namespace RBD.Tests.Client.Collect
         public void DropDatabase()
         {
             // The client's scope stack is static: its scopes end with this database.
-            var scopes = WinsdorContainer.GetContainer.Resolve<IThreadScopeInfo>().CurrentStack;
             try
             {
-                while (scopes.Count > 0)
-                    ((IDisposable)scopes.Peek()).Dispose();
+                FreshLocalDatabase.EndClientScopes();
             }
             finally
             {
-                scopes.Clear();
                 FbConnection.ClearAllPools();
                 Directory.Delete(Folder, true);
             }

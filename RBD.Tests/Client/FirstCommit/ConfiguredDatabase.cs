@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using Castle.ActiveRecord;
-using Castle.ActiveRecord.Framework;
 using NUnit.Framework;
 using RBD.Tests;
 
@@ -35,9 +34,7 @@ namespace RBD.Client.Tests
                 Environment.CurrentDirectory = _current;
             // The client starts ActiveRecord once: its scopes (on a static stack) and the handler that gives every later
             // session factory holder its scope info stay. The fixtures after these choose their own.
-            var scopes = WinsdorContainer.GetContainer.Resolve<IThreadScopeInfo>().CurrentStack;
-            while (scopes.Count > 0)
-                ((IDisposable)scopes.Peek()).Dispose();
+            FreshLocalDatabase.EndClientScopes();
             typeof(ActiveRecordStarter).GetField("SessionFactoryHolderCreated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Directory.Delete(_folder, true);
         }
