@@ -876,8 +876,8 @@ namespace RBD.Client.Forms
             // 
             // toolStripContainer1.BottomToolStripPanel
             // 
-            this.toolStripContainer1.BottomToolStripPanel.Controls.Add(this.contentFormToolBar1);
             this.toolStripContainer1.ContentPanel.Controls.Add(this.pContainer);
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.contentFormToolBar1);
             this.toolStripContainer1.ContentPanel.Size = new System.Drawing.Size(1024, 555);
             this.toolStripContainer1.Location = new System.Drawing.Point(228, 0);
             this.toolStripContainer1.Margin = new System.Windows.Forms.Padding(4);
@@ -900,7 +900,7 @@ namespace RBD.Client.Forms
             // contentFormToolBar1
             // 
             this.contentFormToolBar1.AutoSize = false;
-            this.contentFormToolBar1.Dock = System.Windows.Forms.DockStyle.None;
+            this.contentFormToolBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.contentFormToolBar1.Location = new System.Drawing.Point(0, 0);
             this.contentFormToolBar1.Name = "contentFormToolBar1";
             this.contentFormToolBar1.Size = new System.Drawing.Size(1024, 25);
