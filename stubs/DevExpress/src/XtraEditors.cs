@@ -40,6 +40,8 @@ namespace DevExpress.XtraEditors
 
     public class BaseControl : Control
     {
+        // The editors take a transparent back colour (a date filter's check edits are given one).
+        public BaseControl() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         readonly ToolTip tip = new ToolTip();
         string toolTip;
         public string ToolTip { get { return toolTip; } set { toolTip = value; tip.SetToolTip(this, value); } }
@@ -321,9 +323,11 @@ namespace DevExpress.XtraEditors
             OnTextChanged(EventArgs.Empty);
         }
 
+        // Mono's Control constructor reads Text (CreateParams) before the editor's fields exist: the editors' Text
+        // answers then, as the library's do.
         public override string Text
         {
-            get { return Box != null ? Box.Text : Properties.GetDisplayText(EditValue); }
+            get { return Box != null ? Box.Text : PropertiesCore?.GetDisplayText(EditValue) ?? ""; }
             set { if (Box != null) Box.Text = value; else EditValue = value; }
         }
 
@@ -496,7 +500,7 @@ namespace DevExpress.XtraEditors
             get { return Properties.Items.IndexOf(EditValue); }
             set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
         }
-        public override string Text { get { return Combo.Text; } set { EditValue = value; } }
+        public override string Text { get { return Combo?.Text ?? ""; } set { EditValue = value; } }
         public override void ShowPopup() { Combo.DroppedDown = true; }
         public override void ClosePopup() { Combo.DroppedDown = false; }
 
@@ -566,7 +570,7 @@ namespace DevExpress.XtraEditors
         ComboBox Combo { get { return (ComboBox)Inner; } }
         protected override bool ShowsButton(EditorButton button) { return button.Visible && button.Kind != ButtonPredefines.Combo && button.Kind != ButtonPredefines.DropDown; }
 
-        public override string Text { get { return Properties.GetDisplayText(EditValue); } set { } }
+        public override string Text { get { return PropertiesCore?.GetDisplayText(EditValue) ?? ""; } set { } }
         public int ItemIndex
         {
             get { return entries.FindIndex(x => RepositoryItemLookUpEditBase.KeyEquals(x.Value, EditValue)); }
@@ -688,7 +692,7 @@ namespace DevExpress.XtraEditors
             }
         }
         public decimal Value { get { return EditValue == null ? 0m : Convert.ToDecimal(EditValue); } set { EditValue = value; } }
-        public override string Text { get { return Spin.Text; } set { EditValue = value; } }
+        public override string Text { get { return Spin?.Text ?? ""; } set { EditValue = value; } }
 
         protected override void ShowValue()
         {
@@ -748,7 +752,7 @@ namespace DevExpress.XtraEditors
             get { return Checked ? System.Windows.Forms.CheckState.Checked : EditValue == null || Equals(EditValue, Properties.ValueGrayed) ? System.Windows.Forms.CheckState.Indeterminate : System.Windows.Forms.CheckState.Unchecked; }
             set { EditValue = value == System.Windows.Forms.CheckState.Checked ? Properties.ValueChecked : value == System.Windows.Forms.CheckState.Unchecked ? Properties.ValueUnchecked : Properties.ValueGrayed; }
         }
-        public override string Text { get { return Properties.Caption; } set { Properties.Caption = value; } }
+        public override string Text { get { return Properties?.Caption ?? ""; } set { Properties.Caption = value; } }
 
         protected override void OnEditValueChanged()
         {
@@ -885,7 +889,7 @@ namespace DevExpress.XtraEditors
         public void SetEditValue(object value) { EditValue = value; }
         /// <summary>Takes the edit value from the items' check marks.</summary>
         public void RefreshEditValue() { base.EditValue = Properties.GetCheckedItems(); ShowValue(); }
-        public override string Text { get { return Properties.GetCheckedText(); } set { } }
+        public override string Text { get { return Properties?.GetCheckedText() ?? ""; } set { } }
 
         protected override void ShowValue()
         {
@@ -927,6 +931,8 @@ namespace DevExpress.XtraEditors
 
     public class PopupContainerControl : PanelControl
     {
+        // Placed on a form, it shows only in its editor's drop-down.
+        public PopupContainerControl() { Visible = false; }
         public PopupContainerEdit OwnerEdit { get; internal set; }
         public PopupContainerControl PopupContainerProperties { get { return this; } }
         public bool CloseOnOuterMouseClick { get; set; } = true;

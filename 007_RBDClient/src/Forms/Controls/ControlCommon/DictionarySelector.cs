@@ -120,7 +120,8 @@ namespace RBD.Client.Forms.Controls.ControlCommon
 
         public override string Text
         {
-            get { return _textBox.Text; }
+            // Mono's Control constructor reads Text before the text box exists.
+            get { return _textBox?.Text ?? string.Empty; }
             set { _textBox.Text = value; }
         }
 
