@@ -264,6 +264,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal Type GetColumnType(GridColumn col)
         {
+            var member = MemberType(col);
+            if (member != null) return member;
             switch (col.UnboundType)
             {
                 case UnboundColumnType.Boolean: return typeof(bool);
@@ -271,8 +273,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 case UnboundColumnType.Decimal: return typeof(decimal);
                 case UnboundColumnType.DateTime: return typeof(DateTime);
                 case UnboundColumnType.String: return typeof(string);
-                case UnboundColumnType.Object: return typeof(object);
             }
+            return typeof(object);
+        }
+
+        /// <summary>The type of the rows' member the column's field names; null where the rows have none.</summary>
+        Type MemberType(GridColumn col)
+        {
             if (list is ITypedList typed)
             {
                 var prop = typed.GetItemProperties(null).Find(col.FieldName, true);
@@ -284,8 +291,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 var p = TypeDescriptor.GetProperties(itemType).Find(col.FieldName, true);
                 if (p != null) return p.PropertyType;
             }
-            return DataSourceHelper.GetMemberType(list, col.FieldName) ?? typeof(object);
+            return DataSourceHelper.GetMemberType(list, col.FieldName);
         }
+
+        // A column marked unbound whose field the rows hold shows and takes that field, as the library binds it.
+        bool IsUnbound(GridColumn col) { return col.UnboundType != UnboundColumnType.Bound && MemberType(col) == null; }
 
         bool IsEditable(GridColumn col) { return ViewEditable && col.OptionsColumn.AllowEdit && !col.OptionsColumn.ReadOnly && !(col.ColumnEdit?.ReadOnly ?? false); }
         internal virtual bool ViewEditable { get { return true; } }
@@ -422,7 +432,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (listIndex < 0 || listIndex >= list.Count || col == null) return null;
             var row = list[listIndex];
-            if (col.UnboundType != UnboundColumnType.Bound || CustomUnboundColumnData != null && string.IsNullOrEmpty(col.FieldName))
+            if (IsUnbound(col) || CustomUnboundColumnData != null && string.IsNullOrEmpty(col.FieldName))
             {
                 var e = new CustomColumnDataEventArgs { Column = col, ListSourceRowIndex = listIndex, RowHandle = rows.IndexOf(listIndex), Row = row, IsGetData = true };
                 CustomUnboundColumnData?.Invoke(this, e);
@@ -657,7 +667,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!IsValidRowHandle(rowHandle) || column == null) return;
             int index = rows[rowHandle];
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column))
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs { Column = column, ListSourceRowIndex = index, RowHandle = rowHandle, Row = list[index], IsSetData = true, Value = value });
             else
             {
