@@ -67,6 +67,8 @@ namespace DevExpress.XtraTab
 
         XtraTabPage prev;
         public XtraTabControl() { Size = new Size(300, 300); }
+        // Mono's TabControl reads its selected page on Enter: while its pages are cleared (the focus leaving a page) it has none.
+        protected override void OnEnter(EventArgs e) { if (TabCount > 0) base.OnEnter(e); }
         public new XtraTabPage SelectedTabPage
         {
             get { return SelectedTab as XtraTabPage; }
