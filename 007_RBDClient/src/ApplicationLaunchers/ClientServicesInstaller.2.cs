@@ -4,6 +4,7 @@ using RBD.Client.BL;
 using RBD.Client.Common;
 using RBD.Client.Components;
 using RBD.Client.Forms.Controls.ControlCommon;
+using RBD.Client.Forms.Controls.Planning.PPEAppointmentControls;
 using RBD.Client.Forms.Controls.SearchControls;
 using RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems.ParticipantSearchItems;
 using RBD.Client.Interfaces;
@@ -60,6 +61,8 @@ namespace RBD.Client.ApplicationLaunchers
                 Component.For<ParticipantSearchItemRegistryExam>().LifestyleSingleton(),
                 Component.For<ParticipantSearchItemBetweenDates>().LifestyleSingleton(),
                 Component.For<ParticipantSearchItemExamFormat>().LifestyleSingleton(),
+                // A panel a screen: each PPE appointment screen gets its own.
+                Component.For<IPPEAppointmentParamsControl, IPPEAppointmentParamsControlGia>().ImplementedBy<PPEAppointmentParamsControl>().LifestyleTransient(),
                 Component.For<Services.Restore.IRestoreDataService>().ImplementedBy<Services.Restore.RestoreDataService>().LifestyleSingleton(),
                 Component.For<CommonComponents.Utils.RestoreDataContainer>().LifestyleSingleton());
         }
