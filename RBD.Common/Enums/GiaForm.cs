@@ -2,7 +2,9 @@ namespace RBD.Common.Enums
 {
     public enum GiaForm
     {
-        None = 0,
+        // The plain written form, the exam filter's default (called None there) and default(GiaForm): the
+        // calculations that take no form from the filter count the written form.
+        Written = 0,
         Arr = 1,
         Basic = 2,
         ByPaper = 3,
@@ -32,7 +34,6 @@ namespace RBD.Common.Enums
         Verbal = 27,
         VerbalPrepare = 28,
         Vpr = 29,
-        Written = 30,
         WrittenAndVoiceOnOneDay = 31,
         WrittenPreparation = 32,
         ШкольныйОтбор = 33

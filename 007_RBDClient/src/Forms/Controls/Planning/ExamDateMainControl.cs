@@ -71,7 +71,7 @@ namespace RBD.Client.Forms.Controls.Planning
 
         public void BindGiaForms(Predicate<GiaForm> filter)
         {
-            cbExamForm.Bind(GiaForm.None, filter);
+            cbExamForm.Bind(GiaForm.Written, filter);
         }
 
         public void EnabledVoicePlanning(bool enabled)
@@ -386,8 +386,8 @@ namespace RBD.Client.Forms.Controls.Planning
                 // Values outside these three leave the current selection unchanged.
                 switch (value)
                 {
-                    case GiaForm.None:
-                        cbExamForm.EditValue = new NameEntity<int>(Convert.ToInt32(GiaForm.None), GiaForm.None.GetDescription());
+                    case GiaForm.Written:
+                        cbExamForm.EditValue = new NameEntity<int>(Convert.ToInt32(GiaForm.Written), GiaForm.Written.GetDescription());
                         break;
                     case GiaForm.Verbal:
                         cbExamForm.EditValue = new NameEntity<int>(Convert.ToInt32(GiaForm.Verbal), GiaForm.Verbal.GetDescription());

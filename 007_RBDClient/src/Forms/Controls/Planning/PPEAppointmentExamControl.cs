@@ -154,7 +154,7 @@ namespace RBD.Client.Forms.Controls.Planning
 		{
 			Places.Visible = FVolume.Visible = !ExamFilter.IsVerbalExam;
 			FVerbalVolume.Visible = ExamFilter.IsVerbalExam;
-			writtenVolumeGridColumn.Visible = ExamFilter.GiaForm == GiaForm.Written;
+			writtenVolumeGridColumn.Visible = ExamFilter.GiaForm == GiaForm.MixedLingvo;
 			FVerbalPlaceCount.Visible = ExamFilter.IsVerbalExam;
 			FVerbalVolumePrepare.Visible = ExamFilter.IsVerbalExam;
 			FReserved.VisibleIndex = 20;
@@ -361,7 +361,7 @@ namespace RBD.Client.Forms.Controls.Planning
 
                     // A form and mixed-language mismatch ends the whole toggle. Changes already
                     // made to earlier exams stay, but the row's check state is not flipped.
-                    if (ExamFilter.GiaForm == GiaForm.Written && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Written && exam.IsMixedLingvo)
+                    if (ExamFilter.GiaForm == GiaForm.MixedLingvo && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.MixedLingvo && exam.IsMixedLingvo)
                         return;
 
 					changes = true;
@@ -631,7 +631,7 @@ namespace RBD.Client.Forms.Controls.Planning
 				var choose = -1;
 				// For the normal form only mixed-language exams are counted, and this branch never
 				// yields 0.
-				if (ExamFilter.GiaForm == GiaForm.Written)
+				if (ExamFilter.GiaForm == GiaForm.MixedLingvo)
 				{
 					if (selectedStation.AppointmentExam.Where(x => x.IsMixedLingvo).Count(x => x.Choose) == ExamFilter.Exams.Length)
 					{
@@ -956,8 +956,8 @@ namespace RBD.Client.Forms.Controls.Planning
 					if (!ExamFilter.Exams.Contains(row.ExamGlobalId) ||
 					    row.HasWorker ||
 					    (row.Choose && row.ParticipantsApplied > 0) ||
-					    ExamFilter.GiaForm == GiaForm.Written && !row.IsMixedLingvo ||
-					    ExamFilter.GiaForm != GiaForm.Written && row.IsMixedLingvo)
+					    ExamFilter.GiaForm == GiaForm.MixedLingvo && !row.IsMixedLingvo ||
+					    ExamFilter.GiaForm != GiaForm.MixedLingvo && row.IsMixedLingvo)
 					{
 						e.RepositoryItem = RepositoryItems.GetImage(RbdImages.Warn);
 					}
@@ -1009,7 +1009,7 @@ namespace RBD.Client.Forms.Controls.Planning
 					return;
 				}
 
-				if (ExamFilter.GiaForm == GiaForm.Written && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Written && rowMain.IsMixedLingvo)
+				if (ExamFilter.GiaForm == GiaForm.MixedLingvo && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.MixedLingvo && rowMain.IsMixedLingvo)
 				{
 					return;
 				}
@@ -1031,7 +1031,7 @@ namespace RBD.Client.Forms.Controls.Planning
 			currentTooltip = Guid.Empty;
 			var warn = "";
 			var info = "";
-			if (!ExamFilter.Exams.Contains(rowMain.ExamGlobalId) || ExamFilter.GiaForm == GiaForm.Written && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Written && rowMain.IsMixedLingvo)
+			if (!ExamFilter.Exams.Contains(rowMain.ExamGlobalId) || ExamFilter.GiaForm == GiaForm.MixedLingvo && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.MixedLingvo && rowMain.IsMixedLingvo)
 			{
 				warn = "Экзамен не выбран в фильтре\n\r";
 			}
@@ -1191,7 +1191,7 @@ namespace RBD.Client.Forms.Controls.Planning
 				if (ChemicalExamLock(exam)) continue;
 				// If an exam's mixed-language kind does not match the filter's exam form, the
 				// method leaves at once. Later exams and the row refresh are then not reached.
-				if (ExamFilter.GiaForm == GiaForm.Written && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.Written && exam.IsMixedLingvo) return;
+				if (ExamFilter.GiaForm == GiaForm.MixedLingvo && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.MixedLingvo && exam.IsMixedLingvo) return;
 				exam.Choose = (row.Choose==Checked);
 			}
 			gridViewStations.RefreshRow(rowHandle);
