@@ -146,6 +146,8 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
 
             EventHandler worker = (a, b) =>
                 {
+                    // The assignments are written in one transaction (outside one the session keeps them unwritten).
+                    using (new Castle.ActiveRecord.TransactionScope())
                     foreach (var appoint in stations)
                     {
                         // The specialisation check applies only to exams being newly chosen with
