@@ -340,6 +340,10 @@ namespace RBD.Client.Forms.Dialogs
             private void ShowAppointed()
             {
                 var auditorium = FocusedAuditorium;
+                // The edited exams the room is not appointed to yet are listed too, unticked and without places.
+                if (auditorium != null && _owner.Exams != null)
+                    foreach (var exam in _owner.Exams.Where(x => auditorium.Appointed.All(y => y.ExamGlobalID != x)))
+                        auditorium.Appointed.Add(new AuditoriumExamsItem { ExamGlobalID = exam });
                 _appointedGrid.DataSource = auditorium == null ? null : auditorium.Appointed;
             }
 
