@@ -145,9 +145,16 @@ namespace DevExpress.XtraTreeList
             };
             View.BeforeExpand += (s, e) =>
             {
-                var args = new BeforeExpandEventArgs((TreeListNode)e.Node.Tag);
+                var node = (TreeListNode)e.Node.Tag;
+                var args = new BeforeExpandEventArgs(node);
                 BeforeExpand?.Invoke(this, args);
                 e.Cancel = !args.CanExpand;
+                // A virtual node's children are read as it opens (its BeforeExpand handler may give them only then).
+                if (e.Cancel || !(node.Record is IVirtualTreeListData data)) return;
+                node.Nodes.ClearCore();
+                AddVirtualChildren(data, node.Nodes, new HashSet<object>());
+                e.Node.Nodes.Clear();
+                foreach (var n in node.Nodes) e.Node.Nodes.Add(n.BuildViewNode());
             };
             View.AfterExpand += (s, e) => AfterExpand?.Invoke(this, new NodeEventArgs((TreeListNode)e.Node.Tag));
             View.AfterCollapse += (s, e) => AfterCollapse?.Invoke(this, new NodeEventArgs((TreeListNode)e.Node.Tag));
