@@ -228,16 +228,17 @@ namespace RBD.Client.Forms.Controls.Planning
             this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Panel1.Controls.Add(this.pn_Stations);
+            this.splitContainer1.Panel1.Controls.Add(this.gridControlStations);
+            this.splitContainer1.Panel1.Controls.Add(this.pn_StationButtons);
             this.splitContainer1.Panel2.Controls.Add(this.gridPanel);
             this.splitContainer1.Size = new System.Drawing.Size(1000, 440);
             this.splitContainer1.SplitterDistance = 480;
             this.splitContainer1.TabIndex = 1;
             //
-            // pn_Stations
+            // pn_Stations: shown over the station list when it is empty
             //
-            this.pn_Stations.Controls.Add(this.gridControlStations);
-            this.pn_Stations.Controls.Add(this.pn_StationButtons);
             this.pn_Stations.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pn_Stations.Visible = false;
             this.pn_Stations.Name = "pn_Stations";
             this.pn_Stations.TabIndex = 0;
             //
