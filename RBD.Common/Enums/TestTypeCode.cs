@@ -65,6 +65,10 @@ namespace RBD.Common.Enums
         VoiceWithMachine = 57,
         WHOmePart = 58,
         /// <summary> Квазиустная форма (код предмета — письменный + 50) </summary>
-        VoiceQuasi = 59
+        VoiceQuasi = 59,
+        // The planning exam filter leaves these two out by default; they are no Ege and Gve, which the planning
+        // screens offer (the auditoriums' automatic appointment, the GEK members' subjects).
+        ЕГЭ = 60,
+        ГВЭ = 61
     }
 }

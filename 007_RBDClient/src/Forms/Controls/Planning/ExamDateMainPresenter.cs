@@ -44,7 +44,7 @@ namespace RBD.Client.Forms.Controls.Planning
         /// By default the ГВЭ and ЕГЭ test types are left out of the test type list.
         /// </summary>
         public ExamDateMainPresenter(Type form)
-            : this(form, code => code != TestTypeCode.Gve && code != TestTypeCode.Ege) 
+            : this(form, code => code != TestTypeCode.ГВЭ && code != TestTypeCode.ЕГЭ) 
         { }
 
         private void ViewOnSelect(object sender, EventArgs eventArgs)
