@@ -15,8 +15,6 @@ namespace RBD.Common.Enums
         Ege = 8,
         etap1 = 9,
         ExamBackUp = 10,
-        Fipi = 11,
-        FipiWithVpr = 12,
         FirstPeriod = 13,
         General = 14,
         GiaPaperForm = 15,
@@ -33,7 +31,6 @@ namespace RBD.Common.Enums
         Theoretical = 26,
         Verbal = 27,
         VerbalPrepare = 28,
-        Vpr = 29,
         WrittenAndVoiceOnOneDay = 31,
         WrittenPreparation = 32,
         ШкольныйОтбор = 33

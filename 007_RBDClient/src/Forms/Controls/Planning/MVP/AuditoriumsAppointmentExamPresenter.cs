@@ -95,7 +95,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
         private void ChangeStationAndPopulateView(AuditoriumExamsApointmentEntity entity)
         {
             FillAuditoriumAppointmentPresenter(entity);
-            if (View.ExamFilter.GiaForm == GiaForm.FipiWithVpr)
+            if (View.ExamFilter.GiaForm == GiaForm.StandardAndVoice)
             {
                 // For the combined form the dialog needs the station reloaded with training
                 // appointments, and its bunch presenter and groups rebuilt, before it is
@@ -231,7 +231,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             // rows were passed in.
             if (OrlExamsExtensions.IsEnabled)
             {
-                if (View.ExamFilter.GiaForm == GiaForm.FipiWithVpr)
+                if (View.ExamFilter.GiaForm == GiaForm.StandardAndVoice)
                 {
                     var stationIds = View.StationAppointmentsSelections.Select(c => c.StationID).ToArray();
                     var formattedDate = View.ExamFilter.ExamDate.GetValueOrDefault().ToExamDateString();
@@ -251,13 +251,13 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
         {
             switch (View.ExamFilter.GiaForm)
             {
-                case GiaForm.Fipi:
+                case GiaForm.Written:
                     ApplyAuthomaticallyStandard();
                     break;
-                case GiaForm.Vpr:
+                case GiaForm.Verbal:
                     ApplyAuthomaticallyTraining();
                     break;
-                case GiaForm.FipiWithVpr:
+                case GiaForm.StandardAndVoice:
                     ApplyAuthomaticallyStandardAndVerbal();
 
 					break;
