@@ -50,7 +50,7 @@ namespace DevExpress.XtraBars
 
         internal virtual ToolStripItem CreateStripItem()
         {
-            var item = new ToolStripButton(Caption) { Enabled = Enabled, Visible = Visibility != BarItemVisibility.Never, ToolTipText = SuperTip?.ToString() ?? Hint, Image = Glyph };
+            var item = new ToolStripButton(Caption) { Name = Name, Enabled = Enabled, Visible = Visibility != BarItemVisibility.Never, ToolTipText = SuperTip?.ToString() ?? Hint, Image = Glyph };
             if (ImageIndex >= 0 && Manager?.Images is ImageList list && ImageIndex < list.Images.Count) item.Image = list.Images[ImageIndex];
             item.Click += (s, e) => OnClick();
             Shown.Add(item);
@@ -230,7 +230,10 @@ namespace DevExpress.XtraBars
                 {
                     link.Item.Manager = this;
                     if (link.BeginGroup) bar.Strip.Items.Add(new ToolStripSeparator());
-                    bar.Strip.Items.Add(link.Item.CreateStripItem());
+                    var item = link.Item.CreateStripItem();
+                    // On a bar a button with an image shows the image alone (its caption in menus).
+                    if (item is ToolStripButton && item.Image != null) item.DisplayStyle = ToolStripItemDisplayStyle.Image;
+                    bar.Strip.Items.Add(item);
                 }
                 Form.Controls.Add(bar.Strip);
             }

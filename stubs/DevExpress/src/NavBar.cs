@@ -57,7 +57,8 @@ namespace DevExpress.XtraNavBar
         public bool Visible { get { return visible; } set { visible = value; Bar?.PerformLayout(); } }
         public NavBarGroupStyle GroupStyle { get; set; }
         public NavBarGroupControlContainer ControlContainer { get; set; }
-        public NavBarGroupControlContainer ContentContainer { get { return ControlContainer; } set { ControlContainer = value; } }
+        // The designers that set ContentContainer set no GroupStyle: the group shows its container.
+        public NavBarGroupControlContainer ContentContainer { get { return ControlContainer; } set { ControlContainer = value; GroupStyle = NavBarGroupStyle.ControlContainer; } }
         public int GroupClientHeight { get; set; } = 100;
         public int ImageIndex { get; set; } = -1;
         public int LinkInterval { get; set; }
