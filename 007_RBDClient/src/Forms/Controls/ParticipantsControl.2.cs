@@ -454,7 +454,7 @@ namespace RBD.Client.Forms.Controls
 
             #region toolBar
             Toolbar.SetAction(ContentToolbarActions.MassInput, toolbar_ToolbarMass);
-            Toolbar.SetAction(ContentToolbarActions.Filter, ToolbarSearch);
+            Toolbar.SetAction(ContentToolbarActions.Search, ToolbarSearch);
             Toolbar.SetAction(ContentToolbarActions.FilterClear, ToolbarClearFilter);
             Toolbar.SetAction(ContentToolbarActions.FindDuplicates, toolbar_ToolbarFindDouble);
             // Search by CSV is offered only outside the Gia9 distribution, at the second-wave

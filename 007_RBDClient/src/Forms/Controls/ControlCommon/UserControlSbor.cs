@@ -594,7 +594,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                     }
                     return true;
                 case Keys.Control | Keys.F: // Ctrl + F
-                    Toolbar.Call(ContentToolbarActions.FilterShow);
+                    Toolbar.Call(ContentToolbarActions.Search);
                     return true;
                 case Keys.Control | Keys.E: // Ctrl + E
                     Toolbar.Call(ContentToolbarActions.ExportExcel);

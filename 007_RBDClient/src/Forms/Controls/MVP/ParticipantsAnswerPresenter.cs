@@ -41,7 +41,7 @@ namespace RBD.Client.Forms.Controls.MVP
             _governmentId = governmentId;
             _schoolId = schoolId;
             Executor = new AnswersStandart(governmentId, schoolId, TestTypeCode);
-            CurrentView.Toolbar.HideElement(ContentToolbarActions.Filter);
+            CurrentView.Toolbar.HideElement(ContentToolbarActions.Search);
             Pager.GotoFirstPage();
         }
 

@@ -45,7 +45,7 @@ namespace RBD.Client.Forms.Controls.MVP
             Executor = new AppealsStandart(moyo, oy);
             // A new standard query drops any active filter, so the filter toolbar element is
             // hidden to match.
-            CurrentView.Toolbar.HideElement(ContentToolbarActions.Filter);
+            CurrentView.Toolbar.HideElement(ContentToolbarActions.Search);
             BuildList();
         }
 
@@ -89,7 +89,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 // Cancel leaves the filter element visible only when a filter was already in
                 // effect before.
                 if (!(prevExecutor is AppealsFilter))
-                    CurrentView.Toolbar.HideElement(ContentToolbarActions.Filter);
+                    CurrentView.Toolbar.HideElement(ContentToolbarActions.Search);
                 Executor = prevExecutor;
             }
             else

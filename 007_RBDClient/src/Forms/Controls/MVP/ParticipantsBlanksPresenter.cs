@@ -59,7 +59,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 // Cancel leaves the filter element visible only when a filter was already in
                 // effect before.
                 if (!(prevExecutor is BlanksFilter))
-                    CurrentView.Toolbar.HideElement(ContentToolbarActions.Filter);
+                    CurrentView.Toolbar.HideElement(ContentToolbarActions.Search);
                 Executor = prevExecutor;
             }
             else
@@ -77,7 +77,7 @@ namespace RBD.Client.Forms.Controls.MVP
             _governmentId = moyo;
             _schoolId = oy;
             Executor = new BlanksStandart(moyo, oy, TestTypeCode);
-            CurrentView.Toolbar.HideElement(ContentToolbarActions.Filter);
+            CurrentView.Toolbar.HideElement(ContentToolbarActions.Search);
             Pager.GotoFirstPage();
         }
 
