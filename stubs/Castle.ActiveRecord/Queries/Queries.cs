@@ -186,7 +186,10 @@ namespace Castle.ActiveRecord.Queries
         }
     }
 
-    /// <summary>Criteria on the entity ARType with projections; each row (one projected value) as TResult.</summary>
+    /// <summary>
+    /// Criteria on the entity ARType with projections; a row of one projected value is converted to TResult,
+    /// a row of several is handed in order to the TResult constructor that takes them.
+    /// </summary>
     public class ProjectionQuery<ARType, TResult>
     {
         private readonly DetachedCriteria detachedCriteria;
@@ -210,7 +213,9 @@ namespace Castle.ActiveRecord.Queries
                     .SetProjection(projections)
                     .List()
                     .Cast<object>()
-                    .Select(HqlBasedQuery.ConvertTo<TResult>)
+                    .Select(row => row is object[]
+                        ? (TResult)Activator.CreateInstance(typeof(TResult), (object[])row)
+                        : HqlBasedQuery.ConvertTo<TResult>(row))
                     .ToArray(), null);
         }
     }
