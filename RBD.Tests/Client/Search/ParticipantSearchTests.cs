@@ -27,7 +27,7 @@ namespace RBD.Tests.Client.Search
     {
         private string folder;
         private Guid region = Guid.NewGuid(), government = Guid.NewGuid(), schoolA = Guid.NewGuid(), schoolB = Guid.NewGuid();
-        private Guid petrovA = Guid.NewGuid(), petrovB = Guid.NewGuid(), sidorov = Guid.NewGuid(), petrovaDeleted = Guid.NewGuid(), kuznetsov1 = Guid.NewGuid(), kuznetsov2 = Guid.NewGuid();
+        private Guid petrovA = Guid.NewGuid(), petrovB = Guid.NewGuid(), sidorov = Guid.NewGuid(), petrovaDeleted = Guid.NewGuid(), kuznetsov1 = Guid.NewGuid(), kuznetsov2 = Guid.NewGuid(), ogly1 = Guid.NewGuid(), ogly2 = Guid.NewGuid();
 
         [OneTimeSetUp]
         public void MakeDatabase()
@@ -64,6 +64,9 @@ namespace RBD.Tests.Client.Search
                 // Kuznetsov is entered twice in school A only.
                 Participant(connection, kuznetsov1, "Кузнецов", "Олег", "Олегович", "222222", 0, schoolA);
                 Participant(connection, kuznetsov2, "Кузнецов", "Олег", "Олегович", "222222", 0, schoolA);
+                // Ogly, with no patronymic and no document series, is entered twice in school B: empty parts are equal.
+                Participant(connection, ogly1, "Оглы", "Али", null, "333333", 0, schoolB, null);
+                Participant(connection, ogly2, "Оглы", "Али", null, "333333", 0, schoolB, null);
             }
             ActiveRecordStarter.Initialize(settings.Item1, typeof(RbdSchools).Assembly.GetTypes()
                 .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ActiveRecordBase)) && t.IsDefined(typeof(ActiveRecordAttribute), false))
@@ -137,17 +140,17 @@ namespace RBD.Tests.Client.Search
         {
             var everywhere = new ParticipantsFilter(1, null, null, FilterType.Doubles);
             everywhere.Query = ParticipantQueryDublication.GetFIODocDublication(new TreeParams(everywhere), false, false);
-            CollectionAssert.AreEquivalent(new[] { petrovA, petrovB, kuznetsov1, kuznetsov2 }, everywhere.Get(Page()).Select(x => x.Id));
+            CollectionAssert.AreEquivalent(new[] { petrovA, petrovB, kuznetsov1, kuznetsov2, ogly1, ogly2 }, everywhere.Get(Page()).Select(x => x.Id));
 
             var inSchoolB = new ParticipantsFilter(1, null, schoolB, FilterType.Doubles);
             inSchoolB.Query = ParticipantQueryDublication.GetFIODocDublication(new TreeParams(inSchoolB, schoolB), false, false);
-            CollectionAssert.AreEquivalent(new[] { petrovA, petrovB }, inSchoolB.Get(Page()).Select(x => x.Id));
+            CollectionAssert.AreEquivalent(new[] { petrovA, petrovB, ogly1, ogly2 }, inSchoolB.Get(Page()).Select(x => x.Id));
         }
 
-        private static void Participant(FbConnection connection, Guid id, string surname, string name, string second, string number, int deleteType, Guid school)
+        private static void Participant(FbConnection connection, Guid id, string surname, string name, string second, string number, int deleteType, Guid school, string series = "4510")
         {
-            Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, SecondName, DocumentSeries, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, @p1, @p2, @p3, '4510', @p4, 1, 1, 1, '11А', CURRENT_TIMESTAMP, 0, 1, @p5, 1, @p6, CURRENT_TIMESTAMP, 1)",
-                id, surname, name, second, number, deleteType, school);
+            Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, SecondName, DocumentSeries, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, @p1, @p2, @p3, @p7, @p4, 1, 1, 1, '11А', CURRENT_TIMESTAMP, 0, 1, @p5, 1, @p6, CURRENT_TIMESTAMP, 1)",
+                id, surname, name, (object)second ?? DBNull.Value, number, deleteType, school, (object)series ?? DBNull.Value);
         }
 
         private static void Exec(FbConnection connection, string sql, params object[] values)

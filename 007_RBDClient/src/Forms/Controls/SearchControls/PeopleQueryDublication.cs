@@ -39,7 +39,8 @@ namespace RBD.Client.Forms.Controls.SearchControls
                 .Concat(keys.Select(x => "w." + x)).ToArray();
             var select = string.Join(", ", columns.Select((c, i) => c + " as K" + i).ToArray());
             var group = string.Join(", ", columns.Select((c, i) => "w.K" + i).ToArray());
-            var join = string.Join(" AND ", columns.Select((c, i) => c + " = q.K" + i).ToArray());
+            // Two empty values (no patronymic, no document series) are equal too.
+            var join = string.Join(" AND ", columns.Select((c, i) => string.Format("({0} = q.K{1} or {0} is null and q.K{1} is null)", c, i)).ToArray());
             return string.Format(@"SELECT w.{0} as X1, '' as X2, '' as X3, '' as X4, 0 as X5
                 FROM {1} w
                 JOIN ( SELECT {2}
@@ -54,7 +55,7 @@ namespace RBD.Client.Forms.Controls.SearchControls
 
         private static string Field(string fieldName, bool withoutWhiteSpaces, bool charMerge)
         {
-            var result = fieldName;
+            var result = "COALESCE(" + fieldName + ", '')";
             if (withoutWhiteSpaces) result = "REPLACE(" + result + ", ' ', '')";
             if (charMerge) result = "REPLACE(" + result + ", 'Ё', 'Е')";
             return result;
