@@ -54,6 +54,7 @@ namespace RBD.Client.ApplicationLaunchers
                 Component.For<TreeListAbstractMethod>().LifestyleSingleton(),
                 Component.For<DublicationExDialog>().LifestyleSingleton(),
                 Component.For<ExpertsSearchDialog>().LifestyleSingleton(),
+                Component.For<WorkersSearchDialog>().LifestyleSingleton(),
                 Component.For<ParticipantAppealSearchDialog>().LifestyleSingleton(),
                 Component.For<ParticipantBlankSearchDialog>().LifestyleSingleton(),
                 Component.For<ParticipantSearchItemTotalSubject>().LifestyleSingleton(),

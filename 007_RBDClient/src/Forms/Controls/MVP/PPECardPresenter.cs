@@ -34,6 +34,18 @@ namespace RBD.Client.Forms.Controls.MVP
             View.OnRefreshAuditoriums += (s, e) => PopulateAuditoriums(RbdStations.Find(e.Argument));
             View.OnSchoolAddressChoose += View_OnSchoolAddressChoose;
             View.OnDeleteGroup += View_OnDeleteGroup;
+            // Поиск ППЭ: список ППЭ не постраничный, ищут строкой автофильтра его таблицы;
+            // сброс фильтра снимает условия и прячет строку.
+            View.OnShowFilter += (s, e) => ShowFilterRow(true);
+            View.ClearFilter += (s, e) => ShowFilterRow(false);
+        }
+
+        private void ShowFilterRow(bool show)
+        {
+            var grid = ((UserControlSbor)CurrentView).GridView;
+            if (!show) grid.ClearColumnsFilter();
+            grid.OptionsView.ShowAutoFilterRow = show;
+            grid.RefreshData();
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Castle.ActiveRecord;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
@@ -10,6 +11,7 @@ using RBD.Client.Domain.Nested;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP.RerocordCreators;
 using RBD.Client.Forms.Controls.MVP.WorkerExecutor;
+using RBD.Client.Forms.Controls.SearchControls;
 using RBD.Client.MVP;
 using RBD.Client.Services;
 using RBD.Common.Enums;
@@ -36,6 +38,11 @@ namespace RBD.Client.Forms.Controls.MVP
             View.Refresh += (s, e) => BuildList();
             View.OnDeleteGroup += View_OnDeleteGroup;
             View.OnWorkerPositionChanged += (s, e) => BindWorkerRoles();
+            View.OnDublicateFilter += (s, e) =>
+            {
+                var dialog = WinsdorContainer.GetContainer.Resolve<DublicationExDialog>();
+                ShowFilterDialog(dialog, p => dialog.ShowWorker(CurrentView, p));
+            };
         }
 
         /// <summary>
@@ -114,12 +121,28 @@ namespace RBD.Client.Forms.Controls.MVP
             Pager.GotoFirstPage();
         }
 
-        /// <summary>
-        /// Поиска работников на этой карточке нет (есть меню «Поиск работников»): фильтр снимается.
-        /// </summary>
         protected override void ShowFilter()
         {
-            ClearFilter();
+            var dialog = WinsdorContainer.GetContainer.Resolve<WorkersSearchDialog>();
+            ShowFilterDialog(dialog, p => dialog.Show(CurrentView, p));
+        }
+
+        /// <summary>
+        /// Как у экспертов: работники, найденные диалогом (поиска или дублей); отмена оставляет
+        /// список как был.
+        /// </summary>
+        private void ShowFilterDialog(Form dialog, Func<TreeParams, DialogResult> show)
+        {
+            var lastExecutor = Executor;
+            Executor = new WorkerFilter(regionNumber, governmentId);
+            Executor.EmptyResult += (s, arg) => View.ShowInfoMessage(arg.Argument);
+            if (show(new TreeParams((ISearchRequest)Executor)) != DialogResult.OK)
+            {
+                Executor = lastExecutor;
+                return;
+            }
+            dialog.Hide();
+            Pager.GotoFirstPage();
         }
 
         private void BindWorkerRoles()

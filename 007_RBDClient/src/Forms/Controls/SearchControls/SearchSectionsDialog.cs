@@ -7,28 +7,30 @@ using RBD.Client.Forms.FormCommon;
 namespace RBD.Client.Forms.Controls.SearchControls
 {
     /// <summary>
-    /// Диалог поиска экспертов: разделы поиска ExpertsSearchControl; «Найти» передаёт собранный
-    /// запрос исполнителю из параметров (TreeParams.Executor) и закрывает диалог с OK.
+    /// Диалог поиска по разделам панели поиска (ISeachControlBase: экспертов, работников ППЭ);
+    /// «Найти» передаёт собранный запрос исполнителю из параметров (TreeParams.Executor) и
+    /// закрывает диалог с OK.
     /// </summary>
-    public class ExpertsSearchDialog : RbdForm
+    public class SearchSectionsDialog : RbdForm
     {
-        private readonly ExpertsSearchControl expertsSearch;
+        private readonly ISeachControlBase _search;
         private TreeParams _view;
         private bool _bound;
 
-        public ExpertsSearchDialog()
+        protected SearchSectionsDialog(string title, ISeachControlBase search)
         {
-            Text = "Поиск экспертов";
+            Text = title;
             StartPosition = FormStartPosition.CenterScreen;
             Size = new Size(560, 600);
 
-            expertsSearch = new ExpertsSearchControl { Dock = DockStyle.Fill };
+            _search = search;
+            ((Control)search).Dock = DockStyle.Fill;
             var buttons = new PanelControl { Dock = DockStyle.Bottom, Height = 40 };
             var btnFind = new SimpleButton { Text = "Найти", Size = new Size(90, 25), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             var btnClear = new SimpleButton { Text = "Очистить", Size = new Size(90, 25), Location = new Point(8, 8) };
             var btnCancel = new SimpleButton { Text = "Отмена", Size = new Size(90, 25), Anchor = AnchorStyles.Top | AnchorStyles.Right, DialogResult = DialogResult.Cancel };
             btnFind.Click += (s, e) => Find();
-            btnClear.Click += (s, e) => expertsSearch.ClearData();
+            btnClear.Click += (s, e) => _search.ClearData();
             buttons.Controls.Add(btnClear);
             buttons.Controls.Add(btnFind);
             buttons.Controls.Add(btnCancel);
@@ -37,7 +39,7 @@ namespace RBD.Client.Forms.Controls.SearchControls
                 btnCancel.Location = new Point(buttons.Width - 98, 8);
                 btnFind.Location = new Point(buttons.Width - 194, 8);
             };
-            Controls.Add(expertsSearch);
+            Controls.Add((Control)search);
             Controls.Add(buttons);
             AcceptButton = btnFind;
             CancelButton = btnCancel;
@@ -51,7 +53,7 @@ namespace RBD.Client.Forms.Controls.SearchControls
             _view = view;
             if (!_bound)
             {
-                expertsSearch.BindControl();
+                _search.BindControl();
                 _bound = true;
             }
             return ShowDialog(owner);
@@ -59,9 +61,19 @@ namespace RBD.Client.Forms.Controls.SearchControls
 
         private void Find()
         {
-            expertsSearch.Search(_view);
+            _search.Search(_view);
             DialogResult = DialogResult.OK;
             Close();
         }
+    }
+
+    public class ExpertsSearchDialog : SearchSectionsDialog
+    {
+        public ExpertsSearchDialog() : base("Поиск экспертов", new ExpertsSearchControl()) { }
+    }
+
+    public class WorkersSearchDialog : SearchSectionsDialog
+    {
+        public WorkersSearchDialog() : base("Поиск работников ППЭ", new WorkersSearchControl()) { }
     }
 }
