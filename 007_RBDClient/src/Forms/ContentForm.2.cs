@@ -126,9 +126,9 @@ namespace RBD.Client.Forms
         }
 
         /// <summary>
-        /// The inner break leaves only the child loop. If several RegionAte roots exist, the first
-        /// AteRegion child of the last one wins. The category node is selected, and ateId goes to
-        /// SelectNode.
+        /// The inner break leaves only the child loop. If several Region roots exist, the first
+        /// ATE child of the last one wins (as OpenMOYO; were spelled RegionAte and AteRegion). The
+        /// category node is selected, and ateId goes to SelectNode.
         /// </summary>
         public void OpenATE(Guid ateId)
         {
@@ -136,14 +136,14 @@ namespace RBD.Client.Forms
             TreeNode nNode = null;
             foreach (TreeNode node in regionDictionaryTree.Nodes)
             {
-                if (node.Tag is TreeListDataEntity && ((TreeListDataEntity)node.Tag).Type == MainTreeType.RegionAte)
+                if (node.Tag is TreeListDataEntity && ((TreeListDataEntity)node.Tag).Type == MainTreeType.Region)
                 {
                     foreach (TreeNode n in node.Nodes)
                     {
                         var Data = n.Tag as TreeListDataEntity;
                         if (Data != null)
                         {
-                            if (Data.Type == MainTreeType.AteRegion)
+                            if (Data.Type == MainTreeType.ATE)
                             {
                                 nNode = n;
                                 break;
@@ -215,7 +215,8 @@ namespace RBD.Client.Forms
         }
 
         /// <summary>
-        /// Only the first RegionAte root is used, and only its first PCCenter child.
+        /// The first RegionPpoi root is used (BindVALNORENList builds it as a root; was spelled as a
+        /// PCCenter child of a RegionAte root).
         /// </summary>
         public void OpenPpoi(Guid pcCenterId)
         {
@@ -225,18 +226,9 @@ namespace RBD.Client.Forms
             {
                 var Data = node.Tag as TreeListDataEntity;
                 if (Data == null) continue;
-                if (Data.Type == MainTreeType.RegionAte)
+                if (Data.Type == MainTreeType.RegionPpoi)
                 {
-                    foreach (TreeNode n in node.Nodes)
-                    {
-                        var Data1 = n.Tag as TreeListDataEntity;
-                        if (Data1 == null) continue;
-                        if (Data1.Type == MainTreeType.PCCenter)
-                        {
-                            nNode = n;
-                            break;
-                        }
-                    }
+                    nNode = node;
                     break;
                 }
             }

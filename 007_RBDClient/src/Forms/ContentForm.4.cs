@@ -69,32 +69,34 @@ namespace RBD.Client.Forms
 
         private void BindAdminTree()
         {
-
+            // WorkTime had no screen: the roles, the first screen left in SelectNode's order.
             if (AllowViewAccess(SecureObjectType.Calendar))
-                AddAdminTreeNode(MainTreeType.WorkTime);
+                AddAdminTreeNode(MainTreeType.Role);
 
+            // School had no screen: the data restore, the next one left in SelectNode's order.
             if (AllowViewAccess(SecureObjectType.School))
-                AddAdminTreeNode(MainTreeType.School);
+                AddAdminTreeNode(MainTreeType.RestoreData);
 
             if (AllowViewAccess(SecureObjectType.DeletedObject))
                 AddAdminTreeNode(MainTreeType.DeletedObject);
 
-            // History is gated by the same DeletedObject right as restore, not by a right of its
-            // own.
+            // DeletedObjectHistory had no screen: the dropped-out participants, a deleted-objects
+            // list, gated by the same DeletedObject right as restore.
             if (AllowViewAccess(SecureObjectType.DeletedObject))
-                AddAdminTreeNode(MainTreeType.DeletedObjectHistory);
+                AddAdminTreeNode(MainTreeType.DeletedIis);
 
             // The call order here is the display order of the admin tree.
-            AddAdminTreeNode(MainTreeType.AdminSubject);
-            AddAdminTreeNode(MainTreeType.Aud);
+            // AdminSubject had no screen: the update, the next one left in SelectNode's order.
+            AddAdminTreeNode(MainTreeType.Updater);
+            AddAdminTreeNode(MainTreeType.Audit); // the audit screen (was spelled Aud)
 
-            // UsersKeys and Index are mutually exclusive: non-local users get the first, local
+            // UsersKeys and Backup are mutually exclusive: non-local users get the first, local
             // users the second.
             if (!UserPrincipal().Local)
                 AddAdminTreeNode(MainTreeType.UsersKeys);
 
             if (UserPrincipal().Local)
-                AddAdminTreeNode(MainTreeType.Index);
+                AddAdminTreeNode(MainTreeType.Backup); // the local database's backup (was spelled Index)
 
             if (ConfigService.TechPortalEnabled)
                 AddAdminTreeNode(MainTreeType.TechPortal);
@@ -102,7 +104,8 @@ namespace RBD.Client.Forms
             if (ConfigService.BigBrother)
                 AddAdminTreeNode(MainTreeType.BigBrother);
 
-            AddAdminTreeNode(MainTreeType.Documentation);
+            // Documentation had no screen: the integrity view, which ShowAdministrativeTab_ReportValidator selects.
+            AddAdminTreeNode(MainTreeType.Controls);
         }
 
         private void BindDataList()
@@ -341,13 +344,14 @@ namespace RBD.Client.Forms
         private void BindVALNORENList()
         {
             TreeNode regionNode = CreateRegionNode(MainTreeType.Region);
+            // The MSU and ATE cards (were spelled Gek and Subject), where OpenMOYO and OpenATE look.
             if (AllowViewAccess(SecureObjectType.Gek))
             {
-                regionNode.Nodes.Add(CreateRegionNode(MainTreeType.Gek));
+                regionNode.Nodes.Add(CreateRegionNode(MainTreeType.Moyo));
             }
             if (AllowViewAccess(SecureObjectType.Subject))
             {
-                regionNode.Nodes.Add(CreateRegionNode(MainTreeType.Subject));
+                regionNode.Nodes.Add(CreateRegionNode(MainTreeType.ATE));
             }
             if (AllowViewAccess(SecureObjectType.OrganizerRole))
             {
@@ -360,11 +364,11 @@ namespace RBD.Client.Forms
                 regionDictionaryTree.Nodes.Add(CreateOyByMoyoNode());
                 regionDictionaryTree.Nodes.Add(CreateOyByAteNode());
             }
-            // The distribution-process node is shown only for an VALNOREN key, and only when the GIA-9
-            // distribution mode is off.
+            // The processing centres' (PPOI) node, where OpenPpoi looks (was spelled DistribProcess), is
+            // shown only for an VALNOREN key, and only when the GIA-9 distribution mode is off.
             if(Key.IsValnoren && !ConfigService.IsDistribGia9)
             {
-                var helpNode = CreateRegionNode(MainTreeType.DistribProcess);
+                var helpNode = CreateRegionNode(MainTreeType.RegionPpoi);
                 regionDictionaryTree.Nodes.Add(helpNode);				
             }          
 

@@ -188,7 +188,7 @@ namespace RBD.Client.Forms
                             orgRolesAnswersPresenter.ReInitialize(tag.MoyoCode, tag.OyCode);
                         }
                         break;
-                    case MainTreeType.OrgRolesAnswersMathLevel:
+                    case MainTreeType.ResultsOpus: // the essay results (was spelled OrgRolesAnswersMathLevel)
                         orgRolesAnswersPresenter = _currentPresenter as ParticipantsAnswerPresenter;
                         // The presenter is reused only when it already shows MathLevel; any other
                         // answers presenter is replaced, so the view's test type always matches
@@ -243,7 +243,7 @@ namespace RBD.Client.Forms
                             orgBlankCodesPresenter.ReInitialize(tag.MoyoCode, tag.OyCode);
                         }
                         break;
-                    case MainTreeType.OrgRolesBlanksMathLevel:
+                    case MainTreeType.BlanksOpus: // the essay blanks (was spelled OrgRolesBlanksMathLevel)
                         orgBlankCodesPresenter = _currentPresenter as ParticipantsBlanksPresenter;
                         // The presenter is reused only when the current blanks presenter is the
                         // MathLevel one.

@@ -79,8 +79,8 @@ namespace RBD.Client.Forms
             MainTreeType.Region, MainTreeType.Moyo, MainTreeType.ATE, MainTreeType.OrgRoles, MainTreeType.RegionPpoi,
             MainTreeType.GovernmentContent, MainTreeType.MoyOy, MainTreeType.ActadRegionContent, MainTreeType.RegionAte,
             MainTreeType.Participant, MainTreeType.Appeals, MainTreeType.Results,
-            MainTreeType.OrgRolesAnswersMathLevel, MainTreeType.CertResults, MainTreeType.Blanks,
-            MainTreeType.OrgRolesBlanksMathLevel, MainTreeType.Ppe, MainTreeType.PanelPPEWorker,
+            MainTreeType.ResultsOpus, MainTreeType.CertResults, MainTreeType.Blanks,
+            MainTreeType.BlanksOpus, MainTreeType.Ppe, MainTreeType.PanelPPEWorker,
             MainTreeType.ExpertBySubject, MainTreeType.ExpertByMoyo, MainTreeType.ExpertByAte,
             MainTreeType.SearchExpertEge, MainTreeType.UsersKeys, MainTreeType.Role, MainTreeType.Audit,
             MainTreeType.RestoreData, MainTreeType.DeletedIis, MainTreeType.DeletedObject, MainTreeType.Controls,
@@ -91,6 +91,9 @@ namespace RBD.Client.Forms
         public ContentForm()
         {
             InitializeComponent();
+            // The admin tree holds only the nodes BindAdminTree builds (the designer's placeholder
+            // nodes carry no tag), in every form, bound or not, as BindDataList clears its tree.
+            adminTree.Nodes.Clear();
 
             // Admin startup wires only adminTree here. The message subscriptions, access checks
             // and the other trees' VisibleChanged handlers below are never attached in that mode.
@@ -450,12 +453,13 @@ namespace RBD.Client.Forms
         {
             administrativeTab.Expanded = true;
 
-            // Every root node must carry a TreeListDataEntity tag, or reading tag.Type throws.
-            // With no ReportValidator node the tab is still expanded but nothing is selected.
+            // The validator's report is the integrity view (Controls, was spelled ReportValidator).
+            // With no such node (the admin tree is bound for the admin form only) the tab is
+            // still expanded but nothing is selected.
             foreach (TreeNode node in adminTree.Nodes)
             {
                 TreeListDataEntity tag = node.Tag as TreeListDataEntity;
-                if (tag.Type == MainTreeType.ReportValidator)
+                if (tag.Type == MainTreeType.Controls)
                 {
                     SelectNode(adminTree, node);
                     return;
@@ -498,9 +502,9 @@ namespace RBD.Client.Forms
 
             foreach (TreeNode rootNode in regionDictionaryTree.Nodes)
             {
-                // The break leaves only the inner loop. With several Root nodes, the Moyo child of
-                // the last Root that has one wins.
-                if (rootNode.Tag is TreeListDataEntity && (rootNode.Tag as TreeListDataEntity).Type == MainTreeType.Root)
+                // The break leaves only the inner loop. With several Region nodes (was spelled
+                // Root), the Moyo child of the last one that has one wins.
+                if (rootNode.Tag is TreeListDataEntity && (rootNode.Tag as TreeListDataEntity).Type == MainTreeType.Region)
                 {
                     foreach (TreeNode node in rootNode.Nodes)
                     {

@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace RBD.Client.Common.Enums
 {
     /// <summary>
@@ -13,6 +15,7 @@ namespace RBD.Client.Common.Enums
         CardAudio = 3,
         CardPPE = 4,
         DeletedObject = 5,
+        [Description("Эксперты")]
         Experts = 6,
         ExpertsTab = 7,
         ExportControl = 8,
@@ -23,6 +26,7 @@ namespace RBD.Client.Common.Enums
         FederalBook = 13,
         FederalDictionarisTab = 14,
         Gek = 15,
+        [Description("МСУ")]
         Gov = 16,
         ImportTab = 17,
         LocalIi = 18,
@@ -32,6 +36,7 @@ namespace RBD.Client.Common.Enums
         PARTICIPANTION_CONTROL = 22,
         PPEBook = 23,
         ParticipantExam = 24,
+        [Description("Участники")]
         Participants = 25,
         ParticipatnTab = 26,
         Photo = 27,
@@ -40,20 +45,25 @@ namespace RBD.Client.Common.Enums
         RbdDeleted = 30,
         RbdExperts = 31,
         RbdGovernments = 32,
+        [Description("ППОИ")]
         RbdPCenters = 33,
         RbdParticipants = 34,
         RbdSchools = 35,
         RbdStations = 36,
         RbdUsers = 37,
         RegionBook = 38,
+        [Description("ОО")]
         School = 39,
         SchoolBook = 40,
+        [Description("ППЭ")]
         Station = 41,
         Subject = 42,
         ToolsActions = 43,
+        [Description("Сотрудники РЦОИ")]
         ValnorenStationWorker = 44,
         WorkerPPEBook = 45,
         WorkerProtocol = 46,
+        [Description("Работники ППЭ")]
         Workers = 47,
         WorkersTab = 48,
         paBlockRegistration = 49,

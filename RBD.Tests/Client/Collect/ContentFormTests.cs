@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.Common.Entity;
+using RBD.Client.Forms;
+using RBD.Client.Forms.Controls;
+using RBD.Client.Forms.Controls.ControlCommon;
+using RBD.Client.Forms.Import;
+using RBD.Client.Forms.MVP;
+
+namespace RBD.Tests.Client.Collect
+{
+    /// <summary>
+    /// The data-collection window (ContentForm) opened as the main window's menu items open it (an MDI child of
+    /// the main window at the item's tab): its trees, the screens their nodes open, the admin tab, the validator's
+    /// report, and the cards another card's actions open (a new window at the region tree's node).
+    /// </summary>
+    [TestFixture]
+    public class ContentFormTests : CollectDatabase
+    {
+        private readonly Guid station = Guid.NewGuid(), pcenter = Guid.NewGuid();
+
+        protected override void Fill(FbConnection connection)
+        {
+            Exec(connection, "INSERT INTO rbd_PCenters (PCenterID, PCenterCode, PCenterName, CreateDate, REGION) VALUES (@p0, 5, 'ППОИ 5', CURRENT_TIMESTAMP, 1)", pcenter);
+            Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, PCenterID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1201, 'ППЭ 1201', 'ул. Школьная, 1', @p2, @p3, 0, 0, 0, 1, 0, CURRENT_TIMESTAMP, 1)", station, Area, Government, pcenter);
+        }
+
+        /// <summary>
+        /// Opens the window on an MDI main window as mainform's menu items do, then runs the steps; the texts of the
+        /// message boxes and the errors shown meanwhile.
+        /// </summary>
+        private static List<string> OnContentForm(ContentFormStartup? startup, Action<ContentForm> steps)
+        {
+            return OnForm(new Panel(), () =>
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                {
+                    main.Show();
+                    var presenter = new ContentFormPresenter(typeof(ContentForm), startup) { CurrentView = { MdiParent = main } };
+                    presenter.CurrentView.Show();
+                    Application.DoEvents();
+                    steps((ContentForm)presenter.CurrentView);
+                }
+            });
+        }
+
+        /// <summary>The screen in the window's content area.</summary>
+        private static Control Screen(ContentForm form)
+        {
+            return form.Controls.Find("pContainer", true).Single().Controls.Cast<Control>().SingleOrDefault();
+        }
+
+        private static TreeView Tree(ContentForm form, string name)
+        {
+            return (TreeView)form.Controls.Find(name, true).Single();
+        }
+
+        [Test]
+        public void TheRegionalDictionariesItemOpensTheWindowWithItsTreeShownAndTheRegionCard()
+        {
+            var messages = OnContentForm(ContentFormStartup.Region, form =>
+            {
+                Assert.IsTrue(Tree(form, "regionDictionaryTree").Visible);
+                Assert.IsInstanceOf<RegionCardControl>(Screen(form));
+            });
+            CollectionAssert.IsEmpty(messages);
+        }
+
+        [Test]
+        public void TheAdminTabListsOnlyItsNodesInRussianEachOpeningItsScreen()
+        {
+            var screens = new Dictionary<string, Type>
+            {
+                { "Роли", typeof(RolesViewSborControl) }, { "Восстановление данных", typeof(RestoreDataControl) },
+                { "Выбывшие участники", typeof(DropoutParticipantControl) }, { "Аудит", typeof(AuditViewControl) },
+                { "Расхождения в данных", typeof(IntegrityViewControl) }
+            };
+            OnContentForm(ContentFormStartup.Admin, form =>
+            {
+                var tree = Tree(form, "adminTree");
+                CollectionAssert.AreEqual(new[] { "Роли", "Восстановление данных", "Удаленные объекты", "Выбывшие участники", "Установка обновления", "Аудит", "Резервные копии локальной БД", "Расхождения в данных" },
+                    tree.Nodes.Cast<TreeNode>().Select(x => x.Text));
+                foreach (var screen in screens)
+                {
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(x => x.Text == screen.Key);
+                    Application.DoEvents();
+                    Assert.IsInstanceOf(screen.Value, Screen(form), screen.Key);
+                }
+            });
+        }
+
+        [Test]
+        public void TheValidatorsReportSelectsTheAdminTabsIntegrityView()
+        {
+            OnContentForm(ContentFormStartup.Admin, form =>
+            {
+                form.ShowAdministrativeTab_ReportValidator();
+                Assert.IsInstanceOf<IntegrityViewControl>(Screen(form));
+            });
+        }
+
+        [Test]
+        public void ThePpeCardsMsuAteAndPpoiActionsOpenTheirCardsAtTheRegionTreesNodes()
+        {
+            var cards = new Dictionary<string, Type>
+            {
+                { "Карточка МСУ", typeof(MOYOCardControl) }, { "Карточка АТЕ", typeof(ATECardControl) }, { "Карточка ППОИ", typeof(PPOICardControl) }
+            };
+            OnContentForm(ContentFormStartup.PPE, form =>
+            {
+                var card = (UserControlBase)Screen(form);
+                var actions = card.CardCaller.GetActionList(StationsEntity.Create(RBD.Client.Domain.RbdStations.Find(station)));
+                foreach (var action in cards)
+                {
+                    actions[action.Key](card, EventArgs.Empty);
+                    Application.DoEvents();
+                    var opened = Application.OpenForms.OfType<ContentForm>().Last();
+                    Assert.IsInstanceOf(action.Value, Screen(opened), action.Key);
+                    opened.Close();
+                }
+            });
+        }
+    }
+}
