@@ -1,7 +1,7 @@
 namespace RBD.Client
 {
     using System.Windows.Forms;
-    using RBD.Client.Components;
+    using RBD.Client.Components.Castle;
 
     /// <summary>
     ///     Class for initialize resources anvd components

@@ -36,7 +36,7 @@ namespace RBD.Client.ApplicationLaunchers
             {
                 // The main window opens only when sign-in succeeded and ActiveRecord initialized;
                 // otherwise Launch returns and the process ends without a message loop.
-                if (ActiveRecordInitializer.IsInitialized)
+                if (Initializer.IsInitialized)
                 {
                     // The session connection is closed on exit only if it is still open.
                     Application.ApplicationExit += (a, b) =>
@@ -97,7 +97,7 @@ namespace RBD.Client.ApplicationLaunchers
 
         protected virtual bool Authorization()
         {
-            ActiveRecordInitializer.Init();
+            Initializer.Init();
             var loginFormPresenter = new NetLoginFormPresenter(typeof (Forms.NetLoginForm));
 
             DialogResult result = loginFormPresenter.CurrentView.ShowDialog();
@@ -241,7 +241,7 @@ namespace RBD.Client.ApplicationLaunchers
                     Application.DoEvents();
                     // ActiveRecord initializes only after the Abbyy login dialog has been
                     // accepted, unlike the base launcher, which initializes before its login form.
-                    ActiveRecordInitializer.Init();
+                    Initializer.Init();
                     string message;
                     if (!UserPrincipal.Authorize(Configurator.UserLogin, out message))
                     {
@@ -284,7 +284,7 @@ namespace RBD.Client.ApplicationLaunchers
     {
         protected override bool Authorization()
         {
-            ActiveRecordInitializer.Init();
+            Initializer.Init();
             string errorMessage;
             // Credential pairs are tried in order, and true is returned regardless; if no user is
             // set, a default admin is created and signed in.

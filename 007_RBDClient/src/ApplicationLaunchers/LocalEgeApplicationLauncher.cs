@@ -11,10 +11,10 @@ namespace RBD.Client.ApplicationLaunchers
     {
         protected override bool Authorization()
         {
-            ActiveRecordInitializer.Init();
-            // Without ActiveRecord there is nobody to authorize; Launch sees IsInitialized false
-            // and ends without opening the main window.
-            if (ActiveRecordInitializer.IsInitialized)
+            Initializer.Init();
+            // Without ActiveRecord there is nobody to authorize: CastleActiveRecord logs a failed
+            // start and throws it on, so the launch ends in the application's exception handler.
+            if (Initializer.IsInitialized)
             {
                 UserPrincipal.LocalAuthorize();
             }

@@ -50,7 +50,9 @@ namespace RBD.Client.Components
             }
             set
             {
-                // CastleActiveRecord.Initialize sets the string it hands to ActiveRecord (the xml's or app.config's).
+                // Set by Components.CastleActiveRecord (the xml's string before app.config's), which the start doesn't use:
+                // Initializer starts Components.Castle.CastleActiveRecord, whose source gets this string through
+                // GetConfigurationSource (the connection editor's before the xml's, with the login's user and password).
                 if (IsNetVersion())
                 {
                     _sqlConnectionStringBuilder = new SqlConnectionStringBuilder(value);

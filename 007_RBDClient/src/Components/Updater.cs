@@ -122,7 +122,7 @@ namespace RBD.Client.Components
             }
         }
 
-        private static string QuoteArgument(object value)
+        internal static string QuoteArgument(object value)
         {
             var text = Convert.ToString(value) ?? string.Empty;
             var builder = new StringBuilder("\"");

@@ -84,9 +84,9 @@ namespace RBD.Client.Services
 
             var p = new Process();
             p.StartInfo.FileName = Path.Combine(Application.StartupPath, "RBD.Validator.exe");
-            // The whole current connection string is passed as the command-line argument, so the
-            // validator works against the same database as this client.
-            p.StartInfo.Arguments = Configurator.CurrentConnectionString;
+            // The whole current connection string is passed as the command-line argument, quoted as one (it holds
+            // spaces: "Data Source", "User ID"), so the validator works against the same database as this client.
+            p.StartInfo.Arguments = Updater.QuoteArgument(Configurator.CurrentConnectionString);
             p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             p.StartInfo.Domain = "proc.validator.StartInfo";
             p.Start();

@@ -23,9 +23,9 @@ namespace RBD.Client.Tests
                 WinsdorContainer.Registry();
             }
 
-            if (!ActiveRecordInitializer.IsInitialized)
+            if (!Initializer.IsInitialized)
             {
-                ActiveRecordInitializer.Init();
+                Initializer.Init();
             }
         }
 

@@ -21,9 +21,9 @@ namespace RBD.Client.Tests
                 WinsdorContainer.Registry();
             }
 
-            if (!ActiveRecordInitializer.IsInitialized)
+            if (!Initializer.IsInitialized)
             {
-                ActiveRecordInitializer.Init();
+                Initializer.Init();
             }
            
         }
