@@ -26,6 +26,9 @@ CREATE TABLE rbd_Versions (
     REGION   INTEGER,
     CONSTRAINT PK_rbd_Versions PRIMARY KEY (ID)
 );
+/* The version of this schema: the client's AssemblyRBDVersion 18.05 (src/Properties/AssemblyInfo.cs) times 100,
+   as DbVersionCheck and the updater count it. */
+INSERT INTO rbd_Versions (ID, VER) VALUES (GEN_UUID(), 1805);
 
 /* Domain/RbdCurrentRegion.cs (REGION from Domain/Base/BaseGuidKey.cs). */
 CREATE TABLE rbd_CurrentRegion (

@@ -84,7 +84,7 @@ namespace RBD.Tests.Updater
         [Test]
         public void U_StoresThePackageAsTheNextVersion()
         {
-            MakeDatabase("INSERT INTO rbd_Versions(ID, VER) VALUES (gen_uuid(), 1805)");
+            MakeDatabase();
             string package = Path.Combine(root, "package.zip");
             byte[] bytes = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray();
             File.WriteAllBytes(package, bytes);
@@ -100,7 +100,7 @@ namespace RBD.Tests.Updater
         [Test]
         public void R_CopiesTheVersionFolderAndWritesTheVersion()
         {
-            MakeDatabase("INSERT INTO rbd_Versions(ID, VER) VALUES (gen_uuid(), 1805)");
+            MakeDatabase();
             string version = Path.Combine(root, "version");
             Directory.CreateDirectory(Path.Combine(version, "Reports"));
             File.WriteAllText(Path.Combine(version, "RBD.Client.exe"), "new client");
@@ -117,7 +117,6 @@ namespace RBD.Tests.Updater
         public void P_RunsScriptsInOrder_StoresVersionAndTemplates_CopiesFiles_UpdatesConfig()
         {
             MakeDatabase(
-                "INSERT INTO rbd_Versions(ID, VER) VALUES (gen_uuid(), 1805)",
                 "INSERT INTO rbd_CurrentRegion(ID, REGION, Name) VALUES (gen_uuid(), 77, 'Регион')",
                 "INSERT INTO rbd_SearchTemplates(SearchTemplateId, SearchTemplateType, SearchTemplateName, UpdateDate, MainTreeType, Template) " +
                 "VALUES (gen_uuid(), 0, 'old system', CURRENT_TIMESTAMP, 7, x'00')",
@@ -158,7 +157,7 @@ namespace RBD.Tests.Updater
         [Test]
         public void P_RefusesAVersionOutsideTheCompatibleRange()
         {
-            MakeDatabase("INSERT INTO rbd_Versions(ID, VER) VALUES (gen_uuid(), 1805)");
+            MakeDatabase();
             string patch = MakePatch(
                 Tuple.Create("version.txt", Encoding.ASCII.GetBytes("1806")),
                 Tuple.Create("program/RBD.Client.exe", Encoding.ASCII.GetBytes("new client")));
