@@ -33,6 +33,12 @@ namespace RBD.Client.Forms.Dialogs.Import
             // Необходимо для поддержки конструктора форм Windows
             //
             InitializeComponent();
+            // InitializeComponent's ResumeLayout scales the form by its font (AutoScaleMode.Font; under Mono the font
+            // is larger than the designed 6x13), the saved size too: the saved size is set again, so it is the size
+            // restored and the window no longer grows at every start.
+            WizardSettings wizSettings = WizardSettings.LoadSettings();
+            if (wizSettings.WizardWidth > 0 && wizSettings.WizardHeight > 0)
+                ClientSize = new System.Drawing.Size(wizSettings.WizardWidth, wizSettings.WizardHeight);
             Icon = FormCommon.RbdFormBase.Resource.Icon();
             
             // Must run before MessageManager is resolved below, since that property resolves from
