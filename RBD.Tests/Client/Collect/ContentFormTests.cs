@@ -7,7 +7,11 @@ using NUnit.Framework;
 using RBD.Client.Common.Entity;
 using RBD.Client.Forms;
 using RBD.Client.Forms.Controls;
+using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
+using RBD.Client.Forms.Controls.SearchControls;
+using DevExpress.XtraEditors;
+using RBD.Common.Enums;
 using RBD.Client.Forms.Import;
 using RBD.Client.Forms.MVP;
 
@@ -15,17 +19,26 @@ namespace RBD.Tests.Client.Collect
 {
     /// <summary>
     /// The data-collection window (ContentForm) opened as the main window's menu items open it (an MDI child of
-    /// the main window at the item's tab): its trees, the screens their nodes open, the admin tab, the validator's
-    /// report, and the cards another card's actions open (a new window at the region tree's node).
+    /// the main window at the item's tab): its trees, the screens their nodes open, the participants' search dialog,
+    /// the admin tab, the validator's report, and the cards another card's actions open (a new window at the region
+    /// tree's node).
     /// </summary>
     [TestFixture]
     public class ContentFormTests : CollectDatabase
     {
-        private readonly Guid station = Guid.NewGuid(), pcenter = Guid.NewGuid();
+        private readonly Guid station = Guid.NewGuid(), pcenter = Guid.NewGuid(), school = Guid.NewGuid();
 
         protected override void Fill(FbConnection connection)
         {
             Exec(connection, "INSERT INTO rbd_PCenters (PCenterID, PCenterCode, PCenterName, CreateDate, REGION) VALUES (@p0, 5, 'ППОИ 5', CURRENT_TIMESTAMP, 1)", pcenter);
+            Exec(connection, "INSERT INTO rbdc_DocumentTypes (DocumentTypeCode, DocumentTypeName) VALUES (1, 'Паспорт РФ')");
+            Exec(connection, "INSERT INTO rbdc_DocumentTypes (DocumentTypeCode, DocumentTypeName) VALUES (2, 'Свидетельство о рождении')");
+            Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (1, 1, 'Выпускник')");
+            Exec(connection, "INSERT INTO rbdc_Study (Code, Name) VALUES (1, 'Очно')");
+            Exec(connection, "INSERT INTO rbdc_Citizenship (CitizenshipID, CitizenshipCode, CitizenshipName, OksmNumber) VALUES (1, 1, 'РФ', '643')");
+            Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
+            foreach (var surname in new[] { "Иванов", "Оглы" })
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, @p1, 'Али', '123456', 1, 0, 0, '11А', '2008-03-01', 0, 1, 0, 1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), surname, school);
             Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, PCenterID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1201, 'ППЭ 1201', 'ул. Школьная, 1', @p2, @p3, 0, 0, 0, 1, 0, CURRENT_TIMESTAMP, 1)", station, Area, Government, pcenter);
         }
 
@@ -66,6 +79,33 @@ namespace RBD.Tests.Client.Collect
             {
                 Assert.IsTrue(Tree(form, "regionDictionaryTree").Visible);
                 Assert.IsInstanceOf<RegionCardControl>(Screen(form));
+            });
+            CollectionAssert.IsEmpty(messages);
+        }
+
+        [Test]
+        public void TheParticipantsSearchItemListsTheParticipantsItsDialogFinds()
+        {
+            EventHandler find = (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<ParticipantSearchDialog>().FirstOrDefault(x => x.Visible);
+                if (dialog == null) return;
+                dialog.Controls.Find("tb_Fio", true).Single().Controls.OfType<TextEdit>().Single().Text = "Оглы";
+                dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(x => x.Text == "Найти").PerformClick();
+            };
+            var messages = OnContentForm(ContentFormStartup.Participants, form =>
+            {
+                Application.Idle += find;
+                try
+                {
+                    form.Toolbar.Call(ContentToolbarActions.Search);
+                }
+                finally
+                {
+                    Application.Idle -= find;
+                }
+                Application.DoEvents();
+                CollectionAssert.AreEqual(new[] { "Оглы" }, ((ParticipantsControl)Screen(form)).GetSource<RbdParticipants>().Select(x => x.Fio.Surname));
             });
             CollectionAssert.IsEmpty(messages);
         }
@@ -113,7 +153,7 @@ namespace RBD.Tests.Client.Collect
             OnContentForm(ContentFormStartup.PPE, form =>
             {
                 var card = (UserControlBase)Screen(form);
-                var actions = card.CardCaller.GetActionList(StationsEntity.Create(RBD.Client.Domain.RbdStations.Find(station)));
+                var actions = card.CardCaller.GetActionList(StationsEntity.Create(RbdStations.Find(station)));
                 foreach (var action in cards)
                 {
                     actions[action.Key](card, EventArgs.Empty);

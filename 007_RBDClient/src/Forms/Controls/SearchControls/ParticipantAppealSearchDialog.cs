@@ -41,13 +41,6 @@ namespace RBD.Client.Forms.Controls.SearchControls
             Controls.Add(_participant);
             Controls.Add(buttons);
             CancelButton = cancel;
-            FormClosing += (s, e) =>
-            {
-                if (e.CloseReason != CloseReason.UserClosing) return;
-                e.Cancel = true;
-                DialogResult = DialogResult.Cancel;
-                Hide();
-            };
         }
 
         public DialogResult Show(IWin32Window owner, TreeParams treeParams)

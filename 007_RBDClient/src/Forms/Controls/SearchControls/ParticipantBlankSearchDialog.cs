@@ -37,13 +37,6 @@ namespace RBD.Client.Forms.Controls.SearchControls
             Controls.Add(_search);
             Controls.Add(buttons);
             CancelButton = cancel;
-            FormClosing += (s, e) =>
-            {
-                if (e.CloseReason != CloseReason.UserClosing) return;
-                e.Cancel = true;
-                DialogResult = DialogResult.Cancel;
-                Hide();
-            };
         }
 
         public DialogResult Show(IWin32Window owner, TreeParams treeParams, TestTypeCode testTypeCode)

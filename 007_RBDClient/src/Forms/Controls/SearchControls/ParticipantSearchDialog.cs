@@ -34,16 +34,6 @@ namespace RBD.Client.Forms.Controls.SearchControls
             Controls.Add(_search);
             Controls.Add(buttons);
             CancelButton = cancel;
-            FormClosing += (s, e) =>
-            {
-                // Closed by the user: hidden instead, the dialog is shown again later.
-                if (e.CloseReason == CloseReason.UserClosing)
-                {
-                    e.Cancel = true;
-                    DialogResult = DialogResult.Cancel;
-                    Hide();
-                }
-            };
         }
 
         public DialogResult Show(IWin32Window owner, TreeParams treeParams)
