@@ -49,7 +49,9 @@ namespace RBD.Common.Enums
         ExportAll = 35,
         ExportOU = 36,
         ExportRegion = 37,
-        // The PPE export (main menu) is read by the export dialog as the PPE receiver.
+        // The PPE export (main menu) is read by the export dialog as the PPE receiver; the same value
+        // may be named by either spelling, so both carry the caption.
+        [Description("ППЭ")]
         FederalPPEExport = Ppe,
         GovernmentContent = 40,
         ImportExpertContent = 41,

@@ -152,6 +152,7 @@ namespace RBD.Tests.Client.Collect
             };
             OnContentForm(ContentFormStartup.PPE, form =>
             {
+                Assert.AreEqual("ППЭ", Tree(form, "ppeTree").Nodes[0].Text);
                 var card = (UserControlBase)Screen(form);
                 var actions = card.CardCaller.GetActionList(StationsEntity.Create(RbdStations.Find(station)));
                 foreach (var action in cards)
