@@ -24,7 +24,7 @@ namespace RBD.Client.Reporting.IntegrityControl
             string.Format(@"
                     select p.AUDITORIUMID
                     FROM rbd_Places p 
-                    group by p.AUDITORIUMID, p.COL, p.ROW
+                    group by p.AUDITORIUMID, p.COL, p.""Row""
                     HAVING COUNT(p.ISBAD) > 1
                     union all
                     select a.AUDITORIUMID
@@ -44,7 +44,7 @@ namespace RBD.Client.Reporting.IntegrityControl
 	                    a.RowsCount,
 	                    a.ColsCount
                     HAVING 	
-	                    a.RowsCount <> MAX(p.Row) OR
+	                    a.RowsCount <> MAX(p.""Row"") OR
 	                    a.ColsCount <> MAX(p.Col)    
                     union all
                     select a.AuditoriumID
