@@ -218,6 +218,16 @@ namespace DevExpress.XtraEditors.Repository
             return new[] { dataSource };
         }
 
+        /// <summary>
+        /// A row's members as the list's binding reads them: by the row's type, so that the row itself is never
+        /// hashed (an entity whose hash code throws on an empty key still binds); by the row where it describes
+        /// itself (a DataRowView's columns).
+        /// </summary>
+        static PropertyDescriptorCollection Properties(object row)
+        {
+            return row is ICustomTypeDescriptor ? TypeDescriptor.GetProperties(row) : TypeDescriptor.GetProperties(row.GetType());
+        }
+
         /// <summary>The value of a member (a dotted path is followed) of one row; null where the row lacks it.</summary>
         public static object GetValue(object row, string member)
         {
@@ -226,7 +236,7 @@ namespace DevExpress.XtraEditors.Repository
             foreach (var part in member.Split('.'))
             {
                 if (current == null) return null;
-                var prop = TypeDescriptor.GetProperties(current).Find(part, true);
+                var prop = Properties(current).Find(part, true);
                 if (prop == null) return null;
                 current = prop.GetValue(current);
             }
@@ -240,7 +250,7 @@ namespace DevExpress.XtraEditors.Repository
             object owner = row;
             for (int i = 0; i < parts.Length - 1 && owner != null; i++) owner = GetValue(owner, parts[i]);
             if (owner == null) return;
-            var prop = TypeDescriptor.GetProperties(owner).Find(parts[parts.Length - 1], true);
+            var prop = Properties(owner).Find(parts[parts.Length - 1], true);
             if (prop == null || prop.IsReadOnly) return;
             prop.SetValue(owner, ConvertTo(value, prop.PropertyType));
         }
@@ -248,7 +258,7 @@ namespace DevExpress.XtraEditors.Repository
         public static Type GetMemberType(IList list, string member)
         {
             if (list.Count == 0 || string.IsNullOrEmpty(member)) return null;
-            var prop = TypeDescriptor.GetProperties(list[0]).Find(member, true);
+            var prop = Properties(list[0]).Find(member, true);
             return prop?.PropertyType;
         }
 
