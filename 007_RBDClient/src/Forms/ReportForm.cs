@@ -22,10 +22,10 @@ using RBD.Client.Services;
 namespace RBD.Client.Forms
 {
     /// <summary>
-    /// The reports window (IReportingForm) that the "Отчеты" menu opens: the reports of each group
-    /// (collection, control, planning, format check, PPE forms, final essay, GVE blanks, results,
-    /// interview) in a tree; the group the menu names (StartupItem) is opened and chosen; a double
-    /// click or Enter on a report opens its dialog over this window.
+    /// The reports window (IReportingForm) that the "Отчеты" menu opens: the reports of the group the
+    /// menu item names (StartupItem: collection, control, planning, format check, PPE forms, final
+    /// essay, GVE blanks, results, interview; every group without one) in a tree; a double click or
+    /// Enter on a report opens its dialog over this window.
     /// </summary>
     public class ReportForm : RbdFormBase, IReportingForm
     {
@@ -97,11 +97,13 @@ namespace RBD.Client.Forms
                     yield return new ReportItem("СБ-02 Работники ППЭ", () => new StationWorkersReportPresenter(typeof(StationWorkersReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-03 Количество участников", () => new PeopleCountReportPresenter(typeof(PeopleCountReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-04 Выверка регистрации на экзамены", () => new VerifyReportPresenter(typeof(ResultReportDialog)).CurrentView);
+                    yield return new ReportItem("СБ-05 Отчет о подготовке к проведению экзаменов", () => new ExamPreparationReportPresenter(typeof(ExamPreparationReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-06 Количество участников по категориям", () => new PeopleCategoriesReportPresenter(typeof(PeopleCategoriesReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-07 Количество и вместимость аудиторий ППЭ", () => new StationPlacesReportPresenter(typeof(StationPlacesReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-08 Количество участников по экзаменам", () => new ParticipantCountByExamPresenter(typeof(ParticipantCountByExamReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-09 Даты экзаменов", () => new ExamDatePresenter(typeof(ExamDateReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-10 Контроль регистрации участников в ОО", () => new RegistrationReportPresenter(typeof(RegistrationReportDialog)).CurrentView);
+                    yield return new ReportItem("СБ-13 Контрольный отчет по регистрациям на экзамены по иностранным языкам", () => new VerifyVerbalReportPresenter(typeof(ResultReportDialog)).CurrentView);
                     break;
                 case ReportingFormStartupItem.Control:
                     yield return new ReportItem("К-01А Контроль резервирования ППЭ", () => new StationReservingReportPresenter(typeof(StationReservingReportDialog)).CurrentView);
@@ -114,7 +116,7 @@ namespace RBD.Client.Forms
                     yield return new ReportItem("К-07 Общий отчет", () => new TotalReportPresenter(typeof(TotalReportDialog)).CurrentView);
                     yield return new ReportItem("К-08 Общий контроль назначения работников ППЭ", () => new TotalWorkerControlReportPresenter(typeof(TotalWorkerControlReportDialog)).CurrentView);
                     yield return new ReportItem("К-09 Контроль заполнения аудиторий", () => new FillAuditoriumControlPresenter(typeof(StationAppointmentReportDialog)).CurrentView);
-                    yield return new ReportItem("К-11 Контроль сертификатов членов ГЭК", () => new CertificateControlPresenter(typeof(SWorkerPlanDialog)).CurrentView);
+                    yield return new ReportItem("К-11 Контроль сертификатов членов ГЭК", () => new CertificateControlPresenter(typeof(CertificateControlDialog)).CurrentView);
                     yield return new ReportItem("К-12 Необходимость обеспечения специальных условий для участников", () => new ParticipantSpecialConditionReportPresenter(typeof(ParticipantSpecialConditionReportDialog)).CurrentView);
                     yield return new ReportItem("К-13 Контроль результатов по датам экзаменов", () => new ExamDateControlResultPresenter(typeof(ExamDateControlResultReportDialog)).CurrentView);
                     break;
@@ -127,6 +129,7 @@ namespace RBD.Client.Forms
                     yield return new ReportItem("ПЛ-06 План работы работников ППЭ", () => new SWorkerPlanPresenter(typeof(SWorkerPlanDialog)).CurrentView);
                     yield return new ReportItem("ПЛ-06А План работы работников ППЭ", () => new Pl06aPresenter(typeof(Pl06aDialog)).CurrentView);
                     yield return new ReportItem("ПЛ-07 Уведомление на ГИА", () => new PassPresenter(typeof(PassReportDialog)).CurrentView);
+                    yield return new ReportItem("ПЛ-08 Ведомость выдачи уведомлений", () => new VerifyReportPresenter(typeof(ResultReportDialog)) { OnlyPrinted = true }.CurrentView);
                     yield return new ReportItem("ПЛ-11 Количество аудиторий по экзаменам", () => new AuditoriumCountByExamPresenter(typeof(AuditoriumCountByExamReportDialog)).CurrentView);
                     break;
                 case ReportingFormStartupItem.Check:
@@ -174,7 +177,7 @@ namespace RBD.Client.Forms
             _tree.BeginUpdate();
             _tree.Nodes.Clear();
             TreeNode startNode = null;
-            foreach (var group in Groups())
+            foreach (var group in Groups().Where(g => !StartupItem.HasValue || StartupItem.Value == g.Key))
             {
                 var groupNode = new TreeNode(group.Value) { Tag = group.Key };
                 foreach (var report in Reports(group.Key))

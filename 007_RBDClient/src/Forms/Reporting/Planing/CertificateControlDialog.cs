@@ -1,0 +1,28 @@
+using System.Drawing;
+using System.Windows.Forms;
+using RBD.Client.Forms.Reporting.Planing.MVP;
+
+namespace RBD.Client.Forms.Reporting.Planing
+{
+    /// <summary>
+    /// K-11 filter dialog (ISWorkerPlanReport, as CertificateControlPresenter asks it): the PL-06 filters
+    /// (stage, exam date, MSU, grouping) and whether the members' passport data is filled in.
+    /// </summary>
+    public class CertificateControlDialog : SWorkerPlanDialog, ISWorkerPlanReport
+    {
+        private readonly CheckBox documentFill;
+
+        public CertificateControlDialog()
+        {
+            Text = "К-11 Контроль сертификатов членов ГЭК";
+            documentFill = new CheckBox { Text = "Выводить паспортные данные", AutoSize = true, Location = new Point(24, 283), Name = "documentFill" };
+            ClientSize = new Size(ClientSize.Width, ClientSize.Height + 24);
+            Controls.Add(documentFill);
+        }
+
+        bool ISWorkerPlanReport.IsDocumentFill
+        {
+            get { return documentFill.Checked; }
+        }
+    }
+}
