@@ -16,7 +16,6 @@ namespace RBD.Client.Forms.Controls.MVP
         {
             View.Load += View_Load;
             View.OnSave += View_OnSave;
-            View.OnChemicalLabControlChanging += View_OnChemicalLabControlChanging;
         }
 
         void View_Load(object sender, EventArgs e)
@@ -29,6 +28,9 @@ namespace RBD.Client.Forms.Controls.MVP
             View.ChemicalLabControlVisisble(RbdSettings.ChemicalLabControl);
             // The save button stays available: it also saves the print settings.
             View.ChemicalLabControlEnabled(true);
+            // Asked only once the stored model is shown: the editor raises EditValueChanging for a
+            // value set in code too, and the initial value is no change of the user's.
+            View.OnChemicalLabControlChanging += View_OnChemicalLabControlChanging;
         }
 
         void View_OnChemicalLabControlChanging(object sender, CancelEventArgs e)
