@@ -33,7 +33,7 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
         }
 
         /// <summary>
-        /// Бланк из байтов изображения; копия сохраняет разрешение исходного изображения
+        /// Бланк из байтов изображения; копия сохраняет разрешение исходного изображения, если оно задано
         /// </summary>
         public static RbdImageHelper RbdImageHelperFromByte(byte[] buffer)
         {
@@ -42,7 +42,10 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
             using (var image = Image.FromStream(stream))
             {
                 var bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb);
-                bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+                // GDI+ refuses a resolution of 0, which an image without one (the blank placeholders'
+                // TIFF) reports: the copy then keeps its default.
+                if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
+                    bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
                 using (var g = Graphics.FromImage(bitmap))
                 {
                     g.Clear(Color.White);
