@@ -253,13 +253,14 @@ namespace DevExpress.XtraPivotGrid
         public void BeginInit() { updates++; }
         public void EndInit() { if (--updates <= 0) { updates = 0; RefreshData(); } }
         public void CollapseAllRows() { }
-        public void ExportToXls(string fileName) { File.WriteAllLines(fileName, TextLines(), System.Text.Encoding.UTF8); }
+        public void ExportToXls(string fileName) { XtraPrinting.XlsExport.Write(fileName, TextRows()); }
         public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { ExportToXls(fileName); }
 
-        IEnumerable<string> TextLines()
+        /// <summary>The table as shown: the header texts, then each row's cells.</summary>
+        IEnumerable<IEnumerable<string>> TextRows()
         {
-            yield return string.Join("\t", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
-            foreach (DataGridViewRow r in grid.Rows) yield return string.Join("\t", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue?.ToString()));
+            yield return grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText);
+            foreach (DataGridViewRow r in grid.Rows) yield return r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue?.ToString());
         }
 
         static string KeyText(object[] key) { return string.Join("\u0001", key.Select(k => k?.ToString() ?? "\u0002")); }

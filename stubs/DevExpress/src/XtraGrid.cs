@@ -25,6 +25,25 @@ namespace DevExpress.XtraPrinting
         public bool ShowGridLines { get; set; }
         public bool UseNativeFormat { get; set; }
     }
+
+    /// <summary>Writes an .xls workbook (HSSF, through the served NPOI): one sheet, the rows' texts in order.</summary>
+    internal static class XlsExport
+    {
+        public static void Write(string fileName, IEnumerable<IEnumerable<string>> rows)
+        {
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet");
+            int r = 0;
+            foreach (var row in rows)
+            {
+                var sheetRow = sheet.CreateRow(r++);
+                int c = 0;
+                foreach (var text in row) sheetRow.CreateCell(c++).SetCellValue(text);
+            }
+            using (var file = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                book.Write(file);
+        }
+    }
 }
 
 namespace DevExpress.XtraEditors
@@ -240,9 +259,9 @@ namespace DevExpress.XtraGrid
         public void BeginInit() { updates++; }
         public void EndInit() { updates = Math.Max(0, updates - 1); (MainView as ColumnView)?.OnDataSourceChanged(); }
 
-        /// <summary>Writes the shown rows to a tab-separated file (the printable form of the grid) and opens nothing.</summary>
+        /// <summary>Writes the main view's visible columns and shown rows to an .xls workbook and opens nothing.</summary>
         public void ExportToXls(string fileName) { ExportToXls(fileName, new XtraPrinting.XlsExportOptions()); }
-        public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { (MainView as ColumnView)?.ExportToText(fileName); }
+        public void ExportToXls(string fileName, XtraPrinting.XlsExportOptions options) { (MainView as ColumnView)?.ExportToXls(fileName); }
 
         /// <summary>Prints the shown rows through a PrintPreviewDialog.</summary>
         public void ShowPrintPreview()

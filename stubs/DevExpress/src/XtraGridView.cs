@@ -842,15 +842,16 @@ namespace DevExpress.XtraGrid.Views.Base
             finally { EndUpdate(); }
         }
 
-        internal List<string> GetTextLines()
+        /// <summary>The visible columns' captions, then each shown row's cells as the view displays them.</summary>
+        internal List<string[]> GetTextRows()
         {
             var cols = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
-            var lines = new List<string> { string.Join("\t", cols.Select(c => c.Caption)) };
-            for (int h = 0; h < rows.Count; h++) lines.Add(string.Join("\t", cols.Select(c => GetRowCellDisplayText(h, c))));
+            var lines = new List<string[]> { cols.Select(c => c.Caption).ToArray() };
+            for (int h = 0; h < rows.Count; h++) lines.Add(cols.Select(c => GetRowCellDisplayText(h, c)).ToArray());
             return lines;
         }
-        internal void ExportToText(string fileName) { File.WriteAllLines(fileName, GetTextLines(), Encoding.UTF8); }
-        public void ExportToXls(string fileName) { ExportToText(fileName); }
+        internal List<string> GetTextLines() { return GetTextRows().Select(r => string.Join("\t", r)).ToList(); }
+        public void ExportToXls(string fileName) { XtraPrinting.XlsExport.Write(fileName, GetTextRows()); }
 
         // ---- hit test ----
         public GridHitInfo CalcHitInfo(Point point)
