@@ -103,6 +103,8 @@ namespace RBD.Client.Forms
                     yield return new ReportItem("СБ-08 Количество участников по экзаменам", () => new ParticipantCountByExamPresenter(typeof(ParticipantCountByExamReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-09 Даты экзаменов", () => new ExamDatePresenter(typeof(ExamDateReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-10 Контроль регистрации участников в ОО", () => new RegistrationReportPresenter(typeof(RegistrationReportDialog)).CurrentView);
+                    yield return new ReportItem("СБ-11 Параметры и вместимость аудиторий ППЭ", () => new ParamsVolumeAuditoriumsPresenter(typeof(ParamsVolumeAuditoriumsReportDialog)).CurrentView);
+                    yield return new ReportItem("СБ-12 Эксперты", () => new ExpertsReportPresenter(typeof(ExpertsReportDialog)).CurrentView);
                     yield return new ReportItem("СБ-13 Контрольный отчет по регистрациям на экзамены по иностранным языкам", () => new VerifyVerbalReportPresenter(typeof(ResultReportDialog)).CurrentView);
                     break;
                 case ReportingFormStartupItem.Control:
@@ -116,6 +118,7 @@ namespace RBD.Client.Forms
                     yield return new ReportItem("К-07 Общий отчет", () => new TotalReportPresenter(typeof(TotalReportDialog)).CurrentView);
                     yield return new ReportItem("К-08 Общий контроль назначения работников ППЭ", () => new TotalWorkerControlReportPresenter(typeof(TotalWorkerControlReportDialog)).CurrentView);
                     yield return new ReportItem("К-09 Контроль заполнения аудиторий", () => new FillAuditoriumControlPresenter(typeof(StationAppointmentReportDialog)).CurrentView);
+                    yield return new ReportItem("К-10 Контроль назначения работников и аудиторий на устную часть экзамена", () => new ControlVerbalPlaningWokerAndAuditoriumsPresenter(typeof(ControlVerbalPlaningWokerAndAuditoriumsDialog)).CurrentView);
                     yield return new ReportItem("К-11 Контроль сертификатов членов ГЭК", () => new CertificateControlPresenter(typeof(CertificateControlDialog)).CurrentView);
                     yield return new ReportItem("К-12 Необходимость обеспечения специальных условий для участников", () => new ParticipantSpecialConditionReportPresenter(typeof(ParticipantSpecialConditionReportDialog)).CurrentView);
                     yield return new ReportItem("К-13 Контроль результатов по датам экзаменов", () => new ExamDateControlResultPresenter(typeof(ExamDateControlResultReportDialog)).CurrentView);
@@ -130,6 +133,7 @@ namespace RBD.Client.Forms
                     yield return new ReportItem("ПЛ-06А План работы работников ППЭ", () => new Pl06aPresenter(typeof(Pl06aDialog)).CurrentView);
                     yield return new ReportItem("ПЛ-07 Уведомление на ГИА", () => new PassPresenter(typeof(PassReportDialog)).CurrentView);
                     yield return new ReportItem("ПЛ-08 Ведомость выдачи уведомлений", () => new VerifyReportPresenter(typeof(ResultReportDialog)) { OnlyPrinted = true }.CurrentView);
+                    yield return new ReportItem("ПЛ-09 Коды регистрации участников", () => new RegistraеionCodesReportPresenter(typeof(RegistrationCodesReportDialog)).CurrentView);
                     yield return new ReportItem("ПЛ-11 Количество аудиторий по экзаменам", () => new AuditoriumCountByExamPresenter(typeof(AuditoriumCountByExamReportDialog)).CurrentView);
                     break;
                 case ReportingFormStartupItem.Check:

@@ -15,9 +15,11 @@ namespace RBD.Client.Forms.Reporting.Planing
         public CertificateControlDialog()
         {
             Text = "К-11 Контроль сертификатов членов ГЭК";
-            documentFill = new CheckBox { Text = "Выводить паспортные данные", AutoSize = true, Location = new Point(24, 283), Name = "documentFill" };
-            ClientSize = new Size(ClientSize.Width, ClientSize.Height + 24);
+            // A row above the report buttons, below the filter box.
+            documentFill = new CheckBox { Text = "Выводить паспортные данные", Dock = DockStyle.Bottom, Height = 24, Padding = new Padding(20, 0, 0, 0), Name = "documentFill" };
+            ClientSize = new Size(ClientSize.Width, ClientSize.Height + 2 * documentFill.Height);
             Controls.Add(documentFill);
+            Controls.SetChildIndex(documentFill, 0);
         }
 
         bool ISWorkerPlanReport.IsDocumentFill
