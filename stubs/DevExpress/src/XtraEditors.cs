@@ -684,8 +684,14 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (value is string s) value = string.IsNullOrWhiteSpace(s) ? null : (object)decimal.Parse(s);
-                base.EditValue = value == null || value is DBNull ? null : (object)Convert.ToDecimal(value);
+                base.EditValue = value == null || value is DBNull ? null : (object)InRange(Convert.ToDecimal(value));
             }
+        }
+        /// <summary>A value outside MinValue..MaxValue (when either is set) is brought to the nearer end, as the editor shows it.</summary>
+        decimal InRange(decimal value)
+        {
+            var p = Properties;
+            return p.MinValue == 0 && p.MaxValue == 0 ? value : Math.Max(p.MinValue, Math.Min(Math.Max(p.MinValue, p.MaxValue), value));
         }
         public decimal Value { get { return EditValue == null ? 0m : Convert.ToDecimal(EditValue); } set { EditValue = value; } }
         public override string Text { get { return Spin.Text; } set { EditValue = value; } }
