@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.Forms.Controls;
+using RBD.Client.Forms.Controls.MVP;
+using RBD.Tests.Client.Collect;
+
+namespace RBD.Tests.Client.Reporting
+{
+    /// <summary>
+    /// The integrity check («Начать проверку» on IntegrityViewControl, as ContentForm opens it for the Controls node) on a
+    /// fresh local database with a PPE of two 2×2 auditoriums, one of them with three places.
+    /// </summary>
+    [TestFixture]
+    public class IntegrityCheckTests : CollectDatabase
+    {
+        protected override void Fill(FbConnection connection)
+        {
+            // The category the valid-credit check names (a user's database holds the dictionaries).
+            Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (1, 1, 'Выпускник')");
+            var station = Guid.NewGuid();
+            Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1201, 'ППЭ 1201', 'ул. Школьная, 1', @p2, 0, 0, 0, 1, 0, CURRENT_TIMESTAMP, 1)", station, Area, Government);
+            foreach (var places in new[] { 4, 3 })
+            {
+                var auditorium = Guid.NewGuid();
+                Exec(connection, "INSERT INTO rbd_Auditoriums (AuditoriumID, StationID, AuditoriumCode, AuditoriumName, RowsCount, ColsCount, DeleteType, ExamForm, VideoControl, CreateDate, REGION) VALUES (@p0, @p1, @p2, 'Ауд.', 2, 2, 0, 1, 0, CURRENT_TIMESTAMP, 1)", auditorium, station, "010" + places);
+                for (var place = 0; place < places; place++)
+                    Exec(connection, "INSERT INTO rbd_Places (PlacesID, AuditoriumID, \"Row\", Col, IsBad, PlaceType, REGION) VALUES (@p0, @p1, @p2, @p3, 0, 0, 1)", Guid.NewGuid(), auditorium, place / 2 + 1, place % 2 + 1);
+            }
+        }
+
+        [Test]
+        public void TheAuditoriumWithAPlaceMissingIsListedAndTheCheckRunsToItsEnd()
+        {
+            var view = (IntegrityViewControl)new IntegrityViewPresenter(typeof(IntegrityViewControl)).CurrentView;
+            string result = null;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "bt_Start");
+                result = view.Controls.Find("rtb_Result", true).Single().Text;
+            });
+
+            CollectionAssert.IsEmpty(messages);
+            StringAssert.Contains("> [13] 1 - количество аудиторий, у которых количество мест не совпадает со структурой\n", result);
+            StringAssert.Contains("Версия БД и клиента соответствуют.\n", result);
+            StringAssert.EndsWith("Проверка завершена\n", result);
+        }
+    }
+}
