@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace RBD.Common.Enums
 {
     public enum ParticipantPropopertyType
@@ -23,6 +25,7 @@ namespace RBD.Common.Enums
         GiaAllowed = 19,
         HasPersonalTkoRating = 20,
         hasProfileSubject = 21,
+        [Description("Есть действующий зачёт")]
         HasValidTest = 22,
         HealthLevel = 23,
         HospitalEducation = 24,
