@@ -393,7 +393,8 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (Control c in strip.Controls)
             {
                 var dc = (DataGridViewColumn)c.Tag;
-                if (dc.DataGridView == null) continue;
+                // A box of the former layout (Mono keeps a cleared column's DataGridView and Index) is left until the row is rebuilt.
+                if (!Grid.Columns.Contains(dc)) continue;
                 var r = Grid.GetColumnDisplayRectangle(dc.Index, false);
                 var bounds = new Rectangle(Grid.Left + r.X, 0, r.Width, strip.Height);
                 if (c.Visible != r.Width > 0) c.Visible = r.Width > 0;
