@@ -264,7 +264,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal Type GetColumnType(GridColumn col)
         {
-            switch (col.UnboundType)
+            switch (IsUnbound(col) ? col.UnboundType : UnboundColumnType.Bound)
             {
                 case UnboundColumnType.Boolean: return typeof(bool);
                 case UnboundColumnType.Integer: return typeof(int);
@@ -419,11 +419,17 @@ namespace DevExpress.XtraGrid.Views.Base
             return a.CompareTo(b);
         }
 
+        /// <summary>A column with an unbound type whose field name the rows hold is bound to that field, as in the library.</summary>
+        bool IsUnbound(GridColumn col)
+        {
+            return col.UnboundType != UnboundColumnType.Bound && ListBindingHelper.GetListItemProperties(list).Find(col.FieldName ?? "", true) == null;
+        }
+
         object ListValue(int listIndex, GridColumn col)
         {
             if (listIndex < 0 || listIndex >= list.Count || col == null) return null;
             var row = list[listIndex];
-            if (col.UnboundType != UnboundColumnType.Bound || CustomUnboundColumnData != null && string.IsNullOrEmpty(col.FieldName))
+            if (IsUnbound(col) || CustomUnboundColumnData != null && string.IsNullOrEmpty(col.FieldName))
             {
                 var e = new CustomColumnDataEventArgs { Column = col, ListSourceRowIndex = listIndex, RowHandle = rows.IndexOf(listIndex), Row = row, IsGetData = true };
                 CustomUnboundColumnData?.Invoke(this, e);
@@ -658,7 +664,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!IsValidRowHandle(rowHandle) || column == null) return;
             int index = rows[rowHandle];
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column))
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs { Column = column, ListSourceRowIndex = index, RowHandle = rowHandle, Row = list[index], IsSetData = true, Value = value });
             else
             {
