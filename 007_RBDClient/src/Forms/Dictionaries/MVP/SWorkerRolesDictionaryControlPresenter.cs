@@ -49,8 +49,8 @@ namespace RBD.Client.Forms.Dictionaries.MVP
                 orderby c.Code
                 select new
                 {
-                    c.Code,
-                    c.Name,
+                    SWorkerRoleCode = c.Code,
+                    SWorkerRoleName = c.Name,
                     c.SWorkerPosition.SWorkerPositionName
                 };
 
