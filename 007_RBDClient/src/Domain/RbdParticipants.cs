@@ -1426,7 +1426,7 @@ namespace RBD.Client.Domain
         {
             // Every participant linked to the school through SchoolParticipant is marked, whatever
             // its current delete type.
-            SimpleQuery<RbdParticipants> q = new SimpleQuery<RbdParticipants>(@"UPDATE rbd_Participants
+            SimpleQuery<RbdParticipants> q = new SimpleQuery<RbdParticipants>(QueryLanguage.Sql, @"UPDATE rbd_Participants
 					SET DeleteType = :deleteType
 					WHERE ParticipantID IN
 					(

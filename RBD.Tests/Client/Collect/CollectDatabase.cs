@@ -85,10 +85,10 @@ namespace RBD.Tests.Client.Collect
 
         /// <summary>
         /// Shows the screen on a form (its Load builds the list), runs the steps, closes the form; the texts of the
-        /// message boxes shown meanwhile (each closed at once: it would wait for a click) and of the errors the window's
-        /// handlers raised.
+        /// message boxes shown meanwhile (each answered at once with answer: it would wait for a click) and of the errors
+        /// the window's handlers raised.
         /// </summary>
-        protected static List<string> OnForm(Control view, Action steps)
+        protected static List<string> OnForm(Control view, Action steps, DialogResult answer = DialogResult.Cancel)
         {
             var messages = new List<string>();
             EventHandler closeMessages = (s, e) =>
@@ -98,7 +98,7 @@ namespace RBD.Tests.Client.Collect
                     // Mono's message box draws its text (field msgbox_text) instead of holding it in a label.
                     var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     messages.Add(box.Text + ": " + (text != null ? text.GetValue(box) : string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text))));
-                    box.Close();
+                    box.DialogResult = answer;
                 }
             };
             // An error in a handler of the window (Load builds the list) goes to ThreadException, not to the test.

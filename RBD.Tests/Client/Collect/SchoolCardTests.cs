@@ -1,8 +1,11 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
+using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.Common.Entity;
+using RBD.Client.Domain;
 using RBD.Common.Enums;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
@@ -30,20 +33,45 @@ namespace RBD.Tests.Client.Collect
             var view = (YOCardControl)presenter.CurrentView;
             var messages = OnForm(view, () =>
             {
-                Click(view, "btnAdd");
-                view.SchoolCode = 120;
-                view.SchoolName = "Школа 120";
-                view.SelectedArea = Area;
-                view.RbdcSchoolKindsSelected = 1;
-                view.RbdcSchoolPropertiesSelected = 1;
-                view.RbdcTownTypesSelected = 1;
-                Click(view, "btnSave");
+                AddSchool(view);
 
                 Assert.AreEqual(ControlMode.View, view.CurrentMode);
                 var row = view.GetSource<SchoolGridClass>().Single();
                 Assert.AreEqual(new object[] { 120, "Школа 120", 12, 1 }, new object[] { row.SchoolCode, row.SchoolName, row.X3, row.X4 });
             });
             CollectionAssert.IsEmpty(messages);
+        }
+
+        [Test]
+        public void ADeletedSchoolLeavesTheListMarkedDeleted()
+        {
+            var presenter = new YOCardPresenter(typeof(YOCardControl), 1, Government);
+            var view = (YOCardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                AddSchool(view);
+                Click(view, "btnDelete");
+
+                CollectionAssert.IsEmpty(view.GetSource<SchoolGridClass>());
+            }, DialogResult.OK);
+            Assert.AreEqual(1, messages.Count, string.Join("\n", messages));
+            using (new SessionScope())
+                Assert.AreEqual(DeleteType.Schools, ActiveRecordBase<RbdSchools>.FindAll().Single().DeleteType);
+        }
+
+        /// <summary>
+        /// A new school of code 120, as a user fills the card.
+        /// </summary>
+        private void AddSchool(YOCardControl view)
+        {
+            Click(view, "btnAdd");
+            view.SchoolCode = 120;
+            view.SchoolName = "Школа 120";
+            view.SelectedArea = Area;
+            view.RbdcSchoolKindsSelected = 1;
+            view.RbdcSchoolPropertiesSelected = 1;
+            view.RbdcTownTypesSelected = 1;
+            Click(view, "btnSave");
         }
     }
 }
