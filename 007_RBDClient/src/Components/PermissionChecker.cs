@@ -29,7 +29,21 @@ namespace RBD.Client.Components
                 return true;
             if (Key.IsValnoren)
                 return true;
-            return CheckObject(view, permissions);
+            return CheckObject(view, Level(permissions));
+        }
+
+        /// <summary>
+        /// PresenterSbor asks for an action; the checks below compare the level it needs: viewing the card and adding
+        /// a record concern the MSU or school the card shows (SameOYMOYO), the other actions the selected row's owner
+        /// (FullControl; FullControlOYOnly for a school key).
+        /// </summary>
+        private static Common.Enums.Permissions Level(Common.Enums.Permissions action)
+        {
+            if (action == Common.Enums.Permissions.View || action == Common.Enums.Permissions.Create)
+                return Common.Enums.Permissions.SameOYMOYO;
+            if (action == Common.Enums.Permissions.Update || action == Common.Enums.Permissions.UpdateExceptCode || action == Common.Enums.Permissions.Delete)
+                return Key.IsSchool ? Common.Enums.Permissions.FullControlOYOnly : Common.Enums.Permissions.FullControl;
+            return action;
         }
 
         /// <summary>

@@ -4,7 +4,11 @@ using System.Windows.Forms;
 using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using RBD.Client.BL;
 using RBD.Client.Common.Entity;
+using RBD.Client.Interfaces;
+using TORNETOR.Client.Dto;
+using TORNETOR.Client.Dto.Interfaces;
 using RBD.Client.Domain;
 using RBD.Common.Enums;
 using RBD.Client.Forms.Controls;
@@ -38,6 +42,24 @@ namespace RBD.Tests.Client.Collect
                 Assert.AreEqual(ControlMode.View, view.CurrentMode);
                 var row = view.GetSource<SchoolGridClass>().Single();
                 Assert.AreEqual(new object[] { 120, "Школа 120", 12, 1 }, new object[] { row.SchoolCode, row.SchoolName, row.X3, row.X4 });
+            });
+            CollectionAssert.IsEmpty(messages);
+        }
+
+        [Test]
+        public void AnMsuKeyAddsASchoolInItsMsu()
+        {
+            var container = RBD.WinsdorContainer.GetContainer;
+            Assert.IsTrue(container.Resolve<IKeyCode>().Load(new KeyCode(1, Region, new GovernmentKeyDto { DtoID = Government, GovernmentCode = 12, GovernmentName = "МСУ 12" })));
+            container.Resolve<IUserPrincipal>().SetPermissions();
+            var presenter = new YOCardPresenter(typeof(YOCardControl), 1, Government);
+            var view = (YOCardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Assert.IsTrue(view.Visible);
+                AddSchool(view);
+
+                Assert.AreEqual(120, view.GetSource<SchoolGridClass>().Single().SchoolCode);
             });
             CollectionAssert.IsEmpty(messages);
         }
