@@ -603,7 +603,6 @@ namespace RBD.Client.Domain
                 }
                 var stored = rows.FirstOrDefault() ?? new RbdStationWorkerProperties
                 {
-                    Id = Guid.NewGuid(),
                     StationWorker = this,
                     ParamCode = type,
                     CreateDate = DateTime.Now

@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
+using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.Common.Entity;
+using RBD.Client.Domain;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
 
@@ -19,6 +21,7 @@ namespace RBD.Tests.Client.Collect
         {
             Exec(connection, "INSERT INTO rbdc_DocumentTypes (DocumentTypeCode, DocumentTypeName) VALUES (1, 'Паспорт')");
             Exec(connection, "INSERT INTO rbdc_SWorkerPositions (SWorkerPositionID, SWorkerPositionCode, SWorkerPositionName) VALUES (1, 1, 'Организатор')");
+            Exec(connection, "INSERT INTO rbdc_SWorkerRoles (SWorkerRoleID, SWorkerRoleCode, SWorkerRoleName, SWorkerPositionID, SortBy) VALUES (1, 1, 'Организатор в аудитории', 1, 1)");
             AddWorker(connection, 1, "Петров", Government, 0, "100001");
             AddWorker(connection, 2, "Сидоров", Government, 1, "100002");
             AddWorker(connection, 3, "Иванов", Guid.NewGuid(), 0, "100003");
@@ -45,6 +48,34 @@ namespace RBD.Tests.Client.Collect
                 Assert.AreEqual(1, view.GetSource<PPEWorkerCardEntity>().Count(x => !x.IsNew));
             });
             Assert.That(messages.Single(), Does.Contain("Работник с такими паспортными данными уже существует"));
+        }
+
+        [Test]
+        public void ANewWorkerWithARoleIsStored()
+        {
+            var presenter = PPEWorkersCardPresenter.Create(typeof(PPEWorkersCardControl), 1, Government, null);
+            var view = (PPEWorkersCardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnAdd");
+                view.Surname = "Кузнецов";
+                view.WorkerName = "Иван";
+                view.SelectedDocumentType = 1;
+                view.DocumentSeries = "45";
+                view.DocumentNumber = "100004";
+                view.BirthYear = 1980;
+                view.SelectedWorkerPosition = 1;
+                view.SelectedWorkerRole = 1;
+                Click(view, "btnSave");
+
+                CollectionAssert.AreEquivalent(new[] { "Петров", "Кузнецов" }, view.GetSource<PPEWorkerCardEntity>().Select(x => x.Surname).ToArray());
+            });
+            CollectionAssert.IsEmpty(messages);
+            using (new SessionScope())
+            {
+                var worker = ActiveRecordBase<RbdStationWorkers>.FindAll().Single(x => x.Document.DocumentNumber == "100004");
+                Assert.AreEqual(1, worker.WorkerRoleId);
+            }
         }
 
         private static void AddWorker(FbConnection connection, int code, string surname, Guid government, int deleteType, string number)
