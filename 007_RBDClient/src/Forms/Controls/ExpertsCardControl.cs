@@ -308,9 +308,9 @@ namespace RBD.Client.Forms.Controls
 
         public Gender? Sex
         {
-            // The lookup holds the enum as an int, so the value is cast through int? both ways and
-            // null stays null.
-            get { return (Gender?) cb_gender.EditValue; }
+            // The lookup holds the enum as an int: it is read through Convert (Mono refuses to unbox an int
+            // as Gender?) and set as int?; null stays null.
+            get { return cb_gender.EditValue == null ? (Gender?)null : (Gender)Convert.ToInt32(cb_gender.EditValue); }
             set { cb_gender.EditValue = (int?) value; }
         }
 
