@@ -125,6 +125,8 @@ namespace RBD.Client.Forms.Dialogs
 
         private static void BindEnum(ComboBox list, List<EnumDescription> items)
         {
+            // Свой контекст привязки: список заполняется сразу, и значение выбирается до показа окна.
+            list.BindingContext = list.BindingContext ?? new BindingContext();
             list.DataSource = items ?? new List<EnumDescription>();
         }
 
