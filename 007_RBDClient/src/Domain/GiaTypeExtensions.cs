@@ -15,14 +15,14 @@ namespace RBD.Client.Domain
         }
 
         /// <summary>
-        /// Each flag set in gia adds one code, always in the order Reading, ListenCom, Test3;
-        /// Reading|Test3 gives two codes.
+        /// Each flag set in gia adds one code, always in the order Ege, Gve, Test3 (the exams page's
+        /// buttons tag the Ege exams 1 = Gia11, the Gve exams 2 = Gia9); Gia11|Test3 gives two codes.
         /// </summary>
         public static int[] ToTestTypeCodes(this Gia gia)
         {
             var codes = new List<int>();
-            if ((gia & Gia.Reading) == Gia.Reading) codes.Add((int)TestTypeCode.Reading);
-            if ((gia & Gia.ListenCom) == Gia.ListenCom) codes.Add((int)TestTypeCode.ListenCom);
+            if ((gia & Gia.Gia11) == Gia.Gia11) codes.Add((int)TestTypeCode.Ege);
+            if ((gia & Gia.Gia9) == Gia.Gia9) codes.Add((int)TestTypeCode.Gve);
             if ((gia & Gia.Test3) == Gia.Test3) codes.Add((int)TestTypeCode.Test3);
             return codes.ToArray();
         }
@@ -34,8 +34,8 @@ namespace RBD.Client.Domain
         {
             switch ((TestTypeCode)ttCode)
             {
-                case TestTypeCode.Reading:  return Gia.Reading;
-                case TestTypeCode.ListenCom: return Gia.ListenCom;
+                case TestTypeCode.Ege:  return Gia.Gia11;
+                case TestTypeCode.Gve: return Gia.Gia9;
                 case TestTypeCode.Test3: return Gia.Test3;
                 default: return Gia.None;
             }

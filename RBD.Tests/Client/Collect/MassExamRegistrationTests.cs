@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.Domain;
+using RBD.Client.Forms.Controls.ParticipantControls;
+using RBD.Client.Forms.Dialogs.MVP;
+
+namespace RBD.Tests.Client.Collect
+{
+    /// <summary>
+    /// The mass exam registration (MassExamRegistrationPreseter on MassExamRegistrationDialog, as the participants
+    /// screen's group action opens it) for a participant of ГИА-11: the ЕГЭ subjects the dialog lists.
+    /// </summary>
+    [TestFixture]
+    [SetCulture("ru-RU")] // the client's (WindowsFormApplicationLauncher): the dialog's dates are read back in it
+    public class MassExamRegistrationTests : CollectDatabase
+    {
+        private readonly Guid participant = Guid.NewGuid();
+
+        protected override void Fill(FbConnection connection)
+        {
+            Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (2, 2, 'Обучающийся')");
+            Exec(connection, "INSERT INTO rbdc_Citizenship (CitizenshipID, CitizenshipCode, CitizenshipName, OksmNumber) VALUES (1, 1, 'РФ', '643')");
+            Exec(connection, "INSERT INTO dat_Waves (WaveGlobalID, WaveCode, WaveName) VALUES (1, 1, 'Основной период')");
+            // ЕГЭ subjects and exams are of test type 4, ГВЭ ones of 5.
+            Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (1, 'Русский язык', 4)");
+            Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (51, 'Русский язык ГВЭ', 5)");
+            Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType) VALUES (5, 1, 1, '2099.06.01', 4, 0)");
+            Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType) VALUES (7, 51, 1, '2099.06.01', 5, 0)");
+            var school = Guid.NewGuid();
+            Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
+            Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, DocumentTypeCode, DocumentSeries, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 3, '4500', 'Иванов', 'Иван', '123456', 1, 1, 0, '11А', '2008-03-01', 0, 2, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school);
+        }
+
+        [Test]
+        public void TheDialogListsTheEgeSubjectsForGia11()
+        {
+            OnDialog(dialog => CollectionAssert.AreEqual(new[] { "Русский язык" },
+                Exams(dialog).Rows.Cast<DataGridViewRow>().Select(x => x.Cells[2].Value).ToArray()));
+        }
+
+        /// <summary>
+        /// The subjects grid of the dialog's exams page (Выбор | Код предмета | Предмет | Этап | Дата экзамена).
+        /// </summary>
+        private static DataGridView Exams(Form dialog)
+        {
+            return dialog.Controls.Find("gridControlExams", true).Single().Controls.OfType<DataGridView>().Single();
+        }
+
+        private System.Collections.Generic.List<string> OnDialog(Action<MassExamRegistrationDialog> steps)
+        {
+            var presenter = new MassExamRegistrationPreseter(typeof(MassExamRegistrationDialog), new[] { participant });
+            var dialog = (MassExamRegistrationDialog)presenter.CurrentView;
+            return OnForm(new Control(), () =>
+            {
+                dialog.Show();
+                Application.DoEvents();
+                steps(dialog);
+                dialog.Close();
+            });
+        }
+    }
+}
