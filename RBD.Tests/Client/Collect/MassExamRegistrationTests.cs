@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.Domain;
@@ -11,7 +12,8 @@ namespace RBD.Tests.Client.Collect
 {
     /// <summary>
     /// The mass exam registration (MassExamRegistrationPreseter on MassExamRegistrationDialog, as the participants
-    /// screen's group action opens it) for a participant of ГИА-11: the ЕГЭ subjects the dialog lists.
+    /// screen's group action opens it) for a participant of ГИА-11: the ЕГЭ subjects the dialog lists, and an exam
+    /// ticked there registered behind the wait window.
     /// </summary>
     [TestFixture]
     [SetCulture("ru-RU")] // the client's (WindowsFormApplicationLauncher): the dialog's dates are read back in it
@@ -39,6 +41,22 @@ namespace RBD.Tests.Client.Collect
         {
             OnDialog(dialog => CollectionAssert.AreEqual(new[] { "Русский язык" },
                 Exams(dialog).Rows.Cast<DataGridViewRow>().Select(x => x.Cells[2].Value).ToArray()));
+        }
+
+        [Test]
+        public void AnExamTickedInTheDialogIsRegistered()
+        {
+            var messages = OnDialog(dialog =>
+            {
+                var exams = Exams(dialog);
+                // The user ticks the subject: the cell's value is pushed to the grid.
+                exams.CurrentCell = exams[0, 0];
+                exams[0, 0].Value = true;
+                dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(x => x.Text == "Зарегистрировать").PerformClick();
+            });
+            Assert.That(messages.Single(), Does.Contain("Регистрация участников завершена"));
+            using (new SessionScope())
+                Assert.AreEqual(new[] { 5 }, ActiveRecordBase<RbdParticipantsExams>.FindAll().Select(x => x.Exam.ExamGlobalID).ToArray());
         }
 
         /// <summary>

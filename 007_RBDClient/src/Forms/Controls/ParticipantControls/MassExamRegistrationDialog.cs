@@ -19,7 +19,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
     /// </summary>
     public class MassExamRegistrationDialog : RbdForm, IMassExamRegistration
     {
-        private readonly ParticipantExamsInfoControl _examsInfo = new ParticipantExamsInfoControl { Dock = DockStyle.Fill };
+        private readonly ParticipantExamsInfoControl _examsInfo = new ParticipantExamsInfoControl { Dock = DockStyle.Fill, IsEnabled = true };
         private readonly ParticipantExamsInfoControlPresenter _examsPresenter;
 
         public event Action Register;

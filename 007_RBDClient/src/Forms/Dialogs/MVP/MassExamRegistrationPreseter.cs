@@ -74,7 +74,7 @@ namespace RBD.Client.Forms.Dialogs.MVP {
 			};
 			WaitWindow dialog = new WaitWindow();
 			dialog.Add(WaitWindow.CallDelegateMethod.Synh, handler);
-			ShowDialog(dialog);
+			base.ShowDialog(dialog);
 			var message = "Отмена регистрации участников завершена.";
 			if (has_skipped_exams)
 				message += "\nРегистрации на некоторые даты были пропущены из-за наличия блокировок";
@@ -139,7 +139,7 @@ namespace RBD.Client.Forms.Dialogs.MVP {
 			};
 			WaitWindow dialog = new WaitWindow();
 			dialog.Add(WaitWindow.CallDelegateMethod.Synh, handler);
-			ShowDialog(dialog);
+			base.ShowDialog(dialog);
 			
 			var message = "Регистрация участников завершена.";
 			if (errors.Any())
