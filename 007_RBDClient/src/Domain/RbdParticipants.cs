@@ -343,7 +343,8 @@ namespace RBD.Client.Domain
             Cascade = ManyRelationCascadeEnum.All, Lazy = true, Inverse = true)]
         public virtual ISet<RbdParticipantDocuments> Documents { get; set; }
 
-        public virtual string ExamCount { get; set; }
+        // The grid's exam count: the extra info that UpdateExamCount puts on the listed rows.
+        public virtual string ExamCount { get { return DopInfo != null ? DopInfo.ExamCount.ToString() : null; } }
         public virtual int GovernmentCode { get; set; }
         public virtual string SubjectCount { get; set; }
         /// <summary>

@@ -20,7 +20,8 @@ namespace RBD.Client.Domain
             {
                 get
                 {
-                    return @"SELECT s.SchoolID AS Id, s.SchoolCode AS SchoolCode, s.SchoolName AS SchoolName, s.ShortName AS ShortName,
+                    // Столбец «Наименование» (ShortName): краткое наименование, а если его нет, полное.
+                    return @"SELECT s.SchoolID AS Id, s.SchoolCode AS SchoolCode, s.SchoolName AS SchoolName, COALESCE(s.ShortName, s.SchoolName) AS ShortName,
                             a.AreaCode AS AreaCode, a.AreaID AS AreaId, g.GovernmentID AS GovernmentId, g.GovernmentCode AS GovernmentCode,
                             {0} AS SchoolParticipantCount
                         FROM rbd_Schools s

@@ -48,8 +48,12 @@ namespace RBD.Client.Forms.Controls.MVP.ParticipantExecutor
         internal static IEnumerable<RbdParticipants> Load(Guid[] ids)
         {
             if (ids.Length == 0) return new RbdParticipants[0];
-            var participants = ActiveRecordBase<RbdParticipants>.FindAll(Restrictions.In("Id", ids))
+            var participants = ActiveRecordBase<RbdParticipants>.FindAll(DetachedCriteria.For<RbdParticipants>().Add(Restrictions.In("Id", ids))
+                    .SetFetchMode("SchoolRegistration", NHibernate.FetchMode.Join))
                 .GroupBy(x => x.Id).ToDictionary(x => x.Key, x => x.First());
+            // As FindEntityCard: the grid's school code is the school of registration's.
+            foreach (var participant in participants.Values)
+                participant.SchoolCodes = participant.SchoolRegistration.SchoolCode;
             return ids.Where(participants.ContainsKey).Select(id => participants[id]).ToList();
         }
     }
