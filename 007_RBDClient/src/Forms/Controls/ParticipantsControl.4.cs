@@ -218,9 +218,9 @@ namespace RBD.Client.Forms.Controls
                 parentForm.Toolbar.DisableGroupActions(IsActiveTreeNodeBlocked);
             }
 
-            // The participant button stays enabled when a row is selected, even if creation is not
+            // The mass input button stays enabled when a row is selected, even if creation is not
             // allowed.
-            Toolbar.ButtonEnabled(ContentToolbarActions.Participant, AllowCreate || IsRowSelected);
+            Toolbar.ButtonEnabled(ContentToolbarActions.MassInput, AllowCreate || IsRowSelected);
         }
 
         private bool IsActiveTreeNodeBlocked
