@@ -55,6 +55,8 @@ namespace RBD.Client.Forms
                 if (textEdit != null)
                 {
                     textEdit.Properties.ReadOnly = disable;
+                    // Поле, которое дизайнер создал недоступным, в режиме правки становится доступным.
+                    if (!disable) textEdit.Enabled = true;
                 }
                 else if (control is BaseEdit || control is ButtonBase || control is SimpleButton || control.Controls.Count == 0)
                 {
