@@ -343,7 +343,8 @@ namespace RBD.Client.Domain
             Cascade = ManyRelationCascadeEnum.All, Lazy = true, Inverse = true)]
         public virtual ISet<RbdParticipantDocuments> Documents { get; set; }
 
-        public virtual string ExamCount { get; set; }
+        // The grid's exam count: the extra info that UpdateExamCount puts on the listed rows.
+        public virtual string ExamCount { get { return DopInfo != null ? DopInfo.ExamCount.ToString() : null; } }
         public virtual int GovernmentCode { get; set; }
         public virtual string SubjectCount { get; set; }
         /// <summary>
@@ -1426,7 +1427,7 @@ namespace RBD.Client.Domain
         {
             // Every participant linked to the school through SchoolParticipant is marked, whatever
             // its current delete type.
-            SimpleQuery<RbdParticipants> q = new SimpleQuery<RbdParticipants>(@"UPDATE rbd_Participants
+            SimpleQuery<RbdParticipants> q = new SimpleQuery<RbdParticipants>(QueryLanguage.Sql, @"UPDATE rbd_Participants
 					SET DeleteType = :deleteType
 					WHERE ParticipantID IN
 					(

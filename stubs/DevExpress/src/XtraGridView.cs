@@ -264,22 +264,15 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal Type GetColumnType(GridColumn col)
         {
-            var member = MemberType(col);
-            if (member != null) return member;
-            switch (col.UnboundType)
+            switch (IsUnbound(col) ? col.UnboundType : UnboundColumnType.Bound)
             {
                 case UnboundColumnType.Boolean: return typeof(bool);
                 case UnboundColumnType.Integer: return typeof(int);
                 case UnboundColumnType.Decimal: return typeof(decimal);
                 case UnboundColumnType.DateTime: return typeof(DateTime);
                 case UnboundColumnType.String: return typeof(string);
+                case UnboundColumnType.Object: return typeof(object);
             }
-            return typeof(object);
-        }
-
-        /// <summary>The type of the rows' member the column's field names; null where the rows have none.</summary>
-        Type MemberType(GridColumn col)
-        {
             if (list is ITypedList typed)
             {
                 var prop = typed.GetItemProperties(null).Find(col.FieldName, true);
@@ -291,11 +284,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 var p = TypeDescriptor.GetProperties(itemType).Find(col.FieldName, true);
                 if (p != null) return p.PropertyType;
             }
-            return DataSourceHelper.GetMemberType(list, col.FieldName);
+            return DataSourceHelper.GetMemberType(list, col.FieldName) ?? typeof(object);
         }
-
-        // A column marked unbound whose field the rows hold shows and takes that field, as the library binds it.
-        bool IsUnbound(GridColumn col) { return col.UnboundType != UnboundColumnType.Bound && MemberType(col) == null; }
 
         bool IsEditable(GridColumn col) { return ViewEditable && col.OptionsColumn.AllowEdit && !col.OptionsColumn.ReadOnly && !(col.ColumnEdit?.ReadOnly ?? false); }
         internal virtual bool ViewEditable { get { return true; } }
@@ -403,7 +393,8 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (Control c in strip.Controls)
             {
                 var dc = (DataGridViewColumn)c.Tag;
-                if (dc.DataGridView == null) continue;
+                // A box of the former layout (Mono keeps a cleared column's DataGridView and Index) is left until the row is rebuilt.
+                if (!Grid.Columns.Contains(dc)) continue;
                 var r = Grid.GetColumnDisplayRectangle(dc.Index, false);
                 var bounds = new Rectangle(Grid.Left + r.X, 0, r.Width, strip.Height);
                 if (c.Visible != r.Width > 0) c.Visible = r.Width > 0;
@@ -426,6 +417,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (r != 0) return r;
             }
             return a.CompareTo(b);
+        }
+
+        /// <summary>A column with an unbound type whose field name the rows hold is bound to that field, as in the library.</summary>
+        bool IsUnbound(GridColumn col)
+        {
+            return col.UnboundType != UnboundColumnType.Bound && ListBindingHelper.GetListItemProperties(list).Find(col.FieldName ?? "", true) == null;
         }
 
         object ListValue(int listIndex, GridColumn col)
@@ -852,15 +849,16 @@ namespace DevExpress.XtraGrid.Views.Base
             finally { EndUpdate(); }
         }
 
-        internal List<string> GetTextLines()
+        /// <summary>The visible columns' captions, then each shown row's cells as the view displays them.</summary>
+        internal List<string[]> GetTextRows()
         {
             var cols = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
-            var lines = new List<string> { string.Join("\t", cols.Select(c => c.Caption)) };
-            for (int h = 0; h < rows.Count; h++) lines.Add(string.Join("\t", cols.Select(c => GetRowCellDisplayText(h, c))));
+            var lines = new List<string[]> { cols.Select(c => c.Caption).ToArray() };
+            for (int h = 0; h < rows.Count; h++) lines.Add(cols.Select(c => GetRowCellDisplayText(h, c)).ToArray());
             return lines;
         }
-        internal void ExportToText(string fileName) { File.WriteAllLines(fileName, GetTextLines(), Encoding.UTF8); }
-        public void ExportToXls(string fileName) { ExportToText(fileName); }
+        internal List<string> GetTextLines() { return GetTextRows().Select(r => string.Join("\t", r)).ToList(); }
+        public void ExportToXls(string fileName) { XtraPrinting.XlsExport.Write(fileName, GetTextRows()); }
 
         // ---- hit test ----
         public GridHitInfo CalcHitInfo(Point point)
