@@ -17,6 +17,10 @@
 
 SET SQL DIALECT 3;
 
+/* The type the given SQL casts flags to (CAST(... AS BIT): the experts' lists, the seating queries); Firebird casts
+   to a domain. */
+CREATE DOMAIN BIT AS SMALLINT;
+
 /* Domain/Version.cs; 001 Downloader (-u, -r) and CastleActiveRecord.UpdateSqlVersion (-p).
    The updater inserts (ID, VER[, PROGRAM]) and sets REGION afterwards from rbd_CurrentRegion. */
 CREATE TABLE rbd_Versions (
