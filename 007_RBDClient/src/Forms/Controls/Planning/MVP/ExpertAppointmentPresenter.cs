@@ -80,7 +80,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 					{
 						var exam = View.ExamFilter.ExamGlobalId(View.SelectedMainSubject.Value);
 						// This creates one assignment record per selected expert, each with its
-						// own exam and expert lookup.
+						// own exam and expert lookup, in one transaction (outside one the session
+						// keeps them unwritten).
+						using (new TransactionScope())
 						View.SelectedExperts.ForEach(x => new RbdExpertsExams
 							{
 								Exam = DatExams.Find(exam),
