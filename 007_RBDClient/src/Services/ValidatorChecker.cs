@@ -201,7 +201,7 @@ namespace RBD.Client.Services
 
 			select -1
 			FROM rbd_Places p 
-			group by p.AUDITORIUMID, p.COL, p.ROW
+			group by p.AUDITORIUMID, p.COL, p.""Row""
 			HAVING COUNT(p.ISBAD) > 1
 			union all
 			select 1
@@ -222,7 +222,7 @@ namespace RBD.Client.Services
                 a.RowsCount,
                 a.ColsCount
             HAVING 	
-                a.RowsCount <> MAX(p.Row) OR
+                a.RowsCount <> MAX(p.""Row"") OR
                 a.ColsCount <> MAX(p.Col) 
 			union all
 			SELECT 1 
@@ -1146,7 +1146,7 @@ namespace RBD.Client.Services
                 SimpleQuery<AuditoryPlasesEntity> p_sq = new SimpleQuery<AuditoryPlasesEntity>(typeof(RbdAuditoriums),
                                                                                                 QueryLanguage.Sql, @"
                     SELECT a.AUDITORIUMID as Auditoriumid,
-	                       COALESCE(ROW, 0) as Row, 
+	                       COALESCE(""Row"", 0) as ""Row"", 
 	                       COALESCE(COL, 0) as Col,
 	                       a.ROWSCOUNT as Rowscount, 
 	                       a.COLSCOUNT as Colscount
@@ -1176,7 +1176,7 @@ namespace RBD.Client.Services
                                                              QueryLanguage.Sql, @"
                     SELECT 
 	                    a.AUDITORIUMID as Auditoriumid,
-	                    MAX(p.Row) AS ROW,
+	                    MAX(p.""Row"") AS ""Row"",
 	                    MAX(p.Col) AS COL
                     FROM rbd_Stations s 
 	                    JOIN rbd_Auditoriums a ON s.StationID = a.StationID AND a.DeleteType = 0
@@ -1187,7 +1187,7 @@ namespace RBD.Client.Services
 	                    a.RowsCount,
 	                    a.ColsCount
                     HAVING 	
-	                    a.RowsCount <> MAX(p.Row) OR
+	                    a.RowsCount <> MAX(p.""Row"") OR
 	                    a.ColsCount <> MAX(p.Col)
                 ");
 
