@@ -167,6 +167,12 @@ namespace RBD.Client.Forms.Controls
             return edit.Text.Trim();
         }
 
+        // RbdTextEditInfo holds its text in its inner editor: its Text hides the control's own, which stays empty.
+        private static string Get(RbdTextEditInfo edit)
+        {
+            return edit.Text.Trim();
+        }
+
         #region IRegionCard
 
         public void SetSelectedTab(RegionTab tab)
