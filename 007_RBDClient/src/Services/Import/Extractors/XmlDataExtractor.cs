@@ -204,7 +204,7 @@ namespace RBD.Client.Services.Import.Extractors
             //  1.   Проверка файла для РЦОИ
             if (Key.IsValnoren && Key.Region != deserialized.Key.Region ||
                 Key.IsValnoren && Key.IsValnoren != deserialized.Key.IsValnoren ||
-                Key.IsValnoren && Key.Region == deserialized.Key.Region && deserialized.Sender.SenderType == ImportSenderType.RegionValnoren)
+                Key.IsValnoren && Key.Region == deserialized.Key.Region && deserialized.Sender.SenderType == ImportSenderType.Valnoren)
             {
                 deserialized.AddError("Импортируемый файл не предназначен для РЦОИ этого региона", null);
                 return false;
@@ -224,7 +224,7 @@ namespace RBD.Client.Services.Import.Extractors
             //  3.   Проверка файла для МСУ
             if (Key.IsMoyo && Key.MOYOId != deserialized.Key.MOYOId ||
                 Key.IsMoyo && Key.IsMoyo != deserialized.Key.IsMoyo ||
-                Key.IsMoyo && Key.Region == deserialized.Key.Region && deserialized.Sender.SenderType == ImportSenderType.MoyoValnoren)
+                Key.IsMoyo && Key.Region == deserialized.Key.Region && deserialized.Sender.SenderType == ImportSenderType.Moyo)
             {
                 deserialized.AddError("Импортируемый файл не предназначен для текущего МСУ", null);
                 return false;

@@ -75,9 +75,9 @@ namespace RBD.Client.Services.Import.ImportWizard.Wizards
 
         private void BuildValnorenWizard(ImportSenderType sender)
         {
-            // Only the Planning and Moyo senders get steps for this key; other senders leave the
+            // Only the MSU and school senders get steps for this key; other senders leave the
             // wizard empty.
-            if(sender != ImportSenderType.Planning && sender != ImportSenderType.Moyo)
+            if(sender != ImportSenderType.Moyo && sender != ImportSenderType.School)
                 return;
 
             // The folder selector carries no executors; parsing starts on the next step, after the
@@ -100,9 +100,9 @@ namespace RBD.Client.Services.Import.ImportWizard.Wizards
 
         private void BuildMoyoWizard(ImportSenderType sender)
         {
-            // The Schools and Moyo branches are independent ifs, but one sender can match at most
+            // The region and school branches are independent ifs, but one sender can match at most
             // one of them; any other sender adds no steps.
-            if (sender == ImportSenderType.Schools)
+            if (sender == ImportSenderType.Valnoren)
             {
                 // Here the selector takes a single file, so parsing and checking run on this first
                 // step; the extra setup executor comes last, after the format check.
@@ -123,9 +123,9 @@ namespace RBD.Client.Services.Import.ImportWizard.Wizards
                                                                                           });
             }
 
-            if (sender == ImportSenderType.Moyo)
+            if (sender == ImportSenderType.School)
             {
-                // The Moyo sender on this key gets no exam-selection step, unlike the other paths.
+                // The school sender on this key gets no exam-selection step, unlike the other paths.
                 InsertWizardStep(new ImportSourceSelectorStepPreserner(false), "Выбор папки для импорта", new List<Services.Import.Executors.Base.IStepExecutor>());
                 InsertWizardStep(new FilesSelectorStepPresenter(), "Выбор источников данных", new List<Services.Import.Executors.Base.IStepExecutor>
                                  {
@@ -144,9 +144,9 @@ namespace RBD.Client.Services.Import.ImportWizard.Wizards
 
         private void BuildOyWizard(ImportSenderType sender)
         {
-            // Only the Schools and Planning senders get steps; any other sender leaves the wizard
+            // Only the region and MSU senders get steps; any other sender leaves the wizard
             // empty.
-            if(sender != ImportSenderType.Schools && sender != ImportSenderType.Planning)
+            if(sender != ImportSenderType.Valnoren && sender != ImportSenderType.Moyo)
                 return;
 
             InsertWizardStep(new ImportSourceSelectorStepPreserner(true), "Выбор файла для импорта", new List<Services.Import.Executors.Base.IStepExecutor>

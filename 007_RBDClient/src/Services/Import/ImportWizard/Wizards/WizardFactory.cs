@@ -15,9 +15,9 @@ namespace RBD.Client.Services.Import.ImportWizard.Wizards
                 // These sender types, Undefined included, share one inner wizard that receives the
                 // sender type.
                 case ImportSenderType.None:
-                case ImportSenderType.GiaMo:
-                case ImportSenderType.Exporter:
-                case ImportSenderType.RuCoki:
+                case ImportSenderType.Moyo:
+                case ImportSenderType.School:
+                case ImportSenderType.Valnoren:
                     return new InnerImportWizard(sender);
                 case ImportSenderType.CSV:
                     return new CSVImportWizard();
