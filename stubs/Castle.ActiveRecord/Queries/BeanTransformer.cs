@@ -1,7 +1,8 @@
 // Stand-in part of Castle ActiveRecord: the rows of a query transformed with
 // Transformers.AliasToBean(typeof(T)) fill T by column alias, as NHibernate's transformer does,
 // but also when the database spells the alias in other case (Firebird: upper case) or gives a
-// number of another width (Firebird's COUNT is a BIGINT where SQL Server's is an INT).
+// number of another width (Firebird's COUNT is a BIGINT where SQL Server's is an INT). A property
+// that hides an inherited one of the same name is the one set, as in NHibernate's transformer.
 using System;
 using System.Collections;
 using System.Reflection;
@@ -29,7 +30,10 @@ namespace Castle.ActiveRecord.Queries
                 string alias = aliases[i];
                 if (alias == null)
                     continue;
-                PropertyInfo property = beanType.GetProperty(alias, Members);
+                // A property that hides an inherited one of the same name (new): the most derived is set.
+                PropertyInfo property = null;
+                for (Type type = beanType; property == null && type != null; type = type.BaseType)
+                    property = type.GetProperty(alias, Members | BindingFlags.DeclaredOnly);
                 if (property != null && property.CanWrite)
                 {
                     property.SetValue(bean, HqlBasedQuery.ConvertTo(tuple[i], property.PropertyType), null);
