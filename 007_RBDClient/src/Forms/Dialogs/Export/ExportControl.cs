@@ -234,9 +234,9 @@ namespace RBD.Client.Forms.Dialogs.Export
 			}
 			else
 				exportDetail.OnEnabelButton += new EventHandler<CustomEventArgs<bool>>(exportDetail_OnEnabelButton);
-			// Checked after the other branches, so an RbdTree receiver always ends at height 50
+			// Checked after the other branches, so a PPE receiver always ends at height 50
 			// whatever height was set above.
-			if (reciever == MainTreeType.Region)
+			if (reciever == MainTreeType.Ppe)
 				pnlExportObjects.Height = 50;
 		
 			exportObjects.BlockTypeSelectionShow = !(Receiver == MainTreeType.Region);
@@ -323,12 +323,12 @@ namespace RBD.Client.Forms.Dialogs.Export
 				XtraMessageBox.Show(this, "Путь задан некорректно", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return false;
 			}
-			if(Receiver == MainTreeType.Region && !SelectedExportData.Any())
+			if(Receiver == MainTreeType.Ppe && !SelectedExportData.Any())
 			{
 				XtraMessageBox.Show(this, "Пожалуйста, выберите ППЭ для экспорта ...", "Не выбрано ни одного ППЭ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return false;	
 			}
-			if (Receiver == MainTreeType.Region && !SelectedExamDates.Any())
+			if (Receiver == MainTreeType.Ppe && !SelectedExamDates.Any())
 			{
 				XtraMessageBox.Show(this, "Пожалуйста, выберите экзамены для экспорта ...", "Не выбрано ни одной даты экзамена", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return false;
