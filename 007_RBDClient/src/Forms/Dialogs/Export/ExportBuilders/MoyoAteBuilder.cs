@@ -165,8 +165,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             }
 
             // && binds tighter than ||. Rows are preselected when the sender is OY, or when
-            // MOYO_UO sends to ATE.
-            if (Sender == MainTreeType.School || Sender == MainTreeType.Moyo && Reciever == MainTreeType.ATE)
+            // an MSU sends to the region.
+            if (Sender == MainTreeType.School || Sender == MainTreeType.Moyo && Reciever == MainTreeType.Region)
             {
                 foreach (var item in header)
                 {
@@ -350,10 +350,10 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         WHERE 1=1 {0}", ExcludeBlockedParticipantsQuery());                                                                                             
                 first = true;
 
-                // For an ATE to MOYO_UO export, schools are also counted from the other side of
+                // For a region to MSU export, schools are also counted from the other side of
                 // each link: the registration school through participant-school links, and the
                 // registration school of a participant's double.
-                if(Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if(Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += @" 
                         UNION
@@ -447,9 +447,9 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
                 first = true;
 
-                // For ATE to MOYO_UO, planned participant seats are counted under both the
+                // For region to MSU, planned participant seats are counted under both the
                 // station's government and the government of linked schools.
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -498,9 +498,9 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 		                WHERE w.GovernmentID IS NOT NULL AND w.SchoolID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
                 first = true;
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
-                    // For ATE to MOYO_UO, the host school of a planned station is also counted
+                    // For region to MSU, the host school of a planned station is also counted
                     // under the station's own government.
                     sqlText += string.Format(@"
                         UNION
@@ -662,7 +662,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                    GetAdditionalWaveFilter(),
                    ExcludeBlockedParticipantsQuery());
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -710,7 +710,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -810,7 +810,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
             if (settings.ExportParticipants)
             {                
-                // Doubles are dropped only when exporting to ATE. For other receivers, rows with
+                // Doubles are dropped only when exporting to the region. For other receivers, rows with
                 // DeleteType 15 or 33 are dropped instead.
                 sqlText += string.Format(@"                        
                         SELECT 
@@ -820,11 +820,11 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         FROM rbd_Participants p 
                             JOIN rbd_Schools s ON p.SchoolRegistration = s.SchoolID 
                         WHERE 1=1 {0} {1} {2}",
-					Reciever == MainTreeType.ATE ? "AND p.ParticipantDouble IS NULL" : "",
+					Reciever == MainTreeType.Region ? "AND p.ParticipantDouble IS NULL" : "",
 					ExcludeBlockedParticipantsQuery(),
-					Reciever != MainTreeType.ATE ? "AND p.DeleteType not in (15,33)" : "");
+					Reciever != MainTreeType.Region ? "AND p.DeleteType not in (15,33)" : "");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += @"                        
                         UNION
@@ -886,7 +886,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                    ExcludeBlockedParticipantsQuery());
                  
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -1015,7 +1015,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     // Arguments are in reverse order: {0} is the exam filter and {1} is the
                     // WorkerType filter. WorkerType is dropped here only when planning is
@@ -1087,9 +1087,9 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             }
 
             //если SENDER = ATE, то группируем по MOYO
-            if(Sender == MainTreeType.ATE)
+            if(Sender == MainTreeType.Region)
             {
-                // For an ATE sender, experts are grouped by their school's government and area.
+                // For a region sender, experts are grouped by their school's government and area.
                 // Experts tied directly to a government get area code 0 and count for all its
                 // areas.
                 var sqlText = @"
@@ -1121,7 +1121,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
                 EX = Execute<IdCountItem>(sqlText, settings.ExportedExamsIds);
             }
-            else if(Reciever == MainTreeType.ATE)
+            else if(Reciever == MainTreeType.Region)
             {
                 // The comma join pairs government :id with every expert row, and there is no area
                 // column. The total is a plain COUNT of all experts, and AteCode defaults to 0, so
@@ -1204,7 +1204,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                    GetAdditionalWaveFilter(), 
                    ExcludeBlockedParticipantsQuery());
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -1248,7 +1248,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -1362,7 +1362,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                    GetAdditionalWaveFilter(),
                    ExcludeBlockedParticipantsQuery());
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -1406,7 +1406,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}", settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
-                if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+                if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
                 {
                     sqlText += string.Format(@"
                         UNION
@@ -1504,9 +1504,9 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                    GetAdditionalWaveFilter(),
                    ExcludeBlockedParticipantsQuery());
 
-            // For ATE to MOYO_UO, each seat is counted under both the station's government and the
+            // For region to MSU, each seat is counted under both the station's government and the
             // governments of the participant's linked schools.
-            if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+            if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
             {
                 sqlText += string.Format(@"
                         UNION
@@ -1596,7 +1596,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_StationWorkers w ON swoe.StationWorkerId = w.StationWorkerID 
 		                WHERE w.GovernmentID IS NOT NULL AND {0}";
 
-            if (Sender == MainTreeType.ATE && Reciever == MainTreeType.Moyo)
+            if (Sender == MainTreeType.Region && Reciever == MainTreeType.Moyo)
             {
                 sqlText += string.Format(@"
                         UNION

@@ -86,10 +86,10 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             }
 
             // && binds tighter than ||. Rows are pre-selected for any export sent from a school,
-            // and for a region exporting to Oy. In other directions Choose keeps whatever value
+            // and for an MSU exporting to the region. In other directions Choose keeps whatever value
             // the query produced.
             if (this.Sender == MainTreeType.School ||
-                this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.School)
+                this.Sender == MainTreeType.Moyo && this.Reciever == MainTreeType.Region)
             {
                 foreach (var item in stationsList)
                     item.Choose = true;
@@ -117,11 +117,11 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                     " JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " :
                     "";
 
-            // A school sender limits the header to its own authority. A region sender limits it to
+            // A school sender limits the header to its own authority. An MSU sender limits it to
             // authority :id. Other senders list every authority with DeleteType 0.
             string schFilter = this.Sender == MainTreeType.School ?
                     " and school.SchoolID = :id " :
-                    (this.Sender == MainTreeType.Region ? " and g.GovernmentID = :id " : "");
+                    (this.Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id " : "");
 
             // The export journal subquery takes the latest export date per receiver of this
             // receiver type. LastExportDate stays null for authorities never exported to.
@@ -237,7 +237,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             {
                 if (needUnion) query += " UNION ";
 
-                // For Oy as receiver, only participants without ParticipantDouble are counted. The
+                // For the region as receiver, only participants without ParticipantDouble are counted. The
                 // blocked-participant filter is appended in every case.
                 query += string.Format(@"
                         SELECT 
@@ -247,14 +247,14 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             JOIN rbd_SchoolParticipant sp ON p.ParticipantID = sp.ParticipantID		
                             JOIN rbd_Schools s ON p.SchoolRegistration = s.SchoolID 
                         WHERE 1=1 {0} {1}",
-                        (this.Reciever == MainTreeType.School ? "and p.ParticipantDouble IS NULL" : ""),
+                        (this.Reciever == MainTreeType.Region ? "and p.ParticipantDouble IS NULL" : ""),
                         ExcludeBlockedParticipantsQuery()
                         );
 
                 needUnion = true;
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += @" 
                         UNION
@@ -343,7 +343,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 needUnion = true;
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += string.Format(@"
                         UNION
@@ -392,7 +392,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 needUnion = true;
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += string.Format(@"
                         UNION
@@ -441,12 +441,12 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                     " JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " :
                     "";
 
-            // A school sender limits the result to the authority of school :id. A region sender
+            // A school sender limits the result to the authority of school :id. An MSU sender
             // limits it to authority :id and drops schools with DeleteType 10. Any other sender
             // applies no extra filter.
             string schFilter = this.Sender == MainTreeType.School ?
                     " AND school.SchoolID = :id " :
-                    (this.Sender == MainTreeType.Region ? " AND g.GovernmentID = :id AND s.DeleteType != 10 " : "");
+                    (this.Sender == MainTreeType.Moyo ? " AND g.GovernmentID = :id AND s.DeleteType != 10 " : "");
 
             string schQuery = string.Format(query, schSource, schFilter);
             this.SCH = this.Execute<IdCountItem>(schQuery, settings.ExportedExamsIds);
@@ -546,7 +546,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         ExcludeBlockedParticipantsQuery());
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += string.Format(@"
                         UNION
@@ -593,7 +593,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += string.Format(@"
                         UNION
@@ -643,7 +643,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                     settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
             }
 
-            // Stations are joined back so that a region sender can exclude stations with
+            // Stations are joined back so that an MSU sender can exclude stations with
             // DeleteType 10. That exclusion happens in the filter passed as {1}.
             query += @"
                 ) as c1
@@ -658,7 +658,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
             string schFilter = this.Sender == MainTreeType.School ?
                     " and school.SchoolID = :id " :
-                    (this.Sender == MainTreeType.Region ? " and g.GovernmentID = :id AND s.DeleteType != 10 " : "");
+                    (this.Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id AND s.DeleteType != 10 " : "");
 
             string schQuery = string.Format(query, schSource, schFilter);
             this.ST = this.Execute<IdCountItem>(schQuery, settings.ExportedExamsIds);
@@ -691,7 +691,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             // участники
             if (settings.ExportParticipants)
             {
-                // For Oy as receiver, doubles are excluded. For any other receiver, participants
+                // For the region as receiver, doubles are excluded. For any other receiver, participants
                 // with DeleteType 15 or 33 are excluded instead.
                 query += string.Format(@"                        
                         SELECT 
@@ -700,12 +700,12 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         FROM rbd_Participants p 
                             JOIN rbd_Schools s ON p.SchoolRegistration = s.SchoolID 
                         WHERE 1=1 {0} {1} {2}",
-                        (this.Reciever == MainTreeType.School) ? "AND p.ParticipantDouble IS NULL" : "",
+                        (this.Reciever == MainTreeType.Region) ? "AND p.ParticipantDouble IS NULL" : "",
                         ExcludeBlockedParticipantsQuery(),
-                        (this.Reciever != MainTreeType.School) ? "AND p.DeleteType not in (15,33) " : "");
+                        (this.Reciever != MainTreeType.Region) ? "AND p.DeleteType not in (15,33) " : "");
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += @"                        
                         UNION
@@ -764,7 +764,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         ExcludeBlockedParticipantsQuery());
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += string.Format(@"
                         UNION
@@ -805,11 +805,11 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                     " JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " :
                     "";
 
-            // For a region sender, participants with DeleteType 10 are excluded through the p join
+            // For an MSU sender, participants with DeleteType 10 are excluded through the p join
             // in the tail.
             string schFilter = this.Sender == MainTreeType.School ?
                     " and school.SchoolID = :id " :
-                    (this.Sender == MainTreeType.Region ? " and g.GovernmentID = :id AND p.DeleteType != 10 " : "");
+                    (this.Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id AND p.DeleteType != 10 " : "");
 
             string schQuery = string.Format(query, schSource, schFilter);
             this.PT = this.Execute<IdCountItem>(schQuery, settings.ExportedExamsIds);
@@ -884,7 +884,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += string.Format(@"
                         UNION                        
@@ -920,11 +920,11 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                     " JOIN rbd_Schools school ON g.GovernmentID = school.GovernmentID " :
                     "";
 
-            // For a region sender, workers with DeleteType 10 are excluded through the sw join in
+            // For an MSU sender, workers with DeleteType 10 are excluded through the sw join in
             // the tail.
             string workerFilter = this.Sender == MainTreeType.School ?
                     " and school.SchoolID = :id " :
-                    (this.Sender == MainTreeType.Region ? " and g.GovernmentID = :id AND sw.DeleteType != 10 " : "");
+                    (this.Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id AND sw.DeleteType != 10 " : "");
 
             string workerQuery = string.Format(query, workerSource, workerFilter);
             this.SW = this.Execute<IdCountItem>(workerQuery, settings.ExportedExamsIds);
@@ -950,10 +950,10 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 return this.EX;
             }
 
-            // From Oy, an expert counts for the authority of their school and for the authority
+            // From the region, an expert counts for the authority of their school and for the authority
             // set on the expert itself. UNION plus DISTINCT count an expert once when both point
             // to the same authority.
-            if (this.Sender == MainTreeType.School)
+            if (this.Sender == MainTreeType.Region)
             {
                 string query = @"
                 /* Кол-во экспертов */
@@ -979,7 +979,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
                 this.EX = this.Execute<IdCountItem>(query, settings.ExportedExamsIds);
             }
-            else if (this.Reciever == MainTreeType.School)
+            else if (this.Reciever == MainTreeType.Region)
             {
                 string query = @"
                 /* Кол-во экспертов */
@@ -1053,7 +1053,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         ExcludeBlockedParticipantsQuery());
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += @"
                         UNION
@@ -1096,7 +1096,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 		                WHERE w.GovernmentID IS NOT NULL AND {0}";
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += @"
                         UNION
@@ -1139,7 +1139,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
             string examFilter = this.Sender == MainTreeType.School ?
                     " and school.SchoolID = :id " :
-                    (this.Sender == MainTreeType.Region ? " and g.GovernmentID = :id " : "");
+                    (this.Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id " : "");
 
             // A single Format call fills every remaining {0} with the same exam condition, so
             // :examsIds appears as often as there are branches.
@@ -1207,7 +1207,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         ExcludeBlockedParticipantsQuery());
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += string.Format(@"
                         UNION
@@ -1251,7 +1251,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 		                WHERE w.GovernmentID IS NOT NULL AND {0}";
 
                 //для дублей участника, когда выгружаем между регионами
-                if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+                if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
                 {
                     query += @"
                         UNION
@@ -1294,7 +1294,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
             string examFilter = this.Sender == MainTreeType.School ?
                     " and school.SchoolID = :id " :
-                    (this.Sender == MainTreeType.Region ? " and g.GovernmentID = :id " : "");
+                    (this.Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id " : "");
 
             // The same exam condition fills {0} in every branch. The branch formatted earlier
             // already contains the condition.
@@ -1346,7 +1346,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             ExcludeBlockedParticipantsQuery());
 
             //для дублей участника, когда выгружаем между регионами
-            if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+            if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
             {
                 query += string.Format(@"
                         UNION
@@ -1388,7 +1388,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
             string examFilter = this.Sender == MainTreeType.School ?
                     " and school.SchoolID = :id " :
-                    (this.Sender == MainTreeType.Region ? " and g.GovernmentID = :id " : "");
+                    (this.Sender == MainTreeType.Moyo ? " and g.GovernmentID = :id " : "");
 
             // Only {1} (school join) and {2} (sender filter) remain in the text at this point. All
             // {0} were filled when the branches were appended.
@@ -1436,7 +1436,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1");
 
             //для дублей участника, когда выгружаем между регионами
-            if (this.Sender == MainTreeType.School && this.Reciever == MainTreeType.Region)
+            if (this.Sender == MainTreeType.Region && this.Reciever == MainTreeType.Moyo)
             {
                 query += string.Format(@"
                         UNION
@@ -1460,8 +1460,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 GROUP BY g.GovernmentID";
 
             // The first argument is unused because every branch is already formatted. {1}
-            // restricts a region sender to authority :id.
-            string examQuery = string.Format(query, settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1", (this.Sender == MainTreeType.Region) ? " AND g.GovernmentID = :id " : "");
+            // restricts an MSU sender to authority :id.
+            string examQuery = string.Format(query, settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1", (this.Sender == MainTreeType.Moyo) ? " AND g.GovernmentID = :id " : "");
             this.SWOE = this.Execute<IdCountItem>(examQuery, settings.ExportedExamsIds);
 
             return this.SWOE;
@@ -1501,7 +1501,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 WHERE {0} {1}
                 GROUP BY st.GovernmentID",
                 settings.ExportedExamsIds.Count > 0 ? "se.ExamGlobalID IN (:examsIds)" : "1=1",
-                (this.Sender == MainTreeType.Region ? " AND st.GovernmentID = :id " : ""));
+                (this.Sender == MainTreeType.Moyo ? " AND st.GovernmentID = :id " : ""));
 
             // The result is used as is. Rows are keyed by station GovernmentID, the same key the
             // header Id matches.

@@ -74,10 +74,10 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 item.ParticipantPlannedCount = peos.Where(c => c.Id == item.Id).Sum(c => c.ItemsCount);
             }
 
-            // When the sender is a single school, or a government sending to an area, every row
+            // When the sender is a single school, or an MSU sending to the region, every row
             // starts selected. In all other cases the Choose values already on the cached header
             // rows are left unchanged.
-            if (Sender == MainTreeType.School || (Sender == MainTreeType.Moyo && Reciever == MainTreeType.ATE))
+            if (Sender == MainTreeType.School || (Sender == MainTreeType.Moyo && Reciever == MainTreeType.Region))
             {
                 foreach (var item in header)
                 {
@@ -236,10 +236,10 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                                                      , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
                                                      , ExcludeBlockedParticipantsQuery()
                                                      );
-                // For every receiver except an area, stations are also credited to schools linked
+                // For every receiver except the region, stations are also credited to schools linked
                 // through rbd_SchoolParticipant, in addition to the school where the participant
                 // is registered.
-                if (Reciever != MainTreeType.ATE)
+                if (Reciever != MainTreeType.Region)
                 {
                     workerStationsQuery += string.Format(@"
                         UNION
@@ -322,8 +322,8 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
 
             if (settings.ExportParticipants)
             {
-                // The first placeholder filters duplicates only for an area receiver. The third
-                // excludes DeleteType 15 and 33 only for receivers other than an area.
+                // The first placeholder filters duplicates only for the region as receiver. The third
+                // excludes DeleteType 15 and 33 only for receivers other than the region.
                 pQuery += string.Format(@"                        
                         SELECT 
                             s.SchoolID as School, 
@@ -331,9 +331,9 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         FROM rbd_Participants p 
                             JOIN rbd_Schools s ON p.SchoolRegistration = s.SchoolID 
                         WHERE 1=1 {0} {1} {2}"
-                                    , Reciever == MainTreeType.ATE ? "AND p.ParticipantDouble IS NULL" : ""
+                                    , Reciever == MainTreeType.Region ? "AND p.ParticipantDouble IS NULL" : ""
                                     , ExcludeBlockedParticipantsQuery()
-                                    , Reciever != MainTreeType.ATE ? "AND p.DeleteType not in (15,33)" : "");
+                                    , Reciever != MainTreeType.Region ? "AND p.DeleteType not in (15,33)" : "");
                 // When the receiver is a school, the count also includes participants linked
                 // through rbd_SchoolParticipant. It also counts, under the duplicate's
                 // registration school, the participant that a duplicate points to.
@@ -373,7 +373,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         WHERE p.ParticipantDouble IS NULL AND {0} {1}"
                                         , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
                                         , ExcludeBlockedParticipantsQuery());
-                if (Reciever != MainTreeType.ATE)
+                if (Reciever != MainTreeType.Region)
                 {
                     pQuery += string.Format(@"
                         UNION
@@ -543,7 +543,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         WHERE p.ParticipantDouble IS NULL AND {0} {1}"
                                         , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
                                         , ExcludeBlockedParticipantsQuery());
-                if (Reciever != MainTreeType.ATE)
+                if (Reciever != MainTreeType.Region)
                 {
                     examsQuery += string.Format(@"
                         UNION
@@ -630,7 +630,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                         WHERE p.ParticipantDouble IS NULL AND {0} {1}"
                                         , settings.ExportedExamsIds.Count > 0 ? " se.ExamGlobalID IN (:examsIds)" : "1=1"
                                         , ExcludeBlockedParticipantsQuery());
-                if (Reciever != MainTreeType.ATE)
+                if (Reciever != MainTreeType.Region)
                 {
                     seQuery += string.Format(@"
                         UNION
@@ -705,7 +705,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                             , ExcludeBlockedParticipantsQuery());
             // This fragment is appended without formatting. Its {0} is filled by the final Format
             // together with the sender filter in {1}.
-            if (Reciever != MainTreeType.ATE)
+            if (Reciever != MainTreeType.Region)
             {
                 query += @"
                         UNION

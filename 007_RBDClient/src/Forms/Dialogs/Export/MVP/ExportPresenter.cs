@@ -155,7 +155,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
             else
             {
                 //указатель, что код МСУ нужно выводить
-                if (!(Key.IsMoyo && View.Receiver == MainTreeType.ATE)
+                if (!(Key.IsMoyo && View.Receiver == MainTreeType.Region)
                     && !(Key.IsValnoren && View.Receiver == MainTreeType.Moyo)
                     )
                     columns.Add(new GridColumnEntity
@@ -171,7 +171,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                 //указатель, что код ОО нужно выводить              
                 columns.Add(new GridColumnEntity
                 {
-                    Caption = "Код " + (View.Receiver == MainTreeType.School || View.Sender == MainTreeType.School && View.Receiver == MainTreeType.ATE ? "ОО" : "МСУ"),
+                    Caption = "Код " + (View.Receiver == MainTreeType.School || View.Sender == MainTreeType.School && View.Receiver == MainTreeType.Region ? "ОО" : "МСУ"),
                     FieldName = "Code",
                     UnboundType = DevExpress.Data.UnboundColumnType.Object,
                     Width = 80,
@@ -180,7 +180,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                     Fixed = true
                 });
                 //Код АТЕ нужно выводить
-                if ((!Key.IsMoyo || View.Receiver != MainTreeType.ATE) &&
+                if ((!Key.IsMoyo || View.Receiver != MainTreeType.Region) &&
                     (!Key.IsValnoren || View.Receiver != MainTreeType.Moyo) || 
                     (Key.IsValnoren && View.Receiver == MainTreeType.Moyo))
                     columns.Add(new GridColumnEntity
@@ -194,7 +194,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                     });
                 columns.Add(new GridColumnEntity
                 {
-                    Caption = "Наименование " + (View.Receiver == MainTreeType.School || View.Sender == MainTreeType.School && View.Receiver == MainTreeType.ATE ? "ОО" : "МСУ"),
+                    Caption = "Наименование " + (View.Receiver == MainTreeType.School || View.Sender == MainTreeType.School && View.Receiver == MainTreeType.Region ? "ОО" : "МСУ"),
                     FieldName = "Name",
                     Width = 300,
                     HasSummary = true,
@@ -582,7 +582,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
                     case MainTreeType.Moyo:
                         View.ParentForm.Text = "Экспорт данных для МСУ";
                         break;
-                    case MainTreeType.ATE:
+                    case MainTreeType.Region:
                         View.ParentForm.Text = "Экспорт данных для РЦОИ";
                         break;
                     case MainTreeType.Ppe:
