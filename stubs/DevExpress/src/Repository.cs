@@ -495,7 +495,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         object dataSource;
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
-        public object DataSource { get { return dataSource; } set { dataSource = value; boundItems = null; Changed(); } }
+        public object DataSource { get { return dataSource; } set { if (populated) Items.Clear(); dataSource = value; populated = false; Changed(); } }
         public string DisplayMember { get; set; } = "";
         public string ValueMember { get; set; } = "";
         public char SeparatorChar { get; set; } = ',';
@@ -505,20 +505,20 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowAllItemVisible { get; set; }
         public bool ShowButtons { get; set; } = true;
 
-        CheckedListBoxItemCollection boundItems;
+        bool populated;
 
-        /// <summary>The items shown: those of the DataSource (ValueMember, DisplayMember) when one is set, else Items.</summary>
+        /// <summary>The items shown: Items, which a DataSource (ValueMember, DisplayMember) fills the first time they are asked for.</summary>
         public CheckedListBoxItemCollection GetItems()
         {
-            if (DataSource == null) return Items;
-            if (boundItems == null)
+            if (DataSource != null && !populated)
             {
-                boundItems = new CheckedListBoxItemCollection();
+                populated = true;
+                Items.Clear();
                 foreach (var row in DataSourceHelper.GetList(DataSource))
-                    boundItems.Add(new CheckedListBoxItem(DataSourceHelper.GetValue(row, ValueMember),
+                    Items.Add(new CheckedListBoxItem(DataSourceHelper.GetValue(row, ValueMember),
                         DataSourceHelper.GetValue(row, DisplayMember)?.ToString()));
             }
-            return boundItems;
+            return Items;
         }
 
         /// <summary>The checked values, joined by the separator ("1, 3").</summary>

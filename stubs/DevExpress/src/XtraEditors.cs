@@ -877,9 +877,10 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemCheckedComboBoxEdit Properties { get { return (RepositoryItemCheckedComboBoxEdit)PropertiesCore; } }
         protected override bool ShowsButton(EditorButton button) { return button.Visible && Properties.ShowButtons && Properties.Buttons.IndexOf(button) == Properties.Buttons.FindIndex(b => b.Kind == button.Kind); }
 
+        /// <summary>With items from a DataSource (bound mode) the edit value is that of the checked items, as the library keeps it in sync.</summary>
         public override object EditValue
         {
-            get { return base.EditValue; }
+            get { return Properties.DataSource != null ? Properties.GetCheckedItems() : base.EditValue; }
             set { Properties.CheckByEditValue(value); base.EditValue = value; }
         }
         public void SetEditValue(object value) { EditValue = value; }
