@@ -432,12 +432,13 @@ CREATE TABLE rbd_Auditoriums (
     CONSTRAINT PK_rbd_Auditoriums PRIMARY KEY (AuditoriumID)
 );
 
-/* Domain/RbdAuditoriumsSubjects.cs */
+/* Domain/RbdAuditoriumsSubjects.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_AuditoriumsSubjects (
     ID            CHAR(16) CHARACTER SET OCTETS NOT NULL,
     SubjectCode   INTEGER NOT NULL,
     AuditoriumID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
     REGION        INTEGER NOT NULL,
+    IsDeleted     SMALLINT,
     CONSTRAINT PK_rbd_AuditoriumsSubjects PRIMARY KEY (ID)
 );
 
@@ -518,12 +519,13 @@ CREATE TABLE rbd_CurrentRegionAddress (
     CONSTRAINT PK_rbd_CurrentRegionAddress PRIMARY KEY (CurrentRegionAddressID)
 );
 
-/* Domain/RbdExamPassport.cs */
+/* Domain/RbdExamPassport.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_ExamPassport (
     ParticipantsExamsPropertyId  INTEGER NOT NULL,
     ParticipantsExamsId          CHAR(16) CHARACTER SET OCTETS,
     ExamPassLastPrintDate        TIMESTAMP,
     ExamPassStatus               INTEGER,
+    IsDeleted                    SMALLINT,
     CONSTRAINT PK_rbd_ExamPassport PRIMARY KEY (ParticipantsExamsPropertyId)
 );
 
@@ -573,7 +575,7 @@ CREATE TABLE rbd_Experts (
     CONSTRAINT PK_rbd_Experts PRIMARY KEY (ExpertID)
 );
 
-/* Domain/RbdExpertsExams.cs */
+/* Domain/RbdExpertsExams.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_ExpertsExams (
     ID                CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ExpertID          CHAR(16) CHARACTER SET OCTETS NOT NULL,
@@ -583,10 +585,11 @@ CREATE TABLE rbd_ExpertsExams (
     CreateDate        TIMESTAMP NOT NULL,
     UpdateDate        TIMESTAMP,
     REGION            INTEGER NOT NULL,
+    IsDeleted         SMALLINT,
     CONSTRAINT PK_rbd_ExpertsExams PRIMARY KEY (ID)
 );
 
-/* Domain/RbdExpertsSubjects.cs */
+/* Domain/RbdExpertsSubjects.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_ExpertsSubjects (
     ID                CHAR(16) CHARACTER SET OCTETS NOT NULL,
     SubjectCode       INTEGER NOT NULL,
@@ -595,6 +598,7 @@ CREATE TABLE rbd_ExpertsSubjects (
     ThirdVerifyAcc    SMALLINT,
     CheckForm         INTEGER,
     REGION            INTEGER NOT NULL,
+    IsDeleted         SMALLINT,
     CONSTRAINT PK_rbd_ExpertsSubjects PRIMARY KEY (ID)
 );
 
@@ -696,12 +700,13 @@ CREATE TABLE rbd_Locks (
     CONSTRAINT PK_rbd_Locks PRIMARY KEY (LockId)
 );
 
-/* Domain/RbdOrganizationRoles.cs */
+/* Domain/RbdOrganizationRoles.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_OrganizationRoles (
     OrgRoleID    CHAR(16) CHARACTER SET OCTETS NOT NULL,
     OrgRoleCode  INTEGER NOT NULL,
     OrgRoleName  VARCHAR(255) NOT NULL,
     REGION       INTEGER NOT NULL,
+    IsDeleted    SMALLINT,
     CONSTRAINT PK_rbd_OrganizationRoles PRIMARY KEY (OrgRoleID)
 );
 
@@ -749,13 +754,14 @@ CREATE TABLE rbd_ParticipantExamDecisions (
     CONSTRAINT PK_rbd_ParticipantExamDecisions PRIMARY KEY (DecisionID)
 );
 
-/* Domain/RbdParticipantProperties.cs */
+/* Domain/RbdParticipantProperties.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_ParticipantProperties (
     PropertyID     CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ParticipantID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
     Property       INTEGER NOT NULL,
     PValue         VARCHAR(255),
     REGION         INTEGER NOT NULL,
+    IsDeleted      SMALLINT,
     CONSTRAINT PK_rbd_ParticipantProperties PRIMARY KEY (PropertyID)
 );
 
@@ -831,7 +837,7 @@ CREATE TABLE rbd_Participants_History (
     CONSTRAINT PK_rbd_Participants_History PRIMARY KEY (LogId)
 );
 
-/* Domain/RbdParticipantsExamPlacesOnStation.cs */
+/* Domain/RbdParticipantsExamPlacesOnStation.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE RBD_PARTICIPANTSEXAMPSTATION (
     PExamPlacesOnStationID        CHAR(16) CHARACTER SET OCTETS NOT NULL,
     StationExamAuditoryID         CHAR(16) CHARACTER SET OCTETS NOT NULL,
@@ -841,10 +847,11 @@ CREATE TABLE RBD_PARTICIPANTSEXAMPSTATION (
     ParticipantsExamsOnStationID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
     IsManual                      SMALLINT,
     REGION                        INTEGER NOT NULL,
+    IsDeleted                     SMALLINT,
     CONSTRAINT PK_RBD_PARTICIPANTSEXAMPSTATION PRIMARY KEY (PExamPlacesOnStationID)
 );
 
-/* Domain/RbdParticipantsExams.cs */
+/* Domain/RbdParticipantsExams.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_ParticipantsExams (
     ParticipantsExamsID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ParticipantID        CHAR(16) CHARACTER SET OCTETS,
@@ -855,6 +862,7 @@ CREATE TABLE rbd_ParticipantsExams (
     CreateDate           TIMESTAMP NOT NULL,
     UpdateDate           TIMESTAMP,
     REGION               INTEGER NOT NULL,
+    IsDeleted            SMALLINT,
     CONSTRAINT PK_rbd_ParticipantsExams PRIMARY KEY (ParticipantsExamsID)
 );
 
@@ -902,7 +910,7 @@ CREATE TABLE rbd_ParticipantsExamsOnSchool (
     PRIMARY KEY (ParticipantsExamsOnSchoolID)
 );
 
-/* Domain/RbdParticipantsExamsOnStation.cs */
+/* Domain/RbdParticipantsExamsOnStation.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_ParticipantsExamsOnStation (
     ParticipantsExamsOnStationID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ExamGlobalID                  INTEGER,
@@ -913,6 +921,7 @@ CREATE TABLE rbd_ParticipantsExamsOnStation (
     CreateDate                    TIMESTAMP NOT NULL,
     UpdateDate                    TIMESTAMP,
     REGION                        INTEGER NOT NULL,
+    IsDeleted                     SMALLINT,
     PRIMARY KEY (ParticipantsExamsOnStationID)
 );
 
@@ -950,21 +959,23 @@ CREATE TABLE rbd_ParticipantsNotes (
     CONSTRAINT PK_rbd_ParticipantsNotes PRIMARY KEY (ParticipantNoteID)
 );
 
-/* Domain/RbdParticipantsProfilingSubject.cs */
+/* Domain/RbdParticipantsProfilingSubject.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_ParticipantsProfSubject (
     ID             CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ParticipantID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
     SubjectCode    INTEGER NOT NULL,
     REGION         INTEGER NOT NULL,
+    IsDeleted      SMALLINT,
     CONSTRAINT PK_rbd_ParticipantsProfSubject PRIMARY KEY (ID)
 );
 
-/* Domain/RbdParticipantsSubject.cs */
+/* Domain/RbdParticipantsSubject.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_ParticipantsSubject (
     ID             CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ParticipantID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
     SubjectCode    INTEGER NOT NULL,
     REGION         INTEGER NOT NULL,
+    IsDeleted      SMALLINT,
     CONSTRAINT PK_rbd_ParticipantsSubject PRIMARY KEY (ID)
 );
 
@@ -1091,17 +1102,18 @@ CREATE TABLE rbd_SchoolClasses (
     CONSTRAINT PK_rbd_SchoolClasses PRIMARY KEY (SchoolClassID)
 );
 
-/* Domain/RbdSchoolParticipant.cs */
+/* Domain/RbdSchoolParticipant.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_SchoolParticipant (
     ID                CHAR(16) CHARACTER SET OCTETS NOT NULL,
     SchoolID          CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ParticipantID     CHAR(16) CHARACTER SET OCTETS NOT NULL,
     RegistrationDate  TIMESTAMP,
     REGION            INTEGER NOT NULL,
+    IsDeleted         SMALLINT,
     CONSTRAINT PK_rbd_SchoolParticipant PRIMARY KEY (ID)
 );
 
-/* Domain/RbdSeatingProperty.cs */
+/* Domain/RbdSeatingProperty.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_SeatingProperty (
     SeatingId               CHAR(16) CHARACTER SET OCTETS NOT NULL,
     PExamPlacesOnStationID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
@@ -1111,10 +1123,11 @@ CREATE TABLE rbd_SeatingProperty (
     CreateDate              TIMESTAMP NOT NULL,
     UpdateDate              TIMESTAMP,
     REGION                  INTEGER NOT NULL,
+    IsDeleted               SMALLINT,
     CONSTRAINT PK_rbd_SeatingProperty PRIMARY KEY (SeatingId)
 );
 
-/* Domain/RbdStationExamAuditory.cs; SQL of Domain/SeatingQueries/CancelAutoAppointAuditoriumsQuery.cs */
+/* Domain/RbdStationExamAuditory.cs; SQL of Domain/SeatingQueries/CancelAutoAppointAuditoriumsQuery.cs, Services/ValidatorChecker.cs */
 CREATE TABLE rbd_StationExamAuditory (
     StationExamAuditoryID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
     StationsExamsID        CHAR(16) CHARACTER SET OCTETS NOT NULL,
@@ -1130,6 +1143,7 @@ CREATE TABLE rbd_StationExamAuditory (
     UpdateDate             TIMESTAMP,
     REGION                 INTEGER NOT NULL,
     IsAutoAppoint          SMALLINT,
+    IsDeleted              SMALLINT,
     CONSTRAINT PK_rbd_StationExamAuditory PRIMARY KEY (StationExamAuditoryID)
 );
 
@@ -1208,7 +1222,7 @@ CREATE TABLE rbd_Stations (
     CONSTRAINT PK_rbd_Stations PRIMARY KEY (StationID)
 );
 
-/* Domain/RbdStationsExams.cs */
+/* Domain/RbdStationsExams.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_StationsExams (
     StationsExamsID   CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ExamGlobalID      INTEGER NOT NULL,
@@ -1221,6 +1235,7 @@ CREATE TABLE rbd_StationsExams (
     CreateDate        TIMESTAMP NOT NULL,
     UpdateDate        TIMESTAMP,
     REGION            INTEGER NOT NULL,
+    IsDeleted         SMALLINT,
     CONSTRAINT PK_rbd_StationsExams PRIMARY KEY (StationsExamsID)
 );
 
@@ -1271,7 +1286,7 @@ CREATE TABLE rbd_StationWorkerDocuments (
     CONSTRAINT PK_rbd_StationWorkerDocuments PRIMARY KEY (StationWorkerDocID)
 );
 
-/* Domain/RbdStationWorkerOnExam.cs */
+/* Domain/RbdStationWorkerOnExam.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_StationWorkerOnExam (
     StationWorkerOnExamID     CHAR(16) CHARACTER SET OCTETS NOT NULL,
     StationWorkerOnStationID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
@@ -1288,10 +1303,11 @@ CREATE TABLE rbd_StationWorkerOnExam (
     CreateDate                TIMESTAMP NOT NULL,
     UpdateDate                TIMESTAMP,
     REGION                    INTEGER NOT NULL,
+    IsDeleted                 SMALLINT,
     CONSTRAINT PK_rbd_StationWorkerOnExam PRIMARY KEY (StationWorkerOnExamID)
 );
 
-/* Domain/RbdStationWorkerOnStation.cs */
+/* Domain/RbdStationWorkerOnStation.cs; SQL of Services/ValidatorChecker.cs */
 CREATE TABLE rbd_StationWorkerOnStation (
     StationWorkerOnStationID  CHAR(16) CHARACTER SET OCTETS NOT NULL,
     StationId                 CHAR(16) CHARACTER SET OCTETS NOT NULL,
@@ -1303,6 +1319,7 @@ CREATE TABLE rbd_StationWorkerOnStation (
     CreateDate                TIMESTAMP NOT NULL,
     UpdateDate                TIMESTAMP,
     REGION                    INTEGER NOT NULL,
+    IsDeleted                 SMALLINT,
     CONSTRAINT PK_rbd_StationWorkerOnStation PRIMARY KEY (StationWorkerOnStationID)
 );
 
