@@ -256,7 +256,7 @@ namespace RBD.Client.Services.Import.DataSource
             foreach (var pi in typeof(ImportDataSource).GetProperties())
             {
                 var atr = pi.GetAttribute<ImportDataAttribute>();
-                if (atr != null && atr.Group == ImportGroup.Dictionaries)
+                if (atr != null && atr.Group == ImportGroup.Domain)
                 {
                     summ++;
                 }
@@ -310,7 +310,7 @@ namespace RBD.Client.Services.Import.DataSource
             foreach (var pi in typeof(ImportDataSource).GetProperties())
             {
                 var atr = pi.GetAttribute<ImportDataAttribute>();
-                if ((atr != null) && atr.Group == ImportGroup.Planning)
+                if ((atr != null) && atr.Group == ImportGroup.Technologies)
                 {
                     var oData = pi.GetValue(source, null);
                     var dt = (IList)oData;
@@ -327,7 +327,7 @@ namespace RBD.Client.Services.Import.DataSource
             foreach (var pi in typeof(ImportDataSource).GetProperties())
             {
                 var atr = pi.GetAttribute<ImportDataAttribute>();
-                if ((atr != null) && atr.Group == ImportGroup.Planning)
+                if ((atr != null) && atr.Group == ImportGroup.Technologies)
                 {
                     var oData = pi.GetValue(source, null);
                     var dt = (IList)oData;

@@ -185,7 +185,7 @@ namespace RBD.Client.Services.Import.DataSource
             foreach (DeserializedData source in sources)
             {
                 if (WizardSettings.AllowImportDictionaries)
-                    ds.MergeData(source.Data, ImportGroup.Dictionaries);
+                    ds.MergeData(source.Data, ImportGroup.Domain);
 
                 new MergeCorrectionIds(source.Data, ds).ExecuteAll();
                 new MergeSbor(source.Data, ds, source.Sender).ExecuteAll();

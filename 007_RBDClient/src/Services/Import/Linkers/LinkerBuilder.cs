@@ -15,21 +15,21 @@ namespace RBD.Client.Services.Import.Linkers
         /// </summary>
         public static IList<ILinker> GetDictionaryLinkers(ImportDataSource source)
         {
-            return source.GetLinkers(ImportGroup.DictionaryServices).ToList();
+            return source.GetLinkers(ImportGroup.Domain).ToList();
         }
 
         /// <summary>
-        /// Sbor linkers cover both the collection services group and the common uploader group in a
+        /// Sbor linkers cover both the common objects' group and their participants' group in a
         /// single list.
         /// </summary>
         public static List<ILinker> GetSborLinkers(ImportDataSource data)
         {
-            return data.GetLinkers(ImportGroup.SborServices, ImportGroup.CommonUploader).ToList();
+            return data.GetLinkers(ImportGroup.Commons, ImportGroup.Participants).ToList();
         }
 
         public static List<ILinker> GetPlanningLinkers(ImportDataSource data)
         {
-            return data.GetLinkers(ImportGroup.PlanningUploader).ToList();
+            return data.GetLinkers(ImportGroup.Technologies).ToList();
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace RBD.Client.Services.Import.Linkers
                 linker.Link();
                 // Dictionary linkers do not advance progress one by one; the dictionary pass takes
                 // a single step after all of them.
-                if (linker.Group != ImportGroup.DictionaryServices)
+                if (linker.Group != ImportGroup.Domain)
                     MessageManager.DoProgressStep();
             }
         }

@@ -50,7 +50,7 @@ namespace RBD.Client.Services.Import.Executors.ImportToDb
         /// </summary>
         public int CalculateOperationCount() //Подсчет кол-ва операций сохранения, чтобы прогрессбар был красивый
         {
-            int opCount = DataSourceManager.DataSource.GetSborItemsCount(Step, ImportGroup.Exam, ImportGroup.Subject);
+            int opCount = DataSourceManager.DataSource.GetSborItemsCount(Step, ImportGroup.Commons, ImportGroup.Participants);
             if (WizardSettings.AllowImportDictionaries)
             {
                 opCount += DataSourceManager.DataSource.GetDictionariesCount();
@@ -60,7 +60,7 @@ namespace RBD.Client.Services.Import.Executors.ImportToDb
             // progress count and the real steps drift apart.
             if (WizardSettings.AllowImportPlanning || DataSourceManager.DataSource.HasPlanning)
             {
-                opCount += DataSourceManager.DataSource.GetSborItemsCount(Step, ImportGroup.Transfer);
+                opCount += DataSourceManager.DataSource.GetSborItemsCount(Step, ImportGroup.Technologies);
             }
             // The extra one covers the final step beyond the counted items.
             return opCount + 1;

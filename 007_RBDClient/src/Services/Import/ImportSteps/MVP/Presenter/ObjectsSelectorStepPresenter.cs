@@ -39,7 +39,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
             // Relations excluded by type and parent are restored for these three groups before the
             // counts are built, so the grid shows the restored state.
             DataSourceManager.DataSource.RestoreExcludedRelationByTypeAndParent(
-                ImportGroup.FromExcel, ImportGroup.FromFis, ImportGroup.Planning);
+                ImportGroup.Commons, ImportGroup.Participants, ImportGroup.Technologies);
             // Selection is locked either by the wizard setting or when the sender is a FIS backup.
             // Each row may lock itself further below.
             View.SelectionsDisabled = WizardSettings.BlockTypeSelections || WizardSettings.Sender == ImportSenderType.FisBackup;
@@ -72,7 +72,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
                        ) continue;
                     // Planning rows are hidden only when planning import is not allowed and the
                     // data has no planning.
-                    if (!WizardSettings.AllowImportPlanning && !DataSourceManager.DataSource.HasPlanning && GridItemHelper.GetImportGroupType(cfg, type) == ImportGroup.Planning) continue;
+                    if (!WizardSettings.AllowImportPlanning && !DataSourceManager.DataSource.HasPlanning && GridItemHelper.GetImportGroupType(cfg, type) == ImportGroup.Technologies) continue;
                     if (cfg.Name == TypeExtensions.PropertyName<ImportDataSource>(x => x.StationWorkerOnStation) && WizardSettings.Sender == ImportSenderType.FisStation) continue;
                     if ((cfg.Name == TypeExtensions.PropertyName<ImportDataSource>(x => x.Experts)
                          ||cfg.Name == TypeExtensions.PropertyName<ImportDataSource>(x => x.ExpertsSubjects)
@@ -105,7 +105,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
                     var viewDisable = View.SelectionsDisabled;
                     // For the school key, planning rows are always read-only.
                     if (Key.IsSchool &&
-                        GridItemHelper.GetImportGroupType(cfg, type) == ImportGroup.Planning)
+                        GridItemHelper.GetImportGroupType(cfg, type) == ImportGroup.Technologies)
                     {
                         viewDisable = true;
                     }
