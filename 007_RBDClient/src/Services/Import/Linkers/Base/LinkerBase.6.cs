@@ -195,8 +195,9 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
         /// <summary>
         /// Добавление отсутствующих требуемых объектов из БД в копию источника (Items): объект, которого там ещё нет,
-        /// входит как объект из БД; помеченный удалённым, если он не найден в файле импорта, и принудительным,
-        /// если он взят из БД лишь как дополнение к объектам импорта (такие FillExists больше не ищет в БД).
+        /// входит как объект из БД (связывание находит его в ExistsItems: он не новый); помеченный удалённым, если он
+        /// не найден в файле импорта, и принудительным, если он взят из БД лишь как дополнение к объектам импорта
+        /// (такие FillExists больше не ищет в БД).
         /// </summary>
         /// <param name="existents">Существующие объекты в БД для добавления</param>
         /// <param name="markNotFoundAsDeleted">Признак отметки добавляемых объектов, не найденных в файле импорта, как удаленных</param>
@@ -208,6 +209,8 @@ namespace RBD.Client.Services.Import.Linkers.Base
             {
                 if (dto == null || !present.Add(dto))
                     continue;
+                if (!ExistsItems.ContainsKey(dto))
+                    ExistsItems.Add(dto, dto);
 
                 var entity = markNotFoundAsDeleted
                     ? dto.ToAutoDeletedEntity<TEntityDto, TEntity>()
