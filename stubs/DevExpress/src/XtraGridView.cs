@@ -264,7 +264,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal Type GetColumnType(GridColumn col)
         {
-            switch (col.UnboundType)
+            switch (IsUnbound(col) ? col.UnboundType : UnboundColumnType.Bound)
             {
                 case UnboundColumnType.Boolean: return typeof(bool);
                 case UnboundColumnType.Integer: return typeof(int);
@@ -393,7 +393,8 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (Control c in strip.Controls)
             {
                 var dc = (DataGridViewColumn)c.Tag;
-                if (dc.DataGridView == null) continue;
+                // A box of the former layout (Mono keeps a cleared column's DataGridView and Index) is left until the row is rebuilt.
+                if (!Grid.Columns.Contains(dc)) continue;
                 var r = Grid.GetColumnDisplayRectangle(dc.Index, false);
                 var bounds = new Rectangle(Grid.Left + r.X, 0, r.Width, strip.Height);
                 if (c.Visible != r.Width > 0) c.Visible = r.Width > 0;
@@ -418,11 +419,17 @@ namespace DevExpress.XtraGrid.Views.Base
             return a.CompareTo(b);
         }
 
+        /// <summary>A column with an unbound type whose field name the rows hold is bound to that field, as in the library.</summary>
+        bool IsUnbound(GridColumn col)
+        {
+            return col.UnboundType != UnboundColumnType.Bound && ListBindingHelper.GetListItemProperties(list).Find(col.FieldName ?? "", true) == null;
+        }
+
         object ListValue(int listIndex, GridColumn col)
         {
             if (listIndex < 0 || listIndex >= list.Count || col == null) return null;
             var row = list[listIndex];
-            if (col.UnboundType != UnboundColumnType.Bound || CustomUnboundColumnData != null && string.IsNullOrEmpty(col.FieldName))
+            if (IsUnbound(col) || CustomUnboundColumnData != null && string.IsNullOrEmpty(col.FieldName))
             {
                 var e = new CustomColumnDataEventArgs { Column = col, ListSourceRowIndex = listIndex, RowHandle = rows.IndexOf(listIndex), Row = row, IsGetData = true };
                 CustomUnboundColumnData?.Invoke(this, e);
@@ -657,7 +664,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!IsValidRowHandle(rowHandle) || column == null) return;
             int index = rows[rowHandle];
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column))
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs { Column = column, ListSourceRowIndex = index, RowHandle = rowHandle, Row = list[index], IsSetData = true, Value = value });
             else
             {
@@ -842,15 +849,16 @@ namespace DevExpress.XtraGrid.Views.Base
             finally { EndUpdate(); }
         }
 
-        internal List<string> GetTextLines()
+        /// <summary>The visible columns' captions, then each shown row's cells as the view displays them.</summary>
+        internal List<string[]> GetTextRows()
         {
             var cols = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
-            var lines = new List<string> { string.Join("\t", cols.Select(c => c.Caption)) };
-            for (int h = 0; h < rows.Count; h++) lines.Add(string.Join("\t", cols.Select(c => GetRowCellDisplayText(h, c))));
+            var lines = new List<string[]> { cols.Select(c => c.Caption).ToArray() };
+            for (int h = 0; h < rows.Count; h++) lines.Add(cols.Select(c => GetRowCellDisplayText(h, c)).ToArray());
             return lines;
         }
-        internal void ExportToText(string fileName) { File.WriteAllLines(fileName, GetTextLines(), Encoding.UTF8); }
-        public void ExportToXls(string fileName) { ExportToText(fileName); }
+        internal List<string> GetTextLines() { return GetTextRows().Select(r => string.Join("\t", r)).ToList(); }
+        public void ExportToXls(string fileName) { XtraPrinting.XlsExport.Write(fileName, GetTextRows()); }
 
         // ---- hit test ----
         public GridHitInfo CalcHitInfo(Point point)
