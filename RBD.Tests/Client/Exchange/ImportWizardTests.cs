@@ -119,6 +119,16 @@ namespace RBD.Tests.Client.Exchange
         }
 
         [Test]
+        public void TheRegionsImportFromTheMsuOpensAtItsFolderStep()
+        {
+            using (var form = new ImportDialogPresenter(ImportSenderType.Moyo, typeof(ImportDialog)).CurrentView)
+            {
+                form.Show();
+                Assert.AreEqual("Выбор папки для импорта", form.Controls.Find("lbl_StepName", true).Single().Text);
+            }
+        }
+
+        [Test]
         public void ACsvImportOfTwoParticipantsEndsWithoutErrors()
         {
             var participants = new[] { Participant("Сидоров", "333333"), Participant("Кузнецов", "444444") };

@@ -1,0 +1,34 @@
+using System;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.Forms.Dialogs.Export.ExportBuilders;
+using RBD.Client.Services.Export;
+using RBD.Common.Enums;
+using RBD.Tests.Client.Collect;
+
+namespace RBD.Tests.Client.Exchange
+{
+    /// <summary>
+    /// The export dialog's list (the builder ExportPresenter takes from ExportBuilderFactory for the menu's sender and
+    /// receiver) on a region's fresh local database.
+    /// </summary>
+    [TestFixture]
+    public class ExportListTests : CollectDatabase
+    {
+        protected override void Fill(FbConnection connection)
+        {
+            Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
+            Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", Guid.NewGuid(), Government, Area);
+        }
+
+        [Test]
+        public void TheRegionsExportForTheMsuListsItsMsuWithItsSchools()
+        {
+            var settings = new ExportSettings();
+            var row = ExportBuilderFactory.GetBuilder(MainTreeType.Region, MainTreeType.Moyo, settings).BuildExportPreview(settings).Single();
+
+            Assert.AreEqual(new object[] { Government, 12, "МСУ 12", 1 }, new object[] { row.Id, row.Code, row.Name, row.OyCount });
+        }
+    }
+}
