@@ -172,6 +172,17 @@ namespace TORNETOR.Client.Dto
 
     public int sVolume { get; set; }
 
+    /// <summary> IsActive, VideoControl, IsTOM and DeleteType as StationsDtoQuery selects them
+    /// (CAST(IsActive AS INTEGER) as IsActiveProperty…) </summary>
+    [XmlIgnore]
+    public int IsActiveProperty { get { return IsActive ? 1 : 0; } set { IsActive = value != 0; } }
+    [XmlIgnore]
+    public int VideoControlProperty { get { return VideoControl ? 1 : 0; } set { VideoControl = value != 0; } }
+    [XmlIgnore]
+    public int IsTOMProperty { get { return IsTOM ? 1 : 0; } set { IsTOM = value != 0; } }
+    [XmlIgnore]
+    public int DeleteTypeProperty { get { return (int)DeleteType; } set { DeleteType = (DeleteType)value; } }
+
     [Description("Признаки ППЭ")]
     /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]

@@ -41,6 +41,14 @@ namespace TORNETOR.Client.Dto.Interfaces
     [Description("Удалено")]
     public Boolean IsDeleted { get; set; }
 
+    /// <summary> IsDeleted as the DTO queries read it: CAST(IsDeleted AS INTEGER) as IsDeletedProperty </summary>
+    [XmlIgnore]
+    public Int32 IsDeletedProperty
+    {
+      get { return IsDeleted ? 1 : 0; }
+      set { IsDeleted = value != 0; }
+    }
+
     /// <summary> Наименование источника, из которого получена запись </summary>
     [XmlIgnore]
     public String SourceTypeName { get; set; }
