@@ -303,6 +303,11 @@ namespace RBD.Client.Services.Export
             sbor.Address = provider.GetAddresses(item, sbor);
             sbor.CodeRanges = provider.GetCodeRanges(item, sbor.Schools);
 
+            // Матрицы идентификаторов — только в корректирующем экспорте: по ним импорт получателя удаляет
+            // объекты, привязанные к другим МСУ/ОО, и ничего не сохраняет (IsCorrectionImport).
+            if (!settings.CorrectedExport)
+                return sbor;
+
             sbor.SchoolsIds = provider.GetSchoolsExportMatrixIds(item, Ids(sbor.Schools.Select(x => x.DtoID)));
             if (settings.ExportParticipants)
                 sbor.ParticipantsIds = provider.GetParticipantsExportMatrixIds(item, Ids(sbor.Participants.Select(x => x.DtoID)));
