@@ -83,14 +83,14 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
 		/// <returns>Коллекция сущностей грида</returns>
 		private IEnumerable<ImportEntityGridItem> GetOYSource(bool force, bool firstcall)
 		{
-			// Main entities of duplicate groups mark which groups still load; every non-duplicate
-			// and every member of such a group has its auto-planning tree cleared before
-			// separation.
+			// Main entities of duplicate groups mark which groups still load; the other members of
+			// such a group are excluded with their auto-planning tree before separation (as the
+			// other tabs exclude their duplicates that are not the main entity).
 			var schoolsTemp=DataSource.Schools.Where(c => c.IsDuplicate && c.IsMainEntity);
 			var mainGroupIds = new HashSet<Guid>();
 			mainGroupIds.UnionWith(schoolsTemp.Select(c=>c.GroupId));
             // Очищаем дерево автоматического планирования для незагруженных из-за совпадений ОУ
-			var unloadedByDuplicate = DataSource.Schools.Where(c => !c.IsDuplicate || mainGroupIds.Contains(c.GroupId));
+			var unloadedByDuplicate = DataSource.Schools.Where(c => c.IsDuplicate && !c.IsMainEntity && mainGroupIds.Contains(c.GroupId));
 			foreach (var school in unloadedByDuplicate)
 				ObjectsTreeRefreshers.RefreshPlanningTree(school,true);
 			IEnumerable<ImportSchoolEntity> separated = GetSeparatedOYCollection(force, firstcall);
