@@ -321,7 +321,8 @@ namespace RBD.Client.Services.Import.Linkers.Domain
 		//---------------------------------------------------------------------
 		public override void FillExists()
 		{
-			if (WizardSettings.Sender != ImportSenderType.Moyo)
+			// The stored participants with the import's ids, whatever the sender: a package imported again finds
+			// its participants stored and does not insert them twice.
 			{
 				var participantsIds = new HashSet<Guid>();
 				var schoolsIds = new HashSet<Guid>();
