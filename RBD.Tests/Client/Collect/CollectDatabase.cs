@@ -29,10 +29,23 @@ namespace RBD.Tests.Client.Collect
         public void MakeDatabase()
         {
             Folder = Path.Combine(Path.GetTempPath(), "rbd-collect-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Folder);
-            string clientFolder = FreshLocalDatabase.FindClientFolder();
-            var settings = FreshLocalDatabase.LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), FreshLocalDatabase.Make(Folder));
             Region = Guid.NewGuid(); Government = Guid.NewGuid(); Area = Guid.NewGuid();
+            OpenDatabase(Folder);
+            var container = WinsdorContainer.GetContainer;
+            Assert.IsTrue(container.Resolve<IKeyCode>().Load(new KeyCode(1, Region, null)));
+            container.Resolve<IUserPrincipal>().LocalAuthorize();
+            container.Resolve<IUserPrincipal>().SetPermissions();
+        }
+
+        /// <summary>
+        /// Makes the fresh database in the folder (the region, its MSU 12 and area, the rows of Fill) and starts ActiveRecord on
+        /// it; its connection string.
+        /// </summary>
+        protected string OpenDatabase(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            string clientFolder = FreshLocalDatabase.FindClientFolder();
+            var settings = FreshLocalDatabase.LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), FreshLocalDatabase.Make(folder));
             using (var connection = new FbConnection(settings.Item2))
             {
                 connection.Open();
@@ -58,9 +71,7 @@ namespace RBD.Tests.Client.Collect
                 ActiveRecordStarter.SessionFactoryHolderCreated -= threadScope;
             }
             container.Resolve<CacheDictionary>().Clear();
-            Assert.IsTrue(container.Resolve<IKeyCode>().Load(new KeyCode(1, Region, null)));
-            container.Resolve<IUserPrincipal>().LocalAuthorize();
-            container.Resolve<IUserPrincipal>().SetPermissions();
+            return settings.Item2;
         }
 
         [TearDown]

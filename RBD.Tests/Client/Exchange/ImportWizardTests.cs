@@ -1,20 +1,37 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using DevExpress.XtraGrid;
 using FirebirdSql.Data.FirebirdClient;
 using LINQtoCSV;
 using NUnit.Framework;
+using RBD.Client.BL;
+using RBD.Client.Common.Entity;
 using RBD.Client.Components;
 using RBD.Client.Domain;
+using RBD.Client.Forms.Dialogs.Export;
+using RBD.Client.Forms.Dialogs.Export.ExportBuilders;
 using RBD.Client.Forms.Dialogs.Import;
 using RBD.Client.Forms.Dialogs.MVP.Import;
+using RBD.Client.Forms.Import;
+using RBD.Client.Forms.Import.MVP;
+using RBD.Client.Services.Export;
+using RBD.Client.Services.Import.Common.Entities.ControlEntities;
+using RBD.Client.Services.Import.DataSource;
+using RBD.Client.Services.Import.DataSource.Helpers;
+using RBD.Client.Services.Import.Executors.Base;
+using RBD.Client.Services.Import.Extractors.Base;
+using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
+using RBD.Client.Services.Import.ImportSteps.MVP.Presenter;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
 using TORNETOR.Client.Dto;
+using TORNETOR.Client.Dto.Interfaces;
 
 namespace RBD.Tests.Client.Exchange
 {
@@ -25,7 +42,8 @@ namespace RBD.Tests.Client.Exchange
     [TestFixture]
     public class ImportWizardTests : CollectDatabase
     {
-        private Guid school = Guid.NewGuid();
+        private Guid school = Guid.NewGuid(), school121 = Guid.NewGuid();
+        private readonly List<string> compared = new List<string>();
         private string files, connectionString;
 
         protected override void Fill(FbConnection connection)
@@ -43,6 +61,10 @@ namespace RBD.Tests.Client.Exchange
             Exec(connection, "INSERT INTO rbdc_SchoolProperties (SchoolPropertyID, SchoolPropertyCode, SchoolPropertyName) VALUES (1, 1, 'Гос')");
             Exec(connection, "INSERT INTO rbdc_TownTypes (TownTypeID, TownTypeCode, TownTypeName) VALUES (1, 1, 'Город')");
             Exec(connection, "INSERT INTO rbd_Townships (TownshipID, REGION, OCATO, TownshipName) VALUES (1, 1, '45000000', 'Город')");
+            Exec(connection, "INSERT INTO rbdc_AddressTypes (AddressTypeID, AddressTypeCode, AddressTypeName) VALUES (2, 2, 'Юридический')");
+            Exec(connection, "INSERT INTO rbdc_LocalityTypes (LocalityTypeID, LocalityTypeCode, LocalityTypeName, LocalityTypeShName) VALUES (1, 1, 'Город', 'г.')");
+            Exec(connection, "INSERT INTO rbdc_StreetTypes (StreetTypeID, StreetTypeCode, StreetTypeName, StreetTypeShName) VALUES (1, 1, 'Улица', 'ул.')");
+            Exec(connection, "INSERT INTO rbdc_BuildingTypes (BuildingTypeID, BuildingTypeCode, BuildingTypeName, BuildingTypeShName) VALUES (1, 1, 'Дом', 'д.')");
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, TownshipFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
         }
 
@@ -73,13 +95,15 @@ namespace RBD.Tests.Client.Exchange
         }
 
         /// <summary>
-        /// Opens the wizard of the sender as its menu item does, gives step 1 the folder and presses «Далее» until the wizard
-        /// closes; the message boxes shown on the way (each noted and closed: it would wait for a click).
+        /// Opens the wizard of the sender as its menu item does, has firstStep fill step 1 and presses «Далее» until the wizard
+        /// closes; the message boxes shown on the way (each noted and closed: it would wait for a click). The rows of schools,
+        /// participants and stations of the last step that shows them (the compare step) go to compared.
         /// </summary>
-        private static List<string> Import(ImportSenderType sender, string folder)
+        private List<string> Import(ImportSenderType sender, Action<ImportDialogPresenter> firstStep)
         {
             var messages = new List<string>();
-            var form = new ImportDialogPresenter(sender, typeof(ImportDialog)).CurrentView;
+            var dialog = new ImportDialogPresenter(sender, typeof(ImportDialog));
+            var form = dialog.CurrentView;
             var closer = new Timer { Interval = 200 };
             closer.Tick += (s, e) =>
             {
@@ -93,9 +117,12 @@ namespace RBD.Tests.Client.Exchange
             try
             {
                 form.Show();
-                form.Controls.Find("tb_path", true).Single().Text = folder;
+                firstStep(dialog);
                 for (int step = 0; step < 10 && form.Visible; step++)
                 {
+                    compared.Clear();
+                    foreach (var grid in new[] { "gv_OY", "gv_Participants", "gv_Stations" }.SelectMany(name => form.Controls.Find(name, true)).Cast<GridControl>())
+                        compared.AddRange((grid.DataSource as IEnumerable<ImportEntityGridItem> ?? new ImportEntityGridItem[0]).Select(row => grid.Name + " " + row.Name + ": " + row.New));
                     var number = form.Controls.Find("lbl_StepNumber", true).Single().Text;
                     ((Button)form.Controls.Find("btn_Next", true).Single()).PerformClick();
                     for (var until = DateTime.Now.AddSeconds(60); form.Visible && form.Controls.Find("lbl_StepNumber", true).Single().Text == number && DateTime.Now < until; )
@@ -135,10 +162,125 @@ namespace RBD.Tests.Client.Exchange
             Write("1_participants.cs_", participants);
             Write("1_participantsexams.cs_", participants.Select(p => new ParticipantsExamsDto { DtoID = Guid.NewGuid(), Participant = p.DtoID, Exam = 5, CreateDate = DateTime.Today, UpdateDate = DateTime.Today }).ToArray());
 
-            var messages = Import(ImportSenderType.CSV, files);
+            var messages = Import(ImportSenderType.CSV, dialog => dialog.CurrentView.Controls.Find("tb_path", true).Single().Text = files);
 
             CollectionAssert.AreEqual(new[] { "Результат импорта: Импорт завершен" }, messages);
             CollectionAssert.AreEquivalent(new[] { "Кузнецов", "Сидоров" }, RbdParticipants.FindAll().Select(p => p.Fio.Surname));
+        }
+
+        [Test]
+        public void TheRegionImportsTheMsusPackageOnceThroughItsImportFromTheMsu()
+        {
+            Assert.IsTrue(WinsdorContainer.GetContainer.Resolve<IKeyCode>().Load(new KeyCode(1, Region, new GovernmentKeyDto { DtoID = Government, GovernmentCode = 12, GovernmentName = "МСУ 12" })));
+            Exchange(MainTreeType.Region, MainTreeType.Moyo, ImportSenderType.Moyo, new KeyCode(1, Region, null));
+        }
+
+        [Test]
+        public void TheMsuImportsTheRegionsPackageOnceThroughItsImportFromTheRegion()
+        {
+            Exchange(MainTreeType.Moyo, MainTreeType.Region, ImportSenderType.Valnoren, new KeyCode(1, Region, new GovernmentKeyDto { DtoID = Government, GovernmentCode = 12, GovernmentName = "МСУ 12" }));
+        }
+
+        /// <summary>
+        /// This database (the exporter's key loaded) holds the MSU's school 121 with a participant and its station 7 and exports
+        /// them as the export dialog drives ExporterData for the receiver (the dialog as its view, its objects all checked); a
+        /// second fresh database with the same region, MSU and area and the receiver's key imports the package twice through the
+        /// sender's import wizard: the first import shows them new on the compare step and brings them, the second adds nothing;
+        /// «Журнал импорта» lists both.
+        /// </summary>
+        private void Exchange(MainTreeType receiver, MainTreeType exporter, ImportSenderType sender, KeyCode receiversKey)
+        {
+            using (var connection = new FbConnection(Configurator.CurrentConnectionString))
+            {
+                connection.Open();
+                Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
+                Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, TownshipFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 121, 0, @p2, 1, 1, 1, 1, 'ОО 121', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school121, Government, Area);
+                Exec(connection, "UPDATE rbd_Schools SET ShortName = 'ОО', LawAddress = 'ул. Школьная, 1', DPosition = 'Директор', FIO = 'Смирнов Сергей Сергеевич', Phones = '8(495)1234567', Mails = 'oo@example.org', ChargeFIO = 'Орлова Ольга Олеговна', ChargePhones = '8(495)1234568', ChargeMails = 'ege@example.org'");
+                Guid participant = Guid.NewGuid(), address = Guid.NewGuid();
+                foreach (var owner in new[] { school, school121 })
+                {
+                    var legal = Guid.NewGuid();
+                    Exec(connection, "INSERT INTO rbd_Address (AddressID, ZipCode, LocalityTypeID, LocalityName, StreetTypeID, StreetName, BuildingTypeID, BuildingNumber, TownshipID, CreateDate, REGION) VALUES (@p0, '123456', 1, 'Город', 1, 'Школьная', 1, '2', 1, CURRENT_TIMESTAMP, 1)", legal);
+                    Exec(connection, "INSERT INTO rbd_SchoolAddress (SchoolAddressID, SchoolID, AddressID, AddressTypeID, AddressKind, CreateDate, REGION) VALUES (@p0, @p1, @p2, 2, 1, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), owner, legal);
+                }
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentSeries, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 3, 'Иванов', 'Иван', '4510', '111111', 1, 1, 1, '11А', '2008-05-17', 0, 1, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school121);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 5, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), participant);
+                Exec(connection, "INSERT INTO rbd_Address (AddressID, ZipCode, LocalityTypeID, LocalityName, StreetTypeID, StreetName, BuildingTypeID, BuildingNumber, TownshipID, CreateDate, REGION) VALUES (@p0, '123456', 1, 'Город', 1, 'Школьная', 1, '1', 1, CURRENT_TIMESTAMP, 1)", address);
+                Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, AddressID, Mails, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 7, 'ППЭ 7', 'ул. Школьная, 1', @p2, 'ppe@example.org', @p3, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), Area, address, Government);
+            }
+            var view = new ExportControl();
+            view.ExportType(receiver, exporter);
+            var export = (ExporterData)ExporterFactory.GetExporter(receiver);
+            export.FolderPath = files;
+            export.ExportItems = receiver == MainTreeType.Region ? view.SelectedExportData : ExportBuilderFactory.GetBuilder(exporter, receiver, view.ExportSettings).BuildExportPreview(view.ExportSettings);
+            export.ExamIds = view.SelectedExams.ToArray();
+            export.ExamDates = view.SelectedExamDates;
+            Assert.AreEqual(ExportResult.Succesess, export.ExportBegin(view, new BackgroundWorker()).Single().ExportResult);
+            var package = Directory.GetFiles(files, "*.dat").Single();
+
+            FreshLocalDatabase.EndClientScopes();
+            Configurator.CurrentConnectionString = OpenDatabase(Path.Combine(Folder, "receiver"));
+            Assert.IsTrue(WinsdorContainer.GetContainer.Resolve<IKeyCode>().Load(receiversKey));
+            // The compare step's executor moves the imported files to IMPORTED\<sender> beside the program, dated.
+            var imported = Path.Combine(Application.StartupPath, "IMPORTED", sender.ToString(), DateTime.Today.ToString("yyMMdd") + "_" + Path.GetFileName(package));
+            var done = new[] { "Результат импорта: Импорт завершен" };
+            var wizardSettings = DataExtractorBase.WizardSettings.LoadSettings();
+            try
+            {
+                CollectionAssert.AreEqual(done, Import(sender, dialog => ReadPackage(dialog, package)));
+                CollectionAssert.AreEquivalent(new[] { "gv_OY МСУ 12: 1 (1)", "gv_Participants МСУ 12: 1 (1)", "gv_Stations МСУ 12: 1 (1)" }, compared);
+                Assert.IsFalse(File.Exists(package));
+                CollectionAssert.AreEqual(done, Import(sender, dialog => ReadPackage(dialog, imported)));
+            }
+            finally
+            {
+                File.Delete(imported);
+                DataExtractorBase.WizardSettings.SaveSettings(wizardSettings);
+            }
+
+            CollectionAssert.AreEquivalent(new[] { 120, 121 }, RbdSchools.FindAll().Select(x => x.SchoolCode));
+            Assert.AreEqual(new object[] { "Иванов", school121 }, RbdParticipants.FindAll().Select(x => new object[] { x.Fio.Surname, x.SchoolRegistration.Id }).Single());
+            Assert.AreEqual(7, RbdStations.FindAll().Single().StationCode);
+            var journal = (IEnumerable<ImportJournal>)((GridControl)new ImportJournalPresenter(typeof(ImportJournalControl)).CurrentView.Controls.Find("gridImportJournal", true).Single()).DataSource;
+            CollectionAssert.AreEqual(new[] { Path.GetFileName(package), Path.GetFileName(imported) }, journal.OrderBy(x => x.Id).Select(x => x.ImportFileName));
+            Assert.AreEqual(new object[] { sender, 1, 2 }, new object[] { journal.First().SenderType, journal.First().ParticipantsCount, journal.First().YOCount });
+        }
+
+        /// <summary>
+        /// Step 1 as it ends when its reader (XmlDataExtractor) takes the package. No key of a test carries the GIA licence of this
+        /// build's distribution that the reader's key check asks for, so the package is read here as the reader reads it past that
+        /// check: unpacked into the wizard's temporary folder, its key, dictionaries and collected data filled into one source with
+        /// the sender's last import. «Импорт планирования» is left unticked and «Переносить импортированные файлы в папку Imported»
+        /// ticked; the step's executors run and the wizard shows the next step, as when step 1 completes.
+        /// </summary>
+        private static void ReadPackage(ImportDialogPresenter dialog, string package)
+        {
+            var folder = DataExtractorBase.FolderService;
+            folder.ClearTempFolder();
+            Assert.IsTrue(DataExtractorBase.Compressor.UnZipFiles(package, folder.TempFolderPath));
+            var read = new DeserializedData(new ImportSourceFile(Guid.NewGuid(), new FileInfo(package), SourceType.File), null);
+            read.Key = DataExtractorBase.Serializer.Deserialize<KeyCode>(folder.TempFolderPath + folder.KeyFileName);
+            read.FillDictionaryData(DataExtractorBase.Serializer.Deserialize<ExportDataEntity>(folder.TempFolderPath + folder.DictionaryFileName).Dictionary);
+            read.AllowImportDictionaries = true;
+            var sbor = DataExtractorBase.Serializer.Deserialize<ExportDataEntity>(folder.TempFolderPath + folder.SborDataFileName);
+            read.FillSborData(sbor.Sbor);
+            read.Sender = sbor.Sender;
+            var last = ImportJournal.GetLastImport(read.Sender);
+            read.Sender.SenderLastImportDate = last != null ? last.ImportDate.ToString() : "---";
+
+            var settings = DataExtractorBase.WizardSettings.LoadSettings();
+            settings.DeleteImportedFilesAfterComplete = true;
+            DataExtractorBase.WizardSettings.SaveSettings(settings);
+            DataExtractorBase.WizardSettings.AllowImportPlanning = false;
+            DataExtractorBase.MessageManager.OnOffWizardStep(typeof(PlanningSelectExamsStepPresenter), true);
+            DataExtractorBase.DataSourceManager.OpenTransaction(true);
+            DataExtractorBase.DataSourceManager.DeserializedSources.Add(read);
+            var wizard = dialog.wizardControl.View;
+            var executors = typeof(StepPresenterBase<IImportSourceSelectorStep>).GetField("_executors", BindingFlags.NonPublic | BindingFlags.Instance);
+            ((List<IStepExecutor>)executors.GetValue(wizard.ActualStep)).ForEach(x => x.Execute());
+            var next = wizard.GetNextStep();
+            next.Fill(false);
+            wizard.ShowWizardStep(next);
         }
     }
 }
