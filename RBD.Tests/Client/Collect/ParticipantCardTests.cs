@@ -1,11 +1,13 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
+using RBD.Client.MVP;
 using RBD.Common.Enums;
 
 namespace RBD.Tests.Client.Collect
@@ -88,6 +90,24 @@ namespace RBD.Tests.Client.Collect
                 Assert.AreEqual(new object[] { "Петров", "Иван", "123456", school },
                     new object[] { participant.Fio.Surname, participant.Fio.Name, participant.Document.DocumentNumber, participant.SchoolRegistration.Id });
             }
+        }
+
+        [Test]
+        public void AParticipantDeletedOnTheCardLeavesTheListMarkedDeletedAndTheCardShowsTheNext()
+        {
+            using (new SessionScope())
+                Exec((FbConnection)ServicesPresenter.SessionFactory.Session.Connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 3, 'Петров', 'Пётр', '123457', 1, 0, 0, '11А', '2008-03-01', 0, 2, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), school);
+            var presenter = new ParticipantsPresenter(typeof(ParticipantsControl), 1, Government, school, null);
+            var view = (ParticipantsControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnDelete");
+
+                Assert.AreEqual(new object[] { "Петров", ControlMode.View }, new object[] { view.GetSource<RbdParticipants>().Single().Fio.Surname, view.CurrentMode });
+            }, DialogResult.OK);
+            Assert.AreEqual(1, messages.Count, string.Join("\n", messages));
+            using (new SessionScope())
+                Assert.AreEqual(DeleteType.Participants, ActiveRecordBase<RbdParticipants>.FindAll().Single(x => x.Fio.Surname == "Иванов").DeleteType);
         }
     }
 }

@@ -120,11 +120,13 @@ namespace RBD.Client.Forms.Controls.MVP
                 return false;
             using (new Castle.ActiveRecord.TransactionScope())
             {
+                // The loaded participant leaves the session, so the scope's end writes no stale row over the mark;
+                // the list's other rows stay in it, as the card shows the next one.
+                SessionFactory.Session.Evict(participant);
                 UpdateDelParticipantData(new HashSet<Guid> { participant.Id }, DeleteType.Participants);
                 RbdStationExamAuditory.DeleteAllEmptyRelations();
                 RbdStationsExams.DeleteAllEmptyRelations();
             }
-            SessionFactory.Session.Clear();
             if (participant.SchoolRegistration != null)
                 MessagesService.CallMainTreeUpdate(RbdSchools.Find(participant.SchoolRegistration.Id));
             return true;
