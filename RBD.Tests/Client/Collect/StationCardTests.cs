@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
@@ -9,6 +10,7 @@ using RBD.Client.Common.Entity.StationEntities;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
+using RBD.Client.Forms.Dialogs;
 using RBD.Common.Enums;
 
 namespace RBD.Tests.Client.Collect
@@ -22,6 +24,8 @@ namespace RBD.Tests.Client.Collect
     {
         protected override void Fill(FbConnection connection)
         {
+            // The area dictionary lists the areas not deleted.
+            Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
         }
 
         [Test]
@@ -34,7 +38,7 @@ namespace RBD.Tests.Client.Collect
                 Click(view, "btnAdd");
                 view.StationCode = 7;
                 view.StationName = "ППЭ 7";
-                view.SelectedArea = Area;
+                ChooseArea(view);
                 view.StationAddress = "ул. Ленина, 1";
                 view.Mails = "ppe7@example.ru";
                 view.AuditoriumsList = new List<AuditoryEntity> { Room("101", 2), Room("102", 1) };
@@ -57,6 +61,28 @@ namespace RBD.Tests.Client.Collect
                 CollectionAssert.AreEqual(new[] { "101 None 2", "102 Auditorium 1" },
                     rooms.Select(x => string.Format("{0} {1} {2}", x.AuditoriumCode, x.DeleteType, x.Places.Count)).ToArray());
                 Assert.AreEqual(7, rooms[0].Station.StationCode);
+            }
+        }
+
+        /// <summary>
+        /// The region's user picks the area through the card's selector button and its dictionary's «Выбрать».
+        /// </summary>
+        private static void ChooseArea(PPECardControl view)
+        {
+            EventHandler choose = (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<CommonDictionaryDialog>().FirstOrDefault(x => x.Visible);
+                if (dialog != null)
+                    dialog.Controls.OfType<Panel>().SelectMany(x => x.Controls.OfType<Button>()).Single(x => x.Text == "Выбрать").PerformClick();
+            };
+            Application.Idle += choose;
+            try
+            {
+                view.Controls.Find("areaSelector", true).Single().Controls.OfType<Button>().Single().PerformClick();
+            }
+            finally
+            {
+                Application.Idle -= choose;
             }
         }
 

@@ -217,7 +217,7 @@ namespace RBD.Client.Forms.Controls
         private void SetWorkPlaceEnabled()
         {
             var edit = !IsViewMode && !IsStationWorkerLockedToChange;
-            oySelector.ReadOnly = !(edit && ch_WorkedInSchool.Checked);
+            oySelector.IsEnable = edit && ch_WorkedInSchool.Checked;
             tb_SchoolPosition.Enabled = edit && ch_WorkedInSchool.Checked;
             tb_NotSchoolJob.Enabled = edit && !ch_WorkedInSchool.Checked;
         }
@@ -226,8 +226,8 @@ namespace RBD.Client.Forms.Controls
         {
             base.SwitchToMode(mode);
             xtraTabControl1.DisableControls(IsViewMode, "workerExamsControl", "workerHolidaysControl", "moyoSelector", "oySelector", "stationSelector");
-            moyoSelector.ReadOnly = IsViewMode || Key.IsMoyo || Key.IsSchool;
-            stationSelector.ReadOnly = IsViewMode || !StationsSelectorEnabled;
+            moyoSelector.IsEnable = !IsViewMode && !Key.IsMoyo && !Key.IsSchool;
+            stationSelector.IsEnable = !IsViewMode && StationsSelectorEnabled;
             tb_CertificateSubject.Enabled = tb_TokenSerial.Enabled = tb_CertificateStatus.Enabled = true;
             workerExamsControl.SwitchToMode(mode);
             workerHolidaysControl.SwitchToMode(mode);

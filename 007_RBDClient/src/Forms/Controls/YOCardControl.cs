@@ -137,7 +137,7 @@ namespace RBD.Client.Forms.Controls
             base.SwitchToMode(mode);
             // Card fields are locked in view mode and unlocked for new and edit.
             xtraTabControl1.DisableControls(IsViewMode, "moyoSelector", "areaSelector");
-            moyoSelector.ReadOnly = areaSelector.ReadOnly = IsViewMode || Key.IsSchool;
+            moyoSelector.IsEnable = areaSelector.IsEnable = !IsViewMode && !Key.IsSchool;
             tb_Stations.Enabled = true;
             ch_RegistrationPoint.Enabled = !IsViewMode && !isVirtualSchoolDisabled;
             if (IsNewMode || IsEditMode)
@@ -181,7 +181,7 @@ namespace RBD.Client.Forms.Controls
         public void SetupRegionAttributes(TORNETOR.Client.Dto.Interfaces.IKeyCode key)
         {
             // The school's own key sees the card of its school only; the selectors stay locked.
-            moyoSelector.ReadOnly = areaSelector.ReadOnly = key.IsSchool;
+            moyoSelector.IsEnable = areaSelector.IsEnable = !key.IsSchool;
         }
 
         public int? RegionNumber { get; set; }

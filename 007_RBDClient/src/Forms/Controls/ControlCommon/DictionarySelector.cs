@@ -100,16 +100,12 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         }
 
         /// <summary>
-        /// The dialog can't be opened
+        /// The text can't be typed, as a ButtonEdit's ReadOnly: the button still chooses (IsEnable = false stops it)
         /// </summary>
         public bool ReadOnly
         {
             get { return _readOnly; }
-            set
-            {
-                _readOnly = value;
-                _button.Enabled = !value;
-            }
+            set { _readOnly = value; }
         }
 
         public bool IsEnable
@@ -182,7 +178,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
 
         private void Choose()
         {
-            if (_readOnly || !Enabled) return;
+            if (!Enabled) return;
             var args = new CancelHandler();
             OnClick(this, args);
             if (args.Cancel || Presenter == null) return;
