@@ -3,8 +3,7 @@ namespace RBD.Common.Enums
     public enum StationWorkerType
     {
         None = 0,
-        Naznachenniy = 1,
-        OnStation = 2,
-        Prikrepnoy = 3
+        Prikrepnoy = 1,
+        Naznachenniy = 2
     }
 }

@@ -2,6 +2,6 @@ namespace RBD.Common.Enums
 {
     public enum SubjectTestType
     {
-        Exam = 1
+        Exam = 4
     }
 }

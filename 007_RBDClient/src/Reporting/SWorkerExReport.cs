@@ -352,14 +352,15 @@ namespace RBD.Client.Reporting
         }
 
         /// <summary>
-        /// OnStation uses the station list directly. Any other worker type uses exam assignments
-        /// enriched with exam subjects and the station-link flag, which costs two extra queries.
+        /// Prikrepnoy (attached to the station) uses the station list directly. Any other worker
+        /// type uses exam assignments enriched with exam subjects and the station-link flag, which
+        /// costs two extra queries.
         /// </summary>
         public static SWorkerExItem[] GetItems(List<int> selectedPositions, int[] examIds, Guid? governmentId, Guid? areaId, StationWorkerType sWorkerType, Guid[] stationIds)
         {
             SWorkerExItem[] arr;
 
-            if (sWorkerType == StationWorkerType.OnStation)
+            if (sWorkerType == StationWorkerType.Prikrepnoy)
             {
                 arr = GetWorkerOnStation(selectedPositions, examIds, governmentId, areaId, stationIds);
             }
