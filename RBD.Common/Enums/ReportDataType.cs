@@ -28,7 +28,6 @@ namespace RBD.Common.Enums
         OpusNotSplit = 23,
         Room = 24,
         School = 25,
-        Schools = 26,
         Station = 27,
         Subject = 28,
         Town = 29,

@@ -23,12 +23,12 @@ namespace RBD.Client.Reporting
 		{
 			// Both variants share one layout: {0}..{2} filter the outer query by body, territory
 			// and unassigned-only, while {3} and {4} apply the same body and territory filters to
-			// the A4 total through the S alias. Schools mode groups rows by management body
+			// the A4 total through the S alias. MOUO mode groups rows by management body
 			// (rbd_Governments); any other kind groups them by territory (rbd_Areas).
 			SimpleQuery<DisributedControlItem> query = new SimpleQuery<DisributedControlItem>(typeof(RbdSchools),
 				QueryLanguage.Sql,
 				String.Format(
-					reportKind == ReportDataType.Schools ?
+					reportKind == ReportDataType.MOUO ?
 @"
             select 
                 G.GovernmentID as GovernmentId,
