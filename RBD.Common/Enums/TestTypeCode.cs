@@ -29,7 +29,6 @@ namespace RBD.Common.Enums
         Geia2 = 21,
         Gek = 22,
         Gia9 = 23,
-        GIA_EGE = 24,
         GIA_OGE = 25,
         GiaUniversal = 26,
         GiaVerbal = 27,

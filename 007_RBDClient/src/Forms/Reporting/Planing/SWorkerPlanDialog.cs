@@ -29,7 +29,7 @@ namespace RBD.Client.Forms.Reporting.Planing
                 SelectedExamDate = examDateSelector.SelectedExamDate;
                 // Any selected exam type that maps to the EGE code makes the test type EGE; every
                 // other selection becomes OGE.
-                SelectedTestType = examDateSelector.SelectedGia.ToTestTypeCodes().Contains((int)TestTypeCode.GIA_EGE) ? TestTypeCode.GIA_EGE : TestTypeCode.GIA_OGE;
+                SelectedTestType = examDateSelector.SelectedGia.ToTestTypeCodes().Contains((int)TestTypeCode.Ege) ? TestTypeCode.Ege : TestTypeCode.GIA_OGE;
             };
 
             MoyoSelector.AllowMultiselect = false;
