@@ -1,0 +1,142 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using PerpetuumSoft.Reporting.View;
+using RBD.Client.Common.Entity;
+using RBD.Client.Forms.Reporting;
+using RBD.Client.Forms.Reporting.MVP;
+using RBD.Client.Forms.Reporting.Planing;
+using RBD.Client.Forms.Reporting.Planing.MVP;
+using RBD.Common.Enums;
+using RBD.Tests.Client.Collect;
+
+namespace RBD.Tests.Client.Reporting
+{
+    /// <summary>
+    /// K-02, PL-03 and PL-06 opened as the reports window opens them, their filters picked as a user picks them and
+    /// «Отчет» clicked: the rows the report hands the renderer. One ЕГЭ exam (26.05.2027) of the MSU's PPE; three
+    /// participants of its school registered, two distributed; the PPE head and an organizer attached and on the exam,
+    /// a second organizer (qualified for no subject) attached only.
+    /// </summary>
+    [TestFixture]
+    public class PlanningReportsTests : CollectDatabase
+    {
+        protected override void Fill(FbConnection connection)
+        {
+            Guid school = Guid.NewGuid(), station = Guid.NewGuid(), stationExam = Guid.NewGuid();
+            Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
+            Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
+            Exec(connection, "INSERT INTO dat_Waves (WaveGlobalID, WaveCode, WaveName, SchemeVersionID) VALUES (1, 1, 'Основной этап', 1)");
+            Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode, SchemeVersionID) VALUES (1, 'Русский язык', 4, 1)");
+            Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType, SchemeVersionID) VALUES (101, 1, 1, '2027.05.26', 4, 0, 1)");
+            Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
+            Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1001, 'ППЭ 1001', '', @p2, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", station, Area, Government);
+            Exec(connection, "INSERT INTO rbd_StationsExams (StationsExamsID, ExamGlobalID, StationID, CreateDate, REGION) VALUES (@p0, 101, @p1, CURRENT_TIMESTAMP, 1)", stationExam, station);
+            for (var i = 0; i < 3; i++)
+            {
+                Guid participant = Guid.NewGuid(), participantExam = Guid.NewGuid();
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 'Иванов', 'Иван', '1', 1, 1, 1, '11А', CURRENT_TIMESTAMP, 0, 1, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 101, CURRENT_TIMESTAMP, 1)", participantExam, participant);
+                if (i < 2)
+                    Exec(connection, "INSERT INTO rbd_ParticipantsExamsOnStation (ParticipantsExamsOnStationID, ExamGlobalID, ParticipantsExamsID, StationsExamsID, CreateDate, REGION) VALUES (@p0, 101, @p1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), participantExam, stationExam);
+            }
+            foreach (var worker in new[] { Tuple.Create(1, "Орлова", true), Tuple.Create(2, "Козлов", true), Tuple.Create(3, "Лебедева", false) })
+            {
+                Guid id = Guid.NewGuid(), onStation = Guid.NewGuid();
+                Exec(connection, "INSERT INTO rbdc_SWorkerPositions (SWorkerPositionID, SWorkerPositionCode, SWorkerPositionName) VALUES (@p0, @p0, 'Должность')", worker.Item1);
+                Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, StationWorkerCode, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, DeleteType, CreateDate, REGION) VALUES (@p0, @p1, @p2, 'Имя', '1', 1980, 1, 0, CURRENT_TIMESTAMP, 1)", id, worker.Item1, worker.Item2);
+                Exec(connection, "INSERT INTO rbd_StationWorkerOnStation (StationWorkerOnStationID, StationId, StationWorkerId, WorkerType, SWorkerPositionID, CreateDate, REGION) VALUES (@p0, @p1, @p2, 0, @p3, CURRENT_TIMESTAMP, 1)", onStation, station, id, worker.Item1);
+                if (worker.Item3)
+                    Exec(connection, "INSERT INTO rbd_StationWorkerOnExam (StationWorkerOnExamID, StationWorkerOnStationID, StationWorkerID, SWorkerPositionID, StationID, StationsExamsID, CreateDate, REGION) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), onStation, id, worker.Item1, station, stationExam);
+                if (worker.Item1 == 2)
+                    Exec(connection, "INSERT INTO rbd_StationWorkersSubjects (ID, SubjectCode, StationWorkerID, REGION) VALUES (@p0, 1, @p1, 1)", Guid.NewGuid(), id);
+            }
+        }
+
+        /// <summary>
+        /// K-02 by MSU (the dialog's default) counts the school's participants under its MSU.
+        /// </summary>
+        [Test]
+        public void K02ByMsuCountsTheSchoolsRegisteredAndDistributedUnderItsMsu()
+        {
+            using (var dialog = new DistributedControlReportPresenter(typeof(DisiributionControlReportDialog)).CurrentView)
+            {
+                var gia = Find<ComboBoxEdit>(dialog, "cbGiaForm");
+                gia.EditValue = gia.Properties.Items.Cast<NameEntity<int>>().Single(x => x.ID == (int)TestTypeCode.Ege);
+                Find<LookUpEdit>(dialog, "cbWaves").EditValue = 1;
+                Find<LookUpEdit>(dialog, "cbSubjects").EditValue = 1;
+
+                CollectionAssert.AreEqual(new[] { "12 120 3 2 1" }, Report(dialog, "GovernmentCode", "SchoolCode", "PeopleRegistered", "PeopleDistributed", "PeopleNotDistributed"));
+            }
+        }
+
+        /// <summary>
+        /// PL-03: «Прикрепленные к ППЭ» lists the workers attached to the PPE, «Назначенные на экзамен» those on the
+        /// exam; each with the subjects the worker is qualified for.
+        /// </summary>
+        [Test]
+        public void Pl03ListsTheAttachedOrTheAssignedWorkersAsTheCategoryPicked()
+        {
+            using (var dialog = new SWorkerExPresenter(typeof(SWorkerExReportDialog)).CurrentView)
+            {
+                PickExamDate(dialog);
+                var category = Find<LookUpEdit>(dialog, "le_SWorkerType");
+
+                category.EditValue = 1;
+                CollectionAssert.AreEquivalent(new[] { "Орлова ", "Козлов Русский язык", "Лебедева " }, Report(dialog, "Surname", "SWorkerSubjects"));
+                category.EditValue = 2;
+                CollectionAssert.AreEquivalent(new[] { "Орлова ", "Козлов Русский язык" }, Report(dialog, "Surname", "SWorkerSubjects"));
+            }
+        }
+
+        /// <summary>
+        /// PL-06 of a ГИА-11 exam date lists the workers on its exams.
+        /// </summary>
+        [Test]
+        public void Pl06ListsTheWorkersOnTheGia11ExamDate()
+        {
+            using (var dialog = new SWorkerPlanPresenter(typeof(SWorkerPlanDialog)).CurrentView)
+            {
+                PickExamDate(dialog);
+
+                CollectionAssert.AreEquivalent(new[] { "Орлова", "Козлов" }, Report(dialog, "Surname"));
+            }
+        }
+
+        private static void PickExamDate(Form dialog)
+        {
+            Find<LookUpEdit>(dialog, "cbWaves").EditValue = 1;
+            Find<LookUpEdit>(dialog, "ddl_Gia").EditValue = (int)Gia.Gia11;
+            Find<LookUpEdit>(dialog, "cbDates").EditValue = "2027.05.26";
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Clicks «Отчет» on the shown dialog; the given columns of the rows in the preview that opens (none if it
+        /// opens none: the messages shown meanwhile are answered).
+        /// </summary>
+        private static string[] Report(Form dialog, params string[] columns)
+        {
+            var rows = new string[0];
+            OnForm(new Panel(), () =>
+            {
+                dialog.Show();
+                Application.DoEvents();
+                Find<SimpleButton>(dialog, "showSimpleButton").PerformClick();
+                var preview = Application.OpenForms.OfType<PreviewForm>().SingleOrDefault();
+                if (preview == null) return;
+                var table = preview.ReportViewer.Document.Tables[0];
+                rows = table.Rows.Select(r => string.Join(" ", columns.Select(c => r[table.Columns.IndexOf(c)]))).ToArray();
+                preview.Close();
+            });
+            return rows;
+        }
+    }
+}
