@@ -5,7 +5,6 @@ namespace RBD.Common.Enums
     public enum MainTreeType
     {
         ActadRegionContent = 1,
-        AnswersOpus = 3,
         [Description("Апелляции")]
         Appeals = 4,
         AppSettings = 5,

@@ -349,7 +349,7 @@ namespace RBD.Client.BL
         }
 
         /// <summary>
-        /// onlyOpus picks rows whose test type equals Group_NUSH, or all other types when false.
+        /// onlyOpus picks rows whose test type is the essay (Opus), or all other types when false.
         /// Only an enum integer is formatted into the SQL. This query has no ORDER BY, so the
         /// output order is whatever the database returns.
         /// </summary>
@@ -373,7 +373,7 @@ namespace RBD.Client.BL
 				                WHERE school.SchoolID = p.SchoolRegistration
 					                AND {0})
 			"
-            , (onlyOpus ? string.Format("h.TestTypeCode = {0}", (int)RBD.Common.Enums.TestTypeCode.ED) : string.Format("h.TestTypeCode != {0}", (int)RBD.Common.Enums.TestTypeCode.ED))));
+            , (onlyOpus ? string.Format("h.TestTypeCode = {0}", (int)RBD.Common.Enums.TestTypeCode.Opus) : string.Format("h.TestTypeCode != {0}", (int)RBD.Common.Enums.TestTypeCode.Opus))));
         }
 
         public List<PartisipantTreeEntity> GetAppeals()
@@ -399,7 +399,7 @@ namespace RBD.Client.BL
         }
 
         /// <summary>
-        /// onlyOpus splits on Group_NUSH the same way as GetBlanks. Schools appear only if at least
+        /// onlyOpus splits on the essay (Opus) the same way as GetBlanks. Schools appear only if at least
         /// one participant has marks for a test matching that condition.
         /// </summary>
         public List<PartisipantTreeEntity> GetAnswers(bool onlyOpus)
@@ -422,7 +422,7 @@ namespace RBD.Client.BL
 		                    WHERE p.SchoolRegistration = sc.SchoolID
 			                    AND {0})
                     order by g.GovernmentCode, sc.SchoolCode
-			", (onlyOpus ? string.Format("h.TestTypeCode = {0}", (int)RBD.Common.Enums.TestTypeCode.ED) : string.Format("h.TestTypeCode != {0}", (int)RBD.Common.Enums.TestTypeCode.ED))));
+			", (onlyOpus ? string.Format("h.TestTypeCode = {0}", (int)RBD.Common.Enums.TestTypeCode.Opus) : string.Format("h.TestTypeCode != {0}", (int)RBD.Common.Enums.TestTypeCode.Opus))));
         }
     }
 }

@@ -165,11 +165,11 @@ namespace RBD.Client.Components
 
         public static string GetTestTypeCodeSqlFilter(TestTypeCode testTypeCode, string alias)
         {
-            // Only ModelEge selects its own rows. Any other code selects every type except
-            // ModelEge. The fragment begins with " and ", so it must follow an existing condition.
-            return testTypeCode == TestTypeCode.ModelEge
+            // Only the essay (Opus) selects its own rows. Any other code selects every type except
+            // the essay. The fragment begins with " and ", so it must follow an existing condition.
+            return testTypeCode == TestTypeCode.Opus
                 ? string.Format(" and {1}.TestTypeCode = {0}", (int)testTypeCode, alias)
-                : string.Format(" and {1}.TestTypeCode != {0}", (int)TestTypeCode.ModelEge, alias);
+                : string.Format(" and {1}.TestTypeCode != {0}", (int)TestTypeCode.Opus, alias);
         }
 
         private static RBD.Common.Interfaces.IConfigService ConfigService

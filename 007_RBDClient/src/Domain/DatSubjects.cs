@@ -180,7 +180,7 @@ namespace RBD.Client.Domain
 
         public virtual bool IsOpus
         {
-            get { return TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.ED; }
+            get { return TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Opus; }
         }
 
         public virtual bool IsVoice
@@ -203,7 +203,7 @@ namespace RBD.Client.Domain
         {
             var subjects = DatExams.FindAll().Select(x => x.SubjectCode).Distinct();
 
-            // ED subjects are left out of the exam entity list. Each entry starts unselected.
+            // Essay (Opus) subjects are left out of the exam entity list. Each entry starts unselected.
             return subjects.Where(p=> NotOpusSubject(p)).Select(p => new SubjectExamEntity
                                        {
                                            Choose = false,
@@ -291,7 +291,7 @@ namespace RBD.Client.Domain
 
         public static bool OpusSubject(DatSubjects subject)
         {
-            return subject.TestTypeCode == (int)RBD.Common.Enums.TestTypeCode.ED;
+            return subject.TestTypeCode == (int)RBD.Common.Enums.TestTypeCode.Opus;
         }
 
         public static List<INameEntity<int>> FindNameEntityAll(Predicate<DatSubjects> predicate)
@@ -425,7 +425,7 @@ namespace RBD.Client.Domain
           subj.UnionWith(FindAll());
       }
 
-      // The flag chooses between ED subjects and the EGE, GIA and agreement-on-question subjects.
+      // The flag chooses between the essay (Opus) subjects and the EGE, GIA and agreement-on-question subjects.
       // A subject of any other test type is dropped in both cases.
       var c = flOpusSubject
              ? subj.Where(OpusSubject)

@@ -382,7 +382,7 @@ namespace RBD.Client.Forms {
         #region Видеозаписи ответов
         private void BindAnswers(MainTreeType mainTreeType) {
             var regionNode = CreateNode(Key.RegionCode.ToString(), Key.RegionCode, mainTreeType);
-            // Same layout as the blanks tree. Any type other than AnswersOpus goes to
+            // Same layout as the blanks tree. Any type other than ResultsOpus goes to
             // treeViewResults.
             var isOpus = mainTreeType == MainTreeType.ResultsOpus; 
             var items = MainTreeBuilder.GetAnswers(isOpus);

@@ -18,7 +18,6 @@ using RBD.Client.Forms.Dialogs.Export.MVP;
 using RBD.Client.Forms.Dialogs.Export;
 using RBD.Client.Forms.Import;
 using RBD.Client.Forms.Import.MVP;
-using DbTypeCode = RBD.Common.Enums.TestTypeCode;
 
 namespace RBD.Client.Forms
 {
@@ -171,12 +170,12 @@ namespace RBD.Client.Forms
                         break;
                     case MainTreeType.Results:
                         var orgRolesAnswersPresenter = _currentPresenter as ParticipantsAnswerPresenter;
-                        // Subject and MathLevel answers share one presenter class and are told
+                        // Subject and essay (Opus) answers share one presenter class and are told
                         // apart by TestTypeCode. A current presenter is reused here unless it is
-                        // the MathLevel one, so moving between the two answers nodes always builds
+                        // the essay one, so moving between the two answers nodes always builds
                         // a new view.
                         if (orgRolesAnswersPresenter == null
-                            || orgRolesAnswersPresenter.TestTypeCode == DbTypeCode.MathLevel)
+                            || orgRolesAnswersPresenter.TestTypeCode == TestTypeCode.Opus)
                         {
                             Toolbar.HideElement(ContentToolbarActions.FullPreview);
                             orgRolesAnswersPresenter = new ParticipantsAnswerPresenter(typeof(ParticipantsAnswersControl), tag.MoyoCode, tag.OyCode, TestTypeCode.Subject);
@@ -190,14 +189,14 @@ namespace RBD.Client.Forms
                         break;
                     case MainTreeType.ResultsOpus: // the essay results (was spelled OrgRolesAnswersMathLevel)
                         orgRolesAnswersPresenter = _currentPresenter as ParticipantsAnswerPresenter;
-                        // The presenter is reused only when it already shows MathLevel; any other
+                        // The presenter is reused only when it already shows the essay; any other
                         // answers presenter is replaced, so the view's test type always matches
                         // the node.
                         if (orgRolesAnswersPresenter == null
-                            || orgRolesAnswersPresenter.TestTypeCode != DbTypeCode.MathLevel)
+                            || orgRolesAnswersPresenter.TestTypeCode != TestTypeCode.Opus)
                         {
                             Toolbar.HideElement(ContentToolbarActions.FullPreview);
-                            orgRolesAnswersPresenter = new ParticipantsAnswerPresenter(typeof(ParticipantsAnswersControl), tag.MoyoCode, tag.OyCode, TestTypeCode.MathLevel);
+                            orgRolesAnswersPresenter = new ParticipantsAnswerPresenter(typeof(ParticipantsAnswersControl), tag.MoyoCode, tag.OyCode, TestTypeCode.Opus);
                             _currentPresenter = orgRolesAnswersPresenter;
                             view = orgRolesAnswersPresenter.CurrentView;
                         }
@@ -226,11 +225,11 @@ namespace RBD.Client.Forms
                         break;
                     case MainTreeType.Blanks:
                         var orgBlankCodesPresenter = _currentPresenter as ParticipantsBlanksPresenter;
-                        // Same rule as the answers nodes: a MathLevel blanks presenter is never
+                        // Same rule as the answers nodes: an essay blanks presenter is never
                         // reused for this node, so moving between the two blanks nodes builds a
                         // new view.
                         if (orgBlankCodesPresenter == null
-                            || orgBlankCodesPresenter.TestTypeCode == DbTypeCode.MathLevel)
+                            || orgBlankCodesPresenter.TestTypeCode == TestTypeCode.Opus)
                         {
                             Toolbar.HideElement(ContentToolbarActions.FullPreview);
                             orgBlankCodesPresenter = new ParticipantsBlanksPresenter(typeof(ParticipantsBlanksControl),
@@ -246,13 +245,13 @@ namespace RBD.Client.Forms
                     case MainTreeType.BlanksOpus: // the essay blanks (was spelled OrgRolesBlanksMathLevel)
                         orgBlankCodesPresenter = _currentPresenter as ParticipantsBlanksPresenter;
                         // The presenter is reused only when the current blanks presenter is the
-                        // MathLevel one.
+                        // essay one.
                         if (orgBlankCodesPresenter == null
-                            || orgBlankCodesPresenter.TestTypeCode != DbTypeCode.MathLevel)
+                            || orgBlankCodesPresenter.TestTypeCode != TestTypeCode.Opus)
                         {
                             Toolbar.HideElement(ContentToolbarActions.FullPreview);
                             orgBlankCodesPresenter = new ParticipantsBlanksPresenter(typeof(ParticipantsBlanksControl),
-                                                                                     tag.MoyoCode, tag.OyCode, TestTypeCode.MathLevel);
+                                                                                     tag.MoyoCode, tag.OyCode, TestTypeCode.Opus);
                             _currentPresenter = orgBlankCodesPresenter;
                             view = orgBlankCodesPresenter.CurrentView;
                         }

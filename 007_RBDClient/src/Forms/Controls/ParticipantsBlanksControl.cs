@@ -694,12 +694,12 @@ namespace RBD.Client.Forms.Controls
         /// <param name="testTypeCode">The test type code.</param>
         public void SetupGridControl(TestTypeCode testTypeCode)
         {
-            // For Opvoz the school/station columns are relabelled as registration and sitting
+            // For the essay (Opus) the school/station columns are relabelled as registration and sitting
             // school, the variant column becomes the topic number, and the four sheet columns are
-            // dropped; every other test type instead loses the two Opvoz tabs. Call this once: the
+            // dropped; every other test type instead loses the two essay tabs. Call this once: the
             // tabs and columns are removed from their collections, not hidden, so a second call
             // cannot bring back what the first took away.
-            if (testTypeCode == TestTypeCode.Opvoz)
+            if (testTypeCode == TestTypeCode.Opus)
             {
                 this.schoolCodeGridColumn.Caption = "Код ОО регистрации";
                 this.stationCodeGridColumn.Caption = "Код ОО сдачи";
@@ -711,7 +711,7 @@ namespace RBD.Client.Forms.Controls
                 this.gridView2.Columns.Remove(this.extraBlanksCountGridColumn);
 
                 // The three GIA/EGE pages go and only xtraTabPage4 and xtraTabPage5 stay, so the
-                // Opvoz setters that write to the *Opus editors are the only ones whose values
+                // essay setters that write to the *Opus editors are the only ones whose values
                 // reach the screen.
                 this.xtraTabControl1.TabPages.Remove(this.tabPageBlankRegistaration);
                 this.xtraTabControl1.TabPages.Remove(this.tabPageBlank1Gia);

@@ -201,7 +201,7 @@ namespace RBD.Client.Forms.Controls.SearchControls
         {
             // BlanksSearch reads the editors whether or not the group is visible, so hiding the
             // group alone would not drop its filters.
-            if (testTypeCode == TestTypeCode.Common3)
+            if (testTypeCode == TestTypeCode.Opus)
             {
                 this.navBarGroup6.Visible = false;
                 this.SetDefaultState();

@@ -202,12 +202,12 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantAppealsSearchItems
         }
 
         /// <summary>
-        /// OGE relabels room and point fields and lets the point code take up to six digits instead
+        /// The essay (Opus) relabels room and point fields and lets the point code take up to six digits instead
         /// of four.
         /// </summary>
         public void SetupSearchControl(RBD.Common.Enums.TestTypeCode testTypeCode)
         {
-            if (testTypeCode == RBD.Common.Enums.TestTypeCode.Oge)
+            if (testTypeCode == RBD.Common.Enums.TestTypeCode.Opus)
             {
                 lbAuditory.Text = "Код кабинета:";
                 labelControl8.Text = "Код ОО сдачи:";
