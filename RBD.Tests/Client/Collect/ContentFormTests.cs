@@ -10,6 +10,7 @@ using RBD.Client.Forms.Controls;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.SearchControls;
+using RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems;
 using DevExpress.XtraEditors;
 using RBD.Common.Enums;
 using RBD.Client.Forms.Import;
@@ -39,6 +40,9 @@ namespace RBD.Tests.Client.Collect
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
             foreach (var surname in new[] { "Иванов", "Оглы" })
                 Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, @p1, 'Али', '123456', 1, 0, 0, '11А', '2008-03-01', 0, 1, 0, 1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), surname, school);
+            // The essay (TestTypeCode 3, as DatExams.IsOpusExam reads it) and an EGE subject.
+            Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (20, 'Сочинение', 3)");
+            Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (1, 'Русский язык', 4)");
             Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, PCenterID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1201, 'ППЭ 1201', 'ул. Школьная, 1', @p2, @p3, 0, 0, 0, 1, 0, CURRENT_TIMESTAMP, 1)", station, Area, Government, pcenter);
         }
 
@@ -107,6 +111,40 @@ namespace RBD.Tests.Client.Collect
                 Application.DoEvents();
                 CollectionAssert.AreEqual(new[] { "Оглы" }, ((ParticipantsControl)Screen(form)).GetSource<RbdParticipants>().Select(x => x.Fio.Surname));
             });
+            CollectionAssert.IsEmpty(messages);
+        }
+
+        [Test]
+        public void TheParticipantsSearchDialogsEssaySectionOffersTheEssaySubjects()
+        {
+            object[] subjects = null;
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+            EventHandler essay = (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<ParticipantSearchDialog>().FirstOrDefault(x => x.Visible);
+                if (dialog == null) return;
+                var search = dialog.Controls.OfType<ParticipantsSearchControl>().Single();
+                all(search).OfType<Button>().Single(x => x.Text == "+ Сочинение").PerformClick();
+                var essaySection = all(search).OfType<ParticipantSearchOpusFilter>().Single();
+                subjects = ((CheckedComboBoxEdit)essaySection.Controls.Find("cbSubjects", true).Single()).Properties.GetItems().Select(x => x.Value).ToArray();
+                // The dialog is kept for the next search: the section goes as its close button takes it away.
+                ((Button)essaySection.Controls.Find("bt_Close", true).Single()).PerformClick();
+                dialog.Close();
+            };
+            var messages = OnContentForm(ContentFormStartup.Participants, form =>
+            {
+                Application.Idle += essay;
+                try
+                {
+                    form.Toolbar.Call(ContentToolbarActions.Search);
+                }
+                finally
+                {
+                    Application.Idle -= essay;
+                }
+            });
+            CollectionAssert.AreEqual(new object[] { 20 }, subjects);
             CollectionAssert.IsEmpty(messages);
         }
 
