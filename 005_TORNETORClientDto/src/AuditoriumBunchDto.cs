@@ -16,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Группы аудиторий на устный экзамен")]
   [BulkTable(tableName: "orl_AuditoriumBunch", schemaName: "AuditoriumBunch", RootTagName = "ArrayOfAuditoriumBunchDto")]
-  public class AuditoriumBunchDto : RegionDtoBase, IEquatable<AuditoriumBunchDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter
+  public class AuditoriumBunchDto : DtoCreateDateBase, IEquatable<AuditoriumBunchDto>, IDtoWithStation, IUidableDto, IDtoProcessorAccepter
   {
     public string BunchDescription { get; set; }
 

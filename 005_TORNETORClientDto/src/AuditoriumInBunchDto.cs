@@ -35,6 +35,13 @@ namespace TORNETOR.Client.Dto
 
     public int ExamFormInt { get; set; }
 
+    /// <summary> The bunch's exam date and priority, as AuditoriumInBunchDtoQuery selects them (ab.ExamDate, ab.Priority) </summary>
+    [XmlIgnore]
+    public string ExamDate { get; set; }
+
+    [XmlIgnore]
+    public int Priority { get; set; }
+
     public string UID { get; set; }
 
     [XmlIgnore]

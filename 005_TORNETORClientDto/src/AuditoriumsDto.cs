@@ -53,6 +53,10 @@ namespace TORNETOR.Client.Dto
 
     public DeleteType DeleteType { get; set; }
 
+    /// <summary> DeleteType as AuditoriumsDtoQuery selects it (CAST(a.DeleteType AS INTEGER) as DeleteTypeProperty) </summary>
+    [XmlIgnore]
+    public int DeleteTypeProperty { get { return (int)DeleteType; } set { DeleteType = (DeleteType)value; } }
+
     [XmlIgnore]
     public ExamForm ExamForm
     {
@@ -67,6 +71,10 @@ namespace TORNETOR.Client.Dto
     public string GovernmentName { get; set; }
 
     public bool IsLab { get; set; }
+
+    /// <summary> IsLab as AuditoriumsDtoQuery selects it (CAST(0 AS INTEGER) as IsLabInt) </summary>
+    [XmlIgnore]
+    public int IsLabInt { get { return IsLab ? 1 : 0; } set { IsLab = value != 0; } }
 
     public LimitPotencial LimitPotencial { get; set; }
 
@@ -116,6 +124,10 @@ namespace TORNETOR.Client.Dto
     [Description("Видеонаблюдение")]
     [CsvColumn(Name = "Видеонаблюдение", FieldIndex = 12)]
     public bool VideoControl { get; set; }
+
+    /// <summary> VideoControl as AuditoriumsDtoQuery selects it (CAST(a.VideoControl AS INTEGER) as VideoControlProperty) </summary>
+    [XmlIgnore]
+    public int VideoControlProperty { get { return VideoControl ? 1 : 0; } set { VideoControl = value != 0; } }
 
     public int VerbalPlacesCountFact { get; set; }
 

@@ -22,6 +22,10 @@ namespace TORNETOR.Client.Dto
 
     public ExamPassType ExamPassStatus { get; set; }
 
+    /// <summary> ExamPassStatus as RbdExamPassport's DTO query selects it (CAST(ep.ExamPassStatus as INTEGER) as ExamPassStatusInt) </summary>
+    [XmlIgnore]
+    public int ExamPassStatusInt { get { return (int)ExamPassStatus; } set { ExamPassStatus = (ExamPassType)value; } }
+
     public Guid Participant { get; set; }
 
     public Guid ParticipantExamId { get; set; }

@@ -102,11 +102,19 @@ namespace TORNETOR.Client.Dto
 
     public bool InConflictCommission { get; set; }
 
+    /// <summary> InConflictCommission as RbdExperts' DTO query selects it (CAST(e.InConflictCommission AS INTEGER) as InConflictCommissionProperty) </summary>
+    [XmlIgnore]
+    public int InConflictCommissionProperty { get { return InConflictCommission ? 1 : 0; } set { InConflictCommission = value != 0; } }
+
     public string Name { get; set; }
 
     public string NotSchoolJob { get; set; }
 
     public string Position { get; set; }
+
+    /// <summary> Position as RbdExperts' DTO query selects it (e.Positions as PositionProperty) </summary>
+    [XmlIgnore]
+    public string PositionProperty { get { return Position; } set { Position = value; } }
 
     public int? PrecedingYear { get; set; }
 
@@ -138,6 +146,10 @@ namespace TORNETOR.Client.Dto
 
     public Gender? Sex { get; set; }
 
+    /// <summary> Sex as RbdExperts' DTO query selects it (CAST(e.Sex AS INTEGER) as SexProperty) </summary>
+    [XmlIgnore]
+    public int? SexProperty { get { return (int?)Sex; } set { Sex = (Gender?)value; } }
+
     /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
     public String SexName
@@ -151,6 +163,10 @@ namespace TORNETOR.Client.Dto
     public string Surname { get; set; }
 
     public bool ThirdVerifyAcc { get; set; }
+
+    /// <summary> ThirdVerifyAcc as RbdExperts' DTO query selects it (CAST(e.ThirdVerifyAcc AS INTEGER) as ThirdVerifyAccProperty) </summary>
+    [XmlIgnore]
+    public int ThirdVerifyAccProperty { get { return ThirdVerifyAcc ? 1 : 0; } set { ThirdVerifyAcc = value != 0; } }
 
     public string UID { get; set; }
 

@@ -20,6 +20,10 @@ namespace TORNETOR.Client.Dto
   {
     public int CheckForm { get; set; }
 
+    /// <summary> CheckForm as ExpertsSubjectsDtoQuery selects it (CheckForm as CheckFormInt) </summary>
+    [XmlIgnore]
+    public int CheckFormInt { get { return CheckForm; } set { CheckForm = value; } }
+
     public Guid Expert { get; set; }
 
     public int? ExpertCategoryCode { get; set; }
@@ -34,6 +38,10 @@ namespace TORNETOR.Client.Dto
     public int SubjectCode { get; set; }
 
     public bool ThirdVerifyAcc { get; set; }
+
+    /// <summary> ThirdVerifyAcc as ExpertsSubjectsDtoQuery selects it (CAST(ThirdVerifyAcc AS INTEGER) as ThirdVerifyAccProperty) </summary>
+    [XmlIgnore]
+    public int ThirdVerifyAccProperty { get { return ThirdVerifyAcc ? 1 : 0; } set { ThirdVerifyAcc = value != 0; } }
 
     public bool VoiceCheckForm { get; set; }
 

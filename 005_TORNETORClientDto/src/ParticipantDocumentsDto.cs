@@ -16,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Документы участников")]
   [BulkTable(tableName: "rbd_ParticipantDocuments", schemaName: "ParticipantDocuments", RootTagName = "ArrayOfParticipantDocumentsDto")]
-  public class ParticipantDocumentsDto : DtoBase, IEquatable<ParticipantDocumentsDto>, IDtoWithParticipant, IUidableDto, IDtoProcessorAccepter
+  public class ParticipantDocumentsDto : DtoCreateDateBase, IEquatable<ParticipantDocumentsDto>, IDtoWithParticipant, IUidableDto, IDtoProcessorAccepter
   {
     public DateTime? DateFrom { get; set; }
 

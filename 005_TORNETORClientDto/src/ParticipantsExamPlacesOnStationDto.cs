@@ -54,6 +54,10 @@ namespace TORNETOR.Client.Dto
 
     public bool IsManual { get; set; }
 
+    /// <summary> IsManual as RbdParticipantsExamPlacesOnStation's DTO query selects it (CAST(pepos.IsManual AS INTEGER) as IsManualProperty) </summary>
+    [XmlIgnore]
+    public int IsManualProperty { get { return IsManual ? 1 : 0; } set { IsManual = value != 0; } }
+
     public Guid Participant { get; set; }
 
     [XmlIgnore]

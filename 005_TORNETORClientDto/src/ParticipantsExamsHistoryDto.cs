@@ -18,6 +18,10 @@ namespace TORNETOR.Client.Dto
   {
     public PEActionType ActionType { get; set; }
 
+    /// <summary> ActionType as RbdParticipantsExamsHistory's DTO query selects it (CAST(peh.ActionType AS INTEGER) as ActionTypeProperty) </summary>
+    [XmlIgnore]
+    public int ActionTypeProperty { get { return (int)ActionType; } set { ActionType = (PEActionType)value; } }
+
     public int Exam { get; set; }
 
     public DateTime HistoryDate { get; set; }

@@ -46,6 +46,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Непригодно", FieldIndex = 5)]
     public bool IsBad { get; set; }
 
+    /// <summary> IsBad as the places' DTO queries select it (CAST(p.IsBad AS INTEGER) as IsBadProperty) </summary>
+    [XmlIgnore]
+    public int IsBadProperty { get { return IsBad ? 1 : 0; } set { IsBad = value != 0; } }
+
     [Description("Тип места")]
     [XmlIgnore]
     public PlaceType PlaceType { get; set; }

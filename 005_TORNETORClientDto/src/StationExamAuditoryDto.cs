@@ -80,6 +80,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "Аудитория подготовки", FieldIndex = 7)]
     public bool IsPreparation { get; set; }
 
+    /// <summary> IsPreparation as StationExamAuditoryDtoQuery selects it (cast(coalesce(sea.IsPreparation,'0') as CHAR(1)) as IsPreparationSerialize) </summary>
+    [XmlIgnore]
+    public string IsPreparationSerialize { get { return IsPreparation ? "1" : "0"; } set { IsPreparation = value == "1"; } }
+
     [Description("Количество мест")]
     [CsvColumn(Name = "Количество мест", FieldIndex = 4)]
     public int PlacesCount { get; set; }

@@ -16,7 +16,7 @@ namespace TORNETOR.Client.Dto
   [Serializable]
   [Description("Документы работников ППЭ")]
   [BulkTable(tableName: "rbd_StationWorkerDocuments", schemaName: "StationWorkerDocuments", RootTagName = "ArrayOfStationWorkerDocumentsDto")]
-  public class StationWorkerDocumentsDto : DtoBase, IEquatable<StationWorkerDocumentsDto>, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter
+  public class StationWorkerDocumentsDto : DtoCreateDateBase, IEquatable<StationWorkerDocumentsDto>, IDtoWithStationWorker, IUidableDto, IDtoProcessorAccepter
   {
     public DateTime? DateFrom { get; set; }
 

@@ -53,6 +53,10 @@ namespace TORNETOR.Client.Dto
     [CsvColumn(Name = "WorkerType", FieldIndex = 12)]
     public WorkerType WorkerType { get; set; }
 
+    /// <summary> WorkerType as RbdStationWorkerOnStation's DTO query selects it (swos.WorkerType as WorkerTypeProperty) </summary>
+    [XmlIgnore]
+    public int WorkerTypeProperty { get { return (int)WorkerType; } set { WorkerType = (WorkerType)value; } }
+
     /// <summary> Для отображения; computed unless set explicitly </summary>
     [XmlIgnore]
     public String StationName

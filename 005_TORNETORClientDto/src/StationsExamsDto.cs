@@ -45,6 +45,10 @@ namespace TORNETOR.Client.Dto
 
     public bool LockOnStation { get; set; }
 
+    /// <summary> LockOnStation as RbdStationsExams' DTO queries select it (CAST(se.LockOnStation AS INTEGER) as LockOnStationProperty) </summary>
+    [XmlIgnore]
+    public int LockOnStationProperty { get { return LockOnStation ? 1 : 0; } set { LockOnStation = value != 0; } }
+
     [Description("Количество мест")]
     [CsvColumn(Name = "Количество мест", FieldIndex = 3)]
     public int? PlacesCount { get; set; }

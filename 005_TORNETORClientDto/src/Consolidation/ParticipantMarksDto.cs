@@ -15,13 +15,37 @@ namespace TORNETOR.Client.Dto.Consolidation
   /// </summary>
   [Serializable]
   [Description("Оценки участников")]
-  public class ParticipantMarksDto : DtoBase, IEquatable<ParticipantMarksDto>
+  public class ParticipantMarksDto : RegionDtoBase, IEquatable<ParticipantMarksDto>
   {
     public DateTime ExamDate { get; set; }
 
     public int Mark5 { get; set; }
 
     public Guid ParticipantId { get; set; }
+
+    /// <summary> The other columns ResMarks' FindDtoAllbySubject_Query selects </summary>
+    [XmlIgnore]
+    public Guid HumanTestId { get; set; }
+    [XmlIgnore]
+    public int PrimaryMark { get; set; }
+    [XmlIgnore]
+    public int PercentMark { get; set; }
+    [XmlIgnore]
+    public int PrimaryMarkA { get; set; }
+    [XmlIgnore]
+    public string TestResultA { get; set; }
+    [XmlIgnore]
+    public int PrimaryMarkB { get; set; }
+    [XmlIgnore]
+    public string TestResultB { get; set; }
+    [XmlIgnore]
+    public int PrimaryMarkC { get; set; }
+    [XmlIgnore]
+    public string TestResultC { get; set; }
+    [XmlIgnore]
+    public int PrimaryMarkD { get; set; }
+    [XmlIgnore]
+    public string TestResultD { get; set; }
 
     public override Boolean Equals(Object obj)
     {
