@@ -237,7 +237,7 @@ namespace RBD.Client.Domain
                     p.REGION as Region,
                     a.AuditoriumCode as AuditoriumCode,
                     a.StationID AS Station,
-                    p.Row as Row,
+                    p.""Row"" as ""Row"",
                     p.Col as Col,
                     CAST(p.IsBad AS INTEGER) as IsBadProperty          
                 from rbd_ParticipantsExamPStation peps 					

@@ -25,7 +25,7 @@ namespace RBD.Client.Domain.DtoQueries
                     p.REGION as Region,
                     a.AuditoriumCode as AuditoriumCode,
                     a.StationID AS Station,
-                    p.Row as Row,
+                    p.""Row"" as ""Row"",
                     p.Col as Col,
                     CAST(p.IsBad AS INTEGER) as IsBadProperty,
                     p.PlaceType as PlaceType
