@@ -25,7 +25,14 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public AuditoriumsDto AuditoriumDto { get; set; }
 
-    public Guid AuditoriumId { get; set; }
+    /// <summary> The linked auditorium's id (the import links a place to its auditorium by Station and
+    /// AuditoriumCode, and the auditorium's saved id is its DtoID), else the id given </summary>
+    public Guid AuditoriumId
+    {
+      get { return AuditoriumDto != null ? AuditoriumDto.DtoID : _auditoriumId; }
+      set { _auditoriumId = value; }
+    }
+    private Guid _auditoriumId;
 
     [XmlIgnore]
     public AuditoriumSurrogateKey AuditoriumSurrogateKey
