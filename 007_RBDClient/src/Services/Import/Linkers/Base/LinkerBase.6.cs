@@ -194,10 +194,10 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
 
         /// <summary>
-        /// Добавление отсутствующих требуемых объектов из БД в копию источника (Items): объект, которого там ещё нет,
-        /// входит как объект из БД (связывание находит его в ExistsItems: он не новый); помеченный удалённым, если он
-        /// не найден в файле импорта, и принудительным, если он взят из БД лишь как дополнение к объектам импорта
-        /// (такие FillExists больше не ищет в БД).
+        /// Добавление отсутствующих требуемых объектов из БД в копию источника (Items): каждый из них связывание находит
+        /// в ExistsItems (и объект файла, который есть в БД, не новый); объект, которого там ещё нет, входит как объект
+        /// из БД; помеченный удалённым, если он не найден в файле импорта, и принудительным, если он взят из БД лишь как
+        /// дополнение к объектам импорта (такие FillExists больше не ищет в БД).
         /// </summary>
         /// <param name="existents">Существующие объекты в БД для добавления</param>
         /// <param name="markNotFoundAsDeleted">Признак отметки добавляемых объектов, не найденных в файле импорта, как удаленных</param>
@@ -207,10 +207,12 @@ namespace RBD.Client.Services.Import.Linkers.Base
             var present = new HashSet<TEntityDto>(Items.Select(c => c.Item));
             foreach (var dto in existents)
             {
-                if (dto == null || !present.Add(dto))
+                if (dto == null)
                     continue;
                 if (!ExistsItems.ContainsKey(dto))
                     ExistsItems.Add(dto, dto);
+                if (!present.Add(dto))
+                    continue;
 
                 var entity = markNotFoundAsDeleted
                     ? dto.ToAutoDeletedEntity<TEntityDto, TEntity>()
