@@ -108,7 +108,7 @@ namespace RBD.Client.Services.Import.ImportWizard.MVP
 
         private void MessageManager_OnSuccesfullyEvent()
         {
-            LogToJournal(JournalResultEnum.Succeed);
+            LogToJournal(JournalResultEnum.Success);
         }
 
         private void View_Load(object sender, EventArgs e)
