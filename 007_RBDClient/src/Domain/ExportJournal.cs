@@ -2,6 +2,7 @@ using System;
 using Castle.ActiveRecord;
 using Iesi.Collections;
 using NHibernate.Criterion;
+using RBD.Client.MVP;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 
@@ -86,8 +87,9 @@ namespace RBD.Client.Domain
             {
             get
                 {
-                // The displayed name is taken from the description of the MainTreeType value.
-                return ReceiverType.GetDescription();
+                // The displayed name is taken from the description of the MainTreeType value, read as the
+                // main tree reads it: the region's is the format «РЦОИ, {0}, ОИВ» with the GEK's name.
+                return String.Format(ReceiverType.GetDescription(), ServicesPresenter.Resource.GEK);
                 }
             }
 
