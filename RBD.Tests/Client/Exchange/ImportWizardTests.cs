@@ -182,10 +182,11 @@ namespace RBD.Tests.Client.Exchange
         }
 
         /// <summary>
-        /// This database (the exporter's key loaded) holds the MSU's school 121 with a participant and its station 7 and exports
-        /// them as the export dialog drives ExporterData for the receiver (the dialog as its view, its objects all checked); a
-        /// second fresh database with the same region, MSU and area and the receiver's key imports the package twice through the
-        /// sender's import wizard: the first import shows them new on the compare step and brings them, the second adds nothing;
+        /// This database (the exporter's key loaded) holds the MSU's school 121 with a participant and its station 7 (an
+        /// auditorium with two places, the participant seated there, an expert) and exports them as the export dialog drives
+        /// ExporterData for the receiver (the dialog as its view, its objects all checked); a second fresh database with the same
+        /// region, MSU and area and the receiver's key imports the package twice through the sender's import wizard: the first
+        /// import shows them new on the compare step and brings them, the second adds nothing (the places come once);
         /// «Журнал импорта» lists both.
         /// </summary>
         private void Exchange(MainTreeType receiver, MainTreeType exporter, ImportSenderType sender, KeyCode receiversKey)
@@ -196,7 +197,7 @@ namespace RBD.Tests.Client.Exchange
                 Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
                 Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, TownshipFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 121, 0, @p2, 1, 1, 1, 1, 'ОО 121', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school121, Government, Area);
                 Exec(connection, "UPDATE rbd_Schools SET ShortName = 'ОО', LawAddress = 'ул. Школьная, 1', DPosition = 'Директор', FIO = 'Смирнов Сергей Сергеевич', Phones = '8(495)1234567', Mails = 'oo@example.org', ChargeFIO = 'Орлова Ольга Олеговна', ChargePhones = '8(495)1234568', ChargeMails = 'ege@example.org'");
-                Guid participant = Guid.NewGuid(), address = Guid.NewGuid();
+                Guid participant = Guid.NewGuid(), address = Guid.NewGuid(), station = Guid.NewGuid(), exam = Guid.NewGuid(), auditorium = Guid.NewGuid(), place = Guid.NewGuid(), stationExam = Guid.NewGuid(), examAuditorium = Guid.NewGuid(), onStation = Guid.NewGuid(), expert = Guid.NewGuid();
                 foreach (var owner in new[] { school, school121 })
                 {
                     var legal = Guid.NewGuid();
@@ -204,9 +205,21 @@ namespace RBD.Tests.Client.Exchange
                     Exec(connection, "INSERT INTO rbd_SchoolAddress (SchoolAddressID, SchoolID, AddressID, AddressTypeID, AddressKind, CreateDate, REGION) VALUES (@p0, @p1, @p2, 2, 1, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), owner, legal);
                 }
                 Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentSeries, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 3, 'Иванов', 'Иван', '4510', '111111', 1, 1, 1, '11А', '2008-05-17', 0, 1, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school121);
-                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 5, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), participant);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 5, CURRENT_TIMESTAMP, 1)", exam, participant);
                 Exec(connection, "INSERT INTO rbd_Address (AddressID, ZipCode, LocalityTypeID, LocalityName, StreetTypeID, StreetName, BuildingTypeID, BuildingNumber, TownshipID, CreateDate, REGION) VALUES (@p0, '123456', 1, 'Город', 1, 'Школьная', 1, '1', 1, CURRENT_TIMESTAMP, 1)", address);
-                Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, AddressID, Mails, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 7, 'ППЭ 7', 'ул. Школьная, 1', @p2, 'ppe@example.org', @p3, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), Area, address, Government);
+                Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, AddressID, Mails, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 7, 'ППЭ 7', 'ул. Школьная, 1', @p2, 'ppe@example.org', @p3, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", station, Area, address, Government);
+                // The station's auditorium with two places, its exam appointment with the participant seated, and an expert with
+                // a subject: the objects whose DTO queries select integer aliases (CAST(x AS INTEGER) as xProperty).
+                Exec(connection, "INSERT INTO rbd_Auditoriums (AuditoriumID, StationID, AuditoriumCode, AuditoriumName, RowsCount, ColsCount, DeleteType, ExamForm, VideoControl, OrganizerOrder, LimitPotencial, CreateDate, REGION) VALUES (@p0, @p1, '0101', 'Аудитория 101', 1, 2, 0, 0, 1, 0, 0, CURRENT_TIMESTAMP, 1)", auditorium, station);
+                Exec(connection, "INSERT INTO rbd_Places (PlacesID, AuditoriumID, \"Row\", Col, PlaceType, IsBad, REGION) VALUES (@p0, @p1, 1, 1, 0, 0, 1)", place, auditorium);
+                Exec(connection, "INSERT INTO rbd_Places (PlacesID, AuditoriumID, \"Row\", Col, PlaceType, IsBad, REGION) VALUES (@p0, @p1, 1, 2, 0, 0, 1)", Guid.NewGuid(), auditorium);
+                Exec(connection, "INSERT INTO rbd_StationsExams (StationsExamsID, ExamGlobalID, StationID, LockOnStation, CreateDate, REGION) VALUES (@p0, 5, @p1, 0, CURRENT_TIMESTAMP, 1)", stationExam, station);
+                Exec(connection, "INSERT INTO rbd_StationExamAuditory (StationExamAuditoryID, StationsExamsID, StationID, AuditoriumID, PlacesCount, IsPreparation, CreateDate, REGION) VALUES (@p0, @p1, @p2, @p3, 2, 0, CURRENT_TIMESTAMP, 1)", examAuditorium, stationExam, station, auditorium);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExamsOnStation (ParticipantsExamsOnStationID, ParticipantsExamsID, StationsExamsID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, @p2, 5, CURRENT_TIMESTAMP, 1)", onStation, exam, stationExam);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExamPStation (PExamPlacesOnStationID, StationExamAuditoryID, StationsExamsID, PlacesID, AuditoriumID, ParticipantsExamsOnStationID, IsManual, REGION) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, 1, 1)", Guid.NewGuid(), examAuditorium, stationExam, place, auditorium, onStation);
+                Exec(connection, "INSERT INTO rbdc_ExpertCategories (ExpertCategoryID, ExpertCategoryCode, ExpertCategoryName) VALUES (1, 1, 'Ведущий эксперт')");
+                Exec(connection, "INSERT INTO rbd_Experts (ExpertID, ExpertCode, Surname, Name, DocumentSeries, DocumentNumber, DocumentTypeCode, Sex, BirthYear, Positions, ThirdVerifyAcc, InConflictCommission, ExpertCategoryID, GovernmentID, SchoolID, IsDeleted, CreateDate, REGION) VALUES (@p0, 501, 'Петров', 'Пётр', '4511', '222222', 3, 1, 1980, 'Учитель', 1, 0, 1, @p1, @p2, 0, CURRENT_TIMESTAMP, 1)", expert, Government, school121);
+                Exec(connection, "INSERT INTO rbd_ExpertsSubjects (ID, SubjectCode, ExpertID, ExpertCategoryID, ThirdVerifyAcc, CheckForm, REGION) VALUES (@p0, 1, @p1, 1, 1, 1, 1)", Guid.NewGuid(), expert);
             }
             var view = new ExportControl();
             view.ExportType(receiver, exporter);
@@ -241,6 +254,7 @@ namespace RBD.Tests.Client.Exchange
             CollectionAssert.AreEquivalent(new[] { 120, 121 }, RbdSchools.FindAll().Select(x => x.SchoolCode));
             Assert.AreEqual(new object[] { "Иванов", school121 }, RbdParticipants.FindAll().Select(x => new object[] { x.Fio.Surname, x.SchoolRegistration.Id }).Single());
             Assert.AreEqual(7, RbdStations.FindAll().Single().StationCode);
+            Assert.AreEqual(2, RbdcPlaces.FindAll().Length);
             var journal = (IEnumerable<ImportJournal>)((GridControl)new ImportJournalPresenter(typeof(ImportJournalControl)).CurrentView.Controls.Find("gridImportJournal", true).Single()).DataSource;
             CollectionAssert.AreEqual(new[] { Path.GetFileName(package), Path.GetFileName(imported) }, journal.OrderBy(x => x.Id).Select(x => x.ImportFileName));
             Assert.AreEqual(new object[] { sender, 1, 2 }, new object[] { journal.First().SenderType, journal.First().ParticipantsCount, journal.First().YOCount });
