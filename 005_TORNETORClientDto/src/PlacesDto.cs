@@ -25,7 +25,14 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public AuditoriumsDto AuditoriumDto { get; set; }
 
-    public Guid AuditoriumId { get; set; }
+    /// <summary> The linked auditorium's id (the import links a place to its auditorium by Station and
+    /// AuditoriumCode, and the auditorium's saved id is its DtoID), else the id given </summary>
+    public Guid AuditoriumId
+    {
+      get { return AuditoriumDto != null ? AuditoriumDto.DtoID : _auditoriumId; }
+      set { _auditoriumId = value; }
+    }
+    private Guid _auditoriumId;
 
     [XmlIgnore]
     public AuditoriumSurrogateKey AuditoriumSurrogateKey
@@ -45,6 +52,10 @@ namespace TORNETOR.Client.Dto
     [Description("Непригодно")]
     [CsvColumn(Name = "Непригодно", FieldIndex = 5)]
     public bool IsBad { get; set; }
+
+    /// <summary> IsBad as the places' DTO queries select it (CAST(p.IsBad AS INTEGER) as IsBadProperty) </summary>
+    [XmlIgnore]
+    public int IsBadProperty { get { return IsBad ? 1 : 0; } set { IsBad = value != 0; } }
 
     [Description("Тип места")]
     [XmlIgnore]
