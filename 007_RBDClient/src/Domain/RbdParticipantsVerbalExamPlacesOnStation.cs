@@ -34,7 +34,7 @@ namespace RBD.Client.Domain
                 se.StationID as Station, 
                 pe.ParticipantID as Participant,
                 a.AuditoriumCode as AuditoriumCode,
-                pl.Row,
+                pl.""Row"",
                 pl.Col,
                 se.ExamGlobalID as Exam,
                 CAST(pepos.IsManual AS INTEGER) as IsManualProperty,

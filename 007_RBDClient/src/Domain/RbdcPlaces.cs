@@ -169,7 +169,7 @@ namespace RBD.Client.Domain
                                                                        QueryLanguage.Sql,
                                                                        @"SELECT pl.PlacesID as PlacesID ,
 					                                                        pl.AuditoriumID as AuditoriumID,
-					                                                        pl.Row,
+					                                                        pl.""Row"",
 					                                                        pl.Col,
 					                                                        pl.IsBad,
 					                                                        (CASE WHEN MAX(CAST( pp.PExamPlacesOnStationID AS varchar(38))) IS NULL THEN  0 else 1 END) AS Seated,
@@ -193,7 +193,7 @@ namespace RBD.Client.Domain
                                                         WHERE 
 	                                                        sa.AuditoriumID = :aid
 	                                                         AND ex.ExamGlobalID in (:exams)
-                                                        GROUP BY pl.PlacesID, pl.AuditoriumID,pl.Row,pl.Col,pl.IsBad");
+                                                        GROUP BY pl.PlacesID, pl.AuditoriumID,pl.""Row"",pl.Col,pl.IsBad");
 
             l_HqlSimpleQuery.SetParameter("aid", auditory);
             l_HqlSimpleQuery.SetParameter("pid", participant);

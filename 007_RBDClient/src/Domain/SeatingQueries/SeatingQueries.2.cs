@@ -324,7 +324,7 @@ namespace RBD.Client.Domain.SeatingQueries
 					a.OrganizerOrder,
 					pl.PlacesID AS PlacesId,
 					pl.Col,
-					pl.Row,
+					pl.""Row"",
 					pea.PExamPlacesOnStationID AS PExamPlacesOnStationID,
                     pe.ExamFormatCode
 				FROM 
@@ -424,7 +424,7 @@ namespace RBD.Client.Domain.SeatingQueries
 					a.OrganizerOrder,
 					pl.PlacesID AS PlacesId,
 					pl.Col,
-					pl.Row,
+					pl.""Row"",
 					pea.PExamPlacesOnStationID AS PExamPlacesOnStationID
 				FROM 
 					rbd_ParticipantsExamsOnStation pes

@@ -21,7 +21,7 @@ namespace RBD.Client.Domain.Stations.StationsQueries
             {
                 return @"SELECT PlacesID, 
                             AuditoriumID, 
-                            Row, 
+                            ""Row"", 
                             Col,
                             PlaceType
                         FROM rbd_Places
