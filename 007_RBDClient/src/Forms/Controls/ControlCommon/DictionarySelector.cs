@@ -22,7 +22,6 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         private readonly Button _button;
         private List<object> _selections = new List<object>();
         private string _undefinedText;
-        private bool _readOnly;
 
         /// <summary>
         /// Before the dialog opens; the handler may set Presenter or cancel.
@@ -102,11 +101,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         /// <summary>
         /// The text can't be typed, as a ButtonEdit's ReadOnly: the button still chooses (IsEnable = false stops it)
         /// </summary>
-        public bool ReadOnly
-        {
-            get { return _readOnly; }
-            set { _readOnly = value; }
-        }
+        public bool ReadOnly { get; set; }
 
         public bool IsEnable
         {
