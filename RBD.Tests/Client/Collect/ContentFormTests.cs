@@ -37,6 +37,8 @@ namespace RBD.Tests.Client.Collect
             Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (1, 1, 'Выпускник')");
             Exec(connection, "INSERT INTO rbdc_Study (Code, Name) VALUES (1, 'Очно')");
             Exec(connection, "INSERT INTO rbdc_Citizenship (CitizenshipID, CitizenshipCode, CitizenshipName, OksmNumber) VALUES (1, 1, 'РФ', '643')");
+            // A school type: the search dialog's school section lists it.
+            Exec(connection, "INSERT INTO rbdc_SchoolTypes (SchoolTypeID, SchoolTypeCode, SchoolTypeName) VALUES (1, 1, 'Тип')");
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
             foreach (var surname in new[] { "Иванов", "Оглы" })
                 Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, @p1, 'Али', '123456', 1, 0, 0, '11А', '2008-03-01', 0, 1, 0, 1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), surname, school);
@@ -109,6 +111,42 @@ namespace RBD.Tests.Client.Collect
                     Application.Idle -= find;
                 }
                 Application.DoEvents();
+                CollectionAssert.AreEqual(new[] { "Оглы" }, ((ParticipantsControl)Screen(form)).GetSource<RbdParticipants>().Select(x => x.Fio.Surname));
+            });
+            CollectionAssert.IsEmpty(messages);
+        }
+
+        /// <summary>Runs the toolbar's action while the dialog it opens (kept for the next time) gets the step.</summary>
+        private static void OnDialog<T>(ContentForm form, ContentToolbarActions action, Action<T> step) where T : Form
+        {
+            EventHandler idle = (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (dialog != null) step(dialog);
+            };
+            Application.Idle += idle;
+            try
+            {
+                form.Toolbar.Call(action);
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            Application.DoEvents();
+        }
+
+        [Test]
+        public void TheParticipantsSearchOpensAgainAndItsCloseBoxKeepsTheFoundList()
+        {
+            var messages = OnContentForm(ContentFormStartup.Participants, form =>
+            {
+                OnDialog<ParticipantSearchDialog>(form, ContentToolbarActions.Search, dialog =>
+                {
+                    dialog.Controls.Find("tb_Fio", true).Single().Controls.OfType<TextEdit>().Single().Text = "Оглы";
+                    dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(x => x.Text == "Найти").PerformClick();
+                });
+                OnDialog<ParticipantSearchDialog>(form, ContentToolbarActions.Search, dialog => dialog.Close());
                 CollectionAssert.AreEqual(new[] { "Оглы" }, ((ParticipantsControl)Screen(form)).GetSource<RbdParticipants>().Select(x => x.Fio.Surname));
             });
             CollectionAssert.IsEmpty(messages);

@@ -22,6 +22,17 @@ namespace RBD.Client.Forms.FormCommon
         }
 
         /// <summary>
+        /// A dialog shown again starts without a result, as .NET's ShowDialog starts it: Mono's keeps the last one, so
+        /// the close box (×) of a dialog kept for reuse gave its last OK.
+        /// </summary>
+        protected override void OnVisibleChanged(System.EventArgs e)
+        {
+            if (Visible && Modal)
+                DialogResult = DialogResult.None;
+            base.OnVisibleChanged(e);
+        }
+
+        /// <summary>
         /// A key was released anywhere on the form.
         /// </summary>
         protected virtual void FormKeyUp(object sender, KeyEventArgs e)

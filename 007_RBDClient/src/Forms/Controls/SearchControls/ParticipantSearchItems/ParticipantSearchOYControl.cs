@@ -26,7 +26,9 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 
         public ParticipantSearchOYControl()
         {
-            Height = 160;
+            // The list boxes need rows: the search panel's designer sizes this section 63 high, and a list lower than one
+            // item puts Mono's ListBox past its items (ArgumentOutOfRangeException on focus and paint).
+            MinimumSize = new System.Drawing.Size(0, 160);
             _kind.Items.AddRange(typeof(ParticipantSearchOYKind).ToEnumList().Cast<object>().ToArray());
             _kind.SelectedIndex = 0;
             var top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30, FlowDirection = FlowDirection.LeftToRight };
