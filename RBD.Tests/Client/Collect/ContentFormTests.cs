@@ -42,6 +42,9 @@ namespace RBD.Tests.Client.Collect
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
             foreach (var surname in new[] { "Иванов", "Оглы" })
                 Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, @p1, 'Али', '123456', 1, 0, 0, '11А', '2008-03-01', 0, 1, 0, 1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), surname, school);
+            // Two namesakes born the same day, with other documents (the duplicates by name and birth date).
+            foreach (var number in new[] { "111111", "222222" })
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, 'Петров', 'Иван', @p1, 1, 0, 0, '11А', '2008-05-10', 0, 1, 0, 1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), number, school);
             // The essay (TestTypeCode 3, as DatExams.IsOpusExam reads it) and an EGE subject.
             Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (20, 'Сочинение', 3)");
             Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (1, 'Русский язык', 4)");
@@ -148,6 +151,23 @@ namespace RBD.Tests.Client.Collect
                 });
                 OnDialog<ParticipantSearchDialog>(form, ContentToolbarActions.Search, dialog => dialog.Close());
                 CollectionAssert.AreEqual(new[] { "Оглы" }, ((ParticipantsControl)Screen(form)).GetSource<RbdParticipants>().Select(x => x.Fio.Surname));
+            });
+            CollectionAssert.IsEmpty(messages);
+        }
+
+        [Test]
+        public void TheDuplicatesByNameAndBirthDateAreTheNamesakesBornTheSameDay()
+        {
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+            var messages = OnContentForm(ContentFormStartup.Participants, form =>
+            {
+                OnDialog<DublicationExDialog>(form, ContentToolbarActions.FindDuplicates, dialog =>
+                {
+                    all(dialog).OfType<RadioButton>().Single(x => x.Text == "ФИО и дата рождения").PerformClick();
+                    ((Button)dialog.Controls.Find("bt_show", true).Single()).PerformClick();
+                });
+                CollectionAssert.AreEquivalent(new[] { "111111", "222222" }, ((ParticipantsControl)Screen(form)).GetSource<RbdParticipants>().Select(x => x.Document.DocumentNumber));
             });
             CollectionAssert.IsEmpty(messages);
         }

@@ -96,8 +96,8 @@ namespace RBD.Client.Forms.Controls.SearchControls
             this.rb_ChooseP.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.rb_ChooseP.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "ФИО, номер и серия документа"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "Тип, номер и серия документа"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "ФИО и дата рождения")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Тип, номер и серия документа"),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "ФИО и дата рождения")});
             this.rb_ChooseP.Size = new System.Drawing.Size(390, 44);
             this.rb_ChooseP.TabIndex = 0;
             this.rb_ChooseP.SelectedIndexChanged += new System.EventHandler(this.radioGroup1_SelectedIndexChanged);
