@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Controls.MVP;
+using RBD.Common.Enums;
 
 namespace RBD.Client.MVP
 {
     /// <summary>
     /// Загрузка вкладок карточки справочника по мере надобности: вкладка загружается, когда она
-    /// выбрана (или загружаются все — для редактирования), один раз на запись, пока кэш не очищен.
+    /// выбрана (или загружаются все — для редактирования), один раз на показанную запись, пока кэш не очищен.
     /// Представление просит загрузить выбранную вкладку, все вкладки или очистить кэш своими событиями.
     /// </summary>
     public class TabPageController : ITabPageController
@@ -52,14 +53,17 @@ namespace RBD.Client.MVP
             if (!_allPages && selected != -1 && selected != page)
                 return false;
 
-            // Новая (ещё не сохранённая) запись загружается всегда: у всех новых записей один пустой Id.
+            // У всех новых записей один пустой Id: новая запись загружается всегда, кроме смены вкладки
+            // при добавлении (её вкладки загружены все при добавлении и хранят набранное).
             var id = CurrentId;
             if (id == Guid.Empty)
-                return true;
+                return _allPages || _view.CurrentMode != ControlMode.Add;
 
             HashSet<int> pages;
             if (!_loadedPages.TryGetValue(id, out pages))
             {
+                // Вкладки показывают одну запись: загруженное для другой записи уже не на них.
+                _loadedPages.Clear();
                 pages = new HashSet<int>();
                 _loadedPages.Add(id, pages);
             }

@@ -147,6 +147,19 @@ namespace RBD.Tests.Client.Collect
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Goes through every page of the card's tabs as the user clicks their headers, back to the first.
+        /// </summary>
+        protected static void TurnPages(Control view, string tabs)
+        {
+            var control = (DevExpress.XtraTab.XtraTabControl)view.Controls.Find(tabs, true).Single();
+            for (var page = control.TabPages.Count; page >= 0; page--)
+            {
+                control.SelectedTabPageIndex = page % control.TabPages.Count;
+                Application.DoEvents();
+            }
+        }
+
         protected static void Exec(FbConnection connection, string sql, params object[] values)
         {
             using (var command = new FbCommand(sql, connection))

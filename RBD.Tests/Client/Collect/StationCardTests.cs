@@ -64,6 +64,35 @@ namespace RBD.Tests.Client.Collect
             }
         }
 
+        [Test]
+        public void WhatIsTypedOnANewAndAnEditedPpeOutlivesThePageChanges()
+        {
+            var presenter = new PPECardPresenter(typeof(PPECardControl), 1, Government);
+            var view = (PPECardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnAdd");
+                view.StationCode = 7;
+                view.StationName = "ППЭ 7";
+                ChooseArea(view);
+                view.StationAddress = "ул. Ленина, 1";
+                view.Mails = "ppe7@example.ru";
+                TurnPages(view, "tab_SWOS");
+                Click(view, "btnSave");
+
+                Click(view, "btnEdit");
+                view.StationName = "ППЭ 7А";
+                TurnPages(view, "tab_SWOS");
+                Click(view, "btnSave");
+            });
+            CollectionAssert.IsEmpty(messages);
+            using (new SessionScope())
+            {
+                var station = ActiveRecordBase<RbdStations>.FindAll().Single();
+                Assert.AreEqual(new object[] { 7, "ППЭ 7А", "ppe7@example.ru" }, new object[] { station.StationCode, station.StationName, station.Mails });
+            }
+        }
+
         /// <summary>
         /// The region's user picks the area through the card's selector button and its dictionary's «Выбрать».
         /// </summary>

@@ -78,6 +78,39 @@ namespace RBD.Tests.Client.Collect
             }
         }
 
+        [Test]
+        public void ANewWorkersNamePassportAndPositionOutliveThePageChangesAndEachRowShowsItsOwn()
+        {
+            var presenter = PPEWorkersCardPresenter.Create(typeof(PPEWorkersCardControl), 1, Government, null);
+            var view = (PPEWorkersCardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnAdd");
+                view.Surname = "Кузнецов";
+                view.WorkerName = "Иван";
+                view.DocumentSeries = "45";
+                view.DocumentNumber = "100004";
+                view.BirthYear = 1980;
+                TurnPages(view, "xtraTabControl1");
+                view.SelectedWorkerPosition = 1;
+                TurnPages(view, "xtraTabControl1");
+                Click(view, "btnSave");
+
+                // Петров's row, then Кузнецов's again: the card shows Кузнецов.
+                Func<string, int> row = surname => Enumerable.Range(0, view.GridView.RowCount)
+                    .Single(i => ((PPEWorkerCardEntity)view.GridView.GetRow(i)).Surname == surname);
+                view.GridView.FocusedRowHandle = row("Петров");
+                view.GridView.FocusedRowHandle = row("Кузнецов");
+                Assert.AreEqual("Кузнецов", view.Surname);
+            });
+            CollectionAssert.IsEmpty(messages);
+            using (new SessionScope())
+            {
+                var worker = ActiveRecordBase<RbdStationWorkers>.FindAll().Single(x => x.Document.DocumentNumber == "100004");
+                Assert.AreEqual(new object[] { "Кузнецов", 1 }, new object[] { worker.Fio.Surname, worker.WorkerPosition.SWorkerPositionID });
+            }
+        }
+
         private static void AddWorker(FbConnection connection, int code, string surname, Guid government, int deleteType, string number)
         {
             Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, StationWorkerCode, Surname, Name, DocumentTypeCode, DocumentSeries, DocumentNumber, BirthYear, GovernmentID, WorkerPositionID, SWorkerCategory, DeleteType, CreateDate, REGION) VALUES (@p0, @p1, @p2, 'Пётр', 1, '4500', @p3, 1980, @p4, 1, 0, @p5, CURRENT_TIMESTAMP, 1)",

@@ -106,6 +106,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
         protected override void PopulateInfo(ITabPageController pageController)
         {
+            if (!pageController.IsNeedLoadPage((int)PPECardTabPages.Params)) return;
             chosenAddressId = null;
             var station = SelectedRow.IsNull || SelectedRow.Id == Guid.Empty ? null : RbdStations.Find(SelectedRow.Id);
             if (station == null)

@@ -171,6 +171,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
         protected override void PopulateInfo(ITabPageController pageController)
         {
+            if (!pageController.IsNeedLoadPage((int)PpeWorkerPages.Main)) return;
             var row = SelectedRow;
             View.StationWorkerCode = row.StationWorkerCode;
             View.Surname = row.Surname;
