@@ -81,6 +81,36 @@ namespace RBD.Tests.Client.Collect
                 Assert.AreEqual(DeleteType.Schools, ActiveRecordBase<RbdSchools>.FindAll().Single().DeleteType);
         }
 
+        [Test]
+        public void ANewSchoolStartsEmptyAndIsSavedWithWhatIsTypedOnly()
+        {
+            var presenter = new YOCardPresenter(typeof(YOCardControl), 1, Government);
+            var view = (YOCardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                AddSchool(view);
+                Click(view, "btnEdit");
+                view.PhonesEGE = "(8772)12-00-00";
+                view.ChargeFIO = "СИДОРОВ ИВАН";
+                Click(view, "btnSave");
+
+                Click(view, "btnAdd");
+                Assert.AreEqual(new object[] { "", "", null, "" }, new object[] { view.PhonesEGE, view.ChargeFIO, view.RbdcSchoolKindsSelected,
+                    view.Controls.Find("areaSelector", true).Single().Controls.OfType<TextBox>().Single().Text });
+                view.SchoolCode = 125;
+                view.SchoolName = "Школа 125";
+                view.SelectedArea = Area;
+                view.RbdcSchoolKindsSelected = 1;
+                view.RbdcSchoolPropertiesSelected = 1;
+                view.RbdcTownTypesSelected = 1;
+                TurnPages(view, "xtraTabControl1");
+                Click(view, "btnSave");
+            });
+            CollectionAssert.IsEmpty(messages);
+            using (new SessionScope())
+                Assert.AreEqual("", ActiveRecordBase<RbdSchools>.FindAll().Single(x => x.SchoolCode == 125).Phones);
+        }
+
         /// <summary>
         /// A new school of code 120, as a user fills the card.
         /// </summary>

@@ -134,6 +134,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
         protected override void PopulateInfo(ITabPageController pageController)
         {
+            if (!pageController.IsNeedLoadPage(0)) return;
             var school = SelectedRow.IsNull || SelectedRow.Id == Guid.Empty ? null : RbdSchools.Find(SelectedRow.Id);
             if (school == null)
             {
@@ -191,6 +192,7 @@ namespace RBD.Client.Forms.Controls.MVP
             View.SchoolName = string.Empty;
             View.ShortName = string.Empty;
             View.SelectedGovernment = moyoNumber;
+            View.GovernmentName = null;
             if (moyoNumber.HasValue)
             {
                 var government = RbdGovernments.Find(moyoNumber.Value);
@@ -198,6 +200,16 @@ namespace RBD.Client.Forms.Controls.MVP
                     View.GovernmentName = new NameEntity<Guid>(government.Id, string.Format("{0}-{1}", government.GovernmentCode, government.GovernmentName));
             }
             View.SelectedArea = ateNumber;
+            var area = ateNumber.HasValue ? RbdAreas.Find(ateNumber.Value) : null;
+            View.AreaName = area != null ? new NameEntity<Guid>(area.Id, string.Format("{0}-{1}", area.AreaCode, area.AreaName)) : null;
+            View.RbdcTownTypesSelected = View.RbdcSchoolTypesSelected = null;
+            View.RbdcSchoolPropertiesSelected = View.RbdcSchoolKindsSelected = null;
+            View.People11 = View.People9 = null;
+            View.FactAddress = View.LawAddress = View.PhonesEGE = View.Faxs = View.Mails = View.WWW = string.Empty;
+            View.ChargeFIO = View.DPosition = View.FIOEGE = View.ChargePhones = View.ChargeMails = string.Empty;
+            View.LicRegNo = View.RegNoAcc = string.Empty;
+            View.LicIssueDate = View.LicFinishingDate = View.AccCertIssueDate = View.AccCertFinishingDate = null;
+            View.IsTOM = false;
             View.IsRegistrationSpecialPoint = false;
             View.IsVirtualSchoolDisabled = false;
             View.LockCode = false;
