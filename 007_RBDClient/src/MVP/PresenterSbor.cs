@@ -461,6 +461,18 @@ namespace RBD.Client.MVP
 
         #endregion
 
+        /// <summary>
+        /// Поиск по списку, который не постраничный: строка автофильтра таблицы; сброс фильтра
+        /// снимает условия и прячет строку.
+        /// </summary>
+        protected void ShowFilterRow(bool show)
+        {
+            var grid = (CurrentView as UserControlSbor).GridView;
+            if (!show) grid.ClearColumnsFilter();
+            grid.OptionsView.ShowAutoFilterRow = show;
+            grid.RefreshData();
+        }
+
         public Guid? FocusedRowId { get; set; }
         protected virtual IEnumerable<T3> GetData()
         {

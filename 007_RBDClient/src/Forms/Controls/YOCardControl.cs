@@ -132,6 +132,13 @@ namespace RBD.Client.Forms.Controls
             SetupControls(layout.Tabs, layout.Buttons, layout.Grid);
         }
 
+        public override void SubscribeToEvents()
+        {
+            base.SubscribeToEvents();
+            Toolbar.SetAction(ContentToolbarActions.Search, ToolbarSearch);
+            Toolbar.SetAction(ContentToolbarActions.FilterClear, ToolbarClearFilter);
+        }
+
         public override void SwitchToMode(ControlMode mode)
         {
             base.SwitchToMode(mode);

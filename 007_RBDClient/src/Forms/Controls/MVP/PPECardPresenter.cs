@@ -40,14 +40,6 @@ namespace RBD.Client.Forms.Controls.MVP
             View.ClearFilter += (s, e) => ShowFilterRow(false);
         }
 
-        private void ShowFilterRow(bool show)
-        {
-            var grid = ((UserControlSbor)CurrentView).GridView;
-            if (!show) grid.ClearColumnsFilter();
-            grid.OptionsView.ShowAutoFilterRow = show;
-            grid.RefreshData();
-        }
-
         /// <summary>
         /// Как у карточки МСУ: без региона карточка не строится.
         /// </summary>

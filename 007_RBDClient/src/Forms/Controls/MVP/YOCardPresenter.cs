@@ -30,6 +30,8 @@ namespace RBD.Client.Forms.Controls.MVP
         {
             View.OnRefresh += (s, e) => BuildList();
             View.OnSchoolTypesChange += (s, e) => BindSchoolKinds();
+            View.OnShowFilter += (s, e) => ShowFilterRow(true);
+            View.ClearFilter += (s, e) => ShowFilterRow(false);
             ServicesPresenter.UIService.RefreshSchoolCard += UIService_RefreshSchoolCard;
             CurrentView.Disposed += (s, e) => ServicesPresenter.UIService.RefreshSchoolCard -= UIService_RefreshSchoolCard;
         }
