@@ -40,14 +40,6 @@ namespace RBD.Client.Forms.Controls.MVP
             View.ClearFilter += (s, e) => ShowFilterRow(false);
         }
 
-        private void ShowFilterRow(bool show)
-        {
-            var grid = ((UserControlSbor)CurrentView).GridView;
-            if (!show) grid.ClearColumnsFilter();
-            grid.OptionsView.ShowAutoFilterRow = show;
-            grid.RefreshData();
-        }
-
         /// <summary>
         /// Как у карточки МСУ: без региона карточка не строится.
         /// </summary>
@@ -106,6 +98,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
         protected override void PopulateInfo(ITabPageController pageController)
         {
+            if (!pageController.IsNeedLoadPage((int)PPECardTabPages.Params)) return;
             chosenAddressId = null;
             var station = SelectedRow.IsNull || SelectedRow.Id == Guid.Empty ? null : RbdStations.Find(SelectedRow.Id);
             if (station == null)
