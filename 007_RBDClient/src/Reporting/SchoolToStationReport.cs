@@ -27,7 +27,7 @@ namespace RBD.Client.Reporting
 		/// </summary>
 		private static SchoolToStationItem[] GetConnectedNames(int exam, Guid? governmentId, Guid? areaId)
 		{
-			var query = new SimpleQuery<SchoolToStationItem>(typeof(RbdStations), QueryLanguage.Hql,
+			var query = new SimpleQuery<SchoolToStationItem>(typeof(RbdStations), QueryLanguage.Sql,
 				$@"
 
             select
@@ -124,7 +124,7 @@ namespace RBD.Client.Reporting
 		/// </summary>
 		private static SchoolToStationItem[] GetDisconnectedNames(int exam, Guid? governmentId, Guid? areaId)
 		{
-			var query = new SimpleQuery<SchoolToStationItem>(typeof(RbdStations), QueryLanguage.Hql,
+			var query = new SimpleQuery<SchoolToStationItem>(typeof(RbdStations), QueryLanguage.Sql,
 				$@"
 
             select

@@ -10,6 +10,7 @@ using RBD.Client.Forms.Reporting;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Client.Forms.Reporting.Planing;
 using RBD.Client.Forms.Reporting.Planing.MVP;
+using RBD.Client.Reporting.SharedData;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
 
@@ -104,6 +105,18 @@ namespace RBD.Tests.Client.Reporting
 
                 CollectionAssert.AreEquivalent(new[] { "Орлова", "Козлов" }, Report(dialog, "Surname"));
             }
+        }
+
+        /// <summary>
+        /// The reports' shared SQL (K-04, K-06, K-07, PL-01, PL-02, ИС-02): the exam's registered and distributed
+        /// participants by school and its workers by position.
+        /// </summary>
+        [Test]
+        public void SharedQueriesCountTheRegisteredDistributedAndWorkers()
+        {
+            Assert.AreEqual(3, RegisteredBySchool.GetAll(101, null, null).Sum(x => x.PeopleRegistered));
+            Assert.AreEqual(2, DistributedBySchool.GetAll(101, null, null).Single().PeopleDistributed);
+            CollectionAssert.AreEquivalent(new[] { "1 1", "2 1" }, WorkerOnStationExam.GetAll(101, null, null).Select(x => x.PositionCode + " " + x.WorkersCount));
         }
 
         private static void PickExamDate(Form dialog)

@@ -23,7 +23,7 @@ namespace RBD.Client.Reporting.SharedData
 		/// </summary>
 		public static DistributedBySchoolItem[] GetAll(int exam, Guid? moyo, Guid? ate)
 		{
-			var query = new SimpleQuery<DistributedBySchoolItem>(typeof(RbdStations), QueryLanguage.Hql,
+			var query = new SimpleQuery<DistributedBySchoolItem>(typeof(RbdStations), QueryLanguage.Sql,
 				$@"
             select
                 S.SchoolID as SchoolId,
@@ -57,7 +57,7 @@ namespace RBD.Client.Reporting.SharedData
 		/// </summary>
 		public static DistributedBySchoolItem[] GetAllOpus(int exam, Guid? moyo, Guid? ate)
 		{
-			var query = new SimpleQuery<DistributedBySchoolItem>(typeof(RbdStations), QueryLanguage.Hql,
+			var query = new SimpleQuery<DistributedBySchoolItem>(typeof(RbdStations), QueryLanguage.Sql,
 				$@"
             select
                 S.SchoolID as SchoolId,

@@ -27,7 +27,7 @@ namespace RBD.Client.Reporting.SharedData
         /// </summary>
         public static RegisteredBySchoolItem[] GetAll( int exam, Guid? moyo, Guid? ate)
 		{
-			var query = new SimpleQuery<RegisteredBySchoolItem>(typeof(RbdStations), QueryLanguage.Hql,
+			var query = new SimpleQuery<RegisteredBySchoolItem>(typeof(RbdStations), QueryLanguage.Sql,
                 $@"
             select 
                 S.SchoolId as SchoolId,

@@ -26,7 +26,7 @@ namespace RBD.Client.Reporting.SharedData
         /// </summary>
         private static List<WorkerOnStationExamItem> GetWorkers(int? exam, string examDate, Guid? governmentId, Guid? areaId)
         {
-            var query = new SimpleQuery<WorkerOnStationExamItem>(typeof(RbdStations), QueryLanguage.Hql,
+            var query = new SimpleQuery<WorkerOnStationExamItem>(typeof(RbdStations), QueryLanguage.Sql,
                 $@"
 
             select
