@@ -2086,12 +2086,12 @@ CREATE TABLE usr_Data (
     CONSTRAINT PK_usr_Data PRIMARY KEY (ID)
 );
 
-/* TELBETEC/Client/Domain/Profiles.cs */
+/* TELBETEC/Client/Domain/Profiles.cs; ParameterValue: the settings XML that ProfileService.SerializeToXML keeps (ПЛ-05: over 1000 characters) */
 CREATE TABLE usr_Profiles (
     ID              INTEGER NOT NULL,
     ProfileId       VARCHAR(255),
     ParameterId     VARCHAR(255),
-    ParameterValue  VARCHAR(255),
+    ParameterValue  BLOB SUB_TYPE TEXT,
     CONSTRAINT PK_usr_Profiles PRIMARY KEY (ID)
 );
 

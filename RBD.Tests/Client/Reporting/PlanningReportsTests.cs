@@ -17,10 +17,10 @@ using RBD.Tests.Client.Collect;
 namespace RBD.Tests.Client.Reporting
 {
     /// <summary>
-    /// K-02, PL-03 and PL-06 opened as the reports window opens them, their filters picked as a user picks them and
-    /// «Отчет» clicked: the rows the report hands the renderer. One ЕГЭ exam (26.05.2027) of the MSU's PPE; three
-    /// participants of its school registered, two distributed; the PPE head and an organizer attached and on the exam,
-    /// a second organizer (qualified for no subject) attached only.
+    /// K-02, PL-03, PL-05 and PL-06 opened as the reports window opens them, their filters picked as a user picks them
+    /// and «Отчет» clicked: the rows the report hands the renderer; the shared queries those reports read. One ЕГЭ exam
+    /// (26.05.2027) of the MSU's PPE; three participants of its school registered, two distributed; the PPE head and an
+    /// organizer attached and on the exam, a second organizer (qualified for no subject) attached only.
     /// </summary>
     [TestFixture]
     public class PlanningReportsTests : CollectDatabase
@@ -117,6 +117,24 @@ namespace RBD.Tests.Client.Reporting
             Assert.AreEqual(3, RegisteredBySchool.GetAll(101, null, null).Sum(x => x.PeopleRegistered));
             Assert.AreEqual(2, DistributedBySchool.GetAll(101, null, null).Single().PeopleDistributed);
             CollectionAssert.AreEquivalent(new[] { "1 1", "2 1" }, WorkerOnStationExam.GetAll(101, null, null).Select(x => x.PositionCode + " " + x.WorkersCount));
+        }
+
+        /// <summary>
+        /// PL-05 keeps its calculation settings in the user's profile (over a thousand characters of XML): the next
+        /// opening shows them.
+        /// </summary>
+        [Test]
+        public void Pl05ShowsTheSettingsOfItsLastRun()
+        {
+            var settings = new CalculationPrm { ReserveStation15_Percent = 20, ReserveStation15_Unit = 2, SpareGov_Unit = 7 };
+            using (var dialog = new MaterialsPresenter(typeof(MaterialsReportDialog)).CurrentView)
+            {
+                ((IMaterialsReport)dialog).CalculationParameters = settings;
+                ((IMaterialsReport)dialog).SelectedWave = 1;
+                Report(dialog);
+            }
+            using (var dialog = new MaterialsPresenter(typeof(MaterialsReportDialog)).CurrentView)
+                Assert.AreEqual(settings, ((IMaterialsReport)dialog).CalculationParameters);
         }
 
         private static void PickExamDate(Form dialog)
