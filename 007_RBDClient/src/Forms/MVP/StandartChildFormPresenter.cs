@@ -30,7 +30,7 @@ namespace RBD.Client.Forms.MVP
         /// <summary>
         /// Добавляет отображаемый контрол на форму
         /// </summary>
-        protected Control ViewControl { set { CurrentView.Controls.Add(value); } }
+        protected Control ViewControl { set { value.Dock = DockStyle.Fill; CurrentView.Controls.Add(value); } }
 
         /// <summary>
         /// Отображает форму
