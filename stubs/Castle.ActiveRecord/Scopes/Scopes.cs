@@ -16,7 +16,7 @@ namespace Castle.ActiveRecord
         Never
     }
 
-    /// <summary>New: a transaction of its own; Inherits: joins the enclosing TransactionScope if any.</summary>
+    /// <summary>New (the default): a transaction of its own; Inherits: joins the enclosing TransactionScope if any.</summary>
     public enum TransactionMode
     {
         New,
@@ -129,8 +129,8 @@ namespace Castle.ActiveRecord
     /// <summary>
     /// Runs the sessions it hands out in one NHibernate transaction each; Dispose commits unless
     /// VoteRollBack was called. With TransactionMode.Inherits inside another TransactionScope it
-    /// uses the outer one's sessions and transaction; inside a plain SessionScope it begins its
-    /// transaction on that scope's session.
+    /// uses the outer one's sessions and transaction; in either mode, inside a plain SessionScope it
+    /// begins its transaction on that scope's session.
     /// </summary>
     public class TransactionScope : SessionScope
     {
@@ -140,25 +140,23 @@ namespace Castle.ActiveRecord
         private readonly List<ISession> borrowed = new List<ISession>();
         private bool rollbackVoted;
 
-        public TransactionScope() : this(TransactionMode.Inherits)
+        public TransactionScope() : this(TransactionMode.New)
         {
         }
 
         public TransactionScope(TransactionMode mode) : base(FlushAction.Auto)
         {
-            if (mode == TransactionMode.Inherits)
+            // The nearest scope below this one decides: an outer transaction is joined (Inherits
+            // only), an outer session scope lends its sessions.
+            foreach (object scope in ThreadScopeAccessor.Instance.CurrentStack)
             {
-                // The nearest scope below this one decides: an outer transaction is joined, an
-                // outer session scope lends its sessions.
-                foreach (object scope in ThreadScopeAccessor.Instance.CurrentStack)
-                {
-                    if (scope == this)
-                        continue;
-                    parentTransaction = scope as TransactionScope;
-                    if (parentTransaction == null)
-                        parentSession = scope as SessionScope;
-                    break;
-                }
+                if (scope == this)
+                    continue;
+                if (!(scope is TransactionScope))
+                    parentSession = scope as SessionScope;
+                else if (mode == TransactionMode.Inherits)
+                    parentTransaction = (TransactionScope)scope;
+                break;
             }
         }
 
