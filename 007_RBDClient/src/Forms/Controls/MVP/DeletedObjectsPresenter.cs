@@ -336,8 +336,7 @@ namespace RBD.Client.Forms.Controls.MVP
     }
 
     /// <summary>
-    /// Presenter for participants; each record is handled on its own with no session or transaction
-    /// scope.
+    /// Presenter for participants; the restores run in one transaction, as the schools' do.
     /// </summary>
     internal class DeletedParticipantsPresenter : DeletedObjectsPresenter
     {
@@ -349,6 +348,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 var foundCode = false;
                 var foundPass = false;
                 var foundAssignmentSheets = false;
+                using (new TransactionScope())
                 foreach (var partId in View.Selection)
                 {
                     // Ids that no longer resolve are skipped without notice.
