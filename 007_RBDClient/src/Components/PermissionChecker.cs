@@ -29,13 +29,14 @@ namespace RBD.Client.Components
                 return true;
             if (Key.IsValnoren)
                 return true;
-            return CheckObject(view, Level(permissions));
+            return CheckObject(view, view is IMOYOCard ? Common.Enums.Permissions.FullControlOYOnly : Level(permissions));
         }
 
         /// <summary>
         /// PresenterSbor asks for an action; the checks below compare the level it needs: viewing the card and adding
         /// a record concern the MSU or school the card shows (SameOYMOYO), the other actions the selected row's owner
-        /// (FullControl; FullControlOYOnly for a school key).
+        /// (FullControl; FullControlOYOnly for a school key). On the MSU card every action concerns the selected MSU
+        /// itself (FullControlOYOnly).
         /// </summary>
         private static Common.Enums.Permissions Level(Common.Enums.Permissions action)
         {
