@@ -52,18 +52,16 @@ namespace RBD.Client.MVP
             if (!_allPages && selected != -1 && selected != page)
                 return false;
 
-            // Новая (ещё не сохранённая) запись загружается всегда: у всех новых записей один пустой Id.
+            // Новая (ещё не сохранённая) запись загружается всегда: у всех новых записей один пустой Id
+            // (загруженные вкладки отмечаются и у неё, для IsLoad).
             var id = CurrentId;
-            if (id == Guid.Empty)
-                return true;
-
             HashSet<int> pages;
             if (!_loadedPages.TryGetValue(id, out pages))
             {
                 pages = new HashSet<int>();
                 _loadedPages.Add(id, pages);
             }
-            return pages.Add(page);
+            return pages.Add(page) || id == Guid.Empty;
         }
 
         public void Populate()

@@ -1,9 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Castle.ActiveRecord;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid;
+using DevExpress.XtraTab;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
@@ -15,7 +21,8 @@ namespace RBD.Tests.Client.Collect
     /// <summary>
     /// The participants register (ParticipantsPresenter on ParticipantsControl, as ContentForm opens it for a
     /// school's node of the «Участники» tree).
-    /// A participant added on the card is stored with the card's fields and listed; an edited one is saved and listed anew.
+    /// A participant added on the card is stored with the card's fields and listed; an edited one is saved and listed anew;
+    /// the GIA form chosen in its drop-down on a new participant lists that form's exams.
     /// </summary>
     [TestFixture]
     public class ParticipantCardTests : CollectDatabase
@@ -32,6 +39,9 @@ namespace RBD.Tests.Client.Collect
                 Exec(connection, "INSERT INTO rbdc_DocumentTypes (DocumentTypeCode, DocumentTypeName) SELECT COUNT(*) + 1, @p0 FROM rbdc_DocumentTypes", type);
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
             Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, DocumentSeries, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, FinishRegion, CreateDate, REGION) VALUES (@p0, 1, 3, '4500', 'Иванов', 'Иван', '123456', 1, 0, 0, '11А', '2008-03-01', 0, 2, 0, 1, @p1, 1, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), school);
+            Exec(connection, "INSERT INTO dat_Waves (WaveGlobalID, WaveCode, WaveName, SchemeVersionID) VALUES (1, 1, 'Основной этап', 1)");
+            Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectGlobalID, SubjectName, TestTypeCode, SchemeVersionID) VALUES (1, 1, 'Русский язык', 4, 1)");
+            Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType, SchemeVersionID) VALUES (101, 1, 1, '2027.06.01', 4, 0, 1)");
         }
 
         [Test]
@@ -108,6 +118,28 @@ namespace RBD.Tests.Client.Collect
             Assert.AreEqual(1, messages.Count, string.Join("\n", messages));
             using (new SessionScope())
                 Assert.AreEqual(DeleteType.Participants, ActiveRecordBase<RbdParticipants>.FindAll().Single(x => x.Fio.Surname == "Иванов").DeleteType);
+        }
+
+        [Test]
+        public void TheGiaFormChosenInItsDropDownOnANewParticipantListsItsExams()
+        {
+            var presenter = new ParticipantsPresenter(typeof(ParticipantsControl), 1, Government, school, null);
+            var view = (ParticipantsControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnAdd");
+                var giaForm = (CheckedComboBoxEdit)view.Controls.Find("giaTypeComboBoxEdit", true).Single();
+                giaForm.ShowPopup();
+                var list = (CheckedListBoxControl)((DevExpress.Utils.Win.IPopupControl)giaForm).PopupWindow.ActiveControl;
+                list.SetItemChecked(list.Items.IndexOf(list.Items.Cast<CheckedListBoxItem>().Single(x => ((EnumDescription)x.Value).Value == (int)Gia.Gia11)), true);
+                giaForm.ClosePopup();
+                ((XtraTabControl)view.Controls.Find("xtraTabControl1", true).Single()).SelectedTabPage = (XtraTabPage)view.Controls.Find("xtraTabPage3", true).Single();
+
+                Assert.AreEqual(Gia.Gia11 | Gia.Да, view.Gia);
+                var exams = (IEnumerable<SubjectExamEntity>)((GridControl)view.Controls.Find("gridControlExams", true).Single()).DataSource;
+                CollectionAssert.AreEqual(new[] { "Русский язык" }, exams.Select(x => x.SubjectName));
+            });
+            CollectionAssert.IsEmpty(messages);
         }
     }
 }

@@ -879,8 +879,9 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A drop-down of check boxes; EditValue is the checked values joined by the separator ("1, 3").</summary>
-    public class CheckedComboBoxEdit : PopupBaseEdit
+    /// <summary>A drop-down of check boxes; EditValue is the checked values joined by the separator ("1, 3"). Its popup window
+    /// (IPopupControl.PopupWindow, a PopupContainerForm) holds the CheckedListBoxControl of the items as its active control.</summary>
+    public class CheckedComboBoxEdit : PopupBaseEdit, DevExpress.Utils.Win.IPopupControl
     {
         public CheckedComboBoxEdit() { Properties.Buttons.AddRange(new[] { new EditorButton(ButtonPredefines.Combo) }); }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCheckedComboBoxEdit(); }
@@ -908,12 +909,14 @@ namespace DevExpress.XtraEditors
         protected override void OnInnerTextChanged() { }
         internal override void OnPropertiesChanged() { base.OnPropertiesChanged(); if (Box != null) Box.ReadOnly = true; }
         protected override void OnClick(EventArgs e) { base.OnClick(e); if (!Properties.ReadOnly) ShowPopup(); }
+        /// <summary>The popup window of the last opening (null before the first).</summary>
+        public Form PopupWindow { get; private set; }
 
         public override void ShowPopup()
         {
             if (Properties.ReadOnly || !RaiseQueryPopUp()) return;
             var items = Properties.GetItems();
-            var list = new CheckedListBox { CheckOnClick = true, Width = Math.Max(Width, 150), BorderStyle = System.Windows.Forms.BorderStyle.None };
+            var list = new CheckedListBoxControl { Width = Math.Max(Width, 150), BorderStyle = System.Windows.Forms.BorderStyle.None };
             int offset = Properties.SelectAllItemVisible ? 1 : 0;
             if (offset == 1) list.Items.Add(Properties.SelectAllItemCaption, items.Count > 0 && items.All(i => i.CheckState == System.Windows.Forms.CheckState.Checked));
             foreach (var item in items) list.Items.Add(item, item.CheckState);
@@ -923,8 +926,13 @@ namespace DevExpress.XtraEditors
                 if (offset == 1 && e.Index == 0)
                     list.BeginInvoke(new Action(() => { for (int k = 1; k < list.Items.Count; k++) list.SetItemChecked(k, e.NewValue == System.Windows.Forms.CheckState.Checked); }));
             };
+            var popup = new DevExpress.XtraEditors.Popup.PopupContainerForm { TopLevel = false, FormBorderStyle = FormBorderStyle.None, ClientSize = list.Size };
+            list.Dock = DockStyle.Fill;
+            popup.Controls.Add(list);
+            popup.ActiveControl = list;
+            PopupWindow = popup;
             RaisePopup();
-            ShowDropDown(list, () =>
+            ShowDropDown(popup, () =>
             {
                 for (int k = offset; k < list.Items.Count; k++) items[k - offset].CheckState = list.GetItemCheckState(k);
                 var value = Properties.GetCheckedItems();
