@@ -54,11 +54,9 @@ namespace RBD.Client.MVP
                 return false;
 
             // У всех новых записей один пустой Id: новая запись загружается всегда, кроме смены вкладки
-            // при добавлении (её вкладки загружены все при добавлении и хранят набранное).
+            // при добавлении (её вкладки загружены все при добавлении и хранят набранное); загруженные
+            // вкладки отмечаются и у неё, для IsLoad.
             var id = CurrentId;
-            if (id == Guid.Empty)
-                return _allPages || _view.CurrentMode != ControlMode.Add;
-
             HashSet<int> pages;
             if (!_loadedPages.TryGetValue(id, out pages))
             {
@@ -67,7 +65,8 @@ namespace RBD.Client.MVP
                 pages = new HashSet<int>();
                 _loadedPages.Add(id, pages);
             }
-            return pages.Add(page);
+            var added = pages.Add(page);
+            return id == Guid.Empty ? _allPages || _view.CurrentMode != ControlMode.Add : added;
         }
 
         public void Populate()
