@@ -286,7 +286,7 @@ namespace RBD.Client.Domain
         {
             return subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Ege ||
                    subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Gve ||
-                   subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.AGREEMENT_ON_QUESTION;
+                   subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Other;
         }
 
         public static bool OpusSubject(DatSubjects subject)

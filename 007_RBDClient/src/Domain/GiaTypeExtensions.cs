@@ -15,15 +15,15 @@ namespace RBD.Client.Domain
         }
 
         /// <summary>
-        /// Each flag set in gia adds one code, always in the order Ege, Gve, Test3 (the exams page's
-        /// buttons tag the Ege exams 1 = Gia11, the Gve exams 2 = Gia9); Gia11|Test3 gives two codes.
+        /// Each flag set in gia adds one code, always in the order Ege, Gve, Other (the exams page's
+        /// buttons tag the Ege exams 1 = Gia11, the Gve exams 2 = Gia9, the Other exams 4 = Other); Gia11|Other gives two codes.
         /// </summary>
         public static int[] ToTestTypeCodes(this Gia gia)
         {
             var codes = new List<int>();
             if ((gia & Gia.Gia11) == Gia.Gia11) codes.Add((int)TestTypeCode.Ege);
             if ((gia & Gia.Gia9) == Gia.Gia9) codes.Add((int)TestTypeCode.Gve);
-            if ((gia & Gia.Test3) == Gia.Test3) codes.Add((int)TestTypeCode.Test3);
+            if ((gia & Gia.Other) == Gia.Other) codes.Add((int)TestTypeCode.Other);
             return codes.ToArray();
         }
 
@@ -36,7 +36,7 @@ namespace RBD.Client.Domain
             {
                 case TestTypeCode.Ege:  return Gia.Gia11;
                 case TestTypeCode.Gve: return Gia.Gia9;
-                case TestTypeCode.Test3: return Gia.Test3;
+                case TestTypeCode.Other: return Gia.Other;
                 default: return Gia.None;
             }
         }

@@ -143,7 +143,7 @@ namespace RBD.Client.Domain
             PClass = "11";
             LimitPotencial = LimitPotencial.None;
             GiaAccept = GiaAccept.None;
-            Gia = Gia.Да;
+            Gia = Gia.Gia11;
             BirthDay = new DateTime(DateTime.Today.Year - 17, 1, 1);
             Citizenship = RbdcCitizenship.Rf;
             // TryFind returns null when category 1 is absent, and the mapping requires a category,

@@ -458,8 +458,8 @@ namespace RBD.Client.Domain
             // fill them.
             query.SetParameter("part", participantId);
 
-            // Exams of these two test types are excluded from the result.
-            query.SetParameterList("TestTypeCode", new[] { TestTypeCode.InClass, TestTypeCode.Distance});
+            // The essay (Opus) and «Другое» (Other) exams, which no PPE holds, are excluded from the result.
+            query.SetParameterList("TestTypeCode", new[] { TestTypeCode.Opus, TestTypeCode.Other});
             return query.Execute().ToList();
         }
 

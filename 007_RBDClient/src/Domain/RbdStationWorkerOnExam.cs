@@ -915,7 +915,7 @@ namespace RBD.Client.Domain
             q.SetParameter("workerId", WorkerId);
             q.SetParameter("subject", subjectCode);
             q.SetParameterList("WorkerPositionIds", new[] { (int)WorkerPositionCode.OrganizationExpert, (int)WorkerPositionCode.AuditoriumsExpert });
-            q.SetParameter("TestTypeCode", TestTypeCode.Oge);
+            q.SetParameter("TestTypeCode", TestTypeCode.Ege);
             var res =  q.Execute();
 
             return (res.Length > 0) ? LockType.HaveGiaOrAppointment : LockType.NotLocked;

@@ -1313,7 +1313,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         {
             // Slot {0} adds the exam filter inside every subquery, {1} is always empty, {2} adds
             // it to the outer join, and {3} adds the government. All counts are limited to the
-            // main-period test type.
+            // ЕГЭ (Ege) test type.
             var query = string.Format(@"SELECT 
                     s.StationID AS Id,
                     s.StationCode AS Code,
@@ -1382,7 +1382,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             q.SetParameter("ppCode", (int)ParticipantPropertyType.StateProvider);
             q.SetParameter("ppValue", (int)LibYearsBase2Presence.Norm);
             q.SetParameter("CurrentYearCategory", RbdcParticipantCategories.ParticipantBaseOoCurrentYear);
-            q.SetParameter("ttcode", (int)TestTypeCode.MainPeriod);
+            q.SetParameter("ttcode", (int)TestTypeCode.Ege);
             q.SetResultTransformer(new AliasToBeanResultTransformer(typeof(ExportAbstractEntity)));
 
 
@@ -1400,8 +1400,8 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             if (selectedDate != null && selectedDate.Count > 0)
             {
                 // Without dates, every exam assignment of the station is unlocked whatever its
-                // test type; with dates, only main-period exams on those dates.
-                dc.CreateCriteria("Exam").Add(Restrictions.Eq("TestTypeCode", (int)TestTypeCode.MainPeriod)).Add(Restrictions.In("ExamDate", selectedDate));
+                // test type; with dates, only ЕГЭ (Ege) exams on those dates.
+                dc.CreateCriteria("Exam").Add(Restrictions.Eq("TestTypeCode", (int)TestTypeCode.Ege)).Add(Restrictions.In("ExamDate", selectedDate));
             }
 
             //запускание виртуальной сессии (без передачи параметров в БД). Используется для локального кэширования объектов

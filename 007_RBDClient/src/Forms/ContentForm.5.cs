@@ -178,7 +178,7 @@ namespace RBD.Client.Forms
                             || orgRolesAnswersPresenter.TestTypeCode == TestTypeCode.Opus)
                         {
                             Toolbar.HideElement(ContentToolbarActions.FullPreview);
-                            orgRolesAnswersPresenter = new ParticipantsAnswerPresenter(typeof(ParticipantsAnswersControl), tag.MoyoCode, tag.OyCode, TestTypeCode.Subject);
+                            orgRolesAnswersPresenter = new ParticipantsAnswerPresenter(typeof(ParticipantsAnswersControl), tag.MoyoCode, tag.OyCode, TestTypeCode.Ege);
                             _currentPresenter = orgRolesAnswersPresenter;
                             view = orgRolesAnswersPresenter.CurrentView;
                         }
@@ -233,7 +233,7 @@ namespace RBD.Client.Forms
                         {
                             Toolbar.HideElement(ContentToolbarActions.FullPreview);
                             orgBlankCodesPresenter = new ParticipantsBlanksPresenter(typeof(ParticipantsBlanksControl),
-                                                                                     tag.MoyoCode, tag.OyCode, TestTypeCode.Subject);
+                                                                                     tag.MoyoCode, tag.OyCode, TestTypeCode.Ege);
                             _currentPresenter = orgBlankCodesPresenter;
                             view = orgBlankCodesPresenter.CurrentView;
                         }

@@ -103,7 +103,7 @@ namespace RBD.Client.Reporting
                 inner join dat_Exams E on E.ExamGlobalID = PE.ExamGlobalID and E.WaveCode = :wave
                 " : string.Empty,
                 wave != -1
-    ? (testType == TestTypeCode.Organizer ? string.Format(" and E.TestTypeCode = {0}", (int)TestTypeCode.Organizer) : string.Format(" and E.TestTypeCode != {0}", (int)TestTypeCode.Organizer))
+    ? (testType == TestTypeCode.Opus ? string.Format(" and E.TestTypeCode = {0}", (int)TestTypeCode.Opus) : string.Format(" and E.TestTypeCode != {0}", (int)TestTypeCode.Opus))
     : string.Empty,
     ConfigService.BlockByDateEnabled && wave != -1?" and COALESCE(l.LockStatusCode, 0) !=  :lockStatus " : ""));
 			// Each optional parameter is set under the same condition that put its placeholder
@@ -147,7 +147,7 @@ namespace RBD.Client.Reporting
                 left join rbd_locks l on pe.ParticipantID = l.objectId and l.ExamGlobalId = pe.ExamGlobalId
                 inner join dat_Exams E on E.ExamGlobalID = PE.ExamGlobalID and E.WaveCode = :wave
                 " : string.Empty, 
-				wave != -1 ? (testType == TestTypeCode.Organizer ? string.Format(" and E.TestTypeCode = {0}", (int)TestTypeCode.Organizer) : string.Format(" and E.TestTypeCode != {0}", (int)TestTypeCode.Organizer)) : string.Empty, 
+				wave != -1 ? (testType == TestTypeCode.Opus ? string.Format(" and E.TestTypeCode = {0}", (int)TestTypeCode.Opus) : string.Format(" and E.TestTypeCode != {0}", (int)TestTypeCode.Opus)) : string.Empty, 
                 ConfigService.BlockByDateEnabled && wave != -1?" and COALESCE(l.LockStatusCode, 0) !=  :lockStatus " : ""));
 			q2.SetParameter("region", Key.RegionCode);
 			if (wave != -1) q2.SetParameter("wave", wave);

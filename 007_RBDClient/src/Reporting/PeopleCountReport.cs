@@ -99,9 +99,9 @@ namespace RBD.Client.Reporting
             var res = new List<string>();
             // Each flag is tested on its own, so a combined gia value yields an OR of every set
             // flag.
-            if (((int)gia & (int)Gia.Gve) == (int)Gia.Gve) res.Add(SqlHelper.FlagIsSet(parameter, (int)Gia.Gve));
-            if (((int)gia & (int)Gia.Ege) == (int)Gia.Ege) res.Add(SqlHelper.FlagIsSet(parameter, (int)Gia.Ege));
-            if (((int)gia & (int)Gia.Oge) == (int)Gia.Oge) res.Add(SqlHelper.FlagIsSet(parameter, (int)Gia.Oge));
+            if (((int)gia & (int)Gia.Gia9) == (int)Gia.Gia9) res.Add(SqlHelper.FlagIsSet(parameter, (int)Gia.Gia9));
+            if (((int)gia & (int)Gia.Gia11) == (int)Gia.Gia11) res.Add(SqlHelper.FlagIsSet(parameter, (int)Gia.Gia11));
+            if (((int)gia & (int)Gia.Other) == (int)Gia.Other) res.Add(SqlHelper.FlagIsSet(parameter, (int)Gia.Other));
             // With no known flag set, the filter matches all rows rather than none.
             if (res.Count == 0) return "1=1";
             return string.Format("({0})",string.Join(" OR ", res.ToArray()));

@@ -67,7 +67,7 @@ namespace RBD.Client.Reporting
                                   : string.Format("{0} - {1}", x.SchoolCode, x.ShortName)))
                             .ToArray());
 
-                // Only reserve and repeat tests get a suffix; a repeat also shows the first
+                // Only «Другое» and ГВЭ exams get a suffix; a ГВЭ one also shows the first
                 // character of its exam format description. Distinct drops exams that produce the
                 // same text.
                 item.Exams = string.Join(", ", (
@@ -76,9 +76,9 @@ namespace RBD.Client.Reporting
                                                    select string.Format("{0} - {1}{2}", 
                                                                         Convert.ToDateTime(x.ExamDate).ToShortDate(),
                                                                         x.SubjectName,
-                                                                        x.TestTypeCode == TestTypeCode.Reserve 
+                                                                        x.TestTypeCode == TestTypeCode.Other 
                                                                             ? string.Format(" ({0})",x.TestTypeCode.GetDescription())
-                                                                            : x.TestTypeCode == TestTypeCode.Repeat 
+                                                                            : x.TestTypeCode == TestTypeCode.Gve 
                                                                                 ? string.Format(" ({0}:{1})", x.TestTypeCode.GetDescription(),x.ExamFormatCode.GetDescription()[0])
                                                                                 : string.Empty
                                                                    )).Distinct().ToArray()

@@ -958,8 +958,8 @@ select
                 item.ExamAuditoriums =
                     auditoriums.Where(x => x.StationId == item.StationId).OrderBy(x => x.AuditoriumCode.PadLeft(10, '0')).
                         ToList();
-                // Format totals are collected only for essay exams.
-                if (item.TestTypeCode == TestTypeCode.EgeEssay)
+                // Format totals are collected only for ГВЭ (Gve) exams (AggregateGveAudInfo).
+                if (item.TestTypeCode == TestTypeCode.Gve)
                 {
                     var plannedExamAuditoriums = new List<SRAuditoriumsItem>();
                     item.ExamAuditoriums.ForEach(

@@ -200,11 +200,11 @@ namespace RBD.Client.Reporting
                ate.HasValue ? " and SB.AreaFK = :aid " : string.Empty,
                limitPotencial.HasValue ? " and P.LimitPotencial = :limit " : string.Empty,
                onlyPrinted ? " and EP.ExamPassLastPrintDate IS NOT NULL " : string.Empty,
-               testType.HasValue && testType.Value == TestTypeCode.Appeal
-                   ? string.Format(" and E.TestTypeCode = {0}", (int)TestTypeCode.Appeal)
-                   : gia.ToTestTypeCodes().Contains((int)TestTypeCode.Final)
-                       ? string.Format(" and E.TestTypeCode = {0}", (int)TestTypeCode.Final)
-                       : string.Format(" and E.TestTypeCode in ({0},{1}) ", (int)TestTypeCode.FinalAdditional, (int)TestTypeCode.FinalMain),
+               testType.HasValue && testType.Value == TestTypeCode.Opus
+                   ? string.Format(" and E.TestTypeCode = {0}", (int)TestTypeCode.Opus)
+                   : gia.ToTestTypeCodes().Contains((int)TestTypeCode.Ege)
+                       ? string.Format(" and E.TestTypeCode = {0}", (int)TestTypeCode.Ege)
+                       : string.Format(" and E.TestTypeCode in ({0},{1}) ", (int)TestTypeCode.Other, (int)TestTypeCode.Gve),
                PeopleCountReport.BuildGiaExpression("P.Gia", gia, testType),
                PeopleCountReport.BuildGiaExpression("P.Gia", gia, testType),
                RBD.Client.Components.SqlHelper.OnlyTrueParticipants("P"), 

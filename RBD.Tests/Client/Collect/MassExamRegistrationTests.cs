@@ -5,6 +5,8 @@ using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.Domain;
+using RBD.Client.Forms.Controls;
+using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Controls.ParticipantControls;
 using RBD.Client.Forms.Dialogs.MVP;
 
@@ -13,13 +15,13 @@ namespace RBD.Tests.Client.Collect
     /// <summary>
     /// The mass exam registration (MassExamRegistrationPreseter on MassExamRegistrationDialog, as the participants
     /// screen's group action opens it) for a participant of ГИА-11: the ЕГЭ subjects the dialog lists, and an exam
-    /// ticked there registered behind the wait window.
+    /// ticked there registered behind the wait window; a participant added in the school's register lists them too.
     /// </summary>
     [TestFixture]
     [SetCulture("ru-RU")] // the client's (WindowsFormApplicationLauncher): the dialog's dates are read back in it
     public class MassExamRegistrationTests : CollectDatabase
     {
-        private readonly Guid participant = Guid.NewGuid();
+        private readonly Guid participant = Guid.NewGuid(), school = Guid.NewGuid();
 
         protected override void Fill(FbConnection connection)
         {
@@ -31,7 +33,10 @@ namespace RBD.Tests.Client.Collect
             Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (51, 'Русский язык ГВЭ', 5)");
             Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType) VALUES (5, 1, 1, '2099.06.01', 4, 0)");
             Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType) VALUES (7, 51, 1, '2099.06.01', 5, 0)");
-            var school = Guid.NewGuid();
+            Exec(connection, "INSERT INTO rbdc_Regions (REGION, RegionName) VALUES (1, 'Регион')");
+            Exec(connection, "INSERT INTO rbdc_Study (Code, Name) VALUES (1, 'Очно')");
+            foreach (var type in new[] { "Паспорт РФ", "Свидетельство о рождении", "Паспорт иностранца", "Другой" })
+                Exec(connection, "INSERT INTO rbdc_DocumentTypes (DocumentTypeCode, DocumentTypeName) SELECT COUNT(*) + 1, @p0 FROM rbdc_DocumentTypes", type);
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
             Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, DocumentTypeCode, DocumentSeries, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 3, '4500', 'Иванов', 'Иван', '123456', 1, 1, 0, '11А', '2008-03-01', 0, 2, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school);
         }
@@ -60,9 +65,25 @@ namespace RBD.Tests.Client.Collect
         }
 
         /// <summary>
-        /// The subjects grid of the dialog's exams page (Выбор | Код предмета | Предмет | Этап | Дата экзамена).
+        /// «Добавить» in the school's participants register (as ContentForm opens it): the new participant's exams page
+        /// lists the subjects of its default «Форма ГИА», ГИА-11.
         /// </summary>
-        private static DataGridView Exams(Form dialog)
+        [Test]
+        public void ANewParticipantsExamsPageListsTheEgeSubjectsOfItsDefaultForm()
+        {
+            var view = (ParticipantsControl)new ParticipantsPresenter(typeof(ParticipantsControl), 1, Government, school, null).CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnAdd");
+                CollectionAssert.AreEqual(new[] { "Русский язык" }, Exams(view).Rows.Cast<DataGridViewRow>().Select(x => x.Cells[2].Value).ToArray());
+            });
+            CollectionAssert.IsEmpty(messages);
+        }
+
+        /// <summary>
+        /// The subjects grid of the exams page (Выбор | Код предмета | Предмет | Этап | Дата экзамена).
+        /// </summary>
+        private static DataGridView Exams(Control dialog)
         {
             return dialog.Controls.Find("gridControlExams", true).Single().Controls.OfType<DataGridView>().Single();
         }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using PerpetuumSoft.Reporting.View;
@@ -18,8 +19,9 @@ namespace RBD.Tests.Client.Reporting
     /// <summary>
     /// K-02, PL-03 and PL-06 opened as the reports window opens them, their filters picked as a user picks them and
     /// «Отчет» clicked: the rows the report hands the renderer. One ЕГЭ exam (26.05.2027) of the MSU's PPE; three
-    /// participants of its school registered, two distributed; the PPE head and an organizer attached and on the exam,
-    /// a second organizer (qualified for no subject) attached only.
+    /// participants of its school (form ГИА-11) registered, two distributed; the PPE head and an organizer attached and
+    /// on the exam, a second organizer (qualified for no subject) attached only. A fourth participant (form ГИА-9) is
+    /// registered on a ГВЭ exam (subject 51).
     /// </summary>
     [TestFixture]
     public class PlanningReportsTests : CollectDatabase
@@ -35,6 +37,11 @@ namespace RBD.Tests.Client.Reporting
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
             Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1001, 'ППЭ 1001', '', @p2, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", station, Area, Government);
             Exec(connection, "INSERT INTO rbd_StationsExams (StationsExamsID, ExamGlobalID, StationID, CreateDate, REGION) VALUES (@p0, 101, @p1, CURRENT_TIMESTAMP, 1)", stationExam, station);
+            Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode, SchemeVersionID) VALUES (51, 'Русский язык ГВЭ', 5, 1)");
+            Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType, SchemeVersionID) VALUES (151, 51, 1, '2027.05.26', 5, 0, 1)");
+            var gve = Guid.NewGuid();
+            Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 'Петров', 'Пётр', '2', 1, 2, 1, '11А', CURRENT_TIMESTAMP, 0, 1, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", gve, school);
+            Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 151, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), gve);
             for (var i = 0; i < 3; i++)
             {
                 Guid participant = Guid.NewGuid(), participantExam = Guid.NewGuid();
@@ -106,11 +113,37 @@ namespace RBD.Tests.Client.Reporting
             }
         }
 
+        /// <summary>
+        /// SB-03 for each form it offers: the school's participants of that form and their registrations, under the
+        /// form's subjects (ГИА-11: the ЕГЭ exam's three; ГИА-9: the ГВЭ exam's one).
+        /// </summary>
+        [Test]
+        public void Sb03CountsEachOfferedFormsRegistrationsUnderItsSubjects()
+        {
+            using (var dialog = new PeopleCountReportPresenter(typeof(PeopleCountReportDialog)).CurrentView)
+            {
+                dialog.Show();
+                All(dialog).OfType<LookUpEdit>().Single().EditValue = 1;
+                var forms = All(dialog).OfType<CheckedComboBoxEdit>().Single();
+
+                CollectionAssert.AreEqual(new[] { "ГИА-11: 120 3 3 3", "ГИА-9: 120 1 1 1" }, forms.Properties.GetItems().Cast<CheckedListBoxItem>().Select(form =>
+                {
+                    forms.EditValue = form.Value;
+                    return form + ": " + Report(dialog, "SchoolCode", "RegisteredOnWave", "PeopleExams", "dc1").Single();
+                }));
+            }
+        }
+
         private static void PickExamDate(Form dialog)
         {
             Find<LookUpEdit>(dialog, "cbWaves").EditValue = 1;
             Find<LookUpEdit>(dialog, "ddl_Gia").EditValue = (int)Gia.Gia11;
             Find<LookUpEdit>(dialog, "cbDates").EditValue = "2027.05.26";
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         private static T Find<T>(Control root, string name) where T : Control

@@ -92,9 +92,9 @@ namespace RBD.Client.Common.Entity
                 // Subjects must not be null; an empty set yields an empty string without querying
                 // subjects.
                 if (Subjects.Count == 0) return "";
-                // Only subjects of the speciality test type are listed, one per line after the
+                // Only subjects of the ЕГЭ (Ege) test type are listed, one per line after the
                 // heading.
-                var subject = DatSubjects.FindAll(Subjects.ToArray()).Where(x => x.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Specialisation).Select(x => x.SubjectName).ToArray();
+                var subject = DatSubjects.FindAll(Subjects.ToArray()).Where(x => x.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Ege).Select(x => x.SubjectName).ToArray();
                 return string.Format("Специализация:\n{0}", string.Join(",\n", subject));
             }
         }

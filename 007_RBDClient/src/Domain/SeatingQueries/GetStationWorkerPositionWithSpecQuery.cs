@@ -7,7 +7,7 @@ namespace RBD.Client.Domain.SeatingQueries
 {
     /// <summary>
     /// Lists tutors, PSO and OIV staff of the given stations whose subject matches the exam, only
-    /// for CHMU exams.
+    /// for ЕГЭ (Ege) exams.
     /// </summary>
     public class GetStationWorkerPositionWithSpecQuery : ReportBaseQuery<WorkerPositionEntity>
     {
@@ -26,7 +26,7 @@ namespace RBD.Client.Domain.SeatingQueries
             // Only the first exam found decides the test type, so all given exams should share
             // one; an empty result throws.
             var exam = DatExams.FindAll(ExamGlobalIds).First();
-            if (exam.SubjectCode.TestTypeCode != (int)TestTypeCode.CHMU)
+            if (exam.SubjectCode.TestTypeCode != (int)TestTypeCode.Ege)
                 return new WorkerPositionEntity[0];
             return base.Execute(query);
         }
@@ -67,14 +67,14 @@ where swoe.SWorkerPositionID in (:WorkerPositionCodes)
         public Guid[] StationIds { get; private set; }
 
         /// <summary>
-        /// Fixed to CHMU so the SQL filter agrees with the check in Execute.
+        /// Fixed to Ege so the SQL filter agrees with the check in Execute.
         /// </summary>
         [Parameter]
         public TestTypeCode TestTypeCode
         {
             get
             {
-                return TestTypeCode.CHMU;
+                return TestTypeCode.Ege;
             }
         }
 

@@ -7,7 +7,7 @@ namespace RBD.Client.Domain.StationWorkers
     {
         /// <summary>
         /// Outside-auditorium organisers and interlocutors get a checker for every test type, and
-        /// it uses the subject list. All other positions are checked only on main exams. Otherwise
+        /// it uses the subject list. All other positions are checked only on ЕГЭ (Ege) exams. Otherwise
         /// Empty is returned.
         /// </summary>
         public static AppointWorkerChecker GetChecker(WorkerPositionCode position, WorkerRoleCode? roleCode, IEnumerable<int> workerSubjects, DatExams exam, IEnumerable<int> subjectsForAppointment)
@@ -21,7 +21,7 @@ namespace RBD.Client.Domain.StationWorkers
                     return new AppointOrganizerInterlocutor(workerSubjects, subjectsForAppointment);
             }
 
-            if (exam.TestTypeCode != (int)TestTypeCode.Main)
+            if (exam.TestTypeCode != (int)TestTypeCode.Ege)
                 return AppointWorkerChecker.Empty;
 
             switch (position)

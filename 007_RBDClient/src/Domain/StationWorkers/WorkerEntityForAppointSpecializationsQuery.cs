@@ -60,7 +60,7 @@ namespace RBD.Client.Domain.StationWorkers
 		[Parameter]
 		public TestTypeCode TestTypeCode
 		{
-			get { return TestTypeCode.Specialisation; }
+			get { return TestTypeCode.Ege; }
 		}
 
 		protected override void BeforeGetQuery()

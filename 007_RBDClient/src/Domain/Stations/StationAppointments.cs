@@ -183,12 +183,12 @@ namespace RBD.Client.Domain.Stations
             // которые имеют экзамены с выбранной технологией.
             if (stationFilter.WithoutTechnologyOnly)
             {
-                // The removal keeps only stations that have a chosen computer-based exam with
+                // The removal keeps only stations that have a chosen ЕГЭ (Ege) exam with
                 // NotChooseTechnology set; every other station is dropped.
                 result.RemoveAll(x => !x.AppointmentExam.Any(
                     y => y.NotChooseTechnology &&
                         y.Choose &&
-                        y.TestTypeCode == TestTypeCode.Computer));
+                        y.TestTypeCode == TestTypeCode.Ege));
             }
 
             return result;
@@ -401,7 +401,7 @@ namespace RBD.Client.Domain.Stations
                     res.RemoveAll(rem => !rem.AppointmentExam.Any(
                         exam => exam.NotChooseTechnology &&
                             exam.Choose &&
-                            exam.TestTypeCode == TestTypeCode.Computer));
+                            exam.TestTypeCode == TestTypeCode.Ege));
                 }
             };
 

@@ -49,7 +49,7 @@ namespace RBD.Client.Domain.Stations
         [Parameter]
         public RBD.Common.Enums.TestTypeCode TestTypeCode
         {
-            get { return RBD.Common.Enums.TestTypeCode.Main; }
+            get { return RBD.Common.Enums.TestTypeCode.Ege; }
         }
     }
 }

@@ -108,12 +108,12 @@ namespace RBD.Client.Domain.Stations
 	public static class StationExamTechnologyItemExtensions
 	{
 		/// <summary>
-		/// True for a Lingvo exam whose subject is not a voice subject and has no technology flag
+		/// True for an ЕГЭ (Ege) exam whose subject is not a voice subject and has no technology flag
 		/// set.
 		/// </summary>
 		public static bool NotChooseTechnology(this StationExamTechnologyItem item)
 		{
-			return item.TestTypeCode == TestTypeCode.Lingvo &&
+			return item.TestTypeCode == TestTypeCode.Ege &&
 			       !DatSubjectsExtensions.VoiceSubjectCodes.Contains(item.SubjectCode) &&
 			       item.ExamTechnology == ExamTechnology.None;
 		}

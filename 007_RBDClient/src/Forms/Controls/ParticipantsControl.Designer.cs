@@ -523,7 +523,7 @@ namespace RBD.Client.Forms.Controls
             this.paramInfo.EducationFormSelected = null;
             this.paramInfo.Enable = false;
             this.paramInfo.FormationForeignState = false;
-            this.paramInfo.Gia = RBD.Common.Enums.Gia.All;
+            this.paramInfo.Gia = RBD.Common.Enums.Gia.None;
             this.paramInfo.GiaAllowed = false;
             this.paramInfo.GiaResultSelected = RBD.Common.Enums.GiaAccept.Unknown;
             this.paramInfo.IsVirtualSchool = false;

@@ -31,7 +31,7 @@ namespace RBD.Client.Forms.Reporting
             _waves = AddLookUp("Этап:");
             _gia = AddRow("Форма ГИА:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Name" });
             _gia.Items.Add(new NameEntity<int>((int)Gia.Gia11, Gia.Gia11.GetDescription()));
-            _gia.Items.Add(new NameEntity<int>((int)Gia.ПробныйГИА11, Gia.ПробныйГИА11.GetDescription()));
+            _gia.Items.Add(new NameEntity<int>((int)Gia.Gia9, Gia.Gia9.GetDescription()));
             _dates = AddRow("Даты экзаменов:", new CheckedListBox { CheckOnClick = true, Height = 90 });
             AddMoyoSelector(id => SelectedGovernment = id);
             AddAteSelector(id => SelectedArea = id);
@@ -53,7 +53,7 @@ namespace RBD.Client.Forms.Reporting
         {
             _dates.Items.Clear();
             if (!SelectedWave.HasValue) return;
-            foreach (var date in DatExams.FindDates(x => true, SelectedWave, SelectedGia == Gia.All ? Gia.None : SelectedGia, null).OrderBy(x => x.ID))
+            foreach (var date in DatExams.FindDates(x => true, SelectedWave, SelectedGia, null).OrderBy(x => x.ID))
             {
                 _dates.Items.Add(date.ID);
             }
@@ -97,14 +97,14 @@ namespace RBD.Client.Forms.Reporting
         }
 
         /// <summary>
-        /// The form chosen, or Gia.All while none is
+        /// The form chosen, or Gia.None while none is
         /// </summary>
         public Gia SelectedGia
         {
             get
             {
                 var item = _gia.SelectedItem as NameEntity<int>;
-                return item == null ? Gia.All : (Gia)item.ID;
+                return item == null ? Gia.None : (Gia)item.ID;
             }
         }
     }

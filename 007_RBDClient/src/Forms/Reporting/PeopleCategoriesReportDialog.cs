@@ -80,8 +80,8 @@ namespace RBD.Client.Forms.Reporting
 
             ddl_Gia.Bind(new List<INameEntity<int>>
                 {
-                    new NameEntity<int>((int)Gia.HighSchool, Gia.HighSchool.GetDescription()),
-                    new NameEntity<int>((int)Gia.NotSecondary, Gia.NotSecondary.GetDescription())
+                    new NameEntity<int>((int)Gia.Gia11, Gia.Gia11.GetDescription()),
+                    new NameEntity<int>((int)Gia.Gia9, Gia.Gia9.GetDescription())
                 });
 
             // The form-of-exam list starts with nothing selected, which SelectedGia returns as
@@ -124,7 +124,7 @@ namespace RBD.Client.Forms.Reporting
 
         /// <summary>
         /// Combines the checked items into one Gia value with bitwise OR. With both items checked,
-        /// the result is HighSchool | NotSecondary. With none checked, it is default(Gia).
+        /// the result is Gia11 | Gia9. With none checked, it is default(Gia).
         /// </summary>
         public Gia SelectedGia
         {

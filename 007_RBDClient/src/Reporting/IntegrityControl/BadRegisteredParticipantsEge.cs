@@ -7,7 +7,7 @@ namespace RBD.Client.Reporting.IntegrityControl
         public static string Check(out bool haserror)
         {
             // Participants registered for EG exams who do not have the EG form flag set.
-            return CheckInner(out haserror, Gia.Ege, TestTypeCode.Ege);
+            return CheckInner(out haserror, Gia.Gia11, TestTypeCode.Ege);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace RBD.Client.Reporting.IntegrityControl
         public static string Check(out bool haserror)
         {
             // Participants registered for GVE exams who do not have the GVE form flag set.
-            return CheckInner(out haserror, Gia.Gve, TestTypeCode.Gve);
+            return CheckInner(out haserror, Gia.Gia9, TestTypeCode.Gve);
         }
     }
 }

@@ -37,11 +37,11 @@ namespace RBD.Client.Services.Lockers
 				.Distinct()
 				.ToList();
 
-			// Only universal GIA exams count here; the string exam date is converted to a DateTime
+			// Only ЕГЭ (Ege) exams count here; the string exam date is converted to a DateTime
 			// for callers.
 			_examDatesWithBlanks = events
 				.Where(x => x.IsHasBlanks)
-				.Where(x => x.TestTypeCode == (int)TestTypeCode.GiaUniversal)
+				.Where(x => x.TestTypeCode == (int)TestTypeCode.Ege)
 				.Select(x => x.ExamDate.ToDate())
 				.Distinct()
 				.ToList();

@@ -124,9 +124,9 @@ namespace RBD.Client.Forms.Controls.ControlCommon
             columnAuditoryResevedCount.Visible = IsGveExam;
             if (IsGveExam)
                 columnAuditoryResevedCount.VisibleIndex = 3;
-            // The warning column is shown only outside GIA-9 distribution and only for commission
-            // members.
-            warningGridColumn.Visible = !ConfigService.IsDistribGia9 && TestType == TestTypeCode.CommissionMember;
+            // The warning column is shown only outside GIA-9 distribution and only for ЕГЭ (Ege)
+            // exams.
+            warningGridColumn.Visible = !ConfigService.IsDistribGia9 && TestType == TestTypeCode.Ege;
         }
 
         /// <summary>

@@ -380,12 +380,12 @@ namespace RBD.Client.Forms.Controls.Planning
                 }
                 if (e.Column != null)
                 {
-                    // For Std9, a station with a seating status and worker specialization warnings
+                    // For ЕГЭ (Ege), a station with a seating status and worker specialization warnings
                     // shows LightCoral in the Status cell. This check runs before the orange
                     // readiness check, so it wins over orange.
                     if (e.Column.FieldName == "Status" && 
 	                    item.IsWorkersSpecializationWarnings > 0 &&
-	                    ExamFilter.TestType == TestTypeCode.Std9 &&
+	                    ExamFilter.TestType == TestTypeCode.Ege &&
 	                    item.SeatStatus > AutomoticSeatStatus.None)
                     {
                         e.Appearance.BackColor = Color.LightCoral;
@@ -394,7 +394,7 @@ namespace RBD.Client.Forms.Controls.Planning
                     }
                     // Orange marks the Status cell when the station is not ready: no GEK member or
                     // no manager appointed, fewer than 15 participants on a station that is not
-                    // StationIsTom, or a single GEK member where Std9 with print/scan or a verbal
+                    // StationIsTom, or a single GEK member where ЕГЭ with print/scan or a verbal
                     // exam needs two. Keep these conditions in step with the tooltip checks in
                     // gridViewAppointing_MouseMove.
                     if (e.Column.FieldName == "Status" && !(
@@ -403,7 +403,7 @@ namespace RBD.Client.Forms.Controls.Planning
                         (item.ParticipantsAppointed>=15 || item.StationIsTom) &&
                         !((item.PrintEvvetiaOrScanTechnology>0 || ExamFilter.IsVerbalExam) && 
                         !ConfigService.IsDistribGia9 &&
-                        ExamFilter.TestType == TestTypeCode.Std9 &&
+                        ExamFilter.TestType == TestTypeCode.Ege &&
                         item.IsWorkerGekAppointed == 1)))
                     {
                         e.Appearance.BackColor = Color.Orange;
@@ -521,7 +521,7 @@ namespace RBD.Client.Forms.Controls.Planning
                     builder.AppendLine(string.Format("Член {0} не назначен", Resource.GEK));
                 }
                 if ((rowItem.PrintEvvetiaOrScanTechnology > 0 || ExamFilter.IsVerbalExam) && !ConfigService.IsDistribGia9 &&
-                    ExamFilter.TestType == TestTypeCode.Std9 && rowItem.IsWorkerGekAppointed == 1)
+                    ExamFilter.TestType == TestTypeCode.Ege && rowItem.IsWorkerGekAppointed == 1)
                 {
                     builder.AppendLine(string.Format("В ППЭ назначено меньше двух членов {0}",Resource.GEK));
                 }

@@ -10,8 +10,8 @@ namespace RBD.Client.Forms.Controls.Planning
 	{
 		public static bool IsHideInExamDateControl(this DatExams exam)
 		{
-			// Maternity exams are always hidden, whatever the hidden-exam list says.
-			if (exam.TestTypeCode == (int) TestTypeCode.Maternity)
+			// Essay (Opus) exams are always hidden: they are not planned in PPE, whatever the hidden-exam list says.
+			if (exam.TestTypeCode == (int) TestTypeCode.Opus)
 				return true;
 
 			if (OrlExamsExtensions.IsEnabled)

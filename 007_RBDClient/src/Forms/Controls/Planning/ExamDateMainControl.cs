@@ -84,7 +84,7 @@ namespace RBD.Client.Forms.Controls.Planning
 
         public void BindTestTypCode(Predicate<TestTypeCode> filter)
         {
-            testTypeComboBoxEdit.Bind(TestTypeCode.State, filter);
+            testTypeComboBoxEdit.Bind(TestTypeCode.Ege, filter);
         }
 
         #region Private area

@@ -41,10 +41,10 @@ namespace RBD.Client.Forms.Controls.Planning
         }
 
         /// <summary>
-        /// By default the ГВЭ and ЕГЭ test types are left out of the test type list.
+        /// By default the essay (Opus) is left out of the test type list: its exams are not planned in PPE.
         /// </summary>
         public ExamDateMainPresenter(Type form)
-            : this(form, code => code != TestTypeCode.ГВЭ && code != TestTypeCode.ЕГЭ) 
+            : this(form, code => code != TestTypeCode.Opus) 
         { }
 
         private void ViewOnSelect(object sender, EventArgs eventArgs)

@@ -161,8 +161,8 @@ namespace RBD.Client.Forms.Controls.Planning
 			controlParamsPanelControl.Visible = !ExamFilter.IsVerbalExam;
 			// The TestType null check is redundant after the equality test, but it is kept
 			// consistent with the other places that use this condition.
-			technologiesNamesGridColumn.Visible = ExamFilter.TestType == TestTypeCode.Geia2 && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9;
-			technologyDialogSimpleButton.Visible = ExamFilter.TestType == TestTypeCode.Geia2 && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.GiaForm == GiaForm.FirstPeriod;
+			technologiesNamesGridColumn.Visible = ExamFilter.TestType == TestTypeCode.Ege && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9;
+			technologyDialogSimpleButton.Visible = ExamFilter.TestType == TestTypeCode.Ege && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.GiaForm == GiaForm.FirstPeriod;
 		}
 
 		void ExamFilter_OnClear(object sender, EventArgs e)
@@ -376,7 +376,7 @@ namespace RBD.Client.Forms.Controls.Planning
 						// A newly chosen exam of this test type defaults its print option from the
 						// venue's flag, except for verbal exams and in the distributed
 						// configuration.
-						if (exam.Choose && ExamFilter.TestType == TestTypeCode.Geia2 && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9 && !ExamFilter.IsVerbalExam)
+						if (exam.Choose && ExamFilter.TestType == TestTypeCode.Ege && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9 && !ExamFilter.IsVerbalExam)
 						{
 							exam.PrintEvvetia = rowStation.StationFlags.ContainsFlag(StationFlags.CanPrintEvvetia);
 						}
@@ -535,7 +535,7 @@ namespace RBD.Client.Forms.Controls.Planning
 
 		private void SetupEnabledTechnologies()
 		{
-			columnScanInStation.Visible = standardGridColumn.Visible = voiceGridColumn.Visible = columnPrintEvvetia.Visible = ExamFilter.TestType == TestTypeCode.Geia2 && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9;
+			columnScanInStation.Visible = standardGridColumn.Visible = voiceGridColumn.Visible = columnPrintEvvetia.Visible = ExamFilter.TestType == TestTypeCode.Ege && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9;
 
 			if (LockExamDate)
 			{
@@ -561,7 +561,7 @@ namespace RBD.Client.Forms.Controls.Planning
 			if (e.Column.Tag is ExamTechnology)
 			{
 				var technology = (ExamTechnology) e.Column.Tag;
-				if (choosenRow.Choose && choosenRow.TestTypeCode == TestTypeCode.Geia2 &&
+				if (choosenRow.Choose && choosenRow.TestTypeCode == TestTypeCode.Ege &&
 				    choosenRow.CanTechnology(technology))
 				{
 					var editor = new RepositoryItemCheckEdit();
@@ -608,7 +608,7 @@ namespace RBD.Client.Forms.Controls.Planning
 					e.Appearance.ForeColor = Color.Black;
 				}
 
-				if ((e.Column == standardGridColumn || e.Column == columnScanInStation || e.Column == columnPrintEvvetia) && row.Choose && row.NotChooseTechnology && row.TestTypeCode == TestTypeCode.Geia2)
+				if ((e.Column == standardGridColumn || e.Column == columnScanInStation || e.Column == columnPrintEvvetia) && row.Choose && row.NotChooseTechnology && row.TestTypeCode == TestTypeCode.Ege)
 				{
 					e.Appearance.BackColor = e.Appearance.BackColor2 = Color.Red;
 				}
@@ -805,7 +805,7 @@ namespace RBD.Client.Forms.Controls.Planning
 			if (e.Column == technologiesNamesGridColumn)
 			{
 
-				var anyNotChosenTechnology = ExamFilter.TestType == TestTypeCode.Geia2 && ExamFilter.TestType != null && row.AppointmentExam.Where(x => x.Choose).Where(x => x.TestTypeCode == TestTypeCode.Geia2).Any(x => x.NotChooseTechnology);
+				var anyNotChosenTechnology = ExamFilter.TestType == TestTypeCode.Ege && ExamFilter.TestType != null && row.AppointmentExam.Where(x => x.Choose).Where(x => x.TestTypeCode == TestTypeCode.Ege).Any(x => x.NotChooseTechnology);
 
 				if (anyNotChosenTechnology)
 				{
@@ -872,7 +872,7 @@ namespace RBD.Client.Forms.Controls.Planning
 						case "TechnologyNames":
 						{
 							if (currentTooltip == row.StationID) return;
-							if (ExamFilter.TestType == TestTypeCode.Geia2 && ExamFilter.TestType != null && row.AppointmentExam.Where(x => x.Choose).Where(x => x.TestTypeCode == TestTypeCode.Geia2).Any(x => x.NotChooseTechnology))
+							if (ExamFilter.TestType == TestTypeCode.Ege && ExamFilter.TestType != null && row.AppointmentExam.Where(x => x.Choose).Where(x => x.TestTypeCode == TestTypeCode.Ege).Any(x => x.NotChooseTechnology))
 							{
 								var hint = "Не для всех выбранных экзаменов указана технология";
 
@@ -969,7 +969,7 @@ namespace RBD.Client.Forms.Controls.Planning
 			}
 			else if (e.Column.Tag is ExamTechnology)
 			{
-				if (row.Choose && row.TestTypeCode == TestTypeCode.Geia2 && row.CanTechnology((ExamTechnology)e.Column.Tag))
+				if (row.Choose && row.TestTypeCode == TestTypeCode.Ege && row.CanTechnology((ExamTechnology)e.Column.Tag))
 				{
 					e.RepositoryItem = new RepositoryItemCheckEdit();
 				}
@@ -1065,14 +1065,14 @@ namespace RBD.Client.Forms.Controls.Planning
 		}
 
 		/// <summary>
-		/// True only for subject code 4 when lab control is on, the exam has the Geia2 test type,
+		/// True only for subject code 4 when lab control is on, the exam has the Ege test type,
 		/// and the venue has no lab. Such an exam cannot be assigned here.
 		/// </summary>
 		private bool ChemicalExamLock(StationAppointmentExam appointmentExam)
 		{
 			if (appointmentExam.SubjectCode != 4) return false;
 			if (!RbdSettings.ChemicalLabControl) return false;
-			if (DatExams.Find(appointmentExam.ExamGlobalId).TestTypeCode != (int)TestTypeCode.Geia2) return false;
+			if (DatExams.Find(appointmentExam.ExamGlobalId).TestTypeCode != (int)TestTypeCode.Ege) return false;
 			if (appointmentExam.Station.HasLab) return false;
 			return true;
 		}

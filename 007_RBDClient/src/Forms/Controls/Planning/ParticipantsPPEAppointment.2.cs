@@ -48,8 +48,8 @@ namespace RBD.Client.Forms.Controls.Planning
                 else
                     r_subjectList.SelectedIndex = -1;
 
-                // The exam form group box is shown only for the IsolatedPE test type.
-                gbExamFormaCode.Visible = ExamFilter.TestType == TestTypeCode.IsolatedPE;
+                // The exam form group box is shown only for the ГВЭ (Gve) test type, which has exam formats.
+                gbExamFormaCode.Visible = ExamFilter.TestType == TestTypeCode.Gve;
             }
         }
 
@@ -251,7 +251,7 @@ namespace RBD.Client.Forms.Controls.Planning
                 var freeVolume = data[0].GetFreeVolume(ExamFilter.GiaForm);
                 if (freeVolume < SelectedParticipants.Count)
                 {
-                    msg += ExamFilter.TestType == TestTypeCode.IsolatedPE ?
+                    msg += ExamFilter.TestType == TestTypeCode.Gve ?
                     "\n\rКоличество участников превышает количество мест в аудиториях, зарезервированных на экзамен." :
                     "\n\rКоличество участников превышает вместимость ППЭ.";
                 }

@@ -384,13 +384,13 @@ namespace RBD.Client.Forms.Controls.Planning
 		}
 
 	    /// <summary>
-	    /// A station is blocked only when three things hold: the test type is VoiceWithMachine, the
+	    /// A station is blocked only when three things hold: the test type is Ege, the
 	    /// current position works in all exams of the date, and the station is locked by seating
 	    /// for the filter's exam date.
 	    /// </summary>
 	    private bool IsLockGveWorkersSeatOnEge(StationAppointmentDtoEntity entity)
 	    {
-		    return ExamFilter != null && (ExamFilter.TestType == TestTypeCode.VoiceWithMachine && (CurrentWorkerPositionCode.HasValue && CurrentWorkerPositionCode.Value.WorkInAllExamsInDate()) &&
+		    return ExamFilter != null && (ExamFilter.TestType == TestTypeCode.Ege && (CurrentWorkerPositionCode.HasValue && CurrentWorkerPositionCode.Value.WorkInAllExamsInDate()) &&
                                          Locker.IsPPEInSeat(entity.StationID, ExamFilter.ExamDate));
 	    }
 

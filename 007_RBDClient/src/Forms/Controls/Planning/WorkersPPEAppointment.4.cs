@@ -339,9 +339,9 @@ namespace RBD.Client.Forms.Controls.Planning
 
                     case WorkerPositionCode.Organizer:
                         {
-                            // Organizers show a value only for verbal tests and never while the
+                            // Organizers show a value only for ЕГЭ (Ege) and never while the
                             // station is locked for seating.
-                            if (ExamFilter.TestType != TestTypeCode.Verbal)
+                            if (ExamFilter.TestType != TestTypeCode.Ege)
                             {
                                 e.Value = "";
                                 break;

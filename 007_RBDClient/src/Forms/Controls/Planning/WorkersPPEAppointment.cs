@@ -160,10 +160,10 @@ namespace RBD.Client.Forms.Controls.Planning
         private void ExamFilter_OnChange(object sender, EventArgs e)
         {
             if (ExamFilter == null) return;
-            // The "only GVE workers" box is shown only for Gve11 outside the GIA-9 distribution;
+            // The "only GVE workers" box is shown only for Gve outside the GIA-9 distribution;
             // OnlyGweWorkers reads false while it is hidden, whatever its check state.
-            ch_OnlyGveWorkers.Visible = !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.TestType == RBD.Common.Enums.TestTypeCode.Gve11 && ExamFilter.TestType.HasValue ;
-            warningGridColumn.Visible = !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.TestType == RBD.Common.Enums.TestTypeCode.Gia9 && ExamFilter.TestType.HasValue;
+            ch_OnlyGveWorkers.Visible = !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.TestType == RBD.Common.Enums.TestTypeCode.Gve && ExamFilter.TestType.HasValue ;
+            warningGridColumn.Visible = !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.TestType == RBD.Common.Enums.TestTypeCode.Ege && ExamFilter.TestType.HasValue;
 
             ParameterChanged();
             // The places column shows a different count field for each exam form; for other forms

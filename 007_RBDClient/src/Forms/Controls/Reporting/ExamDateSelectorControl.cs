@@ -150,7 +150,7 @@ namespace RBD.Client.Forms.Controls.Reporting
             ddl_Gia.Bind(new List<INameEntity<int>>
                              {
                                  new NameEntity<int>((int) Gia.Gia11, Gia.Gia11.GetDescription()),
-                                 new NameEntity<int>((int) Gia.ПробныйГИА11,Gia.ПробныйГИА11.GetDescription() )
+                                 new NameEntity<int>((int) Gia.Gia9,Gia.Gia9.GetDescription() )
                              });
         }
 

@@ -82,7 +82,7 @@ namespace RBD.Client.Forms.Controls.Reporting
         {
             cbWaves.Bind(DatWaves.FindNameEntityAll());
             cbExamForm.Bind(GiaForm.OGE, x => x != GiaForm.OK);
-            cbGiaForm.Bind(TestTypeCode.FileTest, x => x != TestTypeCode.WHOmePart && x != TestTypeCode.Oral);
+            cbGiaForm.Bind(TestTypeCode.Ege, x => x != TestTypeCode.Opus && x != TestTypeCode.Other);
              
             cbExamForm.EditValueChanged += cbExamForm_EditGia;
             cbWaves.EditValueChanged += cbExamForm_EditValueChanged;
@@ -99,7 +99,7 @@ namespace RBD.Client.Forms.Controls.Reporting
         {
             cbWaves.Bind(DatWaves.FindNameEntityAll());
             cbExamForm.Bind(GiaForm.Ege);
-            cbGiaForm.Bind(TestTypeCode.FileTest);
+            cbGiaForm.Bind(TestTypeCode.Ege);
              
             cbExamForm.EditValueChanged += cbExamForm_EditValueChanged;
             cbWaves.EditValueChanged += cbExamForm_EditValueChanged;
@@ -133,14 +133,14 @@ namespace RBD.Client.Forms.Controls.Reporting
 
         void cbExamForm_EditGia(object sender, EventArgs e)
         {
-            // For the ЕГЭ form the attestation form is fixed to FileTest and hidden, so subjects
-            // are filtered by FileTest without user input.
+            // For the ЕГЭ form the attestation form is fixed to Ege and hidden, so subjects
+            // are filtered by Ege without user input.
             bool flEge = SelectedForm != null && SelectedForm == (int) GiaForm.Ege;
             if (flEge)
             {
                 SetGiaFormVisible(false);
-                cbGiaForm.EditValue = new NameEntity<int>((int) TestTypeCode.FileTest,
-                                                          ((TestTypeCode) TestTypeCode.FileTest).GetDescription());
+                cbGiaForm.EditValue = new NameEntity<int>((int) TestTypeCode.Ege,
+                                                          ((TestTypeCode) TestTypeCode.Ege).GetDescription());
                   
             } else
             {

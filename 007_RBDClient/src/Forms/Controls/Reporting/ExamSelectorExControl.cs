@@ -35,7 +35,7 @@ namespace RBD.Client.Forms.Controls.Reporting
         }
 
         /// <summary>
-        /// Falls back to Deputy while the form box is empty, the same value Init preselects, so
+        /// Falls back to Ege while the form box is empty, the same value Init preselects, so
         /// date lookups always get a form.
         /// </summary>
         public int SelectedGia
@@ -43,7 +43,7 @@ namespace RBD.Client.Forms.Controls.Reporting
             get
             {
                 if (cbGiaForm.EditValue == null)
-                    return (int)TestTypeCode.Deputy;
+                    return (int)TestTypeCode.Ege;
                 return ((NameEntity<int>)cbGiaForm.EditValue).ID;
             }
         }
@@ -59,9 +59,9 @@ namespace RBD.Client.Forms.Controls.Reporting
         {
             var wnames = DatWaves.FindNameEntityAll();
             cb_waves.Bind(wnames);
-            cbGiaForm.Bind(TestTypeCode.Deputy, x =>
-                x != TestTypeCode.Base && 
-                x != TestTypeCode.Tryout);
+            cbGiaForm.Bind(TestTypeCode.Ege, x =>
+                x != TestTypeCode.Opus && 
+                x != TestTypeCode.Other);
         }
 
         /// <summary>

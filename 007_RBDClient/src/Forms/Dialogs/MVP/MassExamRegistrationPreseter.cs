@@ -98,9 +98,9 @@ namespace RBD.Client.Forms.Dialogs.MVP {
 			// Get all the exams for registration
 			var newExams = DatExams.FindAll(View.SubjectExamEntityList.ToList()).ToList();
 			
-			// Get an exam format codes for vocal exams
+			// Get an exam format codes for ГВЭ exams
 			var examsFormatCodes = new Dictionary<int, int>();
-			foreach (var subject in View.SubjectsExamsList.Where(x => x.TestTypeCode == (int)RBD.Common.Enums.TestTypeCode.Verbal && x.Exams.Any())) {
+			foreach (var subject in View.SubjectsExamsList.Where(x => x.TestTypeCode == (int)RBD.Common.Enums.TestTypeCode.Gve && x.Exams.Any())) {
 				foreach (var exam in subject.Exams) {
 					if (!examsFormatCodes.ContainsKey(exam.ExamId))
 						examsFormatCodes.Add(exam.ExamId, exam.ExamFormatCode);
@@ -351,10 +351,10 @@ namespace RBD.Client.Forms.Dialogs.MVP {
 									message.Add($"\nДля экзамена по предмету {exam.SubjectCode.SubjectName} будет автоматически установлена резервная дата {examForRegister.ExamDate}");
 									examsOnThisDay = ExamsOnSameDate(participant, examForRegister).ToList();
 
-									// Carries the vocal format chosen for the main exam over to
+									// Carries the ГВЭ format chosen for the main exam over to
 									// its reserve exam unless the user chose one for the reserve
 									// exam directly.
-									var rezervedExamFormatCode = examForRegister.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Verbal && examsFormatCodes.ContainsKey(exam.ExamGlobalID) && !examsFormatCodes.ContainsKey(examForRegister.ExamGlobalID)
+									var rezervedExamFormatCode = examForRegister.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Gve && examsFormatCodes.ContainsKey(exam.ExamGlobalID) && !examsFormatCodes.ContainsKey(examForRegister.ExamGlobalID)
 										? examsFormatCodes[exam.ExamGlobalID]
 										: (int?) null;
 									if (rezervedExamFormatCode.HasValue)
@@ -420,7 +420,7 @@ namespace RBD.Client.Forms.Dialogs.MVP {
 					Exam = registerExam,
 					Participant = participant
 				};
-				if (registerExam.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Verbal && examsFormatCodes.ContainsKey(registerExam.ExamGlobalID))
+				if (registerExam.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Gve && examsFormatCodes.ContainsKey(registerExam.ExamGlobalID))
 					exam.ExamFormatCode = (ExamFormatCode) examsFormatCodes[registerExam.ExamGlobalID];
 				participant.ParticipantsExams.Add(exam);
 

@@ -106,7 +106,7 @@ namespace RBD.Client.Forms.Reporting.MVP
 
                 // Subject data gives the subject count and the header parameters dh1..dh15.
                 // Headers are requested for indexes 0 to 14 regardless of how many subjects exist.
-                var dataSubj = SharedReportData.GetSubjects(Gia.Rdb, null);
+                var dataSubj = SharedReportData.GetSubjects(Gia.Gia9, null);
 
                 // SelectedWave may be a comma-joined list of codes, so the report title is built
                 // from every stage whose code appears in it as a substring. A code like "1" also

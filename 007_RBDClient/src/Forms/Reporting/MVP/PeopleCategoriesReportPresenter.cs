@@ -34,7 +34,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             View.TestTypesList = new List<INameEntity<int>>(new[]
             {
                 new NameEntity<int>((int) TestTypeCode.Gve, ServicesPresenter.ConfigService.IsDistribGia9 ? "ГИА-9" : "ГИА"),
-                new NameEntity<int>((int) TestTypeCode.Defectology, ServicesPresenter.ConfigService.IsDistribGia9 ? "Собеседование" : EnumExtensions.GetDescription(TestTypeCode.Defectology)),
+                new NameEntity<int>((int) TestTypeCode.Opus, ServicesPresenter.ConfigService.IsDistribGia9 ? "Собеседование" : EnumExtensions.GetDescription(TestTypeCode.Opus)),
             });
         }
 
@@ -55,9 +55,9 @@ namespace RBD.Client.Forms.Reporting.MVP
                 View.ShowInfoMessage("Выберите этап");
                 return false;
             }
-            // With Gia.SINGLE, the English entry (labelled ГИА) is rejected, so a concrete form
+            // With no form chosen (Gia.None), the ГИА entry is rejected, so a concrete form
             // must be picked.
-            if (View.SelectedGia == Gia.SINGLE && View.SelectedType == TestTypeCode.Gve)
+            if (View.SelectedGia == Gia.None && View.SelectedType == TestTypeCode.Gve)
             {
                 View.ShowInfoMessage("Выберите форму ГИА");
                 return false;

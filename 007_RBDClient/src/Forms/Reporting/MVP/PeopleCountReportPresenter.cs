@@ -32,8 +32,8 @@ namespace RBD.Client.Forms.Reporting.MVP
             // Only these two exam forms are offered; Gia.None stands for no selection and is
             // rejected by the check.
             View.GiaList = new List<INameEntity<int>> { 
-               new NameEntity<int>((int)Gia.EmpyricalNormal, Gia.EmpyricalNormal.GetDescription()),
-               new NameEntity<int>((int)Gia.EmpyricalHighlight, Gia.EmpyricalHighlight.GetDescription()) 
+               new NameEntity<int>((int)Gia.Gia11, Gia.Gia11.GetDescription()),
+               new NameEntity<int>((int)Gia.Gia9, Gia.Gia9.GetDescription()) 
             };
         }
         // ссылочное имя отчета

@@ -99,7 +99,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                 // The school code is padded to 6 digits, with a missing code written as 000000,
                 // and the station to 4 digits. Station 12 becomes 0012. The last part depends on
                 // the test type.
-                return string.Format("{0}_OO_{1:000000}_PPE_{2:0000}_{3}_{4}.pdf", ServicesPresenter.Key.RegionCode, item.SchoolCode ?? 0, item.StationCode, View.SelectedExamDate, View.CurrentTestType == TestTypeCode.GiaVerbal ? "OGE" : "GVE");
+                return string.Format("{0}_OO_{1:000000}_PPE_{2:0000}_{3}_{4}.pdf", ServicesPresenter.Key.RegionCode, item.SchoolCode ?? 0, item.StationCode, View.SelectedExamDate, View.CurrentTestType == TestTypeCode.Ege ? "OGE" : "GVE");
             }
             else
             {

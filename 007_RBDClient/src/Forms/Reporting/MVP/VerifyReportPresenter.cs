@@ -59,7 +59,7 @@ namespace RBD.Client.Forms.Reporting.MVP
 
 
         /// <summary>
-        /// The GIA list offers only Gia9NotInSchool and Gia11; the labels of both test types depend
+        /// The GIA list offers only Gia9 and Gia11; the labels of both test types depend
         /// on the IsDistribGia9 setting.
         /// </summary>
         public void View_OnLoad(object sender, EventArgs e)
@@ -68,7 +68,7 @@ namespace RBD.Client.Forms.Reporting.MVP
 
             View.GiaList = new List<INameEntity<int>>( new[]
             {
-                new NameEntity<int>((int) Gia.Gia9NotInSchool, Gia.Gia9NotInSchool.GetDescription()),
+                new NameEntity<int>((int) Gia.Gia9, Gia.Gia9.GetDescription()),
                 new NameEntity<int>((int) Gia.Gia11, Gia.Gia11.GetDescription()),
             });
 

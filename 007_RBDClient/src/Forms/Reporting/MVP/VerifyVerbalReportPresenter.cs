@@ -53,9 +53,9 @@ namespace RBD.Client.Forms.Reporting.MVP
             // The filter lists are filled on form load, so the view must already exist when the
             // Load event fires.
             View.WavesList = DatWaves.FindNameEntityAll();
-            // Only the two GVE forms of GIA are offered here; the report header is built from the
+            // Only the two GIA forms (ГИА-11, ГИА-9) are offered here; the report header is built from the
             // description of the one selected.
-            View.GiaList = new List<INameEntity<int>>(new[]{new NameEntity<int>((int)Gia.Gve11,((Gia.Gve11).GetDescription())), new NameEntity<int>((int)Gia.Gve11Vay,((Gia.Gve11Vay).GetDescription()))});
+            View.GiaList = new List<INameEntity<int>>(new[]{new NameEntity<int>((int)Gia.Gia11,((Gia.Gia11).GetDescription())), new NameEntity<int>((int)Gia.Gia9,((Gia.Gia9).GetDescription()))});
             // Only these two test types pass the check in ShowReport; any other selection stops
             // the report there.
             View.TestTypesList = new List<INameEntity<int>>(new[] { new NameEntity<int>((int)TestTypeCode.Gve, "ГИА"), new NameEntity<int>((int)TestTypeCode.Opus, (TestTypeCode.Opus).GetDescription()) });

@@ -28,8 +28,8 @@ namespace RBD.Client.Forms.Reporting.Planing
                 SelectedWave = examDateSelector.SelectedWave;
                 SelectedExamDate = examDateSelector.SelectedExamDate;
                 // Any selected exam type that maps to the EGE code makes the test type EGE; every
-                // other selection becomes OGE.
-                SelectedTestType = examDateSelector.SelectedGia.ToTestTypeCodes().Contains((int)TestTypeCode.Ege) ? TestTypeCode.Ege : TestTypeCode.GIA_OGE;
+                // other selection becomes ГВЭ (Gve).
+                SelectedTestType = examDateSelector.SelectedGia.ToTestTypeCodes().Contains((int)TestTypeCode.Ege) ? TestTypeCode.Ege : TestTypeCode.Gve;
             };
 
             MoyoSelector.AllowMultiselect = false;

@@ -508,7 +508,7 @@ namespace RBD.Client.Forms.Reporting.StationsReport
 
         private void bnt_selectExams_Click(object sender, EventArgs e)
         {
-            var presenter = new ExamDateMainPresenter(typeof (ExamDateMainControl), code => code == TestTypeCode.Ege || code == TestTypeCode.Gve11);
+            var presenter = new ExamDateMainPresenter(typeof (ExamDateMainControl), code => code == TestTypeCode.Ege || code == TestTypeCode.Gve);
 
             presenter.DisplayButtonVisible = false;
 
@@ -552,13 +552,13 @@ namespace RBD.Client.Forms.Reporting.StationsReport
         }
 
         /// <summary>
-        /// Only Gve11, or Ege with the Egke or Voice form, gets a specific type. Everything else,
+        /// Only Gve, or Ege with the Egke or Voice form, gets a specific type. Everything else,
         /// including a null test type, maps to Other. The isSelvotor argument does not affect the
         /// result.
         /// </summary>
         private ExaminationType GetExaminationType(GiaForm giaForm, TestTypeCode? currentTestType, bool isSelvotor)
         {
-            if (currentTestType == TestTypeCode.Gve11)
+            if (currentTestType == TestTypeCode.Gve)
             {
                 return ExaminationType.Gve11;
             }

@@ -228,12 +228,12 @@ namespace RBD.Client.Services.Export.ExportCSV
             critParticipant.CreateCriteria("pe.Decision", "d", JoinType.LeftOuterJoin)
                 .Add(Restrictions.Or(Restrictions.IsNull("d.Id"), Restrictions.Eq("d.DecisionValue", true)));
 
-            // With an empty exam list, all of the site's exams count. Otherwise only trial exams
+            // With an empty exam list, all of the site's exams count. Otherwise only ЕГЭ exams
             // whose ExamGlobalID is in the list count.
             if (examIds.Length > 0)
             {
                 critParticipant.CreateCriteria("pe.Exam","EX")
-                    .Add(Restrictions.Eq("EX.TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
+                    .Add(Restrictions.Eq("EX.TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Ege))
                     .Add(Restrictions.In("EX.ExamGlobalID", examIds));
             }
 
@@ -262,7 +262,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             if (examIds.Length > 0)
             {
                 criteria.CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Ege))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 
@@ -315,7 +315,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critParticipantExams.GetCriteriaByAlias("SE")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Ege))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 
@@ -354,7 +354,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             if (examIds.Length > 0)
             {
                 crits.CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Ege))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 
@@ -380,7 +380,7 @@ namespace RBD.Client.Services.Export.ExportCSV
 				", examIds.Length > 0 ? " and ex.ExamGlobalID in (:examIds) and ex.TestTypeCode = :ttcode " : string.Empty));
 
             cr2.SetParameter("ppeid", ppeid);
-            cr2.SetParameter("ttcode", (int) RBD.Common.Enums.TestTypeCode.Tryout);
+            cr2.SetParameter("ttcode", (int) RBD.Common.Enums.TestTypeCode.Ege);
 
             if (examIds.Length > 0)
             {
@@ -437,7 +437,7 @@ namespace RBD.Client.Services.Export.ExportCSV
 				", examIds.Length > 0 ? " and ex.ExamGlobalID in (:examIds) and ex.TestTypeCode = :ttcode " : string.Empty));
 
             crit.SetParameter("ppeid", ppeid);
-            crit.SetParameter("ttcode", (int)RBD.Common.Enums.TestTypeCode.Tryout);
+            crit.SetParameter("ttcode", (int)RBD.Common.Enums.TestTypeCode.Ege);
             if (examIds.Length > 0)
             {
                 crit.SetParameterList("examIds", examIds);
@@ -488,7 +488,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critStExams.GetCriteriaByAlias("this")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Ege))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 
@@ -533,7 +533,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critParticipantExams.GetCriteriaByAlias("SE")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Ege))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
             critParticipantExams.SetResultTransformer(new DistinctRootEntityResultTransformer());
@@ -545,7 +545,7 @@ namespace RBD.Client.Services.Export.ExportCSV
         public static IEnumerable<StationWorkerOnStationDto> GetStationWorkerOnStation(Guid ppeid, int[] examIds)
         {
             // With an exam filter, only WorkerType 1 links that have an assignment to a chosen
-            // trial exam are kept, plus every active WorkerType 0 link. Without a filter, every
+            // ЕГЭ exam are kept, plus every active WorkerType 0 link. Without a filter, every
             // link at the site is returned.
             if (examIds.Length > 0)
             {
@@ -566,7 +566,7 @@ namespace RBD.Client.Services.Export.ExportCSV
 							ex.ExamGlobalID in (:examIds) and
                             ex.TestTypeCode = :ttcode ");
                 cr2.SetParameter("ppeid", ppeid);
-                cr2.SetParameter("ttcode", (int)RBD.Common.Enums.TestTypeCode.Tryout);
+                cr2.SetParameter("ttcode", (int)RBD.Common.Enums.TestTypeCode.Ege);
                 cr2.SetParameterList("examIds", examIds);
 
                 result.UnionWith(cr2.Execute());
@@ -599,7 +599,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             // With no exam ids the result is empty, never a count for every exam. An empty list
             // would also put an empty "in ()" into the SQL.
             if (examIds.Length < 1) return new List<WorkerPositionsOnExam>();
-            // One row per site exam among the chosen trial exams, with ten columns each counting
+            // One row per site exam among the chosen ЕГЭ exams, with ten columns each counting
             // the staff assigned to that site exam whose position code equals the literal
             // substituted into the text. Column aliases must match WorkerPositionsOnExam property
             // names, because AliasToBean maps columns to properties by name.
@@ -650,7 +650,7 @@ namespace RBD.Client.Services.Export.ExportCSV
              = new SimpleQuery<WorkerPositionsOnExam>(typeof(RbdStationWorkerOnExam), QueryLanguage.Sql, sql);
             crit.SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean(typeof(WorkerPositionsOnExam)));
             crit.SetParameter("ppeid", ppeid);
-            crit.SetParameter("ttcode", (int)RBD.Common.Enums.TestTypeCode.Tryout);
+            crit.SetParameter("ttcode", (int)RBD.Common.Enums.TestTypeCode.Ege);
             crit.SetParameterList("examIds", examIds);
             return crit.Execute().ToList();
         }
@@ -674,7 +674,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critStWorker.GetCriteriaByAlias("SE")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Ege))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
             critStWorker.SetResultTransformer(new DistinctRootEntityResultTransformer());
@@ -699,7 +699,7 @@ namespace RBD.Client.Services.Export.ExportCSV
         public static IEnumerable<StationExamAuditoryDto> GetAuditoriumExams(Guid ppeid, int[] examIds)
         {
 
-            // Room–exam links for this active station, narrowed by the same trial-exam filter as
+            // Room–exam links for this active station, narrowed by the same ЕГЭ-exam filter as
             // the other methods.
             var critStationExamAud
                 = DetachedCriteria.For<RbdStationExamAuditory>("this")
@@ -713,7 +713,7 @@ namespace RBD.Client.Services.Export.ExportCSV
             {
                 critStationExamAud.GetCriteriaByAlias("SE")
                     .CreateCriteria("Exam", "EX")
-                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Tryout))
+                    .Add(Restrictions.Eq("TestTypeCode", (int)RBD.Common.Enums.TestTypeCode.Ege))
                     .Add(Restrictions.In("ExamGlobalID", examIds));
             }
 

@@ -337,9 +337,9 @@ namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
 
         protected virtual void EditExam(ExamInfoEntity exam)
         {
-            // Only the format code of oral exams can be edited. All other ticked dates are left as
+            // Only the format code of ГВЭ (Gve) exams can be edited. All other ticked dates are left as
             // they are.
-            var existsExam = View.SelectedExamsRow.Exams.FirstOrDefault(x => x.ExamId == exam.ExamId && x.TestTypeCode == (int)RBD.Common.Enums.TestTypeCode.Oral);
+            var existsExam = View.SelectedExamsRow.Exams.FirstOrDefault(x => x.ExamId == exam.ExamId && x.TestTypeCode == (int)RBD.Common.Enums.TestTypeCode.Gve);
             if (existsExam != null)
                 existsExam.ExamFormatCode = exam.ExamFormatCode;
         }

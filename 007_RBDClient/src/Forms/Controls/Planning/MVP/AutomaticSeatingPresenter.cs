@@ -82,9 +82,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                 string examDate = View.ExamFilter.ExamDate.ToExamDateString();
                 bool isVerbem = View.ExamFilter.IsVerbalExam;
 
-                // When the filter has no test type, Main is used, here and in every other place
+                // When the filter has no test type, Ege is used, here and in every other place
                 // that reads TestType.
-                TestTypeCode testType = View.ExamFilter.TestType ?? TestTypeCode.Main;
+                TestTypeCode testType = View.ExamFilter.TestType ?? TestTypeCode.Ege;
 
                 var ids = new ExamIdsSelector(examDate, isVerbem, testType).GetIds();
 
@@ -177,7 +177,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                 // Reports for the standard form read the SeatingReport kept from the last try or
                 // apply, filtered here by station.
                 AutomaticSeatingReportPresenter presente = new AutomaticSeatingReportPresenter(typeof(AutomaticSeatingReportControl));
-                presente.ShowForm(CurrentView, _seatResult, stationId, View.ExamFilter.ExamDate, View.ExamFilter.TestType ?? TestTypeCode.Main);
+                presente.ShowForm(CurrentView, _seatResult, stationId, View.ExamFilter.ExamDate, View.ExamFilter.TestType ?? TestTypeCode.Ege);
             }
 
 
@@ -280,9 +280,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                              seatParameters.NotHaveGiaAllowed = View.AppointmentEntities.Sum(x => x.ParticipantNotHaveGiaAllowed);
                              seatParameters.NotHaveDecision = View.AppointmentEntities.Sum(x => x.NotRespectfulParticipantWithoutDecision);
                              // The option to use auditoriums not assigned to the exam is offered
-                             // only for the Main test type.
+                             // only for the Ege test type.
                              seatParameters.SetUseNotAppointedAuditoryVisible(
-                                 View.ExamFilter.TestType != null && View.ExamFilter.TestType == TestTypeCode.Main);
+                                 View.ExamFilter.TestType != null && View.ExamFilter.TestType == TestTypeCode.Ege);
                              break;
                          case GiaForm.Verbal:
                              View.GetParameters<IVoiceSeatParameters>().NotHaveDecision = View.AppointmentEntities.Sum(x => x.NotRespectfulParticipantWithoutDecision);
@@ -718,11 +718,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                                     AuditoriumFillMethodName = auditoriumFillMethodName,
                                     ExamFormName = View.ExamFilter.GiaForm.GetDescription(),
                                     MinParticipants = minimalParticipant,
-                                    TestTypeName = (View.ExamFilter.TestType ?? TestTypeCode.Main).GetDescription(),
+                                    TestTypeName = (View.ExamFilter.TestType ?? TestTypeCode.Ege).GetDescription(),
                                     WaveName = exams.First().WaveObjectCode.WaveName,
                                     ParamNames = paramNames.ToArray(),
                                     ExamDate = String.Format("{0:dd.MM.yyyy}", View.ExamFilter.ExamDate),
-                                    TestTypeCode = View.ExamFilter.TestType ?? TestTypeCode.Main,
+                                    TestTypeCode = View.ExamFilter.TestType ?? TestTypeCode.Ege,
                                     ExamForm = View.ExamFilter.GiaForm,
                                     Stations = items.GroupBy(x => new { x.StationId, x.StationCode, x.StationName, x.GovernmentCode, x.GovernmentName}).Select(x => new StationSeatingItem
                                         {
@@ -945,7 +945,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
 
                 var isVerbem = View.ExamFilter.IsVerbalExam;
 
-                TestTypeCode testType = View.ExamFilter.TestType ?? TestTypeCode.Main;
+                TestTypeCode testType = View.ExamFilter.TestType ?? TestTypeCode.Ege;
 
                 var ids = new ExamIdsSelector(examDate, isVerbem, testType).GetIds();
 

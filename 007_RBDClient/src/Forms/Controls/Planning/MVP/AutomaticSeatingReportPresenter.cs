@@ -47,7 +47,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                         x =>
                             {
                                 string codeFormat = null;
-                                if (x.TestTypeCode == (int)TestTypeCode.Gek)
+                                if (x.TestTypeCode == (int)TestTypeCode.Gve)
                                 {
                                     codeFormat = string.Format(
                                         " ({0})",
@@ -404,7 +404,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                                         next.ParticipantMissingCount,
                                         DatExams.Find(next.Key.ExamGlobalId).SubjectCode.SubjectCodeName,
                                         next.Key.LimitPotencial.GetDescription(),
-                                        DatExams.Find(next.Key.ExamGlobalId).TestTypeCode == (int)TestTypeCode.Gek
+                                        DatExams.Find(next.Key.ExamGlobalId).TestTypeCode == (int)TestTypeCode.Gve
                                             ? string.Format(
                                                 " ({0})",
                                                 ((ExamFormatCode)next.Key.ExamFormatCode).GetDescriptionShort())
@@ -423,14 +423,14 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                         MinThresholdParticipantCount);
                 }
 
-                if (stationReportItem.IsRequiredTechnology && !ServicesPresenter.ConfigService.IsDistribGia9 && testType == TestTypeCode.Special)
+                if (stationReportItem.IsRequiredTechnology && !ServicesPresenter.ConfigService.IsDistribGia9 && testType == TestTypeCode.Ege)
                 {
                     View.NotSeatReport = "Не выбрана технология для экзаменов.";
                 }
 
                 if (stationReportItem.IsPrintOrScanTechnology 
                     && !ServicesPresenter.ConfigService.IsDistribGia9 
-                    && testType == TestTypeCode.Special 
+                    && testType == TestTypeCode.Ege 
                     && stationReportItem.WorkerGekAppointedCount == 1)
                 {
                     View.NotSeatReport = "В ППЭ назначено меньше двух членов ГЭК.";
@@ -533,9 +533,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             return string.Join("\n", (participantsWithoutGiaAllowed.Select(x =>
             {
                 var exam = DatExams.Find(x.ExamGlobalID);
-                // The exam format is shown only for GEK exams; other exams get an empty suffix.
+                // The exam format is shown only for ГВЭ (Gve) exams; other exams get an empty suffix.
                 // TrimEnd removes trailing spaces when the last formatted fields are empty.
-                var codeFormat = exam.TestTypeCode == (int)TestTypeCode.Gek ? string.Format(" ({0})", x.ExamFormatCode.GetDescriptionShort()) : string.Empty;
+                var codeFormat = exam.TestTypeCode == (int)TestTypeCode.Gve ? string.Format(" ({0})", x.ExamFormatCode.GetDescriptionShort()) : string.Empty;
                 return string.Format("Участник {0} {1} {2} - {3}{4} {5} ({6})", 
                     x.Surname, x.Name, x.SecondName, 
                     exam.SubjectCode, codeFormat, exam.ExamDate, exam.WaveObjectCode).TrimEnd();

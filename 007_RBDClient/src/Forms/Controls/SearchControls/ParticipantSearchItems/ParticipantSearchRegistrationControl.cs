@@ -138,7 +138,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 	                                    ) p1 ON p1.ParticipantID = p.ParticipantID ",
                             (ExamFilter.WaveCode.Length > 0 ? "e.WaveCode in (:WaveCode) and " : ""),
                             (ExamFilter.ExamIds.Length > 0 ? "e.ExamGlobalID in (:ExamType) and " : ""),
-                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant)));
+                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus)));
 
                         break;
 
@@ -197,7 +197,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 	                                    ) p1 ON p1.ParticipantID = p.ParticipantID ",
                                             (ExamFilter.WaveCode.Length > 0 ? "e.WaveCode in (:WaveCode) and " : ""),
                                             (ExamFilter.ExamIds.Length > 0 ? "e.ExamGlobalID in (:ExamType) and " : ""),
-                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant)));
+                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus)));
 
                                     break;
 
@@ -224,7 +224,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                                         ) p1 ON p1.ParticipantID = p.ParticipantID ",
                                             (ExamFilter.WaveCode.Length > 0 ? " and e.WaveCode in (:WaveCode) " : ""),
                                             (ExamFilter.ExamIds.Length > 0 ? " and e.ExamGlobalID in (:ExamType) " : ""),
-                                            string.Format(" and e.TestTypeCode != {0} ", (int)TestTypeCode.Govermant)));
+                                            string.Format(" and e.TestTypeCode != {0} ", (int)TestTypeCode.Opus)));
 
                                     break;
 
@@ -249,7 +249,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 	                                    ) p1 ON p1.ParticipantID = p.ParticipantID ",
                                             (ExamFilter.WaveCode.Length > 0 ? "e.WaveCode in (:WaveCode) and " : ""),
                                             (ExamFilter.ExamIds.Length > 0 ? "e.ExamGlobalID in (:ExamType) and " : ""),
-                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant)));
+                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus)));
 
                                     break;
 
@@ -279,7 +279,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 	                                    ) p1 ON p1.ParticipantID = p.ParticipantID ",
                                             (ExamFilter.WaveCode.Length > 0 ? "e.WaveCode in (:WaveCode) and " : ""),
                                             (ExamFilter.ExamIds.Length > 0 ? "e.ExamGlobalID in (:ExamType) and " : ""),
-                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant)));
+                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus)));
 
                                     break;
 
@@ -308,7 +308,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 	                                    ) p1 ON p1.ParticipantID = p.ParticipantID ",
                                             (ExamFilter.WaveCode.Length > 0 ? "  e.WaveCode in (:WaveCode) and" : ""),
                                             (ExamFilter.ExamIds.Length > 0 ? " e.ExamGlobalID in (:ExamType) and " : ""),
-                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant)));
+                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus)));
 
                                     break;
 
@@ -354,7 +354,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 	                                    ) p1 ON p1.ParticipantID = p.ParticipantID ",
                                             (ExamFilter.WaveCode.Length > 0 ? "e.WaveCode in (:WaveCode) and " : ""),
                                             (ExamFilter.ExamIds.Length > 0 ? "e.ExamGlobalID in (:ExamType) and " : ""),
-                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant)));
+                                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus)));
 
                                     break;
                             }
@@ -374,7 +374,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 								) p1 ON p1.ParticipantID = p.ParticipantID ",
                                         (ExamFilter.WaveCode.Length > 0 ? "e.WaveCode in (:WaveCode) and " : ""),
                                         (ExamFilter.ExamIds.Length > 0 ? "e.ExamGlobalID in (:ExamType) and " : ""),
-                                        string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant)));
+                                        string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus)));
 
                             }
                         break;
@@ -402,7 +402,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 	                                    ) p1 ON p1.ParticipantID = p.ParticipantID ",
                             (ExamFilter.WaveCode.Length > 0 ? "e.WaveCode in (:WaveCode) and " : ""),
                             (ExamFilter.ExamIds.Length > 0 ? "e.ExamGlobalID in (:ExamType) and " : ""),
-                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant)));
+                            string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus)));
 
                         break;
                     // StartDate and EndDate never return null, because they fall back to yesterday
@@ -428,12 +428,12 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                             (ExamFilter.Subjects.Length > 0 ? "e.SubjectCode in (:SubjectCode) and " : ""),
                              (StartDate.HasValue ? string.Format(" {0} >= :StartDate and ", SqlHelper.ToShortDate("l.UpdateDate")) : ""),
                              (EndDate.HasValue ? string.Format(" {0} <= :EndDate and ", SqlHelper.ToShortDate("l.UpdateDate")) : ""),
-                             string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant)));
+                             string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus)));
 
                         break;
 
                     // Unlike the other branches, this one requires TestTypeCode to equal 5 rather
-                    // than excluding TestTypeCode.Govermant.
+                    // than excluding TestTypeCode.Opus.
                     case AdditionalPartisipantSearchMethods.SearchByExamFormatCode:
 
                         joinsBuilder.Append(string.Format(
@@ -488,12 +488,12 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 			                                            AND e.SubjectCode NOT IN ({0})) < 4)
                                         ) p7 ON p7.ParticipantID = p.ParticipantID ",
                             string.Join(", ", DatSubjectsExtensions.VoiceSubjectCodesQuasi.Select(x => x.ToString()).ToArray()),
-                            (int)TestTypeCode.Govermant));
+                            (int)TestTypeCode.Opus));
 
                         break;
 
                     // Uses the same subject-counting rule as the invalid-count check (mod 50, with
-                    // 71 and 72 kept apart, voice codes and TestTypeCode.Govermant excluded), and
+                    // 71 and 72 kept apart, voice codes and TestTypeCode.Opus excluded), and
                     // matches when more than 4 distinct subjects remain.
                     case AdditionalPartisipantSearchMethods.SearchByExceedingCountOfSelectedSubjects:
 
@@ -510,7 +510,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 			                                        AND e.SubjectCode NOT IN ({0})) > 4
                                         ) p8 ON p8.ParticipantID = p.ParticipantID ",
                             string.Join(", ", DatSubjectsExtensions.VoiceSubjectCodesQuasi.Select(x => x.ToString()).ToArray()),
-                            (int)TestTypeCode.Govermant));
+                            (int)TestTypeCode.Opus));
 
                         break;
                 }
@@ -548,7 +548,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                     (ExamFilter.WaveCode.Length > 0 ? "e.WaveCode in (:WaveCode) and " : ""),
                     (ExamFilter.ExamIds.Length > 0 ? " e.ExamGlobalID in (:ExamType) and " : ""),
                     (ExamFilter.Subjects.Length > 0 ? " e.SubjectCode in (:SubjectCode) and " : ""),
-                    string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Govermant));
+                    string.Format("e.TestTypeCode != {0} and ", (int)TestTypeCode.Opus));
             else
                 return string.Format(
                     @"JOIN
@@ -566,7 +566,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                     (ExamFilter.WaveCode.Length > 0 ? " and e.WaveCode in (:WaveCode) " : ""),
                     (ExamFilter.ExamIds.Length > 0 ? " and e.ExamGlobalID in (:ExamType) " : ""),
                     (ExamFilter.Subjects.Length > 0 ? " and e.SubjectCode in (:SubjectCode)" : ""),
-                    string.Format(" and e.TestTypeCode != {0}", (int)TestTypeCode.Govermant));
+                    string.Format(" and e.TestTypeCode != {0}", (int)TestTypeCode.Opus));
         }
 
         #endregion

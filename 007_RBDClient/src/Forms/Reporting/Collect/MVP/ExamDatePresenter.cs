@@ -33,7 +33,7 @@ namespace RBD.Client.Forms.Reporting.Collect.MVP
 
         public void View_OnLoad(object sender, EventArgs e)
         {
-            // Gia.All is deliberately left out of the list; CheckBeforeRunReport rejects it
+            // Gia.None is deliberately left out of the list; CheckBeforeRunReport rejects it
             // anyway.
             View.WavesList = DatWaves.FindNameEntityAll();
             View.GiaList = new List<INameEntity<int>>(
@@ -59,7 +59,7 @@ namespace RBD.Client.Forms.Reporting.Collect.MVP
             var problems = new List<string>();
 
             if (!View.SelectedWave.HasValue) problems.Add("Выберите этап");
-            if (View.SelectedGia == Gia.All) problems.Add("Выберите форму ГИА");
+            if (View.SelectedGia == Gia.None) problems.Add("Выберите форму ГИА");
 
             if (problems.Count > 0) View.ShowInfoMessage(string.Join("\n", problems.ToArray()));
 

@@ -37,7 +37,7 @@ namespace RBD.Client.Forms.Reporting.Collect.MVP
             var problems = new List<string>();
 
             if (!View.SelectedWave.HasValue) problems.Add("Выберите этап");
-            if (View.SelectedGia == Gia.All) problems.Add("Выберите форму ГИА");
+            if (View.SelectedGia == Gia.None) problems.Add("Выберите форму ГИА");
 
             if (problems.Count > 0) View.ShowInfoMessage(string.Join("\n", problems.ToArray()));
 

@@ -221,7 +221,7 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
     }
 
     /// <summary>
-    /// New participant exam assignments on exams dated before today are excluded. For oral exams,
+    /// New participant exam assignments on exams dated before today are excluded. For ЕГЭ exams,
     /// deletions are excluded too. The comparison uses dates only, so an exam dated today still
     /// counts as valid.
     /// </summary>
@@ -231,7 +231,7 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
       validExams.UnionWith(exams.Where(c => c.Item.ExamDate.ToDate().Date >= DateTimeService.Now.Date).Select(c => c.Item.ExamGlobalID));
       foreach (var participantsExam in source.ParticipantsExams.Where(c => !c.IsDeletedPermanently).Where(c => c.IsNew).Where(c => !validExams.Contains(c.Item.Exam)))
       RefreshActions.MarkExcludedFromImport(participantsExam, "Заблокировано, так как экзамен уже прошел");
-      foreach (var participantsExam in source.ParticipantsExams.Where(c => c.Item.ExamDto != null).Where(c => c.Item.ExamDto.TestTypeCode == (Int32)RBD.Common.Enums.TestTypeCode.Oral)
+      foreach (var participantsExam in source.ParticipantsExams.Where(c => c.Item.ExamDto != null).Where(c => c.Item.ExamDto.TestTypeCode == (Int32)RBD.Common.Enums.TestTypeCode.Ege)
                                               .Where(c => !c.IsDeletedPermanently).Where(c => c.IsDeleted).Where(c => !validExams.Contains(c.Item.Exam)))
       RefreshActions.MarkExcludedFromImport(participantsExam, "Заблокировано, так как экзамен уже прошел");
     }

@@ -28,9 +28,9 @@ namespace RBD.Client.Services.Import.Executors.Correctors
             {
                 var exam = DatExams.Find(item.Exam);
 
-                // Only audio-type exams get playback properties; the exam must be found by
+                // Only ЕГЭ (Ege) exams get playback properties; the exam must be found by
                 // DatExams.Find, since its result is used without a null check.
-                if (exam.TestTypeCode != (int)TestTypeCode.Audio)
+                if (exam.TestTypeCode != (int)TestTypeCode.Ege)
                 {
                     continue;
                 }

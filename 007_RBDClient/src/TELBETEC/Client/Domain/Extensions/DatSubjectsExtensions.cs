@@ -47,7 +47,7 @@ namespace RBD.Client.Domain.Extensions
         public static int GetBaseSubjectCode(int subjectCode)
         {
             var subject = DatSubjects.Find(subjectCode);
-            if (subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.VoiceQuasi)
+            if (subject.TestTypeCode == (int) RBD.Common.Enums.TestTypeCode.Gve)
                 return subjectCode - 50;
             return subjectCode;
         }

@@ -46,9 +46,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
             // choice, then passes all of their machine-answer exams to the dialog, not only the
             // unset ones.
             var exams = View.Stations
-                .Where(x => x.AppointmentExam.Where(y => y.TestTypeCode == TestTypeCode.MachineAnswers).Any(y => y.NotChooseTechnology))
+                .Where(x => x.AppointmentExam.Where(y => y.TestTypeCode == TestTypeCode.Ege).Any(y => y.NotChooseTechnology))
                 .ToStationExamAppointEntity()
-                    .Where(x => x.TestTypeCode == TestTypeCode.MachineAnswers)
+                    .Where(x => x.TestTypeCode == TestTypeCode.Ege)
                     .ToArray();
 
             var appointDialog = new StationAppointConfirmDialog { DataSource = exams };
@@ -117,7 +117,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
             // The confirmation dialog appears only for machine-answer filters, when there are
             // changes and outside the IsDistribGia9 configuration; otherwise changes are saved
             // with their current technology values.
-            if (modifiedExams.Any() && View.ExamFilter.TestType == TestTypeCode.MachineAnswers && !ServicesPresenter.ConfigService.IsDistribGia9)
+            if (modifiedExams.Any() && View.ExamFilter.TestType == TestTypeCode.Ege && !ServicesPresenter.ConfigService.IsDistribGia9)
             {
                 var appointDialog = new StationAppointConfirmDialog { DataSource = modifiedExams };
                 appointDialog.SetupForm(View.ExamFilter.IsVerbalExam);
@@ -153,7 +153,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
                         // The specialisation check applies only to exams being newly chosen with
                         // machine answers; removals and other test types go straight to saving.
                         var addAppointments = appoint.AppointmentExam
-                            .Where(x => x.HasChange && x.Choose && x.TestTypeCode == TestTypeCode.MachineAnswers)
+                            .Where(x => x.HasChange && x.Choose && x.TestTypeCode == TestTypeCode.Ege)
                             .ToList();
 
                         if (addAppointments.Count > 0)
@@ -295,7 +295,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
 
             // Technology flags are stored only for machine-answer exams; other test types keep
             // whatever values the record already had.
-            if (DatExams.Find(appointmentExam.ExamGlobalId).TestTypeCode == (int)TestTypeCode.MachineAnswers)
+            if (DatExams.Find(appointmentExam.ExamGlobalId).TestTypeCode == (int)TestTypeCode.Ege)
             {
                 station.PrintEvvetiaTechnology = appointmentExam.PrintEvvetia;
                 station.ScanInPpeTechnology = appointmentExam.ScanInStation;
@@ -329,7 +329,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentExam
                     mixedStation.PlacesCount = appointmentExam.Places;
                     mixedStation.IsMixedLingvo = true;
                     mixedStation.Save();
-                    if (DatExams.Find(mixedExam.ExamGlobalID).TestTypeCode == (int)TestTypeCode.MachineAnswers)
+                    if (DatExams.Find(mixedExam.ExamGlobalID).TestTypeCode == (int)TestTypeCode.Ege)
                     {
                         mixedStation.PrintEvvetiaTechnology = appointmentExam.PrintEvvetia;
                         mixedStation.ScanInPpeTechnology = appointmentExam.ScanInStation;

@@ -41,7 +41,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantAppointmentProviders
         /// </summary>
         public ParticipantAppointmentProvider Create(PartisipantAppointmentFilterEntity filter)
         {
-            if (ConfigService.IsDistribGia9 && Key.IsVoiceSeating() && filter.MainFilter.TestType == RBD.Common.Enums.TestTypeCode.Language &&
+            if (ConfigService.IsDistribGia9 && Key.IsVoiceSeating() && filter.MainFilter.TestType == RBD.Common.Enums.TestTypeCode.Ege &&
                 filter.SubjectCode.GetValueOrDefault().IsLingvo())
             {
                 switch (filter.MainFilter.GiaForm)
