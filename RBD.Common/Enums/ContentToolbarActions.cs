@@ -4,13 +4,14 @@ namespace RBD.Common.Enums
 {
     public enum ContentToolbarActions
     {
-        [Description("Допуск к ГИА")]
-        AllowedToGia = 1,
         AppointOpus = 2,
         CancelDateForStations = 3,
         CancelStation = 4,
+        [Description("Сменить ОО")]
         ChangeOY = 5,
+        [Description("Проверить разблокированных участников")]
         CheckUnblockedParticipants = 6,
+        [Description("Проверить разблокированные ППЭ")]
         CheckUnblockedStations = 7,
         ColumnSelector = 8,
         DeleteAll = 9,
@@ -23,15 +24,19 @@ namespace RBD.Common.Enums
         FontMinus = 18,
         FontPlus = 19,
         FullPreview = 20,
+        [Description("Допуск к ГИА")]
         GiaAllowed = 21,
         LastItem = 22,
         MassInput = 23,
+        [Description("Итоговое сочинение (изложение)")]
         OpusPassIssueDate = 24,
+        [Description("Итоговое сочинение (изложение)")]
         OpusPrintPass = 25,
         PagerPageSizeChanged = 26,
         ParticipantRegistry = 28,
         ParticipantsDoubles = 29,
         ParticipantsDoublesMergeCancel = 30,
+        [Description("ГИА")]
         PassIssueDate = 31,
         PEPFirstReceivedValnoren = 32,
         PEPReceivedValnoren = 33,
@@ -45,6 +50,7 @@ namespace RBD.Common.Enums
         ShowBlockedByDate = 41,
         ShowRemoved = 42,
         UnselectAll = 43,
+        [Description("Печать логинов работников")]
         ValnorenWorkersLoginsPrint = 44
     }
 }

@@ -1,9 +1,12 @@
+using System.ComponentModel;
+
 namespace RBD.Common.Enums
 {
     public enum GiaForm
     {
         // The plain written form, the exam filter's default (called None there) and default(GiaForm): the
         // calculations that take no form from the filter count the written form.
+        [Description("Письменная")]
         Written = 0,
         Arr = 1,
         Basic = 2,
@@ -24,11 +27,12 @@ namespace RBD.Common.Enums
         Mixed = 19,
         MixedLingvo = 20,
         Offline = 21,
-        OGE = 22,
         OK = 23,
         OneVoiceDay = 24,
+        [Description("Письменная и устная")]
         StandardAndVoice = 25,
         Theoretical = 26,
+        [Description("Устная")]
         Verbal = 27,
         VerbalPrepare = 28,
         WrittenAndVoiceOnOneDay = 31,

@@ -1,7 +1,10 @@
+using System.ComponentModel;
+
 namespace RBD.Common.Enums
 {
     public enum ImportSenderType
     {
+        [Description("Ключ пользователя")]
         None = 0,
         _rio = 1,
         _rui = 2,
@@ -17,6 +20,7 @@ namespace RBD.Common.Enums
         ClientImport = 12,
         Commercial = 13,
         ContingentCenter = 14,
+        [Description("CSV")]
         CSV = 15,
         CsvFile = 16,
         DalneFen = 17,
@@ -74,6 +78,7 @@ namespace RBD.Common.Enums
         MobileApplication = 71,
         MON = 72,
         MonCenter = 73,
+        [Description("МСУ")]
         Moyo = 74,
         MoyoCreateUsers = 75,
         MVD = 77,
@@ -88,6 +93,7 @@ namespace RBD.Common.Enums
         PKKKO = 86,
         Planning = 87,
         PlanningResult = 88,
+        [Description("ППЭ")]
         Ppe = 89,
         PPP = 90,
         PrintInputProcessor = 91,
@@ -108,6 +114,7 @@ namespace RBD.Common.Enums
         RegistratorChsi_FormaVpn11_2013 = 107,
         RegistratorTest = 108,
         Rosobrnadzor = 109,
+        [Description("ОО")]
         School = 111,
         Search = 113,
         Smev = 114,
@@ -126,6 +133,7 @@ namespace RBD.Common.Enums
         Uczss_Planning = 127,
         Unknown = 128,
         UnTransformed = 129,
+        [Description("РЦОИ")]
         Valnoren = 130,
         ValnorenParser = 131,
         ValnorenParticipants = 132,

@@ -112,6 +112,7 @@ namespace RBD.Common.Enums
         ResultsOpus = 91,
         [Description("Роли")]
         Role = 92,
+        [Description("ОО")]
         School = 94,
         SchoolNode = 95,
         [Description("ОО {0} ({1})")]

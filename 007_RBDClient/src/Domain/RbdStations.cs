@@ -798,10 +798,10 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
         {
             if (!ppeAppointmentList.Any()) return;
 
-            // For OGE and mixed-language exams the seats taken by other exams are the larger of
+            // For the written and mixed-language exams the seats taken by other exams are the larger of
             // the fixed places and the other-exam participants. Other forms count only
             // participants in verbal subjects of other exams on the same date.
-            if (filter.GiaForm == GiaForm.OGE || filter.GiaForm == GiaForm.MixedLingvo)
+            if (filter.GiaForm == GiaForm.Written || filter.GiaForm == GiaForm.MixedLingvo)
             {
                 ppeAppointmentList.Do(item => item.AppointedToOtherExams = Math.Max(item.FixStationPlaces, item.ParticipantOtherExam));
             }
@@ -853,7 +853,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             if (!ppeAppointmentList.Any()) return;
 
             var q = string.Format(QueryRbdStations.RegistrationCountQuery, 
-                (filter.IsSpecialPlaces && filter.GiaForm == GiaForm.OGE) ? 
+                (filter.IsSpecialPlaces && filter.GiaForm == GiaForm.Written) ? 
                     " and p.LimitPotencial = 1 " : 
                     string.Empty);
 

@@ -81,7 +81,7 @@ namespace RBD.Client.Forms.Controls.Reporting
         public void Init()
         {
             cbWaves.Bind(DatWaves.FindNameEntityAll());
-            cbExamForm.Bind(GiaForm.OGE, x => x != GiaForm.OK);
+            cbExamForm.Bind(GiaForm.Written, x => x != GiaForm.OK);
             cbGiaForm.Bind(TestTypeCode.Ege, x => x != TestTypeCode.Opus && x != TestTypeCode.Other);
              
             cbExamForm.EditValueChanged += cbExamForm_EditGia;
@@ -159,7 +159,7 @@ namespace RBD.Client.Forms.Controls.Reporting
             // Reads the exam form straight from the editor and casts it, so it throws if no exam
             // form is selected. The first branch keeps non-voice subjects and the second keeps
             // voice subjects, both limited to the selected attestation form.
-            return ((NameEntity<int>)cbExamForm.EditValue).ID == (int)GiaForm.OGE
+            return ((NameEntity<int>)cbExamForm.EditValue).ID == (int)GiaForm.Written
                        ? subject.TestTypeCode == SelectedGia && subject.IsVoice == false
                        : subject.TestTypeCode == SelectedGia && subject.IsVoice;
 

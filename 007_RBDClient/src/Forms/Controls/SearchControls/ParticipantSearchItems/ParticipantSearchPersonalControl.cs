@@ -33,7 +33,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 
             // The line break before " к " splits the caption into two lines to fit the narrow
             // label.
-            giaAllowedLabel.Text = ContentToolbarActions.AllowedToGia.GetDescription().Replace(" к ", "\nк ");
+            giaAllowedLabel.Text = ContentToolbarActions.GiaAllowed.GetDescription().Replace(" к ", "\nк ");
             label4.Text = "Форма ГИА:";
             cb_AnotherRegion.Visible = true;
             cb_OutOyNull.Visible = true;
