@@ -135,7 +135,7 @@ namespace RBD.Tests.Client.Collect
                 giaForm.ClosePopup();
                 ((XtraTabControl)view.Controls.Find("xtraTabControl1", true).Single()).SelectedTabPage = (XtraTabPage)view.Controls.Find("xtraTabPage3", true).Single();
 
-                Assert.AreEqual(Gia.Gia11 | Gia.Да, view.Gia);
+                Assert.AreEqual(Gia.Gia11, view.Gia);
                 var exams = (IEnumerable<SubjectExamEntity>)((GridControl)view.Controls.Find("gridControlExams", true).Single()).DataSource;
                 CollectionAssert.AreEqual(new[] { "Русский язык" }, exams.Select(x => x.SubjectName));
             });
