@@ -13,7 +13,6 @@ namespace RBD.Common.Enums
         CPEh = 6,
         CPEhWithEGE = 7,
         Ege = 8,
-        etap1 = 9,
         ExamBackUp = 10,
         FirstPeriod = 13,
         General = 14,

@@ -82,7 +82,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
             {
                 if (PositionCode == WorkerPositionCode.Organizer)
                 {
-                    if (GiaForm == GiaForm.etap1)
+                    if (GiaForm == GiaForm.Written)
                     {
                         // Organizers go to classrooms, so they use their own assignment path and
                         // skip the station-level selection below.

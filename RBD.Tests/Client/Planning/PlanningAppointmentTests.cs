@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.Common.Entity;
+using RBD.Client.Domain;
+using RBD.Client.Forms.Controls.Planning;
+using RBD.Common.Enums;
+using RBD.Tests.Client.Collect;
+
+namespace RBD.Tests.Client.Planning
+{
+    /// <summary>
+    /// The planning's appointments on a fresh local database: PPE 1001 on the written exam 101 (2027.06.01) with its
+    /// room 01 of four places appointed to the exam; a worker not yet attached to the PPE.
+    /// </summary>
+    [TestFixture]
+    public class PlanningAppointmentTests : CollectDatabase
+    {
+        private static readonly Guid Station = Guid.NewGuid(), Room = Guid.NewGuid(), StationExam = Guid.NewGuid(), Worker = Guid.NewGuid();
+
+        protected override void Fill(FbConnection connection)
+        {
+            Exec(connection, "INSERT INTO dat_Waves (WaveGlobalID, WaveCode, WaveName) VALUES (1, 1, 'Основной этап')");
+            Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (1, 'Русский язык', 4)");
+            Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType) VALUES (101, 1, 1, '2027.06.01', 4, 0)");
+            Exec(connection, "INSERT INTO rbdc_SWorkerPositions (SWorkerPositionID, SWorkerPositionCode, SWorkerPositionName) VALUES (44, 44, 'Организатор в аудитории')");
+            Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1001, 'ППЭ', 'Адрес', @p2, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Station, Area, Government);
+            Exec(connection, "INSERT INTO rbd_Auditoriums (AuditoriumID, StationID, AuditoriumCode, AuditoriumName, RowsCount, ColsCount, DeleteType, LimitPotencial, ExamForm, VideoControl, CreateDate, REGION) VALUES (@p0, @p1, '01', 'Ауд', 2, 2, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Room, Station);
+            Exec(connection, "INSERT INTO rbd_StationsExams (StationsExamsID, ExamGlobalID, StationID, CreateDate, REGION) VALUES (@p0, 101, @p1, CURRENT_TIMESTAMP, 1)", StationExam, Station);
+            Exec(connection, "INSERT INTO rbd_StationExamAuditory (StationExamAuditoryID, StationsExamsID, StationID, AuditoriumID, PlacesCount, CreateDate, REGION) VALUES (@p0, @p1, @p2, @p3, 4, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), StationExam, Station, Room);
+            Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, GovernmentID, DeleteType, CreateDate, REGION) VALUES (@p0, 'Орлова', 'Ольга', '1', 1980, 0, @p1, 0, CURRENT_TIMESTAMP, 1)", Worker, Government);
+        }
+
+        /// <summary>
+        /// «Случайное назначение» of organizers on a written exam, as WorkersPPEAppointmentPresenter runs the executor
+        /// (its parameters, the ticked workers and stations, then Appointment), fills the room that lacks one: the
+        /// classroom path, not the oral one, which counts the oral need and finds none.
+        /// </summary>
+        [Test]
+        public void RandomAppointmentPutsAnOrganizerIntoTheRoomOfAWrittenExam()
+        {
+            var station = new StationAppointmentDtoEntity { StationID = Station, GovernmentID = Government };
+            station.WorkerNeeded.Add(new AuditoryExamWorkerNeed(new HashSet<int> { 101 }, Room, 1));
+            var worker = new WorkersAppointmentEntity { StationWorkerID = Worker, GovernmentID = Government, StationCodeOnExamArray = new HashSet<int?>() };
+            var type = typeof(StationAppointmentDtoEntityExtensions).Assembly.GetType("RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors.AppointmentRandom");
+            var executor = Activator.CreateInstance(type, new DateTime(2027, 6, 1), new[] { 1 }, WorkerPositionCode.Organizer, GiaForm.Written);
+            var messages = new List<string>();
+            foreach (var call in new[] { new object[] { "SetParameters", new WorkerAppointRandom() }, new object[] { "SetMessageAction", (Action<string>)messages.Add },
+                new object[] { "SetWorkers", new List<WorkersAppointmentEntity> { worker } }, new object[] { "SetStationsEntity", new List<StationAppointmentDtoEntity> { station } }, new object[] { "Appointment" } })
+                type.GetMethod((string)call[0]).Invoke(executor, call.Skip(1).ToArray());
+
+            CollectionAssert.IsEmpty(messages);
+            Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Worker && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == 44));
+        }
+    }
+}
