@@ -1,11 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.Planning;
+using RBD.Client.Forms.Dialogs;
+using RBD.Client.Forms.Dialogs.MVP;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
 
@@ -53,6 +59,30 @@ namespace RBD.Tests.Client.Planning
 
             CollectionAssert.IsEmpty(messages);
             Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Worker && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == 44));
+        }
+
+        /// <summary>
+        /// «Назначение аудиторий ППЭ»: the room's exam unticked in the edit dialog and saved takes the room off the exam
+        /// (the save deletes an appointment left without places).
+        /// </summary>
+        [Test]
+        public void UntickingARoomsExamInTheAuditoriumDialogTakesTheRoomOffTheExam()
+        {
+            var presenter = new AuditoriumsAppointmentDialogPresenter(typeof(AuditoriumsAppointmentDialog))
+            {
+                Entity = new AuditoriumExamsApointmentEntity { StationID = Station, StationCode = 1001, StationName = "ППЭ" },
+                ExamDate = "2027.06.01", GiaForm = GiaForm.Written, TestTypeCode = TestTypeCode.Ege, ExamGlobalIds = new[] { 101 }, Exams = new HashSet<int> { 101 }, Subjects = new HashSet<int> { 1 }
+            };
+            using (var dialog = (Form)presenter.CurrentView)
+            {
+                presenter.PopulateDialogInfo();
+                dialog.Show();
+                Application.DoEvents();
+                var exams = (GridView)dialog.Controls.Find("generalTabPage", true).Single().Controls.OfType<GridControl>().Last().MainView;
+                exams.SetRowCellValue(0, "Choose", false);
+                ((SimpleButton)dialog.Controls.Find("saveButton", true).Single()).PerformClick();
+            }
+            CollectionAssert.IsEmpty(RbdStationExamAuditory.FindAll());
         }
     }
 }

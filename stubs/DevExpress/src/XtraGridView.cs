@@ -329,6 +329,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     {
                         int f = Math.Max(0, Math.Min(focused < 0 ? 0 : focused, rows.Count - 1));
                         g.CurrentCell = g[FirstFocusableColumn(), f];
+                        // The library opens no editor when its data is refreshed (EditOnEnter began one in the focused cell).
+                        if (g.IsCurrentCellInEditMode) g.CancelEdit();
                     }
                 }
                 finally { suppressFocus = false; }

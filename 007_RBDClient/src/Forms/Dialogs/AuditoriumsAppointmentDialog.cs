@@ -316,6 +316,12 @@ namespace RBD.Client.Forms.Dialogs
                 _appointedView.ShowingEditor += (s, e) => e.Cancel = !_owner.CanEdit(FocusedAuditorium);
                 _appointedView.CellValueChanged += (s, e) =>
                 {
+                    // The tick is the places (saving deletes an appointment without places, inserts one with):
+                    // an unticked exam has none, a ticked one without places the room's; places set tick the exam.
+                    var item = (IAuditoriumAppointedItem)_appointedView.GetRow(e.RowHandle);
+                    if (e.Column.FieldName == "Choose" && item.Choose != item.AppliedAuditoriumsPlacesCount > 0)
+                        item.AppliedAuditoriumsPlacesCount = item.Choose ? FocusedAuditorium.Volume : 0;
+                    item.Choose = item.AppliedAuditoriumsPlacesCount > 0;
                     _auditoriumsGrid.RefreshDataSource();
                     _owner.OnAppointmentEdited();
                 };
