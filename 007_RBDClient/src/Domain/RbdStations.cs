@@ -801,7 +801,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
             // For the written and mixed-language exams the seats taken by other exams are the larger of
             // the fixed places and the other-exam participants. Other forms count only
             // participants in verbal subjects of other exams on the same date.
-            if (filter.GiaForm == GiaForm.Written || filter.GiaForm == GiaForm.MixedLingvo)
+            if (filter.GiaForm == GiaForm.Written || filter.GiaForm == GiaForm.StandardAndVoice)
             {
                 ppeAppointmentList.Do(item => item.AppointedToOtherExams = Math.Max(item.FixStationPlaces, item.ParticipantOtherExam));
             }
@@ -890,7 +890,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
 
             // In mixed-language mode each exam is swapped for its voice exam for the verbal
             // volumes, while ExamGlobalIds still holds the original exams.
-            if (filter.GiaForm == GiaForm.MixedLingvo)
+            if (filter.GiaForm == GiaForm.StandardAndVoice)
             {
                 subjectExamIds = DatExams.FindAll(subjectExamIds).Select(x => x.TryFindVoiceExam().ExamGlobalID).ToArray();
             }
@@ -908,7 +908,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
                             ExcludeExecuteAuditorium = excludeExecuteAuditorium,
                             GveAuditoryOnly = gveAuditoryOnly,
                             TestTypeCode = filter.TestType,
-                            MixedLingvo = filter.GiaForm == GiaForm.MixedLingvo
+                            MixedLingvo = filter.GiaForm == GiaForm.StandardAndVoice
                         };
 
             var rows = q.Execute();
@@ -1289,7 +1289,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
 
             var examIds = filter.GetExamGlobalIds();
 
-            if (filter.GiaForm == GiaForm.MixedLingvo)
+            if (filter.GiaForm == GiaForm.StandardAndVoice)
             {
                 // In mixed-language mode only voice exams are passed on.
                 examIds = DatExams.FindAll(examIds).Where(x => x.IsVoice).Select(x => x.ExamGlobalID).ToArray();
@@ -1297,7 +1297,7 @@ WHERE (CASE WHEN DeleteType != 0 THEN 0
 
             sq.SetParameterList("examGlobalIds", examIds);
             sq.SetParameter("IsMixedLingvo", StationExamPropertyType.IsMixedLingvo);
-            sq.SetParameter("MixedLingvoProperty", filter.GiaForm == GiaForm.MixedLingvo ? 1 : 0);
+            sq.SetParameter("MixedLingvoProperty", filter.GiaForm == GiaForm.StandardAndVoice ? 1 : 0);
             sq.SetResultTransformer(new AliasToBeanResultTransformer(typeof(T)));
 
             return sq.Execute();

@@ -89,9 +89,9 @@ namespace RBD.Client.Reporting
             q.SetParameter("region", Key.RegionCode);
             q.SetParameterList("examGlobalIds", examGlobalIds);
             q.SetParameter("IsMixedLingvo", StationExamPropertyType.IsMixedLingvo);
-            // The basic form selects mixed-language station exams (property 1); other forms select
+            // The written-and-oral form selects mixed-language station exams (property 1); other forms select
             // those without it, a missing property counting as 0.
-            q.SetParameter("MixedLingvoProperty", giaForm == GiaForm.Basic ? 1 : 0);
+            q.SetParameter("MixedLingvoProperty", giaForm == GiaForm.StandardAndVoice ? 1 : 0);
             // Each optional filter fragment in the SQL must be paired with its parameter; a
             // fragment left without its parameter fails at execution.
             if (governmentIds.Any())
@@ -875,9 +875,9 @@ select
                     && x.StationId == item.StationId).ToList();
 
                 item.Places = itemPlaces.Sum(x => x.Places);
-                if (giaForm == GiaForm.Basic)
+                if (giaForm == GiaForm.StandardAndVoice)
                 {
-                    // For the basic form, shared voice places are the distinct places actually in
+                    // For the written-and-oral form, shared voice places are the distinct places actually in
                     // use, while limited ones come from the place count.
                     item.VoicePlacesShare = itemPlaces.Sum(x => x.VoicePlacesShareInUse);
                     item.VoicePlacesLimit = itemPlaces.Sum(x => x.VoicePlacesLimit);

@@ -61,7 +61,7 @@ namespace RBD.Tests.Client.Planning
             Assert.AreEqual(3, station.GetWorkerNeedInt(GiaForm.Verbal, WorkerPositionCode.Organizer));
 
             station.VoiceAuditoryCount = 0;
-            Assert.AreEqual("---", station.GetWorkerNeed(GiaForm.Ege, WorkerPositionCode.Organizer, null));
+            Assert.AreEqual("---", station.GetWorkerNeed(GiaForm.StandardAndVoice, WorkerPositionCode.Organizer, null));
         }
     }
 }

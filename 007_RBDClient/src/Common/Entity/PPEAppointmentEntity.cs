@@ -354,7 +354,7 @@ namespace RBD.Client.Common.Entity
     public static class PPEAppointmentEntityExtensions
     {
         /// <summary>
-        /// Lab takes the smaller of CalcRealPlaceFree and the oral free places; it does not use
+        /// The written-and-oral form takes the smaller of CalcRealPlaceFree and the oral free places; it does not use
         /// CalcRealPlaceFreeLab.
         /// </summary>
         public static int GetFreeVolume(this PPEAppointmentEntity station, GiaForm giaForm) {
@@ -362,7 +362,7 @@ namespace RBD.Client.Common.Entity
             {
                     case GiaForm.Verbal:
                     return station.CalcFreeVerbalPlace;
-                    case GiaForm.Lab:
+                    case GiaForm.StandardAndVoice:
                         return Math.Min(station.CalcRealPlaceFree, station.CalcFreeVerbalPlace);
                 default:
                     return station.CalcRealPlaceFree;

@@ -31,8 +31,8 @@ namespace RBD.Client.Domain.Stations
             ExamId = filter.Exam.ExamGlobalID;
             ExamDate = filter.Exam.ExamDate;
             FormatCode = filter.ExamFormatCode;
-            MixedLingvo = filter.GiaForm == GiaForm.MixedLingvo;
-            if (filter.GiaForm == GiaForm.MixedLingvo)
+            MixedLingvo = filter.GiaForm == GiaForm.StandardAndVoice;
+            if (filter.GiaForm == GiaForm.StandardAndVoice)
             {
                 VoicePartExamId = filter.Exam.TryFindVoiceExam().Return(x => x.ExamGlobalID, 0);
             }

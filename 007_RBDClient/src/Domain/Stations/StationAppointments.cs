@@ -87,7 +87,7 @@ namespace RBD.Client.Domain.Stations
                         var stationExam = new StationAppointmentExam(rDatExamsId)
                         {
                             LockBySeat = exams.Any(y => y.LockBySeat),
-                            IsMixedLingvo = examFilter.GiaForm == RBD.Common.Enums.GiaForm.MixedLingvo
+                            IsMixedLingvo = examFilter.GiaForm == RBD.Common.Enums.GiaForm.StandardAndVoice
                         };
 
                         exams.Add(stationExam);
@@ -118,7 +118,7 @@ namespace RBD.Client.Domain.Stations
                 }
 
                 //Удаляем экзамены ГВЭ иностранного языка если выбраны экзамены не ГВЭ
-                if (examFilter.GiaForm == RBD.Common.Enums.GiaForm.MixedLingvo &&
+                if (examFilter.GiaForm == RBD.Common.Enums.GiaForm.StandardAndVoice &&
                     exams.Where(x => x.Choose).Any(x => !x.IsMixedLingvo))
                 {
                     // When a non-mixed-lingvo exam is already chosen under the mixed-lingvo form,
@@ -127,7 +127,7 @@ namespace RBD.Client.Domain.Stations
                 }
 
                 //Удаляем экзамены не ГВЭ иностранного языка если выбраны экзамены ГВЭ
-                if (examFilter.GiaForm != RBD.Common.Enums.GiaForm.MixedLingvo &&
+                if (examFilter.GiaForm != RBD.Common.Enums.GiaForm.StandardAndVoice &&
                     exams.Where(x => x.Choose).Any(x => x.IsMixedLingvo))
                 {
                     exams.RemoveWhere(x => !x.Choose && !x.IsMixedLingvo);
@@ -135,7 +135,7 @@ namespace RBD.Client.Domain.Stations
 
                 //Если присутствуют экзамены на иностранных языках (в том числе ГВЭ),
                 //То автоматически не выбирать, кроме случая если выбран ГВЭ на иностранном языке.
-                if (examFilter.GiaForm == RBD.Common.Enums.GiaForm.MixedLingvo
+                if (examFilter.GiaForm == RBD.Common.Enums.GiaForm.StandardAndVoice
                     && choose == 1
                     && exams.Where(x => DatExams.Find(x.ExamGlobalId).IsLingvo()).Any(x => !x.IsMixedLingvo))
                 {
@@ -150,7 +150,7 @@ namespace RBD.Client.Domain.Stations
                     // Under OnlyAppoint, a station is kept only if one of its chosen exams matches
                     // both the current form and the exam filter; otherwise no entity is built for
                     // it.
-                    var examAndNeedExams = exams.Where(x => x.Choose).Where(x => x.IsMixedLingvo == (examFilter.GiaForm == RBD.Common.Enums.GiaForm.MixedLingvo)).Select(x => x.ExamGlobalId);
+                    var examAndNeedExams = exams.Where(x => x.Choose).Where(x => x.IsMixedLingvo == (examFilter.GiaForm == RBD.Common.Enums.GiaForm.StandardAndVoice)).Select(x => x.ExamGlobalId);
                     if (!examAndNeedExams.Intersect(examFilter.Exams).Any())
                     {
                         continue;

@@ -401,8 +401,8 @@ namespace RBD.Client.Forms.Controls
             if (subject.IsVoice)
                 return false;
 
-            //Для резервных работ распределение не требуется
-            if (entity.GiaForm == GiaForm.ExamBackUp)
+            //Для устной формы распределение не требуется
+            if (entity.GiaForm == GiaForm.Verbal)
                 return false;
 
             return true;

@@ -199,7 +199,7 @@ namespace RBD.Client.Forms.Dialogs
         /// </summary>
         public void SetupControl(GiaForm giaForm)
         {
-            var verbal = giaForm == GiaForm.Verbal || giaForm == GiaForm.WrittenPreparation;
+            var verbal = giaForm == GiaForm.Verbal || giaForm == GiaForm.StandardAndVoice;
             tabControl.TabPages.Clear();
             if (verbal)
             {

@@ -84,7 +84,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         /// </summary>
         public bool IsVerbalExam
         {
-            get { return GiaForm == GiaForm.VerbalPrepare || GiaForm == GiaForm.Verbal; }
+            get { return GiaForm == GiaForm.Verbal; }
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
             if (IsVerbalExam)
                 participantOtherExamGridColumn.VisibleIndex = 3;
 
-            MaxQueue.Visible = GiaForm == GiaForm.VerbalPrepare;
+            MaxQueue.Visible = GiaForm == GiaForm.Verbal;
 
             columnAuditoryResevedCount.Visible = IsGveExam;
             if (IsGveExam)

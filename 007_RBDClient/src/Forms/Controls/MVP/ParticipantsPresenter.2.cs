@@ -329,7 +329,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     // own row; only a matched pair collapses into one mixed-form row.
                     if (written != null)
                     {
-                        written.GiaForm = GiaForm.Mixed;
+                        written.GiaForm = GiaForm.StandardAndVoice;
                         written.SubjectName += " смешанный";
                         // Removing from result while looping is fine here because the loop walks
                         // the separate vices array, not result.

@@ -199,7 +199,7 @@ namespace RBD.Client.Forms.Controls.Planning
             gridViewAppliedStations.Columns["AppliedAuditoriumsPlacesCount"].Visible =
             gridViewAppliedStations.Columns["Volume"].Visible = false;
             
-            if (ExamFilter.GiaForm == GiaForm.Theoretical)
+            if (ExamFilter.GiaForm == GiaForm.Verbal)
             {
                 // Устный: независимо от применения рассадки в аудитории проведения, 
                 // всегда отображается вместимость аудиторий проведения 
@@ -220,7 +220,7 @@ namespace RBD.Client.Forms.Controls.Planning
                 VerbalPlaceNeed.Visible = true;
                 VerbalPlaceExcess.Visible = true;
             }
-            else if (ExamFilter.GiaForm == GiaForm.ComputerBased)
+            else if (ExamFilter.GiaForm == GiaForm.StandardAndVoice)
             {
                 FAppliedParticipantsCount.FieldName = "AppliedParticipantsCount";
                 VerbalVolume.Caption = "Вместимость аудиторий письм. / подготовки / проведения";
@@ -255,7 +255,7 @@ namespace RBD.Client.Forms.Controls.Planning
 		{
 			panelControlDistributedTotal.Visible = false;
 			pnlGveParams.Visible = ExamFilter.TestType == TestTypeCode.Gve;
-			voiceParametersPanelControl.Visible = ExamFilter.GiaForm == GiaForm.Theoretical;
+			voiceParametersPanelControl.Visible = ExamFilter.GiaForm == GiaForm.Verbal;
 			// Automatic assignment and its parameter panels exist only for EGE. Both
 			// ComputeControlPanelsHeight and the panel rules depend on this.
 			bt_ApplyFreeAuditoriums.Visible = pnlAdditionalEgeParams.Visible = pnlBaseEgeParams.Visible = dockPanel3.Visible = ExamFilter.TestType == TestTypeCode.Ege;

@@ -89,9 +89,9 @@ namespace RBD.Client.Forms.Controls.Planning
             IEnumerable<ExamInfoEntity> dbEntity = _examDataProvider.GetExams();
             View.FillExams(dbEntity);
             View.BindTestTypCode(TestTypeFilter);
-            // The school selection form is hidden unless the exams extension is enabled and the
+            // The written-and-oral form (written and oral exams on one day) is hidden unless the exams extension is enabled and the
             // GIA-9 distribution is configured.
-            Predicate<GiaForm> giaFormPredicate = x => x != GiaForm.ШкольныйОтбор;
+            Predicate<GiaForm> giaFormPredicate = x => x != GiaForm.StandardAndVoice;
             if (OrlExamsExtensions.IsEnabled && ServicesPresenter.ConfigService.IsDistribGia9)
                 giaFormPredicate = x => true;
             View.BindGiaForms(giaFormPredicate);

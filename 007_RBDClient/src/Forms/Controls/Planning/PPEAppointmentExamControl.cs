@@ -145,16 +145,16 @@ namespace RBD.Client.Forms.Controls.Planning
 			pn_buttons.Enabled = gridControlStations.Enabled = false;
 			SetupColumnVisibility();
 			AdditionalParams.SetupParams(ExamFilter);
-			// In the Cbd form the print column is made read-only and non-editable.
-			columnPrintEvvetia.OptionsColumn.ReadOnly = ExamFilter.GiaForm == GiaForm.Cbd; 
-			columnPrintEvvetia.OptionsColumn.AllowEdit = ExamFilter.GiaForm != GiaForm.Cbd;
+			// In the oral form the print column is made read-only and non-editable.
+			columnPrintEvvetia.OptionsColumn.ReadOnly = ExamFilter.GiaForm == GiaForm.Verbal; 
+			columnPrintEvvetia.OptionsColumn.AllowEdit = ExamFilter.GiaForm != GiaForm.Verbal;
 		}
 
 		private void SetupColumnVisibility()
 		{
 			Places.Visible = FVolume.Visible = !ExamFilter.IsVerbalExam;
 			FVerbalVolume.Visible = ExamFilter.IsVerbalExam;
-			writtenVolumeGridColumn.Visible = ExamFilter.GiaForm == GiaForm.MixedLingvo;
+			writtenVolumeGridColumn.Visible = ExamFilter.GiaForm == GiaForm.StandardAndVoice;
 			FVerbalPlaceCount.Visible = ExamFilter.IsVerbalExam;
 			FVerbalVolumePrepare.Visible = ExamFilter.IsVerbalExam;
 			FReserved.VisibleIndex = 20;
@@ -162,7 +162,7 @@ namespace RBD.Client.Forms.Controls.Planning
 			// The TestType null check is redundant after the equality test, but it is kept
 			// consistent with the other places that use this condition.
 			technologiesNamesGridColumn.Visible = ExamFilter.TestType == TestTypeCode.Ege && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9;
-			technologyDialogSimpleButton.Visible = ExamFilter.TestType == TestTypeCode.Ege && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.GiaForm == GiaForm.FirstPeriod;
+			technologyDialogSimpleButton.Visible = ExamFilter.TestType == TestTypeCode.Ege && ExamFilter.TestType != null && !UserControlBase.ConfigService.IsDistribGia9 && ExamFilter.GiaForm == GiaForm.Written;
 		}
 
 		void ExamFilter_OnClear(object sender, EventArgs e)
@@ -361,7 +361,7 @@ namespace RBD.Client.Forms.Controls.Planning
 
                     // A form and mixed-language mismatch ends the whole toggle. Changes already
                     // made to earlier exams stay, but the row's check state is not flipped.
-                    if (ExamFilter.GiaForm == GiaForm.MixedLingvo && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.MixedLingvo && exam.IsMixedLingvo)
+                    if (ExamFilter.GiaForm == GiaForm.StandardAndVoice && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.StandardAndVoice && exam.IsMixedLingvo)
                         return;
 
 					changes = true;
@@ -629,9 +629,9 @@ namespace RBD.Client.Forms.Controls.Planning
 				// checkbox clicked.
 				gridViewExam.PostEditor();
 				var choose = -1;
-				// For the normal form only mixed-language exams are counted, and this branch never
+				// For the written-and-oral form only mixed-language exams are counted, and this branch never
 				// yields 0.
-				if (ExamFilter.GiaForm == GiaForm.MixedLingvo)
+				if (ExamFilter.GiaForm == GiaForm.StandardAndVoice)
 				{
 					if (selectedStation.AppointmentExam.Where(x => x.IsMixedLingvo).Count(x => x.Choose) == ExamFilter.Exams.Length)
 					{
@@ -956,8 +956,8 @@ namespace RBD.Client.Forms.Controls.Planning
 					if (!ExamFilter.Exams.Contains(row.ExamGlobalId) ||
 					    row.HasWorker ||
 					    (row.Choose && row.ParticipantsApplied > 0) ||
-					    ExamFilter.GiaForm == GiaForm.MixedLingvo && !row.IsMixedLingvo ||
-					    ExamFilter.GiaForm != GiaForm.MixedLingvo && row.IsMixedLingvo)
+					    ExamFilter.GiaForm == GiaForm.StandardAndVoice && !row.IsMixedLingvo ||
+					    ExamFilter.GiaForm != GiaForm.StandardAndVoice && row.IsMixedLingvo)
 					{
 						e.RepositoryItem = RepositoryItems.GetImage(RbdImages.Warn);
 					}
@@ -1009,7 +1009,7 @@ namespace RBD.Client.Forms.Controls.Planning
 					return;
 				}
 
-				if (ExamFilter.GiaForm == GiaForm.MixedLingvo && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.MixedLingvo && rowMain.IsMixedLingvo)
+				if (ExamFilter.GiaForm == GiaForm.StandardAndVoice && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.StandardAndVoice && rowMain.IsMixedLingvo)
 				{
 					return;
 				}
@@ -1031,7 +1031,7 @@ namespace RBD.Client.Forms.Controls.Planning
 			currentTooltip = Guid.Empty;
 			var warn = "";
 			var info = "";
-			if (!ExamFilter.Exams.Contains(rowMain.ExamGlobalId) || ExamFilter.GiaForm == GiaForm.MixedLingvo && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.MixedLingvo && rowMain.IsMixedLingvo)
+			if (!ExamFilter.Exams.Contains(rowMain.ExamGlobalId) || ExamFilter.GiaForm == GiaForm.StandardAndVoice && !rowMain.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.StandardAndVoice && rowMain.IsMixedLingvo)
 			{
 				warn = "Экзамен не выбран в фильтре\n\r";
 			}
@@ -1191,7 +1191,7 @@ namespace RBD.Client.Forms.Controls.Planning
 				if (ChemicalExamLock(exam)) continue;
 				// If an exam's mixed-language kind does not match the filter's exam form, the
 				// method leaves at once. Later exams and the row refresh are then not reached.
-				if (ExamFilter.GiaForm == GiaForm.MixedLingvo && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.MixedLingvo && exam.IsMixedLingvo) return;
+				if (ExamFilter.GiaForm == GiaForm.StandardAndVoice && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.StandardAndVoice && exam.IsMixedLingvo) return;
 				exam.Choose = (row.Choose==Checked);
 			}
 			gridViewStations.RefreshRow(rowHandle);

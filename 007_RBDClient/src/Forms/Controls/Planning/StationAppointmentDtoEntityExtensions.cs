@@ -21,7 +21,7 @@ namespace RBD.Client.Forms.Controls.Planning
         /// </summary>
         public static string GetWorkerNeed(this StationAppointmentDtoEntity item, GiaForm giaForm, WorkerPositionCode? position, WorkerRoleCode? role)
         {
-            if (giaForm == GiaForm.Ege && item.VoiceAuditoryCount == 0)
+            if (giaForm == GiaForm.StandardAndVoice && item.VoiceAuditoryCount == 0)
                 return "---";
             if (!item.WorkerCountVoiceNeed.HasValue)
                 return "?";

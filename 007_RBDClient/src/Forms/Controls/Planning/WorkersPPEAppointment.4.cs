@@ -120,9 +120,9 @@ namespace RBD.Client.Forms.Controls.Planning
                     }
 
 
-                    // For the EGE form both "?" and "---" from GetWorkerNeed lead to the same
+                    // For the written-and-oral form both "?" and "---" from GetWorkerNeed lead to the same
                     // hint.
-                    if (hInfo.Column.FieldName == "AbsoluteWorkerNeededUNBND" && ExamFilter.GiaForm == GiaForm.Ege)
+                    if (hInfo.Column.FieldName == "AbsoluteWorkerNeededUNBND" && ExamFilter.GiaForm == GiaForm.StandardAndVoice)
                     {
                         if (item.GetWorkerNeed(ExamFilter.GiaForm, CurrentWorkerPositionCode, WorkerRoleCode) == "?")
                         {
@@ -243,8 +243,8 @@ namespace RBD.Client.Forms.Controls.Planning
             if (WorkerRoleCanSelected)
             {
                 var workerRoles = RbdcSWorkerRoles.FindNameEntityAll((WorkerPositionCode)CurrentWorkerPositionCode);
-                // Role 101 is taken out of the organizer list for the EGE form.
-                if ((WorkerPositionCode)CurrentWorkerPositionCode == WorkerPositionCode.Organizer && ExamFilter.GiaForm == GiaForm.Ege)
+                // Role 101 is taken out of the organizer list for the written-and-oral form.
+                if ((WorkerPositionCode)CurrentWorkerPositionCode == WorkerPositionCode.Organizer && ExamFilter.GiaForm == GiaForm.StandardAndVoice)
                 {
                     workerRoles.RemoveAll(x => x.ID == 101);
                    

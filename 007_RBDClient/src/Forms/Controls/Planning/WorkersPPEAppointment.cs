@@ -170,19 +170,19 @@ namespace RBD.Client.Forms.Controls.Planning
             // it keeps the field set last time.
             switch (ExamFilter.GiaForm)
             {
-                case GiaForm.Offline:
+                case GiaForm.Written:
                     {
                         PlacesCount.FieldName = "AuditoryCount";
                         PlacesCount.Caption = "Используется аудиторий";
                         break;
                     }
-                case GiaForm.CPEh:
+                case GiaForm.Verbal:
                     {
                         PlacesCount.FieldName = "VoiceAndPreparationAuditoryCount";
                         PlacesCount.Caption = "Назначено аудиторий проведения/подготовки";
                         break;
                     }
-                case GiaForm.CPEhWithEGE:
+                case GiaForm.StandardAndVoice:
                     {
                         PlacesCount.FieldName = "VoiceAndPreparationAndWrittenAuditoryCount";
                         PlacesCount.Caption = "Назначено аудиторий проведения/подготовки/письм.";

@@ -81,7 +81,7 @@ namespace RBD.Client.Forms.Controls.Reporting
         public void Init()
         {
             cbWaves.Bind(DatWaves.FindNameEntityAll());
-            cbExamForm.Bind(GiaForm.Written, x => x != GiaForm.OK);
+            cbExamForm.Bind(GiaForm.Written, x => x != GiaForm.StandardAndVoice);
             cbGiaForm.Bind(TestTypeCode.Ege, x => x != TestTypeCode.Opus && x != TestTypeCode.Other);
              
             cbExamForm.EditValueChanged += cbExamForm_EditGia;
@@ -92,13 +92,13 @@ namespace RBD.Client.Forms.Controls.Reporting
             SetExamFormVisible(true);
         }
         /// <summary>
-        /// This overload fixes the form to ЕГЭ and hides both form selectors; the exam form editor
-        /// gets the plain rebinding handler instead of cbExamForm_EditGia.
+        /// This overload fixes the form to the oral one (ЕГЭ) and hides both form selectors; the exam
+        /// form editor gets the plain rebinding handler instead of cbExamForm_EditGia.
         /// </summary>
         public void Init(bool flOnlyVerbal)
         {
             cbWaves.Bind(DatWaves.FindNameEntityAll());
-            cbExamForm.Bind(GiaForm.Ege);
+            cbExamForm.Bind(GiaForm.Verbal);
             cbGiaForm.Bind(TestTypeCode.Ege);
              
             cbExamForm.EditValueChanged += cbExamForm_EditValueChanged;
@@ -133,9 +133,9 @@ namespace RBD.Client.Forms.Controls.Reporting
 
         void cbExamForm_EditGia(object sender, EventArgs e)
         {
-            // For the ЕГЭ form the attestation form is fixed to Ege and hidden, so subjects
+            // For the oral form the attestation form is fixed to Ege and hidden, so subjects
             // are filtered by Ege without user input.
-            bool flEge = SelectedForm != null && SelectedForm == (int) GiaForm.Ege;
+            bool flEge = SelectedForm != null && SelectedForm == (int) GiaForm.Verbal;
             if (flEge)
             {
                 SetGiaFormVisible(false);

@@ -295,9 +295,9 @@ namespace RBD.Client.Forms.Dialogs.MVP
                     {
                         SaveCurrentChagedList(View.ChangedList, false);
                     }
-                    else if (GiaForm == GiaForm.WrittenPreparation)
+                    else if (GiaForm == GiaForm.StandardAndVoice)
                     {
-                        // For written preparation the appointment steps run in this order: voice
+                        // For the written-and-oral form the appointment steps run in this order: voice
                         // appointments, replacing the groups for the exam date, then saving
                         // auditorium appointments.
                         Station.Execute(new StationWrittenPreparationAndVoiceAppointmentAction());
@@ -529,8 +529,8 @@ namespace RBD.Client.Forms.Dialogs.MVP
                 case GiaForm.Verbal:
                     View.SetAuditoryTotals = FillTotalsVerbal();
                     break;
-                case GiaForm.WrittenPreparation:
-                    // For written preparation the totals come from the station model, not from the
+                case GiaForm.StandardAndVoice:
+                    // For the written-and-oral form the totals come from the station model, not from the
                     // normalized lists.
                     View.SetAuditoryTotals = AuditoriumAppointmentStandardAndVerbalCalculator.Calculate(Station, Subjects).ToList();
                     break;

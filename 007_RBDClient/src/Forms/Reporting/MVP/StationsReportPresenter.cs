@@ -439,7 +439,7 @@ namespace RBD.Client.Forms.Reporting.MVP
 
                 if (Modules.IsUltimateGia9)
                 {
-                    if (View.GiaForm == GiaForm.Mix)
+                    if (View.GiaForm == GiaForm.StandardAndVoice)
                     {
                         if (report.SConfiguration.ContainsFlag(ShowConfiguration.UseVoiceData))
                         {

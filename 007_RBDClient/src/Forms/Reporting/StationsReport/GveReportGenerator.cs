@@ -78,7 +78,7 @@ namespace RBD.Client.Forms.Reporting.StationsReport
             SuccesfulExamIds = new List<int>();
             PathName = pathName;
             var repGeve = new StationsReportGve();
-            var items = repGeve.GetItems(false, new Guid[0], stationIds, examGlobalIds, GiaForm.Gve);
+            var items = repGeve.GetItems(false, new Guid[0], stationIds, examGlobalIds, GiaForm.Written);
             var groupedItems = items.ToList();
 
             var splitedReportItems = SplitReportItems(groupedItems).ToList();

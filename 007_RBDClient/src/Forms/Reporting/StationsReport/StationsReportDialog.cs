@@ -534,9 +534,9 @@ namespace RBD.Client.Forms.Reporting.StationsReport
                 txtBx_examDate.Text = presenter.ShortSelectedDate;
                 txtBx_subjects.Text = presenter.GetSelectedSubjects();
                 txtBx_wave.Text = presenter.CurrentWave.GetDescription();
-                // The PPE-13-02 option and its caption are enabled only for the Egke form. For
+                // The PPE-13-02 option and its caption are enabled only for the written form. For
                 // other forms the box keeps its last value but cannot be changed.
-                label2.Enabled = this.cb_Ppe132ParticipantAuditoriumsOnly.Enabled = this.GiaForm == GiaForm.Ege;
+                label2.Enabled = this.cb_Ppe132ParticipantAuditoriumsOnly.Enabled = this.GiaForm == GiaForm.Written;
             }
             else
             {
@@ -552,7 +552,7 @@ namespace RBD.Client.Forms.Reporting.StationsReport
         }
 
         /// <summary>
-        /// Only Gve, or Ege with the Egke or Voice form, gets a specific type. Everything else,
+        /// Only Gve, or Ege with the written or oral form, gets a specific type. Everything else,
         /// including a null test type, maps to Other. The isSelvotor argument does not affect the
         /// result.
         /// </summary>
@@ -566,7 +566,7 @@ namespace RBD.Client.Forms.Reporting.StationsReport
             {
                 switch (giaForm)
                 {
-                    case GiaForm.Ege:
+                    case GiaForm.Written:
                         return ExaminationType.EgeWritten;
                     case GiaForm.Verbal:
                         return ExaminationType.EgeVerbal;

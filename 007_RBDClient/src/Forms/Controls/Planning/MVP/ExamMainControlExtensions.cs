@@ -40,7 +40,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             // For same-day written and oral pairs, the result holds each matching exam's ID
             // followed by the ID of its oral counterpart when one is found. Exams with no oral
             // counterpart add only their own ID.
-            if (examFilter.GiaForm == GiaForm.OneVoiceDay)
+            if (examFilter.GiaForm == GiaForm.StandardAndVoice)
             {
                 examItems = examItems.Where(x => OrlExamsExtensions.IsWrittenAndVoiceOneDay(x.ExamGlobalID));
 

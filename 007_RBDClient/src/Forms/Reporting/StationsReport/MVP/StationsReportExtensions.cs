@@ -11,12 +11,12 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP {
         /// </summary>
         /// <param name="view">представление</param>
         public static int GetExamForm(this IStationsReport view) {
-            // A GVE test type wins over the GIA form, and EGE is checked only when the test type
-            // is not GVE. Anything else falls back to 0.
+            // A GVE test type wins over the GIA form, and the written form (ЕГЭ) is checked only when
+            // the test type is not GVE. Anything else falls back to 0.
             var testType = view.CurrentTestType;
             if (testType == TestTypeCode.Gve && testType != null) {
                 return 2;
-            } else if (view.GiaForm == GiaForm.Ege) {
+            } else if (view.GiaForm == GiaForm.Written) {
                 return 1;
             } else {
                 return 0;

@@ -58,7 +58,7 @@ namespace RBD.Client.Domain.Extensions
             // subject is oral.
             if (exam.ExamGlobalID.IsWrittenAndVoiceOneDay())
             {
-                return GiaForm.WrittenAndVoiceOnOneDay;
+                return GiaForm.StandardAndVoice;
             }
 
             return exam.SubjectCode.IsVoice ? GiaForm.Verbal : GiaForm.Written;

@@ -36,7 +36,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantAppointmentProviders
     public class ParticipantAppointmentProviderFactory : ServicesPresenter
     {
         /// <summary>
-        /// A language-subject filter with a GiaForm other than Mixed, Standard or Verbal also falls
+        /// A language-subject filter with a GiaForm other than StandardAndVoice, Written or Verbal also falls
         /// through to the plain provider.
         /// </summary>
         public ParticipantAppointmentProvider Create(PartisipantAppointmentFilterEntity filter)
@@ -46,7 +46,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantAppointmentProviders
             {
                 switch (filter.MainFilter.GiaForm)
                 {
-                    case RBD.Common.Enums.GiaForm.Mixed:
+                    case RBD.Common.Enums.GiaForm.StandardAndVoice:
                         return new ParticipantAppointmentProviderVoiceMixed();
 
                     case RBD.Common.Enums.GiaForm.Written:

@@ -61,7 +61,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
                 //Назначение членов ГЭК
                 if (PositionCode == WorkerPositionCode.GekMember)
                 {
-                    if (GiaForm == GiaForm.ByPaper)
+                    if (GiaForm == GiaForm.Written)
                     {
                         // GEC members are booked directly through the auditorium appointment;
                         // paper and verbal forms take separate paths, and the pool is not reduced

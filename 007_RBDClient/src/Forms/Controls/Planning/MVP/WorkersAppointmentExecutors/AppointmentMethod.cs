@@ -93,7 +93,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
 
                 // For the oral form, each selected exam also pulls in its voice exam, added only
                 // once.
-                if (GiaForm==GiaForm.Arr)//Устно
+                if (GiaForm==GiaForm.Verbal)//Устно
                 {
                     // Loops over a copy because temp grows inside the loop. Voice exams added here
                     // are not checked for voice exams of their own.

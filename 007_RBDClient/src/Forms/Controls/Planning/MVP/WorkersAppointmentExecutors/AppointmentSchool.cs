@@ -73,7 +73,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
         var workerId = new HashSet<Guid>();
         if (PositionCode == WorkerPositionCode.Organizer)
         {
-          if (GiaForm == GiaForm.GiaPaperForm)
+          if (GiaForm == GiaForm.Written)
           {
             AppointOrganizerInAuditorium(stations, workers, AppointTypeParameter.IsSetAllWorker);
           }

@@ -6,7 +6,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps
     public static class ExamCalculationFactory
     {
         /// <summary>
-        /// Voice and OneVoiceDay share ExamCalculationVoice. Any other form returns null, so
+        /// Verbal and StandardAndVoice share ExamCalculationVoice. Any other form returns null, so
         /// callers must check the result.
         /// </summary>
         public static ExamCalculation Create(ExamsParticipantCount[] exams, StationAppointmentCalculateItem[] stations, int participantRise, int stationVolumeRerise, int[] examGlobalIds, bool limitAuditoriumsOnly, GiaForm giaForm)
@@ -26,7 +26,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps
                     };
 
                 case GiaForm.Verbal:
-                case GiaForm.OneVoiceDay:
+                case GiaForm.StandardAndVoice:
                     return new ExamCalculationVoice
                     {
                         ExamsParticipantCounts = exams,
