@@ -121,6 +121,7 @@ namespace TORNETOR.Client.Dto
     [NonSerialized]
     private String _giaAcceptName;
 
+    [CsvColumn(Name = "Форма ГИА", FieldIndex = 32)]
     public Int32 GiaInt
     {
       get { return (Int32)Gia; }

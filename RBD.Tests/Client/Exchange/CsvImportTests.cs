@@ -84,6 +84,17 @@ namespace RBD.Tests.Client.Exchange
         }
 
         [Test]
+        public void AParticipantsGiaFormComesBackFromItsCsvLine()
+        {
+            // The form is what ParticipantsFormatChecker.CheckExamsTestTypeCodes matches the exam registrations against.
+            var ivanov = Participant("Иванов");
+            ivanov.Gia = Gia.Gia11;
+            Write("1_participants.cs_", ivanov);
+
+            Assert.AreEqual(Gia.Gia11, Extract().DeserializedSources.Single().Data.Participants.Single().Item.Gia);
+        }
+
+        [Test]
         public void FilesOfAnotherRegionOrOfAnUnknownNameOrTypeOrOfPlanningAreKeptOutWithTheReason()
         {
             Write("2_participants.cs_", Participant("Чужой"));
