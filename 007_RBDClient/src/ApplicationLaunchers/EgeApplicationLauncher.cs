@@ -92,7 +92,28 @@ namespace RBD.Client.ApplicationLaunchers
 
         protected virtual void ApplicationRunMainForm()
         {
-            Application.Run(new mainform());
+            RunMainForm(new mainform());
+        }
+
+        /// <summary>
+        /// The main window's message loop. Under Mono, Application.Exit() called inside a modal dialog over the main
+        /// window (the updater dialog, the backup restore) closes every form, the main window too, but ends only the
+        /// dialog's loop: Application.Run(mainForm) goes on with no window, and a further Application.Exit() does not
+        /// reach it while its context still holds the destroyed main window. So once the main window's handle is
+        /// destroyed the context lets it go, and at the loop's next idle moment Application.Exit() ends it, as .NET
+        /// ends every loop (there the loop has ended already).
+        /// </summary>
+        protected static void RunMainForm(Form mainForm)
+        {
+            var context = new ApplicationContext(mainForm);
+            EventHandler exit = (sender, e) => Application.Exit();
+            context.ThreadExit += (sender, e) =>
+            {
+                context.MainForm = null;
+                Application.Idle += exit;
+            };
+            Application.Run(context);
+            Application.Idle -= exit;
         }
 
         protected virtual bool Authorization()

@@ -1,0 +1,75 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Microsoft.CSharp;
+using NUnit.Framework;
+
+namespace RBD.Tests.Client.Start
+{
+    /// <summary>
+    /// The main window's message loop as the client's start runs it (EgeApplicationLauncher.RunMainForm), in a process
+    /// of its own: Application.Exit() called inside a modal dialog over the main window (as the updater dialog and the
+    /// backup restore call it) ends the program.
+    /// </summary>
+    [TestFixture]
+    public class MainWindowLoopTests
+    {
+        private const string HostSource = @"
+using System;
+using System.Windows.Forms;
+
+class Host : RBD.Client.ApplicationLaunchers.EgeApplicationLauncher
+{
+    [STAThread]
+    static void Main()
+    {
+        var main = new Form { Text = ""main"" };
+        main.Shown += (sender, e) => main.BeginInvoke(new Action(() =>
+        {
+            var dialog = new Form { Text = ""dialog"" };
+            dialog.Shown += (a, b) => dialog.BeginInvoke(new Action(Application.Exit));
+            dialog.ShowDialog(main);
+        }));
+        Application.ApplicationExit += (sender, e) => Console.WriteLine(""ApplicationExit"");
+        RunMainForm(main);
+        Console.WriteLine(""the main loop has ended"");
+    }
+}";
+
+        [Test]
+        public void ApplicationExitInAModalDialogEndsTheMainWindowsLoop()
+        {
+            string bin = TestContext.CurrentContext.TestDirectory;
+            string folder = Path.Combine(Path.GetTempPath(), "rbd-main-loop-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var parameters = new CompilerParameters(new[] { Path.Combine(bin, "RBD.Client.exe"), "System.dll", "System.Windows.Forms.dll" },
+                    Path.Combine(folder, "Host.exe")) { GenerateExecutable = true };
+                var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, HostSource);
+                Assert.IsFalse(compiled.Errors.HasErrors, string.Join("\n", compiled.Errors.Cast<CompilerError>()));
+
+                var start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "Host.exe") + "\"")
+                {
+                    WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true
+                };
+                start.EnvironmentVariables["MONO_PATH"] = bin;
+                using (var process = Process.Start(start))
+                {
+                    var output = process.StandardOutput.ReadToEndAsync();
+                    bool ended = process.WaitForExit(60000);
+                    if (!ended) process.Kill();
+                    Assert.IsTrue(ended, "the program still runs after Application.Exit() in the dialog");
+                    Assert.AreEqual(new[] { "ApplicationExit", "the main loop has ended" },
+                        output.Result.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
