@@ -110,7 +110,7 @@ namespace RBD.Client.BL
         /// </summary>
         private static StationAuditoriumCountsDtoEntity[] GetStationAuditoriumCounts(StationWorkerParams workerParams)
         {
-            if (workerParams.workerPositionCode == WorkerPositionCode.LaborantInAudit && RbdSettings.NeedLaboratories(workerParams.examFilter.Exams))
+            if (workerParams.workerPositionCode == WorkerPositionCode.Laborant && RbdSettings.NeedLaboratories(workerParams.examFilter.Exams))
             {
                 return GetStationAuditoriumCounts(workerParams.examFilter);
             }
@@ -202,7 +202,7 @@ namespace RBD.Client.BL
                         x.AbsoluteWorkerNeeded = Math.Max(0, 2 - x.WorkerCount);
                 });
             }
-            else if (workerPosition == WorkerPositionCode.Expert || workerPosition == WorkerPositionCode.LaborantInAudit)
+            else if (workerPosition == WorkerPositionCode.Expert || workerPosition == WorkerPositionCode.Laborant)
             {
                 if (workerParams.examFilter.IsVerbalExam)
                 {

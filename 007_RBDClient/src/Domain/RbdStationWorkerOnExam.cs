@@ -826,7 +826,7 @@ namespace RBD.Client.Domain
                 return new List<StationWorkerOnExamDto>();
             var qp = new Dictionary<string, object>();
             qp.Add("examDates", examDates.ToArray());
-            qp.Add("manager", (int)WorkerPositionCode.StationManager);
+            qp.Add("manager", (int)WorkerPositionCode.Manager);
             return ActiveRecordExtensions.FindHugeData<StationWorkerOnExamDto, RbdStationWorkerOnExam, Guid>(stationsIds, string.Format(SQL_FindDtoAll, "se.StationID IN (:ids) AND e.ExamDate IN (:examDates) and pos.SWorkerPositionCode = :manager"), qp);
         }
 

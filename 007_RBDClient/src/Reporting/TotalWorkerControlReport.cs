@@ -129,7 +129,7 @@ namespace RBD.Client.Reporting
 				new SWorkersSeatingAlgorithms.StationWorkerParams
 				{
 					examFilter = param,
-					workerPositionCode = WorkerPositionCode.ManagerRoomSpare
+					workerPositionCode = WorkerPositionCode.Organizer
 				}, owner);
 
 

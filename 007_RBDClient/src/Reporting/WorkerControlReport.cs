@@ -160,10 +160,10 @@ namespace RBD.Client.Reporting
                 }).ToList()
             }).ToArray();
 
-            // Room-manager shortages are calculated only for the KATTA_XONA_BOSHQARUVCHISI
-            // position.
+            // Room-manager shortages are calculated only for the organizers in the room
+            // (Organizer).
             var filter = new BL.SWorkersSeatingAlgorithms.ExamMainControlFake(examdate, moyo, ate, testType);
-            var stations = BL.SWorkersSeatingAlgorithms.FindStationsSync(new BL.SWorkersSeatingAlgorithms.StationWorkerParams { examFilter = filter, workerPositionCode = RBD.Common.Enums.WorkerPositionCode.KATTA_XONA_BOSHQARUVCHISI }, owner);
+            var stations = BL.SWorkersSeatingAlgorithms.FindStationsSync(new BL.SWorkersSeatingAlgorithms.StationWorkerParams { examFilter = filter, workerPositionCode = RBD.Common.Enums.WorkerPositionCode.Organizer }, owner);
             foreach (var item in q3Result)
             {
                 // Convert.ToDateTime parses examdate with the current culture. A locked site stays

@@ -24,19 +24,21 @@ namespace RBD.Tests.Client.Planning
     [TestFixture]
     public class PlanningAppointmentTests : CollectDatabase
     {
-        private static readonly Guid Station = Guid.NewGuid(), Room = Guid.NewGuid(), StationExam = Guid.NewGuid(), Worker = Guid.NewGuid();
+        private static readonly Guid Station = Guid.NewGuid(), Room = Guid.NewGuid(), StationExam = Guid.NewGuid(), Worker = Guid.NewGuid(), Head = Guid.NewGuid();
 
         protected override void Fill(FbConnection connection)
         {
             Exec(connection, "INSERT INTO dat_Waves (WaveGlobalID, WaveCode, WaveName) VALUES (1, 1, 'Основной этап')");
             Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (1, 'Русский язык', 4)");
             Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType) VALUES (101, 1, 1, '2027.06.01', 4, 0)");
-            Exec(connection, "INSERT INTO rbdc_SWorkerPositions (SWorkerPositionID, SWorkerPositionCode, SWorkerPositionName) VALUES (44, 44, 'Организатор в аудитории')");
+            Exec(connection, "INSERT INTO rbdc_SWorkerPositions (SWorkerPositionID, SWorkerPositionCode, SWorkerPositionName) VALUES (2, 2, 'Организатор в аудитории')");
+            Exec(connection, "INSERT INTO rbdc_SWorkerPositions (SWorkerPositionID, SWorkerPositionCode, SWorkerPositionName) VALUES (1, 1, 'Руководитель ППЭ')");
             Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1001, 'ППЭ', 'Адрес', @p2, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Station, Area, Government);
             Exec(connection, "INSERT INTO rbd_Auditoriums (AuditoriumID, StationID, AuditoriumCode, AuditoriumName, RowsCount, ColsCount, DeleteType, LimitPotencial, ExamForm, VideoControl, CreateDate, REGION) VALUES (@p0, @p1, '01', 'Ауд', 2, 2, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Room, Station);
             Exec(connection, "INSERT INTO rbd_StationsExams (StationsExamsID, ExamGlobalID, StationID, CreateDate, REGION) VALUES (@p0, 101, @p1, CURRENT_TIMESTAMP, 1)", StationExam, Station);
             Exec(connection, "INSERT INTO rbd_StationExamAuditory (StationExamAuditoryID, StationsExamsID, StationID, AuditoriumID, PlacesCount, CreateDate, REGION) VALUES (@p0, @p1, @p2, @p3, 4, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), StationExam, Station, Room);
             Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, GovernmentID, DeleteType, CreateDate, REGION) VALUES (@p0, 'Орлова', 'Ольга', '1', 1980, 0, @p1, 0, CURRENT_TIMESTAMP, 1)", Worker, Government);
+            Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, GovernmentID, DeleteType, CreateDate, REGION) VALUES (@p0, 'Рябов', 'Роман', '2', 1975, 0, @p1, 0, CURRENT_TIMESTAMP, 1)", Head, Government);
         }
 
         /// <summary>
@@ -50,15 +52,40 @@ namespace RBD.Tests.Client.Planning
             var station = new StationAppointmentDtoEntity { StationID = Station, GovernmentID = Government };
             station.WorkerNeeded.Add(new AuditoryExamWorkerNeed(new HashSet<int> { 101 }, Room, 1));
             var worker = new WorkersAppointmentEntity { StationWorkerID = Worker, GovernmentID = Government, StationCodeOnExamArray = new HashSet<int?>() };
+            var messages = RandomAppointment(WorkerPositionCode.Organizer, worker, station);
+
+            CollectionAssert.IsEmpty(messages);
+            Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Worker && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == 2));
+        }
+
+        /// <summary>
+        /// «Случайное назначение» of «Руководитель ППЭ» (code 1, as the given SQL counts the PPE's head) on a PPE without
+        /// one writes the head to the exam.
+        /// </summary>
+        [Test]
+        public void RandomAppointmentOfThePpeHeadWritesTheHead()
+        {
+            var station = new StationAppointmentDtoEntity { StationID = Station, GovernmentID = Government };
+            var worker = new WorkersAppointmentEntity { StationWorkerID = Head, GovernmentID = Government, StationCodeOnExamArray = new HashSet<int?>() };
+            var messages = RandomAppointment(WorkerPositionCode.Manager, worker, station);
+
+            CollectionAssert.IsEmpty(messages);
+            Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Head && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == 1));
+        }
+
+        /// <summary>
+        /// AppointmentRandom run as WorkersPPEAppointmentPresenter runs it: its parameters, the ticked workers and
+        /// stations, then Appointment; the messages it gives.
+        /// </summary>
+        private static List<string> RandomAppointment(WorkerPositionCode position, WorkersAppointmentEntity worker, StationAppointmentDtoEntity station)
+        {
             var type = typeof(StationAppointmentDtoEntityExtensions).Assembly.GetType("RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors.AppointmentRandom");
-            var executor = Activator.CreateInstance(type, new DateTime(2027, 6, 1), new[] { 1 }, WorkerPositionCode.Organizer, GiaForm.Written);
+            var executor = Activator.CreateInstance(type, new DateTime(2027, 6, 1), new[] { 1 }, position, GiaForm.Written);
             var messages = new List<string>();
             foreach (var call in new[] { new object[] { "SetParameters", new WorkerAppointRandom() }, new object[] { "SetMessageAction", (Action<string>)messages.Add },
                 new object[] { "SetWorkers", new List<WorkersAppointmentEntity> { worker } }, new object[] { "SetStationsEntity", new List<StationAppointmentDtoEntity> { station } }, new object[] { "Appointment" } })
                 type.GetMethod((string)call[0]).Invoke(executor, call.Skip(1).ToArray());
-
-            CollectionAssert.IsEmpty(messages);
-            Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Worker && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == 44));
+            return messages;
         }
 
         /// <summary>

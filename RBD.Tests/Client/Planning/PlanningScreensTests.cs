@@ -47,8 +47,8 @@ namespace RBD.Tests.Client.Planning
                 Exec(connection, "INSERT INTO rbd_StationExamAuditory (StationExamAuditoryID, StationsExamsID, StationID, AuditoriumID, PlacesCount, CreateDate, REGION) VALUES (@p0, @p1, @p2, @p3, 4, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), StationExam, Station1, room);
             Guid worker = Guid.NewGuid(), onStation = Guid.NewGuid();
             Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, DeleteType, CreateDate, REGION) VALUES (@p0, 'Орлова', 'Ольга', '1', 1980, 0, 0, CURRENT_TIMESTAMP, 1)", worker);
-            Exec(connection, "INSERT INTO rbd_StationWorkerOnStation (StationWorkerOnStationID, StationId, StationWorkerId, WorkerType, SWorkerPositionID, CreateDate, REGION) VALUES (@p0, @p1, @p2, 0, 33, CURRENT_TIMESTAMP, 1)", onStation, Station1, worker);
-            Exec(connection, "INSERT INTO rbd_StationWorkerOnExam (StationWorkerOnExamID, StationWorkerOnStationID, StationWorkerID, SWorkerPositionID, StationID, StationsExamsID, CreateDate, REGION) VALUES (@p0, @p1, @p2, 33, @p3, @p4, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), onStation, worker, Station1, StationExam);
+            Exec(connection, "INSERT INTO rbd_StationWorkerOnStation (StationWorkerOnStationID, StationId, StationWorkerId, WorkerType, SWorkerPositionID, CreateDate, REGION) VALUES (@p0, @p1, @p2, 0, 1, CURRENT_TIMESTAMP, 1)", onStation, Station1, worker);
+            Exec(connection, "INSERT INTO rbd_StationWorkerOnExam (StationWorkerOnExamID, StationWorkerOnStationID, StationWorkerID, SWorkerPositionID, StationID, StationsExamsID, CreateDate, REGION) VALUES (@p0, @p1, @p2, 1, @p3, @p4, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), onStation, worker, Station1, StationExam);
             foreach (var expert in new[] { Tuple.Create(Expert1, 501, 1), Tuple.Create(Expert2, 502, 0) })
             {
                 Exec(connection, "INSERT INTO rbd_Experts (ExpertID, ExpertCode, Surname, Name, DocumentNumber, IsDeleted, InConflictCommission, CreateDate, REGION) VALUES (@p0, @p1, 'Белова', 'Ирина', '1', 0, 0, CURRENT_TIMESTAMP, 1)", expert.Item1, expert.Item2);
@@ -101,7 +101,7 @@ namespace RBD.Tests.Client.Planning
             var station = new WorkerStationToAppoint
             {
                 AreaIds = new Guid[0], GovernmentIds = new[] { Government }, ExamGlobalIds = new[] { 101, 102 },
-                VoiceExamGlobalIds = new[] { 101, 102 }, ExamDate = "2027.05.26", WorkerPosition = (WorkerPositionCode)33
+                VoiceExamGlobalIds = new[] { 101, 102 }, ExamDate = "2027.05.26", WorkerPosition = WorkerPositionCode.Manager
             }.Execute().Single();
             Assert.AreEqual(new object[] { 1001, 2, 1 }, new object[] { station.StationCode, station.AuditoryCount, station.WorkerCount });
         }

@@ -88,13 +88,13 @@ namespace RBD.Client.Domain.StationWorkers
         private bool CommonValidate(DatExams[] exams, WorkerPositionCode position)
         {
             // проверка назначения руководителя не более 1 на ппэ
-            if (position == WorkerPositionCode.Head)
+            if (position == WorkerPositionCode.Manager)
             {
                 // The single-head rule is checked per station and date using the first exam only,
                 // so all exams passed in must share one date; an existing head on any exam that
                 // day blocks the new one.
                 var sameHeadStationWorkerExists = RbdStationWorkerOnExam.FindAllByStationAndDate(this._station.Id, exams.First().ExamDate)
-                                                                        .Where(x => x.WorkerPosition.SWorkerPositionID == (int)WorkerPositionCode.Head);
+                                                                        .Where(x => x.WorkerPosition.SWorkerPositionID == (int)WorkerPositionCode.Manager);
 
                 if (sameHeadStationWorkerExists.Any())
                 {

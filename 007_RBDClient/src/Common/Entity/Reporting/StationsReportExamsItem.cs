@@ -127,7 +127,7 @@ namespace RBD.Client.Common.Entity.Reporting
         {
             // If several directors are listed, the first is taken. With none it is null, which the
             // two name properties below turn into an empty string.
-            get { return Workers.ByPosition(WorkerPositionCode.Director).FirstOrDefault(); }
+            get { return Workers.ByPosition(WorkerPositionCode.Manager).FirstOrDefault(); }
         }
 
         public string DirectorFullName
@@ -188,7 +188,7 @@ namespace RBD.Client.Common.Entity.Reporting
 
         public List<SRWorkerItem> ExamenatorVoice
         {
-            get { return Workers.ByPosition(WorkerPositionCode.ExamenatorVoice); }
+            get { return Workers.ByPosition(WorkerPositionCode.Interlocutor); }
         }
 
         public List<SRWorkerItem> ChemicalExperts

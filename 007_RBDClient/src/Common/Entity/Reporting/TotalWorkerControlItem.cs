@@ -45,9 +45,9 @@ namespace RBD.Client.Common.Entity.Reporting
         public Int64 dc10 { get { return getDColumnByIndex(9); } }
         public Int64 dc11 { get { return getDColumnByIndex(10); } }
 
-        public Int64 Director { get { return getPositionValueByCode(WorkerPositionCode.Director) ?? 0; } }
+        public Int64 Director { get { return getPositionValueByCode(WorkerPositionCode.Manager) ?? 0; } }
 
-        public Int64 Manager { get { return getPositionValueByCode(WorkerPositionCode.Manager) ?? 0; } }
+        public Int64 Manager { get { return getPositionValueByCode(WorkerPositionCode.Organizer) ?? 0; } }
 
         /// <summary>
         /// One director per station set; 5 stations and 3 directors give 2, surplus gives 0.

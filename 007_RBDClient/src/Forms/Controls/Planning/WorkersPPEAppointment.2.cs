@@ -489,7 +489,7 @@ namespace RBD.Client.Forms.Controls.Planning
 				// In manual mode a chief can go only to a station that still needs one, and only
 				// one chief may be selected. For example, two ticked chiefs or a chosen station
 				// with AbsoluteWorkerNeeded 0 stops the action.
-				if ((code == WorkerPositionCode.Chief && code != null) && (gridViewStations.GridGetCheck<StationAppointmentDtoEntity>().Any(x => x.AbsoluteWorkerNeeded == 0) || GetSelectedWorkers(treeList1.Nodes).Count > 1))
+				if ((code == WorkerPositionCode.Manager && code != null) && (gridViewStations.GridGetCheck<StationAppointmentDtoEntity>().Any(x => x.AbsoluteWorkerNeeded == 0) || GetSelectedWorkers(treeList1.Nodes).Count > 1))
 				{
 					XtraMessageBox.Show(this, "В ППЭ можно назначить только одного руководителя", "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;

@@ -96,11 +96,11 @@ namespace RBD.Client.Forms.Dialogs.MVP
 
             // Only one venue head is allowed per venue and date, so both existing heads and a
             // multi-selection are rejected before anything is saved.
-            if (View.SelectedWorkerPosition == (int)WorkerPositionCode.Ruk)
+            if (View.SelectedWorkerPosition == (int)WorkerPositionCode.Manager)
             {
                 // The lookup is by venue and date, not by exam, so a head already appointed to any
                 // exam that day blocks a new one.
-                var checkList = RbdStationWorkerOnExam.FindAllByStationAndDate(_ppeId, ExamDate.ToExamDateString()).Where(x => x.WorkerPosition.SWorkerPositionID == (int)WorkerPositionCode.Ruk);
+                var checkList = RbdStationWorkerOnExam.FindAllByStationAndDate(_ppeId, ExamDate.ToExamDateString()).Where(x => x.WorkerPosition.SWorkerPositionID == (int)WorkerPositionCode.Manager);
                 if (checkList.Count() > 0)
                 {
                     XtraMessageBox.Show("В этом ППЭ уже есть руководители на выбранный экзамен");

@@ -234,7 +234,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
             DoAppointOrganizerInAuditorium(organizers);
             WorkerEntitySeating[] laborants = workers.Where(x => x.Position == WorkerPositionCode.Laborant).ToArray();
             DoAppointLaborants(laborants);
-            WorkerEntitySeating[] interlocutors = workers.Where(x => x.Position == WorkerPositionCode.ThirdMember).ToArray();
+            WorkerEntitySeating[] interlocutors = workers.Where(x => x.Position == WorkerPositionCode.Interlocutor).ToArray();
             DoAppointInterlocuter(interlocutors);
         }
 

@@ -129,14 +129,14 @@ namespace RBD.Client.Reporting
                 = DatExams.Find(exam);
 
             // Stations excluded from automatic seating are passed on, and needs are computed only
-            // for the ExamManager position on this exam's date and test type.
+            // for the organizers in the room (Organizer) on this exam's date and test type.
             var stationIds = SharedData.StationsWithoutAutomaticSeating.GetAll(scheduleExam.ExamDate, moyo, ate);
             ExamMainControlFake examFilter = new ExamMainControlFake(scheduleExam.ExamDate, moyo, ate, (TestTypeCode)scheduleExam.TestTypeCode);
             var currentStations
                 = SWorkersSeatingAlgorithms.FindStationsSync(new StationWorkerParams()
                 {
                     examFilter = examFilter,
-                    workerPositionCode = WorkerPositionCode.ExamManager,
+                    workerPositionCode = WorkerPositionCode.Organizer,
                     stationIds = stationIds
                 }, owner);
             foreach (var item in stations)

@@ -459,9 +459,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                 }
 
                 if (stationReportItem.WorkerGekAppointedCount == 0)
-                    View.NotSeatReport = WorkerPositionCode.Hma.GetDescription();
+                    View.NotSeatReport = WorkerPositionCode.GekMember.GetDescription();
                 if (!stationReportItem.IsWorkerManagerAppointed)
-                    View.NotSeatReport = WorkerPositionCode.AdmChief.GetDescription();
+                    View.NotSeatReport = WorkerPositionCode.Manager.GetDescription();
                 if (stationReportItem.IsChemicalExpertAppointIncomplete())
                     View.NotSeatReport = "менее 2-х экспертов, оценивающий лаб.раб. по химии";
 
