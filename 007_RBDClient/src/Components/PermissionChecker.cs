@@ -29,7 +29,7 @@ namespace RBD.Client.Components
                 return true;
             if (Key.IsValnoren)
                 return true;
-            return CheckObject(view, view is IMOYOCard ? Common.Enums.Permissions.FullControlOYOnly : Level(permissions));
+            return CheckObject(view, Level(view, permissions));
         }
 
         /// <summary>
@@ -38,8 +38,10 @@ namespace RBD.Client.Components
         /// (FullControl; FullControlOYOnly for a school key). On the MSU card every action concerns the selected MSU
         /// itself (FullControlOYOnly).
         /// </summary>
-        private static Common.Enums.Permissions Level(Common.Enums.Permissions action)
+        private static Common.Enums.Permissions Level(IView view, Common.Enums.Permissions action)
         {
+            if (view is IMOYOCard)
+                return Common.Enums.Permissions.FullControlOYOnly;
             if (action == Common.Enums.Permissions.View || action == Common.Enums.Permissions.Create)
                 return Common.Enums.Permissions.SameOYMOYO;
             if (action == Common.Enums.Permissions.Update || action == Common.Enums.Permissions.UpdateExceptCode || action == Common.Enums.Permissions.Delete)

@@ -16,7 +16,8 @@ namespace RBD.Client.MVP
     {
         private readonly Action<ITabPageController> _populateInfo;
         private readonly IViewSbor _view;
-        private readonly Dictionary<Guid, HashSet<int>> _loadedPages = new Dictionary<Guid, HashSet<int>>();
+        private readonly HashSet<int> _loadedPages = new HashSet<int>();
+        private Guid _loadedId;
         private HashSet<int> _availablePages;
         private bool _allPages;
 
@@ -57,15 +58,13 @@ namespace RBD.Client.MVP
             // при добавлении (её вкладки загружены все при добавлении и хранят набранное); загруженные
             // вкладки отмечаются и у неё, для IsLoad.
             var id = CurrentId;
-            HashSet<int> pages;
-            if (!_loadedPages.TryGetValue(id, out pages))
+            if (id != _loadedId)
             {
                 // Вкладки показывают одну запись: загруженное для другой записи уже не на них.
                 _loadedPages.Clear();
-                pages = new HashSet<int>();
-                _loadedPages.Add(id, pages);
+                _loadedId = id;
             }
-            var added = pages.Add(page);
+            var added = _loadedPages.Add(page);
             return id == Guid.Empty ? _allPages || _view.CurrentMode != ControlMode.Add : added;
         }
 
@@ -95,8 +94,7 @@ namespace RBD.Client.MVP
 
         public bool IsLoad(Guid id, int page)
         {
-            HashSet<int> pages;
-            return _loadedPages.TryGetValue(id, out pages) && pages.Contains(page);
+            return id == _loadedId && _loadedPages.Contains(page);
         }
 
         public void SetAvailablePages(IEnumerable<int> availablePages)
