@@ -52,7 +52,6 @@ namespace RBD.Common.Enums
         // may be named by either spelling, so both carry the caption.
         [Description("ППЭ")]
         FederalPPEExport = Ppe,
-        GovernmentContent = 40,
         ImportExpertContent = 41,
         ImportParticipantContent = 42,
         ImportSchoolContent = 43,

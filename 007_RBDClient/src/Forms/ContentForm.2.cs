@@ -560,7 +560,7 @@ namespace RBD.Client.Forms
                 var count = 0;
                 foreach (var treeEntity in regionEntities)
                 {
-                    var node = item.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.GovernmentContent, treeEntity.GovernmentID), true);
+                    var node = item.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.RBD_GOVERNMENTS, treeEntity.GovernmentID), true);
                     if (node.Length > 0)
                     {
                         var text = string.Format("МСУ {0} ({1})", treeEntity.GovernmentCode, treeEntity.SchoolCount);
@@ -577,14 +577,14 @@ namespace RBD.Client.Forms
                     }
                     else
                     {
-                        var nodes = item.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.GovernmentContent, treeEntity.GovernmentID), true);
+                        var nodes = item.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.RBD_GOVERNMENTS, treeEntity.GovernmentID), true);
                         if (nodes.Length == 0)
                         {
                             var concreteMoy = new TreeNode
                             {
-                                Name = string.Format("{0}-{1}", (int)MainTreeType.GovernmentContent, treeEntity.GovernmentID),
+                                Name = string.Format("{0}-{1}", (int)MainTreeType.RBD_GOVERNMENTS, treeEntity.GovernmentID),
                                 Text = string.Format("МСУ {0} ({1})", treeEntity.GovernmentCode, treeEntity.SchoolCount),
-                                Tag = new TreeListDataEntity(Key.RegionCode, treeEntity.GovernmentID, MainTreeType.GovernmentContent)
+                                Tag = new TreeListDataEntity(Key.RegionCode, treeEntity.GovernmentID, MainTreeType.RBD_GOVERNMENTS)
                             };
                             EventHandler addLbl = delegate
                             {

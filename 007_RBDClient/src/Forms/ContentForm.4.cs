@@ -122,13 +122,13 @@ namespace RBD.Client.Forms
                 // Entities whose Parent is not a root never appear.
                 foreach (var item in participantList.Where(p => p.Parent == null))
                 {
-                    // The name is "<GovernmentContent>-<EssentialAteUnion>-<ID>". For ID 15 it
+                    // The name is "<RBD_GOVERNMENTS>-<EssentialAteUnion>-<ID>". For ID 15 it
                     // ends in "-15". ReCalcParticipants rebuilds this exact string to find the
                     // node again.
                     var moyNode = new TreeNode
                     {
                         Name = String.Format("{0}-{1}-{2}",
-                            (int)MainTreeType.GovernmentContent,
+                            (int)MainTreeType.RBD_GOVERNMENTS,
                             (int)MainTreeType.EssentialAteUnion,
                             item.ID),
                         Text = String.Format("МСУ {0} ({1})",
@@ -189,7 +189,7 @@ namespace RBD.Client.Forms
                         // because Find matches on Name. If the formats drift, every refresh misses
                         // the existing node and inserts a duplicate.
                         var rootNode = participantsNode.Nodes.Find(String.Format("{0}-{1}-{2}",
-                            (int)MainTreeType.GovernmentContent,
+                            (int)MainTreeType.RBD_GOVERNMENTS,
                             (int)MainTreeType.EssentialAteUnion,
                             rootParticipant.ID), true);
                         if (rootNode.Length > 0)
@@ -215,7 +215,7 @@ namespace RBD.Client.Forms
                             var newNode = new TreeNode
                             {
                                 Name = String.Format("{0}-{1}-{2}",
-                                 (int)MainTreeType.GovernmentContent,
+                                 (int)MainTreeType.RBD_GOVERNMENTS,
                                  (int)MainTreeType.EssentialAteUnion,
                                  rootParticipant.ID),
                                 Text = String.Format("МСУ {0} ({1})",
@@ -382,13 +382,13 @@ namespace RBD.Client.Forms
             {
                 var newNode = new TreeNode
                 {
-                    Name = string.Format("{0}-{1}", (int)MainTreeType.GovernmentContent,
+                    Name = string.Format("{0}-{1}", (int)MainTreeType.RBD_GOVERNMENTS,
                         allCode.GovernmentID),
                     Text = string.Format("МСУ {0} ({1})",
                         allCode.GovernmentCode,
                         allCode.SchoolCount),
                     Tag = new TreeListDataEntity(Key.RegionCode,allCode.GovernmentID,
-                    MainTreeType.GovernmentContent),
+                    MainTreeType.RBD_GOVERNMENTS),
                     ToolTipText = allCode.ToolTipText,
                 };
                 treeNodeByMoy.Nodes.Add(newNode);

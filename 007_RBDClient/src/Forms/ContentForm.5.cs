@@ -82,7 +82,7 @@ namespace RBD.Client.Forms
                             ppoiPresenter.FocusedRowId = param as Guid?;
                         view = ppoiPresenter.CurrentView;
                         break;
-                    case MainTreeType.GovernmentContent:
+                    case MainTreeType.RBD_GOVERNMENTS:
                     case MainTreeType.MoyOy:
                         // Yo and RegionPpoiYo nodes share one card. When a YO card is already
                         // current, its control stays in place and is reinitialized. In that case

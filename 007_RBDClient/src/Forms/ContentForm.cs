@@ -77,7 +77,7 @@ namespace RBD.Client.Forms
         private static readonly HashSet<MainTreeType> _typesWithControls = new HashSet<MainTreeType>
         {
             MainTreeType.Region, MainTreeType.Moyo, MainTreeType.ATE, MainTreeType.OrgRoles, MainTreeType.RegionPpoi,
-            MainTreeType.GovernmentContent, MainTreeType.MoyOy, MainTreeType.ActadRegionContent, MainTreeType.RegionAte,
+            MainTreeType.RBD_GOVERNMENTS, MainTreeType.MoyOy, MainTreeType.ActadRegionContent, MainTreeType.RegionAte,
             MainTreeType.Participant, MainTreeType.Appeals, MainTreeType.Results,
             MainTreeType.ResultsOpus, MainTreeType.CertResults, MainTreeType.Blanks,
             MainTreeType.BlanksOpus, MainTreeType.Ppe, MainTreeType.PanelPPEWorker,

@@ -1,11 +1,15 @@
+using System;
+using System.Linq;
 using System.Windows.Forms;
 using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.BL;
 using RBD.Client.Domain;
+using RBD.Client.Forms;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
+using RBD.Client.Forms.MVP;
 using RBD.Client.Interfaces;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto;
@@ -62,6 +66,47 @@ namespace RBD.Tests.Client.Collect
             CollectionAssert.IsEmpty(messages);
             using (new SessionScope())
                 Assert.AreEqual("msu12@mail.ru", ActiveRecordBase<RbdGovernments>.Find(Government).Mails);
+        }
+
+        /// <summary>
+        /// «Сбор РБД → Региональные справочники»: an MSU deleted on the card of the region tree's «МСУ» node leaves
+        /// «ОО по МСУ», in that window and in one opened after.
+        /// </summary>
+        [Test]
+        public void AnMsuDeletedOnTheCardLeavesTheSchoolsByMsuTreeAlsoOfANewWindow()
+        {
+            // The tree cache outlives the tests' databases; the client starts with it empty.
+            RBD.WinsdorContainer.GetContainer.Resolve<IMainTreeBuilder>().Clear();
+            Func<ContentForm, string[]> msus = form =>
+            {
+                var tree = (TreeView)form.Controls.Find("regionDictionaryTree", true).Single();
+                return tree.Nodes.Cast<TreeNode>().Single(x => x.Text == "ОО по МСУ").Nodes.Cast<TreeNode>().Select(x => x.Text).ToArray();
+            };
+            var messages = OnForm(new Panel(), () =>
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                {
+                    main.Show();
+                    Func<ContentForm> open = () =>
+                    {
+                        var form = (ContentForm)new ContentFormPresenter(typeof(ContentForm), ContentFormStartup.Region).CurrentView;
+                        form.MdiParent = main;
+                        form.Show();
+                        Application.DoEvents();
+                        return form;
+                    };
+                    var first = open();
+                    CollectionAssert.AreEqual(new[] { "МСУ 12 (0)" }, msus(first));
+                    var regionTree = (TreeView)first.Controls.Find("regionDictionaryTree", true).Single();
+                    regionTree.SelectedNode = regionTree.Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == "МСУ");
+                    Application.DoEvents();
+                    Click(first.Controls.Find("pContainer", true).Single().Controls.OfType<MOYOCardControl>().Single(), "btnDelete");
+                    CollectionAssert.IsEmpty(msus(first));
+                    first.Close();
+                    CollectionAssert.IsEmpty(msus(open()));
+                }
+            }, DialogResult.OK);
+            Assert.AreEqual(1, messages.Count, string.Join("\n", messages));
         }
     }
 }

@@ -300,6 +300,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 RbdStationExamAuditory.DeleteAllEmptyRelations();
                 RbdStationsExams.DeleteAllEmptyRelations();
             }
+            ServicesPresenter.MainTreeBuilder.Clear();
             ServicesPresenter.MessagesService.CallMainTreeDelete(SelectedRow);
             // The session is cleared so cached entities of the deleted authority are not reused.
             ServicesPresenter.SessionFactory.Session.Clear();
