@@ -35,12 +35,12 @@ namespace RBD.Client.Components
         /// <summary>
         /// PresenterSbor asks for an action; the checks below compare the level it needs: viewing the card and adding
         /// a record concern the MSU or school the card shows (SameOYMOYO), the other actions the selected row's owner
-        /// (FullControl; FullControlOYOnly for a school key). On the MSU card every action concerns the selected MSU
-        /// itself (FullControlOYOnly).
+        /// (FullControl; FullControlOYOnly for a school key). On the MSU card viewing and editing concern the selected
+        /// MSU itself (FullControlOYOnly); adding and deleting an MSU stay refused there.
         /// </summary>
         private static Common.Enums.Permissions Level(IView view, Common.Enums.Permissions action)
         {
-            if (view is IMOYOCard)
+            if (view is IMOYOCard && action != Common.Enums.Permissions.Create && action != Common.Enums.Permissions.Delete)
                 return Common.Enums.Permissions.FullControlOYOnly;
             if (action == Common.Enums.Permissions.View || action == Common.Enums.Permissions.Create)
                 return Common.Enums.Permissions.SameOYMOYO;

@@ -68,6 +68,24 @@ namespace RBD.Tests.Client.Collect
                 Assert.AreEqual("msu12@mail.ru", ActiveRecordBase<RbdGovernments>.Find(Government).Mails);
         }
 
+        [Test]
+        public void AnMsuKeyIsRefusedAddingAndDeletingMsus()
+        {
+            var container = RBD.WinsdorContainer.GetContainer;
+            Assert.IsTrue(container.Resolve<IKeyCode>().Load(new KeyCode(1, Region, new GovernmentKeyDto { DtoID = Government, GovernmentCode = 12, GovernmentName = "МСУ 12" })));
+            container.Resolve<IUserPrincipal>().SetPermissions();
+            var view = (MOYOCardControl)new MOYOCardPresenter(typeof(MOYOCardControl), 1).CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Assert.IsTrue(view.Controls.Find("btnEdit", true).Single().Enabled);
+                Assert.IsFalse(view.Controls.Find("btnAdd", true).Single().Enabled);
+                Click(view, "btnDelete");
+            }, DialogResult.OK);
+            CollectionAssert.IsEmpty(messages);
+            using (new SessionScope())
+                Assert.AreEqual(DeleteType.None, ActiveRecordBase<RbdGovernments>.Find(Government).DeleteType);
+        }
+
         /// <summary>
         /// «Сбор РБД → Региональные справочники»: an MSU deleted on the card of the region tree's «МСУ» node leaves
         /// «ОО по МСУ», in that window and in one opened after.
