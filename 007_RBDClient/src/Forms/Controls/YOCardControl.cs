@@ -73,7 +73,7 @@ namespace RBD.Client.Forms.Controls
                 CardLayout.Column("АТЕ", "X4"),
                 CardLayout.Column("Код", "SchoolCode"),
                 CardLayout.Column("Краткое наименование", "ShortName"),
-                CardLayout.Column("Руководитель", "FIO"),
+                CardLayout.Column("Руководитель", "X1.ChargeFIO"),
                 CardLayout.Column("Телефоны", "Phones"),
                 CardLayout.Column("Населённый пункт", "Township"),
                 CardLayout.Column("Юридический адрес", "LawAddress"));
