@@ -55,8 +55,8 @@ namespace RBD.Client.MVP
                 return false;
 
             // У всех новых записей один пустой Id: новая запись загружается всегда, кроме смены вкладки
-            // при добавлении (её вкладки загружены все при добавлении и хранят набранное); загруженные
-            // вкладки отмечаются и у неё, для IsLoad.
+            // при добавлении на уже загруженную (она хранит набранное; вкладку, которую загрузка всех не
+            // коснулась, загружает её первый выбор); загруженные вкладки отмечаются и у неё, для IsLoad.
             var id = CurrentId;
             if (id != _loadedId)
             {
@@ -65,7 +65,7 @@ namespace RBD.Client.MVP
                 _loadedId = id;
             }
             var added = _loadedPages.Add(page);
-            return id == Guid.Empty ? _allPages || _view.CurrentMode != ControlMode.Add : added;
+            return added || id == Guid.Empty && (_allPages || _view.CurrentMode != ControlMode.Add);
         }
 
         public void Populate()

@@ -55,5 +55,43 @@ namespace RBD.Tests.Client.Collect
             Assert.IsTrue(principal.UserPermissions.AllowAccess(SecureObjectType.School, Permissions.View));
             Assert.IsFalse(principal.UserPermissions.AllowAccess(SecureObjectType.School, Permissions.Create));
         }
+
+        /// <summary>
+        /// «Добавить» after a role's rights were shown: the new role's rights page starts empty, its check cells take a
+        /// tick, and the role saves that tick only.
+        /// </summary>
+        [Test]
+        public void ANewRoleAddedAfterAnotherRoleWasShownSavesOnlyTheRightsTickedForIt()
+        {
+            using (new TransactionScope())
+                new Roles { Id = Guid.NewGuid(), Name = "Администраторы", AccessPermissions = new SecureAccessPermissions().set(SecureObjectType.School, Permissions.View | Permissions.Create | Permissions.Update | Permissions.Delete).set(SecureObjectType.Experts, Permissions.View) }.CreateAndFlush();
+            var presenterType = typeof(RolesViewSborControl).Assembly.GetType("RBD.Client.Forms.Controls.MVP.RolesViewPresenter");
+            var view = (RolesViewSborControl)presenterType.GetProperty("CurrentView").GetValue(Activator.CreateInstance(presenterType, typeof(RolesViewSborControl)));
+            var messages = OnForm(view, () =>
+            {
+                var tabs = (DevExpress.XtraTab.XtraTabControl)view.Controls.Find("xtraTabControl1", true).Single();
+                tabs.SelectedTabPageIndex = 1;
+                Application.DoEvents();
+                tabs.SelectedTabPageIndex = 0;
+                Click(view, "btnAdd");
+                view.RoleName = "Операторы";
+                tabs.SelectedTabPageIndex = 1;
+                Application.DoEvents();
+                // The user ticks «Просмотр» of the first object.
+                var grid = view.Controls.Find("gridControlPermissions", true).Single().Controls.OfType<DataGridView>().Single();
+                grid.CurrentCell = grid[grid.Columns["ViewColumn"].Index, 0];
+                Assert.IsFalse(grid.CurrentCell.ReadOnly, "the check cell is read-only");
+                // The grid edits the cell made current (EditOnEnter).
+                Assert.IsTrue(grid.IsCurrentCellInEditMode || grid.BeginEdit(true));
+                ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+                Click(view, "btnSave");
+            });
+            CollectionAssert.IsEmpty(messages);
+            using (new SessionScope())
+                CollectionAssert.AreEqual(new[] { Permissions.View }, ActiveRecordBase<Roles>.FindAll().Single(x => x.Name == "Операторы")
+                    .AccessPermissions.Select(x => x.Permissions).Where(x => x != Permissions.None));
+        }
     }
 }

@@ -297,7 +297,10 @@ namespace DevExpress.XtraGrid.Columns
 
     public class OptionsColumn
     {
-        public bool AllowEdit { get; set; } = true;
+        bool allowEdit = true;
+        internal Action AllowEditChanged;
+        /// <summary>Applied to the shown cells when set, as the library does.</summary>
+        public bool AllowEdit { get { return allowEdit; } set { allowEdit = value; AllowEditChanged?.Invoke(); } }
         public bool AllowFocus { get; set; } = true;
         public DefaultBoolean AllowGroup { get; set; } = DefaultBoolean.Default;
         public bool AllowMove { get; set; } = true;
@@ -322,6 +325,7 @@ namespace DevExpress.XtraGrid.Columns
         int visibleIndex = -1, width = 75;
         string caption, fieldName = "";
         RepositoryItem columnEdit;
+        public GridColumn() { OptionsColumn.AllowEditChanged = () => View?.ApplyReadOnly(); }
         public ColumnView View { get; internal set; }
         public string Name { get; set; }
         public string Caption { get { return caption ?? fieldName; } set { caption = value; Changed(); } }

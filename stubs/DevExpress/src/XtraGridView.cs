@@ -287,6 +287,8 @@ namespace DevExpress.XtraGrid.Views.Base
             return DataSourceHelper.GetMemberType(list, col.FieldName) ?? typeof(object);
         }
 
+        /// <summary>The shown columns' cells are read-only where their column is not editable.</summary>
+        internal void ApplyReadOnly() { if (Grid != null) foreach (DataGridViewColumn dc in Grid.Columns) if (dc.Tag is GridColumn gc) dc.ReadOnly = !IsEditable(gc); }
         bool IsEditable(GridColumn col) { return ViewEditable && col.OptionsColumn.AllowEdit && !col.OptionsColumn.ReadOnly && !(col.ColumnEdit?.ReadOnly ?? false); }
         internal virtual bool ViewEditable { get { return true; } }
 
@@ -321,7 +323,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (g.IsCurrentCellInEditMode) g.CancelEdit();
                     ApplyViewOptions(g);
                     if (GridControl.FilterStrip.Visible != ShowsAutoFilterRow) BuildFilterRow();
-                    foreach (DataGridViewColumn dc in g.Columns) if (dc.Tag is GridColumn gc) dc.ReadOnly = !IsEditable(gc);
+                    ApplyReadOnly();
                     g.RowCount = 0;
                     dataErrorMarks.Clear();
                     if (g.Columns.Count > 0) g.RowCount = rows.Count;
