@@ -126,12 +126,13 @@ CREATE TABLE rbd_Schools (
     CONSTRAINT PK_rbd_Schools PRIMARY KEY (SchoolID)
 );
 
-/* Domain/Consolidation/AcAppealDecisions.cs */
+/* Domain/Consolidation/AcAppealDecisions.cs; SQL of the participant's appeals (AppealByParticipantIdQuery): REGION. */
 CREATE TABLE ac_AppealDecisions (
     AppealID        CHAR(16) CHARACTER SET OCTETS NOT NULL,
     DecisionNumber  VARCHAR(255),
     DecisionDate    VARCHAR(255),
     Responsible     VARCHAR(255),
+    REGION          INTEGER,
     CONSTRAINT PK_ac_AppealDecisions PRIMARY KEY (AppealID)
 );
 
@@ -1781,7 +1782,8 @@ CREATE TABLE res_Answers (
     CONSTRAINT PK_res_Answers PRIMARY KEY (AnswerID)
 );
 
-/* Domain/Consolidation/ResComplects.cs */
+/* Domain/Consolidation/ResComplects.cs; SQL of the blanks search, tree and cards: ExchangedID; of the answers
+   cards: SheetFK_D. */
 CREATE TABLE res_Complects (
     ComplectID      CHAR(16) CHARACTER SET OCTETS NOT NULL,
     Barcode_AB      VARCHAR(255),
@@ -1790,6 +1792,8 @@ CREATE TABLE res_Complects (
     SheetFK_AB      CHAR(16) CHARACTER SET OCTETS,
     SheetFK_C       CHAR(16) CHARACTER SET OCTETS,
     SheetFK_R       CHAR(16) CHARACTER SET OCTETS,
+    SheetFK_D       CHAR(16) CHARACTER SET OCTETS,
+    ExchangedID     CHAR(16) CHARACTER SET OCTETS,
     RegionCode      INTEGER,
     DepartmentCode  VARCHAR(255),
     TestTypeCode    INTEGER,
@@ -1803,22 +1807,30 @@ CREATE TABLE res_Complects (
     CONSTRAINT PK_res_Complects PRIMARY KEY (ComplectID)
 );
 
-/* Domain/Private/HumanTests.cs; SQL of the participant search and exam registration: ProcessCondition. */
+/* Domain/Private/HumanTests.cs; SQL of the participant search and exam registration: ProcessCondition; SQL of the
+   results and answers searches and trees, the answers, blanks and appeals cards: TestTypeCode, StationCode,
+   AuditoriumCode, VariantCode, REGION. */
 CREATE TABLE res_HumanTests (
     HumanTestID    CHAR(16) CHARACTER SET OCTETS NOT NULL,
     ParticipantFK  CHAR(16) CHARACTER SET OCTETS,
     ExamDate       VARCHAR(255),
     SubjectCode    INTEGER,
     ProcessCondition INTEGER,
+    TestTypeCode   INTEGER,
+    StationCode    INTEGER,
+    AuditoriumCode VARCHAR(255),
+    VariantCode    INTEGER,
+    REGION         INTEGER NOT NULL,
     CONSTRAINT PK_res_HumanTests PRIMARY KEY (HumanTestID)
 );
 
-/* Domain/Consolidation/ResMarks.cs */
+/* Domain/Consolidation/ResMarks.cs; SQL of the answers search and cards and PResultReport: Mark100. */
 CREATE TABLE res_Marks (
     HumanTestID   CHAR(16) CHARACTER SET OCTETS NOT NULL,
     PrimaryMark   INTEGER,
     PercentMark   INTEGER,
     Mark5         INTEGER,
+    Mark100       INTEGER,
     PrimaryMarkA  INTEGER,
     TestResultA   VARCHAR(255),
     PrimaryMarkB  INTEGER,
@@ -1993,7 +2005,7 @@ CREATE TABLE sht_Sheets_AB (
     CONSTRAINT PK_sht_Sheets_AB PRIMARY KEY (SheetID)
 );
 
-/* Domain/Consolidation/Sheets_C.cs */
+/* Domain/Consolidation/Sheets_C.cs; SQL of the blanks search, tree and cards: DeleteType. */
 CREATE TABLE sht_Sheets_C (
     SheetID          CHAR(16) CHARACTER SET OCTETS NOT NULL,
     PackageFK        CHAR(16) CHARACTER SET OCTETS,
@@ -2016,6 +2028,7 @@ CREATE TABLE sht_Sheets_C (
     ProtocolCodes    VARCHAR(255),
     Condition        INTEGER,
     ProjectBatchID   INTEGER,
+    DeleteType       INTEGER,
     REGION           INTEGER NOT NULL,
     CONSTRAINT PK_sht_Sheets_C PRIMARY KEY (SheetID)
 );

@@ -25,7 +25,7 @@ namespace RBD.Tests.Client.Search
     [TestFixture]
     public class ParticipantSearchTests
     {
-        private string folder;
+        private string folder, connectionString;
         private Guid region = Guid.NewGuid(), government = Guid.NewGuid(), schoolA = Guid.NewGuid(), schoolB = Guid.NewGuid();
         private Guid petrovA = Guid.NewGuid(), petrovB = Guid.NewGuid(), sidorov = Guid.NewGuid(), petrovaDeleted = Guid.NewGuid(), kuznetsov1 = Guid.NewGuid(), kuznetsov2 = Guid.NewGuid(), ogly1 = Guid.NewGuid(), ogly2 = Guid.NewGuid();
 
@@ -38,6 +38,7 @@ namespace RBD.Tests.Client.Search
             folder = Path.Combine(Path.GetTempPath(), "rbd-search-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             var settings = FreshLocalDatabase.LocalXmlSettings(Path.Combine(clientFolder, "local.xml"), FreshLocalDatabase.Make(folder));
+            connectionString = settings.Item2;
             using (var connection = new FbConnection(settings.Item2))
             {
                 connection.Open();
@@ -67,6 +68,11 @@ namespace RBD.Tests.Client.Search
                 // Ogly, with no patronymic and no document series, is entered twice in school B: empty parts are equal.
                 Participant(connection, ogly1, "Оглы", "Али", null, "333333", 0, schoolB, null);
                 Participant(connection, ogly2, "Оглы", "Али", null, "333333", 0, schoolB, null);
+                Exec(connection, "INSERT INTO dat_Waves (WaveGlobalID, WaveCode, WaveName, SchemeVersionID) VALUES (1, 1, 'Основной этап', 1)");
+                Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode, SchemeVersionID) VALUES (1, 'Русский язык', 4, 1)");
+                Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode, SchemeVersionID) VALUES (2, 'Математика', 4, 1)");
+                Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType, SchemeVersionID) VALUES (101, 1, 1, '2027.05.26', 4, 0, 1)");
+                Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType, SchemeVersionID) VALUES (102, 2, 1, '2027.05.29', 4, 0, 1)");
             }
             ActiveRecordStarter.Initialize(settings.Item1, typeof(RbdSchools).Assembly.GetTypes()
                 .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ActiveRecordBase)) && t.IsDefined(typeof(ActiveRecordAttribute), false))
@@ -145,6 +151,34 @@ namespace RBD.Tests.Client.Search
             var inSchoolB = new ParticipantsFilter(1, null, schoolB, FilterType.Doubles);
             inSchoolB.Query = ParticipantQueryDublication.GetFIODocDublication(new TreeParams(inSchoolB, schoolB), false, false);
             CollectionAssert.AreEquivalent(new[] { petrovA, petrovB, ogly1, ogly2 }, inSchoolB.Get(Page()).Select(x => x.Id));
+        }
+
+        /// <summary>
+        /// «Повторная сдача» at the values its boxes open with (Russian passed «Да», mathematics «Нет»): the participants
+        /// whose processed Russian mark is over 2 and whose mathematics marks sum to at most 4.
+        /// </summary>
+        [Test]
+        public void TheReExamSearchFindsTheParticipantsByTheirRussianAndMathematicsMarks()
+        {
+            using (var connection = new FbConnection(connectionString))
+            {
+                connection.Open();
+                foreach (var result in new[] { Tuple.Create(petrovA, 4, 2), Tuple.Create(sidorov, 2, 2), Tuple.Create(kuznetsov1, 4, 5) })
+                {
+                    Result(connection, result.Item1, 1, "2027.05.26", result.Item2);
+                    Result(connection, result.Item1, 2, "2027.05.29", result.Item3);
+                }
+            }
+            var reExam = new[] { Tuple.Create("Russ", ParticipantSearchTriplet.Yes), Tuple.Create("Math", ParticipantSearchTriplet.No) };
+
+            CollectionAssert.AreEqual(new[] { petrovA }, Found(new SearchTemplate { Values = reExam.Select(x => new SearchTemplateItem { ClassName = "ParticipantSearchReExamControl", FieldName = x.Item1, Value = x.Item2 }).ToArray() }, null));
+        }
+
+        private static void Result(FbConnection connection, Guid participant, int subject, string date, int mark5)
+        {
+            var id = Guid.NewGuid();
+            Exec(connection, "INSERT INTO res_HumanTests (HumanTestID, ParticipantFK, ExamDate, SubjectCode, ProcessCondition, REGION) VALUES (@p0, @p1, @p2, @p3, 6, 1)", id, participant, date, subject);
+            Exec(connection, "INSERT INTO res_Marks (HumanTestID, Mark5, REGION) VALUES (@p0, @p1, 1)", id, mark5);
         }
 
         private static void Participant(FbConnection connection, Guid id, string surname, string name, string second, string number, int deleteType, Guid school, string series = "4510")
