@@ -421,6 +421,8 @@ namespace DevExpress.XtraEditors.Repository
         {
             if (Equals(a, b)) return true;
             if (a == null || b == null) return false;
+            // An enum member and its number are one key (a list of ToEnumList's numbers, an EditValue set to the member).
+            if ((a is Enum || b is Enum) && IsNumber(a) && IsNumber(b)) return Convert.ToInt64(a) == Convert.ToInt64(b);
             return a.ToString() == b.ToString() && (a.GetType().IsEnum || b.GetType().IsEnum || a is IConvertible && b is IConvertible && IsNumber(a) && IsNumber(b));
         }
 
