@@ -19,12 +19,14 @@ namespace RBD.Client.Forms.Controls.SearchControls
         public ParticipantSearchDialog()
         {
             Text = "Поиск участников";
-            StartPosition = FormStartPosition.CenterParent;
+            // Centred on the screen: the panel is wider than a main window that is not maximized (Mono places a
+            // CenterParent dialog around its owner's centre even where it leaves the screen).
+            StartPosition = FormStartPosition.CenterScreen;
             MinimizeBox = ShowInTaskbar = false;
-            ClientSize = new Size(760, 560);
-
-            _search.Dock = DockStyle.Fill;
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
+            // The search panel's designed size, with the buttons' row below it.
+            ClientSize = new Size(_search.Width, _search.Height + buttons.Height);
+            _search.Dock = DockStyle.Fill;
             var cancel = new Button { Text = "Отмена", AutoSize = true, DialogResult = DialogResult.Cancel };
             var find = new Button { Text = "Найти", AutoSize = true };
             var clear = new Button { Text = "Очистить", AutoSize = true };
