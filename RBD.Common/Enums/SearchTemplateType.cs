@@ -1,8 +1,12 @@
+using System.ComponentModel;
+
 namespace RBD.Common.Enums
 {
     public enum SearchTemplateType
     {
+        [Description("Участники")]
         Participant = 1,
+        [Description("Выполняется при запуске")]
         RunOnStartup = 2
     }
 }
