@@ -185,10 +185,10 @@ namespace RBD.Client.Reporting
                 where G.DeleteType = 0 and G.REGION = :region
                 order by G.GovernmentCode
                 ", ConfigService.BlockByDateEnabled ? "  and COALESCE(l.LockStatusCode, 0) !=  1 " : string.Empty,
-                                                       SqlHelper.FlagIsSet("P.Gia", (int)ParticipantGiaTypeCode.ByUnitedExamination),
+                                                       SqlHelper.FlagIsSet("P.Gia", (int)Gia.Gia11),
                                                        SqlHelper.OnlyComposing("EX"),
                                                        SqlHelper.OnlyStatement("EX"),
-                                                       SqlHelper.FlagIsSet("P.Gia", (int)ParticipantGiaTypeCode.ByGve)
+                                                       SqlHelper.FlagIsSet("P.Gia", (int)Gia.Gia9)
                                                        ));
             // wave and testType are read with .Value, so a null argument throws
             // InvalidOperationException before the query runs.
@@ -339,10 +339,10 @@ namespace RBD.Client.Reporting
                     ) A5 on A5.AreaID = A.AreaID
                 where A.IsDeleted = 0
                 order by A.AreaCode", ConfigService.BlockByDateEnabled ? "  and COALESCE(l.LockStatusCode, 0) !=  1 " : string.Empty,
-                                                       SqlHelper.FlagIsSet("P.Gia", (int)ParticipantGiaTypeCode.ByUnitedExamination),
+                                                       SqlHelper.FlagIsSet("P.Gia", (int)Gia.Gia11),
                                                        SqlHelper.OnlyComposing("EX"),
                                                        SqlHelper.OnlyStatement("EX"),
-                                                       SqlHelper.FlagIsSet("P.Gia", (int)ParticipantGiaTypeCode.ByGve),
+                                                       SqlHelper.FlagIsSet("P.Gia", (int)Gia.Gia9),
                                                        SqlHelper.OnlyTrueParticipants("P")
                                                        ));
             // Null wave or testType throws here, as in GetMOUOItems.

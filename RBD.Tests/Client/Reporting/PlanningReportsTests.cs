@@ -165,6 +165,25 @@ namespace RBD.Tests.Client.Reporting
             }
         }
 
+        /// <summary>
+        /// SB-01 with «ГИА», by MSU: the wave's participants of form ГИА-11 on its ЕГЭ exams (the school's three) and of
+        /// form ГИА-9 on its ГВЭ exams (one), as SB-03 counts them.
+        /// </summary>
+        [Test]
+        public void Sb01GiaCountsTheWavesEgeAndGveParticipants()
+        {
+            using (var dialog = new SummaryPreparationReportPresenter(typeof(SummaryPreparationReportDialog)).CurrentView)
+            {
+                dialog.Show();
+                var lookUps = All(dialog).OfType<LookUpEdit>().ToArray();
+                lookUps[0].EditValue = 1;
+                lookUps[1].ItemIndex = 0;
+                Assert.AreEqual("ГИА", lookUps[1].Text);
+
+                CollectionAssert.AreEqual(new[] { "12 3 1" }, Report(dialog, "Code", "RegisteredEge", "RegisteredGve"));
+            }
+        }
+
         private static void PickExamDate(Form dialog)
         {
             Find<LookUpEdit>(dialog, "cbWaves").EditValue = 1;

@@ -28,13 +28,13 @@ namespace RBD.Client.Forms.Reporting.MVP
             View.WavesList = DatWaves.FindNameEntityAll();
             View.TestTypesList = new[]
             {
-                new NameEntity<int>((int)TestTypeCode.Gve, "ГИА"),
+                new NameEntity<int>((int)TestTypeCode.Ege, "ГИА"),
                 new NameEntity<int>((int)TestTypeCode.Opus, TestTypeCode.Opus.GetDescription())
             }.ToList<INameEntity<int>>();
         }
 
         /// <summary>
-        /// The Moyo type and no selection both use the base template; any other type uses the Opus
+        /// The «ГИА» type (ЕГЭ) and no selection both use the base template; any other type uses the Opus
         /// template.
         /// </summary>
         protected override string ReportName
@@ -42,7 +42,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             get
             {
                 return View.SelectedType != null ?
-                    View.SelectedType == (int)TestTypeCode.Gve ? "SB01_SummaryPreparationReport" : "SB01_SummaryPreparationReport_Opus"
+                    View.SelectedType == (int)TestTypeCode.Ege ? "SB01_SummaryPreparationReport" : "SB01_SummaryPreparationReport_Opus"
                     : "SB01_SummaryPreparationReport";
             }
         }
