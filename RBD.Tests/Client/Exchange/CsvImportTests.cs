@@ -95,6 +95,16 @@ namespace RBD.Tests.Client.Exchange
         }
 
         [Test]
+        public void ADateTypedInRussianIsReadDayFirst()
+        {
+            Write("1_participants.cs_", Participant("Иванов"));
+            var file = Path.Combine(folder, "1_participants.cs_");
+            File.WriteAllText(file, File.ReadAllText(file, Encoding.GetEncoding(1251)).Replace("05/17/2008 00:00:00", "02.03.2010"), Encoding.GetEncoding(1251));
+
+            Assert.AreEqual(new DateTime(2010, 3, 2), Extract().DeserializedSources.Single().Data.Participants.Single().Item.BirthDay);
+        }
+
+        [Test]
         public void FilesOfAnotherRegionOrOfAnUnknownNameOrTypeOrOfPlanningAreKeptOutWithTheReason()
         {
             Write("2_participants.cs_", Participant("Чужой"));

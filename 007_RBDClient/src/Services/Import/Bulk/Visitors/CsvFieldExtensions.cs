@@ -99,11 +99,11 @@ namespace RBD.Client.Services.Import.Bulk.Visitors
             return text.Length == 0 ? null : text.ToUpperLetter();
         }
 
-        /// <summary>A date as the client writes it (invariant) or as it is typed in Russian.</summary>
+        /// <summary>A date as the client writes it (invariant MM/dd/yyyy) or as it is typed in Russian (day first).</summary>
         public static DateTime ParseDate(string text)
         {
             DateTime result;
-            if (DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out result) ||
+            if (DateTime.TryParseExact(text, new[] { "G", "d" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out result) ||
                 DateTime.TryParse(text, Russian, DateTimeStyles.None, out result))
                 return result;
             throw new FormatException(text);
