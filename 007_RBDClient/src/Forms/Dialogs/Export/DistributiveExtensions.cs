@@ -9,18 +9,21 @@ namespace RBD.Client.Forms.Dialogs.Export
 {
     /// <summary>
     /// Дистрибутив для МСУ/ОО: файлы программы копируются в выбранную папку (подпапка RBD),
-    /// без базы данных и журналов; ход копирования уходит на индикатор диалога создания дистрибутива.
+    /// только её собственные (сборки, их настройки и символы, платформенные библиотеки, local.xml и net.xml): без базы
+    /// данных, журналов, импортированных (IMPORTED) и выгруженных файлов; ход копирования уходит на индикатор диалога
+    /// создания дистрибутива.
     /// </summary>
     public static class DistributiveExtensions
     {
-        private static readonly string[] ExcludedExtensions = { ".fdb", ".log" };
+        private static readonly string[] ProgramExtensions = { ".exe", ".dll", ".config", ".pdb", ".so", ".dylib" };
+        private static readonly string[] ProgramFiles = { "local.xml", "net.xml" };
 
         public static void CreateDistributive(this IFolderService folderService, string path)
         {
             var source = new DirectoryInfo(Application.StartupPath);
             var target = new DirectoryInfo(Path.Combine(path, "RBD"));
             var files = source.GetFiles("*", SearchOption.AllDirectories)
-                .Where(x => !ExcludedExtensions.Contains(x.Extension.ToLowerInvariant()))
+                .Where(x => ProgramExtensions.Contains(x.Extension.ToLowerInvariant()) || ProgramFiles.Contains(x.Name.ToLowerInvariant()))
                 .ToArray();
 
             ServicesPresenter.ProgressBar.ProgressBarChange<ExportDistributiveControl>("DistribProgressBar", 0);
