@@ -65,6 +65,7 @@ namespace RBD.Client.ApplicationLaunchers
                 // A panel a screen: each PPE appointment screen gets its own.
                 Component.For<IPPEAppointmentParamsControl, IPPEAppointmentParamsControlGia>().ImplementedBy<PPEAppointmentParamsControl>().LifestyleTransient(),
                 Component.For<Services.Restore.IRestoreDataService>().ImplementedBy<Services.Restore.RestoreDataService>().LifestyleSingleton(),
+                Component.For<IImporterDataDictionarees>().ImplementedBy<Services.Import.ImporterDataDictionarees>().LifestyleSingleton(),
                 Component.For<CommonComponents.Utils.RestoreDataContainer>().LifestyleSingleton());
         }
     }

@@ -28,6 +28,7 @@ using RBD.Client.Services.Import.Executors.Base;
 using RBD.Client.Services.Import.Extractors.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Client.Services.Import.ImportSteps.MVP.Presenter;
+using RBD.Client.Services.Restore;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
 using TORNETOR.Client.Dto;
@@ -179,6 +180,56 @@ namespace RBD.Tests.Client.Exchange
         public void TheMsuImportsTheRegionsPackageOnceThroughItsImportFromTheRegion()
         {
             Exchange(MainTreeType.Moyo, MainTreeType.Region, ImportSenderType.Valnoren, new KeyCode(1, Region, new GovernmentKeyDto { DtoID = Government, GovernmentCode = 12, GovernmentName = "МСУ 12" }));
+        }
+
+        /// <summary>
+        /// «Восстановление данных» of a stored import backup: the collected data of the region's package for MSU 12 (its region,
+        /// areas, MSU, school 120 and participant), zipped as the restore reads it. After the participant's surname changed, the
+        /// restore brings the backup's rows back.
+        /// </summary>
+        [Test]
+        public void TheRestoreOfAnImportBackupBringsItsRowsBack()
+        {
+            using (var connection = new FbConnection(Configurator.CurrentConnectionString))
+            {
+                connection.Open();
+                Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0, LawAddress = 'ул. Центральная, 1', Phones = '8(495)1234560', Mails = 'msu@example.org', Faxes = '8(495)1234561'");
+                Exec(connection, "UPDATE rbd_CurrentRegion SET GEKDFio = 'Соколов Павел Петрович', RCOIEMails = 'rcoi@example.org', GEKEMails = 'gek@example.org', VALNORENPhones = '8(495)1234562', GEKPhones = '8(495)1234563', VALNORENFaxs = '8(495)1234564', GEKFaxs = '8(495)1234565'");
+                Exec(connection, "UPDATE rbd_Schools SET ShortName = 'ОО', LawAddress = 'ул. Школьная, 1', DPosition = 'Директор', FIO = 'Смирнов Сергей Сергеевич', Phones = '8(495)1234567', Mails = 'oo@example.org', ChargeFIO = 'Орлова Ольга Олеговна', ChargePhones = '8(495)1234568', ChargeMails = 'ege@example.org'");
+                Guid participant = Guid.NewGuid(), legal = Guid.NewGuid();
+                Exec(connection, "INSERT INTO rbd_Address (AddressID, ZipCode, LocalityTypeID, LocalityName, StreetTypeID, StreetName, BuildingTypeID, BuildingNumber, TownshipID, CreateDate, REGION) VALUES (@p0, '123456', 1, 'Город', 1, 'Школьная', 1, '2', 1, CURRENT_TIMESTAMP, 1)", legal);
+                Exec(connection, "INSERT INTO rbd_SchoolAddress (SchoolAddressID, SchoolID, AddressID, AddressTypeID, AddressKind, CreateDate, REGION) VALUES (@p0, @p1, @p2, 2, 1, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), school, legal);
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentSeries, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 3, 'Иванов', 'Иван', '4510', '111111', 1, 1, 1, '11А', '2008-05-17', 0, 1, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 5, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), participant);
+            }
+            var view = new ExportControl();
+            view.ExportType(MainTreeType.Moyo, MainTreeType.Region);
+            var export = (ExporterData)ExporterFactory.GetExporter(MainTreeType.Moyo);
+            export.FolderPath = files;
+            export.ExportItems = ExportBuilderFactory.GetBuilder(MainTreeType.Region, MainTreeType.Moyo, view.ExportSettings).BuildExportPreview(view.ExportSettings);
+            export.ExamIds = view.SelectedExams.ToArray();
+            export.ExamDates = view.SelectedExamDates;
+            Assert.AreEqual(ExportResult.Succesess, export.ExportBegin(view, new BackgroundWorker()).Single().ExportResult);
+            var folder = DataExtractorBase.FolderService;
+            folder.ClearTempFolder();
+            Assert.IsTrue(DataExtractorBase.Compressor.UnZipFiles(Directory.GetFiles(files, "*.dat").Single(), folder.TempFolderPath));
+            var data = Path.Combine(files, "backup");
+            DataExtractorBase.Serializer.Serialize(data, DataExtractorBase.Serializer.Deserialize<ExportDataEntity>(folder.TempFolderPath + folder.SborDataFileName).Sbor);
+            DataExtractorBase.Compressor.Compress(new[] { data }, files, "backup.zip");
+            var backup = new RbdImportBackup { ImportPreviosFile = "backup", ImportFile = File.ReadAllBytes(Path.Combine(files, "backup.zip")) };
+            backup.CreateAndFlush();
+            var changed = RbdParticipants.FindAll().Single();
+            changed.Fio.Surname = "Петров";
+            changed.SaveAndFlush();
+            var messages = new List<string>();
+            var service = WinsdorContainer.GetContainer.Resolve<IRestoreDataService>();
+            service.Message += (s, e) => messages.Add(e.Argument);
+
+            service.Restore(backup.ID);
+
+            CollectionAssert.IsEmpty(messages);
+            Assert.AreEqual(new object[] { "Иванов", school }, RbdParticipants.FindAll().Select(x => new object[] { x.Fio.Surname, x.SchoolRegistration.Id }).Single());
+            CollectionAssert.AreEquivalent(new[] { 120 }, RbdSchools.FindAll().Select(x => x.SchoolCode));
         }
 
         /// <summary>

@@ -154,8 +154,8 @@ namespace RBD.Client.Services.Restore
 					ActiveRecordBase<RbdParticipantsExams>.DeleteAll();
 					ActiveRecordBase<RbdParticipantsSubject>.DeleteAll();
 					ActiveRecordBase<RbdSchoolParticipant>.DeleteAll();
-					ActiveRecordBase<RbdSchools>.DeleteAll();
 					ActiveRecordBase<RbdParticipants>.DeleteAll();
+					ActiveRecordBase<RbdSchools>.DeleteAll();
 					ActiveRecordBase<RbdPCenters>.DeleteAll();
 					ActiveRecordBase<RbdGovernments>.DeleteAll();
 					ActiveRecordBase<RbdAreas>.DeleteAll();
