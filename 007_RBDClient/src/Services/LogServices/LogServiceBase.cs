@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Xml.Serialization;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using TORNETOR.Client.Dto.Interfaces;
@@ -28,12 +30,17 @@ namespace RBD.Client.Services.LogServices
         }
 
         /// <summary>
-        /// The same serialized bytes go to the database row and to the daily file, so both hold one
-        /// identical payload.
+        /// The same bytes go to the database row and to the daily file, so both hold one identical payload: the
+        /// entry's XML, encrypted, as RbdLogService reads it.
         /// </summary>
         protected static UsrData CreateLogRow<T>(T obj, UsrDataType dataType) where T : class
         {
-            var data = Serializer.Serialize(obj);
+            byte[] data;
+            using (var xml = new MemoryStream())
+            {
+                new XmlSerializer(obj.GetType()).Serialize(xml, obj);
+                data = CryptoHelper.Encrypt(xml.ToArray());
+            }
             var usrData = UsrData.Create(data, dataType);
             // The file write runs before the caller saves the row, so the file can hold entries
             // whose row was never stored.

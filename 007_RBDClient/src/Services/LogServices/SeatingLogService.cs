@@ -14,8 +14,8 @@ namespace RBD.Client.Services.LogServices
     public class SeatingLogService : LogServiceBase
     {
         /// <summary>
-        /// Loads every log row of the Seating type, decrypts it and deserializes it into a
-        /// SeatingAction. Returns an empty list when there are no such rows.
+        /// Loads every log row of the Seating type and reads it into a SeatingAction as RbdLogService
+        /// reads a log row. Returns an empty list when there are no such rows.
         /// </summary>
         public static List<SeatingAction> GetLogs()
         {
@@ -23,9 +23,7 @@ namespace RBD.Client.Services.LogServices
             var jojo = UsrData.FindAll(Restrictions.Eq("UsrDataType", UsrDataType.Seating));
             foreach (var usrData in jojo)
             {
-                var stringData = CryptoHelper.Decrypt(usrData.Data);
-                var deserializced = Serializer.Deserialize<SeatingAction>(stringData);
-                ret.Add(deserializced);
+                ret.Add((SeatingAction)RbdLogService.Deserialize(usrData.Data, UsrDataType.Seating));
             }
             return ret;
         }
