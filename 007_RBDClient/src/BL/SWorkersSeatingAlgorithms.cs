@@ -202,7 +202,7 @@ namespace RBD.Client.BL
                         x.AbsoluteWorkerNeeded = Math.Max(0, 2 - x.WorkerCount);
                 });
             }
-            else if (workerPosition == WorkerPositionCode.Expert || workerPosition == WorkerPositionCode.Laborant)
+            else if (workerPosition == WorkerPositionCode.Expert || workerPosition == WorkerPositionCode.Organizer || workerPosition == WorkerPositionCode.Laborant)
             {
                 if (workerParams.examFilter.IsVerbalExam)
                 {

@@ -7,11 +7,13 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using RBD.Client.BL;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls.Planning;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
+using RBD.Client.Services.Export.ExportCSV;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
 
@@ -19,7 +21,8 @@ namespace RBD.Tests.Client.Planning
 {
     /// <summary>
     /// The planning's appointments on a fresh local database: PPE 1001 on the written exam 101 (2027.06.01) with its
-    /// room 01 of four places appointed to the exam; a worker not yet attached to the PPE.
+    /// room 01 of four places appointed to the exam and three participants distributed to the PPE; a worker not
+    /// yet attached to the PPE.
     /// </summary>
     [TestFixture]
     public class PlanningAppointmentTests : CollectDatabase
@@ -39,6 +42,16 @@ namespace RBD.Tests.Client.Planning
             Exec(connection, "INSERT INTO rbd_StationExamAuditory (StationExamAuditoryID, StationsExamsID, StationID, AuditoriumID, PlacesCount, CreateDate, REGION) VALUES (@p0, @p1, @p2, @p3, 4, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), StationExam, Station, Room);
             Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, GovernmentID, DeleteType, CreateDate, REGION) VALUES (@p0, 'Орлова', 'Ольга', '1', 1980, 0, @p1, 0, CURRENT_TIMESTAMP, 1)", Worker, Government);
             Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, GovernmentID, DeleteType, CreateDate, REGION) VALUES (@p0, 'Рябов', 'Роман', '2', 1975, 0, @p1, 0, CURRENT_TIMESTAMP, 1)", Head, Government);
+            for (var place = 0; place < 4; place++)
+                Exec(connection, "INSERT INTO rbd_Places (PlacesID, AuditoriumID, \"Row\", Col, IsBad, PlaceType, REGION) VALUES (@p0, @p1, @p2, @p3, 0, 1, 1)", Guid.NewGuid(), Room, place / 2 + 1, place % 2 + 1);
+            Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (11, 1, 'ОО текущего года')");
+            for (var participant = 0; participant < 3; participant++)
+            {
+                Guid id = Guid.NewGuid(), exam = Guid.NewGuid();
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 'Иванов', 'Иван', @p1, 1, 1, 1, '11А', CURRENT_TIMESTAMP, 0, 11, 0, 1, @p2, CURRENT_TIMESTAMP, 1)", id, participant.ToString(), Guid.NewGuid());
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 101, CURRENT_TIMESTAMP, 1)", exam, id);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExamsOnStation (ParticipantsExamsOnStationID, ExamGlobalID, ParticipantsExamsID, StationsExamsID, CreateDate, REGION) VALUES (@p0, 101, @p1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), exam, StationExam);
+            }
         }
 
         /// <summary>
@@ -56,6 +69,18 @@ namespace RBD.Tests.Client.Planning
 
             CollectionAssert.IsEmpty(messages);
             Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Worker && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == 2));
+        }
+
+        /// <summary>
+        /// «Нехватка» of organizers in the room on a written exam, as the worker appointment computes it for the PPE
+        /// (SWorkersSeatingAlgorithms, the seating model of its distributed participants): room 01 lacks two.
+        /// </summary>
+        [Test]
+        public void TheRoomOfAWrittenExamWithParticipantsLacksOrganizers()
+        {
+            var filter = new ExportExamFilterStub { ExamDate = new DateTime(2027, 6, 1), GiaForm = GiaForm.Written, Exams = new[] { 101 }, Subjects = new[] { 1 }, Governments = new Guid[0], Areas = new Guid[0] };
+            var station = SWorkersSeatingAlgorithms.FindStationsSync(new SWorkersSeatingAlgorithms.StationWorkerParams { examFilter = filter, workerPositionCode = WorkerPositionCode.Organizer }, new Control()).Single();
+            Assert.AreEqual(new object[] { Room, 2 }, new object[] { station.WorkerNeeded.Single().AuditoryId, station.AbsoluteWorkerNeeded });
         }
 
         /// <summary>
