@@ -10,9 +10,11 @@ using NUnit.Framework;
 using RBD.Client.BL;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
+using RBD.Client.Forms;
 using RBD.Client.Forms.Controls.Planning;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
+using RBD.Client.Forms.MVP;
 using RBD.Client.Services.Export.ExportCSV;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
@@ -81,6 +83,42 @@ namespace RBD.Tests.Client.Planning
             var filter = new ExportExamFilterStub { ExamDate = new DateTime(2027, 6, 1), GiaForm = GiaForm.Written, Exams = new[] { 101 }, Subjects = new[] { 1 }, Governments = new Guid[0], Areas = new Guid[0] };
             var station = SWorkersSeatingAlgorithms.FindStationsSync(new SWorkersSeatingAlgorithms.StationWorkerParams { examFilter = filter, workerPositionCode = WorkerPositionCode.Organizer }, new Control()).Single();
             Assert.AreEqual(new object[] { Room, 2 }, new object[] { station.WorkerNeeded.Single().AuditoryId, station.AbsoluteWorkerNeeded });
+        }
+
+        /// <summary>
+        /// «Назначение работников ППЭ»: the workers tree grouped by work place (the lazy groups of a school and of
+        /// workers without one, «Не указано»), all ticked by «Выбрать всех»: «Выбрано работников» counts the workers.
+        /// </summary>
+        [Test]
+        public void TickingTheWholeWorkersTreeCountsItsWorkers()
+        {
+            var workers = Enumerable.Range(0, 5).Select(i => new WorkersAppointmentEntity { StationWorkerID = Guid.NewGuid(), Surname = "Работник " + i, SchoolID = i < 3 ? Government : (Guid?)null, SchoolCode = i < 3 ? 120 : (int?)null, ShortName = "ОО 120", StationCodeOnExamArray = new HashSet<int?>() }).ToList();
+            var messages = OnForm(new Panel(), () =>
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                {
+                    main.Show();
+                    var presenter = new PlanningFormPresenter(typeof(PlanningForm), PlanningFormStartupItem.Workers) { CurrentView = { MdiParent = main } };
+                    presenter.CurrentView.Show();
+                    Application.DoEvents();
+                    var form = (PlanningForm)presenter.CurrentView;
+                    var view = (WorkersPPEAppointment)form.CurrentPlanningView;
+                    form.ExamFilter.SubjectsPresenter.CurrentTestType = TestTypeCode.Ege;
+                    form.ExamFilter.SubjectsPresenter.SelectedExams = new[] { 101 }.ToList();
+                    // What the search hands the view: the controls unlocked, then the workers found.
+                    view.LockControl(false);
+                    view.Workers = workers;
+                    var tree = (DevExpress.XtraTreeList.TreeList)view.Controls.Find("treeList1", true).Single();
+                    for (var wait = 0; wait < 100 && tree.Nodes.Count == 0; wait++)
+                    {
+                        System.Threading.Thread.Sleep(50);
+                        Application.DoEvents();
+                    }
+                    ((SimpleButton)view.Controls.Find("checkButton1", true).Single()).PerformClick();
+                    Assert.AreEqual("5", view.Controls.Find("tb_selectedWorker", true).Single().Text);
+                }
+            });
+            CollectionAssert.IsEmpty(messages);
         }
 
         /// <summary>

@@ -244,9 +244,10 @@ namespace DevExpress.XtraTreeList
             if (info.Children == null) return;
             foreach (var child in info.Children)
             {
-                if (child == null || !seen.Add(child)) continue;
+                if (child == null) continue;
                 var node = into.AddCore(child);
-                if (child is IVirtualTreeListData sub) AddVirtualChildren(sub, node.Nodes, seen);
+                // Every child is shown (equal placeholders of several nodes too); only a node already open above is not read again.
+                if (child is IVirtualTreeListData sub && seen.Add(sub)) { AddVirtualChildren(sub, node.Nodes, seen); seen.Remove(sub); }
             }
         }
 
