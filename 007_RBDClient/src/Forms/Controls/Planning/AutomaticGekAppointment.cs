@@ -215,14 +215,12 @@ namespace RBD.Client.Forms.Controls.Planning
             // 
             this.examsControl.Location = new System.Drawing.Point(12, 12);
             this.examsControl.Name = "examsControl";
-            this.examsControl.Size = new System.Drawing.Size(460, 60);
             this.examsControl.TabIndex = 0;
             // 
             // ppeControl
             // 
             this.ppeControl.Location = new System.Drawing.Point(12, 78);
             this.ppeControl.Name = "ppeControl";
-            this.ppeControl.Size = new System.Drawing.Size(460, 80);
             this.ppeControl.TabIndex = 1;
             // 
             // fromYourGovCheckEdit
@@ -296,7 +294,7 @@ namespace RBD.Client.Forms.Controls.Planning
             // closeButton
             // 
             this.closeButton.DialogResult = DialogResult.Cancel;
-            this.closeButton.Location = new System.Drawing.Point(372, 320);
+            this.closeButton.Location = new System.Drawing.Point(655, 320);
             this.closeButton.Name = "closeButton";
             this.closeButton.Size = new System.Drawing.Size(100, 23);
             this.closeButton.TabIndex = 6;
@@ -307,7 +305,7 @@ namespace RBD.Client.Forms.Controls.Planning
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.closeButton;
-            this.ClientSize = new System.Drawing.Size(484, 355);
+            this.ClientSize = new System.Drawing.Size(767, 355);
             this.Controls.Add(this.closeButton);
             this.Controls.Add(this.unappointButton);
             this.Controls.Add(this.appointButton);
