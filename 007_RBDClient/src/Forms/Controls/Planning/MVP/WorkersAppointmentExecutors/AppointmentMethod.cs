@@ -667,8 +667,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
                         }
                         AppiontmentOnExam(oneExamOnStation, stationAppointmentDtoEntity.StationID, stationExams.Where(x => x.X2 == stationAppointmentDtoEntity.StationID).ToArray());
 
-                        // Only the public Workers list is reduced here. The workers argument is
-                        // not, so later groups and stations choose from the full input again.
+                        // Workers chosen here are out of the choice of the groups and stations that
+                        // follow (appointing them again would move them there), as in the oral path.
+                        workers = workers.Except(appointWorker);
                         Workers =
                             Workers.Where(
                                 x => !appointWorker.Select(z => z.StationWorkerID).Contains(x.StationWorkerID))
