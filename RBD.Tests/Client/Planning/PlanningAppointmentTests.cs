@@ -7,11 +7,15 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using RBD.Client.BL;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
+using RBD.Client.Forms;
 using RBD.Client.Forms.Controls.Planning;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.Dialogs.MVP;
+using RBD.Client.Forms.MVP;
+using RBD.Client.Services.Export.ExportCSV;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
 
@@ -19,7 +23,8 @@ namespace RBD.Tests.Client.Planning
 {
     /// <summary>
     /// The planning's appointments on a fresh local database: PPE 1001 on the written exam 101 (2027.06.01) with its
-    /// room 01 of four places appointed to the exam; a worker not yet attached to the PPE.
+    /// room 01 of four places appointed to the exam and three participants distributed to the PPE; a worker not
+    /// yet attached to the PPE.
     /// </summary>
     [TestFixture]
     public class PlanningAppointmentTests : CollectDatabase
@@ -39,6 +44,16 @@ namespace RBD.Tests.Client.Planning
             Exec(connection, "INSERT INTO rbd_StationExamAuditory (StationExamAuditoryID, StationsExamsID, StationID, AuditoriumID, PlacesCount, CreateDate, REGION) VALUES (@p0, @p1, @p2, @p3, 4, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), StationExam, Station, Room);
             Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, GovernmentID, DeleteType, CreateDate, REGION) VALUES (@p0, 'Орлова', 'Ольга', '1', 1980, 0, @p1, 0, CURRENT_TIMESTAMP, 1)", Worker, Government);
             Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, GovernmentID, DeleteType, CreateDate, REGION) VALUES (@p0, 'Рябов', 'Роман', '2', 1975, 0, @p1, 0, CURRENT_TIMESTAMP, 1)", Head, Government);
+            for (var place = 0; place < 4; place++)
+                Exec(connection, "INSERT INTO rbd_Places (PlacesID, AuditoriumID, \"Row\", Col, IsBad, PlaceType, REGION) VALUES (@p0, @p1, @p2, @p3, 0, 1, 1)", Guid.NewGuid(), Room, place / 2 + 1, place % 2 + 1);
+            Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (11, 1, 'ОО текущего года')");
+            for (var participant = 0; participant < 3; participant++)
+            {
+                Guid id = Guid.NewGuid(), exam = Guid.NewGuid();
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 'Иванов', 'Иван', @p1, 1, 1, 1, '11А', CURRENT_TIMESTAMP, 0, 11, 0, 1, @p2, CURRENT_TIMESTAMP, 1)", id, participant.ToString(), Guid.NewGuid());
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 101, CURRENT_TIMESTAMP, 1)", exam, id);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExamsOnStation (ParticipantsExamsOnStationID, ExamGlobalID, ParticipantsExamsID, StationsExamsID, CreateDate, REGION) VALUES (@p0, 101, @p1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), exam, StationExam);
+            }
         }
 
         /// <summary>
@@ -56,6 +71,54 @@ namespace RBD.Tests.Client.Planning
 
             CollectionAssert.IsEmpty(messages);
             Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Worker && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == 2));
+        }
+
+        /// <summary>
+        /// «Нехватка» of organizers in the room on a written exam, as the worker appointment computes it for the PPE
+        /// (SWorkersSeatingAlgorithms, the seating model of its distributed participants): room 01 lacks two.
+        /// </summary>
+        [Test]
+        public void TheRoomOfAWrittenExamWithParticipantsLacksOrganizers()
+        {
+            var filter = new ExportExamFilterStub { ExamDate = new DateTime(2027, 6, 1), GiaForm = GiaForm.Written, Exams = new[] { 101 }, Subjects = new[] { 1 }, Governments = new Guid[0], Areas = new Guid[0] };
+            var station = SWorkersSeatingAlgorithms.FindStationsSync(new SWorkersSeatingAlgorithms.StationWorkerParams { examFilter = filter, workerPositionCode = WorkerPositionCode.Organizer }, new Control()).Single();
+            Assert.AreEqual(new object[] { Room, 2 }, new object[] { station.WorkerNeeded.Single().AuditoryId, station.AbsoluteWorkerNeeded });
+        }
+
+        /// <summary>
+        /// «Назначение работников ППЭ»: the workers tree grouped by work place (the lazy groups of a school and of
+        /// workers without one, «Не указано»), all ticked by «Выбрать всех»: «Выбрано работников» counts the workers.
+        /// </summary>
+        [Test]
+        public void TickingTheWholeWorkersTreeCountsItsWorkers()
+        {
+            var workers = Enumerable.Range(0, 5).Select(i => new WorkersAppointmentEntity { StationWorkerID = Guid.NewGuid(), Surname = "Работник " + i, SchoolID = i < 3 ? Government : (Guid?)null, SchoolCode = i < 3 ? 120 : (int?)null, ShortName = "ОО 120", StationCodeOnExamArray = new HashSet<int?>() }).ToList();
+            var messages = OnForm(new Panel(), () =>
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                {
+                    main.Show();
+                    var presenter = new PlanningFormPresenter(typeof(PlanningForm), PlanningFormStartupItem.Workers) { CurrentView = { MdiParent = main } };
+                    presenter.CurrentView.Show();
+                    Application.DoEvents();
+                    var form = (PlanningForm)presenter.CurrentView;
+                    var view = (WorkersPPEAppointment)form.CurrentPlanningView;
+                    form.ExamFilter.SubjectsPresenter.CurrentTestType = TestTypeCode.Ege;
+                    form.ExamFilter.SubjectsPresenter.SelectedExams = new[] { 101 }.ToList();
+                    // What the search hands the view: the controls unlocked, then the workers found.
+                    view.LockControl(false);
+                    view.Workers = workers;
+                    var tree = (DevExpress.XtraTreeList.TreeList)view.Controls.Find("treeList1", true).Single();
+                    for (var wait = 0; wait < 100 && tree.Nodes.Count == 0; wait++)
+                    {
+                        System.Threading.Thread.Sleep(50);
+                        Application.DoEvents();
+                    }
+                    ((SimpleButton)view.Controls.Find("checkButton1", true).Single()).PerformClick();
+                    Assert.AreEqual("5", view.Controls.Find("tb_selectedWorker", true).Single().Text);
+                }
+            });
+            CollectionAssert.IsEmpty(messages);
         }
 
         /// <summary>
