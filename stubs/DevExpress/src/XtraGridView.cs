@@ -175,7 +175,10 @@ namespace DevExpress.XtraGrid.Views.Base
             list = DataSourceHelper.GetList(DataSource);
             watched = list as IBindingList;
             if (watched != null) watched.ListChanged += OnListChanged;
-            RefreshData();
+            // A column without an editor of its own shows its field's type (a bool field: a check box), known once the data is.
+            if (Grid != null && Grid.Columns.Cast<DataGridViewColumn>().Any(dc => dc.Tag is GridColumn gc && ShowsCheckBox(gc) != (dc is DataGridViewCheckBoxColumn)))
+                LayoutChanged();
+            else RefreshData();
             DataSourceChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -238,10 +241,15 @@ namespace DevExpress.XtraGrid.Views.Base
             return a == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter : a == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
         }
 
+        bool ShowsCheckBox(GridColumn col)
+        {
+            return col.ColumnEdit is RepositoryItemCheckEdit || col.ColumnEdit == null && (GetColumnType(col) == typeof(bool) || GetColumnType(col) == typeof(bool?));
+        }
+
         DataGridViewColumn CreateGridColumn(GridColumn col)
         {
             var edit = col.ColumnEdit;
-            if (edit is RepositoryItemCheckEdit || edit == null && (GetColumnType(col) == typeof(bool) || GetColumnType(col) == typeof(bool?)))
+            if (ShowsCheckBox(col))
                 return new DataGridViewCheckBoxColumn { ThreeState = false };
             if (edit is RepositoryItemLookUpEditBase look && IsEditable(col))
             {
