@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using RBD.Common.Attributes;
 
 namespace RBD.Common.Enums
@@ -21,6 +22,7 @@ namespace RBD.Common.Enums
         [WorkInAllExamsInDate]
         Expert = 18,
         ExternalExpert = 19,
+        [Description("Член ГЭК")]
         GekMember = 5,
         IndividualConsultant = 23,
         Interlocutor = 10,
@@ -30,6 +32,7 @@ namespace RBD.Common.Enums
         Laborant = 9,
         Logist = 31,
         Main = 32,
+        [Description("Руководитель ППЭ")]
         Manager = 1,
         Medic = 35,
         Member = 36,
@@ -40,6 +43,7 @@ namespace RBD.Common.Enums
         OIVGEK = 41,
         Operator = 42,
         OrganizationExpert = 43,
+        [Description("Организатор в аудитории")]
         Organizer = 2,
         OrganizerOutAuditorium = 3,
         PPS = 46,
