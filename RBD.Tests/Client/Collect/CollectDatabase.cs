@@ -160,6 +160,42 @@ namespace RBD.Tests.Client.Collect
             }
         }
 
+        /// <summary>Shows the page of the card's tabs as a click on its header.</summary>
+        protected static void ShowPage(Control view, string tabs, string text)
+        {
+            var control = (DevExpress.XtraTab.XtraTabControl)view.Controls.Find(tabs, true).Single();
+            control.SelectedTabPage = control.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(x => x.Text == text);
+            Application.DoEvents();
+        }
+
+        protected static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+        }
+
+        /// <summary>Runs the action while the modal dialog it opens gets the step (once).</summary>
+        protected static void OnDialog<T>(Action<T> step, Action action) where T : Form
+        {
+            var done = false;
+            EventHandler idle = (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (dialog == null || done) return;
+                done = true;
+                step(dialog);
+            };
+            Application.Idle += idle;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            Application.DoEvents();
+        }
+
         protected static void Exec(FbConnection connection, string sql, params object[] values)
         {
             using (var command = new FbCommand(sql, connection))

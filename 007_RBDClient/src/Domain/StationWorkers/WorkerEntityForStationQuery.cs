@@ -29,6 +29,7 @@ namespace RBD.Client.Domain.StationWorkers
                      sw.NotSchoolJob as NotSchoolJob,
                      s.SchoolName as SchoolName,
                      sw.WorkerPositionID,
+                     sw.WorkerPositionID as SWorkerPositionID,
                      swp.SWorkerPositionName as PPEPosition
                   FROM rbd_StationWorkers sw
                     left join rbdc_SWorkerPositions swp on swp.SWorkerPositionID = sw.WorkerPositionID

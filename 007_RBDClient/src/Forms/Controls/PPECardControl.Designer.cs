@@ -320,41 +320,49 @@ namespace RBD.Client.Forms.Controls
             // pg_params
             //
             this.pg_params.Name = "pg_params";
+            this.pg_params.Tag = RBD.Client.Forms.Controls.MVP.PPECardTabPages.Params;
             this.pg_params.Text = "Параметры";
             //
             // page_address
             //
             this.page_address.Name = "page_address";
+            this.page_address.Tag = RBD.Client.Forms.Controls.MVP.PPECardTabPages.Address;
             this.page_address.Text = "Адрес и связь";
             //
             // xtraTabPage3
             //
             this.xtraTabPage3.Name = "xtraTabPage3";
+            this.xtraTabPage3.Tag = RBD.Client.Forms.Controls.MVP.PPECardTabPages.Auditoriums;
             this.xtraTabPage3.Text = "Аудитории";
             //
             // xtraTabPage4
             //
             this.xtraTabPage4.Name = "xtraTabPage4";
+            this.xtraTabPage4.Tag = RBD.Client.Forms.Controls.MVP.PPECardTabPages.WorkerAppointments;
             this.xtraTabPage4.Text = "Работники ППЭ";
             //
             // tab_SWOE
             //
             this.tab_SWOE.Name = "tab_SWOE";
+            this.tab_SWOE.Tag = RBD.Client.Forms.Controls.MVP.PPECardTabPages.ExamAppointments;
             this.tab_SWOE.Text = "Работники на экзаменах";
             //
             // xtraTabPage5
             //
             this.xtraTabPage5.Name = "xtraTabPage5";
+            this.xtraTabPage5.Tag = RBD.Client.Forms.Controls.MVP.PPECardTabPages.StationParticipant;
             this.xtraTabPage5.Text = "Участники";
             //
             // pgAdditionalParams
             //
             this.pgAdditionalParams.Name = "pgAdditionalParams";
+            this.pgAdditionalParams.Tag = RBD.Client.Forms.Controls.MVP.PPECardTabPages.Params;
             this.pgAdditionalParams.Text = "Дополнительно";
             //
             // tabPageStaffAudiory
             //
             this.tabPageStaffAudiory.Name = "tabPageStaffAudiory";
+            this.tabPageStaffAudiory.Tag = RBD.Client.Forms.Controls.MVP.PPECardTabPages.StaffAuditory;
             this.tabPageStaffAudiory.Text = "Аудитория штаба";
             // pg_params rows
             this.pg_params.Controls.Add(this.label1);

@@ -3,16 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Castle.ActiveRecord;
+using Castle.ActiveRecord.Queries;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.StationEntities;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Dictionaries;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP.RerocordCreators;
+using RBD.Client.Forms.Controls.Planning.WorkersAppointmentControls;
 using RBD.Client.MVP;
 using RBD.Client.Services;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
+using RBD.Common.Extensions;
 using RBD.Common.Interfaces;
 
 namespace RBD.Client.Forms.Controls.MVP
@@ -38,6 +41,14 @@ namespace RBD.Client.Forms.Controls.MVP
             // сброс фильтра снимает условия и прячет строку.
             View.OnShowFilter += (s, e) => ShowFilterRow(true);
             View.ClearFilter += (s, e) => ShowFilterRow(false);
+            // Работники ППЭ и работники на экзаменах, как в назначении работников (WorkersAppointmentExamPresenter).
+            View.OnUnappointWorkers += View_OnUnappointWorkers;
+            View.OnUnappointWorkersOnExamCommon += e => View.StationWorkersOnExam =
+                WorkersAppointmentLogic.Instance.UnappointWorkersOnExamCommon(CurrentView, e, View.StationWorkersOnExam);
+            // «Добавить на основе ОО»: новый ППЭ, который карточка затем заполняет из выбранной ОО.
+            View.OnAddStationOu += (s, e) => AddNewRecord();
+            View.OnCheckUnblockedStations += (s, e) => CheckUnblockedStations();
+            View.OnCancelExport += View_OnCancelExport;
         }
 
         /// <summary>
@@ -74,6 +85,7 @@ namespace RBD.Client.Forms.Controls.MVP
             View.TimeZoneList = RbdcTimeZones.FindAll()
                 .Select(x => (INameEntity<int>)new NameEntity<int>(x.Id, x.Name))
                 .ToList();
+            View.WavesList = DatWaves.FindNameEntityAll();
             base.Load();
         }
 
@@ -96,9 +108,26 @@ namespace RBD.Client.Forms.Controls.MVP
 
         #region Показ
 
+        /// <summary>
+        /// Параметры, адрес, аудитории, участники и аудитория штаба показывают одну запись ППЭ и
+        /// загружаются вместе; работники ППЭ и работники на экзаменах — каждые на своей вкладке.
+        /// </summary>
         protected override void PopulateInfo(ITabPageController pageController)
         {
-            if (!pageController.IsNeedLoadPage((int)PPECardTabPages.Params)) return;
+            var stationPages = new[] { PPECardTabPages.Params, PPECardTabPages.Address, PPECardTabPages.Auditoriums,
+                PPECardTabPages.StationParticipant, PPECardTabPages.StaffAuditory };
+            // Count, не Any: спрошена каждая вкладка, и при загрузке всех каждая отмечена загруженной
+            // (смена вкладки при правке не затирает набранное).
+            if (stationPages.Count(x => pageController.IsNeedLoadPage((int)x)) > 0)
+                PopulateStation();
+            if (pageController.IsNeedLoadPage((int)PPECardTabPages.WorkerAppointments))
+                View.StationWorkers = RbdStationWorkers.FindEntityOnStation(SelectedRow.Id);
+            if (pageController.IsNeedLoadPage((int)PPECardTabPages.ExamAppointments))
+                PopulateExamAppointments();
+        }
+
+        private void PopulateStation()
+        {
             chosenAddressId = null;
             var station = SelectedRow.IsNull || SelectedRow.Id == Guid.Empty ? null : RbdStations.Find(SelectedRow.Id);
             if (station == null)
@@ -146,6 +175,24 @@ namespace RBD.Client.Forms.Controls.MVP
             View.Volume = station.sVolume;
             View.AuditoriumsCountNeeded = station.AuditoriumsCountNeeded;
             View.StationParticipants = RbdStations.FindStationParticipant(station.Id);
+        }
+
+        /// <summary>
+        /// Работники ППЭ, назначенные на выбранный экзамен; дата заблокирована — назначать нельзя.
+        /// </summary>
+        private void PopulateExamAppointments()
+        {
+            var exam = View.ExamSelected;
+            View.StationWorkersOnExam = exam == null ? new List<PPEWorkerEntity>()
+                : RbdStationWorkers.FindEntityOnStationAppointedOnExam(exam, SelectedRow.Id).ToList();
+            if (exam != null)
+                View.LockExamDate = Locker.IsDateLocked(exam.ExamDate) || Locker.IsStationExamLocked(SelectedRow.Id, exam.ExamGlobalID, exam.ExamDate).AsBool();
+        }
+
+        private void View_OnUnappointWorkers(StationsEntity station)
+        {
+            WorkersAppointmentLogic.Instance.UnappointWorkers(CurrentView, station.Id, View.SelectedStationWorkers);
+            View.StationWorkers = RbdStationWorkers.FindEntityOnStation(station.Id);
         }
 
         /// <summary>
@@ -222,10 +269,64 @@ namespace RBD.Client.Forms.Controls.MVP
 
         private void View_OnSchoolAddressChoose(object sender, CustomEventArgs<Guid> e)
         {
-            var address = RbdAddress.Find(e.Argument);
+            var address = RbdAddress.TryFind(e.Argument);
             if (address == null) return;
             chosenAddressId = address.Id;
             View.StationAddress = address.FullAddress;
+        }
+
+        #endregion
+
+        #region Блокировки
+
+        /// <summary>
+        /// Как у участников: ППЭ, заблокированные по срокам внесения, блокировку которых сняли
+        /// (rbd_Locks), снова в работе; о найденных сообщается.
+        /// </summary>
+        private void CheckUnblockedStations()
+        {
+            const string sql = @"SELECT s.StationID
+                        FROM rbd_Locks lk
+                        JOIN rbd_Stations s ON lk.ObjectId = s.StationID
+                        WHERE s.DeleteType = :deleteTypeBlocked
+                            AND lk.ObjectTypeCode = :objectType
+                            AND lk.LockStatusCode = :lockStatusUnbloked";
+            var query = new SimpleQuery<Guid>(typeof(RbdStations), QueryLanguage.Sql, sql);
+            query.SetParameter("deleteTypeBlocked", DeleteType.BlockedByDate);
+            query.SetParameter("objectType", ObjectTypeCode.Station);
+            query.SetParameter("lockStatusUnbloked", LockStatusType.Unlocked);
+            var stations = RbdStations.FindAllByIds(query.Execute().Distinct().ToArray());
+            if (stations.Length == 0)
+            {
+                View.ShowInfoMessage("Новых разблокированных ППЭ не найдено.");
+                return;
+            }
+            CurrentView.ShowScrollMessage("Принято решение о снятии блокировки с ППЭ, заблокированных ранее по срокам:",
+                stations.Select(x => string.Format("{0} - {1}", x.StationCode, x.StationName)), "Внимание");
+            using (new TransactionScope())
+            {
+                foreach (var station in stations)
+                {
+                    station.DeleteType = DeleteType.None;
+                    station.SaveAndFlush();
+                }
+            }
+            BuildList();
+        }
+
+        /// <summary>
+        /// «Отменить блокировку»: выгрузка в ППЭ на выбранные даты снимается, как в окне экспорта
+        /// (RbdStationsExams.BreakLock). Без дат (окно дат закрыто) ничего не снимается: BreakLock
+        /// без дат сняла бы все даты.
+        /// </summary>
+        private void View_OnCancelExport(Guid[] stations, HashSet<DateTime> dates)
+        {
+            if (dates == null || dates.Count == 0) return;
+            var examDates = dates.Select(x => x.ToExamDateString()).ToArray();
+            foreach (var id in stations)
+                RbdStationsExams.BreakLock(id, examDates);
+            Locker.Clear();
+            BuildList();
         }
 
         #endregion
