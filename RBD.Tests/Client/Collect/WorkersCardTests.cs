@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
@@ -7,6 +8,9 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
+using RBD.Client.Forms.Controls.WorkerControls;
+using RBD.Client.Forms.Dialogs;
+using RBD.Common.Enums;
 
 namespace RBD.Tests.Client.Collect
 {
@@ -25,6 +29,8 @@ namespace RBD.Tests.Client.Collect
             AddWorker(connection, 1, "Петров", Government, 0, "100001");
             AddWorker(connection, 2, "Сидоров", Government, 1, "100002");
             AddWorker(connection, 3, "Иванов", Guid.NewGuid(), 0, "100003");
+            Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
+            Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1001, 'ППЭ', 'ул. Мира, 1', @p2, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), Area, Government);
         }
 
         [Test]
@@ -108,6 +114,50 @@ namespace RBD.Tests.Client.Collect
             {
                 var worker = ActiveRecordBase<RbdStationWorkers>.FindAll().Single(x => x.Document.DocumentNumber == "100004");
                 Assert.AreEqual(new object[] { "Кузнецов", 1 }, new object[] { worker.Fio.Surname, worker.WorkerPosition.SWorkerPositionID });
+            }
+        }
+
+        [Test]
+        public void TheWorkerIsBoundToAPpeAndGetsAnAbsenceAndAnAccreditationOnItsCard()
+        {
+            var presenter = PPEWorkersCardPresenter.Create(typeof(PPEWorkersCardControl), 1, Government, null);
+            var view = (PPEWorkersCardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnEdit");
+                view.DocumentSeries = "45";
+                ShowPage(view, "xtraTabControl1", "Работа в ППЭ");
+                OnDialog<CommonDictionaryDialog>(dialog => Descendants(dialog).OfType<Button>().Single(x => x.Text == "Выбрать").PerformClick(),
+                    () => view.Controls.Find("stationSelector", true).Single().Controls.OfType<Button>().Single().PerformClick());
+                OnDialog<WorkerAccreditationCard>(card =>
+                {
+                    Click(card, "btnAdd");
+                    card.CurrentItem.AccreditationAnother = true;
+                    card.CurrentItem.AccreditationName = "Общественная палата";
+                    card.CurrentItem.DocumentNumber = "77-001";
+                    card.CurrentItem.DateFrom = new DateTime(2027, 5, 1);
+                    Click(card, "btnSave");
+                    card.Close();
+                }, () => Click(view, "btnAccreditation"));
+                ShowPage(view, "xtraTabControl1", "Периоды отсутствия");
+                OnDialog<WorkerHolidaysEditForm>(form =>
+                {
+                    form.DateFrom = new DateTime(2027, 6, 10);
+                    form.DateTo = new DateTime(2027, 6, 12);
+                    form.DialogResult = DialogResult.OK;
+                }, () => Click(view, "btnHolidayAdd"));
+                Click(view, "btnSave");
+                // Saved again, the worker keeps one binding and one period.
+                Click(view, "btnEdit");
+                Click(view, "btnSave");
+            });
+            CollectionAssert.IsEmpty(messages);
+            using (new SessionScope())
+            {
+                var worker = ActiveRecordBase<RbdStationWorkers>.FindAll().Single(x => x.Document.DocumentNumber == "100001");
+                Assert.AreEqual(1001, ActiveRecordBase<RbdStationWorkerOnStation>.FindAll().Single(x => x.StationWorker.Id == worker.Id && x.WorkerType == WorkerType.Экзаменатор).Station.StationCode);
+                Assert.AreEqual(new DateTime(2027, 6, 12), RbdStationWorkerskersHolidays.FindByWorker(worker).Single().DateTo);
+                Assert.AreEqual("Общественная палата", RbdStationWorkersAccreditation.FindByWorker(worker).Single().AccreditationName);
             }
         }
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Castle.ActiveRecord;
 using RBD.Client.Common;
 using RBD.Client.Common.Entity;
+using RBD.Client.Common.Entity.StationEntities;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Extensions;
 using RBD.Client.Domain.Nested;
@@ -12,6 +13,8 @@ using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP.RerocordCreators;
 using RBD.Client.Forms.Controls.MVP.WorkerExecutor;
 using RBD.Client.Forms.Controls.SearchControls;
+using RBD.Client.Forms.Controls.WorkerControls;
+using RBD.Client.Forms.Controls.WorkerControls.MVP;
 using RBD.Client.MVP;
 using RBD.Client.Services;
 using RBD.Common.Enums;
@@ -43,6 +46,8 @@ namespace RBD.Client.Forms.Controls.MVP
                 var dialog = WinsdorContainer.GetContainer.Resolve<DublicationExDialog>();
                 ShowFilterDialog(dialog, p => dialog.ShowWorker(CurrentView, p));
             };
+            View.OnAccreditationClick += View_OnAccreditationClick;
+            View.OnHolidaysAdd += View_OnHolidaysAdd;
         }
 
         /// <summary>
@@ -99,6 +104,8 @@ namespace RBD.Client.Forms.Controls.MVP
             View.GenderTypes = typeof(Gender).ToEnumList();
             View.WorkerPositions = RbdcSWorkerPositions.FindNameEntityAll();
             View.EducationTypes = RbdcEducationTypes.FindNameEntityAll();
+            // Как карточка ППЭ прячет от ОО работников ППЭ: привязывают работника к ППЭ МСУ и РЦОИ.
+            View.StationsSelectorEnabled = !Key.IsSchool;
             base.Load();
         }
 
@@ -216,6 +223,39 @@ namespace RBD.Client.Forms.Controls.MVP
             View.Snils = row.Snils;
             View.IsWorkerFioLocked = IsRowSelected && !row.IsNew && Locker.IsStationWorkerLockedToChange(row.Id).AsBool();
             View.FioEnabled = !View.IsWorkerFioLocked;
+            View.WorkerHolidays.WorkerHolidays = row.IsNew ? new List<WorkerHolidaysEntity>()
+                : RbdStationWorkerskersHolidays.FindByWorker(row.Id).Select(x => x.ToEntity()).ToList();
+        }
+
+        /// <summary>
+        /// «Добавить период»: период отсутствия в список работника; записывается с работником.
+        /// </summary>
+        private void View_OnHolidaysAdd(object sender, EventArgs e)
+        {
+            using (var form = new WorkerHolidaysEditForm())
+            {
+                if (ShowDialog(form) != DialogResult.OK) return;
+                var holidays = View.WorkerHolidays;
+                var deleted = holidays.DeletedWorkerHolidays;
+                var list = holidays.WorkerHolidays ?? new List<WorkerHolidaysEntity>();
+                list.Add(new WorkerHolidaysEntity { Id = Guid.NewGuid(), DateFrom = form.DateFrom, DateTo = form.DateTo, Description = form.Description });
+                // Список заново: сетка показывает добавленный период; удалённые остаются удалёнными.
+                holidays.WorkerHolidays = list;
+                holidays.DeletedWorkerHolidays = deleted;
+            }
+        }
+
+        /// <summary>
+        /// «Аккредитация...»: аккредитации сохранённого работника.
+        /// </summary>
+        private void View_OnAccreditationClick(object sender, EventArgs e)
+        {
+            if (!IsRowSelected || SelectedRow.IsNew)
+            {
+                View.ShowWarningMessage("Аккредитации вносятся сохранённому работнику");
+                return;
+            }
+            new WorkerAccreditationCardPresenter(typeof(WorkerAccreditationCard), SelectedRow.Id).ShowDialog(CurrentView);
         }
 
         #endregion
@@ -327,9 +367,10 @@ namespace RBD.Client.Forms.Controls.MVP
         private void SaveStations(RbdStationWorkers worker)
         {
             var selected = new HashSet<Guid>(View.SelectedStation ?? new Guid[0]);
-            var stored = RbdStationWorkerOnStation.FindByWorker(worker.Id)
-                .Where(x => x.WorkerType == WorkerType.Экзаменатор)
-                .ToArray();
+            // Не FindByWorker: та находит привязки вида ExamStation.
+            var stored = ActiveRecordBase<RbdStationWorkerOnStation>.FindAll(
+                NHibernate.Criterion.Restrictions.Eq("StationWorker.Id", worker.Id),
+                NHibernate.Criterion.Restrictions.Eq("WorkerType", WorkerType.Экзаменатор));
             var locked = new List<string>();
             foreach (var item in stored.Where(x => !selected.Contains(x.Station.Id)))
             {
@@ -353,6 +394,29 @@ namespace RBD.Client.Forms.Controls.MVP
             }
             if (locked.Count > 0)
                 View.ShowWarningMessage("Привязка к ППЭ " + string.Join(", ", locked.ToArray()) + " заблокирована и не снята", "Наличие блокировок");
+        }
+
+        /// <summary>
+        /// Периоды отсутствия, как на карточке: удалённые удаляются, новые создаются, прочие обновляются.
+        /// </summary>
+        private void SaveHolidays(RbdStationWorkers worker)
+        {
+            var stored = RbdStationWorkerskersHolidays.FindByWorker(worker).ToDictionary(x => x.Id);
+            RbdStationWorkerskersHolidays holiday;
+            foreach (var item in View.WorkerHolidays.DeletedWorkerHolidays ?? new List<WorkerHolidaysEntity>())
+            {
+                if (stored.TryGetValue(item.Id, out holiday)) holiday.DeleteAndFlush();
+            }
+            foreach (var item in View.WorkerHolidays.WorkerHolidays ?? new List<WorkerHolidaysEntity>())
+            {
+                var isNew = !stored.TryGetValue(item.Id, out holiday);
+                if (isNew) holiday = new RbdStationWorkerskersHolidays { Id = item.Id, Worker = worker };
+                holiday.DateFrom = item.DateFrom.Value;
+                holiday.DateTo = item.DateTo.Value;
+                holiday.Description = item.Description ?? string.Empty;
+                if (isNew) holiday.CreateAndFlush();
+                else holiday.SaveAndFlush();
+            }
         }
 
         /// <summary>
@@ -383,6 +447,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 worker.SaveAndFlush();
                 SaveSubjects(worker);
                 SaveStations(worker);
+                SaveHolidays(worker);
             }
             View.UpdateRowGrid(PPEWorkerCardEntity.Create(worker));
             ServicesPresenter.UIService.RefreshFormsData<IPPEWorkersCard>(View);
@@ -405,6 +470,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 else worker.SaveAndFlush();
                 SaveSubjects(worker);
                 SaveStations(worker);
+                SaveHolidays(worker);
             }
             BuildList();
             View.UpdateRowGrid(PPEWorkerCardEntity.Create(worker));
