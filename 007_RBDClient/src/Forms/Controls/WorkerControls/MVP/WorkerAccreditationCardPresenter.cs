@@ -57,16 +57,12 @@ namespace RBD.Client.Forms.Controls.WorkerControls.MVP
         {
             if (item == null) return;
             var messages = new MessageList();
-            if (item.AccreditationAnother ? string.IsNullOrEmpty(item.AccreditationName) : !item.GovernmentId.HasValue)
-                messages.Add("Не указано, кем выдана аккредитация");
             if (string.IsNullOrEmpty(item.DocumentNumber))
                 messages.Add("Не указан номер удостоверения");
             else if (RbdStationWorkersAccreditation.ExistsByNumber(item.DocumentNumber, item.Id))
                 messages.Add("Аккредитация с таким номером удостоверения уже есть");
             if (!item.DateFrom.HasValue)
                 messages.Add("Не указана дата начала действия");
-            else if (item.DateTo < item.DateFrom)
-                messages.Add("Дата окончания не может быть меньше даты начала");
             if (messages.HasMessages)
             {
                 XtraMessageBox.Show(CurrentView, messages.ToString(), "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
