@@ -122,21 +122,7 @@ namespace RBD.Tests.Client.Collect
         /// <summary>Runs the toolbar's action while the dialog it opens (kept for the next time) gets the step.</summary>
         private static void OnDialog<T>(ContentForm form, ContentToolbarActions action, Action<T> step) where T : Form
         {
-            EventHandler idle = (s, e) =>
-            {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                if (dialog != null) step(dialog);
-            };
-            Application.Idle += idle;
-            try
-            {
-                form.Toolbar.Call(action);
-            }
-            finally
-            {
-                Application.Idle -= idle;
-            }
-            Application.DoEvents();
+            OnDialog(step, () => form.Toolbar.Call(action));
         }
 
         [Test]
