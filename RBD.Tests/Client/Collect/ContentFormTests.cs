@@ -168,7 +168,7 @@ namespace RBD.Tests.Client.Collect
             {
                 var dialog = Application.OpenForms.OfType<ParticipantSearchDialog>().FirstOrDefault(x => x.Visible);
                 if (dialog == null) return;
-                var search = dialog.Controls.OfType<ParticipantsSearchControl>().Single();
+                var search = all(dialog).OfType<ParticipantsSearchControl>().Single();
                 all(search).OfType<Button>().Single(x => x.Text == "+ Сочинение").PerformClick();
                 var essaySection = all(search).OfType<ParticipantSearchOpusFilter>().Single();
                 subjects = ((CheckedComboBoxEdit)essaySection.Controls.Find("cbSubjects", true).Single()).Properties.GetItems().Select(x => x.Value).ToArray();

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
@@ -20,7 +22,8 @@ namespace RBD.Tests.Client.Search
     /// <summary>
     /// The participant search of the "Поиск" menu on a fresh local database: the search panel's conditions (as a
     /// search template sets them) built into the list's query (ParticipantsSearchControl.Search → ParticipantsFilter),
-    /// a saved template applied, and the duplicates search (ParticipantQueryDublication, as DublicationExDialog runs it).
+    /// a saved template applied, the duplicates search (ParticipantQueryDublication, as DublicationExDialog runs it), and
+    /// the search dialog scrolling over the sections it opens.
     /// </summary>
     [TestFixture]
     public class ParticipantSearchTests
@@ -172,6 +175,28 @@ namespace RBD.Tests.Client.Search
             var reExam = new[] { Tuple.Create("Russ", ParticipantSearchTriplet.Yes), Tuple.Create("Math", ParticipantSearchTriplet.No) };
 
             CollectionAssert.AreEqual(new[] { petrovA }, Found(new SearchTemplate { Values = reExam.Select(x => new SearchTemplateItem { ClassName = "ParticipantSearchReExamControl", FieldName = x.Item1, Value = x.Item2 }).ToArray() }, null));
+        }
+
+        /// <summary>
+        /// The search dialog with every «+» section open: the panel is as high as its sections, in a host that scrolls
+        /// over all of it (the last sections below the dialog's edge are reached by scrolling).
+        /// </summary>
+        [Test]
+        public void TheSearchDialogScrollsToEverySectionItOpens()
+        {
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+            using (var dialog = new ParticipantSearchDialog())
+            {
+                dialog.Show();
+                var search = all(dialog).OfType<ParticipantsSearchControl>().Single();
+                foreach (var button in all(search).OfType<Button>().Where(x => x.Text.StartsWith("+ ")).ToList())
+                    button.PerformClick();
+                Application.DoEvents();
+
+                Assert.AreEqual(search.SearchPanelsHeight, search.Height);
+                Assert.AreEqual(search.Height, ((ScrollableControl)search.Parent).DisplayRectangle.Height);
+            }
         }
 
         private static void Result(FbConnection connection, Guid participant, int subject, string date, int mark5)

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using RBD.Client.Forms.FormCommon;
 
 namespace RBD.Client.Forms.Controls.SearchControls
@@ -26,14 +27,18 @@ namespace RBD.Client.Forms.Controls.SearchControls
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
             // The search panel's designed size, with the buttons' row below it.
             ClientSize = new Size(_search.Width, _search.Height + buttons.Height);
-            _search.Dock = DockStyle.Fill;
+            // The panel is as high as its open sections, in a scrollable area (as the template editor hosts it).
+            _search.Dock = DockStyle.Top;
+            _search.SearchPanelsHeightChange += (s, e) => _search.Height = _search.SearchPanelsHeight;
+            var panel = new XtraScrollableControl { Dock = DockStyle.Fill };
+            panel.Controls.Add(_search);
             var cancel = new Button { Text = "Отмена", AutoSize = true, DialogResult = DialogResult.Cancel };
             var find = new Button { Text = "Найти", AutoSize = true };
             var clear = new Button { Text = "Очистить", AutoSize = true };
             find.Click += Find_Click;
             clear.Click += (s, e) => _search.ClearData();
             buttons.Controls.AddRange(new Control[] { cancel, find, clear });
-            Controls.Add(_search);
+            Controls.Add(panel);
             Controls.Add(buttons);
             CancelButton = cancel;
         }
@@ -44,6 +49,7 @@ namespace RBD.Client.Forms.Controls.SearchControls
             if (!_bound)
             {
                 _search.BindControl();
+                _search.Height = _search.SearchPanelsHeight;
                 _bound = true;
             }
             return ShowDialog(owner);
