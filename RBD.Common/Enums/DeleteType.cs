@@ -16,7 +16,6 @@ namespace RBD.Common.Enums
         AllRegions = 103,
         Auditorium = 104,
         AutoDeletedByStation = 105,
-        BillingOfOthers = 106,
         BlockedByDate = 107,
         ByCorrection = 108,
         CheckExport = 109,

@@ -50,6 +50,7 @@ namespace RBD.Tests.Client.Collect
         protected override void Fill(FbConnection connection)
         {
             Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
+            Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
             Exec(connection, "INSERT INTO rbdc_SWorkerPositions (SWorkerPositionID, SWorkerPositionCode, SWorkerPositionName) VALUES (2, 2, 'Организатор в аудитории')");
             Exec(connection, "INSERT INTO dat_Waves (WaveGlobalID, WaveCode, WaveName, SchemeVersionID) VALUES (1, 1, 'Основной этап', 1)");
             Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectGlobalID, SubjectName, TestTypeCode, SchemeVersionID) VALUES (1, 1, 'Русский язык', 4, 1)");
@@ -150,6 +151,29 @@ namespace RBD.Tests.Client.Collect
                 Assert.AreEqual(DeleteType.None, ActiveRecordBase<RbdStations>.Find(blocked).DeleteType);
                 Assert.IsFalse(ActiveRecordBase<RbdStationsExams>.FindAll().Single().LockOnStation);
             }
+        }
+
+        [Test]
+        public void TheToggleShowBlockedByDateListsThePpeBlockedByDateWithItsLockAndOffLeavesItOut()
+        {
+            var messages = OnForm(new Panel(), () =>
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                {
+                    main.Show();
+                    var form = (ContentForm)new ContentFormPresenter(typeof(ContentForm), ContentFormStartup.PPE) { CurrentView = { MdiParent = main } }.CurrentView;
+                    form.Show();
+                    Application.DoEvents();
+                    var toggle = Descendants(form).OfType<ToolStrip>().SelectMany(x => x.Items.OfType<ToolStripItem>()).Single(x => x.Name == "ShowBlockedByDateButtonItem");
+                    Func<string[]> rows = () => Descendants(form).OfType<PPECardControl>().Single().GetSource<StationsEntity>()
+                        .OrderBy(x => x.StationCode).Select(x => x.StationCode + " " + x.DeleteTypeName).ToArray();
+                    toggle.PerformClick();
+                    CollectionAssert.AreEqual(new[] { "1001 ", "1002 Unlocked", "1003 " }, rows());
+                    toggle.PerformClick();
+                    CollectionAssert.AreEqual(new[] { "1001 ", "1003 " }, rows());
+                }
+            });
+            CollectionAssert.IsEmpty(messages);
         }
 
         /// <summary>The card of MSU 12's PPE, on PPE 1001.</summary>

@@ -24,8 +24,9 @@ namespace RBD.Tests.Client.Collect
     {
         protected override void Fill(FbConnection connection)
         {
-            // The area dictionary lists the areas not deleted.
+            // The area dictionary lists the areas not deleted, the PPE list the PPE of the MSUs not deleted.
             Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
+            Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
         }
 
         [Test]

@@ -407,7 +407,7 @@ namespace RBD.Client.Forms.Controls
 			columnDeleteType.Visible = ShowBlockedByDate;
 			if (columnDeleteType.Visible) columnDeleteType.VisibleIndex = FPhones.VisibleIndex + 1;
 
-			OnChangeShowByDate(true);
+			if (aizn != null) aizn(ShowBlockedByDate);
 		}
 
 		private void GroupCancelExport()
@@ -575,7 +575,12 @@ namespace RBD.Client.Forms.Controls
                 OnSelectSchoolAddress(this, new CustomEventArgs<Guid>((Guid)presenter.Selections[0]));
         }
 
-		public event Action<Boolean> OnChangeShowByDate = delegate { };
+		// The toggle's other name: one event with OnShowBlockedByDate (IPPECard).
+		public event Action<Boolean> OnChangeShowByDate
+		{
+			add { aizn += value; }
+			remove { aizn -= value; }
+		}
 
 		public event Action<KeyValuePair<DatExams[], StationsEntity>> OnSetExamDates = delegate { };
 	}

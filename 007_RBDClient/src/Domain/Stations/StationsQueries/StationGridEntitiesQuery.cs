@@ -115,11 +115,11 @@ namespace RBD.Client.Domain.Stations.StationsQueries {
         }
 
         /// <summary>
-        /// BillingOfOthers rows are always listed. BlockByDate rows are added only when
+        /// Live rows (None) are always listed. BlockedByDate rows are added only when
         /// ShowBlockedByDate is set. For example, with the flag off the IN list has a single value.
         /// </summary>
         private IEnumerable<DeleteType> GetDeleteTypes() {
-            yield return DeleteType.BillingOfOthers;
+            yield return DeleteType.None;
 
             if(ShowBlockedByDate) 
                 yield return DeleteType.BlockedByDate;

@@ -8,6 +8,7 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Common.Entity.StationEntities;
 using RBD.Client.Domain;
 using RBD.Client.Domain.Dictionaries;
+using RBD.Client.Domain.Stations.StationsQueries;
 using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP.RerocordCreators;
 using RBD.Client.Forms.Controls.Planning.WorkersAppointmentControls;
@@ -30,6 +31,7 @@ namespace RBD.Client.Forms.Controls.MVP
         private int? regionNumber;
         private Guid? moyoNumber;
         private Guid? chosenAddressId;
+        private bool showBlockedByDate;
 
         public PPECardPresenter(Type form) : base(form)
         {
@@ -49,6 +51,12 @@ namespace RBD.Client.Forms.Controls.MVP
             View.OnAddStationOu += (s, e) => AddNewRecord();
             View.OnCheckUnblockedStations += (s, e) => CheckUnblockedStations();
             View.OnCancelExport += View_OnCancelExport;
+            // «Показать заблокированные по срокам»: список перечитывается с ними или без них.
+            View.OnShowBlockedByDate += show =>
+            {
+                showBlockedByDate = show;
+                BuildList();
+            };
         }
 
         /// <summary>
@@ -89,11 +97,13 @@ namespace RBD.Client.Forms.Controls.MVP
             base.Load();
         }
 
+        /// <summary>
+        /// ППЭ региона (или МСУ) не удалённые, при включённом переключателе — и заблокированные по
+        /// срокам внесения, с состоянием их блокировки (rbd_Locks).
+        /// </summary>
         protected override IEnumerable<StationsEntity> GetData()
         {
-            return RbdStations.FindAll(moyoNumber, null, regionNumber, Guid.Empty)
-                .Select(StationsEntity.Create)
-                .ToList();
+            return new StationGridEntitiesQuery(moyoNumber, null) { ShowBlockedByDate = showBlockedByDate }.Execute();
         }
 
         protected override StationsEntity SelectedRow
