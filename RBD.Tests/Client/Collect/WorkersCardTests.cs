@@ -161,6 +161,29 @@ namespace RBD.Tests.Client.Collect
             }
         }
 
+        [Test]
+        public void AnAccreditationWithNoIssuerIsRefusedWithAMessage()
+        {
+            var presenter = PPEWorkersCardPresenter.Create(typeof(PPEWorkersCardControl), 1, Government, null);
+            var view = (PPEWorkersCardControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnEdit");
+                ShowPage(view, "xtraTabControl1", "Работа в ППЭ");
+                OnDialog<WorkerAccreditationCard>(card =>
+                {
+                    Click(card, "btnAdd");
+                    card.CurrentItem.DocumentNumber = "77-002";
+                    card.CurrentItem.DateFrom = new DateTime(2027, 5, 1);
+                    Click(card, "btnSave");
+                    card.Close();
+                }, () => Click(view, "btnAccreditation"));
+            });
+            Assert.That(messages.Single(), Does.Contain("Не указано, кем выдана аккредитация"));
+            using (new SessionScope())
+                CollectionAssert.IsEmpty(ActiveRecordBase<RbdStationWorkersAccreditation>.FindAll());
+        }
+
         private static void AddWorker(FbConnection connection, int code, string surname, Guid government, int deleteType, string number)
         {
             Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, StationWorkerCode, Surname, Name, DocumentTypeCode, DocumentSeries, DocumentNumber, BirthYear, GovernmentID, WorkerPositionID, SWorkerCategory, DeleteType, CreateDate, REGION) VALUES (@p0, @p1, @p2, 'Пётр', 1, '4500', @p3, 1980, @p4, 1, 0, @p5, CURRENT_TIMESTAMP, 1)",

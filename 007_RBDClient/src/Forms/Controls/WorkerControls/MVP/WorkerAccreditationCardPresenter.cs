@@ -57,6 +57,8 @@ namespace RBD.Client.Forms.Controls.WorkerControls.MVP
         {
             if (item == null) return;
             var messages = new MessageList();
+            if (item.AccreditationAnother ? string.IsNullOrEmpty(item.AccreditationName) : !item.GovernmentId.HasValue)
+                messages.Add("Не указано, кем выдана аккредитация");
             if (string.IsNullOrEmpty(item.DocumentNumber))
                 messages.Add("Не указан номер удостоверения");
             else if (RbdStationWorkersAccreditation.ExistsByNumber(item.DocumentNumber, item.Id))
