@@ -69,6 +69,21 @@ namespace DevExpress.XtraTab
         public XtraTabControl() { Size = new Size(300, 300); }
         // Mono's TabControl reads its selected page on Enter: while its pages are cleared (the focus leaving a page) it has none.
         protected override void OnEnter(EventArgs e) { if (TabCount > 0) base.OnEnter(e); }
+        protected override Control.ControlCollection CreateControlsInstance() { return new PageCollection(this); }
+
+        // The selected page removed, the library selects another one. Mono's TabControl keeps the index while the page
+        // leaves (the focus leaving it then reads a page past the last) and leaves the page taking that index hidden:
+        // here the page before it (the next one for the first) is selected first.
+        class PageCollection : ControlCollection
+        {
+            readonly XtraTabControl owner;
+            public PageCollection(XtraTabControl owner) : base(owner) { this.owner = owner; }
+            public override void Remove(Control value)
+            {
+                if (value != null && value == owner.SelectedTab && Count > 1) owner.SelectedIndex = owner.SelectedIndex > 0 ? owner.SelectedIndex - 1 : 1;
+                base.Remove(value);
+            }
+        }
         public new XtraTabPage SelectedTabPage
         {
             get { return SelectedTab as XtraTabPage; }
