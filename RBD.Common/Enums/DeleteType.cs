@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace RBD.Common.Enums
 {
     public enum DeleteType
@@ -16,6 +18,7 @@ namespace RBD.Common.Enums
         AllRegions = 103,
         Auditorium = 104,
         AutoDeletedByStation = 105,
+        [Description("Заблокирован по срокам внесения")]
         BlockedByDate = 107,
         ByCorrection = 108,
         CheckExport = 109,

@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace RBD.Common.Enums
 {
     public enum LockStatusType
@@ -7,6 +9,7 @@ namespace RBD.Common.Enums
         Locked = 3,
         Server = 4,
         UI = 5,
+        [Description("Разблокирован")]
         Unlocked = 6
     }
 }

@@ -168,7 +168,7 @@ namespace RBD.Tests.Client.Collect
                     Func<string[]> rows = () => Descendants(form).OfType<PPECardControl>().Single().GetSource<StationsEntity>()
                         .OrderBy(x => x.StationCode).Select(x => x.StationCode + " " + x.DeleteTypeName).ToArray();
                     toggle.PerformClick();
-                    CollectionAssert.AreEqual(new[] { "1001 ", "1002 Unlocked", "1003 " }, rows());
+                    CollectionAssert.AreEqual(new[] { "1001 ", "1002 Разблокирован", "1003 " }, rows());
                     toggle.PerformClick();
                     CollectionAssert.AreEqual(new[] { "1001 ", "1003 " }, rows());
                 }
