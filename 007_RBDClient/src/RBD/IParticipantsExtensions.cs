@@ -127,10 +127,10 @@ namespace RBD
                 rezult.Add($"Не выбрано образовательное учреждение на вкладке {Resource.OpusName} для выбранных экзаменов.");
             }
 
-            // A current-year graduate may be registered only at a virtual school.
+            // A current-year graduate is refused at a registration point (a virtual school) and accepted at his school.
             if (participant.ParticipiantCategorySelected == (int)ParticipantCategory.Graduate &&
                 participant.SchoolsSelected != null &&
-                !RbdSchools.TryFind(participant.SchoolsSelected).IsVirtualSchool)
+                RbdSchools.TryFind(participant.SchoolsSelected).IsVirtualSchool)
             {
                 rezult.Add("Выпускник текущего года не может быть зарегистрирован в спец. пункте.");
             }

@@ -32,6 +32,7 @@ namespace RBD.Tests.Client.Collect
         protected override void Fill(FbConnection connection)
         {
             Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (2, 2, 'Обучающийся')");
+            Exec(connection, "INSERT INTO rbdc_ParticipantCategories (CategoryID, CategoryCode, CategoryName) VALUES (1, 1, 'Выпускник текущего года')");
             Exec(connection, "INSERT INTO rbdc_Citizenship (CitizenshipID, CitizenshipCode, CitizenshipName, OksmNumber) VALUES (1, 1, 'РФ', '643')");
             Exec(connection, "INSERT INTO rbdc_Regions (REGION, RegionName) VALUES (1, 'Регион')");
             Exec(connection, "INSERT INTO rbdc_Study (Code, Name) VALUES (1, 'Очно')");
@@ -76,6 +77,36 @@ namespace RBD.Tests.Client.Collect
                 Assert.AreEqual(new object[] { "Анна", "4501", "654321", new DateTime(2008, 5, 2), school },
                     new object[] { participant.Fio.Name, participant.Document.DocumentSeries, participant.Document.DocumentNumber, participant.BirthDay, participant.SchoolRegistration.Id });
             }
+        }
+
+        /// <summary>
+        /// A current-year graduate (category 1) is registered at his school (not a registration point).
+        /// </summary>
+        [Test]
+        public void ACurrentYearGraduateAddedOnTheCardIsStoredAtHisSchool()
+        {
+            var presenter = new ParticipantsPresenter(typeof(ParticipantsControl), 1, Government, school, null);
+            var view = (ParticipantsControl)presenter.CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnAdd");
+                view.Surname = "Сидорова";
+                view.ParticipantName = "Анна";
+                view.DocumentTypeSelected = 3;
+                view.DocumentSeries = "4501";
+                view.DocumentNumber = "654321";
+                view.BirthDay = new DateTime(2008, 5, 2);
+                view.Sex = Gender.Female;
+                view.CitizenshipSelected = 1;
+                view.ParticipiantCategorySelected = 1;
+                view.EducationFormSelected = 1;
+                view.PClass = "11Б";
+                view.SchoolsSelected = school;
+                Click(view, "btnSave");
+            });
+            CollectionAssert.IsEmpty(messages);
+            using (new SessionScope())
+                Assert.AreEqual(1, ActiveRecordBase<RbdParticipants>.FindAll().Single(x => x.Fio.Surname == "Сидорова").ParticipantCategory.CategoryID);
         }
 
         [Test]
