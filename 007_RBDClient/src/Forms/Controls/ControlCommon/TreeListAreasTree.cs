@@ -38,9 +38,9 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                     continue;
                 var newNode = new TreeNode
                         {
-                            Name = string.Format("{0}-{1}", (int)MainTreeType.ATE, Data.Id),
+                            Name = string.Format("{0}-{1}", (int)MainTreeType.ActadRegionContent, Data.Id),
                             Text = string.Format("ATE {0}", Data.AreaCode),
-                            Tag = new TreeListDataEntity(Data.Region, Data.Id, MainTreeType.ATE)
+                            Tag = new TreeListDataEntity(Data.Region, Data.Id, MainTreeType.ActadRegionContent)
                         };
                 // index counts children across all matched lists, but insertion always goes into
                 // nodeList[0]; with one match it is the child position.
@@ -89,7 +89,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
             if (caller.IsDisposed) return;
             foreach (TreeView tree in TreeViewCollection)
             {
-                TreeNode[] nodeList = tree.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.ATE, Data.Id), true);
+                TreeNode[] nodeList = tree.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.ActadRegionContent, Data.Id), true);
                 // Removes every matching node, so duplicates in a tree are all cleared.
                 nodeList.ToList().ForEach(x => x.Remove());
             }

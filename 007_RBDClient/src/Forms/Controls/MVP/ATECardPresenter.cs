@@ -196,6 +196,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
                 // The area node is removed from the tree only after its schools were removed one
                 // by one.
+                MainTreeBuilder.Clear();
                 MessagesService.CallMainTreeDelete(View.SelectedRow);
 
                 //Удаляем все станции без экзаменов и ру в этом АТЕ

@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using NUnit.Framework;
+using RBD.Client.Forms;
+using RBD.Client.Forms.Controls;
+using RBD.Client.Forms.MVP;
+using RBD.Client.Interfaces;
+
+namespace RBD.Tests.Client.Collect
+{
+    /// <summary>
+    /// The ATE card (ATECardPresenter on ATECardControl, as ContentForm opens it for the «АТЕ» node).
+    /// </summary>
+    [TestFixture]
+    public class AteCardTests : CollectDatabase
+    {
+        protected override void Fill(FbConnection connection)
+        {
+            // The list and the tree hold the live ATEs (IsDeleted 0).
+            Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
+        }
+
+        /// <summary>
+        /// «Сбор РБД → Региональные справочники»: an ATE deleted on the card of the region tree's «АТЕ» node leaves
+        /// «ОО по АТЕ», in that window and in one opened after.
+        /// </summary>
+        [Test]
+        public void AnAteDeletedOnTheCardLeavesTheSchoolsByAteTreeAlsoOfANewWindow()
+        {
+            // The tree cache outlives the tests' databases; the client starts with it empty.
+            RBD.WinsdorContainer.GetContainer.Resolve<IMainTreeBuilder>().Clear();
+            Func<ContentForm, string[]> ates = form =>
+            {
+                var tree = (TreeView)form.Controls.Find("regionDictionaryTree", true).Single();
+                return tree.Nodes.Cast<TreeNode>().Single(x => x.Text == "ОО по АТЕ").Nodes.Cast<TreeNode>().Select(x => x.Text).ToArray();
+            };
+            var messages = OnForm(new Panel(), () =>
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                {
+                    main.Show();
+                    Func<ContentForm> open = () =>
+                    {
+                        var form = (ContentForm)new ContentFormPresenter(typeof(ContentForm), ContentFormStartup.Region).CurrentView;
+                        form.MdiParent = main;
+                        form.Show();
+                        Application.DoEvents();
+                        return form;
+                    };
+                    var first = open();
+                    CollectionAssert.AreEqual(new[] { "ATE 1" }, ates(first));
+                    var regionTree = (TreeView)first.Controls.Find("regionDictionaryTree", true).Single();
+                    regionTree.SelectedNode = regionTree.Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == "АТЕ");
+                    Application.DoEvents();
+                    Click(first.Controls.Find("pContainer", true).Single().Controls.OfType<ATECardControl>().Single(), "btnDelete");
+                    CollectionAssert.IsEmpty(ates(first));
+                    first.Close();
+                    CollectionAssert.IsEmpty(ates(open()));
+                }
+            }, DialogResult.OK);
+            Assert.AreEqual(1, messages.Count, string.Join("\n", messages));
+        }
+    }
+}
