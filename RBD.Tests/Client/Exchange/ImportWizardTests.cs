@@ -185,7 +185,7 @@ namespace RBD.Tests.Client.Exchange
         /// <summary>
         /// «Восстановление данных» of a stored import backup: the collected data of the region's package for MSU 12 (its region,
         /// areas, MSU, school 120 and participant), zipped as the restore reads it. After the participant's surname changed, the
-        /// restore brings the backup's rows back.
+        /// restore brings the backup's rows back, also its MSU without a fax that a package's format check would refuse.
         /// </summary>
         [Test]
         public void TheRestoreOfAnImportBackupBringsItsRowsBack()
@@ -193,7 +193,7 @@ namespace RBD.Tests.Client.Exchange
             using (var connection = new FbConnection(Configurator.CurrentConnectionString))
             {
                 connection.Open();
-                Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0, LawAddress = 'ул. Центральная, 1', Phones = '8(495)1234560', Mails = 'msu@example.org', Faxes = '8(495)1234561'");
+                Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0, LawAddress = 'ул. Центральная, 1', Phones = '8(495)1234560', Mails = 'msu@example.org'");
                 Exec(connection, "UPDATE rbd_CurrentRegion SET GEKDFio = 'Соколов Павел Петрович', RCOIEMails = 'rcoi@example.org', GEKEMails = 'gek@example.org', VALNORENPhones = '8(495)1234562', GEKPhones = '8(495)1234563', VALNORENFaxs = '8(495)1234564', GEKFaxs = '8(495)1234565'");
                 Exec(connection, "UPDATE rbd_Schools SET ShortName = 'ОО', LawAddress = 'ул. Школьная, 1', DPosition = 'Директор', FIO = 'Смирнов Сергей Сергеевич', Phones = '8(495)1234567', Mails = 'oo@example.org', ChargeFIO = 'Орлова Ольга Олеговна', ChargePhones = '8(495)1234568', ChargeMails = 'ege@example.org'");
                 Guid participant = Guid.NewGuid(), legal = Guid.NewGuid();
@@ -202,22 +202,7 @@ namespace RBD.Tests.Client.Exchange
                 Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, Surname, Name, DocumentSeries, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 3, 'Иванов', 'Иван', '4510', '111111', 1, 1, 1, '11А', '2008-05-17', 0, 1, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school);
                 Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 5, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), participant);
             }
-            var view = new ExportControl();
-            view.ExportType(MainTreeType.Moyo, MainTreeType.Region);
-            var export = (ExporterData)ExporterFactory.GetExporter(MainTreeType.Moyo);
-            export.FolderPath = files;
-            export.ExportItems = ExportBuilderFactory.GetBuilder(MainTreeType.Region, MainTreeType.Moyo, view.ExportSettings).BuildExportPreview(view.ExportSettings);
-            export.ExamIds = view.SelectedExams.ToArray();
-            export.ExamDates = view.SelectedExamDates;
-            Assert.AreEqual(ExportResult.Succesess, export.ExportBegin(view, new BackgroundWorker()).Single().ExportResult);
-            var folder = DataExtractorBase.FolderService;
-            folder.ClearTempFolder();
-            Assert.IsTrue(DataExtractorBase.Compressor.UnZipFiles(Directory.GetFiles(files, "*.dat").Single(), folder.TempFolderPath));
-            var data = Path.Combine(files, "backup");
-            DataExtractorBase.Serializer.Serialize(data, DataExtractorBase.Serializer.Deserialize<ExportDataEntity>(folder.TempFolderPath + folder.SborDataFileName).Sbor);
-            DataExtractorBase.Compressor.Compress(new[] { data }, files, "backup.zip");
-            var backup = new RbdImportBackup { ImportPreviosFile = "backup", ImportFile = File.ReadAllBytes(Path.Combine(files, "backup.zip")) };
-            backup.CreateAndFlush();
+            var backup = Backup(MainTreeType.Moyo, MainTreeType.Region);
             var changed = RbdParticipants.FindAll().Single();
             changed.Fio.Surname = "Петров";
             changed.SaveAndFlush();
@@ -230,6 +215,59 @@ namespace RBD.Tests.Client.Exchange
             CollectionAssert.IsEmpty(messages);
             Assert.AreEqual(new object[] { "Иванов", school }, RbdParticipants.FindAll().Select(x => new object[] { x.Fio.Surname, x.SchoolRegistration.Id }).Single());
             CollectionAssert.AreEquivalent(new[] { 120 }, RbdSchools.FindAll().Select(x => x.SchoolCode));
+        }
+
+        /// <summary>
+        /// A backup of the MSU's package for the region (it carries no areas, which the restore deletes) with its station 7: the
+        /// station links to no area, so the restore ends with its message and the station stays.
+        /// </summary>
+        [Test]
+        public void TheRestoreOfABackupWhoseStationLinksToNoAreaKeepsTheData()
+        {
+            Assert.IsTrue(WinsdorContainer.GetContainer.Resolve<IKeyCode>().Load(new KeyCode(1, Region, new GovernmentKeyDto { DtoID = Government, GovernmentCode = 12, GovernmentName = "МСУ 12" })));
+            using (var connection = new FbConnection(Configurator.CurrentConnectionString))
+            {
+                connection.Open();
+                Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
+                Exec(connection, "DELETE FROM rbd_Schools");
+                var address = Guid.NewGuid();
+                Exec(connection, "INSERT INTO rbd_Address (AddressID, ZipCode, LocalityTypeID, LocalityName, StreetTypeID, StreetName, BuildingTypeID, BuildingNumber, TownshipID, CreateDate, REGION) VALUES (@p0, '123456', 1, 'Город', 1, 'Школьная', 1, '1', 1, CURRENT_TIMESTAMP, 1)", address);
+                Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, AddressID, Mails, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 7, 'ППЭ 7', 'ул. Школьная, 1', @p2, 'ppe@example.org', @p3, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), Area, address, Government);
+            }
+            var backup = Backup(MainTreeType.Region, MainTreeType.Moyo);
+            var messages = new List<string>();
+            var service = WinsdorContainer.GetContainer.Resolve<IRestoreDataService>();
+            service.Message += (s, e) => messages.Add(e.Argument);
+
+            service.Restore(backup.ID);
+
+            CollectionAssert.AreEqual(new[] { "Невозможно произвести восстановление. Более подробная информация в логе ошибок" }, messages);
+            Assert.AreEqual(7, RbdStations.FindAll().Single().StationCode);
+        }
+
+        /// <summary>
+        /// The stored import backup of this database's package for the receiver, as the export dialog drives ExporterData: its
+        /// collected data zipped as the restore reads it.
+        /// </summary>
+        private RbdImportBackup Backup(MainTreeType receiver, MainTreeType exporter)
+        {
+            var view = new ExportControl();
+            view.ExportType(receiver, exporter);
+            var export = (ExporterData)ExporterFactory.GetExporter(receiver);
+            export.FolderPath = files;
+            export.ExportItems = receiver == MainTreeType.Region ? view.SelectedExportData : ExportBuilderFactory.GetBuilder(exporter, receiver, view.ExportSettings).BuildExportPreview(view.ExportSettings);
+            export.ExamIds = view.SelectedExams.ToArray();
+            export.ExamDates = view.SelectedExamDates;
+            Assert.AreEqual(ExportResult.Succesess, export.ExportBegin(view, new BackgroundWorker()).Single().ExportResult);
+            var folder = DataExtractorBase.FolderService;
+            folder.ClearTempFolder();
+            Assert.IsTrue(DataExtractorBase.Compressor.UnZipFiles(Directory.GetFiles(files, "*.dat").Single(), folder.TempFolderPath));
+            var data = Path.Combine(files, "backup");
+            DataExtractorBase.Serializer.Serialize(data, DataExtractorBase.Serializer.Deserialize<ExportDataEntity>(folder.TempFolderPath + folder.SborDataFileName).Sbor);
+            DataExtractorBase.Compressor.Compress(new[] { data }, files, "backup.zip");
+            var backup = new RbdImportBackup { ImportPreviosFile = "backup", ImportFile = File.ReadAllBytes(Path.Combine(files, "backup.zip")) };
+            backup.CreateAndFlush();
+            return backup;
         }
 
         /// <summary>

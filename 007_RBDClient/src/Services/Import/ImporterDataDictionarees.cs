@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 using RBD.Client.Common.Entity;
 using RBD.Client.Interfaces;
@@ -7,6 +9,7 @@ using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.Executors;
 using RBD.Client.Services.Import.Executors.Base;
 using RBD.Client.Services.Import.ImportWizard.Base;
+using RBD.Client.Services.Import.Linkers;
 using RBD.Common.Enums;
 using RBD.Common.EventArgs;
 
@@ -16,6 +19,9 @@ namespace RBD.Client.Services.Import
     /// A package's collected data imported without the wizard's screens (the restore of an import backup): the data
     /// goes through the executors the import wizard runs on a package read at its first step (link, merge, format
     /// check) and then its import into the database, with every object kept, as a first import (sender None) takes it.
+    /// An inner import (IsInnnerImport, the restore) brings back what this database stored: the package's format check
+    /// is not run, and an object the linking still leaves out (e.g. a station whose area is gone) throws before the
+    /// import, so the restore rolls its deletes back and the old data stays.
     /// Only that import is asked of this class; the other members have no caller.
     /// </summary>
     public class ImporterDataDictionarees : IImporterDataDictionarees
@@ -31,8 +37,20 @@ namespace RBD.Client.Services.Import
             var read = new DeserializedData(new ImportSourceFile(Guid.NewGuid(), "Резервная копия"), new SenderInfo());
             read.FillSborData(entity);
             StepExecutorBase.DataSourceManager.DeserializedSources.Add(read);
-            foreach (var executor in new IStepExecutor[] { new ObjectsLinkerExecutor(), new MergeDeserializedExecutor(), new CheckFormatExecutor(), new ImportToDbExecutor() })
+            foreach (var executor in new IStepExecutor[] { new ObjectsLinkerExecutor(), new MergeDeserializedExecutor() })
                 executor.Execute();
+            if (!IsInnnerImport)
+                new CheckFormatExecutor().Execute();
+            else
+            {
+                var leftOut = typeof(ImportDataSource).GetProperties().Where(c => c.HasAttribute<ImportDataAttribute>())
+                    .SelectMany(c => ((IList)c.GetValue(StepExecutorBase.DataSourceManager.DataSource, null)).OfType<IImportEntity>())
+                    .FirstOrDefault(c => c.ImportSource == read.Source && !c.ReadyToImport);
+                if (leftOut != null)
+                    throw new InvalidOperationException(string.Format("Резервная копия не восстанавливается целиком: {0} «{1}» - {2}", leftOut.Name, leftOut.IItem,
+                                                                      string.Join("; ", leftOut.Errors.Select(c => c.Message).ToArray())));
+            }
+            new ImportToDbExecutor().Execute();
         }
 
         public void Import(ExportDataDictionaryEntity entity)
