@@ -20,6 +20,8 @@ namespace RBD.Tests.Client.Collect
         {
             // The list and the tree hold the live ATEs (IsDeleted 0).
             Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
+            // The federal dictionary of regions, where the card's add finds the ATE's region.
+            Exec(connection, "INSERT INTO rbdc_Regions (REGION, RegionName) VALUES (1, 'Регион')");
         }
 
         /// <summary>
@@ -61,6 +63,34 @@ namespace RBD.Tests.Client.Collect
                 }
             }, DialogResult.OK);
             Assert.AreEqual(1, messages.Count, string.Join("\n", messages));
+        }
+
+        /// <summary>
+        /// An ATE added on the card is listed under «ОО по АТЕ» of the same window at once, in code order.
+        /// </summary>
+        [Test]
+        public void AnAteAddedOnTheCardIsListedUnderTheSchoolsByAteTreeOfTheSameWindow()
+        {
+            RBD.WinsdorContainer.GetContainer.Resolve<IMainTreeBuilder>().Clear();
+            var messages = OnForm(new Panel(), () =>
+            {
+                var form = (ContentForm)new ContentFormPresenter(typeof(ContentForm), ContentFormStartup.Region).CurrentView;
+                form.Show();
+                Application.DoEvents();
+                var regionTree = (TreeView)form.Controls.Find("regionDictionaryTree", true).Single();
+                regionTree.SelectedNode = regionTree.Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == "АТЕ");
+                Application.DoEvents();
+                var card = form.Controls.Find("pContainer", true).Single().Controls.OfType<ATECardControl>().Single();
+                Click(card, "btnAdd");
+                card.Code = 3;
+                card.AreaName = "Район";
+                card.ChargeFIO = "Иванов Иван";
+                Click(card, "btnSave");
+                CollectionAssert.AreEqual(new[] { "ATE 1", "ATE 3" },
+                    regionTree.Nodes.Cast<TreeNode>().Single(x => x.Text == "ОО по АТЕ").Nodes.Cast<TreeNode>().Select(x => x.Text).ToArray());
+                form.Close();
+            });
+            CollectionAssert.IsEmpty(messages);
         }
     }
 }

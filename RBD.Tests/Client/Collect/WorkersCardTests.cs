@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
@@ -82,6 +83,39 @@ namespace RBD.Tests.Client.Collect
                 var worker = ActiveRecordBase<RbdStationWorkers>.FindAll().Single(x => x.Document.DocumentNumber == "100004");
                 Assert.AreEqual(1, worker.WorkerRoleId);
             }
+        }
+
+        /// <summary>
+        /// The list's Delete key does what «Удалить» does: nothing on a row being added (the card hides the button then),
+        /// the confirmed delete on a saved worker.
+        /// </summary>
+        [Test]
+        public void TheDeleteKeyLeavesARowBeingAddedAndDeletesASavedWorker()
+        {
+            var presenter = PPEWorkersCardPresenter.Create(typeof(PPEWorkersCardControl), 1, Government, null);
+            var view = (PPEWorkersCardControl)presenter.CurrentView;
+            Action delete = () => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(view.GridView.GridControl.Controls.OfType<DataGridView>().Single(), new object[] { new KeyEventArgs(Keys.Delete) });
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "btnAdd");
+                view.Surname = "Кузнецов";
+                delete();
+                Assert.AreEqual(new object[] { ControlMode.Add, "Кузнецов" }, new object[] { view.CurrentMode, view.Surname });
+                view.WorkerName = "Иван";
+                view.SelectedDocumentType = 1;
+                view.DocumentSeries = "45";
+                view.DocumentNumber = "100004";
+                view.BirthYear = 1980;
+                view.SelectedWorkerPosition = 1;
+                Click(view, "btnSave");
+
+                view.GridView.FocusedRowHandle = Enumerable.Range(0, view.GridView.RowCount)
+                    .Single(i => ((PPEWorkerCardEntity)view.GridView.GetRow(i)).Surname == "Петров");
+                delete();
+                CollectionAssert.AreEqual(new[] { "Кузнецов" }, view.GetSource<PPEWorkerCardEntity>().Select(x => x.Surname).ToArray());
+            }, DialogResult.OK);
+            Assert.That(messages.Single(), Does.Contain("Вы уверены, что хотите удалить работника ППЭ?"));
         }
 
         [Test]

@@ -293,7 +293,9 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                     }
                     break;
                 case Keys.Delete:
-                    if (FocusedRow != null)
+                    // A row being added is not deleted: the card hides «Удалить» while adding.
+                    var focused = FocusedRow as IGuidKey;
+                    if (FocusedRow != null && (focused == null || !focused.IsNew))
                     {
                         OnDelete(this, EventArgs.Empty);
                         e.Handled = true;

@@ -31,9 +31,9 @@ namespace RBD.Client.Forms.Controls.ControlCommon
 
             foreach (TreeView tree in TreeViewCollection)
             {
-                // The area list key puts the region first, "region-AreaList", unlike the
+                // The area list («ОО по АТЕ») key puts the region first, "region-RegionAte", unlike the
                 // type-first keys of area nodes.
-                TreeNode[] nodeList = tree.Nodes.Find(string.Format("{0}-{1}", Data.Region, (int)MainTreeType.AreaList), true);
+                TreeNode[] nodeList = tree.Nodes.Find(string.Format("{0}-{1}", Data.Region, (int)MainTreeType.RegionAte), true);
                 if (nodeList.Length == 0)
                     continue;
                 var newNode = new TreeNode
