@@ -33,11 +33,6 @@ namespace RBD.Tests.Client.Collect
         {
             // The tree cache outlives the tests' databases; the client starts with it empty.
             RBD.WinsdorContainer.GetContainer.Resolve<IMainTreeBuilder>().Clear();
-            Func<ContentForm, string[]> ates = form =>
-            {
-                var tree = (TreeView)form.Controls.Find("regionDictionaryTree", true).Single();
-                return tree.Nodes.Cast<TreeNode>().Single(x => x.Text == "ОО по АТЕ").Nodes.Cast<TreeNode>().Select(x => x.Text).ToArray();
-            };
             var messages = OnForm(new Panel(), () =>
             {
                 using (var main = new Form { IsMdiContainer = true })
@@ -52,14 +47,11 @@ namespace RBD.Tests.Client.Collect
                         return form;
                     };
                     var first = open();
-                    CollectionAssert.AreEqual(new[] { "ATE 1" }, ates(first));
-                    var regionTree = (TreeView)first.Controls.Find("regionDictionaryTree", true).Single();
-                    regionTree.SelectedNode = regionTree.Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == "АТЕ");
-                    Application.DoEvents();
-                    Click(first.Controls.Find("pContainer", true).Single().Controls.OfType<ATECardControl>().Single(), "btnDelete");
-                    CollectionAssert.IsEmpty(ates(first));
+                    CollectionAssert.AreEqual(new[] { "ATE 1" }, Ates(first));
+                    Click(AteCard(first), "btnDelete");
+                    CollectionAssert.IsEmpty(Ates(first));
                     first.Close();
-                    CollectionAssert.IsEmpty(ates(open()));
+                    CollectionAssert.IsEmpty(Ates(open()));
                 }
             }, DialogResult.OK);
             Assert.AreEqual(1, messages.Count, string.Join("\n", messages));
@@ -77,20 +69,36 @@ namespace RBD.Tests.Client.Collect
                 var form = (ContentForm)new ContentFormPresenter(typeof(ContentForm), ContentFormStartup.Region).CurrentView;
                 form.Show();
                 Application.DoEvents();
-                var regionTree = (TreeView)form.Controls.Find("regionDictionaryTree", true).Single();
-                regionTree.SelectedNode = regionTree.Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == "АТЕ");
-                Application.DoEvents();
-                var card = form.Controls.Find("pContainer", true).Single().Controls.OfType<ATECardControl>().Single();
+                var card = AteCard(form);
                 Click(card, "btnAdd");
                 card.Code = 3;
                 card.AreaName = "Район";
                 card.ChargeFIO = "Иванов Иван";
                 Click(card, "btnSave");
-                CollectionAssert.AreEqual(new[] { "ATE 1", "ATE 3" },
-                    regionTree.Nodes.Cast<TreeNode>().Single(x => x.Text == "ОО по АТЕ").Nodes.Cast<TreeNode>().Select(x => x.Text).ToArray());
+                CollectionAssert.AreEqual(new[] { "ATE 1", "ATE 3" }, Ates(form));
                 form.Close();
             });
             CollectionAssert.IsEmpty(messages);
+        }
+
+        /// <summary>
+        /// The texts of the ATE nodes under the region tree's «ОО по АТЕ».
+        /// </summary>
+        private static string[] Ates(ContentForm form)
+        {
+            var tree = (TreeView)form.Controls.Find("regionDictionaryTree", true).Single();
+            return tree.Nodes.Cast<TreeNode>().Single(x => x.Text == "ОО по АТЕ").Nodes.Cast<TreeNode>().Select(x => x.Text).ToArray();
+        }
+
+        /// <summary>
+        /// The ATE card, opened as the user opens it: the region tree's «АТЕ» node chosen.
+        /// </summary>
+        private static ATECardControl AteCard(ContentForm form)
+        {
+            var tree = (TreeView)form.Controls.Find("regionDictionaryTree", true).Single();
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(x => x.Text == "АТЕ");
+            Application.DoEvents();
+            return form.Controls.Find("pContainer", true).Single().Controls.OfType<ATECardControl>().Single();
         }
     }
 }

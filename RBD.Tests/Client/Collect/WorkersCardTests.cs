@@ -110,8 +110,7 @@ namespace RBD.Tests.Client.Collect
                 view.SelectedWorkerPosition = 1;
                 Click(view, "btnSave");
 
-                view.GridView.FocusedRowHandle = Enumerable.Range(0, view.GridView.RowCount)
-                    .Single(i => ((PPEWorkerCardEntity)view.GridView.GetRow(i)).Surname == "Петров");
+                view.GridView.FocusedRowHandle = Row(view, "Петров");
                 delete();
                 CollectionAssert.AreEqual(new[] { "Кузнецов" }, view.GetSource<PPEWorkerCardEntity>().Select(x => x.Surname).ToArray());
             }, DialogResult.OK);
@@ -137,10 +136,8 @@ namespace RBD.Tests.Client.Collect
                 Click(view, "btnSave");
 
                 // Петров's row, then Кузнецов's again: the card shows Кузнецов.
-                Func<string, int> row = surname => Enumerable.Range(0, view.GridView.RowCount)
-                    .Single(i => ((PPEWorkerCardEntity)view.GridView.GetRow(i)).Surname == surname);
-                view.GridView.FocusedRowHandle = row("Петров");
-                view.GridView.FocusedRowHandle = row("Кузнецов");
+                view.GridView.FocusedRowHandle = Row(view, "Петров");
+                view.GridView.FocusedRowHandle = Row(view, "Кузнецов");
                 Assert.AreEqual("Кузнецов", view.Surname);
             });
             CollectionAssert.IsEmpty(messages);
@@ -216,6 +213,12 @@ namespace RBD.Tests.Client.Collect
             Assert.That(messages.Single(), Does.Contain("Не указано, кем выдана аккредитация"));
             using (new SessionScope())
                 CollectionAssert.IsEmpty(ActiveRecordBase<RbdStationWorkersAccreditation>.FindAll());
+        }
+
+        /// <summary>The list's row of the worker with that surname.</summary>
+        private static int Row(PPEWorkersCardControl view, string surname)
+        {
+            return Enumerable.Range(0, view.GridView.RowCount).Single(i => ((PPEWorkerCardEntity)view.GridView.GetRow(i)).Surname == surname);
         }
 
         private static void AddWorker(FbConnection connection, int code, string surname, Guid government, int deleteType, string number)
