@@ -40,26 +40,32 @@ namespace RBD.Client.Updater
                     using (var con = new SqlConnection(Configurator.ConnectionStringDbCurrent)) {
                         con.Open();
 
-                        var cmd = new SqlCommand("DELETE FROM rbd_Versions", con);
-                        cmd.ExecuteNonQuery();
-                        cmd = new SqlCommand("INSERT INTO rbd_Versions(Id, Ver, Program) VALUES (@Id, @Ver, @Prog)", con);
-                        cmd.Parameters.AddWithValue("@Id", Guid.NewGuid());
-                        cmd.Parameters.AddWithValue("@Ver", version);
-                        cmd.Parameters.AddWithValue("@Prog", withFile ? file : new byte[] {});
-                        cmd.ExecuteNonQuery();
+                        using (var tx = con.BeginTransaction()) {
+                            var cmd = new SqlCommand("DELETE FROM rbd_Versions", con, tx);
+                            cmd.ExecuteNonQuery();
+                            cmd = new SqlCommand("INSERT INTO rbd_Versions(Id, Ver, Program) VALUES (@Id, @Ver, @Prog)", con, tx);
+                            cmd.Parameters.AddWithValue("@Id", Guid.NewGuid());
+                            cmd.Parameters.AddWithValue("@Ver", version);
+                            cmd.Parameters.AddWithValue("@Prog", withFile ? file : new byte[] {});
+                            cmd.ExecuteNonQuery();
+                            tx.Commit();
+                        }
                     }
                 }
                 else {
                     using (var con = new FbConnection(Configurator.ConnectionStringDbCurrent)) {
                         con.Open();
 
-                        var cmd = new FbCommand("DELETE FROM RBD_VERSIONS", con);
-                        cmd.ExecuteNonQuery();
-                        cmd = new FbCommand("INSERT INTO RBD_VERSIONS(ID, VER, PROGRAM) VALUES (@ID, @VER, @PROG)", con);
-                        cmd.Parameters.AddWithValue("@ID", Guid.NewGuid());
-                        cmd.Parameters.AddWithValue("@VER", version);
-                        cmd.Parameters.AddWithValue("@PROG", withFile ? file : new byte[] { });
-                        cmd.ExecuteNonQuery();
+                        using (var tx = con.BeginTransaction()) {
+                            var cmd = new FbCommand("DELETE FROM RBD_VERSIONS", con, tx);
+                            cmd.ExecuteNonQuery();
+                            cmd = new FbCommand("INSERT INTO RBD_VERSIONS(ID, VER, PROGRAM) VALUES (@ID, @VER, @PROG)", con, tx);
+                            cmd.Parameters.AddWithValue("@ID", Guid.NewGuid());
+                            cmd.Parameters.AddWithValue("@VER", version);
+                            cmd.Parameters.AddWithValue("@PROG", withFile ? file : new byte[] { });
+                            cmd.ExecuteNonQuery();
+                            tx.Commit();
+                        }
                     }
                 }
 
