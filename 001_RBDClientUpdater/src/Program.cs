@@ -138,11 +138,11 @@ namespace RBD.Client.Updater
         {
             Configurator.ConnectionStringDbCurrent = connectionStringCurrent;
             // Commas are stripped from both paths, e.g. "C:\App\client.exe," becomes
-            // "C:\App\client.exe". The FileInfo below uses the path as it was passed.
+            // "C:\App\client.exe". The FileInfo below uses the stripped application path.
             Configurator.ApplicationPath = applicationPath.Replace(",", "");
             Configurator.VersionPackagePath = versionPath.Replace(",", "");
             Configurator.LastVersion = version;
-            FileInfo file = new FileInfo(applicationPath);
+            FileInfo file = new FileInfo(Configurator.ApplicationPath);
             Configurator.ApplicationDirectory = file.Directory.FullName;
             Configurator.ApplicationFileName = file.Name;
             Updater.UploadLocal();
