@@ -31,7 +31,10 @@ namespace RBD.Client.Updater
             WindowsPrecessHelper.KillTORNETORClientPocess();
             FileInfo file = new FileInfo(Configurator.VersionPackagePath);
             DirectoryInfo applicationDirectory = new DirectoryInfo(Configurator.ApplicationDirectory);
-            UpdateFiles(file.Directory, applicationDirectory);
+            if (!UpdateFiles(file.Directory, applicationDirectory))
+            {
+                return;
+            }
             Console.WriteLine("\t" + "+" + " " + Configurator.VersionPackagePath);
             Downloader.UpdateVersionInDb(Configurator.VersionPackagePath, Configurator.LastVersion, false);
             WindowsPrecessHelper.RunTORNETORClientPocess();
@@ -101,8 +104,13 @@ namespace RBD.Client.Updater
                 {
                     Console.WriteLine(string.Format("\t\t-" + "Копирование файла: {0}", file.Name));
                     
-                    // Only an exception aborts this loop; a false return from CopyFile does not.
-                    CopyFile(file.FullName, fileTo);
+                    // A false return from CopyFile aborts this loop just as an exception does.
+                    if (!CopyFile(file.FullName, fileTo))
+                    {
+                        Console.WriteLine("\t\t" + "*" + " Файл заблокирован!" + "\n");
+
+                        return false;
+                    }
                 }
                 catch
                 {
@@ -186,7 +194,10 @@ namespace RBD.Client.Updater
 
             foreach (string dir in Directory.GetFiles(oldName))
             {
-                CopyFile(dir, newName + "\\" + Path.GetFileName(dir));
+                if (!CopyFile(dir, newName + "\\" + Path.GetFileName(dir)))
+                {
+                    throw new IOException("Не удалось скопировать файл: " + dir);
+                }
             }
 
             foreach (string dir in Directory.GetDirectories(oldName))
