@@ -50,9 +50,8 @@ namespace TORNETOR.Client.Dto
 
     public override Int32 GetHashCode()
     {
-      // Hash uses ObjectTypeCode, not the ID that Equals compares, so equal objects with different
-      // codes get different hashes.
-      return ObjectTypeCode*397;
+      // Hash uses the same ID that Equals compares, so equal objects get equal hashes.
+      return LockDateID*397;
     }
 
     public override Int32 CompareTo(Object obj)
