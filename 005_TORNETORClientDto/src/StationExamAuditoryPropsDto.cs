@@ -25,8 +25,8 @@ namespace TORNETOR.Client.Dto
       IDtoWithStationExam
   {
     /// <summary>
-    /// Setting CSV FieldIndex 1 and 2 here and again on Station and AuditoriumCode means two
-    /// columns share each index.
+    /// Each CSV column has its own FieldIndex; the numbers keep the column order DtoID, Station,
+    /// Region, AuditoriumCode, StationExamAuditory, Exam, then the property columns.
     /// </summary>
     [BulkColumn("StationExamAuditoryPropertyID")]
     [CsvColumn(Name = "GUID записи", FieldIndex = 1)]
@@ -34,10 +34,10 @@ namespace TORNETOR.Client.Dto
 
     [XmlElement("Region")]
     [BulkColumn("Region")]
-    [CsvColumn(Name = "Регион", FieldIndex = 2)]
+    [CsvColumn(Name = "Регион", FieldIndex = 3)]
     public override Int32 Region { get; set; }
 
-    [CsvColumn(Name = "Guid Назначение аудитории на ППЭ и экзамен", FieldIndex = 3)]
+    [CsvColumn(Name = "Guid Назначение аудитории на ППЭ и экзамен", FieldIndex = 5)]
     [BulkColumn("StationExamAuditoryID")]
     public Guid StationExamAuditory { get; set; }
 
@@ -55,7 +55,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     private AuditoriumSurrogateKey _auditoriumSurrogateKey;
 
-    [CsvColumn(Name = "Код аудитории", FieldIndex = 2)]
+    [CsvColumn(Name = "Код аудитории", FieldIndex = 4)]
     public string AuditoriumCode
     {
       get { return _auditoriumCode; }
@@ -67,10 +67,10 @@ namespace TORNETOR.Client.Dto
     private string _auditoriumCode;
 
 
-    [CsvColumn(Name = "Guid ППЭ", FieldIndex = 1)]
+    [CsvColumn(Name = "Guid ППЭ", FieldIndex = 2)]
     public Guid Station { get; set; }
 
-    [CsvColumn(Name = "Код дня экзамена", FieldIndex = 3)]
+    [CsvColumn(Name = "Код дня экзамена", FieldIndex = 6)]
     public Int32 Exam { get; set; }
 
     [XmlIgnore]
@@ -137,7 +137,7 @@ namespace TORNETOR.Client.Dto
       set { }
     }
 
-    [CsvColumn(Name = "Свойство", FieldIndex = 4)]
+    [CsvColumn(Name = "Свойство", FieldIndex = 7)]
     public StationExamAuditoryPropertyType PropertyType { get; set; }
 
     /// <summary>
@@ -161,19 +161,19 @@ namespace TORNETOR.Client.Dto
 
     [BulkColumn("PropertyValue")]
     [System.ComponentModel.Description("Значение параметра")]
-    [CsvColumn(Name = "Значение свойства", FieldIndex = 5)]
+    [CsvColumn(Name = "Значение свойства", FieldIndex = 8)]
     public String PropertyValue { get; set; }
 
     [System.ComponentModel.Description("Дата")]
-    [CsvColumn(Name = "Дата", FieldIndex = 6, OutputFormat = "dd.MM.yyyy")]
+    [CsvColumn(Name = "Дата", FieldIndex = 9, OutputFormat = "dd.MM.yyyy")]
     public DateTime? PropertyDate { get; set; }
 
     [BulkColumn()]
-    [CsvColumn(Name = "Дата-время создания", FieldIndex = 7, OutputFormat = "dd.MM.yyyy HH:mm:ss")]
+    [CsvColumn(Name = "Дата-время создания", FieldIndex = 10, OutputFormat = "dd.MM.yyyy HH:mm:ss")]
     public override DateTime CreateDate { get => base.CreateDate; set => base.CreateDate = value; }
 
     [BulkColumn()]
-    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 8, OutputFormat = "dd.MM.yyyy HH:mm:ss")]
+    [CsvColumn(Name = "Дата-время изменения", FieldIndex = 11, OutputFormat = "dd.MM.yyyy HH:mm:ss")]
     public override DateTime UpdateDate { get => base.UpdateDate; set => base.UpdateDate = value; }
 
     public override Boolean Equals(Object obj)
