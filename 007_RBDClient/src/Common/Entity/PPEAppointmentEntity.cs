@@ -250,10 +250,10 @@ namespace RBD.Client.Common.Entity
         private string GetWarningText()
         {
             string warningText = GetInfoText();
-            if (Warning == WarningType.LessThanFifteen)
+            if (Warning == WarningType.LessThanFifteen && StationRegistrationCountList != null && StationRegistrationCountList.Any())
             {
-                // Takes the date from the first list entry, so this needs a non-empty
-                // StationRegistrationCountList whenever Warning is LessThanFifteen.
+                // Takes the date from the first list entry, so this runs only when
+                // StationRegistrationCountList is non-empty.
                 string examDate = DatExams.Find(StationRegistrationCountList.First().ExamGlobalID).ExamDate;
                 if (!string.IsNullOrEmpty(warningText))
                 {
