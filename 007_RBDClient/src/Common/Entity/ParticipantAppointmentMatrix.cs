@@ -158,9 +158,9 @@ namespace RBD.Client.Common.Entity
         {
             foreach (ParticipantAppointmentMatrixEntity Citem in entity)
             {
-                // Stops once space reaches zero, so a station already over capacity (negative
-                // FreeSpace) does not stop here.
-                if (stationEntity.FreeSpace == 0)
+                // Stops once no space is left, including a station already over capacity (negative
+                // FreeSpace).
+                if (stationEntity.FreeSpace <= 0)
                     return;
                 //распределяем не больше, чем есть свободных мест
                 Citem.ParticipantsCountOnExams = Math.Min(Citem.ParticipantCount, stationEntity.FreeSpace);
@@ -187,7 +187,7 @@ namespace RBD.Client.Common.Entity
             var newList = new List<ParticipantAppointmentMatrixEntity>();
             foreach (ParticipantAppointmentMatrixEntity Citem in entity)
             {
-                if (stationEntity.FreeSpace == 0)
+                if (stationEntity.FreeSpace <= 0)
                     return newList;
                 // Создаем копию
                 var ParticipantAppointmentMatrixEntity = (ParticipantAppointmentMatrixEntity)Citem.Clone();
