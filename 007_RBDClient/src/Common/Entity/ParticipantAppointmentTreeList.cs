@@ -134,9 +134,10 @@ namespace RBD.Client.Common.Entity
             }
         }
         void TreeList.IVirtualTreeListData.VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info) {
-            // Writes by AbsoluteIndex, while reads use VisibleIndex, so the two only line up when
-            // no column is hidden or reordered.
-            cellsCore[info.Column.AbsoluteIndex] = info.NewCellData;
+            // Writes by VisibleIndex, like reads; columns beyond the cell array or hidden columns
+            // (index -1) are not stored.
+            if (cellsCore.Length > info.Column.VisibleIndex && info.Column.VisibleIndex != -1)
+                cellsCore[info.Column.VisibleIndex] = info.NewCellData;
         }
         /// <summary>
         /// Grows the array as needed so any non-negative index can be set. A negative index throws.
