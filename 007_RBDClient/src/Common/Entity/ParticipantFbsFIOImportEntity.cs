@@ -79,9 +79,9 @@ namespace RBD.Client.Common.Entity
         {
             if (ReferenceEquals(null, obj)) return false;
             if (ReferenceEquals(this, obj)) return true;
-            // The exact type is required, so an instance of a derived class is never equal to this
-            // one.
-            if (obj.GetType() != typeof(ParticipantFbsFIOImportEntity)) return false;
+            // Both objects must have the same runtime type, so an instance of a derived class is
+            // never equal to an instance of another type.
+            if (obj.GetType() != GetType()) return false;
             return Equals((ParticipantFbsFIOImportEntity)obj);
         }
 
