@@ -26,10 +26,10 @@ namespace RBD.Client.Common.Entity.Reporting
         {
             get
             {
-                // Share of places in rooms with video. If AllPlacesOnExamCount is 0, the decimal
-                // division throws DivideByZeroException. Example: 30 of 120 gives "25.00 %" under
+                // Share of places in rooms with video. If AllPlacesOnExamCount is 0, the rate
+                // is shown as zero. Example: 30 of 120 gives "25.00 %" under
                 // the current culture.
-                var fillRate = VideoPlacesOnExamCount/(Decimal)AllPlacesOnExamCount;
+                var fillRate = AllPlacesOnExamCount == 0 ? 0m : VideoPlacesOnExamCount/(Decimal)AllPlacesOnExamCount;
                 return fillRate.ToString("P");
             }
         }
@@ -38,7 +38,7 @@ namespace RBD.Client.Common.Entity.Reporting
             get
             {
                 // Same formula for rooms without video, with the same zero-total rule.
-                var fillRate = NotVideoPlacesOnExamCount/(Decimal)AllPlacesOnExamCount;
+                var fillRate = AllPlacesOnExamCount == 0 ? 0m : NotVideoPlacesOnExamCount/(Decimal)AllPlacesOnExamCount;
                 return fillRate.ToString("P");
             }
         }
