@@ -32,14 +32,14 @@ namespace RBD.Client.Common.Entity {
                         var stationItem = new StationSchoolItemTreeList(subj, new object[] { string.Format("{0} {1}", s.SchoolCode, s.SchoolName) }, s);
                         stationList.Add(stationItem);
 
-                        var participants = entity.Where(x => x.ExamDateString == examdate.cellsCore[0].ToString()).Where(x => x.Subject == subj.cellsCore[0].ToString()).Where(x => x.SchoolId == s.SchoolId).Select(x => x.SchoolId).Distinct();
-                        var participantsGuids = participants.ToDictionary(x => x, y => entity.Where(z => z.SchoolId == y));
+                        var participants = entity.Where(x => x.ExamDateString == examdate.cellsCore[0].ToString()).Where(x => x.Subject == subj.cellsCore[0].ToString()).Where(x => x.SchoolId == s.SchoolId).Select(x => x).Distinct();
+                        var participantsGuids = participants.ToDictionary(x => x, y => entity.Where(z => z.Equals(y)));
 
                         var participantList = new HashSet<StationParticipantTreeList>();
 
                         foreach (var partid in participantsGuids.Keys) {
                             var p = participantsGuids[partid].First();
-                            var participantItem = new StationParticipantItemTreeList(stationItem, new object[] { string.Format("{0} {1} {2}", p.Surname, p.Name, p.SecondName) }, s);
+                            var participantItem = new StationParticipantItemTreeList(stationItem, new object[] { string.Format("{0} {1} {2}", p.Surname, p.Name, p.SecondName) }, p);
                             participantList.Add(participantItem);
                         }
 
