@@ -115,9 +115,12 @@ namespace RBD.Client.Common.Entity
         /// <param name="info">Информация ячейки</param>
         void TreeList.IVirtualTreeListData.VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info)
         {
-            // Values are written by AbsoluteIndex but read by VisibleIndex, so the two only line
-            // up while column order and visibility match the cell array.
-            this.cellsCore[info.Column.AbsoluteIndex] = info.NewCellData;
+            // Values are written by VisibleIndex, the same slot the getter reads; a hidden column
+            // or a cell beyond the array is skipped.
+            if (this.cellsCore.Length > info.Column.VisibleIndex && info.Column.VisibleIndex != -1)
+            {
+                this.cellsCore[info.Column.VisibleIndex] = info.NewCellData;
+            }
         }
 
         /// <summary>
