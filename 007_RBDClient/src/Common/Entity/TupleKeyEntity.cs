@@ -219,7 +219,7 @@ namespace RBD.Client.Common.Entity
 
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            return Equals(obj as Tuple<T1, T2>);
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace RBD.Client.Common.Entity
 
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            return Equals(obj as Tuple<T1, T2, T3, T4, T5>);
         }
 
         public bool Equals(Tuple<T1, T2, T3, T4, T5> other)
@@ -380,7 +380,7 @@ namespace RBD.Client.Common.Entity
         }
     }
 
-    public class Tuple<T1, T2, T3, T4, T5, T6> : Tuple<T1, T2, T3, T4,T5>
+    public class Tuple<T1, T2, T3, T4, T5, T6> : Tuple<T1, T2, T3, T4,T5>, IEquatable<Tuple<T1, T2, T3, T4, T5, T6>>
     {
         private T6 x6Core;
 
@@ -391,5 +391,27 @@ namespace RBD.Client.Common.Entity
         }
 
         public T6 X6 { get => x6Core; set => x6Core = value; }
+
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as Tuple<T1, T2, T3, T4, T5, T6>);
+        }
+
+        public bool Equals(Tuple<T1, T2, T3, T4, T5, T6> other)
+        {
+            if (ReferenceEquals(null, other))
+                return false;
+            if (ReferenceEquals(this, other))
+                return true;
+            return base.Equals(other) && Equals(other.X6, X6);
+        }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return base.GetHashCode() * 397 ^ (X6 != null ? X6.GetHashCode() : 0);
+            }
+        }
     }
 }
