@@ -116,7 +116,8 @@ namespace RBD.Client.Common.Entity
 
         void TreeList.IVirtualTreeListData.VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info)
         {
-            cellsCore[info.Column.AbsoluteIndex] = info.NewCellData;
+            if (info.Column.VisibleIndex != -1)
+                SetCellValue(info.NewCellData, info.Column.VisibleIndex);
         }
 
         public void SetCellValue(object val, int cellindex)
@@ -143,10 +144,12 @@ namespace RBD.Client.Common.Entity
                     if (int.TryParse(this.childrenCore[0].ToString(), out a))
                     {
                         if (a == int.MinValue)
+                        {
                             this.childrenCore.Clear();
+                            this.childrenCore.AddRange(Childs.ToArray());
+                        }
                     }
                 }
-                this.childrenCore.AddRange(Childs.ToArray());
             }
         }
     }
