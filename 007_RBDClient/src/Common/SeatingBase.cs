@@ -60,9 +60,9 @@ namespace RBD.Client.Common
         {
             if (ReferenceEquals(null, obj)) return false;
             if (ReferenceEquals(this, obj)) return true;
-            // Exact type check: subclass instances never equal through this overload, even with
-            // matching fields.
-            if (obj.GetType() != typeof(SeatingBase)) return false;
+            // Exact type check: instances of different runtime types never equal through this
+            // overload, even with matching fields.
+            if (obj.GetType() != GetType()) return false;
             return Equals((SeatingBase)obj);
         }
 
