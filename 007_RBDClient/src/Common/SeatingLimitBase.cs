@@ -27,12 +27,12 @@ namespace RBD.Client.Common
         }
 
         /// <summary>
-        /// Goes to the base object overload, whose exact-type check rejects SeatingLimitBase, so
-        /// comparing through object is always false unless both are the same reference.
+        /// Goes to the typed overload, so comparing through object agrees with Equals(SeatingLimitBase)
+        /// and also compares Limit.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            return Equals(obj as SeatingLimitBase);
         }
 
         public override int GetHashCode()
