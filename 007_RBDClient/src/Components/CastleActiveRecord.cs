@@ -86,6 +86,8 @@ namespace RBD.Client.Components
             // finds a "connection.connection_string" child.
             if (connectioStringNode == null || string.IsNullOrEmpty(connectioStringNode.Value))
             {
+                if (connectioStringNode != null)
+                    configForActiveRecord.Children.Remove(connectioStringNode);
                 configForActiveRecord.Children.
                     Add(new global::Castle.Core.Configuration.MutableConfiguration("connection.connection_string",
                     Configurator.CurrentConnectionString));
