@@ -118,6 +118,7 @@ namespace RBD.Client.Components
             catch (Exception e)
             {
                 Logger.GetLogger().Error("RunImportUpdaterProcess error", e);
+                throw;
                 
             }
         }
