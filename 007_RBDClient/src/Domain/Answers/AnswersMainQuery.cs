@@ -20,9 +20,8 @@ namespace RBD.Client.Domain.Answers
 
         protected override string GetQuery()
         {
-            // Inner joins to rbd_Schools, rbd_Governments and sht_Sheets_R mean a test with no
-            // complect, no R sheet or no school returns no row at all, even though res_Complects
-            // itself is outer-joined.
+            // Inner joins to rbd_Schools and rbd_Governments mean a test with no school returns
+            // no row at all, while res_Complects and sht_Sheets_R are outer-joined.
             const string query = @"SELECT 
                     m.PrimaryMarkA,
                     m.PrimaryMarkB,
@@ -60,7 +59,7 @@ namespace RBD.Client.Domain.Answers
                 JOIN rbd_Schools school ON school.SchoolID = p.SchoolRegistration
                 JOIN rbd_Governments g ON g.GovernmentID = school.GovernmentID
                 LEFT JOIN rbdc_ProcessConditions pc on pc.ProcessConditionCode = h.ProcessCondition
-                JOIN sht_Sheets_R r ON r.SheetID = c.SheetFK_R
+                LEFT JOIN sht_Sheets_R r ON r.SheetID = c.SheetFK_R
                 WHERE h.HumanTestID = :HumanTestId";
             return query;
         }
