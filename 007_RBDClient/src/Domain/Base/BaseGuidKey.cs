@@ -296,8 +296,17 @@ namespace RBD.Client.Domain.Base
         }
         public override void SaveAndFlush()
         {
+            var isNew = IsNew;
+            if (isNew)
+            {
+                Id = Guid.NewGuid();
+            }
             PreSaveModifications();
-            base.SaveAndFlush();
+            // As in Save: with the key just given, SaveOrUpdate would take the new record for a stored one.
+            if (isNew)
+                base.CreateAndFlush();
+            else
+                base.SaveAndFlush();
         }
         public override void UpdateAndFlush()
         {
