@@ -77,7 +77,7 @@ namespace RBD.Client.Domain.Consolidation.Blanks
 	                cp.ComplectID,
                     cp.TestTypeCode
                 FROM sht_Sheets_C c
-                JOIN res_Complects cp ON cp.REGION = c.region AND (cp.SheetFK_C = c.SheetID or cp.ExchangedID = cp.SheetFK_C or (cp.ExchangedID IS NOT NULL AND
+                JOIN res_Complects cp ON cp.REGION = c.region AND (cp.SheetFK_C = c.SheetID or cp.ExchangedID = c.SheetID or (cp.ExchangedID IS NOT NULL AND
 	                c.DeleteType = 3 AND cp.Barcode_C = c.Barcode))
                 JOIN res_HumanTests h ON h.HumanTestID = cp.ComplectID and h.region = cp.region
                 JOIN dat_Subjects subj ON c.SubjectCode = subj.SubjectCode
