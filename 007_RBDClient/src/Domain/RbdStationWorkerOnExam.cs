@@ -810,7 +810,7 @@ namespace RBD.Client.Domain
         /// </summary>
         public static List<StationWorkerOnExamDto> FindDtoAllByStationsAndExams(IEnumerable<Guid> stationsIds, IEnumerable<int> examsIds)
         {
-            if (!stationsIds.Any())
+            if (!stationsIds.Any() || !examsIds.Any())
             {
                 return new List<StationWorkerOnExamDto>();
             }

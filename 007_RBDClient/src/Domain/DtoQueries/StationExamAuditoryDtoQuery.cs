@@ -149,7 +149,7 @@ namespace RBD.Client.Domain.DtoQueries
 		/// <returns></returns>
 		public static List<StationExamAuditoryDto> FindDtoAllByStationsAndExams(IEnumerable<Guid> stationsIds, IEnumerable<int> examsIds)
 		{
-			if (!stationsIds.Any())
+			if (!stationsIds.Any() || !examsIds.Any())
 				return new List<StationExamAuditoryDto>();
 
 			// Stations go through :ids and exams through the separate named :examsIds parameter
