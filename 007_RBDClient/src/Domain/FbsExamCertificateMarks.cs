@@ -75,7 +75,7 @@ namespace RBD.Client.Domain
 		{
 			// Returns marks only from certificates whose Status equals this exact literal. Any
 			// other status text is excluded.
-			const string hql = "select m from FbsExamCertificateMarks as m join m.ExamCertificate e where e.Id = (:ParticipantID) and e.Status = 'Действительно'";
+			const string hql = "select m from FbsExamCertificateMarks as m join m.ExamCertificate e where e.ParticipantID = (:ParticipantID) and e.Status = 'Действительно'";
 			SimpleQuery<FbsExamCertificateMarks> query = new SimpleQuery<FbsExamCertificateMarks>(typeof(FbsExamCertificates), hql);
 			query.SetParameter("ParticipantID", participantId);
 			return query.Execute();
