@@ -203,14 +203,14 @@ namespace RBD.Client.Domain
         /// <returns></returns>
         public static ImportJournal GetLastImportFromValnoren()
             {
-            // No ordering is applied, so with several successful Valnoren imports this returns
-            // whichever row the query yields first, not necessarily the latest. Returns null when
+            // With several successful Valnoren imports, the one with the latest ImportDate is
+            // returned. Returns null when
             // none exist.
             return FindAll(new[]
             {
                 Restrictions.Eq("SenderType", ImportSenderType.Valnoren),
                 Restrictions.Eq("ImportResult",JournalResultEnum.Success)
-            }).FirstOrDefault();
+            }).OrderByDescending(c => c.ImportDate).FirstOrDefault();
             }
         }
     }
