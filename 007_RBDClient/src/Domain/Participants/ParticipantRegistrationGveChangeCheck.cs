@@ -39,7 +39,8 @@ namespace RBD.Client.Domain.Participants
 	                        cast((SELECT COUNT(*)
 	                        FROM rbd_ParticipantsExamsOnStation peos1
 	                        JOIN rbd_ParticipantsExams pe1 ON peos1.ParticipantsExamsID = pe1.ParticipantsExamsID
-	                        WHERE pe.ExamFormatCode = :ExamFormat) as integer) AS DistributedCount
+	                        WHERE peos1.StationsExamsID = se.StationsExamsID
+		                        AND pe1.ExamFormatCode = :ExamFormat) as integer) AS DistributedCount
 
                         FROM rbd_Participants p
                         JOIN rbd_ParticipantsExams pe ON p.ParticipantID = pe.ParticipantID
