@@ -103,8 +103,6 @@ namespace RBD.Client.Domain.Private.Queryes
                     JOIN rbd_StationsExams se ON s.StationID = se.StationID
                     inner join dat_Exams ex 
                         on ex.ExamGlobalID = se.ExamGlobalID and ex.ExamGlobalID in (:ExamGlobalIds) and ex.TestTypeCode=:TestType                    
-                    LEFT join rbd_StationExamAuditory sea
-	                    on sea.StationsExamsID = se.StationsExamsID and sea.StationID = se.StationID
                     join 
                     (
 						SELECT 
@@ -117,12 +115,14 @@ namespace RBD.Client.Domain.Private.Queryes
 						FROM rbd_Auditoriums a  LEFT  JOIN rbd_StationExamAuditory rsea ON a.AuditoriumID = rsea.AuditoriumID   
                       LEFT  JOIN rbd_StationsExams rse ON rsea.StationsExamsID = rse.StationsExamsID
                       left  JOIN dat_Exams de ON rse.ExamGlobalID = de.ExamGlobalID  join rbd_Places p on p.AuditoriumID = a.AuditoriumID 
-						WHERE a.DeleteType = 0 and p.IsBad = 0 {5}  AND COALESCE(   de.SubjectCode, 0)    {4}   IN (:VerbalExams) 	GROUP BY a.AuditoriumID,
+						WHERE a.DeleteType = 0 and p.IsBad = 0 {5} {6}  AND COALESCE(   de.SubjectCode, 0)    {4}   IN (:VerbalExams) 	GROUP BY a.AuditoriumID,
                             a.LimitPotencial,
                             a.AuditoriumCode,
                             a.AuditoriumName,
                             a.VideoControl,a.StationID
                      ) a on a.StationID = s.StationID
+                    LEFT join rbd_StationExamAuditory sea
+	                    on sea.StationsExamsID = se.StationsExamsID and sea.StationID = se.StationID and sea.AuditoriumID = a.AuditoriumID
                      LEFT JOIN
                       (
 						SELECT peps.AuditoriumID, COUNT(peps.Region) AS IsAuditoriumLockedInt
@@ -142,7 +142,7 @@ namespace RBD.Client.Domain.Private.Queryes
                          GROUP BY sea2.AuditoriumID
                        ) sea2 ON sea2.AuditoriumID = a.AuditoriumID 
                     {0}
-                    where se.StationID in (:StationId)  {1} {2} {3} {6}
+                    where se.StationID in (:StationId)  {1} {2} {3}
                          and ex.SubjectCode {4} in (:VerbalExams) 
                     group by se.StationsExamsID,
                        s.StationID,
