@@ -54,9 +54,10 @@ namespace RBD.Client.Domain.Queryes.Entities {
                 var need = needs.First();
                 using (var taMgr = new TrainingAuditoriumManager(auds,ExamForm.Voice)) {
                     if (!taMgr.IsEnough(need.Qwont)) {
-                        // This mutates the entity shared with the source requirement, so the
-                        // original's Qwont changes too.
-                        need.Minus(taMgr.SummaryPlaces);
+                        // A copy is reduced, so the source requirement keeps its Qwont.
+                        var rest = new PlacesRequirementEntity(need.Qwont);
+                        rest.Minus(taMgr.SummaryPlaces);
+                        needs[0] = rest;
                         return new PlacesRequirement(needs);
                     }
                     var auditoriumSet = taMgr.GetAuditoriums(need.Qwont);
