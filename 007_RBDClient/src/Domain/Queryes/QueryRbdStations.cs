@@ -66,8 +66,8 @@ namespace RBD.Client.Domain.Queryes
                                             FROM rbd_Stations s
                                                 {2}
                                             JOIN rbd_Governments g ON s.GovernmentID = g.GovernmentID
-                                            left outer JOIN rbd_StationsExams se ON se.StationID = s.StationID and se.ExamGlobalID in (:Exams)
                                             CROSS JOIN dat_Exams e
+                                            left outer JOIN rbd_StationsExams se ON se.StationID = s.StationID and se.ExamGlobalID = e.ExamGlobalID
                                             LEFT JOIN
                                             (	SELECT COUNT(*) AS Participants, StationsExamsID
 	                                            FROM rbd_ParticipantsExamsOnStation
@@ -697,6 +697,7 @@ namespace RBD.Client.Domain.Queryes
             ) as TooMatch ON TooMatch.StationID = s.StationID AND TooMatch.ExamGlobalID=se.ExamGlobalID  AND TooMatch.PlacesTooMatch > 0
             LEFT OUTER JOIN 
             (
+                  SELECT DISTINCT u.StationID FROM (
                   SELECT    se.StationID
                   FROM      orl_ParticipantsExamPStation peps
                   JOIN      rbd_StationsExams se ON peps.StationsExamsID = se.StationsExamsID
@@ -719,7 +720,7 @@ namespace RBD.Client.Domain.Queryes
                   left join dat_Exams ex1 on se.ExamGlobalID = ex1.ExamGlobalID
                   WHERE  ex1.ExamDate = :examDate and sub_se.StationExamAuditoryID IS NOT NULL
                             AND sub_se.StationsExamsID = se.StationsExamsID
-                ) as t ON t.StationID = s.StationID
+                ) u) as t ON t.StationID = s.StationID
              {4} {5}
                 
             WHERE ex.ExamDate = :examDate AND se.ExamGlobalID in (:ExamGlobalID) {6}";
