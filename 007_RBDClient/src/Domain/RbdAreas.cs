@@ -320,8 +320,7 @@ WHERE (CASE WHEN a.IsDeleted = 1 THEN 0
         /// <returns></returns>
         public static DeletedObjectEntity[] FindDeletedObjects(int region)
         {
-            // Returns every area with IsDeleted = 1. The region parameter is not used in the
-            // query.
+            // Returns every area with IsDeleted = 1 in the given region.
             var query = new SimpleQuery<DeletedObjectEntity>(typeof(RbdAreas),
                 @"
                 select 
@@ -329,8 +328,10 @@ WHERE (CASE WHEN a.IsDeleted = 1 THEN 0
 					g.AreaName as ItemName, 
 					g.AreaCode as ItemCode
                 from RbdAreas as g
-                where g.IsDeleted = 1 
+                where g.IsDeleted = 1 and g.Region = :region
 			");
+
+            query.SetParameter("region", region);
 
             // The query aliases must match the property names of DeletedObjectEntity (Id,
             // ItemName, ItemCode), because they are mapped by alias.
