@@ -406,8 +406,8 @@ namespace RBD.Client.Domain
                     continue;
 
                 var query = new SimpleQuery<Guid>(typeof(RbdAuditoriums), QueryLanguage.Sql,
-                    @"select Id
-                          from RbdAuditoriums a where a.Id IN (:ids) AND a.DeleteType = 0");
+                    @"select a.AuditoriumID
+                          from rbd_Auditoriums a where a.AuditoriumID IN (:ids) AND a.DeleteType = 0");
                 query.SetParameterList("ids", buffer.ToArray());
 
                 // Results are merged into a set, so an id found in several batches or passed twice
