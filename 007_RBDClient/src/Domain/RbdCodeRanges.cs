@@ -205,13 +205,21 @@ namespace RBD.Client.Domain
             }
             long rndItem;
             var trySelectCount = 0;
-            // Up to 200 random draws. If all of them collide, the last drawn value is still used
-            // even though it may already be taken.
+            // Up to 200 random draws. If all of them collide, the code is taken from the free set
+            // instead.
             do
             {
                 rndItem = rnd.Next(0, Length) + StartCode;
                 trySelectCount++;
             } while (_usedCodeValues.Contains(rndItem) && trySelectCount < 200);
+
+            if (_usedCodeValues.Contains(rndItem))
+            {
+                _curGetRandowVal = GetRandomWhenALotOfUsedCodes;
+                SetFreeCodesValues(_usedCodeValues);
+                _usedCodeValues = new HashSet<long>();
+                return GetRandomWhenALotOfUsedCodes();
+            }
             
             _usedCodeValues.Add(rndItem);
             CurrentCode = _usedCodeValues.Count + StartCode;
