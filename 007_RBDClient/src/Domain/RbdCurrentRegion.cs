@@ -388,7 +388,9 @@ namespace RBD.Client.Domain
         public virtual void AddAddress(RbdAddress address, AddressTypeCode addressType, int? addressKind)
         {
             // The address row is created in the database first, then added to the in-memory set;
-            // Addresses must already be loaded or set, otherwise the Add throws.
+            // an empty set is created first when Addresses has not been loaded or set.
+            if (Addresses == null)
+                Addresses = new HashedSet<RbdCurrentRegionAddress>();
             var rbdAddress = new RbdCurrentRegionAddress
             {
                 CurrentRegion = this,
