@@ -67,7 +67,7 @@ namespace RBD.Client.Domain
 
             var q = new SimpleQuery<object>(typeof(RbdParticipantProperties), QueryLanguage.Sql,
                 @"
-				DELETE FROM rbd_ParticipantProperties WHERE ParticipantID IN (
+				DELETE FROM rbd_ParticipantProperties WHERE Property = (:ptype) AND ParticipantID IN (
 				SELECT pp.ParticipantID FROM rbd_ParticipantProperties pp WHERE pp.ParticipantID IN (:participants) AND pp.Property = (:ptype))");
 
             // The sequence is enumerated again here, so callers should pass a materialized
