@@ -201,7 +201,7 @@ namespace RBD.Client.Domain
 
             // Switches back to the root so the participant's school gets the same government
             // condition as the station.
-            queryStations.GetCriteriaByAlias("this")
+            queryStations = queryStations.GetCriteriaByAlias("this")
 						.CreateCriteria("ParticipantExam")
 						.CreateCriteria("Participant")
 						.CreateCriteria("SchoolRegistration")
