@@ -359,12 +359,12 @@ namespace RBD.Client.Domain
                 if (counter % 200 == 0 || counter == count)
                 {
                     // Only assignments with WorkerType 0 that have no exam assignment are picked,
-                    // but the outer delete matches on StationId. So once one station in the batch
-                    // qualifies, every row of that station is deleted, whatever its type.
+                    // and the outer delete matches on their ids, so other rows of the same station
+                    // are kept.
                     var sql = @"
                         DELETE FROM rbd_StationWorkerOnStation
-                        WHERE StationId IN (
-                            SELECT swos.StationId
+                        WHERE StationWorkerOnStationID IN (
+                            SELECT swos.StationWorkerOnStationID
                             FROM rbd_StationWorkerOnStation swos
                             LEFT OUTER JOIN rbd_StationWorkerOnExam swoe
                             ON swos.StationWorkerOnStationID = swoe.StationWorkerOnStationID
