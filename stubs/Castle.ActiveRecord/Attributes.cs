@@ -27,6 +27,7 @@ namespace Castle.ActiveRecord
     public enum CascadeEnum
     {
         None,
+        All,
         SaveUpdate,
         Delete
     }

@@ -43,7 +43,7 @@ namespace RBD.Client.Domain
         /// Saving or deleting this link cascades to the file row itself, so deleting the link also
         /// removes the file.
         /// </summary>
-        [BelongsTo("FileID", NotNull = true, Cascade = CascadeEnum.SaveUpdate | CascadeEnum.Delete)]
+        [BelongsTo("FileID", NotNull = true, Cascade = CascadeEnum.All)]
         public virtual RbdRegionFiles File
         {
             get { return this.file; }

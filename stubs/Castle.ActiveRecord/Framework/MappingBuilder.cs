@@ -307,6 +307,7 @@ namespace Castle.ActiveRecord.Framework.Internal
         {
             switch (cascade)
             {
+                case CascadeEnum.All: return "all";
                 case CascadeEnum.SaveUpdate: return "save-update";
                 case CascadeEnum.Delete: return "delete";
                 default: return "none";
