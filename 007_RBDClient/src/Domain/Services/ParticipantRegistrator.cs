@@ -83,14 +83,12 @@ namespace RBD.Client.Domain.Services
             
             var examsStations = RbdParticipantsExamsOnStation.FindAll(examStationCriteria);
             
-            // With no room placement found, nothing is deleted and the exam assignment stays on
-            // the participant.
-            if (!examsStations.Any())
-                return false;
-
+            // With no room placement found, there are no placements to delete and only the exam
+            // assignment is removed from the participant.
             // Placements are deleted before the assignment is detached so that no placement is
             // left pointing at a removed assignment.
-            RbdParticipantsExamsOnStation.DeleteAll(examsStations.Select(x => x.Id));
+            if (examsStations.Any())
+                RbdParticipantsExamsOnStation.DeleteAll(examsStations.Select(x => x.Id));
 
             // The match is made again by global exam id, not by reference, so the entry removed is
             // the one held in this participant's collection.
