@@ -24,7 +24,7 @@ namespace RBD.Client.Domain.StationWorkers
                         from rbd_StationWorkersPositions swp
                         join rbd_StationWorkers sw on sw.StationWorkerID = swp.StationWorkerID
                         LEFT JOIN rbd_Schools s ON sw.SchoolID = s.SchoolID
-                        where sw.DeleteType = 0 ";
+                        where sw.DeleteType = 0 {0} {1} {2}";
             }
         }
 
@@ -34,7 +34,7 @@ namespace RBD.Client.Domain.StationWorkers
         /// </summary>
         protected override void BeforeGetQuery()
         {
-            SetStrParam(0, WorkerIds.Any(), " swp.StationWorkerID in (:WorkerIds) ");
+            SetStrParam(0, WorkerIds.Any(), " and swp.StationWorkerID in (:WorkerIds) ");
             SetStrParam(1, GovernmentIds.Any(), " and sw.GovernmentID in (:GovernmentIds) ");
             SetStrParam(2, AreaIds.Any(), " and s.AreaFK in (:AreaIds)");
         }
