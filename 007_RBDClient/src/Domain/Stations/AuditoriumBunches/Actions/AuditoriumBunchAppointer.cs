@@ -35,6 +35,12 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Actions
 
         public void Execute(AuditoriumBunchSingleton bunch)
         {
+            if (bunch.Appointments.Count != 0)
+            {
+                var error = string.Format("Не удалось назначить группу аудиторий. Группа уже назначена");
+                throw new ApplicationException(error);
+            }
+
             // A singleton bunch always takes exactly one place.
             var auditoriumBunchAppoint = new AuditoriumBunchAppoint(_examGlobalId, _voiceExamGlobalId) { PlaceCount = 1};
             bunch.Appointments.Add(auditoriumBunchAppoint);
