@@ -50,7 +50,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Actions
         public void Execute(AuditoriumBunchSingleton bunch)
         {
             const int auditoriaCapacity = 1;
-            if (!bunch.IsEmpty)
+            if (!bunch.IsEmpty || _placeCount > auditoriaCapacity)
             {
                 var error = string.Format("Не удалось назначить {0} мест, в группе аудиторий '{1}' на экзамен {2}. В аудиторию с признаком спец. рассадки можно назначить только {3} место", _placeCount, bunch.GroupName, _examGlobalId,
                     auditoriaCapacity);
