@@ -48,8 +48,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches
 
         /// <summary>
         /// The volume is the tightest of three limits, e.g. oral volumes 6+4=10, preparation 12 and
-        /// written 8 give 8. It reads WrittenAuditorium without a null check, so it needs a written
-        /// room.
+        /// written 8 give 8. Without a written room only the oral and preparation limits apply.
         /// </summary>
         protected override int GetVolume()
         {
@@ -58,6 +57,9 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches
             var preparationMin = PreparationAuditorium.PlaceCount;
 
             int min = System.Math.Min(voiceMin, preparationMin);
+
+            if (!WithWritten)
+                return min;
 
             return System.Math.Min(min, WrittenAuditorium.PlaceCount);
         }
