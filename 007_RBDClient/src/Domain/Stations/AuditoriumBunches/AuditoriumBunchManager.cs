@@ -51,8 +51,8 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches
                 {
                     var auditoriumBunch = selector.FindBunch(auditoriumBunches, examGlobalId);
                     
-                    // When any selector finds nothing, the whole search fails, even if the bunches
-                    // found so far would have been enough.
+                    // When any selector finds nothing before enough places are found, the whole
+                    // search fails.
                     if (auditoriumBunch == null)
                     {
                         throw new NoPlacesException(new NoPlaceEntity
@@ -70,6 +70,10 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches
 
                     placeCount -= reserved;//из выбранного числа списывается зарезервированное количество
                     auditoriumBunches.Remove(auditoriumBunch);//аудиторию убирают из выдачи
+                    if (placeCount <= 0)
+                    {
+                        break;
+                    }
 
                 }//цикл по фильтрам
             }
