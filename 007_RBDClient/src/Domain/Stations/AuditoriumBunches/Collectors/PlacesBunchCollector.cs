@@ -19,9 +19,10 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
             // exam, so each exam row takes the next free seat in both rooms. Dequeue throws once
             // either room runs out of seats.
             var preparationPlaceQueue = new Queue<PlaceEntity>(bunch.PreparationAuditorium.GetAllPlaces());
-            // This is read even when the bunch has no written part, so WrittenAuditorium has to be
-            // present here.
-            var writtenPlacesQueue = new Queue<PlaceEntity>(bunch.WrittenAuditorium.GetAllPlaces());
+            // This is read only when the bunch has a written part.
+            var writtenPlacesQueue = bunch.WithWritten
+                ? new Queue<PlaceEntity>(bunch.WrittenAuditorium.GetAllPlaces())
+                : null;
             foreach (StationAuditoriumEntity auditorium in bunch.VoiceAuditoriums)
             {
                 VoicePlaceEntity[] voicePlaces = auditorium.Collect(new VoicePlacesRealyPlacesAuditoriumCollector()).ToArray();
@@ -35,7 +36,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumBunches.Collectors
                                     {
                                         VoiceWorkPlace = voiceWorkPlace,
                                         PreparationWorkPlace = preparationPlaceQueue.Dequeue(),
-                                        WrittentWorkPlace = writtenPlacesQueue.Dequeue(),
+                                        WrittentWorkPlace = writtenPlacesQueue != null ? writtenPlacesQueue.Dequeue() : null,
                                         LimitPotencial = bunch.LimitPotencial,
                                         ExamGlobalId = exam.ExamGlobalId,
                                         Queue = voiceWorkPlace.PlaceExams.IndexOf(exam) + 1,
