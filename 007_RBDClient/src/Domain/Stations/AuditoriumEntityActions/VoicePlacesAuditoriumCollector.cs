@@ -75,10 +75,15 @@ namespace RBD.Client.Domain.Stations.AuditoriumEntityActions
             // Example: 10 places requested in total and 5 free seats give an average of 2
             // requested places per seat. An appointment needing 4 then gets 2 seats.
             int? sumPlaceCount = appointments.Sum(x => x.PlacesCount);
+            if (emptyPlaceCount == 0)
+            {
+                return 0;
+            }
+
             var average = System.Convert.ToDecimal(sumPlaceCount) / emptyPlaceCount;
             var voicePlaceCount = System.Convert.ToDecimal(needPlaceCount) / average;
 
-            // Every appointment gets at least one seat. Decimal Math.Round rounds halves to even,
+            // Every appointment gets at least one seat while any seat is free. Decimal Math.Round rounds halves to even,
             // so 2.5 becomes 2 and 3.5 becomes 4.
             return voicePlaceCount < 1 ? 1 : (int)System.Math.Round(voicePlaceCount);
         }
@@ -102,7 +107,7 @@ namespace RBD.Client.Domain.Stations.AuditoriumEntityActions
 
             // Each requested place goes to the least loaded seat of the batch. For example, 5
             // places on 2 seats gives counts of 3 and 2.
-            for (var i = 0; i < placeCount; i++)
+            for (var i = 0; i < placeCount && places.Count > 0; i++)
             {
                 var place = places
                     .OrderBy(x => x.VoiceExamCount)
