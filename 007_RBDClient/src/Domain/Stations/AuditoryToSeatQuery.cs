@@ -86,7 +86,7 @@ namespace RBD.Client.Domain.Stations
             ) a ON a.StationID = s.StationID
             LEFT JOIN 
             (
-	            SELECT a.AuditoriumID, CASE WHEN a.AuditoriumID IS NULL THEN 0 ELSE 1 END AuditoryAppointed
+	            SELECT DISTINCT a.AuditoriumID, CASE WHEN a.AuditoriumID IS NULL THEN 0 ELSE 1 END AuditoryAppointed
 	            FROM rbd_Auditoriums a
 	            JOIN rbd_StationExamAuditory sa ON a.AuditoriumID = sa.AuditoriumID
 	            JOIN rbd_StationsExams se ON sa.StationsExamsID = se.StationsExamsID AND sa.StationID = se.StationID
