@@ -18,7 +18,7 @@ namespace RBD.Client.Domain.Stations.Extensions
             {
                 case AuditoriumAppointType.Voice:
                     yield return WorkerRoleCode.SeatVolunteer;
-                    yield return WorkerRoleCode.ReadOnly;
+                    yield return WorkerRoleCode.SeatVolunteer;
                     break;
                 case AuditoriumAppointType.Preparation:
                     yield return WorkerRoleCode.SeatOrganizator;
