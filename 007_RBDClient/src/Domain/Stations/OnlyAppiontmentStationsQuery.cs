@@ -186,7 +186,7 @@ namespace RBD.Client.Domain.Stations
                     on prt.ParticipantID = pes.ParticipantID
                 JOIN dat_Exams e ON e.ExamGlobalID = sub_pe.ExamGlobalID
                       AND e.ExamDate = :ExamDate
-                WHERE e.ExamGlobalID not in (:ExamId, :VoicePartExamId) {10}
+                WHERE (e.ExamGlobalID not in (:ExamId, :VoicePartExamId) {10})
                    {4}
                 group by sub_se.StationID 
             ) poe on poe.StationID = s.StationID
