@@ -24,8 +24,8 @@ namespace RBD.Client.Domain.Stations.StationEntityActions.Workers
     {
       entity.Worker = worker;
 
-      // Only mentors are counted in the auditorium's worker list.
-      if (entity.Position == WorkerPositionCode.Mentor)
+      // Only organizers are counted in the auditorium's worker list.
+      if (entity.Position == WorkerPositionCode.Organizer)
       {
         entity.Auditorium.WorkersInAuditorium.Add(worker);
       }
