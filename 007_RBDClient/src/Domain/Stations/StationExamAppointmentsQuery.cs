@@ -256,7 +256,7 @@ namespace RBD.Client.Domain.Stations
         protected override void BeforeGetQuery()
         {
             SetStrParam(0, (GovernmentIds.Length > 0),
-                " and s.GovernmentID in (:GovernmentID)");
+                " and s.GovernmentID in (:GovernmentIds)");
             SetStrParam(1, (AreaIds.Length > 0),
                 " and s.AreaID in (:AreaIds) ");
 
