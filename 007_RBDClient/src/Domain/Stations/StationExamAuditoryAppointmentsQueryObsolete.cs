@@ -289,9 +289,9 @@ namespace RBD.Client.Domain.Stations
                 // no such room.
                 SetStrParam(4, @" JOIN rbd_Auditoriums a1 ON s.StationID = a1.StationID AND a1.DeleteType = 0 AND a1.LimitPotencial=1 ");
             }
-            // Slots 4 and 5 both declare alias a1; with both LimitAuditoriumsOnly and ExcludeSpec
-            // set, the generated SQL contains two joins under that one alias.
-            SetStrParam(5, ExcludeSpec, " JOIN rbd_Auditoriums a1 ON s.StationID = a1.StationID AND a1.DeleteType = 0 AND a1.LimitPotencial=0");
+            // Slot 5 declares its own alias a2, so it can stand beside slot 4's a1 when both
+            // LimitAuditoriumsOnly and ExcludeSpec are set.
+            SetStrParam(5, ExcludeSpec, " JOIN rbd_Auditoriums a2 ON s.StationID = a2.StationID AND a2.DeleteType = 0 AND a2.LimitPotencial=0");
             SetStrParam(6, AreasIds.Length > 0, " and s.AreaID in (:AreasIds) ");
             // Also feeds the need and TooMatch subqueries, so the shortage and surplus are
             // computed for participants with LimitPotencial = 1 only.
