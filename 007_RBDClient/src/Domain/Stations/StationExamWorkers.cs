@@ -18,7 +18,7 @@ namespace RBD.Client.Domain.Stations
             var query = new SimpleQuery<WorkerPosition>(typeof(RbdStations), QueryLanguage.Sql, @"SELECT DISTINCT 
                     swoe.StationWorkerId as WorkerId, 
                     swoe.SWorkerPositionID as PositionCode,
-                    swoe.SWorkerRoleID
+                    swoe.SWorkerRoleID as SWorkerRoleId
                 FROM rbd_StationWorkerOnExam swoe
                 JOIN rbd_StationsExams se ON se.StationsExamsID = swoe.StationsExamsID
                 JOIN dat_Exams e ON e.ExamGlobalID = se.ExamGlobalID
@@ -32,7 +32,7 @@ namespace RBD.Client.Domain.Stations
             query.SetParameterList("WorkerPositionIds", positionIds);
 
             // AliasToBean maps columns by alias, so renaming WorkerId, PositionCode or
-            // SWorkerRoleID in the SQL breaks the mapping.
+            // SWorkerRoleId in the SQL breaks the mapping.
             query.SetResultTransformer(Transformers.AliasToBean(typeof(WorkerPosition)));
 
             return query.Execute();
