@@ -223,7 +223,7 @@ namespace RBD.Client.Domain.Queryes
 	                    FROM rbd_Participants p1
 	                    LEFT join rbd_ParticipantProperties prop ON prop.ParticipantId = p1.ParticipantID AND prop.Property = " + 4 + @"
 	                    LEFT JOIN rbdc_ParticipantCategories pc ON p1.ParticipantCategoryFK = pc.CategoryID
-                        where prop.PValue = 1 or pc.CategoryCode != " + RbdcParticipantCategories.ParticipantBaseOoCurrentYear + @"
+                        where prop.PValue = 1 or pc.CategoryCode is null or pc.CategoryCode != " + RbdcParticipantCategories.ParticipantBaseOoCurrentYear + @"
                     ) as gia ON pe.ParticipantID = gia.ParticipantID 
                     join dat_Exams e on
 						pe.ExamGlobalID = e.ExamGlobalID

@@ -349,7 +349,7 @@ namespace RBD.Client.Domain.SeatingQueries
 					rbd_Auditoriums a ON pea.AuditoriumID = a.AuditoriumID
 				LEFT JOIN 
 					rbd_Places pl ON pea.PlacesID = pl.PlacesID AND pea.AuditoriumID = pl.AuditoriumID
-				WHERE se.StationId = :StationId  AND (pp. PValue = :PropValue or pc.CategoryCode != :CurrentYearCategory )  and ex.ExamGlobalID in (:ExamGlobalIds) {0} ";
+				WHERE se.StationId = :StationId  AND (pp. PValue = :PropValue or pc.CategoryCode is null or pc.CategoryCode != :CurrentYearCategory )  and ex.ExamGlobalID in (:ExamGlobalIds) {0} ";
             }
         }
 
@@ -448,7 +448,7 @@ namespace RBD.Client.Domain.SeatingQueries
 					rbd_Auditoriums a ON pea.AuditoriumID = a.AuditoriumID
 				LEFT JOIN 
 					rbd_Places pl ON pea.PlacesID = pl.PlacesID AND pea.AuditoriumID = pl.AuditoriumID
-				WHERE se.StationId = :StationId  AND (pp. PValue = :PropValue or pc.CategoryCode != :CurrentYearCategory)  and (p.LimitPotencial = 1 OR coalesce(pea.IsManual, 0) = 1) 
+				WHERE se.StationId = :StationId  AND (pp. PValue = :PropValue or pc.CategoryCode is null or pc.CategoryCode != :CurrentYearCategory)  and (p.LimitPotencial = 1 OR coalesce(pea.IsManual, 0) = 1) 
                     and ex.ExamGlobalID in (:ExamGlobalIds)";
         }
 

@@ -45,9 +45,9 @@ namespace RBD.Client.Domain.Stations.StationsQueries
                 SetStrParam(0, string.Format(" LEFT JOIN rbd_ParticipantProperties pp ON p.ParticipantID = pp.ParticipantId AND pp.Property = {0} ", (int)ParticipantPropopertyType.GiaAllowed));
                 SetStrParam(1, " LEFT JOIN rbdc_ParticipantCategories pc ON p.ParticipantCategoryFK = pc.CategoryID ");
                 // Keeps a participant if GIA admission is set, or if the participant is not in the
-                // current-year base category. With a null category, the inequality is unknown, so
-                // such rows are dropped unless admission is set.
-                SetStrParam(2, string.Format(" AND (pp. PValue = 1 or pc.CategoryCode != {0}) ", RbdcParticipantCategories.ParticipantBaseOoCurrentYear));
+                // current-year base category; a category missing from the dictionary is not that
+                // category.
+                SetStrParam(2, string.Format(" AND (pp. PValue = 1 or pc.CategoryCode is null or pc.CategoryCode != {0}) ", RbdcParticipantCategories.ParticipantBaseOoCurrentYear));
                 SetStrParam(3, " LEFT JOIN rbd_ParticipantExamDecisions rped ON pe.ParticipantID = rped.ParticipantID AND pe.ExamGlobalID = rped.ExamGlobalID ");
                 // Drops only an explicit negative decision; a missing decision counts as allowed.
                 SetStrParam(4, " AND COALESCE(rped.DecisionValue,1) != 0 ");

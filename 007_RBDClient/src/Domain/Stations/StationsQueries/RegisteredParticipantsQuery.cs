@@ -55,7 +55,7 @@ namespace RBD.Client.Domain.Stations.StationsQueries
 										 4));
 			// Candidates of that category stay only when property 4 is set to 1; a missing
 			// property row makes pp.PValue null, so such candidates are excluded.
-			SetStrParam(1, string.Format(" and (pp.PValue = 1 or pc.CategoryCode != {0}) ",
+			SetStrParam(1, string.Format(" and (pp.PValue = 1 or pc.CategoryCode is null or pc.CategoryCode != {0}) ",
 										RbdcParticipantCategories.ParticipantBaseOoCurrentYear));
 			SetStrParam(2, " LEFT JOIN rbd_ParticipantExamDecisions rped ON pe.ParticipantID = rped.ParticipantID AND pe.ExamGlobalID = rped.ExamGlobalID ");
 			// A candidate with no decision row counts as allowed through COALESCE; only an

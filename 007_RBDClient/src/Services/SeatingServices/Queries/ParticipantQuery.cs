@@ -62,7 +62,7 @@ namespace RBD.Client.Services.SeatingServices.Queries
         {
             SetStrParam(0, ExcludeWithoutGiaAllowed, @" LEFT JOIN rbd_ParticipantProperties ppr ON p.ParticipantID = ppr.ParticipantId AND ppr.Property = :GiaAllowedProperty
                                   LEFT JOIN rbd_ParticipantExamDecisions rped ON pe.ParticipantID = rped.ParticipantID AND pe.ExamGlobalID = rped.ExamGlobalID ");
-            SetStrParam(1, ExcludeWithoutGiaAllowed, @" AND (ppr.PValue = '1' OR pc.CategoryCode <> :CurrentYearCategory)
+            SetStrParam(1, ExcludeWithoutGiaAllowed, @" AND (ppr.PValue = '1' OR pc.CategoryCode IS NULL OR pc.CategoryCode <> :CurrentYearCategory)
                                   AND COALESCE(rped.DecisionValue, 1) <> 0 ");
         }
 
