@@ -69,6 +69,7 @@ namespace RBD.Client.Domain.StuffOrder.Queries
 								INNER JOIN scp_ExamParams ep ON ep.ExamID = rqg.ExamGlobalID
 																			AND ep.TechnologyCode = rqg.TechnologyCode
                                 WHERE rqg.ExamGlobalID = :ExamGlobalId
+                                    AND rqg.TechnologyCode = :TechnologyCode
                                     {0}) o ON o.StationID = s.StationID
 
                     WHERE (s.DeleteType = 0 OR o.StationID IS NOT NULL) {1}";
