@@ -54,8 +54,12 @@ namespace RBD.Client.Domain.StuffOrder.Queries
                               ,(
 								SELECT COUNT(*) 
 									FROM rbd_ParticipantsExamsOnStation peos
+                                    JOIN rbd_ParticipantsExams pe on pe.ParticipantsExamsID = peos.ParticipantsExamsID
+                                    JOIN rbd_Participants p on p.ParticipantID = pe.ParticipantID
 									LEFT JOIN dat_Exams e ON peos.ExamGlobalID = e.ExamGlobalID
 									WHERE e.WaveCode = w.WaveCode
+                                        AND p.DeleteType = 0
+                                        AND e.TestTypeCode = :EgeTestTypeCode
                               ) AS ParticipantAppointmentCount
                               ,SecurePacks
                               ,SecurePacks1
