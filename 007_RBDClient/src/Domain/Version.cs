@@ -75,8 +75,9 @@ namespace RBD.Client.Domain
                 if (currentRegion != null)
                 {
                     const string sql = "update rbd_Versions set REGION=?";
-                    var q = new ScalarQuery<int>(typeof (Version), QueryLanguage.Sql, sql, currentRegion.Region);
-                    q.Execute();
+                    ActiveRecordMediator.Execute(typeof (Version),
+                        (session, instance) => session.CreateSQLQuery(sql).SetParameter(0, currentRegion.Region).ExecuteUpdate(),
+                        null);
                 }
             }
         }
