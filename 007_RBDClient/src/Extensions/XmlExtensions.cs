@@ -15,9 +15,9 @@ namespace RBD.Client.Extensions
         public static XDocument CreateSchema(this XDocument document)
         {
             var inference = new XmlSchemaInference();
-            // ASCII encoding turns every non-ASCII character into '?', so the inferred schema
-            // reflects the replaced text rather than the original characters.
-            using (var ms = new MemoryStream(Encoding.ASCII.GetBytes(document.ToString())))
+            // UTF-8 encoding keeps every character, so the inferred schema
+            // reflects the original text.
+            using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(document.ToString())))
             {
                 using (var reader = new System.Xml.XmlTextReader(ms))
                 {
