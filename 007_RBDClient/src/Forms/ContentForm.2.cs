@@ -451,7 +451,18 @@ namespace RBD.Client.Forms
                 BindPPEList();
                 BindPPEWorkersList();
             };
-            Invoke(changeLbl);
+            if (IsDisposed || Disposing)
+            {
+                return;
+            }
+            try
+            {
+                Invoke(changeLbl);
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && !Disposing) throw;
+            }
         }
 
         private void ReCalcExpertsTabThread(object state)
@@ -460,7 +471,18 @@ namespace RBD.Client.Forms
             {
                 RecalcExpertList();
             };
-            Invoke(changeLbl);
+            if (IsDisposed || Disposing)
+            {
+                return;
+            }
+            try
+            {
+                Invoke(changeLbl);
+            }
+            catch (InvalidOperationException)
+            {
+                if (!IsDisposed && !Disposing) throw;
+            }
         }
 
         private void ReCalcExpertsAteTabThread(object state)
