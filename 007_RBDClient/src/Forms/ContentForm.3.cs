@@ -178,11 +178,11 @@ namespace RBD.Client.Forms {
             }
 
             //Изменяем для Без АТЕ
-            var treeEntityWithOutAte = expertTreesAte.First(x => x.AreaId == null);
+            var treeEntityWithOutAte = expertTreesAte.FirstOrDefault(x => x.AreaId == null);
             // The node without an area is named with 0, not Guid.Empty, so this lookup must keep
             // using 0. If the node is missing it is not recreated.
             TreeNode[] whereNodeWithoutAte = rootNode.Nodes.Find(string.Format("{0}-{1}", (int)(MainTreeType.ExpertByAte), 0), true);
-            if (whereNodeWithoutAte.Length > 0)
+            if (treeEntityWithOutAte != null && whereNodeWithoutAte.Length > 0)
             {
                 string text = string.Format("БЕЗ АТЕ ({0})", treeEntityWithOutAte.ExpertCount);
                 if (text != whereNodeWithoutAte[0].Text)
@@ -233,10 +233,10 @@ namespace RBD.Client.Forms {
             }
 
             //Изменяем для Без МСУ
-            var treeEntityWithoutMsu = expertTrees.First(x => x.GovernmentId == null);
+            var treeEntityWithoutMsu = expertTrees.FirstOrDefault(x => x.GovernmentId == null);
             // This name must match the Guid.Empty name built in CreateExpertByMoyoNode.
             TreeNode[] nodeWithoutMsu = rootNode.Nodes.Find(string.Format("{0}-{1}", (int)(MainTreeType.ExpertByMoyo), Guid.Empty), true);
-            if (nodeWithoutMsu.Length > 0)
+            if (treeEntityWithoutMsu != null && nodeWithoutMsu.Length > 0)
             {
                 string text = string.Format("БЕЗ МСУ ({0})", treeEntityWithoutMsu.ExpertCount);
                 if (text != nodeWithoutMsu[0].Text)
