@@ -69,7 +69,8 @@ namespace RBD.Client.Forms
             // All digits are joined wherever they appear, e.g. "1 000 записей" gives 1000. Null or
             // digit-free text gives 0.
             var numericChars = text.Where(System.Char.IsDigit).ToArray();
-            int result = numericChars.Any() ? Convert.ToInt32(new string(numericChars)) : 0;
+            int parsed;
+            int result = numericChars.Any() ? (Int32.TryParse(new string(numericChars), out parsed) ? parsed : MaxPageSize) : 0;
 
             return Math.Min(result, MaxPageSize);
         }
