@@ -656,6 +656,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public int DataRowCount { get { return rows.Count; } }
         public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rows.Count; }
         public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
+        public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
+        public int GetVisibleRowHandle(int visibleIndex) { return IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle; }
         public int GetFocusedDataSourceRowIndex() { return GetDataSourceRowIndex(FocusedRowHandle); }
         public int GetRowLevel(int rowHandle) { return 0; }
         public int GetDataRowHandleByGroupRowHandle(int rowHandle) { return rowHandle; }

@@ -131,7 +131,11 @@ namespace RBD.Client.Forms.Controls
         protected override void GridSelectAll(bool select)
         {
             for (var i = 0; i < gridViewCertificates.RowCount; i++)
-                gridViewCertificates.SetRowCellValue(i, "Choose", select);
+            {
+                var handle = gridViewCertificates.GetVisibleRowHandle(i);
+                if (gridViewCertificates.IsDataRow(handle))
+                    gridViewCertificates.SetRowCellValue(handle, "Choose", select);
+            }
         }
 
         public event EventHandler OnPrintRegisterList;
