@@ -139,14 +139,14 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         {
             var childAtPoint = control.GetChildAtPoint(location);
             // Stops at the first editable control. Other containers are searched further with the
-            // same point, even though the coordinates are not re-based to the child.
+            // point re-based to the child's client coordinates.
             if (childAtPoint is BaseEdit || childAtPoint is TextBoxBase || childAtPoint is DictionarySelector)
             {
                 return childAtPoint;
             }
             if (childAtPoint != null && childAtPoint.HasChildren)
             {
-                return GetControlAtPoint(childAtPoint, location);
+                return GetControlAtPoint(childAtPoint, childAtPoint.PointToClient(control.PointToScreen(location)));
             }
             return childAtPoint;
         }
