@@ -151,9 +151,10 @@ namespace RBD.Client.Forms.Controls.ControlCommon
             set
             {
                 _currentMode = value;
-                // The series is enabled by mode first. In Add and Edit the type rules then refine
-                // it and also set the number field.
+                // Series and number are enabled by mode first. In Add and Edit the type rules then
+                // refine them.
                 tb_DocumentSeries.Enabled = _currentMode == ControlMode.Add || CurrentMode == ControlMode.Edit;
+                tb_DocNumber.Enabled = tb_DocumentSeries.Enabled;
                 if (_currentMode == ControlMode.Add || _currentMode == ControlMode.Edit)
                 {
                     DocumentType_Changed(this, null);
