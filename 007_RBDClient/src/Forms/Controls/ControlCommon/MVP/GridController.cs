@@ -107,6 +107,8 @@ namespace RBD.Client.Forms.Controls.ControlCommon.MVP
             if (view == null) return;
             var chooseable = view.GetFocusedRow() as IChooseExtension;
             if (chooseable == null) return;            
+            var chooseLocked = chooseable as IChooseLockedExtension;
+            if (chooseLocked != null && chooseLocked.ChooseLocked) return;
             // The focused row is toggled, so this relies on the clicked row having taken focus
             // before the event.
             chooseable.Choose = !chooseable.Choose;
@@ -152,7 +154,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon.MVP
             if (chooseLocked.ChooseLocked)
             {
                 // Only the editor of this one cell changes; the row's Choose value is left as it
-                // is, so a click on the lock image can still flip it.
+                // is, and the click handler does not flip it while the row is locked.
                 e.RepositoryItem = (RepositoryItem)RepositoryItems.GetImage(RbdImages.Lock);
             }
         }
