@@ -40,7 +40,14 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                             // applied to the untrimmed text.
                             editor.Text = !string.IsNullOrEmpty(editor.Text.Trim()) ? editor.Text.ToUpperLetter() : null;
                         };
-                        this.BeginInvoke(caa);
+                        try
+                        {
+                            this.BeginInvoke(caa);
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // The control was disposed or lost its handle after focus left it.
+                        }
                     }
                 });
         }
