@@ -25,9 +25,8 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         }
 
         /// <summary>
-        /// Relabels the school's node with a new count. The parameter Name is overwritten inside
-        /// the method when the region-less key is tried, so callers cannot rely on it for the label
-        /// in that branch.
+        /// Relabels the school's node with a new count. When the region-less key is tried, the
+        /// label uses Data.SchoolCode rather than Name.
         /// </summary>
         public void Update(Form caller, string Name, int schoolCount)
         {
@@ -39,9 +38,8 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                 TreeNode[] nodeList = tree.Nodes.Find(string.Format("{0}-{1}", (int)MainTreeType.SchoolPPEContainerCount, Data.Id), true);
                 if (nodeList.Length == 0)
                 {
-                    // This assignment replaces Name with the key string, which is why this branch
-                    // labels the node with Data.SchoolCode instead.
-                    nodeList = tree.Nodes.Find(Name = string.Format("{0}-{1}-{2}", (int)MainTreeType.SchoolPPEContainerCount, (int)MainTreeType.SchoolNode, Data.Id), true);
+                    // This branch labels the node with Data.SchoolCode.
+                    nodeList = tree.Nodes.Find(string.Format("{0}-{1}-{2}", (int)MainTreeType.SchoolPPEContainerCount, (int)MainTreeType.SchoolNode, Data.Id), true);
                     if (nodeList.Length > 0)
                     {
                         nodeList[0].Text = string.Format(MainTreeType.SchoolPPEContainerCount.GetDescription(),
@@ -59,8 +57,8 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         }
 
         /// <summary>
-        /// Adds the school under its region's school container. Find on the region key must return
-        /// at least one node in every tree, otherwise nodeList[0] throws IndexOutOfRangeException.
+        /// Adds the school under its region's school container. Trees without a node for the
+        /// region are skipped.
         /// </summary>
         public void Insert(Form caller)
         {
@@ -68,6 +66,8 @@ namespace RBD.Client.Forms.Controls.ControlCommon
             foreach (TreeView tree in TreeViewCollection)
             {
                 TreeNode[] nodeList = tree.Nodes.Find(Data.Government.Region.ToString(), true);
+                if (nodeList.Length == 0)
+                    continue;
                 // The container key is the region node's name followed by the SchoolNode code;
                 // trees without that container are skipped.
                 TreeNode[] nodeContainerPPE = tree.Nodes.Find(string.Format("{0}-{1}", nodeList[0].Name, (int)MainTreeType.SchoolNode), true);
