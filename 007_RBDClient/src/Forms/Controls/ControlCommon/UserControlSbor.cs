@@ -566,7 +566,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         {
             // Shortcuts work only when the control sits in a content form; elsewhere every key is
             // passed on unhandled.
-            if (!(ParentForm is IContentForm)) return false;
+            if (!(ParentForm is IContentForm)) return base.ProcessCmdKey(ref msg, keyData);
             Keys key = keyData;
             switch (key)
             {
@@ -614,7 +614,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
                     }
                     return true;
             }
-            return false;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void TextToClipboard(string text)
