@@ -51,9 +51,10 @@ namespace RBD.Client.Forms.Controls {
                 pb_Result.Maximum = allSteps;
                 pb_Result.Value = currentStep;
             };
-            // Invoke blocks the calling thread until the UI thread has applied the update. It
-            // throws if the handle is gone, even when IsDisposed is false.
-            if (!IsDisposed) this.Invoke(method);
+            // Invoke blocks the calling thread until the UI thread has applied the update. The
+            // update is dropped if the handle is gone, even when IsDisposed is false.
+            if (IsDisposed || !IsHandleCreated) return;
+            try { this.Invoke(method); } catch (ObjectDisposedException) { } catch (InvalidOperationException) { }
         }
 
         public void OnBegin(object sender, EventArgs e) {
@@ -120,7 +121,7 @@ namespace RBD.Client.Forms.Controls {
 
         /// <summary>
         /// Records the text length before and after appending and colours just that range red.
-        /// SelectionLength is then set to 0 so the next append keeps the default colour.
+        /// The caret is then moved to the end with the default colour so the next append keeps it.
         /// </summary>
         public void DisplayRedText(string text) {
             int start=rtb_Result.TextLength;
@@ -128,7 +129,8 @@ namespace RBD.Client.Forms.Controls {
             int end=rtb_Result.TextLength;
             rtb_Result.Select(start, end - start);
             rtb_Result.SelectionColor = System.Drawing.Color.Red;
-            rtb_Result.SelectionLength = 0;
+            rtb_Result.Select(end, 0);
+            rtb_Result.SelectionColor = rtb_Result.ForeColor;
         }
 
         public void DisplaySystemText(string text) {
