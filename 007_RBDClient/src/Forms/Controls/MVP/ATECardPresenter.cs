@@ -308,9 +308,9 @@ namespace RBD.Client.Forms.Controls.MVP
                 RbdAreas.Exists(View.Code, ServicesPresenter.Key.RegionCode))
                 ml.Add("АТЕ с таким кодом уже существует");
 
-            // Names are compared case-insensitively. The check is skipped when the stored name is
-            // null, so for a new record a duplicate name is not detected here.
-            if (View.SelectedRow.AreaName != null && View.SelectedRow.AreaName.ToLower() != View.AreaName.ToLower() &&
+            // Names are compared case-insensitively. When the stored name is null, as for a new
+            // record, the name is always checked for duplicates.
+            if ((View.SelectedRow.AreaName == null || View.SelectedRow.AreaName.ToLower() != View.AreaName.ToLower()) &&
                 RbdAreas.Exists(View.AreaName, ServicesPresenter.Key.RegionCode))
                 ml.Add("АТЕ с таким наименованием уже существует");
 
