@@ -598,7 +598,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
         protected override void ClearFilter()
         {
-            Executor = new ExpertStandart(RegionNumber, GovernmentId, AreaId);
+            InitializeStandardExecutor();
             Pager.GotoFirstPage();
         }
 
@@ -610,14 +610,11 @@ namespace RBD.Client.Forms.Controls.MVP
 
             var result = WinsdorContainer.GetContainer.Resolve<ExpertsSearchDialog>().Show(CurrentView, new TreeParams(Executor as ISearchRequest));
 
-            // After a cancelled search, a standard executor is rebuilt without the Subject filter,
-            // and any other earlier executor stays replaced by the new ExpertFilter.
+            // After a cancelled search, the earlier executor is restored, so the list keeps its
+            // earlier contents.
             if (result != DialogResult.OK)
             {
-                if (lastExecutor is ExpertStandart)
-                {
-                    Executor = new ExpertStandart(RegionNumber, GovernmentId, AreaId);
-                }
+                Executor = lastExecutor;
             }
             else
             {
