@@ -277,10 +277,12 @@ namespace RBD.Client.Forms.Controls.MVP
                     worker.School = null;
                     worker.SaveAndFlush();
                 }
-                // Experts keep their authority link here; only the school is cleared.
+                // Experts are unlinked from the school and from the deleted authority.
                 var experts = RbdExperts.FindByMoyo(SelectedRow.Id);
                 foreach (var expert in experts)
                 {
+                    if (expert.Government != null && expert.Government.Id == SelectedRow.Id)
+                        expert.Government = null;
                     expert.School = null;
                     expert.SaveAndFlush();
                 }
