@@ -131,7 +131,7 @@ namespace RBD.Client.Forms.Controls.MVP
         }
         
         /// <summary>
-        /// On failed authentication the login prompt is shown, yet the check below still runs; on
+        /// On failed authentication the login prompt is shown and no check runs; on
         /// success the form closes before the check begins.
         /// </summary>
         private void DoCheck(object state)
@@ -146,6 +146,7 @@ namespace RBD.Client.Forms.Controls.MVP
                     View.SetLoginPassword();
                 };
                 CurrentView.BeginInvoke(action);
+                return;
             }
             else
             {
