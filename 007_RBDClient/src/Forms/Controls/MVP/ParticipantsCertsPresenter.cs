@@ -65,18 +65,25 @@ namespace RBD.Client.Forms.Controls.MVP
                 View.DocSeries = main.DocumentSeries;
                 View.DocNumber = main.DocumentNumber;
                 View.LicenseNumber = main.LicenseNumber;
-                // Find is called with main.Wave as it stands, with no null check on the result or
-                // the wave.
-                View.Wave = ActiveRecordBase<DatWaves>.Find(main.Wave).WaveName;
+                // For a saved row, Find is called with main.Wave as it stands, with no null check on
+                // the result or the wave.
+                View.Wave = View.SelectedRow.IsNew ? string.Empty :
+                    ActiveRecordBase<DatWaves>.Find(main.Wave).WaveName;
                 PrnrCertificatePrintMinor m = PrnrCertificatePrintMinor.FindByMainCert(View.SelectedRow.Id, View.SelectedRow.ParticipantId);
                 // When no minor print record matches the certificate and participant, the probable
-                // number, print date and reason keep their previous values.
+                // number, print date and reason are cleared.
                 if (m != null)
                 {
                     View.ProbableNumber = m.ProbableNumber;
                     View.PrintDate = m.PrintTime.ToDateString();
                     View.ReasonPrint = m.ReasonPrintS;
                     
+                }
+                else
+                {
+                    View.ProbableNumber = string.Empty;
+                    View.PrintDate = string.Empty;
+                    View.ReasonPrint = string.Empty;
                 }
             }
 
