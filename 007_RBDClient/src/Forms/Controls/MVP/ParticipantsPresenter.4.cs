@@ -255,7 +255,7 @@ namespace RBD.Client.Forms.Controls.MVP
             }
 
             // Exams on schools whose school id is absent from the current selection are
-            // unregistered from the participant.
+            // unregistered from the participant, except exams that already have result marks.
             foreach (SchoolExamSubjectEntity schoolExamSubjectEntity in ((IParticipantOpus)View).ParticipantsOpusOnSchool
                 .Where(x => !((IParticipantOpus)View).SelectedParticipantOpusOnSchool
                                                              .Select(selected => selected.SchoolId)
@@ -263,7 +263,8 @@ namespace RBD.Client.Forms.Controls.MVP
                                                              .Contains(x.SchoolId)))
             {
                 var examsID = schoolExamSubjectEntity.ParticipantsExamsID;
-                participant.UnregisterExam(schoolExamSubjectEntity.ExamGlobalID);
+                if (!marks.Any(m => m == schoolExamSubjectEntity.ExamGlobalID))
+                    participant.UnregisterExam(schoolExamSubjectEntity.ExamGlobalID);
             }
         }
 
