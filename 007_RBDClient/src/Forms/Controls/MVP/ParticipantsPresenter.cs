@@ -123,8 +123,8 @@ namespace RBD.Client.Forms.Controls.MVP
 
         /// <summary>
         /// Marks the group links of the matching station assignments as deleted with the current
-        /// operator. Then it calls DeleteExam on every exam found for the participants, not only
-        /// the ones listed in the exam filter. The work runs in the background behind a wait
+        /// operator. Then it calls DeleteExam on the exams of the participants that are listed in
+        /// the exam filter. The work runs in the background behind a wait
         /// window, and nothing happens if no assignment matches.
         /// </summary>
         private void View_OnCancelStationAppoint(Guid[] participant, int[] exam)
@@ -161,7 +161,7 @@ namespace RBD.Client.Forms.Controls.MVP
                             pats.DeleteOperator = ConfigService.OperatorService.Operator;
                         }
                     }
-                    Array.ForEach(exams, p => p.DeleteExam());
+                    Array.ForEach(exams.Where(p => exam.Contains(p.Exam.ExamGlobalID)).ToArray(), p => p.DeleteExam());
                 }
             });
             var wait = new WaitWindow();
