@@ -333,10 +333,10 @@ namespace RBD.Client.Forms.Controls
 
 		private void gridControl1_Click(object sender, EventArgs e)
 		{
-			// Hit testing uses the cursor position mapped to this control's client area, so only a
+			// Hit testing uses the cursor position mapped to the grid control's client area, so only a
 			// click on the "Choose" cell of a data row flips the flag; clicks on headers or other
 			// cells do nothing.
-			Point pt = PointToClient(Control.MousePosition);
+			Point pt = gridViewStations.GridControl.PointToClient(Control.MousePosition);
 			GridHitInfo info = gridViewStations.CalcHitInfo(pt);
 			if (info != null && info.InRowCell)
 			{
