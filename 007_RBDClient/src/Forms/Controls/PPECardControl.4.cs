@@ -381,7 +381,7 @@ namespace RBD.Client.Forms.Controls
         }
         public bool LockedToChange
         {
-            get { return pg_params.Enabled; }
+            get { return !pg_params.Enabled; }
             // Locking disables both the parameters page and the address page.
             set { pg_params.Enabled = page_address.Enabled = !value; }
         }
