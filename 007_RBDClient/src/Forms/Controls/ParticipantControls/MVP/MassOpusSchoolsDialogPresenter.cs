@@ -60,7 +60,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
                                       };
             // The action runs in the wait window. The summary below is shown only after it
             // returns, and `errors` is filled by then.
-            ShowDialog(new WaitWindow().Add(WaitWindow.CallDelegateMethod.Synh, action));
+            base.ShowDialog(new WaitWindow().Add(WaitWindow.CallDelegateMethod.Synh, action));
 
             var msg = "Назначение участников завершено.";
             if (errors.Any()) msg += "\n\nОдин или несколько участников были пропущены:\n" + string.Join("\n", errors.ToArray());
