@@ -56,9 +56,9 @@ namespace RBD.Client.Forms.Controls.ParticipantControls.MVP
 
         public void FillSubjectsExamsList(Gia gia)
         {
-            // Only the first test type code mapped from gia is matched. Subjects whose type equals
-            // any later code are hidden.
-            var list = _subjectsExamsList.Where(x => x.TestTypeCode == gia.ToTestTypeCodes().FirstOrDefault()).ToArray();
+            // Every test type code mapped from gia is matched.
+            var codes = gia.ToTestTypeCodes().ToArray();
+            var list = _subjectsExamsList.Where(x => codes.Any(c => c == x.TestTypeCode)).ToArray();
             View.SubjectsExamsList = new RbdBinding<SubjectExamEntity>(list);
             foreach (SubjectExamEntity subjectExamEntity in list)
             {
