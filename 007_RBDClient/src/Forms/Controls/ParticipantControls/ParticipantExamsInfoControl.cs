@@ -417,7 +417,7 @@ namespace RBD.Client.Forms.Controls.ParticipantControls
 				return;
 
 			gridViewExamDates.SetRowCellValue(
-				gridViewExamDates.GetFocusedDataSourceRowIndex(),
+				gridViewExamDates.FocusedRowHandle,
 				columnExamFormat,
 				edit.EditValue);
 		}
