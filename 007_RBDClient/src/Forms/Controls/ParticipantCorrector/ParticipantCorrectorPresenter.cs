@@ -54,9 +54,9 @@ namespace RBD.Client.Forms.Controls.ParticipantCorrector
                 var corrParticipants = RbdParticipants.FindAll(ids.ToArray());
                 
                 // The percentage is computed from the end of the batch and can go past 100 on the
-                // last batch: with 2500 IDs, i=2000 gives 3000/2500*100 = 120. Only the first
-                // participant of each batch is passed to the view.
-                bw.ReportProgress(Convert.ToInt32((Convert.ToDecimal(i + step) / maxCount) * 100), corrParticipants.Take(1).ToList());
+                // last batch: with 2500 IDs, i=2000 gives 3000/2500*100 = 120. All participants
+                // of each batch are passed to the view.
+                bw.ReportProgress(Convert.ToInt32((Convert.ToDecimal(i + step) / maxCount) * 100), corrParticipants.ToList());
                 GC.Collect();
                 
             }
