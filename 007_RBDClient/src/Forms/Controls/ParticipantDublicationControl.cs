@@ -213,6 +213,7 @@ namespace RBD.Client.Forms.Controls
             if (view != null)
             {
                 int key = view.DublicateValue.GetHashCode();
+                lock (priorityRow)
                 if (priorityRow.ContainsKey(key))
                 {
                     int rowCount = priorityRow[key];
@@ -231,6 +232,7 @@ namespace RBD.Client.Forms.Controls
         void FillPriority(object state)
         {
             var source = state as IEnumerable<ParticipantDublicationItemExt>;
+            lock (priorityRow)
             if (source != null)
             {
                 priorityRow.Clear();
@@ -275,6 +277,7 @@ namespace RBD.Client.Forms.Controls
         void SetPriority(ParticipantDublicationItemBase entity)
         {
             int key = entity.DublicateValue.GetHashCode();
+            lock (priorityRow)
             if (priorityRow.ContainsKey(key))
             {
                 int _amax = 0;
@@ -529,16 +532,16 @@ namespace RBD.Client.Forms.Controls
         {
             // Clears every ActionType that is not already empty before numbering, so old numbers
             // cannot clash with the new ones.
-            for (int i = 0; i < this.viewParticipantDublication.RowCount; i++)
+            for (int i = 0; i < OnUi(() => this.viewParticipantDublication.RowCount); i++)
             {
                 EventHandler del = (a, b) =>
                     {
                         viewParticipantDublication.SetRowCellValue(i, viewParticipantDublication.Columns["ActionType"], "");
                     };
-                if ((string)viewParticipantDublication.GetRowCellValue(i, viewParticipantDublication.Columns["ActionType"]) != string.Empty)
+                if ((string)OnUi(() => viewParticipantDublication.GetRowCellValue(i, viewParticipantDublication.Columns["ActionType"])) != string.Empty)
                     Invoke(del);
             }
-            var dic = RangeOrderFactory.Range(cb_Range.SelectedIndex, viewParticipantDublication);
+            var dic = OnUi(() => RangeOrderFactory.Range(cb_Range.SelectedIndex, viewParticipantDublication));
             string DublicateValue = null;
             int index = 0;
             // Only values that occur exactly once in the ranking result are numbered; any value
@@ -563,7 +566,7 @@ namespace RBD.Client.Forms.Controls
                 // eligible row gets that number and the sequence has no gaps.
                 if (index != 1)
                 {
-                    var row = viewParticipantDublication.GetRow(i.Key) as ParticipantDublicationItemExt;
+                    var row = OnUi(() => viewParticipantDublication.GetRow(i.Key)) as ParticipantDublicationItemExt;
                     if (Locker.IsParticipantHasBlanks(row.ParticipantID) || Locker.IsParticipantInSeat(row.ParticipantID))
                     {
                         index = index - 1;
@@ -587,6 +590,11 @@ namespace RBD.Client.Forms.Controls
                     ProgressStatus = 0;
                 };
             Invoke(fin);
+        }
+
+        private T OnUi<T>(Func<T> read)
+        {
+            return (T)Invoke(read);
         }
 
         /// <summary>
@@ -641,6 +649,11 @@ namespace RBD.Client.Forms.Controls
         {
             if (removeLastMergeEvent != null)
                 removeLastMergeEvent(null, e);
+        }
+
+        private void bt_merge_Click(object sender, EventArgs e)
+        {
+            mergeEvent(this, new CustomEventArgs<ParticipantDublicationItemBase[]>(GetItemChages()));
         }
 
         /// <summary>
@@ -787,6 +800,7 @@ namespace RBD.Client.Forms.Controls
             this.bt_merge.Size = new System.Drawing.Size(119, 29);
             this.bt_merge.TabIndex = 3;
             this.bt_merge.Text = "Объединить дубли";
+            this.bt_merge.Click += new System.EventHandler(this.bt_merge_Click);
             // 
             // panelControl2
             // 
