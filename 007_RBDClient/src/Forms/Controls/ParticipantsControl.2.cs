@@ -65,8 +65,8 @@ namespace RBD.Client.Forms.Controls
                 return;
 
             // The hit test needs control-relative coordinates, so the screen mouse position is
-            // converted first; CalcHitInfo receives a point in this control's space.
-            var p = PointToClient(Control.MousePosition);
+            // converted first; CalcHitInfo receives a point in the grid control's space.
+            var p = gridControl1.PointToClient(Control.MousePosition);
             DevExpress.XtraGrid.Views.Base.ColumnView view = (DevExpress.XtraGrid.Views.Base.ColumnView)participantView;
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hit = participantView.CalcHitInfo(p);
 
