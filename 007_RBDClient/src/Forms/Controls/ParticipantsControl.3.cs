@@ -378,10 +378,16 @@ namespace RBD.Client.Forms.Controls
 
         private void SetParticipantCount(object datasource)
         {
-            // Runs on a worker thread. Any exception is logged here rather than left unhandled,
-            // which would end the process.
+            // Called on a worker thread; the grid work is passed to the UI thread. Any exception is
+            // logged here rather than left unhandled, which would end the process.
             try
             {
+                if (InvokeRequired)
+                {
+                    this.Invoke(new Action<object>(SetParticipantCount), datasource);
+                    return;
+                }
+
                 var items = datasource as object[];
                 var dopInfoes = items[0] as ParticipanDopInfo[];
                 var marks = items[1] as IList<RBD.Client.Common.Entity.Tuple<int, int, string, Guid>>;
