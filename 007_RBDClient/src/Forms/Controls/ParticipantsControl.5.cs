@@ -43,6 +43,8 @@ namespace RBD.Client.Forms.Controls
             remove { Load -= value; }
         }
 
+        private object opusUncheckedGlyph;
+
         private void barOpusCheckAll_ItemClick(object sender, ItemClickEventArgs e)
         {
             RunGroupAction(() =>
@@ -50,9 +52,12 @@ namespace RBD.Client.Forms.Controls
                 // The glyph doubles as the toggle state: when it shows "check all", every row is
                 // chosen and the glyph flips to "uncheck all", so the next click clears the
                 // choices.
-                var select = barOpusCheckAll.Glyph == Resources.Resources.checkedAll;
+                var select = opusUncheckedGlyph == null || !ReferenceEquals(barOpusCheckAll.Glyph, opusUncheckedGlyph);
                 if (select)
+                {
                     barOpusCheckAll.Glyph = Resources.Resources.uncheckedAll;
+                    opusUncheckedGlyph = barOpusCheckAll.Glyph;
+                }
                 else
                     barOpusCheckAll.Glyph = Resources.Resources.checkedAll;
                 // Choose is set on every row of ParticipantList, not only on the rows that pass
@@ -144,15 +149,16 @@ namespace RBD.Client.Forms.Controls
                 invokeitems.Add(e.ListSourceRowIndex, participanDopInfo);
                 // With no subject count text, the cell stays empty and no deferred refresh is
                 // scheduled.
-                if (string.IsNullOrEmpty(participanDopInfo.SubjectCountString))
+                if (participanDopInfo == null || string.IsNullOrEmpty(participanDopInfo.SubjectCountString))
                     return;
                 e.Value = e.Column == ExamCountColumn ? participanDopInfo.ExamCount : e.Column == CodeMSU ? participanDopInfo.GovernmentCode : participanDopInfo.SubjectCountString;
                 // The cells are written again 300 ms later, outside this event, so the grid keeps
-                // the looked-up values. The timer is never stopped or disposed, so it keeps
-                // firing; after the first tick the map is empty and the ticks do nothing.
+                // the looked-up values. The timer is stopped and disposed on its first tick.
                 var timer = new System.Windows.Forms.Timer { Interval = 300 };
                 timer.Tick += (obj, args) =>
                 {
+                    timer.Stop();
+                    timer.Dispose();
                     foreach (var item in invokeitems)
                     {
                         var info = item.Value;
