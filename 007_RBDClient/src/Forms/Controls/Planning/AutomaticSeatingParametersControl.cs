@@ -56,7 +56,7 @@ namespace RBD.Client.Forms.Controls.Planning
         public override void Clear()
         {
             cb_FillOrder.EditValue = null;
-            cb_AllowOrdinarParticipantsInSpecialAuditoriums.Checked = false;
+            cb_AllowOrdinarParticipantsInSpecialAuditoriums.Checked = true;
             cb_SpecialParticipantsInSpecialAuditoriumsStrictly.Checked = false;
         }
 
