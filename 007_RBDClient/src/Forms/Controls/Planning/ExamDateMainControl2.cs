@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -122,7 +123,7 @@ namespace RBD.Client.Forms.Controls.Planning
         {
             get
             {
-                return (DateTime?)comboMain.EditValue;
+                return ToDate(comboMain.EditValue);
             }
             set
             {
@@ -134,12 +135,21 @@ namespace RBD.Client.Forms.Controls.Planning
         {
             get
             {
-                return (DateTime?)comboSecond.EditValue;
+                return ToDate(comboSecond.EditValue);
             }
             set
             {
                 comboSecond.EditValue = value;
             }
+        }
+
+        private static DateTime? ToDate(object value)
+        {
+            if (value == null || value is string && ((string)value).Length == 0)
+                return null;
+            if (value is DateTime)
+                return (DateTime)value;
+            return DateTime.ParseExact(value.ToString(), "dd.MM.yyyy", CultureInfo.InvariantCulture);
         }
 
         public IEnumerable<DateTime> CheckedExamDate
@@ -537,10 +547,10 @@ namespace RBD.Client.Forms.Controls.Planning
             // 
             // ExamDateMainControl2
             // 
-            this.AcceptButton = this.cancelButton;
+            this.AcceptButton = this.selectButton;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.CancelButton = this.selectButton;
+            this.CancelButton = this.cancelButton;
             this.ClientSize = new Size(425, 455);
             this.Controls.Add(this.dataRepeater1);
             this.Controls.Add(this.panelControl2);
