@@ -49,7 +49,7 @@ namespace RBD.Client.Forms.Controls.Planning
                     ExamDate = exam.ExamDate.ToDate(),
                     ExamGlobalId = exam.ExamGlobalID,
                     ExamType = exam.ExamType,
-                    IsVerbal = withOutVoice && exam.SubjectCode.IsVoiceQuasi,
+                    IsVerbal = exam.SubjectCode.IsVoiceQuasi,
                     SubjectName = exam.SubjectCode.SubjectCodeName,
                     TestTypeCode = (TestTypeCode)exam.TestTypeCode,
                     Wave = (Waves)exam.WaveCode,
