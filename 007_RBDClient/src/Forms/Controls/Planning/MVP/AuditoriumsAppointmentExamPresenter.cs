@@ -396,14 +396,22 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                         // station's new auditoriums.
                         using (var ts = new TransactionScope())
                         {
-                            var station = RbdStations.Find(stationEntity.StationId);
-                            foreach (var auditoriumExam in auditoriumExams)
+                            try
                             {
-                                var auditorium = RbdAuditoriums.Find(auditoriumExam.AuditoryId);
-                                // First throws when the station has no station exam for the
-                                // appointed exam. The catch below turns this into a message.
-                                var stationExam = station.StationExams.First(x => x.Exam.ExamGlobalID == auditoriumExam.ExamGlobalId);
-                                stationExam.AddAuditorium(auditorium, auditoriumExam.PlaceCount, auditoriumExam.IsPreparation, default(ExamFormatCode));
+                                var station = RbdStations.Find(stationEntity.StationId);
+                                foreach (var auditoriumExam in auditoriumExams)
+                                {
+                                    var auditorium = RbdAuditoriums.Find(auditoriumExam.AuditoryId);
+                                    // First throws when the station has no station exam for the
+                                    // appointed exam. The catch below turns this into a message.
+                                    var stationExam = station.StationExams.First(x => x.Exam.ExamGlobalID == auditoriumExam.ExamGlobalId);
+                                    stationExam.AddAuditorium(auditorium, auditoriumExam.PlaceCount, auditoriumExam.IsPreparation, default(ExamFormatCode));
+                                }
+                            }
+                            catch
+                            {
+                                ts.VoteRollBack();
+                                throw;
                             }
                         }
                     }
@@ -521,7 +529,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                {
                    foreach (StationAuditoriumCalculator calculator in calcsList.Where(c => !c.IsFinished))
                    {
-                       IList<RbdStationExamAuditory> list = calculator.CalculateStation(ref res, out resultDescription);
+                       string stepDescription;
+                       IList<RbdStationExamAuditory> list = calculator.CalculateStation(ref res, out stepDescription);
+                       if (!String.IsNullOrEmpty(stepDescription)) resultDescription = stepDescription;
                        if (list == null) continue;
                        resultsList.AddRange(list);
                        // The shared list is handed back after each step so the calculator's view
@@ -570,9 +580,10 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
                        calcsList.Where(x => x.AuditoriumsCollection != null).Do(x => allAuditories
                            .UnionWith(x.AuditoriumsCollection.Where(y => y.StationExamAuditoryID != null).
                                Select(y => (Guid)y.StationExamAuditoryID)));
-                       // The set difference keeps only ids found in the initial list that are
-                       // absent from every calculator's auditorium collection.
-                       List<Guid> auditories = sealist.Select(x => x.X3).Except(allAuditories).ToList();
+                       // The set difference keeps only ids found in the initial list for the
+                       // calculated stations that are absent from every calculator's auditorium
+                       // collection.
+                       List<Guid> auditories = sealist.Where(x => stationIds.Contains(x.X1)).Select(x => x.X3).Except(allAuditories).ToList();
                        ICriterion auditoriesIn = Restrictions.In("Id", auditories);
                        RbdStationExamAuditory[] stationExamAuditoriums = RbdStationExamAuditory.FindAll(auditoriesIn);
                        DeleteStationExamAuditoriums(stationExamAuditoriums);
