@@ -78,7 +78,8 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps
 
         /// <summary>
         /// Письменная форма: места всех ППЭ — общий запас; места, уже занятые участниками экзамена,
-        /// вычитаются и из потребности экзамена, и из запаса; не хватило — запас обнуляется.
+        /// вычитаются и из потребности экзамена, и из запаса; хватило — потребность вычитается из запаса,
+        /// не хватило — запас обнуляется.
         /// </summary>
         public virtual List<ExamCalculationTotals> Execute()
         {
@@ -102,6 +103,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps
                 else
                 {
                     Result.Add(ExamCalculationTotals.CreateResult(participantCount.ExamGlobalID, 0));
+                    volume -= count;
                 }
             }
             return Result;

@@ -59,6 +59,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps
                 }
                 else
                 {
+                    verbalPrep -= writtenCount;
                     Result.Add(ExamCalculationTotals.CreateVerbalPrepareResult(participantCount.ExamGlobalID, 0)); 
                 }
 
@@ -70,6 +71,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps
                 else
                 {
                     Result.Add(ExamCalculationTotals.CreateWrittenResult(participantCount.ExamGlobalID, 0));
+                    written -= writtenCount;
                 }
 
                 if (verbal - verbalCount < 0)
@@ -86,6 +88,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps
                 else
                 {
                     Result.Add(ExamCalculationTotals.CreateVerbalResult(participantCount.ExamGlobalID, 0));
+                    verbal -= verbalCount;
                 }
             }
             return Result;
