@@ -192,6 +192,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantsAppointmentExecutor
                 // before any delete or insert, so that the result holds only rows this call
                 // created.
                 var oldItemsOnStation = RbdParticipantsExamsOnStation.FindAllIDByStations(stationIds, exam.ExamGlobalID);
+                var replacedSchools = new HashSet<Guid>();
+                var replacedClasses = new HashSet<KeyValuePair<Guid, string>>();
+                var participantsReplaced = false;
 
 
                 foreach (var automaticEntity in automaticEntities)
@@ -212,12 +215,12 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantsAppointmentExecutor
                                 // With ReplaceAppointment set, the school's earlier assignments
                                 // for this exam are removed first. The insert then sees them as
                                 // unassigned again and can place them here.
-                                if (ReplaceAppointment) DeleteBySchool(appEntity.Key.ItemId, exam.ExamGlobalID);
+                                if (ReplaceAppointment && replacedSchools.Add(appEntity.Key.ItemId)) DeleteBySchool(appEntity.Key.ItemId, exam.ExamGlobalID);
                                 InsertBySchool(appEntity.Key.ItemId, exam.ExamGlobalID, stationExams,
                                                appEntity.Key.ItemCount);
                                 break;
                             case ParticipantAppointmentTypeOrder.Class:
-                                if (ReplaceAppointment)
+                                if (ReplaceAppointment && replacedClasses.Add(new KeyValuePair<Guid, string>(appEntity.Key.ItemId, appEntity.Key.PClass.ToUpper())))
                                     DeleteByClass(appEntity.Key.ItemId, exam.ExamGlobalID, appEntity.Key.PClass);
 
                                 InsertByClass(appEntity.Key.ItemId, exam.ExamGlobalID, stationExams, appEntity.Key.PClass,
@@ -231,11 +234,12 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.ParticipantsAppointmentExecutor
                     // null and this line throws.
                     if (appEntities.FirstOrDefault().Key.ItemType == ParticipantAppointmentTypeOrder.Participant)
                     {
-                        if (ReplaceAppointment)
+                        if (ReplaceAppointment && !participantsReplaced)
                         {
                             // Removes earlier placements for this exam of every item id across all
-                            // stations in the call, not only this station. Each later station in
-                            // the loop repeats the same delete.
+                            // stations in the call, not only this station. It runs only once, for
+                            // the first such station in the loop.
+                            participantsReplaced = true;
                             using (new TransactionScope())
                             {
                                 var examIds = new[] { exam.ExamGlobalID };
