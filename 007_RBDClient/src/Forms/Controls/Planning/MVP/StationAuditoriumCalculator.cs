@@ -146,9 +146,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
           // A null station or need is not involved here; PlacesNeeded is passed only for the
           // record and does not change per room.
           var rbdStationExamAuditory = this.GetStationExamAuditory(a, this.CurrentStation, this.StationsExamsID, this.PlacesNeeded);
-          this.StationExamAuditoriums.Add(rbdStationExamAuditory);
+          if (rbdStationExamAuditory != null) this.StationExamAuditoriums.Add(rbdStationExamAuditory);
         }
 
+        this.BestAuditoriums.Clear();
+        this.BestAuditoriums.AddRange(this.StationExamAuditoriums);
         result = true;
         this.IsFinished = true;
         return this.StationExamAuditoriums;
@@ -206,6 +208,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             {
               var rbdStationExamAuditory = this.GetStationExamAuditory(minA,
               this.CurrentStation, this.StationsExamsID, this.PlacesNeeded);
+              if (rbdStationExamAuditory == null)
+              {
+                this.AuditoriumsCollection.Remove(minA);
+                continue;
+              }
               this.StationExamAuditoriums.Add(rbdStationExamAuditory);
               this.PlacesNeeded -= minA.Volume;
             }
@@ -232,6 +239,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             }
             var rbdStationExamAuditory = this.GetStationExamAuditory(maxA,
             this.CurrentStation, this.StationsExamsID, this.PlacesNeeded);
+            if (rbdStationExamAuditory == null)
+            {
+              this.AuditoriumsCollection.Remove(maxA);
+              continue;
+            }
             this.StationExamAuditoriums.Add(rbdStationExamAuditory);
             // PlacesNeeded goes negative here; its magnitude is the number of empty seats.
             this.PlacesNeeded -= maxA.Volume;
@@ -288,6 +300,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
       {
         var rbdStationExamAuditory = this.GetStationExamAuditory(maxA,
           this.CurrentStation, this.StationsExamsID, this.PlacesNeeded);
+        if (rbdStationExamAuditory == null)
+        {
+          this.AuditoriumsCollection.Remove(maxA);
+          return this.AuditoriumCountMinimizeCalculate();
+        }
         this.StationExamAuditoriums.Add(rbdStationExamAuditory);
         this.PlacesNeeded -= maxA.Volume;
         this.IsFinished = true;
@@ -313,6 +330,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             {
               var rbdStationExamAuditory = this.GetStationExamAuditory(minA,
               this.CurrentStation, this.StationsExamsID, this.PlacesNeeded);
+              if (rbdStationExamAuditory == null)
+              {
+                this.AuditoriumsCollection.Remove(minA);
+                continue;
+              }
               this.StationExamAuditoriums.Add(rbdStationExamAuditory);
               this.PlacesNeeded -= minA.Volume;
             }
@@ -332,6 +354,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
               break;
             }
             var rbdStationExamAuditory = this.GetStationExamAuditory(maxA1, this.CurrentStation, this.StationsExamsID, this.PlacesNeeded);
+            if (rbdStationExamAuditory == null)
+            {
+              this.AuditoriumsCollection.Remove(maxA1);
+              continue;
+            }
             this.StationExamAuditoriums.Add(rbdStationExamAuditory);
             this.PlacesNeeded -= maxA1.Volume;
             this.IsFinished = true;
@@ -357,8 +384,8 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
       Guid stationsExams,
       int needToReserve)
     {
-      // Returns null when the auditorium record is gone, and callers add that null straight into
-      // the result list. Volume is only used for the search; the stored seat count comes from
+      // Returns null when the auditorium record is gone; callers then drop that room from the
+      // collection. Volume is only used for the search; the stored seat count comes from
       // auditorium.Size.
       var auditorium = RbdAuditoriums.TryFind(entity.AuditoriumID);
       if (auditorium == null)
