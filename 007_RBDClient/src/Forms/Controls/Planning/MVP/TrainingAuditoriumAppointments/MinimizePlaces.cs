@@ -16,9 +16,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
 
         public AuditoriumSet FindBest(int needPlaces)
         {
-            // Starting greedy set; a null result here, when the rooms cannot seat everyone, is not
-            // handled before use.
+            // Starting greedy set; a null result here, when the rooms cannot seat everyone, is
+            // reported as too few rooms.
             var variant = GetVariant2(AuditoriumSet.Empty, _auditoriums, needPlaces);
+            if (variant == null)
+                throw new NotEnoughException("Недостаточно аудиторий");
             
             var best = variant;
 
