@@ -29,6 +29,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
 
         public void AddAuditorium(StationAuditoriumEntity auditorium)
         {
+            _auditoriums.Add(auditorium);
             // The larger colour of each room goes to WhitePlaces and the smaller to BlackPlaces;
             // on a tie green counts as the larger.
             var red = auditorium.GetPlacesByColor(PlaceColor.Red).ToList();
