@@ -123,6 +123,11 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments 
             if (Modules.IsUltimateGia9) {
                 auditoriums = auditoriums.Where(x => x.Collect(new AppointOnLingvoAuditoriumCollector()));
             }
+            var seating = auditoriums.ToList();
+            auditoriums = seating;
+            var keptWorkerIds = Station.Auditoriums.Where(x => !seating.Contains(x) && x.WorkersInAuditorium != null)
+                .SelectMany(x => x.WorkersInAuditorium).Select(x => x.StationWorkerId).ToList();
+            _workers.RemoveAll(x => keptWorkerIds.Contains(x.StationWorkerId));
             // Auditoriums with more exams are served first, because they need the scarcest
             // multi-specialised workers.
             foreach (var auditorium in auditoriums.OrderByDescending(x => x.AppointmentExamGlobalIds.Count())) {
