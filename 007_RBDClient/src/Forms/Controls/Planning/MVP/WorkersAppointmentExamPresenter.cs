@@ -65,7 +65,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             // Runs before the null check; BuildWorkerOnExamList returns an empty list when no exam
             // or exam point is selected.
             View.StationWorkersOnExam = BuildWorkerOnExamList(e.Key, e.Value);
-            if (e.Key != null)
+            if (e.Key != null && e.Value != null)
             {
                 // Editing is locked when either the whole date or this exam point's exam on that
                 // date is locked.
