@@ -56,15 +56,16 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
                     if (!entitys.Any())
                         return;
                     var workers = entitys.Select(x => x.StationWorker).Distinct().ToList();
-                    var workerPosition = entitys.First().WorkerPosition;
                     foreach (var worker in workers)
                     {
-                        // The position of the first record decides, for every worker, whether the
+                        var workerRecord = entitys.First(x => x.StationWorker.Id == worker.Id);
+                        var workerPosition = workerRecord.WorkerPosition;
+                        // The position of this worker's first record decides whether the
                         // whole exam date or only the affected exams are unassigned.
                         var allExamsPosition = RbdcSWorkerPositions.WorkInAllExamsInDate(workerPosition);
                         if (allExamsPosition)
                         {
-                            var date = entitys.First().StationExam.Exam.ExamDateNormalize;
+                            var date = workerRecord.StationExam.Exam.ExamDateNormalize;
                             // Without a normalized exam date there is nothing to unassign for a
                             // date-wide position.
                             if (date != null)
