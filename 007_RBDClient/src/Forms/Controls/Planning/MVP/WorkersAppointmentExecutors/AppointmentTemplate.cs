@@ -63,6 +63,9 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
                         PositionCode == WorkerPositionCode.Controller )
             {
 
+                // Each station's workers per exam, placed in one call per station after the loop,
+                // because each call first unassigns its workers from the whole date.
+                var stationExamsWorkers = new Dictionary<Guid, Dictionary<DatExams, Guid[]>>();
                 foreach (var exam in ExamId)
                 {
                     // Auditors and controllers are filtered per exam subject, so each selected
@@ -74,15 +77,25 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.WorkersAppointmentExecutors
                         continue;
                     }
 
-                    var stationExam = FindStationExams(station.Select(x => x.Key).ToArray(),
-                        ExamId.Select(x => x.ExamGlobalID).ToArray());
-
-                    Appointment(station, stationExam);
+                    foreach (var s in station)
+                    {
+                        if (!stationExamsWorkers.ContainsKey(s.Key))
+                            stationExamsWorkers.Add(s.Key, new Dictionary<DatExams, Guid[]>());
+                        stationExamsWorkers[s.Key][exam] = s.Value.ToArray();
+                    }
 
 
                     // Collected per exam, because station is reassigned on every pass and keeps
                     // only the last exam's result.
                     station.Do(x =>workerId.UnionWith(x.Value));
+                }
+
+                var stationExam = FindStationExams(stationExamsWorkers.Keys.ToArray(),
+                    ExamId.Select(x => x.ExamGlobalID).ToArray());
+
+                foreach (var s in stationExamsWorkers)
+                {
+                    AppiontmentOnExam(s.Value, s.Key, stationExam.Where(x => x.X2 == s.Key).ToArray());
                 }
 
                 // Workers placed for any selected exam are dropped from the pending list so a
