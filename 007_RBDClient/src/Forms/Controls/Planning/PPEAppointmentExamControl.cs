@@ -543,6 +543,11 @@ namespace RBD.Client.Forms.Controls.Planning
 				columnScanInStation.OptionsColumn.AllowEdit = false;
 				standardGridColumn.OptionsColumn.AllowEdit = false;
 			}
+			else
+			{
+				columnScanInStation.OptionsColumn.AllowEdit = true;
+				standardGridColumn.OptionsColumn.AllowEdit = true;
+			}
 		}
 
 		/// <summary>
@@ -1189,6 +1194,7 @@ namespace RBD.Client.Forms.Controls.Planning
 			{
 				if (!ExamFilter.Exams.Contains(exam.ExamGlobalId)) continue;
 				if (ChemicalExamLock(exam)) continue;
+				if (isLoacked == -1 && exam.HasLocks) continue;
 				// If an exam's mixed-language kind does not match the filter's exam form, the
 				// method leaves at once. Later exams and the row refresh are then not reached.
 				if (ExamFilter.GiaForm == GiaForm.StandardAndVoice && !exam.IsMixedLingvo || ExamFilter.GiaForm != GiaForm.StandardAndVoice && exam.IsMixedLingvo) return;
