@@ -267,6 +267,7 @@ namespace RBD.Client.Forms.Controls.Planning
             // default text.
             Guid id = new Guid(e.GetFieldValue(e.GetRowFields()[0], e.RowIndex).ToString());
             IEnumerable<ClassDistributionEntity> cdl = null;
+            if (e.ColumnField == null) return;
             if (e.ColumnField.FieldName == "ExamGlobalID")
             {
                 int exam = (int)e.GetFieldValue(e.ColumnField, e.ColumnIndex);
@@ -277,6 +278,7 @@ namespace RBD.Client.Forms.Controls.Planning
                 string examDate = (string)e.GetFieldValue(e.ColumnField, e.ColumnIndex);
                 cdl = datasourceBySchool[id].Where(x => x.ExamDate == examDate);
             }
+            if (cdl == null) return;
             // A second row field means the row is a class inside a school, so the school's rows
             // are narrowed to that class before the per-station totals are built.
             if (e.GetRowFields().Length > 1)
