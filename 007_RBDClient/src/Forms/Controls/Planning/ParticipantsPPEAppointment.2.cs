@@ -135,7 +135,7 @@ namespace RBD.Client.Forms.Controls.Planning
                 // Recurses into the record's own Childs set as well as the visible child nodes, so
                 // participants not materialised as tree nodes are also flagged and added to or
                 // removed from the selection pools.
-                SelectAll(record.Childs, val);
+                if (record != null) SelectAll(record.Childs, val);
             }
         }
 
