@@ -85,16 +85,16 @@ namespace RBD.Client.Forms.Controls.Planning
             participants = participants.Select(p =>
                 {
                     // Class groupings take stations of their own school only; other kinds take
-                    // every station whose school matches the registration school, across all
-                    // returned rows, not just the item's own.
+                    // the stations of their own rows (the participant's, or the school's) whose
+                    // school is the registration school.
                     if (p.ItemType == ParticipantAppointmentTypeOrder.Class) p.AvaliblePPE = result.Where(x => x.X5 == p.ItemId).Select(x => x.X2).ToArray();
-                    else p.AvaliblePPE = result.Where(x => x.X1 == 1).Select(x => x.X2).ToArray();
+                    else p.AvaliblePPE = result.Where(x => x.X1 == 1 && (p.ItemType == ParticipantAppointmentTypeOrder.Participant ? x.X3 : x.X5) == p.ItemId).Select(x => x.X2).ToArray();
                     return p;
                 }).ToArray();
 
 			// Every grouping is first added to the venue whose id equals its PClass Guid, before
-			// any capacity check, so PClass must parse as a Guid for every item here.
-			participants.Do(c => ppeEntities.Where(v => v.PPEId == new Guid(c.PClass))
+			// any capacity check; a grouping without PClass (a school) is added to none.
+			participants.Do(c => ppeEntities.Where(v => c.PClass != null && v.PPEId == new Guid(c.PClass))
 				.Do(x => x.Items.Add(c)));
 
 			// Items with no candidate station are dropped after the add above, so they still
@@ -108,13 +108,14 @@ namespace RBD.Client.Forms.Controls.Planning
 
 			foreach (var p in participants)
 			{
-				PPEAutomaticEntity ppeEntity = ppeEntities.Where(c => c.PPEId == new Guid(p.PClass)).FirstOrDefault();
+				PPEAutomaticEntity ppeEntity = ppeEntities.Where(c => p.PClass != null && c.PPEId == new Guid(p.PClass)).FirstOrDefault();
 				// Places are taken only while more than one remains, so the last free place in a
 				// venue is never used by this loop.
 				if (ppeEntity != null && ppeEntity.PPEAvalible > 1)
 				{
 					ppeEntity.PPEAvalible -= 1;
-					ppeEntity.Items.Add(p);
+					if (!ppeEntity.Items.Any(i => ReferenceEquals(i, p)))
+						ppeEntity.Items.Add(p);
 					unsortedParticipants.Add(p);
 				}
 			}
@@ -236,12 +237,13 @@ namespace RBD.Client.Forms.Controls.Planning
 				// Items already seated in this venue for the current exam are excluded so they are
 				// not placed twice.
 				IEnumerable<ParticipantAutomaticEntity> dupe = participantsForPpe.Where(c => c.OcupedPPE.Contains(ppe.PPEId));
-				ParticipantAutomaticEntity[] items = participantsForPpe.Except(dupe).ToArray();
+				ParticipantAutomaticEntity[] items = participantsForPpe.Except(dupe)
+					.Where(c => !ppeEntities.Any(v => v.Items.Any(i => ReferenceEquals(i, c)))).ToArray();
 				if (items.Length == 0)
 					continue;
 
-                // Each venue is filled separately, so an item listed for several template venues
-                // can be placed in each one that has room.
+                // Each venue is filled separately; an item already placed in an earlier template
+                // venue is skipped.
                 AppointmentItAutomatically(items, new[] { ppe });
 			}
 		}
