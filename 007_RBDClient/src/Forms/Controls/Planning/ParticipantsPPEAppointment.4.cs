@@ -418,7 +418,10 @@ namespace RBD.Client.Forms.Controls.Planning
             if (dataRecordByNode != null && !dataRecordByNode.Item.IsParticipantLocked)
                 TryProcessParticipant(e.Node.Checked, dataRecordByNode.Item);
             else if (dataRecordByNode != null && dataRecordByNode.Item.IsParticipantLocked)
+            {
+                e.CanCheck = false;
                 XtraMessageBox.Show(this, "Внимание! Выбранный участник участвует в рассадке. Его назначение неизменно.");
+            }
         }
 
         /// <summary>
