@@ -319,7 +319,7 @@ namespace RBD.Client.Forms.Controls.Planning
                         }
                         break;
 
-                    case "StationId":
+                    case "SchoolID":
                         var p_class = (from x in pivotMatrix.DataSource as List<ParticipantAppointmentMatrixEntity>
                             where x.SchoolID.Equals(schoolId) && x.StationId.Equals(stationId)
                             select x).ToList();
@@ -436,7 +436,7 @@ namespace RBD.Client.Forms.Controls.Planning
         /// </summary>
         private void matrixUpdate()
         {
-            this.pivotMatrix.RefreshData();
+            this.BeginInvoke(new MethodInvoker(() => this.pivotMatrix.RefreshData()));
 
         }
 
@@ -988,7 +988,7 @@ namespace RBD.Client.Forms.Controls.Planning
             this.radioPPE.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.radioPPE.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "Все ППЭ"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "Назначенные на экзамен")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(false, "Назначенные на экзамен")});
             this.radioPPE.Size = new System.Drawing.Size(325, 26);
             this.radioPPE.TabIndex = 55;
             // 
