@@ -77,7 +77,7 @@ namespace RBD.Client.Forms.Controls.Planning.WorkersAppointmentControls
                 using (var tran = new TransactionScope())
                 {
                     // Only station links that have at least one exam appointment; links without
-                    // appointments are not touched in the Yes or No branches below.
+                    // appointments are detached in every branch below.
                     var fio_swsIds = stationsWorkers.Where(x => appointment.FirstOrDefault(a => a.StationWorkerOnStation.Id == x.Id) != null);
                     if (result == DialogResult.Yes)
                     {
@@ -91,6 +91,7 @@ namespace RBD.Client.Forms.Controls.Planning.WorkersAppointmentControls
                                 stationWorker.WorkerType = WorkerType.Appointed;
                                 stationWorker.Save();
                             }
+                            stationsWorkers.Where(x => !fio_swsIds.Contains(x)).ToList().ForEach(x => x.StationWorker.DetachFromStation(stationId));
                         }
                         else
                         {
@@ -110,6 +111,7 @@ namespace RBD.Client.Forms.Controls.Planning.WorkersAppointmentControls
                             stationWorker.WorkerType = WorkerType.Appointed;
                             stationWorker.Save();
                         }
+                        stationsWorkers.Where(x => !fio_swsIds.Contains(x)).ToList().ForEach(x => x.StationWorker.DetachFromStation(stationId));
                     }
                 }
             }
