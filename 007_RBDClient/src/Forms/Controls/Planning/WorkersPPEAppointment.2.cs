@@ -405,6 +405,9 @@ namespace RBD.Client.Forms.Controls.Planning
 			// unlocked station gets deselected.
 			foreach (var entity in Stations.Where(x => !x.IsStationLocked))
 			{
+                if (val && IsLockGveWorkersSeatOnEge(entity))
+                    continue;
+
                 if (val && entity.WorkerNeeded.Any(X=>X.ExamIds.Count > 1))
                 {
                     if (!IsTheSameExamsSelectInFilter(entity.ExamIds.Select(x => x.ExamGlobalId).ToArray()))
@@ -499,7 +502,7 @@ namespace RBD.Client.Forms.Controls.Planning
 		    // Warns when a chosen station has more exams on the date than the filter holds. For
 		    // example, a station with 3 exams against a filter of 2 means workers will be
 		    // appointed to all 3.
-		    if (CurrentWorkerPositionCode.Value.WorkInAllExamsInDate() &&
+		    if (CurrentWorkerPositionCode.HasValue && CurrentWorkerPositionCode.Value.WorkInAllExamsInDate() &&
 		        gridViewStations.GridGetCheck<StationAppointmentDtoEntity>().Any(x => x.StationExamCount > ExamFilter.Exams.Length) && DialogResult.No == XtraMessageBox.Show(this, "Работники будут назначены на все предметы имеющиеся в назначении ППЭ на выбранную дату экзамена.\nПродолжить?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
 		    {
 		        return;
