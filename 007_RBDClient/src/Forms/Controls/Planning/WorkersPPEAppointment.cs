@@ -357,6 +357,7 @@ namespace RBD.Client.Forms.Controls.Planning
             // redraw.
             this.BeginInvoke((EventHandler)((a, b) =>
             {
+                if (!ReferenceEquals(datasource, _workers)) return;
                 this.treeList1.DataSource = src;
             }));
         }
