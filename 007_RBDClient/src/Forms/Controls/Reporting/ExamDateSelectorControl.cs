@@ -242,7 +242,7 @@ namespace RBD.Client.Forms.Controls.Reporting
             // offered.
             if (!string.IsNullOrEmpty(SelectedExamDate))
             {
-                var exams = GetSelectedExams();
+                var exams = GetExams();
 
                 lst.AddRange(
                     exams.Where(x => x.ExamDate == SelectedExamDate)
