@@ -43,7 +43,12 @@ namespace RBD.Client.Forms.Controls.Reporting
         public int? SelectedForm
         {
             get { return ((NameEntity<int>) cbExamForm.EditValue).ID; }
-            set { cbExamForm.EditValue = value; } 
+            set
+            {
+                cbExamForm.EditValue = value == null
+                                           ? null
+                                           : new NameEntity<int>(value.Value, ((GiaForm) value.Value).GetDescription());
+            } 
         }
 
         public GiaForm? GiaFormSelected
