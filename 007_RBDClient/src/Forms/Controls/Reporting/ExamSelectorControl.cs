@@ -202,9 +202,7 @@ namespace RBD.Client.Forms.Controls.Reporting
 
         void cbDates_EditValueChanged(object sender, EventArgs e)
         {
-            // Throws if no handler is subscribed, because the event is raised without a null
-            // check.
-            OnSelect();
+            if (OnSelect != null) OnSelect();
         }
 
         #region Component Designer generated code

@@ -126,12 +126,12 @@ namespace RBD.Client.Forms.Controls.Reporting
                 cb_subjects.Properties.NullText = "Выберите из списка";
             }
 
-            OnSelect();
+            OnSelect?.Invoke();
         }
 
         private void cb_subjects_EditValueChanged(object sender, EventArgs e)
         {
-            OnSelect();
+            OnSelect?.Invoke();
         }
 
         public delegate void OnExamSelect();
