@@ -50,7 +50,7 @@ namespace RBD.Client.Forms.Controls.Reporting
         /// </summary>
         private void cbRegions_EditValueChanged(object sender, EventArgs e)
         {
-            OnSelect();
+            if (OnSelect != null) OnSelect();
         }
     }
 }
