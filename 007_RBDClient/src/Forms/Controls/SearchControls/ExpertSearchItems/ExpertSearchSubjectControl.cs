@@ -254,7 +254,10 @@ namespace RBD.Client.Forms.Controls.SearchControls.ExpertSearchItems
 					// parameter.
 					if (RegistryType == WorkerSearchSubjects.NotRegistationAnySubject ||
 					    RegistryType == WorkerSearchSubjects.RegistationAllSubject) {
-						ParamsValue.Add("SubjectLength", Subjects.Length);
+						ParamsValue.Add("SubjectLength",
+							RegistryType == WorkerSearchSubjects.RegistationAllSubject && cb_subjectList.CheckedItems.Count == 0
+								? 1
+								: Subjects.Length);
 					}
 
 					if (ThirdVerifyAcc.HasValue) {
@@ -364,7 +367,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ExpertSearchItems
         /// <summary>
         /// Допуск к третьей проверке
         /// </summary>
-        [DefaultValueControl(false)]
+        [DefaultValueControl((object)null)]
         public bool? ThirdVerifyAcc
         {
             get
