@@ -538,8 +538,9 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems {
                 //SearchType = ParticipantSearchOpusType.RegistationAllSelectedExams
                 //то количество предметов, для которых зарегистрированы участники, должно быть равно Subjects.Length
                 if (SearchType == ParticipantSearchOpusType.RegistationAllSelectedExams) {
-                    // With no subjects selected, SubLength is 0.
-                    ParamsValue.Add("SubLength", Subjects.Length);
+                    // With no subjects selected, SubLength is the number of distinct subjects among the selected exams
+                    // of the selected stages, as the join counts them.
+                    ParamsValue.Add("SubLength", Subjects.Any() ? Subjects.Length : DatExams.FindAll(x => examIds.Contains(x.ExamGlobalID) && (!WaveCode.Any() || WaveCode.Contains(x.WaveCode))).Select(x => x.SubjectCode.SubjectCode).Distinct().Count());
                 }
 
                 if (Subjects.Any()) {
