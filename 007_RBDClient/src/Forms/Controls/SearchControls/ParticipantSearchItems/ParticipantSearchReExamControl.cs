@@ -19,9 +19,9 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
     public class ParticipantSearchReExamControl : XtraUserControl, ISearch, ISearchContainer<ParticipantSearchReExamControl>
     {
         /// <summary>
-        /// Each math mark row is kept whether it passes or not. The group passes when the summed
-        /// Mark5 is at most {1} times :reMathVal. With {1}=2 and :reMathVal=2 the limit is 4: marks
-        /// 2 and 2 (sum 4) pass, marks 2 and 3 (sum 5) do not.
+        /// Each math mark row is kept whether it passes or not. The group passes when the highest
+        /// Mark5 is at most :reMathVal. With :reMathVal=2: marks 2 and 2 pass, marks 2 and 3 do
+        /// not, and a single mark 3 does not.
         /// </summary>
         const string MathematicsNot = @" join 
                                 (select ht.ParticipantFK as ParticipantID
@@ -31,7 +31,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
 	                                            ht.ExamDate in (:emathdate)
 	                                            and ht.SubjectCode in ({0})	                                                                                            
                                             GROUP BY   ht.ParticipantFK
-                                            HAVING SUM(m.Mark5) <= {1}*(:reMathVal) 
+                                            HAVING MAX(m.Mark5) <= :reMathVal 
                                 ) hremath ON hremath.ParticipantID = p.ParticipantID   ";
         /// <summary>
         /// This keeps one row per passing mark and has no grouping, so a participant with several
@@ -219,8 +219,8 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                     }
                     if (Math == ParticipantSearchTriplet.No)
                     {
-                        // {1}=2 together with :reMathVal=2 sets the summed limit to 4 (see
-                        // MathematicsNot).
+                        // :reMathVal=2 sets the highest allowed mark; the template does not use
+                        // {1} (see MathematicsNot).
                         sb.Append(string.Format(MathematicsNot, "2, 22", 2));
                     }
                     else if (Math == ParticipantSearchTriplet.Yes)
