@@ -218,7 +218,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems
                                             LEFT JOIN rbd_ParticipantsExams pe ON p1.ParticipantID = pe.ParticipantID
                                             left join rbd_locks l on pe.ParticipantID = l.objectId and l.ExamGlobalId = pe.ExamGlobalId 
 	                                        LEFT JOIN dat_Exams e ON pe.ExamGlobalID = e.ExamGlobalID and e.SubjectCode IN (:SubjectCode) {0} {1} {2}
-                                            where COALESCE(l.LockStatusCode, 0) !=  :lockStatus
+                                                and COALESCE(l.LockStatusCode, 0) !=  :lockStatus
 	                                        GROUP BY p1.ParticipantID
 	                                        HAVING COUNT(e.SubjectCode) < :SubjectLength
                                         ) p1 ON p1.ParticipantID = p.ParticipantID ",
