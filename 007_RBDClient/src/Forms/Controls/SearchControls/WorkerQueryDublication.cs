@@ -51,7 +51,7 @@ namespace RBD.Client.Forms.Controls.SearchControls
                                                                             w.BirthYear
                                                                    HAVING   count(*) > 2
                                                                             and sum(w.RType) > 0
-                                                                 ) q ON w.BirthYear = q.BirthYear
+                                                                 ) q ON w.BirthYear = q.BirthYear AND w.DeleteType = 0
                                                                         AND {1} = q.Name
                                                                         AND {2} = q.Surname
                                                                         AND {3} = q.SecondName ";
@@ -89,7 +89,7 @@ namespace RBD.Client.Forms.Controls.SearchControls
                                                                             w.StationWorkerCode
                                                                    HAVING   count(*) > 2
                                                                             and sum(w.RType) > 0
-                                                                 ) q ON w.StationWorkerCode = q.StationWorkerCode
+                                                                 ) q ON w.StationWorkerCode = q.StationWorkerCode AND w.DeleteType = 0
                                                                         AND {1} = q.Name
                                                                         AND {2} = q.Surname
                                                                         AND {3} = q.SecondName ";
@@ -130,7 +130,7 @@ namespace RBD.Client.Forms.Controls.SearchControls
 				                                                        w.DocumentNumber
                                                                HAVING   count(*) > 2
                                                                         and sum(w.RType) > 0
-                                                             ) q ON w.DocumentSeries = q.DocumentSeries	
+                                                             ) q ON w.DocumentSeries = q.DocumentSeries AND w.DeleteType = 0
 					                                                AND w.DocumentNumber = q.DocumentNumber
                                                                     AND {1} = q.Name
                                                                     AND {2} = q.Surname
@@ -167,7 +167,7 @@ namespace RBD.Client.Forms.Controls.SearchControls
                                                                     and sum(w.RType) > 0
                                                          ) q ON w.DocumentSeries = q.DocumentSeries	
 	                                                AND w.DocumentNumber = q.DocumentNumber
-                                                                AND w.DocumentTypeCode = q.DocumentTypeCode ";
+                                                                AND w.DocumentTypeCode = q.DocumentTypeCode AND w.DeleteType = 0 ";
 
         /// <summary>
         /// The key is full name plus document. The two flags only change how the name parts are
