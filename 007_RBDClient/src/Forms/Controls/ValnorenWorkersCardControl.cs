@@ -388,7 +388,7 @@ namespace RBD.Client.Forms.Controls
         /// </summary>
         private void gridControl1_Click(object sender, EventArgs e)
         {
-            var point = PointToClient(MousePosition);
+            var point = gridStationWorkers.PointToClient(MousePosition);
 
             var hitInfo = gridViewStationWorkers.CalcHitInfo(point);
 
