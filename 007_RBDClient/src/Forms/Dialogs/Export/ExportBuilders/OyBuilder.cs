@@ -159,9 +159,9 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
             {
                 return ST;
             }
-            // With none of the four options set there is no subquery to put inside JOIN ( ), so
+            // With none of the four options in effect there is no subquery to put inside JOIN ( ), so
             // the method returns early. Without this check the SQL would be invalid.
-            if (!settings.ExportPpe && !settings.ExportPlanning && !settings.ExportParticipantsPlanning && !settings.ExportWorkers)
+            if (!settings.ExportPpe && !settings.ExportPlanning && !(settings.ExportParticipantsPlanning && Sender != MainTreeType.School) && !settings.ExportWorkers)
             {
                 ST.Clear();
                 return ST;
