@@ -117,10 +117,9 @@ namespace RBD.Client.Forms.Dialogs.Export
 		{
 			set
 			{
-				// The setter stores the inverse of the incoming flag, so passing false makes
-				// ShowPlanningColumns true on the detail grid while HidePlanning is still called
-				// to hide planning there.
-				exportDetail.ShowPlanningColumns = !value;
+				// The setter passes the incoming flag to the detail grid, and passing false also
+				// calls HidePlanning to hide planning there.
+				exportDetail.ShowPlanningColumns = value;
 				if (!value)
 					exportDetail.HidePlanning();
 			}
@@ -200,7 +199,7 @@ namespace RBD.Client.Forms.Dialogs.Export
 			exportDetail.OnPlanningCountsShow += new Action(exportDetail_OnPlanningCountsShow);
 			exportDetail.OnReloadDataSource += new Action(() => OnReloadDataSource());
 			exportObjects.OnDialogExams += new Action(exportObjects_OnDialogExams);
-			exportObjects.OnPlanningDataCheckedChanged += OnPlanningDataCheckedChanged;
+			exportObjects.OnPlanningDataCheckedChanged += new Action(() => OnPlanningDataCheckedChanged());
 			exportObjects.OnSettingsChanged += new Action(() => OnReloadDataSource());
 			exportDetail.OnExamDatesChanged += ExamDatesChanged;
 		}
