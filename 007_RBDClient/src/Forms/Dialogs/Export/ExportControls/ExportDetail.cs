@@ -164,7 +164,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportControls
         {
             set
             {
-                cb_HidePlanningColumns.Checked = true;
+                cb_HidePlanningColumns.Checked = value;
             }
         }
 
