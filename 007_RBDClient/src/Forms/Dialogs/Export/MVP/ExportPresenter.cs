@@ -445,7 +445,7 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
             // A null or unexpected Result, including the case where DoWork threw and Result is
             // never set, becomes a single Error entry. ExportComplete therefore always receives a
             // non-empty list.
-            var result = e.Result as List<KeyExportResult>;
+            var result = e.Error == null ? e.Result as List<KeyExportResult> : null;
             if (result == null)
             {
                 result = new List<KeyExportResult>
