@@ -62,7 +62,16 @@ namespace RBD.Client.Forms.Dialogs.Export.MVP
 			View.DisableControls(true);
 			ServicesPresenter.ProgressBar.ProgressBarChange<ExportDistributiveControl>("DistribProgressBar", 0);
 
-            GiaDataBulkExporter.ExportRegionData(path.ToString(), ServicesPresenter.Key.RegionCode);
+            try
+            {
+                GiaDataBulkExporter.ExportRegionData(path.ToString(), ServicesPresenter.Key.RegionCode);
+            }
+            catch (Exception e)
+            {
+                View.DisableControls(false);
+                View.ShowMessageBox(e.Message);
+                return;
+            }
             
 			// Forces 100 at the end regardless of what the exporter reported.
 			ServicesPresenter.ProgressBar.ProgressBarChange<ExportDistributiveControl>("DistribProgressBar", 100);			
