@@ -51,9 +51,9 @@ namespace RBD.Client.Forms.Dialogs.Import
             MinimizeBox = true;
             MaximizeBox = true;
 
-            // Used on the cross-thread path; it always closes parent windows too, whatever the
-            // closeall flag was.
-            OnCloseDialog += (a, b) => { Close(); Messages.CallCloseAllParentWindow(); };
+            // Used on the cross-thread path; parent windows are closed there only when the
+            // closeall flag is set.
+            OnCloseDialog += (a, b) => { Close(); };
 
             MessageManager.OnCloseEvent += new Action<bool>(MessageManager_OnCloseEvent);
             Closing += new CancelEventHandler(ImportDialog_Closing);
@@ -64,7 +64,7 @@ namespace RBD.Client.Forms.Dialogs.Import
             // The close event may be raised off the UI thread; Close must then be marshalled
             // through Invoke.
             if (InvokeRequired)
-                Invoke(OnCloseDialog);
+                Invoke(new Action(() => { OnCloseDialog(this, EventArgs.Empty); if (closeall) Messages.CallCloseAllParentWindow(); }));
             else
             {
                 Close();
