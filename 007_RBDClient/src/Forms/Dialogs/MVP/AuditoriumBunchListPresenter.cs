@@ -53,6 +53,13 @@ namespace RBD.Client.Forms.Dialogs.MVP
 		public void FillBunch(IEnumerable<AuditoriumBunchBase> bunches)
 		{
 			_view.ClearGroups();
+			foreach (var oldPresenter in _bunchPresenters)
+			{
+				oldPresenter.OnPlacesReservedChanged -= presenter_OnPlacesReservedChanged;
+				oldPresenter.OnDeleteBunch -= presenter_OnDeleteBunch;
+				oldPresenter.OnEditBunch -= presenter_OnEditBunch;
+			}
+			_bunchPresenters.Clear();
 
 			// Groups are added in order of group name, which fixes their on-screen order before
 			// positions are laid out.
