@@ -221,7 +221,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
                 if (CurrentView.InvokeRequired)
                 {
                     if (!CurrentView.IsDisposed && CurrentView.InvokeRequired)
-                        CurrentView.Invoke(OnUpdatePivot, null, new CustomEventArgs<PlaceEntry[]>(place1.ToArray()));
+                        CurrentView.BeginInvoke(OnUpdatePivot, null, new CustomEventArgs<PlaceEntry[]>(place1.ToArray()));
                 }
                 else
                 {
