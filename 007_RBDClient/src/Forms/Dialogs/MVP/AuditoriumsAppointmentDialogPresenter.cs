@@ -318,11 +318,13 @@ namespace RBD.Client.Forms.Dialogs.MVP
                         // Clearing the session drops the pending entities from this failed save,
                         // so the refresh after the scope reloads appointments from the database
                         // rather than from stale in-memory objects.
+                        ts.VoteRollBack();
                         SessionFactory.Session.Clear();
                     }
                     else if (ex != null && ex.Number == SqlHelper.TriggerRaiseException)
                     {
                         View.ShowInfoMessage(string.Format("Одна из аудиторий уже имеет назначение на этот день в другой форме.\nНазначение аудиторий не сохранено.\nИнформации о назначениях обновлена", 1));
+                        ts.VoteRollBack();
                         SessionFactory.Session.Clear();
                     }
                     else
