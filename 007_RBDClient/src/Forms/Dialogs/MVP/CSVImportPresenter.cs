@@ -75,6 +75,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
                 if (!Directory.Exists(View.FolderPath))
                 {
                     XtraMessageBox.Show("Папка с файлами для импорта недоступна или не задана", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    CurrentView.Invoke((MethodInvoker)(() => View.DisableAll = false));
                     return;
                 }
             }
