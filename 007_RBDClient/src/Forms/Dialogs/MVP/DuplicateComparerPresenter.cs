@@ -97,7 +97,9 @@ namespace RBD.Client.Forms.Dialogs.MVP
 						// imported option, and a row with one removes that pair from the list.
 						if (parameter.PropertyType == typeof (KeyValuePair<object, string>[]))
 						{
-							var ar = ((KeyValuePair<object, string>[]) param).ToList();
+							var ar = param == null
+								? new List<KeyValuePair<object, string>>()
+								: ((KeyValuePair<object, string>[]) param).ToList();
 
 							if (item.MainValue == null)
 							{
