@@ -153,6 +153,11 @@ namespace RBD.Client.Forms.Dialogs.MVP
             sq.SetResultTransformer(Transformers.AliasToBean(typeof(Tuple<Guid, int, string, int>)));
             var govs = sq.Execute();
 
+            if (gov.Cast<Guid>().Contains(Guid.Empty))
+            {
+                SelectedName += UndefinedText + "; ";
+            }
+
             foreach (var g in govs)
             {
                 // An empty id is the "undefined" row added in View_Load, so it is shown as
