@@ -105,12 +105,13 @@ namespace RBD.Client.Forms.Dialogs.MVP
                         }
                     }
                 }
-                // Existing oral-exam seats of re-queued participants are deleted in their own
-                // inner transaction, so they are gone before the free queue numbers are read
-                // below. That way the participant's old slot counts as free again.
+                // Existing oral-exam seats of re-queued participants are deleted inside the outer
+                // transaction; the inner scope's end writes the deletes out (ThreadScopeInfo flushes
+                // the session when a scope ends), so the SQL below, on the same session, no longer
+                // sees them. That way the participant's old slot counts as free again.
                 if (automaticaly.Any())
                 {
-                    using (new TransactionScope(TransactionMode.New))
+                    using (new TransactionScope(TransactionMode.Inherits))
                     {
                         RbdParticipantsVerbalExamPlacesOnStation.DeleteAll(automaticaly.ToArray());
                     }
@@ -138,7 +139,11 @@ namespace RBD.Client.Forms.Dialogs.MVP
                         PlaceEntity place = hardPlace.FirstOrDefault(x => x.QueueLength < PreparationAuditoryVolumePolicy.GetVoiceQueueCount(true));
                         // Throwing here abandons the outer transaction, so none of the queued
                         // seats for any auditorium are created in this batch.
-                        if (place == null) throw new Exception("Закончились места");
+                        if (place == null)
+                        {
+                            tr.VoteRollBack();
+                            throw new Exception("Закончились места");
+                        }
                         Guid id = Guid.NewGuid();
                         RbdStationsExams rbdStationsExams = RbdStationsExams.FindByStationAndExam(_stationId, participantSeating.ExamGlobalID);
                         var rpotos = new RbdParticipantsVerbalExamPlacesOnStation
@@ -301,16 +306,6 @@ namespace RBD.Client.Forms.Dialogs.MVP
 
         private void View_VoiceSave(object sender, EventArgs eventArgs)
         {
-            // The participant is first taken out of any auditorium buffer, so choosing again moves
-            // them instead of queuing them twice.
-            foreach (var anEntity in BufferAuditoryEntities)
-            {
-                if (anEntity.ParticipantSeatingEntities.Contains(View.SelectedPartSeatingEntity))
-                {
-                    anEntity.ParticipantSeatingEntities.Remove(View.SelectedPartSeatingEntity);
-                    break;
-                }
-            }
             var exam = View.SelectedPartSeatingEntity.ExamGlobalID;
             Presenter = new AuditoriumDictionaryDialogPresenter(_stationId, exam, ExamForm.GVE_11_0_1_1)
                             {
@@ -328,6 +323,16 @@ namespace RBD.Client.Forms.Dialogs.MVP
                     "В аудитории {0} № {1} уже заполнены все рабочие места, для дальнейшей рассадки участников выберите другую аудиторию", auditory.AuditoriumName, auditory.AuditoriumCode);
                 View.ShowMessage(message);
                 return;
+            }
+            // The participant is taken out of any auditorium buffer once a new auditorium is
+            // accepted, so choosing again moves them instead of queuing them twice.
+            foreach (var anEntity in BufferAuditoryEntities)
+            {
+                if (anEntity.ParticipantSeatingEntities.Contains(View.SelectedPartSeatingEntity))
+                {
+                    anEntity.ParticipantSeatingEntities.Remove(View.SelectedPartSeatingEntity);
+                    break;
+                }
             }
             // Buffer entries stay unique per auditorium, so later selections append to the
             // existing entry.
