@@ -371,11 +371,12 @@ namespace RBD.Client.Forms.Dialogs.MVP {
 							
 							DevExpress.XtraEditors.XtraMessageBox.Show(CurrentView, message.ToString(), "Регистрация на экзамены", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-							// No reserve date exists. This returns immediately, so exams later in
-							// the list and all pending deletions, locks and registrations for this
-							// participant are dropped.
-							if (examForRegister == null)
-								return errors;
+							// No reserve date exists, so only this exam is skipped and its
+							// same-subject registrations are kept.
+							if (examForRegister == null) {
+								delExams.RemoveAll(x => exmWithSameSubject.Contains(x));
+								continue;
+							}
 						}
 
 						// When the user declined to change the date, the new exam is not added and
