@@ -66,10 +66,10 @@ namespace RBD.Client.Forms.Dialogs.MVP
         }
 
         /// <summary>
-        /// Unlike the other constructors this one does not call the default constructor, so the
-        /// lists, GroupProp and DifferentFields stay null.
+        /// Like the other constructors this one calls the default constructor, so the
+        /// lists, GroupProp and DifferentFields are initialised.
         /// </summary>
-        public ParticipantMergeNode(ParticipantMergeNodes mergeNodes)
+        public ParticipantMergeNode(ParticipantMergeNodes mergeNodes) : this()
         {
             _mergeNodes = mergeNodes;
         }
