@@ -154,7 +154,7 @@ namespace RBD.Client.Forms.Dialogs.MVP
         {
             // The position filter is passed only when the view asks for it; null means all
             // positions.
-            View.WorkerList = RbdStationWorkers.FindEntityForExam(View.Governments, this._ppeId, View.ShowWithSelectedPositionOnly ? (int?)View.SelectedWorkerPosition : null, ExamDate.ToString(), View.ShowOnlyUnappointed);
+            View.WorkerList = RbdStationWorkers.FindEntityForExam(View.Governments, this._ppeId, View.ShowWithSelectedPositionOnly ? (int?)View.SelectedWorkerPosition : null, ExamDate.ToExamDateString(), View.ShowOnlyUnappointed);
         }
 
         /// <summary>
