@@ -120,10 +120,9 @@ namespace RBD.Client.Forms.Dialogs.MVP
                 else
                 {
                     existsDecision.Cause = participant.PermissionCause;
-                    // A missing choice is stored here as true, while Create on a new record stores
-                    // it as false, so the same unset value saves differently depending on whether
-                    // a record already existed.
-                    existsDecision.DecisionValue = participant.PermissionDecision ?? true;
+                    // A missing choice is stored here as false, the same as Create stores it on a
+                    // new record.
+                    existsDecision.DecisionValue = participant.PermissionDecision ?? false;
                     existsDecision.UpdateDate = ServicesPresenter.DateTimeService.Now;
                     existsDecision.Save();
                 }
