@@ -402,8 +402,9 @@ namespace RBD.Client.Forms.Dialogs.MVP
 
                         ServicesPresenter.ImporterData.TempFolderPath = ServicesPresenter.FolderService.TempFolderPath;
 
-                        // The handler is attached again for every file and never removed, so each
-                        // later message is logged once more per file already processed.
+                        // The handler is detached before it is attached, so each message is
+                        // logged once.
+                        ServicesPresenter.ImporterData.Message -= v_Message;
                         ServicesPresenter.ImporterData.Message += v_Message;
                         ServicesPresenter.ImporterData.Deserialize(CurrentView);
 
@@ -488,9 +489,18 @@ namespace RBD.Client.Forms.Dialogs.MVP
             catch (Exception ex)
             {
                 Components.Logger.GetLogger().Error(ex.Message, ex);
-                // This message box is shown from the worker thread, not the UI thread.
-                XtraMessageBox.Show(ex.Message, "Ошибка импорта", MessageBoxButtons.OK);
+                // The message box and form unlocking are marshalled to the UI thread.
+                MethodInvoker showError = () =>
+                {
+                    XtraMessageBox.Show(ex.Message, "Ошибка импорта", MessageBoxButtons.OK);
+                    View.DisableAll = false;
+                };
+                if (CurrentView.InvokeRequired)
+                    CurrentView.Invoke(showError);
+                else
+                    showError();
             }
+            ServicesPresenter.ImporterData.Message -= v_Message;
 
             // The tree is cleared on every path, success or failure.
             ServicesPresenter.MainTreeBuilder.Clear();
