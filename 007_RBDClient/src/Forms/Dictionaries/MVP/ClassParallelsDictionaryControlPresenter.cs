@@ -37,8 +37,8 @@ namespace RBD.Client.Forms.Dictionaries.MVP
             var items = from p in classParallels
                         select new
                                {
-                                   Key = p.CodeField,
-                                   Value = p.NameField
+                                   CodeField = p.CodeField,
+                                   NameField = p.NameField
                                };
 
             // Materialised with ToArray so the grid receives a fixed array instead of a deferred
