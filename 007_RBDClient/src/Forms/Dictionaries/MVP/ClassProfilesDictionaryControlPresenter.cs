@@ -37,7 +37,7 @@ namespace RBD.Client.Forms.Dictionaries.MVP
             var profiles = RbdcDictionary<RbdcClassProfiles>.FindAll();
             var items =
                 from c in profiles
-                select new { Key = c.CodeField, Value = c.NameField};
+                select new { CodeField = c.CodeField, NameField = c.NameField};
 
             // An empty dictionary still gives an empty grid with both columns.
             View.SetSource(items.ToArray());
