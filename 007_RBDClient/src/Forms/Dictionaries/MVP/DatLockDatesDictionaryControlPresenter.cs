@@ -27,7 +27,7 @@ namespace RBD.Client.Forms.Dictionaries.MVP
 			// its description, and the lock date is cut to its short form.
 			var collection = from c in DatLockDates.FindAll()
 				where c.IsActive == true
-				select new {c.ObjectTypeCode, TypeName = ((ObjectTypeCode)c.ObjectTypeCode).GetDescription(), BlockDate = c.LockDate.ToShortDate() };
+				select new {TypeCode = c.ObjectTypeCode, TypeName = ((ObjectTypeCode)c.ObjectTypeCode).GetDescription(), BlockDate = c.LockDate.ToShortDate() };
 			View.SetSource(collection.ToArray());
 		}
 	}
