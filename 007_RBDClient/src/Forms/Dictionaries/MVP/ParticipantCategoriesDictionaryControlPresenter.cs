@@ -25,8 +25,8 @@ namespace RBD.Client.Forms.Dictionaries.MVP
             // Keys are the property names to bind, and values are the column captions.
             Dictionary<string, string> columns = new Dictionary<string, string>
             {
-                {"CategoryCode", "Код"},
-                {"CategoryName", "Наименование"},
+                {"Code", "Код"},
+                {"Name", "Наименование"},
             };
 
             View.PopulateColumns(columns);
