@@ -37,6 +37,8 @@ namespace RBD.Client.Forms.Dictionaries.MVP
 	{
         private ReasonDictionary _dictionary;
 
+        private bool _loadFailed;
+
         public readonly string DictionaryFilePath;
 
         public ReasonsDictionaryControlPresenter(Type form): base(form)
@@ -109,6 +111,7 @@ namespace RBD.Client.Forms.Dictionaries.MVP
 
         private ReasonDictionary LoadDictionary()
         {
+            _loadFailed = false;
             if (!File.Exists(DictionaryFilePath))
                 return new ReasonDictionary();
             
@@ -119,6 +122,7 @@ namespace RBD.Client.Forms.Dictionaries.MVP
             }
             catch
             {
+                _loadFailed = true;
                 return new ReasonDictionary();
             }
         }
@@ -133,6 +137,13 @@ namespace RBD.Client.Forms.Dictionaries.MVP
 
         private void SaveChanges()
         {
+            // A list that could not be read is not written over: it is kept beside the new one,
+            // and the reasons entered now are saved.
+            if (_loadFailed)
+            {
+                File.Copy(DictionaryFilePath, DictionaryFilePath + ".bak", true);
+                _loadFailed = false;
+            }
             Serializer.Serialize(DictionaryFilePath, _dictionary, false);
         }
 
