@@ -34,9 +34,9 @@ namespace RBD.Client.Forms.Dictionaries.MVP
                 .Select(p =>
                 new
                 {
-                    Region = p.REGION != null ? p.REGION.REGION : 0,
-                    Code = p.OCATO,
-                    Name = p.TownshipName,
+                    RegionName = p.REGION != null ? p.REGION.REGION : 0,
+                    OCATO = p.OCATO,
+                    TownshipName = p.TownshipName,
                 });
 
             // Materialised so that the view binds to a fixed array rather than a query that would
