@@ -53,5 +53,21 @@ namespace RBD.Tests.Client.Domain
             Assert.AreEqual(1, places.Where(x => x.ExamGlobalId == 1).Sum(x => x.VoiceExamCount));
             Assert.AreEqual(20, places.Where(x => x.ExamGlobalId == 2).Sum(x => x.VoiceExamCount));
         }
+
+        [Test]
+        public void MoreExamsThanPlacesGiveEachPlaceToOneExam()
+        {
+            // Three exams of one person each on 2 places: the first two take one place each, the
+            // third finds none left.
+            var auditorium = Auditorium(2);
+            auditorium.Appoint(1, false, 1, false, 0);
+            auditorium.Appoint(2, false, 1, false, 0);
+            auditorium.Appoint(3, false, 1, false, 0);
+
+            var places = auditorium.Collect(new VoicePlacesWithCreatePlacesAuditoriumCollector()).ToList();
+
+            CollectionAssert.AreEquivalent(new[] { 1, 2 }, places.Select(x => x.ExamGlobalId));
+            CollectionAssert.AreEqual(new[] { 1, 1 }, places.Select(x => x.VoiceExamCount));
+        }
     }
 }
