@@ -5,6 +5,9 @@ using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.Domain.Stations;
+using RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation;
+using RBD.Client.Forms.Controls.Planning.MVP.PPEAppointmentCalculation.Steps;
+using RBD.Common.Enums;
 
 namespace RBD.Tests.Client.Planning
 {
@@ -88,6 +91,28 @@ namespace RBD.Tests.Client.Planning
             CollectionAssert.IsEmpty(new StationsForCalculate { ExamGlobalIds = new[] { 100 }, GovernmentIds = new Guid[0], AreaIds = new[] { Guid.NewGuid() } }.Execute());
             var labs = new StationsForCalculate { ExamGlobalIds = new[] { 100 }, GovernmentIds = new Guid[0], AreaIds = new Guid[0], OnlyStationsWithLab = true }.Execute().Single();
             Assert.AreEqual(0, labs.Volume);
+        }
+
+        /// <summary>
+        /// Two exams of the day on one PPE of 100 places (a row a exam, nothing reserved), 60 participants each: the
+        /// first exam takes 60 of the shared places, so the second lacks 20, in the written form and in the oral one
+        /// (its preparation and written rooms; its oral rooms counted in queues of 4).
+        /// </summary>
+        [Test]
+        public void ThePlacesTheFirstExamOfTheDayTakesAreMissingForTheSecond()
+        {
+            var station = Guid.NewGuid();
+            Func<GiaForm, ExamCalculationTotalsType, int[]> shortfall = (form, type) =>
+                ExamCalculationFactory.Create(
+                        new[] { new ExamsParticipantCount { ExamGlobalID = 1, ParticipantCount = 60 }, new ExamsParticipantCount { ExamGlobalID = 2, ParticipantCount = 60 } },
+                        new[] { 1, 2 }.Select(exam => new StationAppointmentCalculateItem { StationID = station, ExamGlobalID = exam, Volume = 100, VerbalVolume = 100, PreparationVerbalVolume = 100, WrittenVolume = 100 }).ToArray(),
+                        0, 100, new[] { 1, 2 }, false, form)
+                    .Execute().Where(x => x.Type == type).OrderBy(x => x.ExamId).Select(x => x.Value).ToArray();
+
+            CollectionAssert.AreEqual(new[] { 0, 20 }, shortfall(GiaForm.Written, ExamCalculationTotalsType.Result));
+            CollectionAssert.AreEqual(new[] { 0, 20 }, shortfall(GiaForm.Verbal, ExamCalculationTotalsType.ResultVerbalPrepare));
+            CollectionAssert.AreEqual(new[] { 0, 20 }, shortfall(GiaForm.Verbal, ExamCalculationTotalsType.ResultWritten));
+            CollectionAssert.AreEqual(new[] { 0, 5 }, shortfall(GiaForm.Verbal, ExamCalculationTotalsType.ResultVerbal));
         }
 
         private static void AddStation(FbConnection connection, Guid station, Guid government, Guid area, int deleteType)
