@@ -96,19 +96,20 @@ namespace RBD.Tests.Forms.Controls
                 Assert.IsNotNull(RbdcParticipantCategories.TryFind(1));
                 var found = RbdParticipantsExams.FindAll(RbdParticipantsExams.Columns.Participant, new[] { new[] { participant } });
                 var exams = RbdParticipantsExams.FindAll(RbdParticipantsExams.Columns.ParticipantsExamsId, found);
-                var appointed = RbdParticipantsExamsOnStation.FindAll(RbdParticipantsExamsOnStation.Columns.ParticipantsExams,
-                    exams.Where(p => new[] { 5 }.Contains(p.Exam.ExamGlobalID)).ToArray());
+                var chosen = exams.Where(p => new[] { 5 }.Contains(p.Exam.ExamGlobalID)).ToArray();
+                var appointed = RbdParticipantsExamsOnStation.FindAll(RbdParticipantsExamsOnStation.Columns.ParticipantsExams, chosen);
 
                 CollectionAssert.AreEquivalent(new[] { seatedExam, freeExam }, exams.Select(x => x.Id).ToArray());
                 Assert.AreEqual(seatedBinding, appointed.Single().Id);
                 Assert.AreEqual(1, appointed.Single().GroupParticipants.Count);
 
-                Array.ForEach(exams, p => p.DeleteExam());
+                Array.ForEach(chosen, p => p.DeleteExam());
             }
             using (new TransactionScope())
             {
-                // The participant's bindings and his place are gone, his registrations and the other's binding stay.
-                Assert.AreEqual(new[] { otherBinding }, ActiveRecordBase<RbdParticipantsExamsOnStation>.FindAll().Select(x => x.Id).ToArray());
+                // The participant's binding on the chosen exam and his place are gone; his binding on the other exam,
+                // his registrations and the other's binding stay.
+                CollectionAssert.AreEquivalent(new[] { freeBinding, otherBinding }, ActiveRecordBase<RbdParticipantsExamsOnStation>.FindAll().Select(x => x.Id).ToArray());
                 Assert.AreEqual(0, ActiveRecordBase<RbdParticipantsExamPlacesOnStation>.FindAll().Length);
                 Assert.AreEqual(3, ActiveRecordBase<RbdParticipantsExams>.FindAll().Length);
             }
