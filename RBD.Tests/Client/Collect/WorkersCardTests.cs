@@ -9,8 +9,11 @@ using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
+using RBD.Client.Forms.Controls.MVP.WorkerExecutor;
+using RBD.Client.Forms.Controls.SearchControls;
 using RBD.Client.Forms.Controls.WorkerControls;
 using RBD.Client.Forms.Dialogs;
+using RBD.Client.Forms.FormCommon;
 using RBD.Common.Enums;
 
 namespace RBD.Tests.Client.Collect
@@ -30,6 +33,10 @@ namespace RBD.Tests.Client.Collect
             AddWorker(connection, 1, "Петров", Government, 0, "100001");
             AddWorker(connection, 2, "Сидоров", Government, 1, "100002");
             AddWorker(connection, 3, "Иванов", Guid.NewGuid(), 0, "100003");
+            // Smirnov, of another MSU, is entered twice and once more deleted, with the same name and passport.
+            var other = Guid.NewGuid();
+            foreach (var deleteType in new[] { 0, 0, 1 })
+                AddWorker(connection, 4, "Смирнов", other, deleteType, "300001");
             Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
             Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1001, 'ППЭ', 'ул. Мира, 1', @p2, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), Area, Government);
         }
@@ -213,6 +220,21 @@ namespace RBD.Tests.Client.Collect
             Assert.That(messages.Single(), Does.Contain("Не указано, кем выдана аккредитация"));
             using (new SessionScope())
                 CollectionAssert.IsEmpty(ActiveRecordBase<RbdStationWorkersAccreditation>.FindAll());
+        }
+
+        /// <summary>
+        /// «Поиск дублей» of workers by name and passport (WorkerQueryDublication, as DublicationExDialog hands it to the
+        /// workers list): the two live Smirnovs, not their deleted twin.
+        /// </summary>
+        [Test]
+        public void TheDuplicatesSearchOfWorkersLeavesTheDeletedTwinOut()
+        {
+            var executor = new WorkerFilter(1, null);
+            executor.Query = WorkerQueryDublication.GetFIODocDublication(new TreeParams(executor), false, false);
+            var pager = new PagerController();
+            pager.Setup(50);
+            using (new SessionScope())
+                CollectionAssert.AreEqual(new[] { DeleteType.None, DeleteType.None }, executor.Get(pager).Select(x => ActiveRecordBase<RbdStationWorkers>.Find(x.Id).DeleteType).ToArray());
         }
 
         /// <summary>The list's row of the worker with that surname.</summary>

@@ -158,7 +158,7 @@ namespace RBD.Tests.Client.Search
 
         /// <summary>
         /// «Повторная сдача» at the values its boxes open with (Russian passed «Да», mathematics «Нет»): the participants
-        /// whose processed Russian mark is over 2 and whose mathematics marks sum to at most 4.
+        /// whose processed Russian mark is over 2 and whose every mathematics mark is at most 2 (a single 3 passed).
         /// </summary>
         [Test]
         public void TheReExamSearchFindsTheParticipantsByTheirRussianAndMathematicsMarks()
@@ -166,7 +166,7 @@ namespace RBD.Tests.Client.Search
             using (var connection = new FbConnection(connectionString))
             {
                 connection.Open();
-                foreach (var result in new[] { Tuple.Create(petrovA, 4, 2), Tuple.Create(sidorov, 2, 2), Tuple.Create(kuznetsov1, 4, 5) })
+                foreach (var result in new[] { Tuple.Create(petrovA, 4, 2), Tuple.Create(sidorov, 2, 2), Tuple.Create(kuznetsov1, 4, 5), Tuple.Create(kuznetsov2, 4, 3) })
                 {
                     Result(connection, result.Item1, 1, "2027.05.26", result.Item2);
                     Result(connection, result.Item1, 2, "2027.05.29", result.Item3);
