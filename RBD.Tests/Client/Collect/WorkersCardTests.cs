@@ -35,8 +35,10 @@ namespace RBD.Tests.Client.Collect
             AddWorker(connection, 3, "Иванов", Guid.NewGuid(), 0, "100003");
             // Smirnov, of another MSU, is entered twice and once more deleted, with the same name and passport.
             var other = Guid.NewGuid();
+            Exec(connection, "INSERT INTO rbd_Governments (GovernmentID, RegionID, GovernmentCode, GovernmentName, LawAddress, ChargeFIO, Phones, Mails, ChargePosition, GType, SpecialistFIO, CreateDate, REGION) VALUES (@p0, @p1, 13, 'МСУ 13', '', '', '', '', '', 1, '', CURRENT_TIMESTAMP, 1)", other, Region);
             foreach (var deleteType in new[] { 0, 0, 1 })
-                AddWorker(connection, 4, "Смирнов", other, deleteType, "300001");
+                Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, StationWorkerCode, Surname, Name, SecondName, DocumentTypeCode, DocumentSeries, DocumentNumber, BirthYear, GovernmentID, WorkerPositionID, SWorkerCategory, DeleteType, CreateDate, REGION) VALUES (@p0, 4, 'Смирнов', 'Олег', 'Олегович', 1, '4500', '300001', 1980, @p1, 1, 0, @p2, CURRENT_TIMESTAMP, 1)",
+                    Guid.NewGuid(), other, deleteType);
             Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
             Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1001, 'ППЭ', 'ул. Мира, 1', @p2, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), Area, Government);
         }
