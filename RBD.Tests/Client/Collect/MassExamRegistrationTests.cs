@@ -39,6 +39,16 @@ namespace RBD.Tests.Client.Collect
                 Exec(connection, "INSERT INTO rbdc_DocumentTypes (DocumentTypeCode, DocumentTypeName) SELECT COUNT(*) + 1, @p0 FROM rbdc_DocumentTypes", type);
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
             Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, DocumentTypeCode, DocumentSeries, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 3, '4500', 'Иванов', 'Иван', '123456', 1, 1, 0, '11А', '2008-03-01', 0, 2, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school);
+
+            if (TestContext.CurrentContext.Test.MethodName == nameof(AnExamOnATakenDayWithNoReserveIsSkippedAndTheNextOneRegistered))
+            {
+                // The participant is registered on mathematics on the Russian exam's day; physics is on another day.
+                Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (2, 'Математика', 4)");
+                Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (3, 'Физика', 4)");
+                Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType) VALUES (11, 2, 1, '2099.06.01', 4, 0)");
+                Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType) VALUES (13, 3, 1, '2099.06.05', 4, 0)");
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 11, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), participant);
+            }
         }
 
         [Test]
@@ -62,6 +72,29 @@ namespace RBD.Tests.Client.Collect
             Assert.That(messages.Single(), Does.Contain("Регистрация участников завершена"));
             using (new SessionScope())
                 Assert.AreEqual(new[] { 5 }, ActiveRecordBase<RbdParticipantsExams>.FindAll().Select(x => x.Exam.ExamGlobalID).ToArray());
+        }
+
+        /// <summary>
+        /// Two exams ticked, the first on a day the participant already has an exam and with no reserve date: that one
+        /// is skipped with a message, the next one is still registered.
+        /// </summary>
+        [Test]
+        public void AnExamOnATakenDayWithNoReserveIsSkippedAndTheNextOneRegistered()
+        {
+            var messages = OnDialog(dialog =>
+            {
+                var exams = Exams(dialog);
+                foreach (var subject in new[] { "Русский язык", "Физика" })
+                {
+                    var row = exams.Rows.Cast<DataGridViewRow>().Single(x => Equals(x.Cells[2].Value, subject)).Index;
+                    exams.CurrentCell = exams[0, row];
+                    exams[0, row].Value = true;
+                }
+                dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(x => x.Text == "Зарегистрировать").PerformClick();
+            });
+            Assert.That(messages.First(), Does.Contain("уже назначен на эту дату"));
+            using (new SessionScope())
+                CollectionAssert.AreEquivalent(new[] { 11, 13 }, ActiveRecordBase<RbdParticipantsExams>.FindAll().Select(x => x.Exam.ExamGlobalID).ToArray());
         }
 
         /// <summary>

@@ -2,10 +2,13 @@ using System;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using RBD.Client.BL;
 using RBD.Client.Forms.Dialogs.Export.ExportBuilders;
 using RBD.Client.Services.Export;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
+using TORNETOR.Client.Dto;
+using TORNETOR.Client.Dto.Interfaces;
 
 namespace RBD.Tests.Client.Exchange
 {
@@ -16,10 +19,12 @@ namespace RBD.Tests.Client.Exchange
     [TestFixture]
     public class ExportListTests : CollectDatabase
     {
+        private readonly Guid school = Guid.NewGuid();
+
         protected override void Fill(FbConnection connection)
         {
             Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
-            Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", Guid.NewGuid(), Government, Area);
+            Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
         }
 
         [Test]
@@ -29,6 +34,26 @@ namespace RBD.Tests.Client.Exchange
             var row = ExportBuilderFactory.GetBuilder(MainTreeType.Region, MainTreeType.Moyo, settings).BuildExportPreview(settings).Single();
 
             Assert.AreEqual(new object[] { Government, 12, "МСУ 12", 1 }, new object[] { row.Id, row.Code, row.Name, row.OyCount });
+        }
+
+        /// <summary>
+        /// A school's export to its MSU with only the participants' planning ticked: the station count, to which
+        /// that option adds nothing for a school, is zero (its query was left with an empty JOIN ( )).
+        /// </summary>
+        [Test]
+        public void ASchoolsExportWithOnlyParticipantsPlanningListsTheSchoolWithNoStations()
+        {
+            Assert.IsTrue(WinsdorContainer.GetContainer.Resolve<IKeyCode>().Load(new KeyCode(1, Region,
+                new GovernmentKeyDto { DtoID = Government, GovernmentCode = 12, GovernmentName = "МСУ 12" },
+                new SchoolKeyDto { DtoID = school, SchoolCode = 120, SchoolName = "ОО 120" })));
+            var settings = new ExportSettings
+            {
+                ExportParticipants = false, ExportPpe = false, ExportExperts = false, ExportWorkers = false, ExportPlanning = false,
+                ExportAuditoriumsPlanning = false, ExportPpeWorkersPlanning = false, ExportParticipantsPlanning = true
+            };
+            var row = ExportBuilderFactory.GetBuilder(MainTreeType.School, MainTreeType.Moyo, settings).BuildExportPreview(settings).Single();
+
+            Assert.AreEqual(new object[] { school, 120, 0 }, new object[] { row.Id, row.Code, row.PPECount });
         }
     }
 }
