@@ -82,6 +82,31 @@ namespace RBD.Tests.Client.Collect
         }
 
         /// <summary>
+        /// A new ATE named as a live one of the region (the card's name check is the one that guards it) is refused
+        /// with its warning and not saved.
+        /// </summary>
+        [Test]
+        public void ANewAteWithTheNameOfALiveOneIsRefused()
+        {
+            RBD.WinsdorContainer.GetContainer.Resolve<IMainTreeBuilder>().Clear();
+            var messages = OnForm(new Panel(), () =>
+            {
+                var form = (ContentForm)new ContentFormPresenter(typeof(ContentForm), ContentFormStartup.Region).CurrentView;
+                form.Show();
+                Application.DoEvents();
+                var card = AteCard(form);
+                Click(card, "btnAdd");
+                card.Code = 3;
+                card.AreaName = "АТЕ";
+                card.ChargeFIO = "Иванов Иван";
+                Click(card, "btnSave");
+                CollectionAssert.AreEqual(new[] { "ATE 1" }, Ates(form));
+                form.Close();
+            });
+            Assert.IsTrue(messages.Exists(x => x.Contains("АТЕ с таким наименованием уже существует")), string.Join("\n", messages));
+        }
+
+        /// <summary>
         /// The texts of the ATE nodes under the region tree's «ОО по АТЕ».
         /// </summary>
         private static string[] Ates(ContentForm form)

@@ -47,5 +47,34 @@ namespace RBD.Tests.Client.Reporting
             StringAssert.Contains("Версия БД и клиента соответствуют.\n", result);
             StringAssert.EndsWith("Проверка завершена\n", result);
         }
+
+        /// <summary>
+        /// The failed check's line is red, the lines the check writes after it keep the box's colour.
+        /// </summary>
+        [Test]
+        public void OnlyTheFailedChecksLineIsRed()
+        {
+            var view = (IntegrityViewControl)new IntegrityViewPresenter(typeof(IntegrityViewControl)).CurrentView;
+            var box = (RichTextBox)view.Controls.Find("rtb_Result", true).Single();
+            Func<string, System.Drawing.Color> colour = text =>
+            {
+                box.Select(box.Text.IndexOf(text, StringComparison.Ordinal), text.Length);
+                return box.SelectionColor;
+            };
+            System.Drawing.Color failed = default(System.Drawing.Color), after = failed, end = failed, plain = failed;
+            var messages = OnForm(view, () =>
+            {
+                Click(view, "bt_Start");
+                failed = colour("1 - количество аудиторий, у которых количество мест не совпадает со структурой");
+                after = colour("Версия БД и клиента соответствуют.");
+                end = colour("Проверка завершена");
+                plain = box.ForeColor;
+            });
+
+            CollectionAssert.IsEmpty(messages);
+            Assert.AreEqual(System.Drawing.Color.Red, failed);
+            Assert.AreEqual(plain, after);
+            Assert.AreEqual(plain, end);
+        }
     }
 }
