@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
@@ -63,21 +64,8 @@ namespace RBD.Tests.Client.Collect
         [Test]
         public void AnAteAddedOnTheCardIsListedUnderTheSchoolsByAteTreeOfTheSameWindow()
         {
-            RBD.WinsdorContainer.GetContainer.Resolve<IMainTreeBuilder>().Clear();
-            var messages = OnForm(new Panel(), () =>
-            {
-                var form = (ContentForm)new ContentFormPresenter(typeof(ContentForm), ContentFormStartup.Region).CurrentView;
-                form.Show();
-                Application.DoEvents();
-                var card = AteCard(form);
-                Click(card, "btnAdd");
-                card.Code = 3;
-                card.AreaName = "Район";
-                card.ChargeFIO = "Иванов Иван";
-                Click(card, "btnSave");
-                CollectionAssert.AreEqual(new[] { "ATE 1", "ATE 3" }, Ates(form));
-                form.Close();
-            });
+            List<string> messages;
+            CollectionAssert.AreEqual(new[] { "ATE 1", "ATE 3" }, AddAte3("Район", out messages));
             CollectionAssert.IsEmpty(messages);
         }
 
@@ -88,8 +76,20 @@ namespace RBD.Tests.Client.Collect
         [Test]
         public void ANewAteWithTheNameOfALiveOneIsRefused()
         {
+            List<string> messages;
+            CollectionAssert.AreEqual(new[] { "ATE 1" }, AddAte3("АТЕ", out messages));
+            Assert.IsTrue(messages.Exists(x => x.Contains("АТЕ с таким наименованием уже существует")), string.Join("\n", messages));
+        }
+
+        /// <summary>
+        /// ATE 3 with the given name added on the card of a new region window, as the user adds it; the texts under
+        /// «ОО по АТЕ» after the save.
+        /// </summary>
+        private static string[] AddAte3(string name, out List<string> messages)
+        {
             RBD.WinsdorContainer.GetContainer.Resolve<IMainTreeBuilder>().Clear();
-            var messages = OnForm(new Panel(), () =>
+            string[] ates = null;
+            messages = OnForm(new Panel(), () =>
             {
                 var form = (ContentForm)new ContentFormPresenter(typeof(ContentForm), ContentFormStartup.Region).CurrentView;
                 form.Show();
@@ -97,13 +97,13 @@ namespace RBD.Tests.Client.Collect
                 var card = AteCard(form);
                 Click(card, "btnAdd");
                 card.Code = 3;
-                card.AreaName = "АТЕ";
+                card.AreaName = name;
                 card.ChargeFIO = "Иванов Иван";
                 Click(card, "btnSave");
-                CollectionAssert.AreEqual(new[] { "ATE 1" }, Ates(form));
+                ates = Ates(form);
                 form.Close();
             });
-            Assert.IsTrue(messages.Exists(x => x.Contains("АТЕ с таким наименованием уже существует")), string.Join("\n", messages));
+            return ates;
         }
 
         /// <summary>
