@@ -451,18 +451,7 @@ namespace RBD.Client.Forms
                 BindPPEList();
                 BindPPEWorkersList();
             };
-            if (IsDisposed || Disposing)
-            {
-                return;
-            }
-            try
-            {
-                Invoke(changeLbl);
-            }
-            catch (InvalidOperationException)
-            {
-                if (!IsDisposed && !Disposing) throw;
-            }
+            InvokeUnlessClosed(changeLbl);
         }
 
         private void ReCalcExpertsTabThread(object state)
@@ -471,6 +460,14 @@ namespace RBD.Client.Forms
             {
                 RecalcExpertList();
             };
+            InvokeUnlessClosed(changeLbl);
+        }
+
+        /// <summary>
+        /// Runs the recount on the UI thread; a window closed meanwhile has nothing to recount.
+        /// </summary>
+        private void InvokeUnlessClosed(EventHandler changeLbl)
+        {
             if (IsDisposed || Disposing)
             {
                 return;
