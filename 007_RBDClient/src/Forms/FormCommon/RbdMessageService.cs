@@ -120,7 +120,7 @@ namespace RBD.Client.Forms.FormCommon
                  res = (RbdDialogResult) msg.ShowDialog(_owner);
             };
 
-            InvokeEventHandler(handler);
+            _owner.Invoke(handler);
 
             return res;
 
