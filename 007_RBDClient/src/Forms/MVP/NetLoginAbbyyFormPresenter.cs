@@ -39,9 +39,16 @@ namespace RBD.Client.Forms.MVP
             {
                 //Подключится к системной базе не получилось. Пробуем через нее раздать права
 
-                if (!SetupPermissionsHeadDb())
+                try
                 {
-                    CurrentView.DialogResult = DialogResult.Cancel;
+                    if (!SetupPermissionsHeadDb())
+                    {
+                        CurrentView.DialogResult = DialogResult.Cancel;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    View.ShowLoginError(ex.Message);
                 }
             }
             catch (Exception ex)
