@@ -89,9 +89,9 @@ namespace RBD.Client.Forms
                 };
             new ExamFilterValidator(this);
 
-            navBarAuditorimAppointment.Visible = ConfigService.IsAuditorimAppointmentEnabled;
-            navBarGroup1.Visible = ConfigService.IsWorkersAppointmentEnabled;
-            planningExpert.Visible = Key.IsValnoren && ConfigService.IsExpertsPlannigEnabled;
+            navBarAuditorimAppointment.Visible = navBarAuditorimAppointment.Visible && ConfigService.IsAuditorimAppointmentEnabled;
+            navBarGroup1.Visible = navBarGroup1.Visible && ConfigService.IsWorkersAppointmentEnabled;
+            planningExpert.Visible = planningExpert.Visible && Key.IsValnoren && ConfigService.IsExpertsPlannigEnabled;
         }
 
         public UserControl CurrentPlanningView
