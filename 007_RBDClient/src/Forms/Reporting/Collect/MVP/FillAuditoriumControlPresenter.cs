@@ -31,13 +31,19 @@ namespace RBD.Client.Forms.Reporting.Collect.MVP
         }
 
         /// <summary>
-        /// An exam date is required because Prepare parses it.
+        /// An exam date and a wave are required because Prepare parses the date and looks the
+        /// wave up.
         /// </summary>
         protected override bool CheckBeforeRunReport()
         {
             if (View.SelectedExamDate == null)
             {
                 View.ShowInfoMessage("Выберите дату экзамена");
+                return false;
+            }
+            if (View.SelectedWave == null)
+            {
+                View.ShowInfoMessage("Выберите волну");
                 return false;
             }
             return true;
@@ -47,8 +53,8 @@ namespace RBD.Client.Forms.Reporting.Collect.MVP
         {
             FillAuditoriumControlItem[] items = new FillAuditoriumsControlReportQuery(View.ExamIds).Execute();
 
-            // First throws if no wave matches the selected code, and .Value throws if no wave is
-            // selected.
+            // First throws if no wave matches the selected code; CheckBeforeRunReport has made sure
+            // a wave is selected.
             string waveName = DatWaves.FindAll().First(x => x.Code == View.SelectedWave.Value).WaveName;
 
             // When no rows match, a warning is shown and null is returned, which signals that
