@@ -68,7 +68,7 @@ namespace RBD.Client.Forms.Reporting
 				}
 			};
 
-			checkBoxUndivided.CheckedChanged += (a, b) => UndividedOnly = checkBoxDoubleGroup.Checked;
+			checkBoxUndivided.CheckedChanged += (a, b) => UndividedOnly = checkBoxUndivided.Checked;
 			checkBoxOU.CheckedChanged += (a, b) => OUDetailed = checkBoxOU.Checked;
 			checkBoxDoubleGroup.CheckedChanged += (a, b) => DoubleGroup = checkBoxDoubleGroup.Checked;
 			cb_notEmpty.CheckedChanged += (a, b) => NotEmpty = cb_notEmpty.Checked;
