@@ -50,7 +50,9 @@ namespace RBD.Client.Forms.Reporting.MVP
             // The result is only set when something fails, so a non-null result means a stop
             // message must be shown.
             if (_blankProgressDilalog == null) return;
-            if (e != null && e.Result != null)
+            if (e != null && e.Error != null)
+                Logger.GetLogger().Error(e.Error);
+            else if (e != null && e.Result != null)
             {
                 var res = (WorkerResult)e.Result;
                 Logger.GetLogger().Error(e.Result);
@@ -170,6 +172,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                 res.LastInstanceIsBase = View.SelectedBaseCount > 0;
                 for (int i = 0; i < View.SelectedBaseCount; i++)
                 {
+                    if (_worker.CancellationPending) break;
                     var workCode = CodeRange.GetNextBlankCode();
                     var pages = new List<PrintPageContent>();
                     pages.AddRange(GetRegistrationBlanks(workCode));
@@ -192,7 +195,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                 e.Result = res.SetError(baseException);
             }
             // The merge and the manual-blank export still run after an error, so the sets made
-            // before the failure are kept.
+            // before the failure are kept. After a cancel only the sets already made are merged.
             if (tupList.Any())
             {
                 // A single set gives a name like GveBlank_123.pdf; several give
@@ -201,7 +204,7 @@ namespace RBD.Client.Forms.Reporting.MVP
                 PdfHelper.ConcatenatePdfs(tupList.Select(x => x.X1).ToArray(), filename);
                 ServicesPresenter.FolderService.ClearTempFolder();
             }
-            if (View.SelectedAdditionalCount>0)
+            if (View.SelectedAdditionalCount>0 && !_worker.CancellationPending)
             {
                 var filename = string.Format("{0}\\GveManualBlank.pdf", ExportPath);
                 PdfHelper.CreateFromBitmap(filename, GetManualWritingBlanks().Select(x => x.Image));
