@@ -116,9 +116,9 @@ namespace RBD.Client.Forms.Reporting.MVP
 
             if (settings.SplitFiles)
             {
-                // The key uses only the school code, so all experts with code 0 share one group.
+                // The key uses the MSU and the school code, so experts with code 0 share one group per MSU.
                 // That group is written to the file for workplaces outside schools.
-                var reportItemsBySchool = reportData.GroupBy(x => string.Format("школа_{0}", x.SchoolCode));
+                var reportItemsBySchool = reportData.GroupBy(x => string.Format("{0}_школа_{1}", x.Msu, x.SchoolCode));
                 foreach (var item in reportItemsBySchool)
                 {
                     var ri = item;

@@ -140,9 +140,9 @@ namespace RBD.Client.Forms.Reporting.MVP
 
 			if (settings.SplitFiles)
 			{
-				// Grouping is by school code only; rows with code 0 fall into one group, which
-				// gets the "not at a school" file name.
-				var exportGroup = reportItems.GroupBy(x => string.Format("школа_{0}",x.SchoolCode));
+				// Grouping is by MSU and school code; rows with code 0 fall into one group per MSU,
+				// which gets the "not at a school" file name.
+				var exportGroup = reportItems.GroupBy(x => string.Format("{0}_школа_{1}",x.Msu,x.SchoolCode));
 
 				foreach (var group in exportGroup)
 				{
@@ -192,9 +192,8 @@ namespace RBD.Client.Forms.Reporting.MVP
 				return Path.Combine(settings.ExportPath, exportFileName);
 			}
 
-			// The group is never empty here, since GroupBy yields only non-empty groups. The
-			// folder comes from the first item's Msu, so a school whose rows span several Msu
-			// values is filed under the first one.
+			// The group is never empty here, since GroupBy yields only non-empty groups. All
+			// its items share one Msu, which names the folder.
 			var firstItem = reportItems.First();
 
 			string exportFolderName = string.Format("MSU_{0}", firstItem.Msu);
