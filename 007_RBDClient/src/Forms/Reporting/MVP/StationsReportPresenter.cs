@@ -801,14 +801,16 @@ namespace RBD.Client.Forms.Reporting.MVP
             // WithSeating value is used.
             bool? withSeating = View.WithoutSeating && View.WithSeating ? null : (bool?)View.WithSeating;
 
-            ReportItems = report.GetItems(withSeating, View.SelectedGovernmentIds, View.SelectedStations, View.SelectedExamGlobalIds, View.GiaForm).ToList();
+            var items = report.GetItems(withSeating, View.SelectedGovernmentIds, View.SelectedStations, View.SelectedExamGlobalIds, View.GiaForm).ToList();
 
-            // When the filter matches nothing, Step and StepsCount keep their previous values.
-            if (ReportItems == null || ReportItems.Count == 0)
+            // When the filter matches nothing, ReportItems, Step and StepsCount keep their previous values.
+            if (items == null || items.Count == 0)
             {
                 XtraMessageBox.Show(CurrentView, "Выбранному фильтру не соответствует ни одна запись в базе данных. Задайте другой фильтр", "Предупреждение", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
+
+            ReportItems = items;
 
             // Step is the index of the next station to build. It reaches ReportItems.Count once
             // every station is done.
