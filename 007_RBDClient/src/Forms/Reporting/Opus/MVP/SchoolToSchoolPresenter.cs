@@ -45,13 +45,12 @@ namespace RBD.Client.Forms.Reporting.Opus.MVP
         protected override ReportingService Prepare()
         {
             var items = SchoolToSchoolReport.GetItemsConnected(View.SelectedExam.Value, View.SelectedMoyo, View.SelectedAte);
-            // Both lists are always queried, even when the connected list turns out empty and
-            // nothing is shown.
+            // Both lists are always queried, even when the connected list turns out empty.
             var items2 = SchoolToSchoolReport.GetItemsDisconnected(View.SelectedExam.Value, View.SelectedMoyo, View.SelectedAte);
             DatExams exam = ActiveRecordBase<DatExams>.Find(View.SelectedExam);
-            // Only the connected list decides whether the report runs, so disconnected rows alone
-            // produce the "no records" warning.
-            if (items.Length > 0)
+            // The report runs when either list has rows; the "no records" warning is shown only
+            // when both are empty.
+            if (items.Length > 0 || items2.Length > 0)
                 return ServicesPresenter.ReportingSerivce
                     .AddParam("wave", exam.WaveObjectCode.WaveName)
                     .AddParam("examDate", DateTime.Parse(exam.ExamDate).ToShortDate())
