@@ -238,6 +238,10 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
                     }
                 }
             }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show(ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 EndEvent(null, null);

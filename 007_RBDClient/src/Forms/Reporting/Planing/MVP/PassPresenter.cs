@@ -318,9 +318,21 @@ namespace RBD.Client.Forms.Reporting.Planing.MVP
                             // Progress for a participant is reported only after all of that
                             // participant's files are written.
                             this._onResultDisplay(null, args);
+                            if (args.Cancel)
+                            {
+                                return;
+                            }
                         }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show(
+                    ex.Message,
+                    "Ошибка",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
             }
             finally
             {
