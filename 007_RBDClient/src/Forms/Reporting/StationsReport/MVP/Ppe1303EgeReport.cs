@@ -53,14 +53,13 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP {
       texts.Add(new ReportText(directorShortNameText, 16, new PointF(953, 1975), new Size(613, 96)));
 
       string gekShortName;
-      // Both officials come from the first exam of the station, not from the current exam item,
-      // and First() throws if the station has no exams.
+      // Both officials come from the current exam item.
       if(PrintAgentName) {
         // Член ГЭК
-        gekShortName = ReportItem.Exams.First().AuthorizedGekFirst.FIO;
+        gekShortName = ExamItem.AuthorizedGekFirst.FIO;
         texts.Add(new ReportText(gekShortName, 16, new PointF(952, 2128), new Size(612, 96)));
 
-        gekShortName = ReportItem.Exams.First().AuthorizedGekSecond.FIO;
+        gekShortName = ExamItem.AuthorizedGekSecond.FIO;
         texts.Add(new ReportText(gekShortName, 16, new PointF(952, 2280), new Size(612, 95)));
       }
 

@@ -55,17 +55,16 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
             var directorName = ExamItem.DirectorShortName;
             texts.Add(new ReportText(directorName, 16, new PointF(953, 1975), new Size(613, 96)));
 
-            // The two authorised persons are always taken from the first exam of the station,
-            // whichever exam this blank is for.
+            // The two authorised persons are taken from the exam this blank is for.
             if (PrintAgentName)
             {
                 {
-                    var agentText = ReportItem.Exams.First().AuthorizedGekFirst.FIO;
+                    var agentText = ExamItem.AuthorizedGekFirst.FIO;
                     texts.Add(new ReportText(agentText, 16, new PointF(952, 2128), new Size(612, 96)));
                 }
 
                 {
-                    var agentText = ReportItem.Exams.First().AuthorizedGekSecond.FIO;
+                    var agentText = ExamItem.AuthorizedGekSecond.FIO;
                     texts.Add(new ReportText(agentText, 16, new PointF(952, 2280), new Size(612, 95)));
                 }
             }

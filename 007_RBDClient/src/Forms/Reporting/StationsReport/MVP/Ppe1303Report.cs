@@ -211,11 +211,11 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
             if (PrintAgentName)
             {
                 // первый член гэк
-                string gekName = ReportItem.Exams.First().AuthorizedGekFirst.FIO;
+                string gekName = ExamItem.AuthorizedGekFirst.FIO;
                 texts.Add(new ReportText(gekName, 16, new PointF(955, 2130), new PointF(1567, 2225)));
 
                 // второй член гэк
-                string gekName2 = ReportItem.Exams.First().AuthorizedGekSecond.FIO;
+                string gekName2 = ExamItem.AuthorizedGekSecond.FIO;
                 texts.Add(new ReportText(gekName2, 16, new PointF(955, 2282), new PointF(1567, 2378)));
             }
 
