@@ -54,14 +54,13 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
             var directorName = ExamItem.DirectorShortName;
             texts.Add(new ReportText(directorName, 16, new PointF(955, 1980), new PointF(1567, 2071)));
 
-            // Both officials come from the first exam of the report item, not from the current
-            // exam item.
+            // Both officials come from the current exam item.
             if (PrintAgentName)
             {
-                var gek1Name = ReportItem.Exams.First().AuthorizedGekFirst.FIO;
+                var gek1Name = ExamItem.AuthorizedGekFirst.FIO;
                 texts.Add(new ReportText(gek1Name, 16, new PointF(955, 2130), new PointF(1567, 2225)));
 
-                var gek2Name = ReportItem.Exams.First().AuthorizedGekSecond.FIO;
+                var gek2Name = ExamItem.AuthorizedGekSecond.FIO;
                 texts.Add(new ReportText(gek2Name, 16, new PointF(955, 2282), new PointF(1567, 2378)));
             }
             var registrationCode = GenerateRegistrationCode(ExamItem.PlantingDate).ToString();

@@ -113,8 +113,8 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
             texts.Add(new ReportText(ExamItem.DirectorShortName, 16, new PointF(955, 1980), new PointF(1567, 2071)));
             if (PrintAgentName)
             {
-                texts.Add(new ReportText(ReportItem.Exams.First().AuthorizedGekFirst.FIO, 16, new PointF(955, 2130), new PointF(1567, 2225)));
-                texts.Add(new ReportText(ReportItem.Exams.First().AuthorizedGekSecond.FIO, 16, new PointF(955, 2282), new PointF(1567, 2378)));
+                texts.Add(new ReportText(ExamItem.AuthorizedGekFirst.FIO, 16, new PointF(955, 2130), new PointF(1567, 2225)));
+                texts.Add(new ReportText(ExamItem.AuthorizedGekSecond.FIO, 16, new PointF(955, 2282), new PointF(1567, 2378)));
             }
             texts.Add(new ReportText(GenerateRegistrationCode(ExamItem.PlantingDate).ToString(), 16, new PointF(1753, 2282), new PointF(2365, 2378)));
 

@@ -41,11 +41,11 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
             texts.Add(new ReportText(director, 16, new PointF(955, 1980), new PointF(1567, 2071)));
             if (PrintAgentName)
             {
-                var firstGekAgent = ReportItem.Exams.First().AuthorizedGekFirst;
+                var firstGekAgent = ExamItem.AuthorizedGekFirst;
                 string agent = firstGekAgent.FIO;
                 texts.Add(new ReportText(agent, 16, new PointF(955, 2130), new PointF(1567, 2225)));
                 // Второй член ГЭК
-                var secondGekAgent = ReportItem.Exams.First().AuthorizedGekSecond;
+                var secondGekAgent = ExamItem.AuthorizedGekSecond;
                 string agent2 = secondGekAgent.FIO;
                 texts.Add(new ReportText(agent2, 16, new PointF(955, 2282), new PointF(1567, 2378)));
             }
