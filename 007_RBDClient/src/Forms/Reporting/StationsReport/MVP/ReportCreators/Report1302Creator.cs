@@ -18,10 +18,10 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP.ReportCreators {
                     var report = Ppe132ReportFactory.Create(item, exam);
                     report.PrintAgentName = view.PrintAgentFIO;
                     report.ExamForm = view.GetExamForm();
-                    // The participant-auditoriums option is honoured only when the first station
-                    // in the data source has seating, and this applies to every station, not just
-                    // the first. An empty data source never reaches this line.
-                    report.ParticipantAuditoriumsOnly = dataSource[0].SeatingExists
+                    // The participant-auditoriums option is honoured only when the current station
+                    // has seating, checked separately for each station.
+                    // An empty data source never reaches this line.
+                    report.ParticipantAuditoriumsOnly = item.SeatingExists
                         && view.Ppe132ParticipantAuditoriumsOnly;
 
                     var files = MachineReportGenerator.GenerateImage(report);
