@@ -191,7 +191,7 @@ namespace RBD.Client.Forms.Reporting.StationsReport.MVP
                                 GovernmentCode = ReportItem.GovernmentCode,
                                 StationCode = ReportItem.StationCode,
                                 ExamDate = DateTime.Parse(ExamItem.ExamDate),
-                                PersonalNumber = GetRandomNumber(),
+                                PersonalNumber = PersonalNumber,
                                 RegistrationCode = GenerateRegistrationCode(this.ExamItem.PlantingDate)
                             };
 
