@@ -90,7 +90,7 @@ namespace RBD.Client.Forms.StuffOrder.Detail
             var data1 = data.Select(
                 x => new
                          {
-                             ParticipantInAuditroiumAvg = (Int32)Math.Ceiling((Decimal)x.ParticipantCount / (Decimal)x.AuditoriumCount),
+                             ParticipantInAuditroiumAvg = x.AuditoriumCount == 0 ? 0 : (Int32)Math.Ceiling((Decimal)x.ParticipantCount / (Decimal)x.AuditoriumCount),
                              x.AuditoriumCount,
                              x.ParticipantCount
                          });
@@ -437,6 +437,7 @@ namespace RBD.Client.Forms.StuffOrder.Detail
                             {
                                 var message = string.Format("Ненайдена запись в scp_ExamQueries (StationID={0})",
                                                           stationId);
+                                ts.VoteRollBack();
                                 throw new ApplicationException(message);
                             }
 
