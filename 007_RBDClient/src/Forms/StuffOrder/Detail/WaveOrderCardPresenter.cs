@@ -194,9 +194,9 @@ namespace RBD.Client.Forms.StuffOrder.Detail
                     return false;
                 if (res == RbdDialogResult.Yes)
                 {
-                    // A failed save still lets the form close, because true is returned whatever
-                    // CheckAndSaveChanges reports.
-                    CheckAndSaveChanges(View.OrderStatusCode);
+                    // A failed save keeps the form open, so the edits are not lost.
+                    if (!CheckAndSaveChanges(View.OrderStatusCode))
+                        return false;
                 }
             }
             return true;
@@ -221,9 +221,9 @@ namespace RBD.Client.Forms.StuffOrder.Detail
                 bool res = View.ShowConfirmYesNoMessage(message, caption);
                 if (!res)
                     return false;
-                // The result of the save is ignored, so the report still runs when a check fails
-                // or the save throws.
-                CheckAndSaveChanges(View.OrderStatusCode);
+                // The report does not run when a check fails or the save throws.
+                if (!CheckAndSaveChanges(View.OrderStatusCode))
+                    return false;
             }
             return true;
         }
