@@ -67,10 +67,10 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
             var worker = new BackgroundWorker();
             worker.DoWork += _worker_DoWork;
             worker.RunWorkerCompleted += worker_RunWorkerCompleted;
-            // A new executor is created and handed to the worker, so the background query does not
-            // share an instance with the pager's Executor.
-            Executor = new StuffOrderStandartExecutor();
-            worker.RunWorkerAsync(Executor);
+            // A new executor carrying the pager's current filter is handed to the worker, so the
+            // background query uses that filter without sharing an instance with the pager.
+            var current = (StuffOrderStandartExecutor)Executor;
+            worker.RunWorkerAsync(new StuffOrderStandartExecutor { ExamGlobalIds = current.ExamGlobalIds, OrderStatusCodes = current.OrderStatusCodes, TechnologyCodes = current.TechnologyCodes });
         }
 
         /// <summary>
@@ -79,6 +79,10 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
         /// </summary>
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                return;
+            }
             var res = (StuffOrderListEntity[])e.Result;
             foreach (var item in res)
             {
