@@ -177,7 +177,7 @@ namespace RBD {
 		{
 			for (int i = 0; i < entities.Length; i++)
 			{
-				ToSerialize<T>(entities[i]);
+				entities[i] = ToSerialize<T>(entities[i]);
 			}
 
 			return entities;
@@ -187,7 +187,7 @@ namespace RBD {
 		{
 			for (Int32 i = 0; i < entities.Count; i++)
 			{
-				ToSerialize<T>(entities[i]);
+				entities[i] = ToSerialize<T>(entities[i]);
 			}
 
 			return entities;
@@ -195,8 +195,8 @@ namespace RBD {
 
 		/// <summary>
 		/// Unwraps an NHibernate proxy to its loaded implementation so the real entity, not the
-		/// proxy, is returned. The array and list overloads discard this return value, so their
-		/// elements are left unchanged.
+		/// proxy, is returned. The array and list overloads store this return value back into
+		/// their elements.
 		/// </summary>
 		public static T ToSerialize<T>(this T entity) where T : ActiveRecordBase
 		{
