@@ -12,6 +12,7 @@ namespace RBD
     public static class AttributeExtension
     {
         private static readonly Dictionary<int, Attribute> cacheAttribute = new Dictionary<int, Attribute>();
+        private static readonly Dictionary<System.Tuple<MemberInfo, Type>, Attribute> cacheMemberAttribute = new Dictionary<System.Tuple<MemberInfo, Type>, Attribute>();
 
         public static void Converter()
         {
@@ -26,14 +27,14 @@ namespace RBD
         public static T GetAttribute<T>(this MemberInfo element)
             where T : Attribute
         {
-            var token = element.MetadataToken + typeof (T).GetHashCode();
-            if (cacheAttribute.ContainsKey(token))//элеметы типа прекомпилируются всего один раз только
-                return cacheAttribute[token] as T;
+            var token = System.Tuple.Create(element, typeof (T));
+            if (cacheMemberAttribute.ContainsKey(token))//элеметы типа прекомпилируются всего один раз только
+                return cacheMemberAttribute[token] as T;
             T result;
             try
             {
                 result = Attribute.GetCustomAttribute(element, typeof (T), true) as T;
-                cacheAttribute.Add(token, result);
+                cacheMemberAttribute.Add(token, result);
             }
             catch
             {
@@ -141,6 +142,8 @@ namespace RBD
                     if (propConverter != null && arr.Any())
                         //то получаем конвертированное значение
                         prop = propConverter.Converter<object>(c.GetType().GetProperty(property.Name).GetValue(c, null), arr.First().Value);
+                    else
+                        arr = new SearchTemplateItem[0];
                 }
                 else
                     //иначе просто его получаем
@@ -154,7 +157,7 @@ namespace RBD
                     {
                         //то берём только оно
                         var res = arr.FirstOrDefault(x => x.ClassName == c.GetType().Name);
-                        c.GetType().GetProperty(property.Name).SetValue(c, res.Value, null);
+                        c.GetType().GetProperty(property.Name).SetValue(c, prop, null);
                     }
                     else
                         c.GetType().GetProperty(property.Name).SetValue(c, prop, null);//устанавливаем его
