@@ -220,9 +220,8 @@ namespace RBD
             var examIds = participant.SubjectExamEntityList.Select(x => x.ExamId).ToArray();
             // keptExams holds only the original exams still selected. The paired-part checks look
             // only here, so a part being added in the same edit is never treated as already
-            // present. If OriginalExamEntityList is null, this line throws, even though the
-            // earlier block guards against null.
-            var keptExams = participant.OriginalExamEntityList.ToList();
+            // present. If OriginalExamEntityList is null, keptExams starts empty.
+            var keptExams = participant.OriginalExamEntityList?.ToList() ?? new List<SubjectExamEntity>();
             keptExams.RemoveAll(x => !examIds.Contains(x.ExamId));
             // Station placements are looked up only for a participant who already has an Id and
             // only when some exams were removed.
@@ -270,7 +269,7 @@ namespace RBD
                 if (peofstt.Length > 0) StrMessage.AppendLine("Вы действительно хотите изменить данные об экзаменах участника?");
             }
 
-            var originalExamIds = participant.OriginalExamEntityList.Select(x => x.ExamId).ToArray();
+            var originalExamIds = (participant.OriginalExamEntityList ?? Enumerable.Empty<SubjectExamEntity>()).Select(x => x.ExamId).ToArray();
             var newExams = participant.SubjectExamEntityList.Where(x => !originalExamIds.Contains(x.ExamId)).ToArray();
 
             // The barred-retake check applies only to participants already saved. Each newly added
