@@ -156,7 +156,7 @@ namespace RBD
             }
             else
             {
-                return select.ID;
+                return select == null ? default(T) : select.ID;
             }
         }
         
@@ -414,9 +414,14 @@ namespace RBD
         public static void BindFlags<T>(this ComboBoxEdit comboBoxEdit, T editValue)
         {
             List<EnumDescription> enums = EnumExtensions.ToEnumList(typeof(T));
+            comboBoxEdit.Properties.Items.Clear();
             foreach (var en in enums)
             {
                 comboBoxEdit.Properties.Items.Add(en.Description);
+                if (en.Value == Convert.ToInt32(editValue))
+                {
+                    comboBoxEdit.EditValue = en.Description;
+                }
             }
         }
 
