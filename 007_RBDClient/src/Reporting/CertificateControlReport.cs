@@ -105,7 +105,7 @@ namespace RBD.Client.Reporting
                 query.SetParameter("position", sWorkerPosition.Value);
             query.SetResultTransformer(Transformers.AliasToBean(typeof(SWorkerCertControlItem)));
 
-            return query.Execute();
+            return query.Execute().GroupBy(x => x.StationWorkerId).Select(g => g.OrderByDescending(x => x.AppointDate).First()).ToArray();
         }
 
         /// <summary>
