@@ -149,20 +149,20 @@ namespace RBD.Client.Reporting
         private int People9()
         {
             // SUM over no matching schools gives a null scalar rather than 0.
-            var query = new ScalarQuery<Int32>(typeof(RbdSchools), QueryLanguage.Hql,
+            var query = new ScalarQuery<Int32?>(typeof(RbdSchools), QueryLanguage.Hql,
 @" 
                 SELECT SUM(s.People9) FROM  rbd_Schools AS s WHERE s.DeleteType = 0 AND s.REGION = :reg");
             query.SetParameter("reg", Key.RegionCode);
-            return query.Execute();
+            return query.Execute() ?? 0;
         }
 
         private int People11()
         {
-            var query = new ScalarQuery<Int32>(typeof(RbdSchools), QueryLanguage.Hql,
+            var query = new ScalarQuery<Int32?>(typeof(RbdSchools), QueryLanguage.Hql,
 @" 
                 SELECT SUM(s.People11) FROM  rbd_Schools AS s WHERE s.DeleteType = 0 AND s.REGION = :reg");
             query.SetParameter("reg", Key.RegionCode);
-            return query.Execute();
+            return query.Execute() ?? 0;
         }
 
         private int TotalAuditoriums()
