@@ -60,11 +60,11 @@ namespace RBD.Client.Reporting
 		
 		public static List<ParticipantReconciliationItem> ToParticipantItems (this ExamRegisteringReconciliationEntity[] items, out List<string> subjects)
 		{
-			IEnumerable<string> subjs = from g in items
+			var subjs = from g in items
                            group g by new 
 						   { SubjectName = g.SubjectName, ExamDate = g.ExamDate }
                                into g
-                               select g.Key.SubjectName;
+                               select g.Key;
 			// Each label pairs a subject with its exam date, so a subject sat on two dates gives
 			// two labels. The group order matches the subjs query above, so label n sits over
 			// Exams[n].
@@ -99,7 +99,7 @@ namespace RBD.Client.Reporting
 							BirthDay = g.Key.BirthDay,
 							FIO = String.Format("{0} {1} {2}",g.Key.NAME,g.Key.SecondName,g.Key.Surname),
 							Doc = String.Format("{0} № {1}",g.Key.DocumentSeries,g.Key.DocumentNumber),
-							Exams = subjs.Select(subj => g.ToList().Exists( x => x.SubjectName == subj)).ToList(),
+							Exams = subjs.Select(subj => g.ToList().Exists( x => x.SubjectName == subj.SubjectName && x.ExamDate == subj.ExamDate)).ToList(),
 							pClass = g.Key.pClass,
 							ChargeFIO = g.Key.ChargeFIO,
 							LawAddress = g.Key.LawAddress,
