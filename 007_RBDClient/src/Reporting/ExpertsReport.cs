@@ -79,10 +79,9 @@ area.HasValue ? " and S.AreaFK = :area" : string.Empty
             foreach (var expert in items)
             {
                 var subjectbyExpert = subjects.Where(subj => subj.ExpertId == expert.ExpertId).ToList();
-                // Experts with no subject rows in the region are dropped here, so the later
-                // hasNullSpec test on an empty SubjectCodesList can never match an item built in
-                // this loop.
-                if (subjectbyExpert.Any() == false)
+                // Experts with no subject rows in the region are dropped here unless the
+                // no-subject option is requested, so the later hasNullSpec test can match them.
+                if (subjectbyExpert.Any() == false && hasNullSpec == false)
                 {
                     continue;
                 }
