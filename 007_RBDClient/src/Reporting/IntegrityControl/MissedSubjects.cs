@@ -52,12 +52,15 @@ namespace RBD.Client.Reporting.IntegrityControl
         private static string missed_ExpertsSubjectsInsertScript =
             string.Format(@"
             {0}
-            from (SELECT distinct sbj2.SubjectCode, sws.ExpertID, sws.REGION, sws.CheckForm, sws.ExpertCategoryID, sws.ThirdVerifyAcc
+            from (SELECT r.SubjectCode, r.ExpertID, r.REGION, r.CheckForm, r.ExpertCategoryID, r.ThirdVerifyAcc
+	            from (SELECT sbj2.SubjectCode, sws.ExpertID, sws.REGION, sws.CheckForm, sws.ExpertCategoryID, sws.ThirdVerifyAcc,
+	                row_number() over (partition by sbj2.SubjectCode, sws.ExpertID order by sws.ID) rn
 	            from rbd_ExpertsSubjects sws
 	            join dat_Subjects sbj on sbj.SubjectCode = sws.SubjectCode
 	            join dat_Subjects sbj2 on left(sbj2.SubjectName, 8) = left(sbj.SubjectName, 8) and sbj.SubjectCode != sbj2.SubjectCode
 	            left join rbd_ExpertsSubjects sws2 on sws2.ExpertID = sws.ExpertID and sws2.SubjectCode = sbj2.SubjectCode
-	            where sws2.ID is null) t",
+	            where sws2.ID is null) r
+	            where r.rn = 1) t",
 @"
             INSERT INTO rbd_ExpertsSubjects (ID, SubjectCode, ExpertID, REGION, CheckForm, ExpertCategoryID, ThirdVerifyAcc)
             SELECT " + SqlHelper.NewGuid() + @", t.SubjectCode, t.ExpertID, t.REGION, t.CheckForm, t.ExpertCategoryID, t.ThirdVerifyAcc");
@@ -66,12 +69,15 @@ namespace RBD.Client.Reporting.IntegrityControl
         private const string missed_ExpertsSubjectsScript =
             @"
             {0}
-            from (SELECT distinct sbj2.SubjectCode, sws.ExpertID, sws.REGION, sws.CheckForm, sws.ExpertCategoryID, sws.ThirdVerifyAcc
+            from (SELECT r.SubjectCode, r.ExpertID, r.REGION, r.CheckForm, r.ExpertCategoryID, r.ThirdVerifyAcc
+	            from (SELECT sbj2.SubjectCode, sws.ExpertID, sws.REGION, sws.CheckForm, sws.ExpertCategoryID, sws.ThirdVerifyAcc,
+	                row_number() over (partition by sbj2.SubjectCode, sws.ExpertID order by sws.ID) rn
 	            from rbd_ExpertsSubjects sws
 	            join dat_Subjects sbj on sbj.SubjectCode = sws.SubjectCode
 	            join dat_Subjects sbj2 on left(sbj2.SubjectName, 8) = left(sbj.SubjectName, 8) and sbj.SubjectCode != sbj2.SubjectCode
 	            left join rbd_ExpertsSubjects sws2 on sws2.ExpertID = sws.ExpertID and sws2.SubjectCode = sbj2.SubjectCode
-	            where sws2.ID is null) t";
+	            where sws2.ID is null) r
+	            where r.rn = 1) t";
 
         private static string missed_ParticipantsProfSubjectsInsertScript =
             string.Format(@"
@@ -222,8 +228,8 @@ string.Format(@"
 
         /// <summary>
         /// Inserts the missing links for all five tables. One GUID expression is used per inserted
-        /// row. DISTINCT in the source keeps the same subject and owner from being inserted twice
-        /// in one run.
+        /// row. DISTINCT in the source (one row per subject and expert for experts) keeps the same
+        /// subject and owner from being inserted twice in one run.
         /// </summary>
         public static void Correct()
         {
