@@ -54,7 +54,7 @@ namespace RBD.Client.Reporting
                     where
                         P.DeleteType = 0 
                         and " + PeopleCountReport.BuildGiaExpression("P.Gia", gia) + @"
-                        {3}
+                        {3} {4}
                         and IIS.DeleteType = 0 and (P.SchoolOutcoming != P.SchoolRegistration or P.SchoolOutcoming is null)
                         and P.Region = :region
                         and " + SqlHelper.OnlyTrueParticipants("P") + @"
