@@ -59,7 +59,8 @@ SELECT NEWID(),
 	--m.TestResultD,
 	--m.PrimaryMarkD,
 	'001020',
-	'Краткое наименование ОО'";
+	'Краткое наименование ОО'
+WHERE 1 = 0";
             }
         }
 
