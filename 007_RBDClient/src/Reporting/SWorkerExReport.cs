@@ -113,7 +113,7 @@ namespace RBD.Client.Reporting
                         rbd_StationWorkers SW
                         left join rbd_Schools S on S.SchoolID = SW.SchoolID
                         inner join rbd_StationWorkerOnStation SWS on SWS.StationWorkerId = SW.StationWorkerID
-                        inner join rbdc_SWorkerPositions SWP on SWP.SWorkerPositionID = SWS.SWorkerPositionID
+                        left join rbdc_SWorkerPositions SWP on SWP.SWorkerPositionID = SWS.SWorkerPositionID
                     where
                         SWS.WorkerType = 0 {2} {3}
                 ) C on C.StationID = ST.StationID
@@ -252,7 +252,7 @@ namespace RBD.Client.Reporting
                         inner join rbd_StationWorkerOnExam SWE on SWE.StationWorkerId = SW.StationWorkerID
                         inner join rbd_StationsExams SE on SE.StationsExamsID = SWE.StationsExamsID
                         inner join dat_Exams E on E.ExamGlobalID = SE.ExamGlobalID
-                        inner join rbdc_SWorkerPositions SWP on SWP.SWorkerPositionID = SWE.SWorkerPositionID
+                        left join rbdc_SWorkerPositions SWP on SWP.SWorkerPositionID = SWE.SWorkerPositionID
                         LEFT JOIN rbdc_SWorkerRoles swr ON SWE.SWorkerRoleID = swr.SWorkerRoleID
                         left join rbd_Auditoriums a on a.AuditoriumID = swe.AuditoriumID
                     where
