@@ -29,7 +29,7 @@ namespace RBD.Client.Reporting
 
             select
 
-                G.GovernmentID,
+                G.GovernmentID as GovernmentId,
 				G.GovernmentCode,
 				G.GovernmentName,
 
@@ -114,7 +114,7 @@ namespace RBD.Client.Reporting
                 from 
                     rbd_Participants P
                     inner join rbd_ParticipantsExams PE on PE.ParticipantID = P.ParticipantID
-                    inner join rbd_ParticipantsExamsOnSchool PES on PES.ParticipantsExamsID = PE.ParticipantsExamsID
+                    left join rbd_ParticipantsExamsOnSchool PES on PES.ParticipantsExamsID = PE.ParticipantsExamsID
                 where 
                     P.Region = :region and P.DeleteType = 0 and PE.ExamGlobalID = :exam
                 group by
