@@ -93,7 +93,7 @@ namespace RBD.Client.Reporting.SharedData
                     AND s.Region = :region
 	                AND a.Volume < b.DistributedCount
 	                {0} {1}
-            ", moyo.HasValue ? " and S.GovernmentID = :moyo " : string.Empty, ate.HasValue ? " and S.AreaFK = :ate " : string.Empty));
+            ", moyo.HasValue ? " and S.GovernmentID = :moyo " : string.Empty, ate.HasValue ? " and S.AreaID = :ate " : string.Empty));
 
             Query.SetParameter("ExamDate", examDate);
             Query.SetParameter("region", Key.RegionCode);
