@@ -163,14 +163,19 @@ namespace RBD.Client.Reporting
                         .ToList();
                 }
 
-                var totalsDictionary = new Dictionary<int, ExamCalculationTotals>();
+                var totalsDictionary = new Dictionary<int, List<ExamCalculationTotals>>();
 
                 foreach (var total in totals)
                 {
                     // Throws if a total's ExamId has no matching exam.
                     var examCode = subjectsDictionary[total.ExamId];
-                    // Add throws if two kept totals map to the same subject code.
-                    totalsDictionary.Add(examCode, total);
+                    // Totals that map to the same subject code are collected together.
+                    if (!totalsDictionary.ContainsKey(examCode))
+                    {
+                        totalsDictionary.Add(examCode, new List<ExamCalculationTotals>());
+                    }
+
+                    totalsDictionary[examCode].Add(total);
                 }
 
                 List<string> listSubjects = new List<string>();
@@ -179,7 +184,7 @@ namespace RBD.Client.Reporting
                 {
                     if (totalsDictionary.ContainsKey(subject.SubjectCode))
                     {
-                        listSubjects.Add(totalsDictionary[subject.SubjectCode].Value.ToString());
+                        listSubjects.Add(totalsDictionary[subject.SubjectCode].Sum(x => x.Value).ToString());
                     }
                     else
                     {
