@@ -32,8 +32,7 @@ namespace RBD.Client.Reporting
             Guid[] governmentIds, Guid[] stationIds, GiaForm giaForm)
         {
             // A station counts as seated when any of its exams has a position-2 worker with an
-            // auditorium. The inner select is distinct, so a station with both seated and unseated
-            // exams returns two rows unless the seating filter is set.
+            // auditorium. The inner select groups by station, so each station returns one row.
             SimpleQuery<StationsReportItem> q = new SimpleQuery<StationsReportItem>(
                 typeof(RbdStations), QueryLanguage.Sql,
             string.Format(@"
@@ -55,9 +54,8 @@ namespace RBD.Client.Reporting
             from
 	            (
                 select
-	                distinct 
 	                ST.StationID,
-	                (case when SWE.StationWorkerOnExamID is null then 0 else 1 end) WithSeating
+	                max(case when SWE.StationWorkerOnExamID is null then 0 else 1 end) WithSeating
                 from
 	                rbd_Stations ST
                     inner join rbd_StationsExams SE on SE.StationID = ST.StationID
@@ -71,6 +69,7 @@ namespace RBD.Client.Reporting
                     and E.ExamGlobalId in (:examGlobalIds) 
                     and coalesce(sep5.PropertyValue, 0) = :MixedLingvoProperty
                     {0} {1}
+                group by ST.StationID
                 ) B 
                 inner join rbd_Stations ST on ST.StationID = B.StationID
                 left join rbd_Schools S on S.SchoolID = ST.SchoolFK and S.DeleteType = 0
