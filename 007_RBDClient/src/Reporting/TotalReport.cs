@@ -207,13 +207,13 @@ namespace RBD.Client.Reporting
                 retVal.Add(GetAllVoiceAuditoriumsOnExamTotal(exam).FirstOrDefault());
                 // A combined capacity on an oral exam is limited by the tighter room kind. For
                 // example, prep 30 and answer 24 gives 24.
-                retVal.Add(new TotalItem(0, 2, 3, "Общие плановые показатели", "Общая вместимость аудиторий ППЭ, занятых для проведения экзамена", GetAllCapaticyOnVerbalExam(exam)));
+                retVal.Add(new TotalItem(0, 1, -2, "Общие плановые показатели", "Общая вместимость аудиторий ППЭ, занятых для проведения экзамена", GetAllCapaticyOnVerbalExam(exam)));
                 retVal.Add(GetCapacityPreparationAuditoriumsOnExamTotal(exam).FirstOrDefault());
                 retVal.Add(voice);
                 // SUM with no group by always returns one row, but ParamValue is null when there
                 // are no answer rooms. Convert.ToInt32 turns that null into 0.
                 var workPlaces = PreparationAuditoryVolumePolicy.GetWorkPlaceCount(Convert.ToInt32(voice.ParamValue));
-                retVal.Add(new TotalItem(0, 2, 3, "Общие плановые показатели", "Общее количество рабочих мест в аудиториях проведения, занятых для проведения экзамена", workPlaces));
+                retVal.Add(new TotalItem(0, 1, -2, "Общие плановые показатели", "Общее количество рабочих мест в аудиториях проведения, занятых для проведения экзамена", workPlaces));
             }
             else retVal.Add(GetAllCapacityOnStandartExam(exam).FirstOrDefault());
 
