@@ -34,8 +34,8 @@ namespace RBD.Client.Reporting
             // Format slots {0}-{19} are subject codes; {20}-{23} are the optional district,
             // school, area and limitation filters; {24} is the printed-pass filter; {25} is the
             // test type; {26}/{27} are the Gia expression and {28}/{29} the participant filter,
-            // each placed once in the inner and once in the outer query. Slots {20}-{23} go into
-            // both levels, so their parameters bind in both.
+            // each placed once in the inner and once in the outer query; {30} is the optional wave
+            // filter. Slots {20}-{23} go into both levels, so their parameters bind in both.
             var query = new SimpleQuery<VerifyItem>(typeof(RbdParticipants), QueryLanguage.Sql,
                String.Format(@"
             select 
@@ -149,7 +149,7 @@ namespace RBD.Client.Reporting
                         
                         and {26}
                         and {28}
-                        and E.WaveCode = :wave
+                        {30}
                         and P.Region = :region
                         {20}
                         {21}
@@ -208,10 +208,11 @@ namespace RBD.Client.Reporting
                PeopleCountReport.BuildGiaExpression("P.Gia", gia, testType),
                PeopleCountReport.BuildGiaExpression("P.Gia", gia, testType),
                RBD.Client.Components.SqlHelper.OnlyTrueParticipants("P"), 
-               RBD.Client.Components.SqlHelper.OnlyTrueParticipants("P")));
+               RBD.Client.Components.SqlHelper.OnlyTrueParticipants("P"),
+               wave.HasValue ? " and E.WaveCode = :wave " : string.Empty));
 
-            // The SQL always contains ":wave", so a null wave leaves that parameter unbound when
-            // the query runs.
+            // The SQL contains ":wave" only when a wave is given, so it is bound only in that
+            // case.
             if (wave.HasValue)
                 query.SetParameter("wave", wave.Value);
             if (moyo.HasValue)
