@@ -164,7 +164,7 @@ namespace RBD.Client.Services
         {
             var query =
                 new ScalarQuery<int>(typeof(RbdExperts), QueryLanguage.Sql,
-                                     @"select max(distinct e.ExpertCode)
+                                     @"select coalesce(max(distinct e.ExpertCode), :codemin - 1)
                     from rbd_Experts e
                     where e.ExpertCode between :codemin and :codemax
                         and e.REGION = :region
