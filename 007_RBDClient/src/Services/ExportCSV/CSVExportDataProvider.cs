@@ -301,6 +301,7 @@ namespace RBD.Client.Services.ExportCSV
                 .Add(Restrictions.Eq("Station.Id", ppeid))
                 .GetCriteriaByAlias("this")
                 .CreateCriteria("Participant")
+                .Add(Restrictions.Eq("DeleteType", DeleteType.None))
                 .Add(Restrictions.IsNull("ParticipantDouble.Id"));
             if (examDates.Length > 0)
             {
