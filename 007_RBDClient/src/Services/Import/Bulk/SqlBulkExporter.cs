@@ -91,7 +91,7 @@ namespace RBD.Client.Services.Import.Bulk
                                     var xmlLine = xmlCreator.GetXmlLine();
                                     // Removes C0 control characters except tab, LF and CR, which
                                     // XML 1.0 does not allow.
-                                    writer.WriteRaw(Regex.Replace(xmlLine, @"[\u0000-\u0008,\u000B,\u000C,\u000E-\u001F]", string.Empty));
+                                    writer.WriteRaw(Regex.Replace(xmlLine, @"[\u0000-\u0008\u000B\u000C\u000E-\u001F]", string.Empty));
                                     lineInFile++;
                                     if (lineInFile%10000 == 0)
                                     {
