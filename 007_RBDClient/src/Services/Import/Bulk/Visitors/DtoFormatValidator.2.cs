@@ -105,7 +105,7 @@ namespace RBD.Client.Services.Import.Bulk.Visitors
         /// <summary>The Cyrillic rule of the two-argument form, for a field that may be optional.</summary>
         public static bool ValidateCyrillic(this DtoBase dto, string field, string name, FieldType fieldType)
         {
-            return ValidateFullNameCyrillic(dto, field, name, fieldType);
+            return ValidateChars(dto, field, name, fieldType, () => field.IsCyrillic());
         }
 
         /// <summary>A document's series or number: the characters a document series may hold.</summary>

@@ -103,7 +103,7 @@ namespace RBD.Client.Services.Import.Bulk.Visitors
             if (!dto.ValidateCyrillic(dto.Surname, "Фамилия")) return false;
             if (!dto.ValidateCyrillic(dto.Name, "Имя")) return false;
             // The patronymic is optional, since some people have none, but if present it must pass
-            // the same full-name character rule.
+            // the full-name character rule.
             if (!dto.ValidateFullNameCyrillic(dto.SecondName, "Отчество", FieldType.Nullable)) return false;
             if (!dto.ValidateDocument(dto.DocumentSeries, "Серия документа", FieldType.Nullable)) return false;
             if (!dto.ValidateDocument(dto.DocumentNumber, "Номер документа")) return false;
@@ -398,13 +398,12 @@ namespace RBD.Client.Services.Import.Bulk.Visitors
         }
 
         /// <summary>
-        /// This two-argument form routes to ValidateFullNameCyrillic with Required. Surname and
-        /// Name therefore get the same character rule as the optional patronymic, differing only in
-        /// being mandatory.
+        /// This two-argument form routes to the Cyrillic rule with Required, so Surname and Name
+        /// are mandatory and checked with the Cyrillic character rule.
         /// </summary>
         public static bool ValidateCyrillic(this DtoBase dto, string field, string name)
         {
-            return ValidateFullNameCyrillic(dto, field, name, FieldType.Required);
+            return ValidateCyrillic(dto, field, name, FieldType.Required);
         }
 
         /// <summary>
