@@ -53,6 +53,7 @@ namespace RBD.Client.Services.Import.Common.Controls
                 // Each of these views gets a check column with FieldName "Choose" in the designer,
                 // and the lookup here is by that field name.
                 gridViewPEPS.Columns["Choose"].Visible =
+                    gridViewPVEPS.Columns["Choose"].Visible =
                     gridViewPEOS.Columns["Choose"].Visible =
                     gridViewSWOE.Columns["Choose"].Visible =
                     gridViewSEA.Columns["Choose"].Visible =
@@ -112,6 +113,11 @@ namespace RBD.Client.Services.Import.Common.Controls
             GridViewHelper.AttachRowStyleEvent(gridViewEE, Color.Red);
             GridViewHelper.AttachCustomRowCellEditEvent(gridViewEE);
             GridViewHelper.AttachKeyUpEvent(gridViewEE, null);
+
+            gridViewPVEPS.RowClick += grid_RowClick;
+            GridViewHelper.AttachRowStyleEvent(gridViewPVEPS, Color.Red);
+            GridViewHelper.AttachCustomRowCellEditEvent(gridViewPVEPS);
+            GridViewHelper.AttachKeyUpEvent(gridViewPVEPS, null);
 
             // btn_Cancel also has DialogResult.Cancel and is the form's CancelButton, so Escape
             // behaves the same as a click.
@@ -440,13 +446,14 @@ namespace RBD.Client.Services.Import.Common.Controls
                     gridView.SetRowCellValue(e.RowHandle, gridView.Columns["Choose"], !entity.Choose);
 
                     // The first matching type decides which page the row is recorded under.
-                    if (entity is PEPSEntity)
-                    {
-                        CheckRow(entity, entity.Choose, TabPages.PEPS);
-                    }
-                    else if (entity is PVEPSEntity)
+                    // PVEPSEntity derives from PEPSEntity, so it is tested first.
+                    if (entity is PVEPSEntity)
                     {
                         CheckRow(entity, entity.Choose, TabPages.PVEPS);
+                    }
+                    else if (entity is PEPSEntity)
+                    {
+                        CheckRow(entity, entity.Choose, TabPages.PEPS);
                     }
                     else if (entity is PEOSEntity)
                     {
@@ -510,7 +517,7 @@ namespace RBD.Client.Services.Import.Common.Controls
 
         private void linkLabel7_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            new ReportingService().ExportGrDtoBaseExcel(gridViewPEPS.GridControl, Text);
+            new ReportingService().ExportGrDtoBaseExcel(gridViewPVEPS.GridControl, Text);
         }
 
         private void SelectAllRows(bool choose, GridView gridView, TabPages tabPage)
@@ -583,12 +590,12 @@ namespace RBD.Client.Services.Import.Common.Controls
 
         private void linkLabel17_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            SelectAllRows(true, gridViewPEPS, TabPages.PVEPS);
+            SelectAllRows(true, gridViewPVEPS, TabPages.PVEPS);
         }
 
         private void linkLabel18_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            SelectAllRows(false, gridViewPEPS, TabPages.PVEPS);
+            SelectAllRows(false, gridViewPVEPS, TabPages.PVEPS);
         }
 
         private System.ComponentModel.IContainer components = null;
@@ -1197,7 +1204,7 @@ namespace RBD.Client.Services.Import.Common.Controls
             this.grid_PVEPS.EmbeddedNavigator.Buttons.Remove.Visible = false;
             this.grid_PVEPS.EmbeddedNavigator.TextStringFormat = "Записей с {0} по {1}";
             this.grid_PVEPS.Location = new System.Drawing.Point(5, 5);
-            this.grid_PVEPS.MainView = this.gridViewPEPS;
+            this.grid_PVEPS.MainView = this.gridViewPVEPS;
             this.grid_PVEPS.Name = "grid_PVEPS";
             this.grid_PVEPS.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.repositoryItemCheckEdit5});
@@ -1230,7 +1237,7 @@ namespace RBD.Client.Services.Import.Common.Controls
             this.gridViewPVEPS.Appearance.RowSeparator.Options.UseBorderColor = true;
             this.gridViewPVEPS.ColumnPanelRowHeight = 35;
             this.gridViewPVEPS.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-            this.gridColumn6});
+            this.gridColumn7});
             this.gridViewPVEPS.CustomizationFormBounds = new System.Drawing.Rectangle(1064, 527, 216, 178);
             this.gridViewPVEPS.DetailHeight = 390;
             this.gridViewPVEPS.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.RowFocus;
