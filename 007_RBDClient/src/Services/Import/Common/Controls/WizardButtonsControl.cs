@@ -40,7 +40,7 @@ namespace RBD.Client.Services.Import.Common.Controls
 
 		#region Поля класса
 
-		bool _increment = false;	// флаг, для определения направления итерации по страницам
+		bool _increment = true;	// флаг, для определения направления итерации по страницам
 		int _stepNumber = -1;		// текущий номер страницы визарда
 
 		// Страницы визарда
@@ -70,13 +70,13 @@ namespace RBD.Client.Services.Import.Common.Controls
 		// Крайние страницы визарда
 		public bool IsFirstStep
 		{
-			// First and last are taken from the steps' own StepNumber values, not from list
-			// positions.
-			get { return (_stepNumber == WizardSteps.Min(c => c.StepNumber)); }
+			// First and last are taken from the own StepNumber values of the steps not skipped,
+			// not from list positions.
+			get { return (_stepNumber == WizardSteps.Where(c => !c.IsSkipped).Min(c => c.StepNumber)); }
 		}
 		public bool IsLastStep
 		{
-			get { return (_stepNumber == WizardSteps.Max(c => c.StepNumber)); }
+			get { return (_stepNumber == WizardSteps.Where(c => !c.IsSkipped).Max(c => c.StepNumber)); }
 		}
 
 		// Запрашиваемая страница
