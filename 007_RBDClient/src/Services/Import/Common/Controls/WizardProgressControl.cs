@@ -23,6 +23,7 @@ namespace RBD.Client.Services.Import.Common.Controls {
         public WizardProgressControl() {
             InitializeComponent();
             MessageManager.OnMessage += this.MessageManager_OnMessage;
+            Disposed += (sender, e) => MessageManager.OnMessage -= this.MessageManager_OnMessage;
             // ShowMessage is the built-in subscriber; external handlers added through OnMessage
             // run in the same invocation.
             onMessage += ShowMessage;
