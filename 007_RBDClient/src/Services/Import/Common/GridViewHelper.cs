@@ -375,7 +375,10 @@ namespace RBD.Client.Services.Import.Common {
             if(e.Column.FieldName == "Choose" && item != null && item.IsDisabled) e.RepositoryItem = new RepositoryItem();
             else if(e.Column.FieldName == "Choose") {
                 RepositoryItemCheckEdit checkEdit = e.RepositoryItem as RepositoryItemCheckEdit;
-                if(checkEdit != null) checkEdit.CheckStateChanged += CheckStateChanged;
+                if(checkEdit != null) {
+                    checkEdit.CheckStateChanged -= CheckStateChanged;
+                    checkEdit.CheckStateChanged += CheckStateChanged;
+                }
             }
         }
 
