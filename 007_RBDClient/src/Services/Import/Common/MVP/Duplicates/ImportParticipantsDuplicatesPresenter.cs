@@ -79,6 +79,7 @@ namespace RBD.Client.Services.Import.Common.MVP.Duplicates
                 // first.
                 entity.Item.ParticipantDouble = null;
                 entity.Item.ParticipantDoubleDto = null;
+                entity.IsChanged = true;
                 foreach (var duplicate in entity.Duplicates)
                 {
                     // Duplicates of another entity type are skipped and keep their current link.
