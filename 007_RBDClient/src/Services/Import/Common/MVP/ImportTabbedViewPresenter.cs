@@ -65,7 +65,7 @@ namespace RBD.Client.Services.Import.Common.MVP
             {
                 var selections = new HashSet<Guid>();
 
-                selections.UnionWith(from c in View.PEPSSelections
+                selections.UnionWith(from c in View.PVEPSSelections
                                      select (Guid)c.Id);
 
                 return selections;
@@ -81,7 +81,7 @@ namespace RBD.Client.Services.Import.Common.MVP
             {
                 var unSelections = new HashSet<Guid>();
 
-                unSelections.UnionWith(from c in View.PEPSUnselections
+                unSelections.UnionWith(from c in View.PVEPSUnselections
                                        select (Guid)c.Id);
 
                 return unSelections;
