@@ -188,14 +188,14 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
 					// Seatings are matched by their place rather than by auditorium key, so only
 					// seats that belong to this auditorium are touched.
 					foreach (var it in from p in this.DataSource.ParticipantsExamPlacesOnStation
-									  where p.Item.PlaceDto.Equals(x)
+									  where p.Item.PlaceDto.Equals(x.Item)
 									  select p)
 					{
 						it.IsBroken = true;
 					}
 
 					foreach (var it in from p in this.DataSource.ParticipantsVerbalExamPlacesOnStation
-									  where p.Item.PlaceDto.Equals(x)
+									  where p.Item.PlaceDto.Equals(x.Item)
 									  select p)
 					{
 						it.IsBroken = true;
