@@ -72,8 +72,8 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             foreach (var worker in DataSource.StationWorkers.Where(c => !c.IsLocked && !c.IsDeleted && c.Item.Government.HasValue && deletedIds.Contains(c.Item.Government.Value)))
             {
                 worker.IsChanged = true;
-                worker.Item.School = null;
-                worker.Item.SchoolDto = null;
+                worker.Item.Government = null;
+                worker.Item.GovernmentDto = null;
                 worker.AddInfo("Удалена связка с удаленным МСУ");
             }
 
