@@ -150,7 +150,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             if (c.IsLocked)
                 return;
 
-            c.Deletion &= deletion;
+            c.Deletion &= ~deletion;
             // The note text must match the one MarkDeletedByParent adds for the same name, or it
             // is not found.
             c.RemoveInfo("Связан с удаленным объектом - " + name);
