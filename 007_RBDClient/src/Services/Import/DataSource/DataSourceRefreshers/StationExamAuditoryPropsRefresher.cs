@@ -39,7 +39,11 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
       {
         RefreshActions.MarkExcludedFromImport(sea, "Заблокировано к удалению из-за исключенного планирования");
       }
-      foreach (var seap in DataSource.StationExamAuditory.Where(c => c.IsDeleted && c.ReadyToImport && excludedSea.Contains(c.Item)))
+      // Deleted props are kept from deletion while their assignment is not imported (excluded,
+      // or blocked from deletion just above), so an assignment that stays keeps its props.
+      var notImportedSea = new HashSet<StationExamAuditoryDto>();
+      notImportedSea.UnionWith(DataSource.StationExamAuditory.Where(c => !c.ReadyToImport).Select(c => c.Item));
+      foreach (var seap in DataSource.StationExamAuditoryProps.Where(c => c.IsDeleted && c.ReadyToImport && excludedSap.Contains(c.Item) && notImportedSea.Contains(c.Item.StationExamAuditoryDto)))
       {
         MessageManager.SendWarningMessage(string.Format("Заблокировано к удалению св-ва назначения аудитории {0} на экзамен {1} из-за исключенного назначения аудитории на экзамен", seap.Item.AuditoriumName, seap.Item.ExamName));
         RefreshActions.MarkExcludedFromImport(seap, "Заблокировано к удалению из-за исключенного планирования");
