@@ -31,7 +31,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             unprocessedCodes.UnionWith(DataSource.OrganizationRoles.Where(c => c.IsDeleted).Select(c => c.Item.OrgRoleCode));
             // Deleted role codes are collected before the loop, so clearing a link here does not
             // change which roles count as deleted.
-            foreach (var next in DataSource.StationWorkerOnExam.Where(c => (c.Item.OrganizationRoleCode.HasValue || c.Item.OrganizationRoleDto != null) && unprocessedCodes.Contains(c.Item.OrganizationRoleDto.OrgRoleCode)))
+            foreach (var next in DataSource.StationWorkerOnExam.Where(c => (c.Item.OrganizationRoleCode.HasValue || c.Item.OrganizationRoleDto != null) && unprocessedCodes.Contains(c.Item.OrganizationRoleDto != null ? c.Item.OrganizationRoleDto.OrgRoleCode : c.Item.OrganizationRoleCode.Value)))
             {
                 next.IsChanged = true;
                 next.Item.OrganizationRoleCode = null;
