@@ -118,12 +118,12 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
             foreach (var station in stations)
             {
                 isRefreshed = true;
-                // The key code is lower-cased and trimmed, but this match compares the raw code.
-                // Rooms whose code differs only by case or spaces are not picked up here.
+                // The key code is lower-cased and trimmed, and this match compares the room code
+                // in the same form, so codes that differ only by case or spaces are picked up.
                 var audsDuplicates = DataSourceManager.DataSource.Auditoriums
-                    .Where(c => c.Item.Station == station.DtoId &&
+                    .Where(c => c.Item.Station == station.DtoId && c.Item.AuditoriumCode != null &&
                         auditoriumsStationsCodes.Where(x => x.StationId == station.DtoId)
-                            .Select(x => x.AuditoriumCode).Contains(c.Item.AuditoriumCode))
+                            .Select(x => x.AuditoriumCode).Contains(c.Item.AuditoriumCode.Trim().ToLower()))
                     .OrderBy(c => c.Item.AuditoriumCode)
                     .ToList();
                 // Every room sharing the code is marked broken, including the first one seen. The
@@ -164,16 +164,17 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
                 .Select(g => g.Key);
             foreach (var item in auditoriumsStationsCodes1)
             {
-                // Exact code and venue match. Each new room lists every deleted room with the same
-                // code, and each deleted room lists every new one.
+                // Venue match, and the room code in the key's lower-cased, trimmed form. Each new
+                // room lists every deleted room with the same code, and each deleted room lists
+                // every new one.
                 var exceptedAudsDuplicates = DataSourceManager.DataSource.Auditoriums
                     .Where(c => c.IsNew
                              && c.Item.Station == item.StationId
-                             && c.Item.AuditoriumCode == item.AuditoriumCode).ToList();
+                             && c.Item.AuditoriumCode != null && c.Item.AuditoriumCode.Trim().ToLower() == item.AuditoriumCode).ToList();
                 var exceptedAudsDeletedDuplicates = DataSourceManager.DataSource.Auditoriums
                     .Where(c => c.IsDeleted
                              && c.Item.Station == item.StationId
-                             && c.Item.AuditoriumCode == item.AuditoriumCode).ToList();
+                             && c.Item.AuditoriumCode != null && c.Item.AuditoriumCode.Trim().ToLower() == item.AuditoriumCode).ToList();
                 foreach (var exceptedItem in exceptedAudsDuplicates)
                 {
                     exceptedItem.AddWarning("Найдена удаляемая аудитория с дубликатом кода: " +
