@@ -901,14 +901,12 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
 
         public static void CheckParticipantRegistrations(this IEnumerable<ImportEntity<ParticipantsExamsDto>> exams)
         {
-            // Only registrations that are not deleted themselves or through a parent take part.
-            // Two or more registrations of the same participant on the same exam date whose
-            // subjects are both math or both not math fall into one group. Every registration in
-            // such a group is marked critical and broken. Grouping is by math flag rather than by
-            // subject, so two non-math registrations on one day are also flagged, with the same
-            // math message.
+            // Only math registrations that are not deleted themselves or through a parent take
+            // part. Two or more math registrations of the same participant on the same exam date
+            // fall into one group. Every registration in such a group is marked critical and
+            // broken. Non-math registrations on one day are never flagged here.
             exams
-                .Where(x => !x.IsDeleted && !x.IsDeletedByParent)
+                .Where(x => !x.IsDeleted && !x.IsDeletedByParent && SubjectHelper.IsMathEge(x.Item.ExamDto.SubjectCode))
                 .GroupBy(x => new {Participant = x.Item.Participant, Date = x.Item.ExamDto.ExamDate, 
                     IsMath = SubjectHelper.IsMathEge(x.Item.ExamDto.SubjectCode)})
                 .Where(x=>x.Count() > 1)
