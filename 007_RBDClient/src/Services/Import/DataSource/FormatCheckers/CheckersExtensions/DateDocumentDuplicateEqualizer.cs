@@ -19,7 +19,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
         {
             var hash = 17;
             hash = hash * 37 + p.BirthDay.Date.ToString().GetHashCode();
-            hash = hash * 37 + p.DocumentNumber.GetHashCode();
+            hash = hash * 37 + (p.DocumentNumber?.GetHashCode() ?? 0);
             // Null and empty series hash alike, so records equal by comparison stay in the same
             // hash bucket.
             hash = hash * 37 + (p.DocumentSeries ?? "").GetHashCode();

@@ -18,9 +18,9 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
         {
             var hash = 17;
             hash = hash * 37 + p.FIO.GetHashCode();
-            hash = hash * 37 + p.DocumentNumber.GetHashCode();
-            // A null series hashes like an empty one, so records equal under IsDuplicate land in
-            // the same bucket.
+            hash = hash * 37 + (p.DocumentNumber ?? "").GetHashCode();
+            // A null number or series hashes like an empty one, so records equal under IsDuplicate
+            // land in the same bucket.
             hash = hash * 37 + (p.DocumentSeries ?? "").GetHashCode();
             hash = hash * 37 + p.DocumentTypeCode.ToString().GetHashCode();
             return hash;
