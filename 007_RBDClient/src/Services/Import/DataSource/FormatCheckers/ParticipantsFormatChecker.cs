@@ -315,8 +315,8 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
                                      && x.Item.Property ==
                                      ParticipantPropopertyType.NewHasValidTest);
                         // Breaks the participant only when there is no outgoing school name and
-                        // the valid-test property equals "1".
-                        if (string.IsNullOrEmpty(participant.Item.SchoolOutcomingName) && hasValidTest != null && hasValidTest.Item.PValue == "1")
+                        // the valid-test property is missing or does not equal "1".
+                        if (string.IsNullOrEmpty(participant.Item.SchoolOutcomingName) && (hasValidTest == null || hasValidTest.Item.PValue != "1"))
                         {
                             participant.IsBroken = true;
                             participant.AddInfo(
