@@ -215,6 +215,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
                             auditoriumToRestore.IsDeleted = false;
                             auditoriumToRestore.IsHidden = false;
                             auditoriumToRestore.IsExcluded = false;
+                            auditoriumToRestore.Item.IsLab = true;
                             // Descendants and parents are re-evaluated for a broken location, but
                             // only records that are not broken or permanently deleted.
                             auditoriumToRestore.ExcludeLeafs(ExclusionType.LocationIsBroken, String.Empty, false, false,
