@@ -98,9 +98,9 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
             foreach (string edate in examDates)
             {
                 examsOnDatesIds.Clear();
-                // There is no filter by exam kind here, so every exam held on this date counts
-                // toward the room.
-                examsOnDatesIds.UnionWith(DataSourceManager.DataSource.Exams.Where(c => c.Item.ExamDate.Equals(edate)).Select(c => c.Item.ExamGlobalID));
+                // Intersect keeps only oral exams, so non-oral rows do not count toward the
+                // exam and preparation room limits.
+                examsOnDatesIds.UnionWith(DataSourceManager.DataSource.Exams.Where(c => c.Item.ExamDate.Equals(edate)).Select(c => c.Item.ExamGlobalID).Intersect(verbalExamIds));
                 // Перебираем аудитории
                 foreach (AuditoriumsDto auditorium in availableImportEntities.Where(c => examsOnDatesIds.Contains(c.Item.Exam)).Select(c => c.Item.AuditoriumDto).Distinct())
                 {
