@@ -123,14 +123,14 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
                 var workersOnStationDateHashSet = new HashSet<StationWorkerOnExamDto>();
                 var managersOnExamHashSet = new HashSet<StationWorkerOnExamDto>();
 
-                workersOnStationDateHashSet.UnionWith(stationWorkersOnExamAllHashSet.Where(c => c.Station == stationExamDate.X1 && c.StationExamDto.ExamDto.ExamDate.Equals(stationExamDate.X2)));
+                workersOnStationDateHashSet.UnionWith(stationWorkersOnExamAllHashSet.Where(c => c.Station == stationExamDate.X1 && c.StationExamDto.With(m => m.ExamDto).Return(m => m.ExamDate, string.Empty).Equals(stationExamDate.X2)));
 
                 managersOnExamHashSet.UnionWith(workersOnStationDateHashSet.Where(c => c.WorkerPositionCode == 1));
 
                 //удалить назначения удаленные не импортированные
                 var deletedSations = DataSourceManager.DataSource.StationWorkerOnExam
                     .Where(c => c.IsDeleted && !c.IsNew && c.ReadyToImport).Select(c => c.Item)
-                    .Where(c => c.Station == stationExamDate.X1 && c.StationExamDto.ExamDto.ExamDate.Equals(stationExamDate.X2) && c.WorkerPositionCode == 1);
+                    .Where(c => c.Station == stationExamDate.X1 && c.StationExamDto.With(m => m.ExamDto).Return(m => m.ExamDate, string.Empty).Equals(stationExamDate.X2) && c.WorkerPositionCode == 1);
 
                 // Deletions that are ready to import no longer count as managers for this station
                 // and date.
