@@ -370,13 +370,13 @@ namespace RBD.Client.Services.Import.DataSource.Helpers
         // ParticipantsExams uses them to hold back their deletions.
         RefreshActions.MarkExcludedFromImport(ent, "Исключено из-за наличия блокировок"); ent.IsExportedToPPE = excludedse.Contains(ent.Item.StationExamDto); excludedpe.Add(ent.Item.DirtyParticipantsExamsDto());
       }
-      // Every unlocked seat assignment is excluded, whatever its station exam; seItems already
-      // holds all their station exams, so the whole chain stays consistent.
-      foreach (var ent in source.ParticipantsExamPlacesOnStation.Where(c => !c.IsDeletedPermanently).Where(c => !c.IsLocked))
+      // Every unlocked seat assignment on a blocked station exam is excluded; seItems holds their
+      // station exams, so the whole chain stays consistent.
+      foreach (var ent in source.ParticipantsExamPlacesOnStation.Where(c => !c.IsDeletedPermanently).Where(c => !c.IsLocked && seItems.Contains(c.Item.StationExamDto)))
       {
         RefreshActions.MarkExcludedFromImport(ent, "Исключено из-за наличия блокировок"); ent.IsExportedToPPE = excludedse.Contains(ent.Item.StationExamDto); excludedpe.Add(ent.Item.DirtyParticipantsExamsDto());
       }
-      foreach (var ent in source.ParticipantsVerbalExamPlacesOnStation.Where(c => !c.IsDeletedPermanently).Where(c => !c.IsLocked))
+      foreach (var ent in source.ParticipantsVerbalExamPlacesOnStation.Where(c => !c.IsDeletedPermanently).Where(c => !c.IsLocked && seItems.Contains(c.Item.StationExamDto)))
       {
         RefreshActions.MarkExcludedFromImport(ent, "Исключено из-за наличия блокировок"); ent.IsExportedToPPE = excludedse.Contains(ent.Item.StationExamDto); excludedpe.Add(ent.Item.DirtyParticipantsExamsDto());
       }
