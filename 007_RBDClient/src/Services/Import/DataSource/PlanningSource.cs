@@ -46,9 +46,8 @@ namespace RBD.Client.Services.Import.DataSource
         {
             get
             {
-                // SEP is left out of this sum although GetCount includes it, so ItemsCount and
-                // GetCount(e => true) can differ by SEP.Count.
-                return SE.Count + PEOS.Count + SWOE.Count + SEA.Count + PEPS.Count + PVEPS.Count + EE.Count;
+                // Sums all eight lists, SEP included, as GetCount does.
+                return SE.Count + SEP.Count + PEOS.Count + SWOE.Count + SEA.Count + PEPS.Count + PVEPS.Count + EE.Count;
             }
         }
 
