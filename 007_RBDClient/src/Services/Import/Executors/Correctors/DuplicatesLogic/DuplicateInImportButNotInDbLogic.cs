@@ -30,7 +30,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors.DuplicatesLogic
                     c => c.DtoId == duplicateItem.Item.ParticipantDouble.Value);
 
                 // The linked participant must itself be in this import; otherwise no lock is set.
-                if (itemParticipant == null)
+                if (itemParticipant == null || itemParticipant.Item == null)
                 {
                     continue;
                 }
