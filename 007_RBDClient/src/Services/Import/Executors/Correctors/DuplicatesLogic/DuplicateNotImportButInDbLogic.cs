@@ -121,9 +121,9 @@ namespace RBD.Client.Services.Import.Executors.Correctors.DuplicatesLogic
                 duplicateItem.Item.ParticipantDouble = mainItem.DtoId;
                 duplicateItem.Item.ParticipantDoubleDto = mainItem.Item;
 
-                // New exam-site rows in wave MainWaveCode for any id in pIds are excluded. They
+                // New exam-site rows in wave MainWaveCode for this duplicate are excluded. They
                 // are moved to the main participant below instead of being imported.
-                foreach (var stationItem in source.ParticipantsExamsOnStation.Where(c => c.IsNew && pIds.Contains(c.Item.Participant) && c.Item.ExamDto.WaveCode == MainWaveCode))
+                foreach (var stationItem in source.ParticipantsExamsOnStation.Where(c => c.IsNew && c.Item.Participant == id && c.Item.ExamDto.WaveCode == MainWaveCode))
                 {
                     stationItem.MarkExcludedFromImport(string.Format("Участник отмечен в БД как дубль для: {0}", mainItem1));
                 }
