@@ -98,7 +98,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 
             missedSubjects.ForEach(delegate (KeyCodes<AuditoriumSurrogateKey, int[]> c)
             {
-                data.CreateAuditoriumSubjects(c.Key, c.Codes);
+                data.CreateAuditoriumSubjects(c.Key, c.Codes.Where((int code) => !InterceptSubjects(code)));
             });
         }
 
@@ -198,7 +198,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 
             missedSubjects.ForEach(delegate (KeyCodes<Guid, int[]> c)
             {
-                data.CreateStationWorkersSubjects(c.Key, c.Codes);
+                data.CreateStationWorkersSubjects(c.Key, c.Codes.Where((int code) => !InterceptSubjects(code)));
             });
         }
 
