@@ -7,14 +7,14 @@ using TORNETOR.Client.Dto;
 namespace RBD.Client.Services.Import.Executors.SaveDto.DeletePermanentlyExecute
 {
     /// <summary>
-    /// Removes only the links whose import entries are flagged IsDeleted; every other entry in the
+    /// Removes only the links whose import entries are flagged IsDeletedPermanently; every other entry in the
     /// batch is left untouched by this executor.
     /// </summary>
     public class StationWorkerOnStationDeletePermanentlyExecute : StationWorkerOnStationExecute
     {
         protected override void Execute(IEnumerable<ImportEntity<StationWorkerOnStationDto>> items)
         {
-            Delete(items.Where(x => x.IsDeleted).Select(x => x.DtoId));
+            Delete(items.Where(x => x.IsDeletedPermanently).Select(x => x.DtoId));
         }
     }
 }
