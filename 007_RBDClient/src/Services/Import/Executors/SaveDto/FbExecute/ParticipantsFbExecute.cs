@@ -70,8 +70,8 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
                 item.Sex = i.Item.Sex;
                 item.Gia = i.Item.Gia;
                 item.GiaAccept = i.Item.GiaAccept;
-                // Throws when PClass is null.
-                item.PClass = i.Item.PClass.ToUpper();
+                // A missing PClass stays null.
+                item.PClass = i.Item.PClass == null ? null : i.Item.PClass.ToUpper();
                 item.BirthDay = i.Item.BirthDay;
                 item.DeleteType = i.Item.DeleteType;
 
