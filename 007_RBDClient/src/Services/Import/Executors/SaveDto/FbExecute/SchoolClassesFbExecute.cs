@@ -14,11 +14,11 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.FbExecute
         protected override void Execute(IEnumerable<ImportEntity<SchoolClassesDto>> items)
         {
 
-            // Deleted items are removed first, yet the loop below still walks every item, deleted
-            // ones included.
+            // Deleted items are removed first, and the loop below walks only the items that are
+            // not deleted.
             Delete(items.Where(x => x.IsDeleted).Select(x => x.DtoId));
 
-            foreach (var dtoItem in items)
+            foreach (var dtoItem in items.Where(x => !x.IsDeleted))
             {
                 CurrentProccess++;
                 var item = GetItem(dtoItem.Item);
