@@ -22,9 +22,9 @@ namespace RBD.Client.Services.Import.Executors.SaveDto.SqlExecute {
             // Deletes run before the save, and skip rows deleted with their parent or permanently.
             Delete(items.Where(x => x.IsDeleted && !x.IsDeletedByParent && !x.IsDeletedPermanently).Select(x => x.DtoId));
 
-            // No filter here: every row, deleted ones included, is passed to the save after the
-            // delete.
-            var inserts = items.Select(c => c.Item);
+            // Only rows flagged neither as deleted nor as permanently deleted are passed to the
+            // save after the delete, as in the Firebird executor.
+            var inserts = items.Where(c => !c.IsDeleted && !c.IsDeletedPermanently).Select(c => c.Item);
             SaveToDb(inserts);
         }
     }
