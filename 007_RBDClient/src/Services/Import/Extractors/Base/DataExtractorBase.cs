@@ -147,7 +147,8 @@ namespace RBD.Client.Services.Import.Extractors.Base
             }
 
             //добавление всех файлов в папке
-            returnList.AddRange(folder.GetFiles(pattern ?? ExtensionsPattern));
+            foreach (var ext in (pattern ?? ExtensionsPattern).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                returnList.AddRange(folder.GetFiles(ext.Trim()));
 
             //если стоит флаг сканирования подпапок, то идём дальше
             if (scanSubfolders)
