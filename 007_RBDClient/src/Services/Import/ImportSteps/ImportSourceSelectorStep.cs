@@ -174,7 +174,8 @@ namespace RBD.Client.Services.Import.ImportSteps
 
         /// <summary>
         /// Duplicate panel is laid out from its designer top of 280 and moves up by the height of
-        /// each hidden panel above it; e.g. with correction (92) and selections (118) both hidden
+        /// each hidden panel above it, the shared exam dates/selections slot counting only when
+        /// both are hidden; e.g. with correction (92) and that slot (118) both hidden
         /// it sits at 280 - 92 - 118 = 70.
         /// </summary>
         private void MovePanelDuplicate()
@@ -183,7 +184,7 @@ namespace RBD.Client.Services.Import.ImportSteps
             if (!pnl_Correction.Visible)
                 pnl_Duplicate.Top -= pnl_Correction.Height;
 
-            if (!pnl_Selections.Visible)
+            if (!pnl_Selections.Visible && !pnl_ExamDates.Visible)
                 pnl_Duplicate.Top -= pnl_Selections.Height;
         }
 
