@@ -226,9 +226,9 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter
                 if (duplicatedIds.Count == 0)
                     continue;
 
-                // This filter matches on worker only, not on exam. Rows for the same workers on
-                // other exams also feed the file and name lists below.
-                var items = swoeItems.Where(c => duplicatedIds.Contains(c.Item.StationWorker));
+                // This filter matches on worker and exam. Only rows for this exam feed the file
+                // and name lists below.
+                var items = swoeItems.Where(c => c.Item.Exam == examId && duplicatedIds.Contains(c.Item.StationWorker));
                 var files = items.Select(c => c.ImportSource.Name).Distinct().ToArray();
                 var examName = items.FirstOrDefault().Return(x => x.Item.ExamName, string.Empty);
                 var workers = items.Select(c => c.Item.StationWorkerName).Distinct();
