@@ -131,6 +131,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
             this.View.DeletedOYWithPlanning = this.CurrentImportTemplate.OyTemplate.DeletedOYWithPlanning;
 
             this.View.ParticipantNew = this.CurrentImportTemplate.ParticipantsTemplate.ParticipantNew;
+            this.View.ParticipantObsolete = this.CurrentImportTemplate.ParticipantsTemplate.ParticipantObsolete;
             this.View.ParticipantChanged = this.CurrentImportTemplate.ParticipantsTemplate.ParticipantChanged;
             this.View.ParticipantDeleted = this.CurrentImportTemplate.ParticipantsTemplate.ParticipantDeleted;
             this.View.ParticipantCodeChanged = this.CurrentImportTemplate.ParticipantsTemplate.ParticipantCodeChanged;
