@@ -203,10 +203,15 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
         {
             Func<ImportExpertEntity, bool> expertSchoolGovErts = null;
 
-            // If any id is empty, the no-School-no-Government filter is used, even when other ids
-            // are also present.
+            // If any id is empty, the no-School-no-Government filter is used, joined with the
+            // other groups' filter when other ids are also present.
             if (ids.Any(x => x == Guid.Empty))
-                expertSchoolGovErts = c => (c.ReadyToProcess && !c.Item.School.HasValue && !c.Item.Government.HasValue);
+            {
+                var withOthers = ids.Any(x => x != Guid.Empty);
+                var testingCore = WizardSettings.Sender == ImportSenderType.TestingCore;
+                expertSchoolGovErts = c => (c.ReadyToProcess && ((!c.Item.School.HasValue && !c.Item.Government.HasValue) ||
+                                                                 (withOthers && (testingCore ? c.Item.School.HasValue : c.Item.Government.HasValue))));
+            }
             else if (WizardSettings.Sender == ImportSenderType.TestingCore)
                 expertSchoolGovErts = c => (c.ReadyToProcess && c.Item.School.HasValue);
             else

@@ -76,15 +76,15 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
         void RefreshStationWorkersAfterGridCheck(IEnumerable<Guid> ids, bool excluded) {
             Func<ImportStationWorkerEntity,bool> predicate;
             if (WizardSettings.Sender == ImportSenderType.School) {
-                // A Guid.Empty among the ids selects the records that have no school at all, and
-                // the other ids are then ignored.
+                // A Guid.Empty among the ids selects the records that have no school at all,
+                // together with the records of the other ids.
                 if (ids.Any(x => x == Guid.Empty))
-                    predicate = (c => c.ReadyToProcess && !c.Item.School.HasValue);
+                    predicate = (c => c.ReadyToProcess && (!c.Item.School.HasValue || ids.Contains(c.Item.School.Value)));
                 else
                     predicate = (c => c.ReadyToProcess && c.Item.School.HasValue && ids.Contains(c.Item.School.Value));
             } else {
                 if (ids.Any(x => x == Guid.Empty))
-                    predicate = (c => c.ReadyToProcess && !c.Item.Government.HasValue);
+                    predicate = (c => c.ReadyToProcess && (!c.Item.Government.HasValue || ids.Contains(c.Item.Government.Value)));
                 else
                     predicate = (c => c.ReadyToProcess && c.Item.Government.HasValue && ids.Contains(c.Item.Government.Value));
                 
