@@ -13,8 +13,8 @@ namespace RBD.Client.Services.Import.ImportWizard.Base
     public class WizardProcessor : IMessageSender
     {
         /// <summary>
-        /// Static, so it is shared by all processors; BreakProcess aborts whichever thread last
-        /// started DoWork, from any instance.
+        /// Static, so it is shared by all processors; BreakProcess aborts whichever thread is
+        /// still running DoWork, from any instance.
         /// </summary>
         private static Thread _thread;
 
@@ -36,6 +36,8 @@ namespace RBD.Client.Services.Import.ImportWizard.Base
 
         public event Action OnComplete = () => {};
 
+        public event Action<Exception> OnFailed = a => {};
+
         public event Action<WizardMessage> OnMessage = a => {};
 
         public bool InProgress
@@ -44,22 +46,26 @@ namespace RBD.Client.Services.Import.ImportWizard.Base
         }
 
         /// <summary>
-        /// OnComplete is raised only when the run was not cancelled; an aborted step sets Cancel in
-        /// DoWork and skips it.
+        /// OnComplete is raised only when the run was not cancelled and did not fail; a failed run
+        /// raises OnFailed with its error instead; an aborted step sets Cancel in DoWork and skips
+        /// both.
         /// </summary>
         private void ProcessCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (!e.Cancelled)
+            if (e.Error != null)
+                OnFailed(e.Error);
+            else if (!e.Cancelled)
                 OnComplete();
         }
 
         public void BreakProcess()
         {
-            if (_thread != null)
+            var thread = _thread;
+            if (thread != null)
             {
                 MessageManager.SendCancellationEvent();
-                _thread.Abort();
-                _thread = null;
+                thread.Abort();
+                Interlocked.CompareExchange(ref _thread, null, thread);
             }
         }
 
@@ -82,6 +88,10 @@ namespace RBD.Client.Services.Import.ImportWizard.Base
                 e.Cancel = true;
                 Thread.ResetAbort();
                 MessageManager.SendInfoMessage("Процесс остановлен.");
+            }
+            finally
+            {
+                Interlocked.CompareExchange(ref _thread, null, Thread.CurrentThread);
             }
         }
 

@@ -131,7 +131,7 @@ namespace RBD.Client.Services.Import.ImportWizard.MVP
         {
             if (WizardSettings.Sender == ImportSenderType.File)
                 View.DisableCancelButton();
-            ExecuteStep(ShowImportFinishReport);
+            ExecuteStep(ShowImportFinishReport, ShowImportFinishReport);
         }
 
         /// <summary>
@@ -161,10 +161,11 @@ namespace RBD.Client.Services.Import.ImportWizard.MVP
 
         /// <summary>
         /// Runs the current step in a new WizardProcessor and calls completeAction when it
-        /// completes. Flags are reset first so a cancellation or failure from the previous step
-        /// does not carry over.
+        /// completes. A step that throws does not go on: failedAction is called, or, without one,
+        /// its error is shown as an exception of the step. Flags are reset first so a
+        /// cancellation or failure from the previous step does not carry over.
         /// </summary>
-        private void ExecuteStep(Action completeAction)
+        private void ExecuteStep(Action completeAction, Action failedAction = null)
         {
             View.ActualStep.CancellationEventRaised = false;
             _executionFailed = false;
@@ -178,6 +179,17 @@ namespace RBD.Client.Services.Import.ImportWizard.MVP
             _processor = new WizardProcessor();
             if (completeAction != null)
                 _processor.OnComplete += completeAction;
+            _processor.OnFailed += e =>
+            {
+                _executionFailed = true;
+                if (failedAction != null)
+                    failedAction();
+                else
+                {
+                    MessageManager.SendExceptionMessage(string.Format(EXECUTE_STEP_EXCEPTION, View.ActualStep.StepName), e);
+                    View.ResetDisablings();
+                }
+            };
             try
             {
                 _processor.Run(View.ActualStep);
