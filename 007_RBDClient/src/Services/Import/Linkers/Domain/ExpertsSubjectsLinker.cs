@@ -48,7 +48,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
                     }),
                     () => this.Items.Where(c => c.Item.ExpertCategoryId == categoryId).ForEach(c =>
                     {
-                        c.Item.ExpertCategoryDto = null;
+                        c.Item.ExpertCategoryId = null;
                         c.Item.ExpertCategoryDto = null;
                     }),
                     () => this.Items.Where(c => c.Item.ExpertCategoryCode == categoryCode).ForEach(c =>
@@ -121,7 +121,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
                     }),
                     () => this.Items.Where(c => c.Item.ExpertCategoryId == categoryId).ForEach(c =>
                     {
-                        c.Item.ExpertCategoryDto = null;
+                        c.Item.ExpertCategoryId = null;
                         c.Item.ExpertCategoryDto = null;
                     }),
                     () => this.Items.Where(c => c.Item.ExpertCategoryCode == categoryCode).ForEach(c =>
