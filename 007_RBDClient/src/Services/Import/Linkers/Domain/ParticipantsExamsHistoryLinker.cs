@@ -60,7 +60,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
 			linkedParticipentsIds.UnionWith(Source.ParticipantsExamsHistory.Where(c => c.Linked).Select(c => c.Item.Participant));
 
 			participantsIds.UnionWith(Source.Participants.Where(c => !c.Forced && !linkedParticipentsIds.Contains(c.DtoId)).Select(c => c.DtoId));
-			participantsIds.UnionWith(Source.ParticipantsExams.Where(c => !c.Forced && !linkedParticipentsIds.Contains(c.DtoId)).Select(c => c.DtoId));
+			participantsIds.UnionWith(Source.ParticipantsExams.Where(c => !c.Forced && !linkedParticipentsIds.Contains(c.Item.Participant)).Select(c => c.Item.Participant));
 			// History rows add their participant only when neither forced nor linked.
 			participantsIds.UnionWith(Source.ParticipantsExamsHistory.Where(c => !c.Forced && !c.Linked).Select(c => c.Item.Participant));
 
