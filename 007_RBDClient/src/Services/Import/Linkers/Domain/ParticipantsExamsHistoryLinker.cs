@@ -70,7 +70,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
 			// Above 800 participants, history is first fetched per school and narrowed to the
 			// wanted ids; at 800 or fewer this step is skipped.
 			if(participantsIds.Count > 800)
-			ExistsItems.UnionWith(RbdParticipantsExamsHistory.FindDtoAllBySchools(schools).Where(c => participantsIds.Contains(c.DtoID)));
+			ExistsItems.UnionWith(RbdParticipantsExamsHistory.FindDtoAllBySchools(schools).Where(c => participantsIds.Contains(c.Participant)));
 
 			HashSet<Guid> foundIds = new HashSet<Guid>();
 			foundIds.UnionWith(ExistsItems.Keys.Select(c => c.Participant));

@@ -90,7 +90,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
                 if (participantsIds.Count > 800)
                     ExistsItems.UnionWith(
                         RbdParticipantsExams.FindAllBySchools(allSchoolIds.ToArray()).Where(
-                            c => participantsIds.Contains(c.DtoID)));
+                            c => participantsIds.Contains(c.Participant)));
 
                 var foundIds = new HashSet<Guid>();
                 foundIds.UnionWith(ExistsItems.Keys.Select(c => c.Participant));

@@ -114,7 +114,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
             {
                 ExistsItems.UnionWith(
                     RbdParticipantsSubject.FindAllBySchools(schoolIds.ToArray())
-                        .Where(c => participantsIds.Contains(c.DtoID)));
+                        .Where(c => participantsIds.Contains(c.Participant)));
             }
 
             // Any participant already covered by ExistsItems, from the school query or earlier, is

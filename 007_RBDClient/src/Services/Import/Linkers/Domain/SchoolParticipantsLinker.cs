@@ -86,7 +86,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
                 ExistsItems.UnionWith(RbdSchoolParticipant
                     .FindAllBySchools(schoolsIds
                         .ToArray())
-                    .Where(c => participantsIds.Contains(c.DtoID)));
+                    .Where(c => participantsIds.Contains(c.Participant)));
 
             var foundIds = new HashSet<Guid>();
             foundIds.UnionWith(ExistsItems.Keys.Select(c => c.Participant));
