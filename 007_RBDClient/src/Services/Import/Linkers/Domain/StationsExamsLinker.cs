@@ -154,7 +154,7 @@ namespace RBD.Client.Services.Import.Linkers.Domain
 
                 dirtyIds.UnionWith(Source.StationsExams.Where(c => c.IsNotBrokenHidden && !c.Forced && c.Linked).Select(c => c.Item.Exam));
                 dirtyIds.UnionWith(Source.ParticipantsExamPlacesOnStation.Where(c => c.IsNotBrokenHidden && !c.Forced && c.Linked).Select(c => c.Item.Exam));
-                dirtyIds.UnionWith(Source.ParticipantsExamPlacesOnStation.Where(c => c.IsNotBrokenHidden && !c.Forced && c.Linked).Select(c => c.Item.Exam));
+                dirtyIds.UnionWith(Source.StationsExamsProperties.Where(c => c.IsNotBrokenHidden && !c.Forced && c.Linked).Select(c => c.Item.Exam));
                 dirtyIds.UnionWith(Source.ParticipantsVerbalExamPlacesOnStation.Where(c => c.IsNotBrokenHidden && !c.Forced && c.Linked).Select(c => c.Item.Exam));
                 dirtyIds.UnionWith(Source.ParticipantsExamsOnStation.Where(c => c.IsNotBrokenHidden && !c.Forced && c.Linked).Select(c => c.Item.Exam));
                 dirtyIds.UnionWith(Source.StationExamAuditory.Where(c => c.IsNotBrokenHidden && !c.Forced && c.Linked).Select(c => c.Item.Exam));
