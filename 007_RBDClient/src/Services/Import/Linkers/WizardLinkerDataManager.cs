@@ -54,7 +54,7 @@ namespace RBD.Client.Services.Import.Linkers
             where TDomain : ActiveRecordBase<TDomain>
         {
             return LinkDto<TEntity, TEntityDto, TDto, TDomain>(source, entityId, ref entity, isNull,
-                description, dtoExpression, domainExpression, null);
+                description, dtoExpression, domainExpression != null && domainExpression.Length > 0 ? domainExpression : null, null);
         }
 
         /// <summary>
