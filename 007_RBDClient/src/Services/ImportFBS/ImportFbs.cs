@@ -146,6 +146,7 @@ namespace RBD.Client.Services.ImportFBS
                     catch (Exception err)
                     {
                         Logger.GetLogger().Error(err.Message, err);
+                        scope.VoteRollBack();
                         throw;
                     }
                 }
