@@ -34,14 +34,15 @@ namespace RBD.Client.Services.Lockers.Common
         {
             // Candidates come from GetType(), so the checks of the concrete subclass are found,
             // but GetMethods() without flags sees public methods only.
+            _result = LockType.NotLocked;
             foreach (var method in GetCheckMethods())
             {
-                // Results are ORed into a field that is never reset, so a second call on the same
-                // instance also returns the locks of the earlier runs.
+                // Results are ORed into a field that is reset at the start of each run, so a call
+                // returns only the locks found by that run.
                 _result |= (LockType)method.Invoke(this, null);
 
-                // HasLock reads the combined mask, so once any lock is kept a First run returns
-                // after the next check, even a check that adds nothing.
+                // HasLock reads the mask of this run, so a First run returns right after the
+                // check that finds the first lock.
                 if (checkType == CheckType.First && HasLock)
                 {
                     return _result;
