@@ -106,8 +106,8 @@ namespace RBD.Client.Services.Lockers
             if (partisipantId == Guid.Empty) return false;
             var dict = new ExamDateEntity { ExamDate = examDate, PartisipantId = partisipantId, SubjectCode = subjectCode };
             // Results are cached per participant, exam date and subject, so the two database
-            // queries run only once per key. This class only adds entries to the cache and never
-            // removes them, and Clear does not reset it.
+            // queries run only once per key. This class only adds entries to the cache, and Clear
+            // empties it.
             if (!_examDateCollection.ContainsKey(dict))
             {
                 var containsBlank = HumanTests.Exists(Restrictions.Eq("ParticipantFK", partisipantId), Restrictions.Eq("ExamDate", examDate),
@@ -307,6 +307,7 @@ namespace RBD.Client.Services.Lockers
             LockerAuditorys.Clear();
             LockerSchools.Clear();
             LockerAdress.Clear();
+            _examDateCollection.Clear();
             PreLoad();
         }
 
