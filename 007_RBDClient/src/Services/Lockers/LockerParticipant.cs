@@ -192,10 +192,11 @@ namespace RBD.Client.Services.Lockers
 		}
 
 		/// <summary>
-		/// Reads the cache without calling Check(), so it answers from whatever was last loaded.
+		/// Calls Check() first, so the cache is loaded before it is read.
 		/// </summary>
 		public bool IsSchoolParticipantExportLock(Guid schoolId, DateTime examDate)
 		{
+			Check();
 			if (_schoolParticipantExportLock.ContainsKey(schoolId))
 			{
 				return _schoolParticipantExportLock[schoolId].Contains(examDate.ToExamDateString());
