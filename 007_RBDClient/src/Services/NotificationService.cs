@@ -14,7 +14,7 @@ namespace RBD.Client.Services
         public NotificationService()
         {
             // The icon is set in the constructor so the balloon has something to attach to.
-            _notify = new NotifyIcon { Icon = Resorce.Icon() };
+            _notify = new NotifyIcon { Icon = Resorce.Icon(), Visible = true };
         }
 
         /// <summary>
