@@ -73,7 +73,9 @@ namespace RBD.Client.Services.ParticpantExamPermision
             // match its property name on the tuple.
             query.SetResultTransformer(Transformers.AliasToBean(typeof(Tuple<Guid, Guid?, int, bool, string>)));
 
-            _particpantExamDecision.UnionWith(query.Execute());
+            var decisions = query.Execute();
+            _particpantExamDecision.Clear();
+            _particpantExamDecision.UnionWith(decisions);
 
             sql = "SELECT ParticipantFK AS X1, SubjectCode AS X2 FROM res_HumanTests WHERE ProcessCondition IN (:conditions)";
             var query2 = new SimpleQuery<Tuple<Guid, int>>(typeof(RbdParticipantExamDecisions), QueryLanguage.Sql, sql);
@@ -81,6 +83,7 @@ namespace RBD.Client.Services.ParticpantExamPermision
             query2.SetParameterList("conditions", HumanTests.NotRespectfulProcessConditionIds);
             query2.SetResultTransformer(Transformers.AliasToBean(typeof(Tuple<Guid, int>)));
             var results = query2.Execute();
+            _notRespectfulParticipantBySubject.Clear();
             _notRespectfulParticipantBySubject.UnionWith(results);
         }
 
