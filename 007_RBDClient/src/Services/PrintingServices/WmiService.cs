@@ -17,6 +17,14 @@ namespace RBD.Client.Services.PrintingServices
             return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "\\'");
         }
 
+        /// <summary>
+        /// Escapes a value for use inside a WQL LIKE pattern so its wildcard characters match literally.
+        /// </summary>
+        private static string EscapeWqlLike(string value)
+        {
+            return value == null ? null : EscapeWql(value).Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]");
+        }
+
         public static WmiPrintJobStatusMask GetPrintJobStatusMask(string documentName)
         {
             try
@@ -81,7 +89,7 @@ namespace RBD.Client.Services.PrintingServices
         public static bool ClearPrintingQueue(string printerName)
         {
             var mgmtSearcher =
-                new ManagementObjectSearcher(string.Format("SELECT * FROM Win32_PrintJob WHERE Name LIKE '%{0}%'", EscapeWql(printerName)));
+                new ManagementObjectSearcher(string.Format("SELECT * FROM Win32_PrintJob WHERE Name LIKE '{0},%'", EscapeWqlLike(printerName)));
 
             var managementObjectCollection = mgmtSearcher.Get();
             if (managementObjectCollection.Count > 0)
