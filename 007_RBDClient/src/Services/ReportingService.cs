@@ -84,8 +84,8 @@ namespace RBD.Client.Services
             _inlineReportSlot.GetReportParameter += GetReportParameterHandler;
             _reportManager.Reports.Add(_inlineReportSlot);
 
-            // Default parameter present in every report; Clear removes it too, so after the first
-            // output call it is no longer set unless added again.
+            // Default parameter present in every report; Clear adds it again after emptying the
+            // parameters.
             AddParam("IsGiaVersion", false);
         }
 
@@ -200,11 +200,11 @@ namespace RBD.Client.Services
                         // graphics.
                         var pt = new Point(15, 15);
 
-                        // The factors are in inches and are multiplied by the image DPI; for
-                        // example, at 300 DPI the size is round(7.677×300)=2303 by
-                        // round(10.857×300)=3257.
-                        var sz = new Size((int) Math.Round(7.677165354330708*im.HorizontalResolution),
-                            (int) Math.Round(10.857480314960629*im.VerticalResolution));
+                        // The factors are in inches and the print graphics count in hundredths
+                        // of an inch, so the size is round(7.677×100)=768 by
+                        // round(10.857×100)=1086 whatever the image DPI.
+                        var sz = new Size((int) Math.Round(7.677165354330708*100),
+                            (int) Math.Round(10.857480314960629*100));
                         var r = new Rectangle(pt, sz);
                         e.Graphics.DrawImage(im, r);
                     }
@@ -234,8 +234,8 @@ namespace RBD.Client.Services
                 {
                     var pt = new Point(15, 15);
 
-                    var sz = new Size((int) Math.Round(7.677165354330708*img.HorizontalResolution),
-                        (int) Math.Round(10.857480314960629*img.VerticalResolution));
+                    var sz = new Size((int) Math.Round(7.677165354330708*100),
+                        (int) Math.Round(10.857480314960629*100));
                     var r = new Rectangle(pt, sz);
                     // Unlike the file-path overload, the images stay owned by the caller and are
                     // not disposed here.
@@ -355,6 +355,7 @@ namespace RBD.Client.Services
             reportDocument = null;
             _reportManager.DataSources.Clear();
             _params.Clear();
+            AddParam("IsGiaVersion", false);
             return this;
         }
 

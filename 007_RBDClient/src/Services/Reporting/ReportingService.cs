@@ -52,8 +52,7 @@ namespace RBD.Client.Services.Reporting
         /// <summary>
         /// Sets the reporting library's process-wide current language from the bundled localization
         /// file. Every new instance sets it again. The distribution flags are added as default
-        /// parameters, but Clear empties the parameter collection, so they are gone after the first
-        /// output.
+        /// parameters, and Clear adds them again after emptying the parameter collection.
         /// </summary>
         public ReportingService()
         {
@@ -165,16 +164,16 @@ namespace RBD.Client.Services.Reporting
                                                                                Y = 15
                                                                            };
 
-                                                       // Размер (в пикселах), соответствующий A4 
+                                                       // Размер (в сотых долях дюйма), соответствующий A4 
                                                        // 210x297 мм (7.677165354330708 х 10.857480314960629 дюйма)
                                                        var destSize = new Size
                                                                           {
                                                                               Width = (int) Math.Round(
                                                                                   (7.677165354330708)*
-                                                                                  imageFor.HorizontalResolution),
+                                                                                  100),
                                                                               Height = (int) Math.Round(
                                                                                   (10.857480314960629)*
-                                                                                  imageFor.VerticalResolution)
+                                                                                  100)
                                                                           };
 
                                                        // Сам прямоугольник
@@ -207,18 +206,18 @@ namespace RBD.Client.Services.Reporting
                                                                            Y = 15
                                                                        };
 
-                                                   // Размер (в пикселах), соответствующий A4 
+                                                   // Размер (в сотых долях дюйма), соответствующий A4 
                                                    // 210x297 мм (7.677165354330708 х 10.857480314960629 дюйма)
                                                    var destSize = new Size
                                                                       {
                                                                           Width =
                                                                               (int)
                                                                               Math.Round((7.677165354330708)*
-                                                                                         image.HorizontalResolution),
+                                                                                         100),
                                                                           Height =
                                                                               (int)
                                                                               Math.Round((10.857480314960629)*
-                                                                                         image.VerticalResolution)
+                                                                                         100)
                                                                       };
 
                                                    // Сам прямоугольник
@@ -609,6 +608,10 @@ namespace RBD.Client.Services.Reporting
             reportDocument = null;
             _reportManager.DataSources.Clear();
             _params.Clear();
+            AddParam("IsGiaVersion", ConfigService.IsDistribGia9);
+            AddParam("IsGia", ConfigService.IsDistribGia9);
+            AddParam("IsGia77Version", Modules.IsUltimateGia9);
+            AddParam("IsRennefen", Modules.IsRennefenGia9);
             return this;
         }
 
