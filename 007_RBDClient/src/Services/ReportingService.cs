@@ -409,7 +409,8 @@ namespace RBD.Client.Services
 
         object GetParamValue(string name)
         {
-            return _params[name];
+            var param = _params[name];
+            return param == null ? null : param.Value;
         }
 
         /// <summary>
