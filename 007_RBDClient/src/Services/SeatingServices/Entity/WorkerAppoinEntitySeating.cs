@@ -30,7 +30,7 @@ namespace RBD.Client.Services.SeatingServices.Entity
             }
         }
 
-        public WorkerAppoinEntitySeating(Guid workerId)
+        public WorkerAppoinEntitySeating(Guid workerId) : this()
         {
             this.WorkerId = workerId;
         }
@@ -130,7 +130,7 @@ namespace RBD.Client.Services.SeatingServices.Entity
             {
                 return true;
             }
-            return Equals(other.WorkerId, this.WorkerId) && other.StationId.Equals(this.StationId) && Equals(other.ExamGlobalIds, this.ExamGlobalIds);
+            return Equals(other.WorkerId, this.WorkerId) && other.StationId.Equals(this.StationId) && (other.ExamGlobalIds == null ? this.ExamGlobalIds == null : this.ExamGlobalIds != null && other.ExamGlobalIds.SetEquals(this.ExamGlobalIds));
         }
 
         public override int GetHashCode()
