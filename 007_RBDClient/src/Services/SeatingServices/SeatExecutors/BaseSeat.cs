@@ -115,13 +115,12 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                 if (countPartToAppoint <= 0)
                     continue;
 
-                // Once a group would push the room past the pack target, the amount is raised to
-                // at least reach it. The result can exceed the seats still free or the group's
-                // remaining count, so ParticipantCount can go negative here.
-                if (minComplectation.HasValue)
-                    countPartToAppoint = appoint.ParticipantsSeat + countPartToAppoint > minComplectation.Value
-                        ? Math.Max(minComplectation.Value - appoint.ParticipantsSeat, countPartToAppoint)
-                        : countPartToAppoint;
+                // While the room is below the pack target, a group that would push it past the
+                // target is cut so the room just reaches it. A room already at the target seats as
+                // without the setting, so one-by-one seating still moves on. The result never
+                // exceeds the seats still free or the group's remaining count.
+                if (minComplectation.HasValue && appoint.ParticipantsSeat < minComplectation.Value)
+                    countPartToAppoint = Math.Min(minComplectation.Value - appoint.ParticipantsSeat, countPartToAppoint);
                 
                 p.ParticipantCount -= countPartToAppoint;
                 appoint.ParticipantsSeat += countPartToAppoint;
@@ -302,9 +301,9 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
             while (notAppoint.Any() && deficit.Any())
             {                
                 var def = deficit.First();                
-                // Rooms are consumed strictly in list order; a room without an appointment for the
-                // current exam counts zero seats but is still used up.
-                var a = notAppoint.First();
+                // Rooms are consumed non-laboratories first, as in the real assignment; a room
+                // without an appointment for the current exam counts zero seats but is still used up.
+                var a = notAppoint.OrderBy(x => x.IsLab).First();
                 notAppoint.Remove(a);
                 var appoi = a.AuditoryAppoint.FirstOrDefault(x => x.ExamGlobalId == def.ExamGlobalId);
                 int count = appoi != null ? appoi.PlaceEmpty : 0;
