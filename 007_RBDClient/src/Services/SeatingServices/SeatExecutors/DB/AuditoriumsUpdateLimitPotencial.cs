@@ -13,6 +13,11 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors.DB
 
         public override void ExecuteNonQuery(ISession session)
         {
+            if (Items.Count == 0)
+            {
+                return;
+            }
+
             // The exam date comes from the first exam found; First throws when none of the ids
             // match.
             var examDate = DatExams.FindAll(ExamGlobalIds)
