@@ -137,11 +137,15 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                                 foreach (var appointsPart in donor.item.AuditoryAppoint.Where(x => x.ExamGlobalId == exam))
                                 {
                                     // The lack is counted from ParticipantsSeatAllExams of the
-                                    // recipient as it was before any transfer in this loop.
-                                    int lack = parametersSeating.MinimalParticipant - index.item.ParticipantsSeatAllExams;
+                                    // recipient as it was before any transfer in this loop and is
+                                    // capped by what is left of potencial.
+                                    int lack = Math.Min(parametersSeating.MinimalParticipant - index.item.ParticipantsSeatAllExams, potencial);
+                                    if (lack <= 0)
+                                        break;
                                     if (appointsPart.ParticipantsSeat > lack)
                                     {
                                         appointsPart.ParticipantsSeat = appointsPart.ParticipantsSeat - lack;
+                                        potencial -= lack;
                                         // The lack is added to the first appointment of the
                                         // recipient that shares the exam and taken off the
                                         // donor's; the donor check only ensures it stays above the
@@ -152,6 +156,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                                     else
                                     {
                                         index.item.AuditoryAppoint.FirstOrDefault(x => x.ExamGlobalId == exam).ParticipantsSeat = index.item.AuditoryAppoint.FirstOrDefault(x => x.ExamGlobalId == exam).ParticipantsSeat + appointsPart.ParticipantsSeat;
+                                        potencial -= appointsPart.ParticipantsSeat;
                                         appointsPart.ParticipantsSeat = 0;
                                     }
                                 }
