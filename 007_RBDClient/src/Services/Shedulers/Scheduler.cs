@@ -14,6 +14,7 @@ namespace RBD.Client.Services.Shedulers
     {
         private readonly List<Task> _tasks;
         private readonly Timer _timer;
+        private readonly object _sync = new object();
 
         private readonly DateTime _startDate = DateTime.Now;
 
@@ -28,29 +29,37 @@ namespace RBD.Client.Services.Shedulers
         {
             // A second task of an existing type is dropped and the first is kept. Any Add restarts
             // a stopped timer.
-            if (!Exists(task.TaskType))
-                _tasks.Add(task);
-            
-            if (!IsActive)
-                Start();
+            lock (_sync)
+            {
+                if (!Exists(task.TaskType))
+                    _tasks.Add(task);
+
+                if (!IsActive)
+                    Start();
+            }
         }
    
         public Task GetTask(TaskTypes type)
         {
-            return _tasks.Where(x => x.TaskType == type).FirstOrDefault();
+            lock (_sync)
+                return _tasks.Where(x => x.TaskType == type).FirstOrDefault();
         }
 
         public bool Exists(TaskTypes type)
         {
-            return _tasks.Any(x => x.TaskType == type);
+            lock (_sync)
+                return _tasks.Any(x => x.TaskType == type);
         }
 
         public void Remove(TaskTypes type)
         {
-            _tasks.RemoveAll(x => x.TaskType == type);
-            
-            if (!_tasks.Any())
-                Stop();
+            lock (_sync)
+            {
+                _tasks.RemoveAll(x => x.TaskType == type);
+
+                if (!_tasks.Any())
+                    Stop();
+            }
         }
 
         private bool IsActive
@@ -60,7 +69,11 @@ namespace RBD.Client.Services.Shedulers
 
         private void TimerElapsed(object sender, ElapsedEventArgs e)
         {
-            foreach (var t in _tasks)
+            List<Task> snapshot;
+            lock (_sync)
+                snapshot = _tasks.ToList();
+
+            foreach (var t in snapshot)
                 if (NeedStartTask(t, e.SignalTime))
                     t.Run();
         }
