@@ -187,8 +187,14 @@ namespace TELBETEC.Client.Components
             // Outside a scope, pending changes are written and the session is closed at once.
             if (!ThreadScopeInfo.HasInitializedScope)
             {
-                session.Flush();
-                session.Dispose();
+                try
+                {
+                    session.Flush();
+                }
+                finally
+                {
+                    session.Dispose();
+                }
                 return;
             }
 
