@@ -22,9 +22,9 @@ namespace RBD.Client.Domain.Extensions
         {
             var writtenSubject = exam.SubjectCode.TryFindWrittenSubject();
             if (writtenSubject == null) { return null; }
-            // Unlike TryFindVoiceExam, the test type is not compared here, only the date and
-            // subject.
-            return DatExams.FindAll(x => x.ExamDate == exam.ExamDate).FirstOrDefault(x => x.SubjectCode.Equals(writtenSubject));
+            // As in TryFindVoiceExam, the date, test type and
+            // subject are compared.
+            return DatExams.FindAll(x => x.ExamDate == exam.ExamDate && x.TestTypeCode == exam.TestTypeCode).FirstOrDefault(x => x.SubjectCode.Equals(writtenSubject));
         }
 
         /// <summary>
