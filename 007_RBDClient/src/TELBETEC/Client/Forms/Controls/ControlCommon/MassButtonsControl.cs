@@ -157,7 +157,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
             }
             else if (DataSource.Any())
             {
-                FirstItem();
+                CurrentIndex = 0;
             }
             else
             {
@@ -436,7 +436,7 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         {
             // The new unsaved row in focus is taken out first, so saving it does not leave a
             // second copy. Its slot moves the rows after it up by one.
-            if (FocusedRow.IsNew)
+            if (FocusedRow != null && FocusedRow.IsNew)
             {
                 DataSource.Remove(FocusedRow);
             }
