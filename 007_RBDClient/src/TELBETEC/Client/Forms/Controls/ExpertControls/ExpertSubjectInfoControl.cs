@@ -270,7 +270,7 @@ namespace RBD.Client.Forms.Controls.ExpertControls
 
             // Picking FistCategory clears the third-check flag of the focused row; other
             // categories leave it as it is.
-            if ((int)lookup.EditValue == FistCategory) RefreshCategory();
+            if (lookup.EditValue is int && (int)lookup.EditValue == FistCategory) RefreshCategory();
         }
 
 
