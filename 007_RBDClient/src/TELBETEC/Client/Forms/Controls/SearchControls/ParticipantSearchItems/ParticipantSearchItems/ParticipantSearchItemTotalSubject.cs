@@ -19,8 +19,8 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems.Partic
 
             var dvSource = EnumExtensions.ToEnumList(typeof(SearchEqualType));
             cb_EqualType.Bind(dvSource);
-            // Starts on enum value 0; EqualType unboxes EditValue directly, so it must stay an
-            // int.
+            // Starts on enum value 0; EqualType reads a null EditValue as that value and unboxes
+            // any other, so it must stay an int.
             cb_EqualType.EditValue = 0; 
         }
 
@@ -30,7 +30,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems.Partic
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public SearchEqualType EqualType
         {
-            get { return (SearchEqualType)(cb_EqualType.EditValue); }
+            get { return cb_EqualType.EditValue == null ? default(SearchEqualType) : (SearchEqualType)(cb_EqualType.EditValue); }
             set { cb_EqualType.EditValue = (int)value; }
         }
         /// <summary>
