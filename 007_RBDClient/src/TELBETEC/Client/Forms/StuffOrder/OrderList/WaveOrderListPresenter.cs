@@ -60,10 +60,9 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
 		{
 		    var worker = new BackgroundWorker();
 		    worker.DoWork += _worker_DoWork;
-			// A fresh executor replaces the filtered one, so the worker reads whatever filter
-			// values a new executor starts with.
-			Executor = new WaveOrderListExecutor();
-		    worker.RunWorkerAsync(Executor);
+			// The worker gets its own executor carrying the current filter values.
+			var current = (WaveOrderListExecutor)Executor;
+		    worker.RunWorkerAsync(new WaveOrderListExecutor { WaveCode = current.WaveCode, OrderStatusCodes = current.OrderStatusCodes });
 		}
 
 		private void _worker_DoWork(object sender, DoWorkEventArgs e)
@@ -83,10 +82,12 @@ namespace RBD.Client.Forms.StuffOrder.OrderList
         {
             var executor = (WaveOrderListExecutor)Executor;
             executor.OrderStatusCodes = View.SelectedStuffOrderStatus;
-            // Negative values are the "all stages" entry, so the wave code is left unchanged for
+            // Negative values are the "all stages" entry, so the wave code is cleared for
             // them.
             if (View.SelectedWave != null && View.SelectedWave >= 0)
               executor.WaveCode = View.SelectedWave;
+            else
+              executor.WaveCode = null;
         }
 
 		private void View_Disposed(object sender, EventArgs e)
