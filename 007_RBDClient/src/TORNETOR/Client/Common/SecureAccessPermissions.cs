@@ -179,7 +179,11 @@ namespace TORNETOR.Client.Common
             {
                 return true;
             }
-            // Throws if x is null while y is not.
+            // A null on only one side means the values differ.
+            if (x == null || y == null)
+            {
+                return false;
+            }
             return x.Equals(y);
         }
 
