@@ -33,18 +33,21 @@ namespace TORNETOR.Client.Common.SerializerSurrogate
             if (obj is INHibernateProxy)
             {
                 obj = ((INHibernateProxy)obj).HibernateLazyInitializer.GetImplementation();
+                type = obj.GetType();
                 info.AssemblyName = obj.GetType().Assembly.FullName;
                 info.FullTypeName = obj.GetType().FullName;
             }
 
-            var fieldInfos = obj.GetType().GetFields(Flags);
+            var fieldInfos = type.GetFields(Flags);
             foreach (var fieldInfo in fieldInfos)
             {
                 if (fieldInfo.IsNotSerialized) continue;
 
-                var name = obj.GetType().Name + "+" + fieldInfo.Name;
+                var name = type.Name + "+" + fieldInfo.Name;
                 info.AddValue(name, fieldInfo.GetValue(obj));
             }
+
+            SerializeFields(obj, type.BaseType, info);
         }
 
         private static void DeserializeFields(object obj, Type type, SerializationInfo info)
@@ -66,6 +69,8 @@ namespace TORNETOR.Client.Common.SerializerSurrogate
                 {
                 }
             }
+
+            DeserializeFields(obj, type.BaseType, info);
         }
 
         #endregion
