@@ -111,17 +111,18 @@ namespace TORNETOR.Client.Components
         }
 
         /// <summary>
-        /// The FindAllByProperty and SlicedFindAll overloads pass straight through, so their
-        /// results are not narrowed by access rights.
+        /// The FindAllByProperty and SlicedFindAll overloads apply the same restriction as
+        /// FindAll.
         /// </summary>
         public static T[] FindAllByProperty(string property, object value)
         {
-            return ActiveRecordBase<T>.FindAllByProperty(property, value);
+            return FindAll(value == null ? Restrictions.IsNull(property) : Restrictions.Eq(property, value));
         }
 
         public static T[] FindAllByProperty(string orderByColumn, string property, object value)
         {
-            return ActiveRecordBase<T>.FindAllByProperty(orderByColumn, property, value);
+            return FindAll(new Order[] { Order.Asc(orderByColumn) },
+                value == null ? Restrictions.IsNull(property) : Restrictions.Eq(property, value));
         }
 
         public static T FindFirst(params ICriterion[] criteria)
@@ -202,6 +203,13 @@ namespace TORNETOR.Client.Components
         public static T[] SlicedFindAll(int firstResult, int maxResults, 
             params ICriterion[] criteria)
         {
+            DetachedCriteria detached = SecureCriteriaFactory.GetFindCriteria<T>();
+            if (detached != null)
+            {
+                foreach (ICriterion criterion in criteria)
+                    detached.Add(criterion);
+                return ActiveRecordBase<T>.SlicedFindAll(firstResult, maxResults, detached);
+            }
             return ActiveRecordBase<T>.SlicedFindAll(firstResult,
                 maxResults, criteria);
         }
@@ -209,6 +217,13 @@ namespace TORNETOR.Client.Components
         public static T[] SlicedFindAll(int firstResult, int maxResults,
             Order[] orders, params ICriterion[] criteria)
         {
+            DetachedCriteria detached = SecureCriteriaFactory.GetFindCriteria<T>();
+            if (detached != null)
+            {
+                foreach (ICriterion criterion in criteria)
+                    detached.Add(criterion);
+                return ActiveRecordBase<T>.SlicedFindAll(firstResult, maxResults, detached, orders);
+            }
             return ActiveRecordBase<T>.SlicedFindAll(firstResult,
                 maxResults, orders, criteria);
         }
@@ -216,6 +231,15 @@ namespace TORNETOR.Client.Components
         public static T[] SlicedFindAll(int firstResult, int maxResults,
             DetachedCriteria criteria, params Order[] orders)
         {
+            DetachedCriteria detached = SecureCriteriaFactory.GetFindCriteria<T>();
+            if (detached != null)
+            {
+                detached.GetCriteriaByAlias("restrictCriteria").
+                    SetProjection(Projections.Id());
+                string pkName = typeof (T).PrimaryKeyName();
+                criteria.GetCriteriaByAlias("this").
+                    Add(Property.ForName(pkName).In(detached));
+            }
             return ActiveRecordBase<T>.SlicedFindAll(firstResult,
                 maxResults, criteria, orders);
         }
