@@ -16,8 +16,11 @@ namespace RBD.Validator
             Logger.Initialize();
             Logger.GetLogger().Info("Validation started");
             Initializer.Init(connectionString);
-            // Runs even if initialization failed; the exception from the missing session factory
-            // is not caught there.
+            if (!Initializer.IsInitialized)
+            {
+                return;
+            }
+            // Runs only when initialization succeeded, so a session factory is available.
             CastleActiveRecord.ExecuteNativeSql();
         }
     }
