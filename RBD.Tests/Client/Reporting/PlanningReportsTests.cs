@@ -11,6 +11,7 @@ using RBD.Client.Forms.Reporting;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Client.Forms.Reporting.Planing;
 using RBD.Client.Forms.Reporting.Planing.MVP;
+using RBD.Client.Reporting;
 using RBD.Client.Reporting.SharedData;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
@@ -124,6 +125,25 @@ namespace RBD.Tests.Client.Reporting
             Assert.AreEqual(3, RegisteredBySchool.GetAll(101, null, null).Sum(x => x.PeopleRegistered));
             Assert.AreEqual(2, DistributedBySchool.GetAll(101, null, null).Single().PeopleDistributed);
             CollectionAssert.AreEquivalent(new[] { "1 1", "2 1" }, WorkerOnStationExam.GetAll(101, null, null).Select(x => x.PositionCode + " " + x.WorkersCount));
+        }
+
+        /// <summary>
+        /// The shared query of stations with more participants distributed than seats, narrowed by the area: the PPE has
+        /// no seats, so none.
+        /// </summary>
+        [Test]
+        public void DistributeExceededNarrowsByTheArea()
+        {
+            CollectionAssert.IsEmpty(DistributeExceeded.GetAll(101, null, Area));
+        }
+
+        /// <summary>
+        /// School-to-school: the school none of whose participants has an exam site is listed with its registered.
+        /// </summary>
+        [Test]
+        public void SchoolToSchoolListsTheSchoolWithoutExamSites()
+        {
+            CollectionAssert.AreEqual(new[] { "120 3" }, SchoolToSchoolReport.GetItemsDisconnected(101, null, null).Select(x => x.SchoolCode + " " + x.PeopleRegistered));
         }
 
         /// <summary>
