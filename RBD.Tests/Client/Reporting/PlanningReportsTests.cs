@@ -7,6 +7,7 @@ using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using PerpetuumSoft.Reporting.View;
 using RBD.Client.Common.Entity;
+using RBD.Client.Domain;
 using RBD.Client.Forms.Reporting;
 using RBD.Client.Forms.Reporting.MVP;
 using RBD.Client.Forms.Reporting.Planing;
@@ -144,6 +145,19 @@ namespace RBD.Tests.Client.Reporting
         public void SchoolToSchoolListsTheSchoolWithoutExamSites()
         {
             CollectionAssert.AreEqual(new[] { "120 3" }, SchoolToSchoolReport.GetItemsDisconnected(101, null, null).Select(x => x.SchoolCode + " " + x.PeopleRegistered));
+        }
+
+        /// <summary>
+        /// SB-06 (categories) counts the school's ГИА-11 participants of the wave less the one whose registration is locked
+        /// (all three come from another or no outgoing school).
+        /// </summary>
+        [Test]
+        public void PeopleCategoriesLeavesOutALockedRegistration()
+        {
+            // A Locked exam lock on one participant's registration, written at once.
+            RbdLocks.CreateParticipantExamLock(new Castle.ActiveRecord.Queries.SimpleQuery<Guid>(typeof(RbdParticipants), "select p.Id from RbdParticipants p where p.Gia = ?", Gia.Gia11).Execute().First(), 101).SaveAndFlush();
+
+            CollectionAssert.AreEqual(new[] { "120 2 2 0" }, PeopleCategoriesReport.GetItems(Gia.Gia11, null, null, 1, TestTypeCode.Ege).Select(x => x.SchoolCode + " " + x.PeopleRegistered + " " + x.Anothers + " " + x.Ones));
         }
 
         /// <summary>
