@@ -4,6 +4,7 @@ using NUnit.Framework;
 using RBD.Client.Domain;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource.FormatCheckers.Base;
+using RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtensions;
 using RBD.Client.Services.Import.Extractors;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto;
@@ -129,6 +130,37 @@ namespace RBD.Tests.Client.Import
             Assert.AreEqual("2025/2026", dto.YearName);
             Assert.IsTrue(dto.IsActive);
             Assert.Throws<NotSupportedException>(() => RBD.Client.Extensions.DomainDtoExtensions.ToDto<RbdcYears, ExamsDto>(year));
+        }
+
+        [Test]
+        public void TwoExamsOfAParticipantOnOneDayAreRefusedOnlyWhenBothAreMath()
+        {
+            var participant = Guid.NewGuid();
+            Func<int, ImportEntity<ParticipantsExamsDto>> exam = subject => new ImportEntity<ParticipantsExamsDto>(new ParticipantsExamsDto
+            {
+                DtoID = Guid.NewGuid(), Participant = participant, ExamDto = new ExamsDto { ExamDate = "01.06.2026", SubjectCode = subject }
+            });
+            var russian = exam(1);
+            var physics = exam(3);
+            var mathBase = exam(22);
+            var mathProfile = exam(2);
+
+            new[] { russian, physics, mathBase, mathProfile }.CheckParticipantRegistrations();
+
+            Assert.IsFalse(russian.IsBroken);
+            Assert.IsFalse(physics.IsBroken);
+            Assert.IsTrue(mathBase.IsBroken);
+            Assert.IsTrue(mathProfile.IsBroken);
+        }
+
+        [Test]
+        public void APersonWithoutADocumentNumberIsHashedForTheDuplicateSearch()
+        {
+            var person = new ParticipantsDto { Surname = "Иванов", Name = "Иван", BirthDay = new DateTime(2008, 5, 17), DocumentSeries = "4510", DocumentTypeCode = 3 };
+            var same = new ParticipantsDto { Surname = "Иванов", Name = "Иван", BirthDay = new DateTime(2008, 5, 17), DocumentSeries = "4510", DocumentTypeCode = 3 };
+
+            Assert.AreEqual(new DateDocumentDuplicateEqualizer().CalcHashCode(person), new DateDocumentDuplicateEqualizer().CalcHashCode(same));
+            Assert.AreEqual(new FioDocumentDuplicateEqualizer().CalcHashCode(person), new FioDocumentDuplicateEqualizer().CalcHashCode(same));
         }
 
         [Test]
