@@ -1,11 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using NUnit.Framework;
 using RBD.Client.Domain;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
+using RBD.Client.Services.Import.DataSource;
+using RBD.Client.Services.Import.DataSource.FormatCheckers;
 using RBD.Client.Services.Import.DataSource.FormatCheckers.Base;
 using RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtensions;
+using RBD.Client.Services.Import.Executors.Correctors.DuplicatesLogic;
 using RBD.Client.Services.Import.Extractors;
+using RBD.Client.Services.Import.Extractors.Base;
+using RBD.Client.Services.Import.ImportWizard.Base;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto;
 using Tuple2 = RBD.Client.Common.Entity.Tuple<System.Guid, string>;
@@ -106,6 +112,73 @@ namespace RBD.Tests.Client.Import
 
             Assert.IsTrue(school.IsBroken);
             Assert.IsFalse(fine.IsBroken);
+        }
+
+        /// <summary>
+        /// A DRFF participant admitted to GIA («Допуск к ГИА» = 1) may not lose «Есть действующий зачёт»: the one whose file sets
+        /// it to 0 is kept out with the reason, the one who keeps it passes.
+        /// </summary>
+        [Test]
+        public void AnAdmittedParticipantLosingTheValidTestFlagIsKeptOutAndOneKeepingItPasses()
+        {
+            WizardManagers.Initialize();
+            var source = DataExtractorBase.DataSourceManager.DataSource = new ImportDataSource(null);
+            var keeps = new ImportParticipantEntity(new ParticipantsDto { DtoID = Guid.NewGuid() });
+            var loses = new ImportParticipantEntity(new ParticipantsDto { DtoID = Guid.NewGuid() });
+            source.Participants.AddRange(new[] { keeps, loses });
+            foreach (var p in new[] { Tuple.Create(keeps, "1"), Tuple.Create(loses, "0") })
+            {
+                source.ParticipantProperties.Add(new ImportEntity<ParticipantPropertiesDto>(new ParticipantPropertiesDto { DtoID = Guid.NewGuid(), Participant = p.Item1.DtoId, Property = ParticipantPropopertyType.NewForingLanguageAdmit, PValue = "1" }));
+                source.ParticipantProperties.Add(new ImportEntity<ParticipantPropertiesDto>(new ParticipantPropertiesDto { DtoID = Guid.NewGuid(), Participant = p.Item1.DtoId, Property = ParticipantPropopertyType.NewHasValidTest, PValue = p.Item2 }));
+            }
+
+            ParticipantsFormatChecker.CheckHasValidTestCsv();
+
+            Assert.IsFalse(keeps.IsBroken);
+            Assert.IsTrue(loses.IsBroken);
+            StringAssert.Contains("Снятие признака \"Есть действующий зачёт\" невозможно", loses.ErrorsParsed);
+        }
+
+        /// <summary>
+        /// Two participants that the database marks as duplicates of two different main participants (both in the import):
+        /// each one's new exam-site row is kept out naming its own main participant, not the other's.
+        /// </summary>
+        [Test]
+        public void EachDuplicatesExamSiteRowIsKeptOutNamingItsOwnMainParticipant()
+        {
+            var source = new ImportDataSource(null);
+            var exam = new ExamsDto { ExamGlobalID = 5, WaveCode = 3 };
+            Func<string, Guid, ImportParticipantEntity> participant = (surname, main) =>
+            {
+                var dto = new ParticipantsDto { DtoID = Guid.NewGuid(), Surname = surname, Name = "Иван", SchoolRegistration = Guid.Empty };
+                var entity = new ImportParticipantEntity(dto);
+                if (main != Guid.Empty)
+                    entity.DbItem = new ParticipantsDto { DtoID = dto.DtoID, Surname = surname, ParticipantDouble = main };
+                source.Participants.Add(entity);
+                return entity;
+            };
+            Func<ImportParticipantEntity, bool, ImportEntity<ParticipantsExamsOnStationDto>> site = (p, isNew) =>
+            {
+                var entity = new ImportEntity<ParticipantsExamsOnStationDto>(new ParticipantsExamsOnStationDto { DtoID = Guid.NewGuid(), Participant = p.DtoId, Exam = 5, ExamDto = exam }) { IsNew = isNew };
+                source.ParticipantsExamsOnStation.Add(entity);
+                return entity;
+            };
+            var first = participant("Смирнов", Guid.Empty);
+            var second = participant("Кузнецов", Guid.Empty);
+            var firstsDuplicate = participant("Смирнова", first.DtoId);
+            var secondsDuplicate = participant("Кузнецова", second.DtoId);
+            site(first, false);
+            site(second, false);
+            var firstsDuplicateSite = site(firstsDuplicate, true);
+            var secondsDuplicateSite = site(secondsDuplicate, true);
+
+            source.ApplyDuplicateNotImportButInDbLogic(new HashSet<Guid> { firstsDuplicate.DtoId, secondsDuplicate.DtoId });
+
+            Assert.IsTrue(firstsDuplicateSite.IsBroken && secondsDuplicateSite.IsBroken);
+            StringAssert.Contains("Смирнов Иван", firstsDuplicateSite.ErrorsParsed);
+            StringAssert.DoesNotContain("Кузнецов Иван", firstsDuplicateSite.ErrorsParsed);
+            StringAssert.Contains("Кузнецов Иван", secondsDuplicateSite.ErrorsParsed);
+            StringAssert.DoesNotContain("Смирнов Иван", secondsDuplicateSite.ErrorsParsed);
         }
 
         [Test]
