@@ -24,7 +24,9 @@ using RBD.Client.Services.Export;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.DataSource.Helpers;
+using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.Base;
+using RBD.Client.Services.Import.Executors.SaveDto.DeletePermanentlyExecute;
 using RBD.Client.Services.Import.Extractors.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Client.Services.Import.ImportSteps.MVP.Presenter;
@@ -153,6 +155,43 @@ namespace RBD.Tests.Client.Exchange
             {
                 form.Show();
                 Assert.AreEqual("Выбор папки для импорта", form.Controls.Find("lbl_StepName", true).Single().Text);
+            }
+        }
+
+        /// <summary>
+        /// The permanent-delete pass over station worker links (as DeletePermanentlySborAction runs it) removes the link that
+        /// the import deletes permanently and leaves the one it only marks deleted.
+        /// </summary>
+        [Test]
+        public void ThePermanentDeletePassRemovesOnlyPermanentlyDeletedStationWorkerLinks()
+        {
+            Guid marked = Guid.NewGuid(), removed = Guid.NewGuid();
+            using (var connection = new FbConnection(Configurator.CurrentConnectionString))
+            {
+                connection.Open();
+                foreach (var id in new[] { marked, removed })
+                    Exec(connection, "INSERT INTO rbd_StationWorkerOnStation (StationWorkerOnStationID, StationId, StationWorkerId, WorkerType, SWorkerPositionID, CreateDate, REGION) VALUES (@p0, @p1, @p2, 1, 1, CURRENT_TIMESTAMP, 1)", id, Guid.NewGuid(), Guid.NewGuid());
+            }
+            var links = new[] { marked, removed }.Select(id => new ImportEntity<StationWorkerOnStationDto>(new StationWorkerOnStationDto { DtoID = id })).ToList();
+            links[0].IsDeleted = true;
+            links[1].IsDeletedPermanently = true;
+
+            DataExtractorBase.DataSourceManager.OpenTransaction(true);
+            links.Save(new StationWorkerOnStationDeletePermanentlyExecute());
+            DataExtractorBase.DataSourceManager.CommitChanges();
+
+            using (var connection = new FbConnection(Configurator.CurrentConnectionString))
+            {
+                connection.Open();
+                var left = new[] { marked, removed }.Where(id =>
+                {
+                    using (var command = new FbCommand("SELECT COUNT(*) FROM rbd_StationWorkerOnStation WHERE StationWorkerOnStationID = @p0", connection))
+                    {
+                        command.Parameters.AddWithValue("@p0", id);
+                        return Convert.ToInt32(command.ExecuteScalar()) == 1;
+                    }
+                });
+                CollectionAssert.AreEqual(new[] { marked }, left.ToArray());
             }
         }
 
