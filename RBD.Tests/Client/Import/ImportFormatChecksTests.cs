@@ -2,18 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NUnit.Framework;
+using RBD.Client;
+using RBD.Client.BL;
 using RBD.Client.Domain;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.DataSource.FormatCheckers;
 using RBD.Client.Services.Import.DataSource.FormatCheckers.Base;
 using RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtensions;
+using RBD.Client.Services.Import.Executors.Correctors;
 using RBD.Client.Services.Import.Executors.Correctors.DuplicatesLogic;
 using RBD.Client.Services.Import.Extractors;
 using RBD.Client.Services.Import.Extractors.Base;
 using RBD.Client.Services.Import.ImportWizard.Base;
 using RBD.Common.Enums;
 using TORNETOR.Client.Dto;
+using TORNETOR.Client.Dto.Interfaces;
 using Tuple2 = RBD.Client.Common.Entity.Tuple<System.Guid, string>;
 using TupleInt = RBD.Client.Common.Entity.Tuple<System.Guid, int>;
 
@@ -179,6 +183,26 @@ namespace RBD.Tests.Client.Import
             StringAssert.DoesNotContain("Кузнецов Иван", firstsDuplicateSite.ErrorsParsed);
             StringAssert.Contains("Кузнецов Иван", secondsDuplicateSite.ErrorsParsed);
             StringAssert.DoesNotContain("Смирнов Иван", secondsDuplicateSite.ErrorsParsed);
+        }
+
+        /// <summary>
+        /// Subjects that the import keeps out of room lists (oral ones) are not put back by the completion of a subject group: a
+        /// federal room with English (written) is not completed with English (oral).
+        /// </summary>
+        [Test]
+        public void ARoomWithAWrittenSubjectIsNotCompletedWithItsOralPart()
+        {
+            WizardManagers.Initialize();
+            DataExtractorBase.WizardSettings.Sender = ImportSenderType.Federal;
+            Assert.IsTrue(WinsdorContainer.GetContainer.Resolve<IKeyCode>().Load(new KeyCode(1, Guid.NewGuid(), null)));
+            var source = new ImportDataSource(null);
+            source.Subjects.Add(new ImportEntity<SubjectsDto>(new SubjectsDto { SubjectCode = 9, SubjectName = "Английский язык" }));
+            source.Subjects.Add(new ImportEntity<SubjectsDto>(new SubjectsDto { SubjectCode = 29, SubjectName = "Английский язык (устный)" }));
+            source.AuditoriumsSubjects.Add(new ImportEntity<AuditoriumsSubjectsDto>(new AuditoriumsSubjectsDto { DtoID = Guid.NewGuid(), Station = Guid.NewGuid(), AuditoriumCode = "0101", SubjectCode = 9 }));
+
+            source.CorrectSubjects();
+
+            CollectionAssert.AreEqual(new[] { 9 }, source.AuditoriumsSubjects.Select(x => x.Item.SubjectCode).ToArray());
         }
 
         [Test]
