@@ -1,10 +1,12 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
+using RBD.Client.Reporting.IntegrityControl;
 using RBD.Tests.Client.Collect;
 
 namespace RBD.Tests.Client.Reporting
@@ -46,6 +48,35 @@ namespace RBD.Tests.Client.Reporting
             StringAssert.Contains("> [13] 1 - количество аудиторий, у которых количество мест не совпадает со структурой\n", result);
             StringAssert.Contains("Версия БД и клиента соответствуют.\n", result);
             StringAssert.EndsWith("Проверка завершена\n", result);
+        }
+
+        /// <summary>
+        /// An expert qualified for two related subjects (names sharing their first 8 characters) with different check
+        /// forms misses the third related subject once: it is counted once, and «Исправить» links it once.
+        /// </summary>
+        [Test]
+        public void AnExpertsMissedSubjectIsCountedAndLinkedOnce()
+        {
+            string database = FreshLocalDatabase.LocalXmlSettings(Path.Combine(FreshLocalDatabase.FindClientFolder(), "local.xml"), Path.Combine(Folder, "LOCALDB.FDB")).Item2;
+            using (var connection = new FbConnection(database))
+            {
+                connection.Open();
+                var expert = Guid.NewGuid();
+                foreach (var subject in new[] { Tuple.Create(9, "Английский язык"), Tuple.Create(29, "Английский язык (устно)"), Tuple.Create(39, "Английский язык (доп.)") })
+                    Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode, SchemeVersionID) VALUES (@p0, @p1, 4, 1)", subject.Item1, subject.Item2);
+                Exec(connection, "INSERT INTO rbd_ExpertsSubjects (ID, SubjectCode, ExpertID, CheckForm, REGION) VALUES (@p0, 9, @p1, 0, 1)", Guid.NewGuid(), expert);
+                Exec(connection, "INSERT INTO rbd_ExpertsSubjects (ID, SubjectCode, ExpertID, CheckForm, REGION) VALUES (@p0, 29, @p1, 1, 1)", Guid.NewGuid(), expert);
+            }
+
+            bool haserror;
+            StringAssert.Contains("1 - пропущено предметных специализаций экспертов", MissedSubjects.Check(out haserror));
+            MissedSubjects.Correct();
+            using (var connection = new FbConnection(database))
+            {
+                connection.Open();
+                using (var command = new FbCommand("SELECT count(*) FROM rbd_ExpertsSubjects WHERE SubjectCode = 39", connection))
+                    Assert.AreEqual(1, Convert.ToInt32(command.ExecuteScalar()));
+            }
         }
 
         /// <summary>
