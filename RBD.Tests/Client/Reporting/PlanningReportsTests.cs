@@ -218,6 +218,33 @@ namespace RBD.Tests.Client.Reporting
             }
         }
 
+        /// <summary>
+        /// K-11: the organizer on two exams of the wave (appointed to the second later) is listed once, with the date of
+        /// the later appointment.
+        /// </summary>
+        [Test]
+        public void K11ListsAWorkerOnTwoExamsOnceWithTheLaterAppointment()
+        {
+            string database = FreshLocalDatabase.LocalXmlSettings(System.IO.Path.Combine(FreshLocalDatabase.FindClientFolder(), "local.xml"), System.IO.Path.Combine(Folder, "LOCALDB.FDB")).Item2;
+            using (var connection = new FbConnection(database))
+            {
+                connection.Open();
+                Guid stationExam = Guid.NewGuid();
+                Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType, SchemeVersionID) VALUES (102, 1, 1, '2027.05.28', 4, 0, 1)");
+                Exec(connection, "INSERT INTO rbd_StationsExams (StationsExamsID, ExamGlobalID, StationID, CreateDate, REGION) SELECT @p0, 102, StationID, CURRENT_TIMESTAMP, 1 FROM rbd_Stations", stationExam);
+                Exec(connection, "INSERT INTO rbd_StationWorkerOnExam (StationWorkerOnExamID, StationWorkerOnStationID, StationWorkerID, SWorkerPositionID, StationID, StationsExamsID, CreateDate, REGION) SELECT @p0, StationWorkerOnStationID, StationWorkerID, SWorkerPositionID, StationID, @p1, '2030.01.01', 1 FROM rbd_StationWorkerOnExam WHERE SWorkerPositionID = 2", Guid.NewGuid(), stationExam);
+                // The sheet reads each worker's issued certificate.
+                Guid certificate = Guid.NewGuid();
+                Exec(connection, "INSERT INTO rbd_Certificates (CertificateID, CreateDate, RawData, TokenSN, RegNumber, REGION) VALUES (@p0, CURRENT_TIMESTAMP, @p1, '1', '1', 1)", certificate, new byte[] { 1 });
+                Exec(connection, "INSERT INTO rbd_CertificatesIssued (CertificateIssuedID, CreateDate, CertificateID, StationWorkerID, CertificateStatusID, REGION) SELECT gen_uuid(), CURRENT_TIMESTAMP, @p0, StationWorkerID, 1, 1 FROM rbd_StationWorkers", certificate);
+            }
+
+            var workers = RBD.Client.Reporting.CertificateControlReport.GetItems(1, new int[0], null, null, TestTypeCode.Ege).Where(x => x.Surname == "Козлов").ToArray();
+
+            Assert.AreEqual(1, workers.Length);
+            Assert.AreEqual(new DateTime(2030, 1, 1), workers[0].AppointDate);
+        }
+
         private static void PickExamDate(Form dialog)
         {
             Find<LookUpEdit>(dialog, "cbWaves").EditValue = 1;
