@@ -245,6 +245,30 @@ namespace RBD.Tests.Client.Reporting
             Assert.AreEqual(new DateTime(2030, 1, 1), workers[0].AppointDate);
         }
 
+        /// <summary>
+        /// SB-12 with «Предмет не указан» alone: the expert qualified for no subject, not the one qualified for one.
+        /// </summary>
+        [Test]
+        public void Sb12NoSubjectListsTheExpertsWithoutSubjects()
+        {
+            string database = FreshLocalDatabase.LocalXmlSettings(System.IO.Path.Combine(FreshLocalDatabase.FindClientFolder(), "local.xml"), System.IO.Path.Combine(Folder, "LOCALDB.FDB")).Item2;
+            using (var connection = new FbConnection(database))
+            {
+                connection.Open();
+                foreach (var expert in new[] { Tuple.Create(1, "Смирнова"), Tuple.Create(2, "Соколов") })
+                {
+                    var id = Guid.NewGuid();
+                    Exec(connection, "INSERT INTO rbd_Experts (ExpertID, ExpertCode, Surname, Name, DocumentNumber, InConflictCommission, IsDeleted, CreateDate, REGION) VALUES (@p0, @p1, @p2, 'Имя', '1', 0, 0, CURRENT_TIMESTAMP, 1)", id, expert.Item1, expert.Item2);
+                    if (expert.Item1 == 1)
+                        Exec(connection, "INSERT INTO rbd_ExpertsSubjects (ID, SubjectCode, ExpertID, CheckForm, REGION) VALUES (@p0, 1, @p1, 0, 1)", Guid.NewGuid(), id);
+                }
+            }
+
+            var experts = RBD.Client.Reporting.ExpertsReport.GetItems(new System.Collections.Generic.List<int>(), true, false, null, null, false);
+
+            CollectionAssert.AreEqual(new[] { "Соколов" }, experts.Select(x => x.Surname));
+        }
+
         private static void PickExamDate(Form dialog)
         {
             Find<LookUpEdit>(dialog, "cbWaves").EditValue = 1;
