@@ -17,6 +17,7 @@ using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Controls.Planning;
 using RBD.Client.Forms.Dialogs;
 using RBD.Client.Forms.MVP;
+using RBD.Client.Interfaces;
 using RBD.Common.Enums;
 using RBD.Common.Interfaces;
 
@@ -174,6 +175,31 @@ namespace RBD.Tests.Client.Collect
                 }
             });
             CollectionAssert.IsEmpty(messages);
+        }
+
+        /// <summary>
+        /// A participant of school 120 distributed to PPE 1003 on exam 101, which is exported to its station: after a seating
+        /// clears the participants' locks (ParticipantSeatingClear, as the seating screens do), the school's participants
+        /// still read as locked by the export on that date.
+        /// </summary>
+        [Test]
+        public void TheSchoolsExportLockHoldsAfterTheSeatingClearsTheParticipantsLocks()
+        {
+            Guid participant = Guid.NewGuid(), exam = Guid.NewGuid();
+            using (var connection = new FbConnection(Configurator.CurrentConnectionString))
+            {
+                connection.Open();
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 'Иванов', 'Иван', '1', 1, 1, 1, '11А', CURRENT_TIMESTAMP, 0, 1, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 101, CURRENT_TIMESTAMP, 1)", exam, participant);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExamsOnStation (ParticipantsExamsOnStationID, ExamGlobalID, ParticipantsExamsID, StationsExamsID, CreateDate, REGION) SELECT @p0, 101, @p1, StationsExamsID, CURRENT_TIMESTAMP, 1 FROM rbd_StationsExams", Guid.NewGuid(), exam);
+            }
+            var locker = WinsdorContainer.GetContainer.Resolve<ILocker>();
+            locker.Clear();
+            Assert.IsTrue(locker.IsSchoolParticipantExportLock(school, new DateTime(2027, 6, 1)));
+
+            locker.ParticipantSeatingClear();
+
+            Assert.IsTrue(locker.IsSchoolParticipantExportLock(school, new DateTime(2027, 6, 1)));
         }
 
         /// <summary>The card of MSU 12's PPE, on PPE 1001.</summary>
