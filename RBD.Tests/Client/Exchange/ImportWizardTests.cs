@@ -99,10 +99,10 @@ namespace RBD.Tests.Client.Exchange
 
         /// <summary>
         /// Opens the wizard of the sender as its menu item does, has firstStep fill step 1 and presses «Далее» until the wizard
-        /// closes; the message boxes shown on the way (each noted and closed: it would wait for a click). The rows of schools,
+        /// closes (at most steps times); the message boxes shown on the way (each noted and closed: it would wait for a click). The rows of schools,
         /// participants and stations of the last step that shows them (the compare step) go to compared.
         /// </summary>
-        private List<string> Import(ImportSenderType sender, Action<ImportDialogPresenter> firstStep)
+        private List<string> Import(ImportSenderType sender, Action<ImportDialogPresenter> firstStep, int steps = 10)
         {
             var messages = new List<string>();
             var dialog = new ImportDialogPresenter(sender, typeof(ImportDialog));
@@ -121,7 +121,7 @@ namespace RBD.Tests.Client.Exchange
             {
                 form.Show();
                 firstStep(dialog);
-                for (int step = 0; step < 10 && form.Visible; step++)
+                for (int step = 0; step < steps && form.Visible; step++)
                 {
                     compared.Clear();
                     foreach (var grid in new[] { "gv_OY", "gv_Participants", "gv_Stations" }.SelectMany(name => form.Controls.Find(name, true)).Cast<GridControl>())
@@ -206,6 +206,32 @@ namespace RBD.Tests.Client.Exchange
 
             CollectionAssert.AreEqual(new[] { "Результат импорта: Импорт завершен" }, messages);
             CollectionAssert.AreEquivalent(new[] { "Кузнецов", "Сидоров" }, RbdParticipants.FindAll().Select(p => p.Fio.Surname));
+        }
+
+        /// <summary>
+        /// A CSV import whose first step's work fails (its executor throws): «Далее» does not go on to the next step; the
+        /// error is shown as the wizard shows a step's exception.
+        /// </summary>
+        [Test]
+        public void AStepWhoseWorkFailsDoesNotGoOn()
+        {
+            Write("1_participants.cs_", new[] { Participant("Сидоров", "333333") });
+
+            var messages = Import(ImportSenderType.CSV, dialog =>
+            {
+                dialog.CurrentView.Controls.Find("tb_path", true).Single().Text = files;
+                dialog.wizardControl.View.ActualStep.Executors = new List<IStepExecutor> { new FailingExecutor() };
+            }, 1);
+
+            CollectionAssert.AreEqual(new[] { "Сообщение об ошибке: Произошла ошибка!\n\nНе удалось прочитать файлы\n\n* Подробное описание ошибки смотрите в лог файле" }, messages);
+        }
+
+        private class FailingExecutor : IStepExecutor
+        {
+            public void Execute()
+            {
+                throw new InvalidOperationException("Не удалось прочитать файлы");
+            }
         }
 
         [Test]
