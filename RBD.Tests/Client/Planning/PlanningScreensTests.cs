@@ -93,6 +93,31 @@ namespace RBD.Tests.Client.Planning
         }
 
         /// <summary>
+        /// A user whose role may not view «Назначение работников ППЭ» does not get that group in the planning window,
+        /// although the planning stage enables it.
+        /// </summary>
+        [Test]
+        public void TheWorkersGroupStaysHiddenFromAUserWithoutTheRightToViewIt()
+        {
+            using (new Castle.ActiveRecord.TransactionScope())
+            {
+                var role = new RBD.Client.Domain.Roles { Id = Guid.NewGuid(), Name = "Операторы", AccessPermissions = new TORNETOR.Client.Common.SecureAccessPermissions().set(RBD.Client.Common.Enums.SecureObjectType.ContrTabPlanningWorkers, RBD.Client.Common.Enums.Permissions.None) };
+                role.CreateAndFlush();
+                new RBD.Client.Domain.Users { Id = Guid.NewGuid(), Login = "oper", Password = "1", UserName = "Оператор", Active = true, Roles = new System.Collections.Generic.List<RBD.Client.Domain.Roles> { role } }.CreateAndFlush();
+            }
+            var principal = RBD.WinsdorContainer.GetContainer.Resolve<RBD.Client.Interfaces.IUserPrincipal>();
+            string message;
+            Assert.IsTrue(principal.Authorize("oper", "1", out message), message);
+            principal.SetPermissions();
+
+            using (var form = new PlanningFormPresenter(typeof(PlanningForm), PlanningFormStartupItem.PPE).CurrentView)
+            {
+                var workers = (DevExpress.XtraNavBar.NavBarGroup)typeof(PlanningForm).GetField("navBarGroup1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                Assert.IsFalse(workers.Visible);
+            }
+        }
+
+        /// <summary>
         /// The worker appointment's station counts (its given SQL casts ids to text): PPE 1001's rooms and workers.
         /// </summary>
         [Test]
