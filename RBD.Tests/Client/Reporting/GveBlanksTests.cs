@@ -49,6 +49,47 @@ namespace RBD.Tests.Client.Reporting
             dialog.Dispose();
         }
 
+        /// <summary>
+        /// «Отмена» pressed while the export runs: no further set is made and no code of the range is taken.
+        /// </summary>
+        [Test]
+        public void ACancelledExportTakesNoMoreCodesOfTheRange()
+        {
+            var presenter = new GveBlankPresenter(typeof(GveBlankDialog));
+            var dialog = presenter.CurrentView;
+            ((SpinEdit)dialog.Controls.Find("seBaseCount", true)[0]).Value = 2;
+            const BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(BlankPresenter).GetField("ExportPath", member).SetValue(presenter, Directory.CreateDirectory(Path.Combine(Folder, "picked")).FullName);
+            var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            typeof(BlankPresenter).GetField("_worker", member).SetValue(presenter, worker);
+            var codes = (RBD.Client.Services.CodeRanges.ICodeRangeService)typeof(BlankPresenter).GetField("CodeRange", member).GetValue(presenter);
+            var remaining = codes.GetRemainingCodes();
+            worker.CancelAsync();
+
+            typeof(BlankPresenter).GetMethod("worker_DoExportWork", member).Invoke(presenter, new object[] { null, new DoWorkEventArgs(null) });
+
+            Assert.AreEqual(remaining, codes.GetRemainingCodes());
+            dialog.Dispose();
+        }
+
+        /// <summary>
+        /// An export that fails outside its loop (the work ends with an error): the progress window closes.
+        /// </summary>
+        [Test]
+        public void AnExportEndingInAnErrorClosesTheProgressWindow()
+        {
+            var presenter = new GveBlankPresenter(typeof(GveBlankDialog));
+            const BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+            var progress = new BlankProgressDilalog();
+            typeof(BlankPresenter).GetField("_blankProgressDilalog", member).SetValue(presenter, progress);
+            progress.Show();
+
+            typeof(BlankPresenter).GetMethod("WorkerOnRunWorkerCompleted", member).Invoke(presenter, new object[] { null, new RunWorkerCompletedEventArgs(null, new IOException("Диск недоступен"), false) });
+
+            Assert.IsFalse(progress.Visible);
+            presenter.CurrentView.Dispose();
+        }
+
         private string Exported(string name)
         {
             return Directory.GetFiles(Folder, "*" + name, SearchOption.AllDirectories).Single();
