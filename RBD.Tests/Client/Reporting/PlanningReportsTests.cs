@@ -269,6 +269,36 @@ namespace RBD.Tests.Client.Reporting
             CollectionAssert.AreEqual(new[] { "Соколов" }, experts.Select(x => x.Surname));
         }
 
+        /// <summary>
+        /// PL-07 export by school into a folder it cannot write (a file stands at the export path): the error is shown
+        /// and the export ends.
+        /// </summary>
+        [Test]
+        public void Pl07ExportThatCannotWriteItsFolderShowsTheErrorAndEnds()
+        {
+            var presenter = new PassPresenter(typeof(PassReportDialog));
+            const System.Reflection.BindingFlags member = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (var dialog = presenter.CurrentView)
+            {
+                var view = (PassReportDialog)dialog;
+                view.ExportPath = System.IO.Path.Combine(Folder, "export");
+                System.IO.File.WriteAllText(view.ExportPath, "");
+                view.DetailedToSchool = true;
+                typeof(PassPresenter).GetField("_reportItems", member).SetValue(presenter, new System.Collections.Generic.List<RBD.Client.Common.Entity.Reporting.PassReportItem> { new RBD.Client.Common.Entity.Reporting.PassReportItem { GovernmentCode = 12, SchoolCode = 120 } });
+                var progress = (Form)typeof(PassPresenter).GetField("_progressForm", member).GetValue(presenter);
+
+                var messages = OnForm(new Panel(), () =>
+                {
+                    progress.Show();
+                    typeof(PassPresenter).GetMethod("DoExport", member).Invoke(presenter, null);
+                });
+
+                Assert.That(messages.Distinct().Single(), Does.StartWith("Ошибка"));
+                Assert.AreEqual(DialogResult.OK, progress.DialogResult);
+                progress.Dispose();
+            }
+        }
+
         private static void PickExamDate(Form dialog)
         {
             Find<LookUpEdit>(dialog, "cbWaves").EditValue = 1;
