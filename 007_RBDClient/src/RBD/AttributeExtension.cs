@@ -11,8 +11,7 @@ namespace RBD
 {
     public static class AttributeExtension
     {
-        private static readonly Dictionary<int, Attribute> cacheAttribute = new Dictionary<int, Attribute>();
-        private static readonly Dictionary<System.Tuple<MemberInfo, Type>, Attribute> cacheMemberAttribute = new Dictionary<System.Tuple<MemberInfo, Type>, Attribute>();
+        private static readonly Dictionary<System.Tuple<MemberInfo, Type>, Attribute> cacheAttribute = new Dictionary<System.Tuple<MemberInfo, Type>, Attribute>();
 
         public static void Converter()
         {
@@ -28,13 +27,13 @@ namespace RBD
             where T : Attribute
         {
             var token = System.Tuple.Create(element, typeof (T));
-            if (cacheMemberAttribute.ContainsKey(token))//элеметы типа прекомпилируются всего один раз только
-                return cacheMemberAttribute[token] as T;
+            if (cacheAttribute.ContainsKey(token))//элеметы типа прекомпилируются всего один раз только
+                return cacheAttribute[token] as T;
             T result;
             try
             {
                 result = Attribute.GetCustomAttribute(element, typeof (T), true) as T;
-                cacheMemberAttribute.Add(token, result);
+                cacheAttribute.Add(token, result);
             }
             catch
             {
