@@ -907,8 +907,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers.CheckersExtension
             // broken. Non-math registrations on one day are never flagged here.
             exams
                 .Where(x => !x.IsDeleted && !x.IsDeletedByParent && SubjectHelper.IsMathEge(x.Item.ExamDto.SubjectCode))
-                .GroupBy(x => new {Participant = x.Item.Participant, Date = x.Item.ExamDto.ExamDate, 
-                    IsMath = SubjectHelper.IsMathEge(x.Item.ExamDto.SubjectCode)})
+                .GroupBy(x => new {Participant = x.Item.Participant, Date = x.Item.ExamDto.ExamDate})
                 .Where(x=>x.Count() > 1)
                 .ForEach(grp =>
                 {
