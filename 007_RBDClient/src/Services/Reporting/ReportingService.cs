@@ -65,6 +65,11 @@ namespace RBD.Client.Services.Reporting
             _inlineReportSlot.ReportName = defautReportName;
             _inlineReportSlot.GetReportParameter += GetReportParameterHandler;
             _reportManager.Reports.Add(_inlineReportSlot);
+            AddDistributionParams();
+        }
+
+        private void AddDistributionParams()
+        {
             // IsGiaVersion and IsGia both take the same configuration flag.
             AddParam("IsGiaVersion", ConfigService.IsDistribGia9);
             AddParam("IsGia", ConfigService.IsDistribGia9);
@@ -608,10 +613,7 @@ namespace RBD.Client.Services.Reporting
             reportDocument = null;
             _reportManager.DataSources.Clear();
             _params.Clear();
-            AddParam("IsGiaVersion", ConfigService.IsDistribGia9);
-            AddParam("IsGia", ConfigService.IsDistribGia9);
-            AddParam("IsGia77Version", Modules.IsUltimateGia9);
-            AddParam("IsRennefen", Modules.IsRennefenGia9);
+            AddDistributionParams();
             return this;
         }
 
