@@ -197,7 +197,7 @@ CREATE TABLE dat_LockDates (
     CONSTRAINT PK_dat_LockDates PRIMARY KEY (LockDateID)
 );
 
-/* TELBETEC/Client/Domain/DatSchemeVersions.cs */
+/* Domain/DatSchemeVersions.cs */
 CREATE TABLE dat_SchemeVersions (
     SchemeVersionID    DECIMAL(18,5) NOT NULL,
     SchemeVersionDate  VARCHAR(255),
@@ -2099,7 +2099,7 @@ CREATE TABLE usr_Data (
     CONSTRAINT PK_usr_Data PRIMARY KEY (ID)
 );
 
-/* TELBETEC/Client/Domain/Profiles.cs; ParameterValue: the settings XML that ProfileService.SerializeToXML keeps (ПЛ-05: over 1000 characters) */
+/* Domain/Profiles.cs; ParameterValue: the settings XML that ProfileService.SerializeToXML keeps (ПЛ-05: over 1000 characters) */
 CREATE TABLE usr_Profiles (
     ID              INTEGER NOT NULL,
     ProfileId       VARCHAR(255),
