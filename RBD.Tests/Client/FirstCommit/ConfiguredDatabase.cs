@@ -8,7 +8,7 @@ using RBD.Tests;
 namespace RBD.Client.Tests
 {
     /// <summary>
-    /// "The configured database" of the first commit's own tests (007_RBDClient/src/Tests, built here): a fresh
+    /// "The configured database" of the client's own tests (007_RBDClient/src/Tests, built here): a fresh
     /// LOCALDB.FDB, made by make-localdb.sh in a folder that is current while they run, where local.xml's connection
     /// string finds it (local.xml itself is read from the tests' folder).
     /// </summary>

@@ -122,7 +122,7 @@ namespace RBD.Tests.Client.Planning
         }
 
         /// <summary>
-        /// «Случайное назначение» of «Руководитель ППЭ» (code 1, as the given SQL counts the PPE's head) on a PPE without
+        /// «Случайное назначение» of «Руководитель ППЭ» (code 1, as the appointment's SQL counts the PPE's head) on a PPE without
         /// one writes the head to the exam.
         /// </summary>
         [Test]

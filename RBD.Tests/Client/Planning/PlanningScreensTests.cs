@@ -118,7 +118,7 @@ namespace RBD.Tests.Client.Planning
         }
 
         /// <summary>
-        /// The worker appointment's station counts (its given SQL casts ids to text): PPE 1001's rooms and workers.
+        /// The worker appointment's station counts (its SQL casts ids to text): PPE 1001's rooms and workers.
         /// </summary>
         [Test]
         public void TheWorkerAppointmentCountsThePpeRoomsAndWorkersOfTheExams()
@@ -132,7 +132,7 @@ namespace RBD.Tests.Client.Planning
         }
 
         /// <summary>
-        /// The experts of the exam's subject not appointed to it, with their third-check flag (its given SQL casts
+        /// The experts of the exam's subject not appointed to it, with their third-check flag (its SQL casts
         /// to BIT).
         /// </summary>
         [Test]
