@@ -34,7 +34,7 @@ namespace RBD.Tests.Dto
             var auditorium = new AuditoriumsDto
             {
                 DtoID = Guid.NewGuid(), Region = 77, DeleteType = DeleteType.None, Station = station, AuditoriumCode = "0105", AuditoriumName = "Зал #1",
-                RowsCount = 5, ColsCount = 3, LimitPotencial = (LimitPotencial)1, OrganizerOrder = (AuditoriumDirection)1,
+                RowsCount = 5, ColsCount = 3, LimitPotencial = LimitPotencial.Special, OrganizerOrder = AuditoriumDirection.Columns,
                 CreateDate = new DateTime(2026, 5, 1, 10, 0, 0), UpdateDate = new DateTime(2026, 5, 2, 11, 30, 0),
                 VideoControl = true, ExamFormInt = 2
             };

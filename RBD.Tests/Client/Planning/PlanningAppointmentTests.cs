@@ -70,7 +70,7 @@ namespace RBD.Tests.Client.Planning
             var messages = RandomAppointment(WorkerPositionCode.Organizer, worker, station);
 
             CollectionAssert.IsEmpty(messages);
-            Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Worker && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == 2));
+            Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Worker && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == (int)WorkerPositionCode.Organizer));
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace RBD.Tests.Client.Planning
             var messages = RandomAppointment(WorkerPositionCode.Manager, worker, station);
 
             CollectionAssert.IsEmpty(messages);
-            Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Head && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == 1));
+            Assert.AreEqual(1, RbdStationWorkerOnExam.FindAll().Count(x => x.StationWorker.Id == Head && x.Station.Id == Station && x.WorkerPosition.SWorkerPositionID == (int)WorkerPositionCode.Manager));
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace RBD.Tests.Client.Planning
     [TestFixture]
     public class StationsForCalculateTests
     {
-        private const int Written = 8, Sppe = 64, Fbs = 512;
+        private const int Written = (int)ExamForm.Written, Sppe = (int)ExamForm.Sppe, Fbs = (int)ExamForm.Fbs;
         private string folder;
 
         [SetUp]

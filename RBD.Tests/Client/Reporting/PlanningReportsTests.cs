@@ -95,9 +95,9 @@ namespace RBD.Tests.Client.Reporting
                 PickExamDate(dialog);
                 var category = Find<LookUpEdit>(dialog, "le_SWorkerType");
 
-                category.EditValue = 1;
+                category.EditValue = (int)StationWorkerType.Prikrepnoy;
                 CollectionAssert.AreEquivalent(new[] { "Орлова ", "Козлов Русский язык", "Лебедева " }, Report(dialog, "Surname", "SWorkerSubjects"));
-                category.EditValue = 2;
+                category.EditValue = (int)StationWorkerType.Naznachenniy;
                 CollectionAssert.AreEquivalent(new[] { "Орлова ", "Козлов Русский язык" }, Report(dialog, "Surname", "SWorkerSubjects"));
             }
         }
