@@ -144,13 +144,11 @@ namespace RBD.Tests.Client.Collect
         [Test]
         public void TheDuplicatesByNameAndBirthDateAreTheNamesakesBornTheSameDay()
         {
-            Func<Control, IEnumerable<Control>> all = null;
-            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
             var messages = OnContentForm(ContentFormStartup.Participants, form =>
             {
                 OnDialog<DublicationExDialog>(form, ContentToolbarActions.FindDuplicates, dialog =>
                 {
-                    all(dialog).OfType<RadioButton>().Single(x => x.Text == "ФИО и дата рождения").PerformClick();
+                    Descendants(dialog).OfType<RadioButton>().Single(x => x.Text == "ФИО и дата рождения").PerformClick();
                     ((Button)dialog.Controls.Find("bt_show", true).Single()).PerformClick();
                 });
                 CollectionAssert.AreEquivalent(new[] { "111111", "222222" }, ((ParticipantsControl)Screen(form)).GetSource<RbdParticipants>().Select(x => x.Document.DocumentNumber));
@@ -162,15 +160,13 @@ namespace RBD.Tests.Client.Collect
         public void TheParticipantsSearchDialogsEssaySectionOffersTheEssaySubjects()
         {
             object[] subjects = null;
-            Func<Control, IEnumerable<Control>> all = null;
-            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
             EventHandler essay = (s, e) =>
             {
                 var dialog = Application.OpenForms.OfType<ParticipantSearchDialog>().FirstOrDefault(x => x.Visible);
                 if (dialog == null) return;
-                var search = all(dialog).OfType<ParticipantsSearchControl>().Single();
-                all(search).OfType<Button>().Single(x => x.Text == "+ Сочинение").PerformClick();
-                var essaySection = all(search).OfType<ParticipantSearchOpusFilter>().Single();
+                var search = Descendants(dialog).OfType<ParticipantsSearchControl>().Single();
+                Descendants(search).OfType<Button>().Single(x => x.Text == "+ Сочинение").PerformClick();
+                var essaySection = Descendants(search).OfType<ParticipantSearchOpusFilter>().Single();
                 subjects = ((CheckedComboBoxEdit)essaySection.Controls.Find("cbSubjects", true).Single()).Properties.GetItems().Select(x => x.Value).ToArray();
                 // The dialog is kept for the next search: the section goes as its close button takes it away.
                 ((Button)essaySection.Controls.Find("bt_Close", true).Single()).PerformClick();
