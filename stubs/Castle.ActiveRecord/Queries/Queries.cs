@@ -182,7 +182,7 @@ namespace Castle.ActiveRecord.Queries
 
         public T Execute()
         {
-            return (T)Run(session => (object)ConvertTo<T>(CreateQuery(session, typeof(T)).UniqueResult()));
+            return (T)Run(session => ConvertTo<T>(CreateQuery(session, typeof(T)).UniqueResult()));
         }
     }
 

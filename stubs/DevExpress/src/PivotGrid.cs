@@ -298,7 +298,7 @@ namespace DevExpress.XtraPivotGrid
                 foreach (var rk in rowKeys)
                 {
                     var values = new List<object>();
-                    values.AddRange(RowFields.Select((f, i) => (object)ValueText(f, rk[i])));
+                    values.AddRange(RowFields.Select((f, i) => ValueText(f, rk[i])));
                     for (int c = 0; c < columnKeys.Count; c++)
                         foreach (var df in dataFields) values.Add(CellValue(rowKeys.IndexOf(rk), c, df));
                     grid.Rows.Add(values.ToArray());
