@@ -37,7 +37,7 @@ namespace RBD
         /// </summary>
         public static string GetDescription<T>(this T value) where T : struct, IConvertible
         {
-            var enumValue = (object)value as Enum;
+            var enumValue = value as Enum;
             return enumValue != null ? enumValue.GetDescription() : value.ToString();
         }
 
