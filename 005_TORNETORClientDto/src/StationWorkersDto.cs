@@ -136,7 +136,7 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public Int32? SexProperty
     {
-      get { return Sex.HasValue ? (Int32?)(Int32)Sex.Value : null; }
+      get { return (Int32?)Sex; }
       set { Sex = value.HasValue ? (Gender?)value.Value : null; }
     }
 
