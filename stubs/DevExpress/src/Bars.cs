@@ -406,10 +406,9 @@ namespace DevExpress.XtraBars.Alerter
             var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 28, FlowDirection = FlowDirection.RightToLeft };
             foreach (var b in owner.Buttons)
             {
-                var button = b;
                 Buttons.Add(b);
                 var btn = new Button { Text = string.IsNullOrEmpty(b.Hint) ? b.Name : b.Hint, Image = b.Image, AutoSize = true };
-                btn.Click += (s, e) => owner.RaiseButtonClick(button, this);
+                btn.Click += (s, e) => owner.RaiseButtonClick(b, this);
                 bar.Controls.Add(btn);
             }
             Controls.Add(label);

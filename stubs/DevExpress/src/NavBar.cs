@@ -160,9 +160,8 @@ namespace DevExpress.XtraNavBar
             {
                 if (g.Header == null)
                 {
-                    var group = g;
                     g.Header = new Button { TextAlign = ContentAlignment.MiddleLeft, FlatStyle = FlatStyle.Flat, TabStop = false };
-                    g.Header.Click += (s, e) => group.Expanded = !group.Expanded;
+                    g.Header.Click += (s, e) => g.Expanded = !g.Expanded;
                     Controls.Add(g.Header);
                 }
                 g.Header.Text = (g.Expanded ? "▾ " : "▸ ") + g.Caption;

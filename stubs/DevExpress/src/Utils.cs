@@ -246,8 +246,7 @@ namespace DevExpress.Utils.Menu
             foreach (var item in Items)
             {
                 if (!item.Visible) continue;
-                var it = item;
-                strip.Items.Add(new ToolStripMenuItem(it.Caption, null, (s, e) => it.PerformClick()) { Enabled = it.Enabled });
+                strip.Items.Add(new ToolStripMenuItem(item.Caption, null, (s, e) => item.PerformClick()) { Enabled = item.Enabled });
             }
             return strip;
         }

@@ -406,10 +406,9 @@ namespace DevExpress.XtraEditors
                 buttonPanel.Controls.Clear();
                 foreach (var b in Properties.Buttons.Where(ShowsButton))
                 {
-                    var eb = b;
                     var btn = new Button { Text = b.Face, Image = b.Image, Width = b.Width > 0 ? b.Width : 22, Height = 20, Margin = Padding.Empty, Enabled = b.Enabled, TabStop = false, FlatStyle = FlatStyle.System };
                     if (b.Image != null) btn.Text = "";
-                    btn.Click += (s, e) => OnClickButton(eb);
+                    btn.Click += (s, e) => OnClickButton(b);
                     buttonPanel.Controls.Add(btn);
                 }
                 buttonPanel.Visible = buttonPanel.Controls.Count > 0;

@@ -127,9 +127,8 @@ namespace DevExpress.XtraEditors
             };
             foreach (var b in Buttons.All.Where(b => b.Visible))
             {
-                var button = b;
                 var enabled = b.Enabled && (NavigatableControl?.IsActionEnabled(b.ButtonType) ?? true);
-                Items.Add(new ToolStripButton(faces[b.ButtonType], null, (s, e) => Press(button)) { Enabled = enabled, ToolTipText = b.Hint });
+                Items.Add(new ToolStripButton(faces[b.ButtonType], null, (s, e) => Press(b)) { Enabled = enabled, ToolTipText = b.Hint });
             }
             if (NavigatableControl != null)
             {
