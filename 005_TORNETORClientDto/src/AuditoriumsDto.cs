@@ -136,11 +136,11 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public String ExamFormNamе
     {
-      get { return _examFormNamе ?? (ExamForm.GetDescription()); }
-      set { _examFormNamе = value; }
+      get { return _examFormName ?? (ExamForm.GetDescription()); }
+      set { _examFormName = value; }
     }
     [NonSerialized]
-    private String _examFormNamе;
+    private String _examFormName;
 
     [Description("Порядок рассадки")]
     /// <summary> Для отображения; computed unless set explicitly </summary>

@@ -69,11 +69,11 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public String ExamFormNamе
     {
-      get { return _examFormNamе ?? (ExamForm.GetDescription()); }
-      set { _examFormNamе = value; }
+      get { return _examFormName ?? (ExamForm.GetDescription()); }
+      set { _examFormName = value; }
     }
     [NonSerialized]
-    private String _examFormNamе;
+    private String _examFormName;
 
     [CsvColumn(Name = "МСУ", FieldIndex = 11)]
     public Guid Government { get; set; }
@@ -188,11 +188,11 @@ namespace TORNETOR.Client.Dto
     [XmlIgnore]
     public String StationFlagsNamе
     {
-      get { return _stationFlagsNamе ?? (StationFlags.GetDescription()); }
-      set { _stationFlagsNamе = value; }
+      get { return _stationFlagsName ?? (StationFlags.GetDescription()); }
+      set { _stationFlagsName = value; }
     }
     [NonSerialized]
-    private String _stationFlagsNamе;
+    private String _stationFlagsName;
 
     [Description("ППОИ")]
     /// <summary> Для отображения; computed unless set explicitly </summary>
