@@ -5,8 +5,8 @@ namespace RBD.Common.Attributes
     /// </summary>
     public class CommonGveFormatAttribute : GveFormatAttribute
     {
-        public CommonGveFormatAttribute(int oderBy)
-            : base(oderBy)
+        public CommonGveFormatAttribute(int orderBy)
+            : base(orderBy)
         {
         }
     }

@@ -8,9 +8,9 @@ namespace RBD.Common.Attributes
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = false)]
     public abstract class GveFormatAttribute : Attribute
     {
-        protected GveFormatAttribute(int oderBy)
+        protected GveFormatAttribute(int orderBy)
         {
-            OderBy = oderBy;
+            OderBy = orderBy;
         }
 
         public int OderBy { get; private set; }

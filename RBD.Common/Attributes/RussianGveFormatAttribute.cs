@@ -5,8 +5,8 @@ namespace RBD.Common.Attributes
     /// </summary>
     public class RussianGveFormatAttribute : GveFormatAttribute
     {
-        public RussianGveFormatAttribute(int oderBy)
-            : base(oderBy)
+        public RussianGveFormatAttribute(int orderBy)
+            : base(orderBy)
         {
         }
     }
