@@ -14,25 +14,25 @@ namespace RBD.Client.Domain
         /// The key is Assigned and never generated, so callers must set TestTypeGlobalId before
         /// saving.
         /// </summary>
-        private int cpw;
+        private int _testTypeGlobalId;
         /// <summary> Глобальный код типа экзамена </summary>
         [PrimaryKey(PrimaryKeyType.Assigned, "TestTypeGlobalID")]
-        public virtual int TestTypeGlobalId { get => cpw; set => cpw = value; }
+        public virtual int TestTypeGlobalId { get => _testTypeGlobalId; set => _testTypeGlobalId = value; }
 
-        private decimal cpx;
+        private decimal _schemeVersionId;
         /// <summary> Версия объекта </summary>
         [Property]
-        public virtual decimal SchemeVersionId { get => cpx; set => cpx = value; }
+        public virtual decimal SchemeVersionId { get => _schemeVersionId; set => _schemeVersionId = value; }
 
-        private int cpy;
+        private int _testTypeCode;
         /// <summary> Глобальный код типа теста </summary>
         [Property]
-        public virtual int TestTypeCode { get => cpy; set => cpy = value; }
+        public virtual int TestTypeCode { get => _testTypeCode; set => _testTypeCode = value; }
 
-        private string cpz;
+        private string _testTypeName;
         /// <summary> Название </summary>
         [Property]
-        public virtual string TestTypeName { get => cpz; set => cpz = value; }
+        public virtual string TestTypeName { get => _testTypeName; set => _testTypeName = value; }
 
         #region Реализация интерфейса ICloneable
 

@@ -14,29 +14,29 @@ namespace RBD.Client.Domain
     [ActiveRecord("rbd_StationWorkersHolidays", Lazy = true)]
     public class RbdStationWorkerskersHolidays : BaseGuidCreateDate<RbdStationWorkerskersHolidays>
     {
-        private Guid cpr;
+        private Guid _id;
         [PrimaryKey(PrimaryKeyType.GuidComb, Column = "StationWorkerHolidayID", UnsavedValue = "00000000-0000-0000-0000-000000000000", Generator = PrimaryKeyType.Assigned)]
-        public override Guid Id { get => cpr; set => cpr = value; }
+        public override Guid Id { get => _id; set => _id = value; }
 
-        private RbdStationWorkers cps;
+        private RbdStationWorkers _worker;
         /// <summary>
         /// NotNull means a holiday cannot be saved without a worker, and the worker is loaded only
         /// when first accessed.
         /// </summary>
         [BelongsTo("StationWorkerID", Lazy = FetchWhen.OnInvoke, NotNull = true)]
-        public virtual RbdStationWorkers Worker { get => cps; set => cps = value; }
+        public virtual RbdStationWorkers Worker { get => _worker; set => _worker = value; }
 
-        private DateTime cpt;
+        private DateTime _dateFrom;
         [Property(NotNull = true)]
-        public virtual DateTime DateFrom { get => cpt; set => cpt = value; }
+        public virtual DateTime DateFrom { get => _dateFrom; set => _dateFrom = value; }
 
-        private DateTime cpu;
+        private DateTime _dateTo;
         [Property(NotNull = true)]
-        public virtual DateTime DateTo { get => cpu; set => cpu = value; }
+        public virtual DateTime DateTo { get => _dateTo; set => _dateTo = value; }
 
-        private string cpv;
+        private string _description;
         [Property(NotNull = true)]
-        public virtual string Description { get => cpv; set => cpv = value; }
+        public virtual string Description { get => _description; set => _description = value; }
 
         /// <summary> Поиск отпусков по работнику </summary>
         /// <param name="worker">Работник</param>

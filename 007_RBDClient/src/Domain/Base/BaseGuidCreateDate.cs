@@ -9,24 +9,24 @@ namespace RBD.Client.Domain.Base
     /// </summary>
     public abstract class BaseGuidCreateDate<T> : BaseGuidKey<T>, IAuditInformation
     {
-        private DateTime? cpn;
+        private DateTime? _importCreateDate;
         [Property]
-        public virtual DateTime? ImportCreateDate { get => cpn; set => cpn = value; }
+        public virtual DateTime? ImportCreateDate { get => _importCreateDate; set => _importCreateDate = value; }
 
-        private DateTime? cpo;
+        private DateTime? _importUpdateDate;
         [Property]
-        public virtual DateTime? ImportUpdateDate { get => cpo; set => cpo = value; }
+        public virtual DateTime? ImportUpdateDate { get => _importUpdateDate; set => _importUpdateDate = value; }
 
-        private DateTime cpp;
+        private DateTime _createDate;
         /// <summary>
         /// Update = false means CreateDate is written on insert only, and later changes to it are
         /// never persisted.
         /// </summary>
         [Property(NotNull = true, Update = false)]
-        public virtual DateTime CreateDate { get => cpp; set => cpp = value; }
+        public virtual DateTime CreateDate { get => _createDate; set => _createDate = value; }
 
-        private DateTime cpq;
+        private DateTime _updateDate;
         [Property]
-        public virtual DateTime UpdateDate { get => cpq; set => cpq = value; }
+        public virtual DateTime UpdateDate { get => _updateDate; set => _updateDate = value; }
     }
 }

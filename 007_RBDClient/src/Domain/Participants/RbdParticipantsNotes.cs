@@ -11,18 +11,18 @@ namespace RBD.Client.Domain.Participants
     {
         #region Свойства
 
-        private Guid cpk;
+        private Guid _id;
         /// <summary> Идентификатор сущности </summary>
         [PrimaryKey(PrimaryKeyType.GuidComb, Column = "ParticipantNoteID", UnsavedValue = "00000000-0000-0000-0000-000000000000", Generator = PrimaryKeyType.Assigned)]
-        public override Guid Id { get => cpk; set => cpk = value; }
+        public override Guid Id { get => _id; set => _id = value; }
 
-        private Guid cpl;
+        private Guid _participantId;
         [Property]
-        public Guid ParticipantId { get => cpl; set => cpl = value; }
+        public Guid ParticipantId { get => _participantId; set => _participantId = value; }
 
-        private string cpm;
+        private string _note;
         [Property]
-        public string Note { get => cpm; set => cpm = value; }
+        public string Note { get => _note; set => _note = value; }
 
         #endregion Свойства
 
