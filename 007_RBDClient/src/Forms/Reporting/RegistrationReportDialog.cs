@@ -86,34 +86,34 @@ namespace RBD.Client.Forms.Reporting
         #endregion
 
         #region Выбранные значения
-        private Guid? scx;
+        private Guid? _selectedMoyo;
         /// <summary>
         /// Выбранный МСУ
         /// </summary>
         public Guid? SelectedMoyo
         {
-            get { return scx; }
-            set { scx = value; }
+            get { return _selectedMoyo; }
+            set { _selectedMoyo = value; }
         }
 
-        private Guid? scy;
+        private Guid? _selectedOy;
         /// <summary>
         /// Выбранный ОО
         /// </summary>
         public Guid? SelectedOy
         {
-            get { return scy; }
-            set { scy = value; }
+            get { return _selectedOy; }
+            set { _selectedOy = value; }
         }
 
-        private Guid? scz;
+        private Guid? _selectedAte;
         /// <summary>
         /// Выбранный АТЕ
         /// </summary>
         public Guid? SelectedAte
         {
-            get { return scz; }
-            set { scz = value; }
+            get { return _selectedAte; }
+            set { _selectedAte = value; }
         }
 
         /// <summary>

@@ -12,8 +12,8 @@ namespace RBD.Client.Forms.Controls.ControlCommon
     /// </summary>
     public partial class TextBoxValueAndDescription : UserControl
     {
-        string onp;
-        string onq;
+        string _negativeValue;
+        string _positiveValue;
 
         public TextBoxValueAndDescription()
         {
@@ -65,16 +65,16 @@ namespace RBD.Client.Forms.Controls.ControlCommon
         [DefaultValue("Не хватает мест в назначенных аудиториях:")]
         public string NegativeValue
         {
-            get { return onp; }
-            set { onp = value; }
+            get { return _negativeValue; }
+            set { _negativeValue = value; }
         }
 
         [DefaultValue("Избыток мест в назначенных аудиториях:")]
         [Browsable(true)]
         public string PositiveValue
         {
-            get { return onq; }
-            set { onq = value; }
+            get { return _positiveValue; }
+            set { _positiveValue = value; }
         }
     }
 }

@@ -19,7 +19,7 @@ namespace RBD.Client.Forms.Controls.WorkerControls
         private DevExpress.XtraEditors.SimpleButton okSimpleButton;
         private DevExpress.XtraEditors.SimpleButton closeSimpleButton;
         private DevExpress.XtraEditors.MemoEdit descriptionMemo;
-        private Guid fdd;
+        private Guid _id;
         private System.ComponentModel.IContainer components = null;
 
         public WorkerHolidaysEditForm()
@@ -92,8 +92,8 @@ namespace RBD.Client.Forms.Controls.WorkerControls
         /// </summary>
         public Guid Id
         {
-            get { return fdd; }
-            set { fdd = value; }
+            get { return _id; }
+            set { _id = value; }
         }
 
         #region IControlMode Members

@@ -79,14 +79,14 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
 
         private void btn_CorrectAuditoriums_Click(object sender, EventArgs e)
         {
-                acoh();
+                RaiseShowCorrectAuditoriumsDialog();
         }
 
         #region Base Functions
 
         /// <summary>
         /// Sets the Choose cell of every enabled row to the requested state and passes the rows
-        /// that actually changed to acof. Null, disabled and already-matching rows are skipped, so
+        /// that actually changed to RaiseChoose. Null, disabled and already-matching rows are skipped, so
         /// running it twice in a row reports an empty list the second time.
         /// </summary>
         private void SelectAllRows(bool choose, GridView gridView)
@@ -107,12 +107,12 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
             }
 
             // Lets pending messages, including the grid repaint after the cell writes, be
-            // processed before acof runs.
+            // processed before RaiseChoose runs.
             Application.DoEvents();
 
             // The flag passed is the inverse of the requested state, that is, the value each
             // listed row held before the change.
-            acof(list, !choose);
+            RaiseChoose(list, !choose);
         }
 
         #endregion
@@ -487,7 +487,7 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
             OnDialogExams();
         }
 
-        private void acoh()
+        private void RaiseShowCorrectAuditoriumsDialog()
         {
             ShowCorrectAuditoriumsDialog();
         }
@@ -495,7 +495,7 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
         /// <summary>
         /// Reports rows whose Choose was changed; excluded is the value they held before.
         /// </summary>
-        private void acof(IEnumerable<ImportEntityGridItem> items, bool excluded)
+        private void RaiseChoose(IEnumerable<ImportEntityGridItem> items, bool excluded)
         {
             OnChoose(items, excluded);
         }
@@ -558,7 +558,7 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
                 bool choose = item.Choose != true;
                 view.SetRowCellValue(e.RowHandle, e.Column, choose);
                 view.UpdateTotalSummary();
-                acof(new List<ImportEntityGridItem> { item }, !choose);
+                RaiseChoose(new List<ImportEntityGridItem> { item }, !choose);
                 return;
             }
 
