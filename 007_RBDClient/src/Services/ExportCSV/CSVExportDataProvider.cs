@@ -650,8 +650,6 @@ namespace RBD.Client.Services.ExportCSV
             return list.Count > 0 ? list.Distinct(new SchoolsDtoComparer()).ToArray() : new SchoolsDto[] { };
         }
 
-        private static Func<StationWorkerOnExamDto, bool> lwf;
-
         #region Сравнение элементов по ID для  LINQ команды Distinct.
         /// <summary>
         /// Equality by DtoID only, so DTOs built from the same school in separate queries compare

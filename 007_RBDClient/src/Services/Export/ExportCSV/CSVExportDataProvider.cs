@@ -116,10 +116,6 @@ namespace RBD.Client.Services.Export.ExportCSV
         }
 
         /// <summary>
-        /// Assigned nowhere in this class.
-        /// </summary>
-        private static Func<StationWorkerOnExamDto, bool> wts;
-        /// <summary>
         /// The current region is chosen by the region code of the resolved IKeyCode. An empty array
         /// means no region matches.
         /// </summary>
