@@ -6,7 +6,7 @@ using RBD.Client.Domain;
 namespace RBD.Client.Common.Entity
 {
     using RBD.Client.Domain.Queryes;
-    using Devexpress = RBD.Client.Domain.Extensions.DatSubjectsExtensions;
+    using DatSubjectsExtensions = RBD.Client.Domain.Extensions.DatSubjectsExtensions;
     using RBD.Common.Enums;
     using RBD.Common.Interfaces;
 
@@ -197,7 +197,7 @@ namespace RBD.Client.Common.Entity
         public bool NotChooseTechnology
         {
             // Voice subjects never count as missing a technology, even when Technologies is None.
-            get { return Technologies == ExamTechnology.None && !Devexpress.VoiceSubjectCodes.Contains(SubjectCode); }
+            get { return Technologies == ExamTechnology.None && !DatSubjectsExtensions.VoiceSubjectCodes.Contains(SubjectCode); }
         }
 
         /// <summary>
