@@ -212,7 +212,7 @@ namespace RBD.Client.Forms.Reporting.Planing
 
         private void b_print_Click(object sender, EventArgs e)
         {
-            nextPrint((object)this, null);
+            nextPrint(this, null);
         }
 
         private void b_cancel_Click(object sender, EventArgs e)
