@@ -40,7 +40,7 @@ namespace RBD.Client.Forms
             BindActions();
             foreach (Object item in barManager1.Items) {
                 if (item is BarButtonItem) {
-                    ((BarItem)(item as BarButtonItem)).ItemClick += this.BarButtonItem_ItemClick;
+                    (item as BarButtonItem).ItemClick += this.BarButtonItem_ItemClick;
                 }
             }
             pageSizeBarEditItem.EditValueChanged += this.barEditItem3_EditValueChanged;

@@ -145,7 +145,7 @@ namespace RBD.Client.Forms.Controls.Reporting
             {
                 SetGiaFormVisible(false);
                 cbGiaForm.EditValue = new NameEntity<int>((int) TestTypeCode.Ege,
-                                                          ((TestTypeCode) TestTypeCode.Ege).GetDescription());
+                                                          TestTypeCode.Ege.GetDescription());
                   
             } else
             {

@@ -74,11 +74,11 @@ namespace RBD.Client.Forms.Dialogs.MVP
 			var ids = items.Select(c => c.DuplicateId).Distinct().ToArray();
 			foreach (var keyValuePair in DuplicatesItems)
 			{
-				var duplicateId = ((Type) keyValuePair.Key.GetType()).GetProperty("DtoID").GetValue(keyValuePair.Key, null);
+				var duplicateId = keyValuePair.Key.GetType().GetProperty("DtoID").GetValue(keyValuePair.Key, null);
 				if (ids.Contains(duplicateId))
 				{
 					T duplicateItem = keyValuePair.Value;
-					var mainId = ((Type)keyValuePair.Value.GetType()).GetProperty("DtoID").GetValue(keyValuePair.Value, null);
+					var mainId = keyValuePair.Value.GetType().GetProperty("DtoID").GetValue(keyValuePair.Value, null);
 					// When several duplicates map to one main record, the merged instance from an
 					// earlier pair is reused so that earlier edits are kept.
 					var processedItem = GetProcessedItem(mainId);
@@ -90,8 +90,8 @@ namespace RBD.Client.Forms.Dialogs.MVP
 					var duplicateItems = items.Where(c => c.DuplicateId.Equals(duplicateId)).ToArray();
 					foreach (var item in duplicateItems)
 					{					
-						var parameter = ((Type)duplicateItem.GetType()).GetProperty(item.PropertyName);
-						var param = ((Type)duplicateItem.GetType()).GetProperty(item.PropertyName).GetValue(duplicateItem, null);
+						var parameter = duplicateItem.GetType().GetProperty(item.PropertyName);
+						var param = duplicateItem.GetType().GetProperty(item.PropertyName).GetValue(duplicateItem, null);
 
 						// Array fields are merged per option: a row without a main value adds the
 						// imported option, and a row with one removes that pair from the list.
@@ -112,16 +112,16 @@ namespace RBD.Client.Forms.Dialogs.MVP
 								ar.Remove(pair);
 							}
 
-							((Type) duplicateItem.GetType()).GetProperty(item.PropertyName).SetValue(duplicateItem, ar.ToArray(), null);
+							duplicateItem.GetType().GetProperty(item.PropertyName).SetValue(duplicateItem, ar.ToArray(), null);
 						}
 						else if (parameter.PropertyType == typeof (KeyValuePair<object, string>) || parameter.PropertyType == typeof(KeyValuePair<object, string>?))
 						{
 							var pair = new KeyValuePair<object, string>(item.DuplicateValue, item.DuplicateText);
-							((Type) duplicateItem.GetType()).GetProperty(item.PropertyName).SetValue(duplicateItem, pair, null);
+							duplicateItem.GetType().GetProperty(item.PropertyName).SetValue(duplicateItem, pair, null);
 						}
 						else
 						{
-							((Type) duplicateItem.GetType()).GetProperty(item.PropertyName).SetValue(duplicateItem,
+							duplicateItem.GetType().GetProperty(item.PropertyName).SetValue(duplicateItem,
 							                                                                        item.DuplicateValue, null);
 						}
 

@@ -316,7 +316,7 @@ namespace RBD.Client.Forms.Controls.SearchControls.ExpertSearchItems
                 for (int i = 0; i < cb_subjectList.CheckedItems.Count; i++)
                 {
                     //Такой подход обусловлен тем что, специализации схлопнуты в одну но могут содержать в себе несколько кодов
-                    var array = ((Object)cb_subjectList.CheckedItems[i]).ToString().Split('_');
+                    var array = cb_subjectList.CheckedItems[i].ToString().Split('_');
 
                     if (array.Length > 0) 
 					{

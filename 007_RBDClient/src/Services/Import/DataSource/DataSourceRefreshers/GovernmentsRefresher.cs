@@ -64,7 +64,7 @@ namespace RBD.Client.Services.Import.DataSource.DataSourceRefreshers
             hiddenIds.UnionWith(DataSource.Governments.Where(c => c.IsHidden).Select(c => c.DtoId));
 
             // The government type description names the parent that caused each mark below.
-            var type = ((Type)typeof(GovernmentsDto)).GetDescription();
+            var type = typeof(GovernmentsDto).GetDescription();
 
             // удаляем связки сотрудников станций с удаленными ГосОрганами
             // связки обработываем только специальным образом, так как их поля
