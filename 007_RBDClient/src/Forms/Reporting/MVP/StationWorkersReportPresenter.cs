@@ -36,7 +36,7 @@ namespace RBD.Client.Forms.Reporting.MVP
 			// The value -1 in the selected specialties is a marker, not an id: it is stripped from
 			// the id list and passed separately as a flag that it was chosen.
 			StationWorkerItem[] reportItems =
-				StationWorkersReport.GetItems(System.Linq.Enumerable.ToList<int>(System.Linq.Enumerable.Where(View.SelectedSpecs, (x) => !x.Equals(-1))), System.Linq.Enumerable.Count(View.SelectedSpecs, (x) => x.Equals(-1)) > 0, View.AllSpecs, View.SelectedPositions, View.SelectedMoyo, View.SelectedArea, View.SelectedStation, View.SelectedOy, View.SelectedRoles);
+				StationWorkersReport.GetItems(View.SelectedSpecs.Where(x => !x.Equals(-1)).ToList(), View.SelectedSpecs.Count(x => x.Equals(-1)) > 0, View.AllSpecs, View.SelectedPositions, View.SelectedMoyo, View.SelectedArea, View.SelectedStation, View.SelectedOy, View.SelectedRoles);
 
 			if (0 < reportItems.Length)
 			{

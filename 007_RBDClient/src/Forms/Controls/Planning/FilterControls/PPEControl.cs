@@ -222,13 +222,13 @@ namespace RBD.Client.Forms.Controls.Planning.FilterControls
             // The list is replaced with a new instance rather than filled in place, so a caller
             // holding the old list reference will not see the change. Selections must not be null
             // here, or the cast throws.
-            SelectedGovernmentsList = System.Linq.Enumerable.ToList(((System.Collections.IEnumerable)moyoSelector.Selections).Cast<Guid>());
+            SelectedGovernmentsList = moyoSelector.Selections.Cast<Guid>().ToList();
         }
 
         private void areaSelector_OnSelect(object sender, EventArgs e)
         {
             SelectedArea = (Guid?)areaSelector.SingleSelection;
-            SelectedAreasList = System.Linq.Enumerable.ToList(((System.Collections.IEnumerable)areaSelector.Selections).Cast<Guid>());
+            SelectedAreasList = areaSelector.Selections.Cast<Guid>().ToList();
         }
 
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using RBD.Client.Domain.Stations.Entities;
 
 namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
@@ -14,7 +15,7 @@ namespace RBD.Client.Forms.Controls.Planning.MVP.TrainingAuditoriumAppointments
                 throw new System.ApplicationException("Нет аудиторий");
 
             //перезаполнение аудиторного комплекса (из-за того, что есть неопределенное кол-во всегда должны быть объединены две последние аудитории в одну)
-            var auditoriums = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Take(complex.Auditoriums, complex.AuditoriumCount - 1));
+            var auditoriums = complex.Auditoriums.Take(complex.AuditoriumCount - 1).ToList();
             // Keeps all rooms but the last and appends the given one. For example, a group of 3
             // rooms becomes the first 2 plus the new room.
             auditoriums.Add(auditorium);
