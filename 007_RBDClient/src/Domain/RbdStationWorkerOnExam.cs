@@ -516,7 +516,7 @@ namespace RBD.Client.Domain
                     {
                         Id = Guid.NewGuid(),
 
-                        WorkerPosition = RbdcDictionary<RbdcSWorkerPositions>.FindAll().First(x => x.SWorkerPositionCode == 5),
+                        WorkerPosition = RbdcDictionary<RbdcSWorkerPositions>.FindAll().First(x => x.SWorkerPositionCode == (int)WorkerPositionCode.GekMember),
                         WorkerType = WorkerType.WithYaAppointment,
                         StationWorker = RbdStationWorkers.Find(f.X1),
                         Station = RbdStations.Find(st.X1)
@@ -532,7 +532,7 @@ namespace RBD.Client.Domain
                 {
                     Id = Guid.NewGuid(),
                     StationExam = RbdStationsExams.Find(st.X2),
-                    WorkerPosition = RbdcDictionary<RbdcSWorkerPositions>.FindAll().First(x => x.SWorkerPositionCode == 5),
+                    WorkerPosition = RbdcDictionary<RbdcSWorkerPositions>.FindAll().First(x => x.SWorkerPositionCode == (int)WorkerPositionCode.GekMember),
                     StationWorkerOnStation = RbdStationWorkerOnStation.Find(f.X3)
                 };
                 workerOnSt.CreateAndFlush();

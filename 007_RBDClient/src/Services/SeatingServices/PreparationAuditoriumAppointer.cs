@@ -37,10 +37,10 @@ namespace RBD.Client.Services.SeatingServices
             var result = new List<AuditoriumExam>();
             // A zero value means no capability limit, so unrestricted workplaces go only to
             // unrestricted rooms.
-            var places = voicePlaces.Where(x => x.Auditorium.LimitPotencial == 0).ToArray();
+            var places = voicePlaces.Where(x => x.Auditorium.LimitPotencial == LimitPotencial.None).ToArray();
             if (places.Any())
             {
-                var auditoriums = _auditoriums.Where(x => x.LimitPotencial == 0).ToArray();
+                var auditoriums = _auditoriums.Where(x => x.LimitPotencial == LimitPotencial.None).ToArray();
                 // A group may get an empty room set here when no room shares its capability; what
                 // happens then depends on DistributeTrainingNew.
                 result.AddRange(VoiceAppointmentPolicy.DistributeTrainingNew(auditoriums, places));
