@@ -62,7 +62,7 @@ namespace RBD.Tests.Dto
         }
 
         [Test]
-        public void ParallelOfTheFirstCommit_IsTheSameRecordByKey_AndCompareToNamesEveryChangedField()
+        public void AClassParallel_IsTheSameRecordByKey_AndCompareToNamesEveryChangedField()
         {
             var inDb = new ClassParallelsDto { ClassParallelID = 1, ClassParallelCode = 9, ClientFormID = 2, ClassParallelName = "9 класс", SortBy = 1 };
             var inFile = new ClassParallelsDto { ClassParallelID = 7, ClassParallelCode = 9, ClientFormID = 2, ClassParallelName = "9-й класс", SortBy = 3 };
