@@ -20,8 +20,8 @@ namespace RBD.Client.Services.LogServices
         public static List<SeatingAction> GetLogs()
         {
             var ret = new List<SeatingAction>();
-            var jojo = UsrData.FindAll(Restrictions.Eq("UsrDataType", UsrDataType.Seating));
-            foreach (var usrData in jojo)
+            var seatingRows = UsrData.FindAll(Restrictions.Eq("UsrDataType", UsrDataType.Seating));
+            foreach (var usrData in seatingRows)
             {
                 ret.Add((SeatingAction)RbdLogService.Deserialize(usrData.Data, UsrDataType.Seating));
             }

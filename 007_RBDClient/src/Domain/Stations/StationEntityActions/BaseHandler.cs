@@ -40,9 +40,9 @@ namespace RBD.Client.Domain.Stations.StationEntityActions
 
     }
 
-    public class sadfa
+    public class BaseHandlerChainExample
     {
-        public void sdfa()
+        public void BuildTwoHandlerChain()
         {
             var startHanler = new BaseHandler<Int32>();
             var endHanler = new BaseHandler<Int32>();
