@@ -1335,8 +1335,8 @@ namespace RBD.Client.Forms.Controls
         }
     
         private System.ComponentModel.IContainer components = null;
-        // Used by the opus-list toolbar handlers and the filter check (ParticipantsControl.5.cs); no bar
-        // manager of this designer shows them.
+        // Used by the opus-list toolbar handlers and the filter check (ParticipantsControl.OpusRegistration.cs);
+        // no bar manager of this designer shows them.
         private DevExpress.XtraBars.BarButtonItem barOpusCheckAll = new DevExpress.XtraBars.BarButtonItem();
         private DevExpress.XtraBars.BarEditItem barEditItemPageSize = new DevExpress.XtraBars.BarEditItem();
         private DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider dxErrorProvider = new DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider();
