@@ -12,7 +12,7 @@ namespace RBD.Client.ApplicationLaunchers
     /// <summary>
     /// Службы клиента, которые берут из контейнера запуск, презентеры и формы (WinsdorContainer.Registry
     /// ставит все установщики сборки; слой данных — DataLayerInstaller). Все — одиночки.
-    /// Вторая часть класса (ClientServicesInstaller.2.cs) ставит службы, чьи реализации ещё не в сборке.
+    /// Вторая часть класса (ClientServicesInstaller.OtherServices.cs) ставит службы, чьи реализации ещё не в сборке.
     /// </summary>
     public partial class ClientServicesInstaller : IWindsorInstaller
     {

@@ -1,64 +1,60 @@
-using System.Collections.Generic;
-using RBD.Common.Enums;
-
 namespace RBD.Client.Forms.Controls.Planning.VoiceAuditoriumAppointments.Entities
 {
-    public class AuditoriumGroupSingletonControlEntity : IAuditoriumGroupControl
+    using System.Collections.Generic;
+    using RBD.Common.Enums;
+
+    public class AuditoriumGroupControlEntity : IAuditoriumGroupControl
     {
-        public string GroupName { get; set; }
-        /// <summary>
-        /// A singleton group always reports a volume of "1" and a Soft limit; neither can be set.
-        /// </summary>
-        public string AuditroiumGroupVolume => "1";
-        public string VoiceAuditoriumsLabel { get; set; }
-
-        public LimitPotencial LimitPotential => LimitPotencial.Soft;
-
-        public AuditoriumGroupSingletonControlEntity()
-        {
-        }
+        #region Class Variables (1)
 
         /// <summary>
-        /// This shared static instance is mutable, so a change made through one caller is seen by
-        /// every other user of Default.
+        /// Shared sample group for display; it is one mutable static instance, so changes made
+        /// through it are seen by every user.
         /// </summary>
-        public static AuditoriumGroupSingletonControlEntity Default = new AuditoriumGroupSingletonControlEntity()
-        {
-            GroupName = "Группа №1",
-            VoiceAuditoriumsLabel = "1003 (1)",
-        };
-    }
+        public static AuditoriumGroupControlEntity Default = new AuditoriumGroupControlEntity()
+            {
+                GroupName = "Группа №1",
+                WrittenAuditoriumCode = "1001 (15)",
+                PreparationAuditoriumCode = "1002 (18)",
+                VoiceAuditoriumsLabel = "1003 1004 (16)",
+                AuditroiumGroupVolume = "15",
+                VoiceAuditoriums = new List<VoiceAuditoriumControlEntity>()
+                    {
+                        new VoiceAuditoriumControlEntity("1003", 2),
+                        new VoiceAuditoriumControlEntity("1004", 2)
+                    }
+            };
 
-    public class AuditoriumSingletonControlEntity
-    {
-        public AuditoriumSingletonControlEntity()
+        #endregion Class Variables
+
+        #region Constructors (1)
+
+        /// <summary>
+        /// Starts with an empty list so callers can add voice auditoriums without a null check.
+        /// </summary>
+        public AuditoriumGroupControlEntity()
         {
             VoiceAuditoriums = new List<VoiceAuditoriumControlEntity>();
         }
-        public string GroupName { get; set; }
-        public VoicePlaceTypes VoicePlaceType { get; private set; }
+
+        #endregion Constructors
+
+        #region Properties (7)
+
         public string AuditroiumGroupVolume { get; set; }
-        public string VoiceAuditoriumsLabel { get; set; }
+
+        public string GroupName { get; set; }
+
         public LimitPotencial LimitPotential { get; set; }
+
+        public string PreparationAuditoriumCode { get; set; }
+
+        public string VoiceAuditoriumsLabel { get; set; }
+
         public List<VoiceAuditoriumControlEntity> VoiceAuditoriums { get; set; }
 
+        public string WrittenAuditoriumCode { get; set; }
 
-        /// <summary>
-        /// This default is of type AuditoriumGroupControlEntity, not this class, and its two rooms
-        /// of 2 each are listed apart from the label's 16.
-        /// </summary>
-        public static AuditoriumGroupControlEntity Default = new AuditoriumGroupControlEntity()
-        {
-            GroupName = "Группа №1",
-            WrittenAuditoriumCode = "1001 (15)",
-            PreparationAuditoriumCode = "1002 (18)",
-            VoiceAuditoriumsLabel = "1003 1004 (16)",
-            AuditroiumGroupVolume = "15",
-            VoiceAuditoriums = new List<VoiceAuditoriumControlEntity>()
-            {
-                new VoiceAuditoriumControlEntity("1003",2),
-                new VoiceAuditoriumControlEntity("1004",2)
-            }
-        };
+        #endregion Properties
     }
 }

@@ -7,8 +7,8 @@ namespace RBD.Client.Services.Import.Bulk.Visitors
 {
     /// <summary>
     /// The rest of the format validator: the kinds of records that carry only references, codes
-    /// and flags pass as they are (as in the first piece); the text they carry is checked as the
-    /// first piece checks text.
+    /// and flags pass as they are (as in DtoFormatValidator.cs); the text they carry is checked as
+    /// DtoFormatValidator.cs checks text.
     /// </summary>
     public partial class DtoFormatValidator
     {
