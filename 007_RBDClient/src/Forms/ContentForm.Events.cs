@@ -47,8 +47,8 @@ namespace RBD.Client.Forms
         /// </summary>
         public Guid FormId
         {
-            get { return aiwf; }
-            set { aiwf = value; }
+            get { return _formId; }
+            set { _formId = value; }
         }
         private void treeView1_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {

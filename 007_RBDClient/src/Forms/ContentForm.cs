@@ -63,7 +63,7 @@ namespace RBD.Client.Forms
         /// <summary>
         /// Backing field of FormId.
         /// </summary>
-        private Guid aiwf;
+        private Guid _formId;
 
         /// <summary>
         /// Back colour of the node whose content is shown (SelectNode sets it, GetSelectedNode finds it).
