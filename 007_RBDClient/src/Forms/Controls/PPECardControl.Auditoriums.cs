@@ -86,14 +86,14 @@ namespace RBD.Client.Forms.Controls
             }
         }
         
-        public Guid SelectedGovernment { get { return aizs; } set { aizs = value; } }
+        public Guid SelectedGovernment { get { return selectedGovernment; } set { selectedGovernment = value; } }
         public INameEntity<Guid> GovernmentName { set { moyoSelector.SetSelectedValue(value); } }
 
-        public Guid? SelectedSchool { get { return aizt; } set { aizt = value; } }
+        public Guid? SelectedSchool { get { return selectedSchool; } set { selectedSchool = value; } }
         public INameEntity<Guid> SchoolName { set { oySelector.SetSelectedValue(value); } }
 
         public INameEntity<Guid> AreaName { set { areaSelector.SetSelectedValue(value); } }
-        public Guid SelectedArea { get { return aizu; } set { aizu = value; } }
+        public Guid SelectedArea { get { return selectedArea; } set { selectedArea = value; } }
 
         /// <summary>
         /// Returns null when no centre is selected in the list.
@@ -113,8 +113,8 @@ namespace RBD.Client.Forms.Controls
         #region кпд
         public event EventHandler<CustomEventArgs<RbdAuditoriums>> OnDeleteAuditorium
         {
-            add { aizl += value; }
-            remove { aizl -= value; }
+            add { onDeleteAuditorium += value; }
+            remove { onDeleteAuditorium -= value; }
         }
         #endregion
 
@@ -381,13 +381,13 @@ namespace RBD.Client.Forms.Controls
 
         public event EventHandler OnAddStationOu
         {
-            add { aizm += value; }
-            remove { aizm -= value; }
+            add { onAddStationOu += value; }
+            remove { onAddStationOu -= value; }
         }
         public event Action<bool>  OnShowBlockedByDate
         {
-            add { aizn += value; }
-            remove { aizn -= value; }
+            add { onShowBlockedByDate += value; }
+            remove { onShowBlockedByDate -= value; }
         }
         #endregion
 
@@ -409,7 +409,7 @@ namespace RBD.Client.Forms.Controls
                     }
                     // Subscribers to OnAddStationOu are notified before the venue is created from
                     // the school.
-                    aizm.Invoke(this, EventArgs.Empty);
+                    onAddStationOu.Invoke(this, EventArgs.Empty);
                     // Multiselect is off, so only the first selection is used. A null entry
                     // creates nothing.
                     var oyID = controlPresenter.Selections.FirstOrDefault();

@@ -407,7 +407,7 @@ namespace RBD.Client.Forms.Controls
 			columnDeleteType.Visible = ShowBlockedByDate;
 			if (columnDeleteType.Visible) columnDeleteType.VisibleIndex = FPhones.VisibleIndex + 1;
 
-			if (aizn != null) aizn(ShowBlockedByDate);
+			if (onShowBlockedByDate != null) onShowBlockedByDate(ShowBlockedByDate);
 		}
 
 		private void GroupCancelExport()
@@ -578,8 +578,8 @@ namespace RBD.Client.Forms.Controls
 		// The toggle's other name: one event with OnShowBlockedByDate (IPPECard).
 		public event Action<Boolean> OnChangeShowByDate
 		{
-			add { aizn += value; }
-			remove { aizn -= value; }
+			add { onShowBlockedByDate += value; }
+			remove { onShowBlockedByDate -= value; }
 		}
 
 		public event Action<KeyValuePair<DatExams[], StationsEntity>> OnSetExamDates = delegate { };

@@ -154,7 +154,7 @@ namespace RBD.Client.Forms.Controls
             set { swoeAppointmentControl.StationWorkersOnExam = value; }
         }
 
-        public event Action<KeyValuePair<DatExams[], StationsEntity>> OnUnappointWorkersOnExamCommon { add { aizo += value; } remove { aizo -= value; } }
+        public event Action<KeyValuePair<DatExams[], StationsEntity>> OnUnappointWorkersOnExamCommon { add { onUnappointWorkersOnExamCommon += value; } remove { onUnappointWorkersOnExamCommon -= value; } }
 
         private void swoeAppointmentControl_OnAppointWorkersClick()
         {
@@ -254,7 +254,7 @@ namespace RBD.Client.Forms.Controls
                     return;
                 }
                 // The subscriber receives all selected exams together with the current station.
-                aizo(new KeyValuePair<DatExams[], StationsEntity>(SelectedExams, SelectedRow));
+                onUnappointWorkersOnExamCommon(new KeyValuePair<DatExams[], StationsEntity>(SelectedExams, SelectedRow));
             }
         }
 

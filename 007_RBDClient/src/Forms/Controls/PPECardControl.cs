@@ -174,13 +174,13 @@ namespace RBD.Client.Forms.Controls
 
         #endregion
 
-        private EventHandler<CustomEventArgs<RbdAuditoriums>> aizl;
-        private EventHandler aizm;
-        private Action<bool> aizn;
-        private Action<KeyValuePair<DatExams[], StationsEntity>> aizo;
-        private Guid aizs;
-        private Guid? aizt;
-        private Guid aizu;
+        private EventHandler<CustomEventArgs<RbdAuditoriums>> onDeleteAuditorium;
+        private EventHandler onAddStationOu;
+        private Action<bool> onShowBlockedByDate;
+        private Action<KeyValuePair<DatExams[], StationsEntity>> onUnappointWorkersOnExamCommon;
+        private Guid selectedGovernment;
+        private Guid? selectedSchool;
+        private Guid selectedArea;
 
         public event EventHandler<CustomEventArgs<Guid[]>> OnDeleteGroup;
 
