@@ -134,43 +134,43 @@ namespace RBD.Client.Forms.Controls
         /// <summary>
         /// Признак возможности редактирования данных участника
         /// </summary>
-        private EventHandler ajpi;
-        private EventHandler<GiaEventArgs> ajpj;
-        private Action<GiaAccept> ajpk;
-        private bool ajpo;
-        private LockType ajpp;
-        private LockType ajpq;
-        private bool ajpr;
-        private bool ajps;
+        private EventHandler _refresh;
+        private EventHandler<GiaEventArgs> _onGiaChanged;
+        private Action<GiaAccept> _onGiaAcceptChanged;
+        private bool _isParticipantLockedToChange;
+        private LockType _isParticipantSubjectsLocked;
+        private LockType _isParticipantProfSubjectsLocked;
+        private bool _isParticipantSchoolLockedToChange;
+        private bool _isChangeGiaLock;
 
         public bool IsParticipantLockedToChange
         {
-            get { return ajpo; }
-            set { ajpo = value; }
+            get { return _isParticipantLockedToChange; }
+            set { _isParticipantLockedToChange = value; }
         }
         /// <summary>
         /// Признак возможности редактирования списка сдаваемых предметов участника
         /// </summary>
         public LockType IsParticipantSubjectsLocked
         {
-            get { return ajpp; }
-            set { ajpp = value; }
+            get { return _isParticipantSubjectsLocked; }
+            set { _isParticipantSubjectsLocked = value; }
         }
         /// <summary>
         /// Признак возможности редактирования списка профильных предметов участника
         /// </summary>
         public LockType IsParticipantProfSubjectsLocked
         {
-            get { return ajpq; }
-            set { ajpq = value; }
+            get { return _isParticipantProfSubjectsLocked; }
+            set { _isParticipantProfSubjectsLocked = value; }
         }
         /// <summary>
         /// Признак возможности изменить ОО обучения участника
         /// </summary>
         public bool IsParticipantSchoolLockedToChange
         {
-            private get { return ajpr; }
-            set { ajpr = value; }
+            private get { return _isParticipantSchoolLockedToChange; }
+            set { _isParticipantSchoolLockedToChange = value; }
         }
 
         /// <summary>
@@ -178,8 +178,8 @@ namespace RBD.Client.Forms.Controls
         /// </summary>
         public bool IsChangeGiaLock
         {
-            get { return ajps; }
-            set { ajps = value; }
+            get { return _isChangeGiaLock; }
+            set { _isChangeGiaLock = value; }
         }
 
         public override void ApplyLocks()
@@ -282,7 +282,7 @@ namespace RBD.Client.Forms.Controls
 		public void RaiseEventRefresh(object sender, EventArgs e)
 		{
 			// This is called without a null check, so it needs at least one Refresh subscriber.
-			ajpi(sender, e);
+			_refresh(sender, e);
 		}
 
 		#endregion Внутренние методы событий
@@ -294,8 +294,8 @@ namespace RBD.Client.Forms.Controls
         /// </summary>
         public event EventHandler Refresh
         {
-            add { ajpi += value; }
-            remove { ajpi -= value; }
+            add { _refresh += value; }
+            remove { _refresh -= value; }
         }
 
         #endregion
@@ -486,30 +486,30 @@ namespace RBD.Client.Forms.Controls
 
         public event EventHandler<GiaEventArgs> OnGiaChanged
         {
-            add { ajpj += value; }
-            remove { ajpj -= value; }
+            add { _onGiaChanged += value; }
+            remove { _onGiaChanged -= value; }
         }
 
         private void examsInfo_OnGiaChanged(object sender, GiaEventArgs e)
         {
             // The exams panel's change is re-raised with this control as the sender.
-            if (ajpj != null)
+            if (_onGiaChanged != null)
             {
-                ajpj(this, e);
+                _onGiaChanged(this, e);
             }
         }
 
         public event Action<GiaAccept> OnGiaAcceptChanged
         {
-            add { ajpk += value; }
-            remove { ajpk -= value; }
+            add { _onGiaAcceptChanged += value; }
+            remove { _onGiaAcceptChanged -= value; }
         }
 
         private void paramInfo_OnGiaAcceptChanged(GiaAccept obj)
         {
-            if (ajpk != null)
+            if (_onGiaAcceptChanged != null)
             {
-                ajpk(obj);
+                _onGiaAcceptChanged(obj);
             }
         }
 
