@@ -80,8 +80,8 @@ namespace RBD.Client.Forms.Controls.Planning
 
         public event EventHandler<CustomEventArgs<List<PPEAutomaticEntity>>> OnAutomaticAppointment
         {
-            add { afmz += value; }
-            remove { afmz -= value; }
+            add { onAutomaticAppointment += value; }
+            remove { onAutomaticAppointment -= value; }
         }
 
         public bool LockExamDate
@@ -335,8 +335,8 @@ namespace RBD.Client.Forms.Controls.Planning
 
         public bool ReplaceAppointment
         {
-            get { return afnl; }
-            set { afnl = value; }
+            get { return replaceAppointment; }
+            set { replaceAppointment = value; }
         }
 
         private void AutomaticAppoint()
@@ -457,10 +457,10 @@ namespace RBD.Client.Forms.Controls.Planning
             if (списокСОзначениями.Count == 0)
                 MessageBox.Show(this, "Выбранных участников нельзя распределить или они уже распределены в другие ППЭ\n\r или в ППЭ недостаточно мест.");
 
-            if (afmz != null)
+            if (onAutomaticAppointment != null)
             {
                 var expandedNodes = GetExpandedNodes(treeList2.Nodes, new HashSet<Guid>());
-                afmz(this, new CustomEventArgs<List<PPEAutomaticEntity>>(списокСОзначениями));
+                onAutomaticAppointment(this, new CustomEventArgs<List<PPEAutomaticEntity>>(списокСОзначениями));
                 // Each site that received participants is logged as one mass appointment with the
                 // ids of its participants and the selected exam.
                 foreach (var ппе in списокСОзначениями)

@@ -223,8 +223,8 @@ namespace RBD.Client.Forms.Controls.Planning
 
         private bool LabOnly
         {
-            get { return afnp; }
-            set { afnp = value; }
+            get { return labOnly; }
+            set { labOnly = value; }
         }
 
         #region interfaces

@@ -40,9 +40,9 @@ namespace RBD.Client.Forms.Controls.Planning
 
         private System.ComponentModel.IContainer components = null;
 
-        private EventHandler<CustomEventArgs<List<PPEAutomaticEntity>>> afmz;
-        private bool afnl;
-        private bool afnp;
+        private EventHandler<CustomEventArgs<List<PPEAutomaticEntity>>> onAutomaticAppointment;
+        private bool replaceAppointment;
+        private bool labOnly;
 
         private DevExpress.XtraEditors.RadioGroup radioParticipant;
         private System.Windows.Forms.SplitContainer splitContainer1;
