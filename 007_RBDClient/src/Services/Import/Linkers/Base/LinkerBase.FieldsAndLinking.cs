@@ -24,11 +24,11 @@ namespace RBD.Client.Services.Import.Linkers.Base
         protected Dictionary<TEntityDto, TEntityDto> ExistsItems = new Dictionary<TEntityDto, TEntityDto>();
 
         // Backing fields of Source, Group and Items, and whether this linker looks up the stored objects (FillExists).
-        private ImportDataSource ihx;
+        private ImportDataSource _source;
 
-        private ImportGroup ihy;
+        private ImportGroup _group;
 
-        private HashSet<TEntity> ihz;
+        private HashSet<TEntity> _items;
 
         private readonly bool _fillExists;
 
@@ -60,8 +60,8 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
         protected ImportDataSource Source
         {
-            get => ihx;
-            private set => ihx = value;
+            get => _source;
+            private set => _source = value;
         }
 
         public string Name
@@ -71,8 +71,8 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
         public ImportGroup Group
         {
-            get => ihy;
-            protected set => ihy = value;
+            get => _group;
+            protected set => _group = value;
         }
 
         public int ItemsCount
@@ -82,8 +82,8 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
         public HashSet<TEntity> Items
         {
-            get => ihz;
-            set => ihz = value;
+            get => _items;
+            set => _items = value;
         }
 
         #endregion
