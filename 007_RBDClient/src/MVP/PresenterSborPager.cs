@@ -43,16 +43,16 @@ namespace RBD.Client.MVP
       }
     }
 
-    private AbstractFactory<T3> gcm;
+    private AbstractFactory<T3> _executor;
     protected AbstractFactory<T3> Executor
     {
       get
       {
-        return gcm;
+        return _executor;
       }
       set
       {
-        gcm = value;
+        _executor = value;
       }
     }
 
