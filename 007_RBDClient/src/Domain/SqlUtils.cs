@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Castle.ActiveRecord;
@@ -20,7 +19,7 @@ namespace RBD.Client.Domain
         {
             return (bool)ActiveRecordMediator.Execute(typeof(ActiveRecordBase), (session, instance) =>
             {
-                var connection = session.Connection as DbConnection;
+                var connection = session.Connection;
                 if (connection == null)
                 {
                     throw new NotSupportedException("Соединение не поддерживает чтение схемы");

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RBD.Client.Common.Entity;
 using RBD.Client.Domain;
-using RBD.Client.Forms.Controls.ControlCommon;
 using RBD.Client.Forms.Controls.MVP.ParticipantExecutor;
 using RBD.Client.Forms.Controls.SearchControls;
 using RBD.Client.MVP;
@@ -91,7 +90,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
         protected override bool Validate()
         {
-            return View.IsValid(CurrentView as UserControlBase);
+            return View.IsValid(CurrentView);
         }
 
         protected override bool SaveRecord()

@@ -26,7 +26,7 @@ namespace RBD.Client.Forms.Reporting.MVP
             var withoutSchool = report.GetSPItems();
 
             return ServicesPresenter.ReportingSerivce
-                .AddParam("sv_itemscount", (object)items.Length)
+                .AddParam("sv_itemscount", items.Length)
                 .AddParam("sv_grouptype", (int)View.RerportKind)
                 .AddDataSource("reportItems", items)
                 .AddDataSource("spLinkItems", withoutSchool);

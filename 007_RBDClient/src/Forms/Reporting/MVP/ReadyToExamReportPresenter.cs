@@ -43,7 +43,7 @@ namespace RBD.Client.Forms.Reporting.MVP
         {
             var items = ReadyToExamReport.GetItems(View.SelectedExam.Value, View.SelectedMoyo, View.SelectedAte, View.RerportKind, CurrentView);
             return ServicesPresenter.ReportingSerivce
-                .AddParam("sv_itemscount", (object)items.Length)
+                .AddParam("sv_itemscount", items.Length)
                 .AddParam("sv_grouptype", (int)View.RerportKind)
                 .AddDataSource("reportItems", items);
         }
