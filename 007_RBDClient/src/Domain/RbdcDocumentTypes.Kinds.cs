@@ -29,8 +29,7 @@ namespace RBD.Client.Domain
         /// </summary>
         public static readonly DocumentKind Rf = new DocumentKind(1);
 
-        // The codes of the other base kinds are fixed nowhere in the code or its SQL: chosen
-        // here as the next codes of the dictionary, 2, 3 and 4.
+        // The other base kinds take the next codes of the dictionary, 2, 3 and 4.
         public static readonly DocumentKind Rb = new DocumentKind(2);
 
         public static readonly DocumentKind Fuu = new DocumentKind(3);

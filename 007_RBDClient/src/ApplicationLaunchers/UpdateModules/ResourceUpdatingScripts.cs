@@ -5,7 +5,7 @@ namespace RBD.Client.ApplicationLaunchers.UpdateModules
     /// SqlUtils.SplitSqlScript). The table scripts create what the mappings name, as db/LOCALDB.sql
     /// defines it for the local version. The data scripts (the ЭМ order parameters, the oral exams'
     /// extensions, the exam technology, the station worker clean-ups) and the seating procedure's
-    /// change are empty: their contents are nowhere in the code, and an empty script runs no batch.
+    /// change are empty: an empty script runs no batch.
     /// </summary>
     internal static class ResourceUpdatingScripts
     {

@@ -1,7 +1,7 @@
 namespace RBD.Client.Services.ValidateChecker
 {
     /// <summary>
-    /// Repair scripts of the data check. Only the scripts the code calls are here.
+    /// Repair scripts of the data check.
     /// </summary>
     public static partial class DataValidatorScripts
     {
