@@ -3,7 +3,7 @@
    Columns come from the entity mappings of 007 (src/Domain and elsewhere: [ActiveRecord] tables with their
    [PrimaryKey]/[CompositeKey], [Property], [BelongsTo] and [Nested] columns, the key columns that [HasMany]
    names in the other table, [HasAndBelongsToMany] join tables) and from the SQL that the code runs against
-   them (001 RBD.Client.Updater, 007; "SQL of" in a table's comment: columns that only given SQL reads). Each
+   them (001 RBD.Client.Updater, 007; "SQL of" in a table's comment: columns that only that SQL reads). Each
    table's comment names the files that map it.
    Types as NHibernate's FirebirdDialect stores them: Guid CHAR(16) CHARACTER SET OCTETS, bool SMALLINT,
    enum INTEGER, DateTime TIMESTAMP, byte[] and binary user types BLOB SUB_TYPE 0, StringClob BLOB SUB_TYPE TEXT;
@@ -17,7 +17,7 @@
 
 SET SQL DIALECT 3;
 
-/* The type the given SQL casts flags to (CAST(... AS BIT): the experts' lists, the seating queries); Firebird casts
+/* The type the code's SQL casts flags to (CAST(... AS BIT): the experts' lists, the seating queries); Firebird casts
    to a domain. */
 CREATE DOMAIN BIT AS SMALLINT;
 
