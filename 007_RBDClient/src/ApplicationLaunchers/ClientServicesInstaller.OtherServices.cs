@@ -24,7 +24,7 @@ namespace RBD.Client.ApplicationLaunchers
     /// </summary>
     public partial class ClientServicesInstaller
     {
-        partial void RegisterServicesWaiting(IWindsorContainer container)
+        partial void RegisterOtherServices(IWindsorContainer container)
         {
             container.Register(
                 Component.For<IUserPrincipal>().ImplementedBy<UserPrincipal>().LifestyleSingleton(),

@@ -12,7 +12,7 @@ namespace RBD.Client.ApplicationLaunchers
     /// <summary>
     /// Службы клиента, которые берут из контейнера запуск, презентеры и формы (WinsdorContainer.Registry
     /// ставит все установщики сборки; слой данных — DataLayerInstaller). Все — одиночки.
-    /// Вторая часть класса (ClientServicesInstaller.OtherServices.cs) ставит службы, чьи реализации ещё не в сборке.
+    /// Вторая часть класса (ClientServicesInstaller.OtherServices.cs) ставит остальные службы.
     /// </summary>
     public partial class ClientServicesInstaller : IWindsorInstaller
     {
@@ -27,9 +27,9 @@ namespace RBD.Client.ApplicationLaunchers
                 Component.For<LockerWorkerHolidays>().LifestyleSingleton(),
                 // Названия, значок и проверка лицензии ГИА приложения (ресурсы GiaAppResource).
                 Component.For<IWrapper>().ImplementedBy<TELBETEC.Resources.Wrapper.GiaAppWrapper>().LifestyleSingleton());
-            RegisterServicesWaiting(container);
+            RegisterOtherServices(container);
         }
 
-        partial void RegisterServicesWaiting(IWindsorContainer container);
+        partial void RegisterOtherServices(IWindsorContainer container);
     }
 }
