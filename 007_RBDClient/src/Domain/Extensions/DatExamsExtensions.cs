@@ -22,8 +22,7 @@ namespace RBD.Client.Domain.Extensions
         {
             var writtenSubject = exam.SubjectCode.TryFindWrittenSubject();
             if (writtenSubject == null) { return null; }
-            // As in TryFindVoiceExam, the date, test type and
-            // subject are compared.
+            // As in TryFindVoiceExam, the date, test type and subject are compared.
             return DatExams.FindAll(x => x.ExamDate == exam.ExamDate && x.TestTypeCode == exam.TestTypeCode).FirstOrDefault(x => x.SubjectCode.Equals(writtenSubject));
         }
 

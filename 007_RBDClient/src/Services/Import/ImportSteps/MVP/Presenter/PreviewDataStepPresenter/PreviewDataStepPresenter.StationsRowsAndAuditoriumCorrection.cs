@@ -126,7 +126,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                     whereImportEnitityFunc = c => c.Item.School == null;
                 else
                     whereImportEnitityFunc = c => 
-                        ((c.Item.School == (Guid)entity.Id)) || ((c.Item.School == Guid.Empty));
+                        c.Item.School == (Guid)entity.Id || c.Item.School == Guid.Empty;
 			}
 			else
 				whereImportEnitityFunc = c => c.Item.School == (Guid)entity.Id;
