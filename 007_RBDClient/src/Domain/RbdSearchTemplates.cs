@@ -1,4 +1,5 @@
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using RBD.Client.Common.Entity;
 using Castle.ActiveRecord;
@@ -115,9 +116,29 @@ namespace RBD.Client.Domain
             using (MemoryStream ms = new MemoryStream(template))
             {
                 BinaryFormatter f = new BinaryFormatter();
+                f.Binder = new TemplateBinder();
                 res = (SearchTemplate)f.Deserialize(ms);
             }
             return res;
+        }
+
+        /// <summary>
+        /// Допускает при десериализации только типы шаблона: сам шаблон, его элементы и значения полей поиска
+        /// (строки, числа, даты, перечисления и массивы из них)
+        /// </summary>
+        private sealed class TemplateBinder : SerializationBinder
+        {
+            public override System.Type BindToType(string assemblyName, string typeName)
+            {
+                System.Type type = System.Type.GetType(string.Format("{0}, {1}", typeName, assemblyName), true);
+                System.Type item = type.IsArray ? type.GetElementType() : type;
+                if (item != typeof(SearchTemplate) && item != typeof(SearchTemplateItem) && !item.IsEnum && !item.IsPrimitive &&
+                    item != typeof(string) && item != typeof(decimal) && item != typeof(System.DateTime))
+                {
+                    throw new SerializationException("Недопустимый тип: " + typeName);
+                }
+                return type;
+            }
         }
 
         public static T[] GetAllRunOnStartup()

@@ -145,6 +145,21 @@ namespace RBD.Tests.Client.Search
         }
 
         [Test]
+        public void AStoredTemplateReadsTheSearchFieldsValuesAndNoOtherType()
+        {
+            var values = new object[] { "Петров", 12, true, new DateTime(2009, 5, 1), new[] { 1, 2 }, new short[] { 3 }, ParticipantSearchTriplet.Yes, SearchEqualType.GEq };
+            var read = Reread(new SearchTemplate { Values = values.Select(x => new SearchTemplateItem { ClassName = "c", FieldName = "f", Value = x }).ToArray() });
+            CollectionAssert.AreEqual(values, read.Values.Select(x => x.Value));
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Reread(new SearchTemplate { Values = new[] { new SearchTemplateItem { Value = new System.Version(1, 0) } } }));
+        }
+
+        /// <summary>The template as a row's stored bytes give it back.</summary>
+        private static SearchTemplate Reread(SearchTemplate template)
+        {
+            return new RbdSearchTemplatesParticipant { TemplateValue = new RbdSearchTemplatesParticipant { Template = template }.TemplateValue }.Template;
+        }
+
+        [Test]
         public void DuplicatesByNameAndDocumentAreTheKeysWithARowInTheScopeAndItsTwinsAnywhere()
         {
             var everywhere = new ParticipantsFilter(1, null, null, FilterType.Doubles);
