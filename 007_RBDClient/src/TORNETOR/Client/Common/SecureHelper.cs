@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 
@@ -47,7 +48,7 @@ namespace TORNETOR.Client.Common
             {
                 using (var stream = new MemoryStream(data))
                 {
-                    var value = new BinaryFormatter().Deserialize(stream);
+                    var value = new BinaryFormatter { Binder = new PermissionBinder() }.Deserialize(stream);
                     var permissionMap = value as List<PermissionEntity>;
                     return permissionMap != null ? new SecureAccessPermissions(permissionMap) : value as SecureAccessPermissions;
                 }
@@ -55,6 +56,23 @@ namespace TORNETOR.Client.Common
             catch (Exception)
             {
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Допускает при десериализации только типы прав: набор, список и элементы PermissionEntity, перечисления
+        /// </summary>
+        private sealed class PermissionBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName), true);
+                Type item = type.IsArray ? type.GetElementType() : type;
+                if (item != typeof(SecureAccessPermissions) && item != typeof(List<PermissionEntity>) && item != typeof(PermissionEntity) && !item.IsEnum)
+                {
+                    throw new SerializationException("Недопустимый тип: " + typeName);
+                }
+                return type;
             }
         }
     }
