@@ -22,7 +22,8 @@ namespace RBD.Tests.Client.Collect
     /// The participants register (ParticipantsPresenter on ParticipantsControl, as ContentForm opens it for a
     /// school's node of the «Участники» tree).
     /// A participant added on the card is stored with the card's fields and listed; an edited one is saved and listed anew;
-    /// the GIA form chosen in its drop-down on a new participant lists that form's exams.
+    /// the GIA form chosen in its drop-down on a new participant lists that form's exams; the certificates page lists a
+    /// reprinted certificate once.
     /// </summary>
     [TestFixture]
     public class ParticipantCardTests : CollectDatabase
@@ -149,6 +150,28 @@ namespace RBD.Tests.Client.Collect
             Assert.AreEqual(1, messages.Count, string.Join("\n", messages));
             using (new SessionScope())
                 Assert.AreEqual(DeleteType.Participants, ActiveRecordBase<RbdParticipants>.FindAll().Single(x => x.Fio.Surname == "Иванов").DeleteType);
+        }
+
+        /// <summary>
+        /// The card's certificates page (PrnfCertificatePrintMain.FindCertEntites): a certificate reprinted twice is one
+        /// row, with its last reprint's typographic number.
+        /// </summary>
+        [Test]
+        public void ACertificateReprintedTwiceIsListedOnceWithItsLastReprint()
+        {
+            Guid participant, certificate = Guid.NewGuid();
+            using (new SessionScope())
+            {
+                participant = ActiveRecordBase<RbdParticipants>.FindAll().Single().Id;
+                var connection = (FbConnection)ServicesPresenter.SessionFactory.Session.Connection;
+                Exec(connection, "INSERT INTO prnf_CertificatePrintMain (CertificatePrintMainID, ParticipantFK, Wave, LicenseNumber, PrintTime, Surname, Name, REGION) VALUES (@p0, @p1, 1, '12-345', '2027.06.05', 'Иванов', 'Иван', 1)", certificate, participant);
+                foreach (var reprint in new[] { Tuple.Create("2027.06.10", "0001"), Tuple.Create("2027.06.20", "0002") })
+                    Exec(connection, "INSERT INTO prnr_CertificatePrintMinor (CertificatePrintMinorID, MainFK, ParticipantFK, PrintTime, ReasonPrint, ProbableNumber, REGION) VALUES (@p0, @p1, @p2, @p3, 1, @p4, 1)", Guid.NewGuid(), certificate, participant, reprint.Item1, reprint.Item2);
+            }
+
+            var certs = RBD.Client.Domain.Consolidation.PrnfCertificatePrintMain.FindCertEntites(participant);
+
+            Assert.AreEqual(new object[] { certificate, "0002" }, new object[] { certs.Single().Id, certs.Single().ProbableNumber });
         }
 
         [Test]

@@ -98,7 +98,7 @@ namespace RBD.Client.Domain.Consolidation {
 				GROUP BY 
 					minor.PrintTime, w.WaveName,  w.WaveCode, cm.LicenseNumber, minor.ProbableNumber, cm.CertificatePrintMainID, minor.ReasonPrint, cm.PrintTime
 				HAVING 	
-					minor.PrintTime = MAX(minor.PrintTime) or minor.PrintTime is null
+					minor.PrintTime = (SELECT MAX(reprint.PrintTime) FROM prnr_CertificatePrintMinor reprint WHERE reprint.MainFK = cm.CertificatePrintMainID) or minor.PrintTime is null
 			";
 
             // AliasToBean maps each SQL column alias onto the ParticipantCertEntity property of
