@@ -125,7 +125,7 @@ namespace RBD.Client.Forms.Controls.MVP.CertsExecutor
 							p.Surname, p.SecondName, p.Name, p.DocumentSeries, p.DocumentNumber, 
 							cm.LicenseNumber, minor.PrintTime, minor.ProbableNumber, minor.ReasonPrint
 						HAVING 
-							minor.PrintTime = MAX(minor.PrintTime) OR minor.PrintTime IS null
+							minor.PrintTime = (SELECT MAX(reprint.PrintTime) FROM prnr_CertificatePrintMinor reprint WHERE reprint.MainFK = cm.CertificatePrintMainID) OR minor.PrintTime IS null
 						order by {4} 												
 					) AS T
 					order by {5}
