@@ -58,6 +58,16 @@ namespace RBD.Client.Common.Entity {
         public string Name { private get; set; }
 
         /// <summary>
+        /// Класс (сортировка списка).
+        /// </summary>
+        public string PClass { get; set; }
+
+        /// <summary>
+        /// Код участника (сортировка списка).
+        /// </summary>
+        public string ParticipantCode { get; set; }
+
+        /// <summary>
         /// ФИО.
         /// </summary>
         public string Fio { get {

@@ -41,6 +41,14 @@ namespace RBD.Client.Common.Entity {
         /// </summary>
         public string Name { private get; set; }
         /// <summary>
+        /// Класс (сортировка списка).
+        /// </summary>
+        public string PClass { get; set; }
+        /// <summary>
+        /// Код участника (сортировка списка).
+        /// </summary>
+        public string ParticipantCode { get; set; }
+        /// <summary>
         /// ФИО.
         /// </summary>
         public string Fio { get { return string.Format("{0} {1} {2}", Surname, Name, SecondName); } }

@@ -123,6 +123,8 @@ namespace RBD.Client.Forms.Controls.MVP.BlanksExecutor
 							p.Surname AS Surname,
 							p.SecondName AS SecondName,
 							p.Name AS Name,
+							p.pClass AS pClass,
+							p.ParticipantCode AS ParticipantCode,
 							p.DocumentSeries AS DocumentSeries,
 							p.DocumentNumber AS DocumentNumber,						    
 							ab.VariantCode AS Variant,

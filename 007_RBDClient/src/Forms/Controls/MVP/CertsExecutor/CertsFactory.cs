@@ -105,6 +105,8 @@ namespace RBD.Client.Forms.Controls.MVP.CertsExecutor
 							p.Surname AS Surname,
 							p.SecondName AS SecondName,
 							p.Name AS Name,
+							p.pClass AS pClass,
+							p.ParticipantCode AS ParticipantCode,
 							p.DocumentSeries AS DocumentSeries,
 							p.DocumentNumber AS DocumentNumber,
 							cm.LicenseNumber AS LicenseNumber,
@@ -122,7 +124,7 @@ namespace RBD.Client.Forms.Controls.MVP.CertsExecutor
 							p.DeleteType = 0 AND school.DeleteType = 0 AND g.DeleteType = 0  {0} {1} {6}
 						GROUP BY 	
 							cm.CertificatePrintMainID, p.ParticipantID, a.AreaCode, g.GovernmentCode, school.SchoolCode, 
-							p.Surname, p.SecondName, p.Name, p.DocumentSeries, p.DocumentNumber, 
+							p.Surname, p.SecondName, p.Name, p.pClass, p.ParticipantCode, p.DocumentSeries, p.DocumentNumber, 
 							cm.LicenseNumber, minor.PrintTime, minor.ProbableNumber, minor.ReasonPrint
 						HAVING 
 							minor.PrintTime = (SELECT MAX(reprint.PrintTime) FROM prnr_CertificatePrintMinor reprint WHERE reprint.MainFK = cm.CertificatePrintMainID) OR minor.PrintTime IS null
