@@ -75,10 +75,12 @@ namespace RBD.Client.Domain
             //Участники по станции.
             var stationQuery =
                 DetachedCriteria.For<RbdStationExamAuditory>("this")
-                .CreateCriteria("Station")
-                .Add(Expression.In("Area.Id", areaIds.ToArray()))
-                .CreateCriteria("Government")
-                .Add(Expression.Eq("Id", governmentId)).Add(Expression.Eq("DeleteType", DeleteType.None));
+                .CreateCriteria("Station");
+            if (areaIds.Any())
+                stationQuery.Add(Expression.In("Area.Id", areaIds.ToArray()));
+            var governmentQuery = stationQuery.CreateCriteria("Government").Add(Expression.Eq("DeleteType", DeleteType.None));
+            if (governmentId.HasValue)
+                governmentQuery.Add(Expression.Eq("Id", governmentId));
             return FindAll(stationQuery);
         }
 

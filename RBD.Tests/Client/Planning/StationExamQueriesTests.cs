@@ -28,6 +28,7 @@ namespace RBD.Tests.Client.Planning
 
         protected override void Fill(FbConnection connection)
         {
+            Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
             Exec(connection, "INSERT INTO dat_Waves (WaveGlobalID, WaveCode, WaveName) VALUES (1, 1, 'Основной этап')");
             Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (1, 'Русский язык', 4)");
             Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (2, 'Математика', 4)");
@@ -141,6 +142,20 @@ namespace RBD.Tests.Client.Planning
 
                 Assert.AreEqual(4, distributions.Length);
                 Assert.IsTrue(distributions.All(x => x.ParticipantExam.Participant.SchoolRegistration.Id == School));
+            }
+        }
+
+        /// <summary>
+        /// The reserved rooms of the exchange by MSU (RbdStationExamAuditory.FindAllByMOYO) filter by the side given: the
+        /// MSU alone or the area alone gives all four reservations of its PPE.
+        /// </summary>
+        [Test]
+        public void TheRoomsByMsuFilterByTheMsuAloneOrTheAreaAlone()
+        {
+            using (new SessionScope())
+            {
+                Assert.AreEqual(4, RbdStationExamAuditory.FindAllByMOYO(Government, new Guid[0]).Length);
+                Assert.AreEqual(4, RbdStationExamAuditory.FindAllByMOYO(null, new[] { Area }).Length);
             }
         }
 
