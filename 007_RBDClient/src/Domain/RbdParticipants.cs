@@ -1314,9 +1314,8 @@ namespace RBD.Client.Domain
         {
             if (ParticipantCode != null)
             {
-                // The code check goes through Exists with the participant's own id in the school
-                // parameter.
-                if (Exists(ParticipantCode, Id))
+                // The code must be free among the live participants of the participant's school.
+                if (Exists(ParticipantCode, SchoolRegistration.Id))
                 {
                     return RestoredInfo.FailOne(this, RestoreResult.DublicateByCode);
                 }

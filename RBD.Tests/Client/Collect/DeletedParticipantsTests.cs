@@ -10,6 +10,7 @@ using NUnit.Framework;
 using RBD.Client.Common.Entity;
 using RBD.Client.Common.Enums;
 using RBD.Client.Domain;
+using RBD.Client.Domain.Base;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP.DeletedObjects;
 using RBD.Common.Enums;
@@ -34,6 +35,12 @@ namespace RBD.Tests.Client.Collect
             var school = Guid.NewGuid();
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
             Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, DocumentSeries, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, '4500', 'Иванов', 'Иван', '123456', 1, 0, 0, '11А', '2008-03-01', 0, 2, @p1, 1, @p2, CURRENT_TIMESTAMP, 1)", participant, (int)DeleteType.Participants, school);
+            if (TestContext.CurrentContext.Test.MethodName == nameof(AParticipantWhoseCodeIsTakenInItsSchoolStaysDeleted))
+            {
+                // A live participant of the same school holds the deleted one's code.
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, DocumentSeries, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 1, '4500', 'Петров', 'Петр', '654321', 1, 0, 0, '11А', '2008-04-01', 0, 2, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), school);
+                Exec(connection, "UPDATE rbd_Participants SET ParticipantCode = '0001'");
+            }
         }
 
         [Test]
@@ -50,6 +57,25 @@ namespace RBD.Tests.Client.Collect
             Assert.AreEqual(1, messages.Count, string.Join("\n", messages));
             using (new SessionScope())
                 Assert.AreEqual(DeleteType.None, ActiveRecordBase<RbdParticipants>.Find(participant).DeleteType);
+        }
+
+        [Test]
+        public void AParticipantWhoseCodeIsTakenInItsSchoolStaysDeleted()
+        {
+            var view = (DeletedObjectsControl)DeletedObjectsPresenterFactory.Create(typeof(DeletedObjectsControl), SecureObjectType.Participants).CurrentView;
+            var messages = OnForm(view, () =>
+            {
+                ((CheckEdit)view.Controls.Find("checkSelectAll", true).Single()).Checked = true;
+                Click(view, "btnRestore");
+            }, DialogResult.Yes);
+            StringAssert.Contains("не уникальный код", string.Join("\n", messages));
+            using (new SessionScope())
+            {
+                var deleted = ActiveRecordBase<RbdParticipants>.Find(participant);
+                Assert.AreEqual(DeleteType.Participants, deleted.DeleteType);
+                // The restore of the participants' list refuses it too.
+                Assert.AreEqual(RestoreResult.DublicateByCode, deleted.TryRestore(DeleteType.Participants).Single().RestoreResult);
+            }
         }
     }
 }

@@ -358,7 +358,7 @@ namespace RBD.Client.Forms.Controls.MVP
 
                     // Checks run in order code, then passport, so a record failing both counts
                     // only under code.
-                    if (part.ParticipantCode != null && RbdParticipants.Exists(part.ParticipantCode, part.Id))
+                    if (part.ParticipantCode != null && RbdParticipants.Exists(part.ParticipantCode, part.SchoolRegistration.Id))
                         foundCode = true;
                     else if (part.Document.DocumentType != null &&
                         RbdParticipants.ExistsByPassport(part.Document.DocumentType.DocumentTypeCode,
