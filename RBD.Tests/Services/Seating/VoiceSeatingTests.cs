@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using NUnit.Framework;
+using RBD.Client.Domain.Queryes;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations.Entities;
 using RBD.Client.Services.SeatingServices;
@@ -39,6 +40,17 @@ namespace RBD.Tests.Services.Seating
                     Tuple.Create(roomOfThree.AuditoriumId, 7, 3, true),
                     Tuple.Create(roomOfTwo.AuditoriumId, 7, 2, true)
                 }));
+        }
+
+        /// <summary>
+        /// The work places an exam needs in a room of limited potential, counted in long as in int: 10 people in queues of
+        /// four need 3.
+        /// </summary>
+        [Test]
+        public void TenPeopleInALimitedRoomNeedThreeWorkPlacesCountedInLongAsInInt()
+        {
+            Assert.AreEqual(3, PreparationAuditoryVolumePolicy.GetWorkPlaceCount(10, LimitPotencial.Special));
+            Assert.AreEqual(3L, PreparationAuditoryVolumePolicy.GetWorkPlaceCount(10L, LimitPotencial.Special));
         }
     }
 }

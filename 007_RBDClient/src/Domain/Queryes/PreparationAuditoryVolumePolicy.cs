@@ -76,10 +76,9 @@ namespace RBD.Client.Domain.Queryes
         /// </summary>
         public static long GetWorkPlaceCount(long distributedPeople, LimitPotencial limitPotencial)
         {
-            // With Limit, the long overload returns the head count unchanged and does not divide
-            // by the queue count, unlike the int overload.
+            // With Limit, the head count is divided by the limited queue length, as in the int overload.
             if (limitPotencial == LimitPotencial.Special)
-                return distributedPeople;
+                return Convert.ToInt64(Math.Ceiling((decimal)distributedPeople / LimitVoiceQueueCount));
 
             // 10 people give 2.5, which rounds up to 3 workstations.
             return Convert.ToInt64(Math.Ceiling((decimal)distributedPeople / VoiceQueueCount));
