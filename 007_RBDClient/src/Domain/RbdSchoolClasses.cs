@@ -49,10 +49,10 @@ namespace RBD.Client.Domain
         /// Loads classes in chunks of 200 ids; a HashSet merges the results, so an entity returned
         /// in more than one chunk appears once.
         /// </summary>
-        public static RbdSchoolClasses[] FindAllSafeByIds(int[] sp)
+        public static RbdSchoolClasses[] FindAllSafeByIds(Guid[] sp)
         {
             var schoolClasses = new HashSet<RbdSchoolClasses>();
-            var currentIds = new HashSet<int>();
+            var currentIds = new HashSet<Guid>();
             var i = sp.Length;
             var j = 0;
             foreach (var e in sp)
