@@ -124,17 +124,17 @@ namespace RBD.Client.Domain
         }
 
         /// <summary>
-        /// The ids are ints, so they are compared against the Guid key column as given.
+        /// Loads the records by their Guid keys in batches of 200.
         /// </summary>
-        public static RbdSchoolParticipant[] FindAllSafeByIds(int[] sp)
+        public static RbdSchoolParticipant[] FindAllSafeByIds(Guid[] sp)
         {
             var result = new HashSet<RbdSchoolParticipant>();
             // Duplicate input ids collapse within a batch, and the result set drops records
             // returned by more than one batch.
-            var ids = new HashSet<int>();
+            var ids = new HashSet<Guid>();
             var counter = sp.Length;
             var ind = 0;
-            foreach (int s in sp)
+            foreach (Guid s in sp)
             {
                 ind++;
                 ids.Add(s);
