@@ -2,8 +2,11 @@ using System;
 using System.Linq;
 using NUnit.Framework;
 using RBD.Client.Domain.Queryes.Entities;
+using RBD.Client.Domain.Stations.AuditoriumBunches;
 using RBD.Client.Domain.Stations.Entities;
+using RBD.Client.Domain.Stations.StationEntityActions.Workers;
 using RBD.Client.Services.SeatingServices;
+using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Common.Enums;
 
 namespace RBD.Tests.Services.Seating
@@ -12,7 +15,7 @@ namespace RBD.Tests.Services.Seating
     /// The oral part's seating as AuditoriumManager.AppointAuditoriums joins it: the voice work places of the oral
     /// rooms take the exam's participants (VoiceWorkPlacesAppointer), then the places in use are packed into the
     /// preparation rooms (PreparationAuditoriumAppointer), a work place taking one preparation seat per participant
-    /// in its queue.
+    /// in its queue. Also the staff slots a station's seating fills (SeatWorkersStationCollect).
     /// </summary>
     [TestFixture]
     public class VoiceSeatingTests
@@ -39,6 +42,21 @@ namespace RBD.Tests.Services.Seating
                     Tuple.Create(roomOfThree.AuditoriumId, 7, 3, true),
                     Tuple.Create(roomOfTwo.AuditoriumId, 7, 2, true)
                 }));
+        }
+
+        /// <summary>
+        /// The station's manager takes the manager's slot, which has no auditorium, so the slots give no seat record.
+        /// </summary>
+        [Test]
+        public void ASeatedManagerGivesNoAuditoriumSeatRecord()
+        {
+            var station = new StationEntity();
+            station.Workers.Add(new WorkerEntitySeating { StationWorkerId = Guid.NewGuid(), Position = WorkerPositionCode.Manager });
+
+            var slots = station.Collect(new SeatWorkersStationCollect(new int[0], new AuditoriumBunchBase[0])).ToArray();
+
+            Assert.IsFalse(slots.Single(x => x.Position == WorkerPositionCode.Manager).IsRequired);
+            CollectionAssert.IsEmpty(slots.ToDto());
         }
     }
 }

@@ -9,13 +9,14 @@ namespace RBD.Client.Domain.Stations.StationEntityActions.Workers
   public static class WorkerRequiredEntityExtensions
   {
     /// <summary>
-    /// Builds seat records only where IsRequired is false, one for each exam appointed to the
-    /// worker's auditorium.
+    /// Builds seat records only where IsRequired is false and the slot has an auditorium (manager,
+    /// operator and logist slots have none), one for each exam appointed to the worker's auditorium.
     /// </summary>
     public static IEnumerable<AuditorySeatEntityDto> ToDto(this IEnumerable<WorkerRequiredEntity> requiredWorkers)
     {
       return from workerRequired in requiredWorkers 
              where !workerRequired.IsRequired 
+             where workerRequired.Auditorium != null
              from examId in workerRequired.Auditorium.AppointmentExamGlobalIds 
              select new AuditorySeatEntityDto{ AuditoryId = workerRequired.Auditorium.AuditoriumId, ExamGlobalId = examId, StationId = workerRequired.Auditorium.Station.StationId, WorkerId = workerRequired.Worker.StationWorkerId};
     }
