@@ -14,9 +14,8 @@ namespace RBD.Client.Common
 
         public void AddMessage(string message)
         {
-            // Goes through string.Format, so a literal brace in the text must be doubled or a
-            // FormatException is thrown.
-            Add(message);
+            // Kept as it is, without string.Format, so a brace in the text is no format item.
+            _messages.Add(message);
         }
 
         public void AddRange(IEnumerable<string> messages)

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using NUnit.Framework;
+using RBD.Client.Common;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations.AuditoriumBunches;
 using RBD.Client.Domain.Stations.Entities;
@@ -15,7 +16,8 @@ namespace RBD.Tests.Services.Seating
     /// The oral part's seating as AuditoriumManager.AppointAuditoriums joins it: the voice work places of the oral
     /// rooms take the exam's participants (VoiceWorkPlacesAppointer), then the places in use are packed into the
     /// preparation rooms (PreparationAuditoriumAppointer), a work place taking one preparation seat per participant
-    /// in its queue. Also the staff slots a station's seating fills (SeatWorkersStationCollect).
+    /// in its queue. Also the staff slots a station's seating fills (SeatWorkersStationCollect) and the remarks it
+    /// keeps.
     /// </summary>
     [TestFixture]
     public class VoiceSeatingTests
@@ -57,6 +59,17 @@ namespace RBD.Tests.Services.Seating
 
             Assert.IsFalse(slots.Single(x => x.Position == WorkerPositionCode.Manager).IsRequired);
             CollectionAssert.IsEmpty(slots.ToDto());
+        }
+
+        /// <summary>
+        /// A seating failure's text becomes a worker remark as it is, braces and all.
+        /// </summary>
+        [Test]
+        public void ARemarkWithBracesIsKeptAsItIs()
+        {
+            var remarks = new MessageList();
+            remarks.AddMessage("Ошибка в {Аудитория 1}");
+            Assert.AreEqual("Ошибка в {Аудитория 1}", remarks.ToFullString());
         }
     }
 }
