@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using RBD.Client.Common.Entity;
 using RBD.Client.Domain.Experts;
 using RBD.Client.Domain.Stations;
 using RBD.Client.Forms;
@@ -140,6 +142,22 @@ namespace RBD.Tests.Client.Planning
         {
             var expert = new AllUnappointedExperts(101, new Guid[0], new Guid[0], false, false).Execute().Single();
             Assert.AreEqual(new object[] { Expert1, true }, new object[] { expert.ExpertID, expert.ThirdVerifyAcc });
+        }
+
+        /// <summary>
+        /// A row of the participants' distribution plan stays in its set and equal to its twin once the grid has read
+        /// its exam date.
+        /// </summary>
+        [Test]
+        public void ADistributionRowIsStillFoundAfterItsExamDateIsRead()
+        {
+            Func<ClassDistributionEntity> row = () => new ClassDistributionEntity { SchoolID = Station2, Class = "11А", pCount = 2, StationID = Station1, ExamGlobalID = 101 };
+            var shown = row();
+            var rows = new HashSet<ClassDistributionEntity> { shown };
+
+            Assert.IsNotNull(shown.ExamDate);
+            Assert.IsTrue(rows.Contains(shown));
+            Assert.AreEqual(row(), shown);
         }
     }
 }

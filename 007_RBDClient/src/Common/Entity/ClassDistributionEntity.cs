@@ -105,19 +105,18 @@ namespace RBD.Client.Common.Entity
             {
                 return true;
             }
-            // Compares the cached examDate, so an entity whose ExamDate has been read can compare
-            // unequal to one that hasn't been read yet, even with the same ExamGlobalID.
-            return Equals(other.examDate, examDate) && other.SchoolID.Equals(SchoolID) && Equals(other.Class, Class) && other.pCount == pCount && other.StationID.Equals(StationID) && other.ExamGlobalID == ExamGlobalID;
+            // The cached examDate is left out: ExamGlobalID decides it, and reading ExamDate must
+            // not change equality.
+            return other.SchoolID.Equals(SchoolID) && Equals(other.Class, Class) && other.pCount == pCount && other.StationID.Equals(StationID) && other.ExamGlobalID == ExamGlobalID;
         }
 
         public override int GetHashCode()
         {
             unchecked
             {
-                // Because the cache is hashed, reading ExamDate can change the hash code; an
-                // instance stored in a hash set before that read may no longer be found.
-                int result = (examDate != null ? examDate.GetHashCode() : 0);
-                result = (result * 397) ^ SchoolID.GetHashCode();
+                // The cached examDate is not hashed, so reading ExamDate keeps an instance
+                // findable in a hash set.
+                int result = SchoolID.GetHashCode();
                 result = (result * 397) ^ (Class != null ? Class.GetHashCode() : 0);
                 result = (result * 397) ^ pCount;
                 result = (result * 397) ^ StationID.GetHashCode();
