@@ -1,8 +1,11 @@
+using System;
 using System.Linq;
 using NUnit.Framework;
 using RBD.Client.Domain.Queryes.Entities;
 using RBD.Client.Domain.Stations.AuditoriumEntityActions;
 using RBD.Client.Domain.Stations.Entities;
+using RBD.Client.Forms.Controls.Planning.VoiceAuditoriumAppointments;
+using RBD.Client.Forms.Controls.Planning.VoiceAuditoriumAppointments.Entities;
 
 namespace RBD.Tests.Client.Domain
 {
@@ -68,6 +71,16 @@ namespace RBD.Tests.Client.Domain
 
             CollectionAssert.AreEquivalent(new[] { 1, 2 }, places.Select(x => x.ExamGlobalId));
             CollectionAssert.AreEqual(new[] { 1, 1 }, places.Select(x => x.VoiceExamCount));
+        }
+
+        [Test]
+        public void RandomAppointGivesEveryPlaceALanguage()
+        {
+            var auditorium = new VoiceAuditoriumControlEntity("1", 8);
+
+            auditorium.RandomAppoint(new Random(1));
+
+            Assert.IsTrue(auditorium.VoicePlaces.All(x => x.VoicePlaceType != VoicePlaceTypes.None && Enum.IsDefined(typeof(VoicePlaceTypes), x.VoicePlaceType)));
         }
     }
 }

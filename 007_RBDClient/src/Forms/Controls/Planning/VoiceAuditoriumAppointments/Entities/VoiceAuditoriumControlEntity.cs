@@ -36,14 +36,15 @@ namespace RBD.Client.Forms.Controls.Planning.VoiceAuditoriumAppointments.Entitie
 
 
         /// <summary>
-        /// Fills every place with a queue of 0 to 4 and a type from 1 to 4, so None (the default)
-        /// is never chosen. Each place raises OnChange.
+        /// Fills every place with a queue of 0 to 4 and one of the four languages, so None (the
+        /// default) is never chosen. Each place raises OnChange.
         /// </summary>
         public void RandomAppoint(System.Random rnd)
         {
+            var types = new[] { VoicePlaceTypes.English, VoicePlaceTypes.German, VoicePlaceTypes.French, VoicePlaceTypes.Spanish };
             foreach (var place in _voicePlaces)
             {
-                place.Setup(rnd.Next(5), (VoicePlaceTypes)(rnd.Next(4) + 1));
+                place.Setup(rnd.Next(5), types[rnd.Next(types.Length)]);
             }
         }
     }
