@@ -24,12 +24,12 @@ namespace RBD.Tests.Client.Planning
     /// <summary>
     /// The planning's appointments on a fresh local database: PPE 1001 on the written exam 101 (2027.06.01) with its
     /// room 01 of four places appointed to the exam and three participants distributed to the PPE; a worker not
-    /// yet attached to the PPE.
+    /// yet attached to the PPE; the oral part 121 of the exam with a participant of both on no PPE.
     /// </summary>
     [TestFixture]
     public class PlanningAppointmentTests : CollectDatabase
     {
-        private static readonly Guid Station = Guid.NewGuid(), Room = Guid.NewGuid(), StationExam = Guid.NewGuid(), Worker = Guid.NewGuid(), Head = Guid.NewGuid();
+        private static readonly Guid Station = Guid.NewGuid(), Room = Guid.NewGuid(), StationExam = Guid.NewGuid(), Worker = Guid.NewGuid(), Head = Guid.NewGuid(), Oral = Guid.NewGuid();
 
         protected override void Fill(FbConnection connection)
         {
@@ -54,6 +54,29 @@ namespace RBD.Tests.Client.Planning
                 Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 101, CURRENT_TIMESTAMP, 1)", exam, id);
                 Exec(connection, "INSERT INTO rbd_ParticipantsExamsOnStation (ParticipantsExamsOnStationID, ExamGlobalID, ParticipantsExamsID, StationsExamsID, CreateDate, REGION) VALUES (@p0, 101, @p1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), exam, StationExam);
             }
+            // The oral part of exam 101 (subject 21, same day) and a participant of both, on no PPE yet.
+            Exec(connection, "INSERT INTO dat_Subjects (SubjectCode, SubjectName, TestTypeCode) VALUES (21, 'Русский язык (устный)', 4)");
+            Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, SubjectCode, WaveCode, ExamDate, TestTypeCode, ExamType) VALUES (121, 21, 1, '2027.06.01', 4, 0)");
+            Exec(connection, "INSERT INTO rbdc_Citizenship (CitizenshipID, CitizenshipCode, CitizenshipName, OksmNumber) VALUES (1, 1, 'РФ', '643')");
+            Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 'Петров', 'Петр', '9', 1, 1, 1, '11А', CURRENT_TIMESTAMP, 0, 11, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", Oral, Guid.NewGuid());
+            foreach (var exam in new[] { 101, 121 })
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, @p2, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), Oral, exam);
+        }
+
+        /// <summary>
+        /// The single PPE appointment (ParticipantsSinglePPEAppointmentPresenter) of the oral form: PPE 1001 chosen for a
+        /// participant of exam 101 puts the participant on the PPE for 101 and for its oral part 121.
+        /// </summary>
+        [Test]
+        public void TheSinglePpeAppointmentOfTheOralFormPutsTheParticipantOnTheOralExamToo()
+        {
+            var type = typeof(StationAppointmentDtoEntityExtensions).Assembly.GetType("RBD.Client.Forms.Controls.MVP.ParticipantsSinglePPEAppointmentPresenter");
+            var presenter = Activator.CreateInstance(type, typeof(RBD.Client.Forms.Controls.ParticipantControls.ParticipantsSinglePPEAppointment), (Guid?)null, 101, Oral, Guid.Empty, GiaForm.Verbal, ExamFormatCode.None);
+            using ((Form)type.GetProperty("CurrentView").GetValue(presenter, null))
+                type.GetMethod("View_OnAppoint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(presenter, new object[] { Station });
+
+            using (new Castle.ActiveRecord.SessionScope())
+                CollectionAssert.AreEquivalent(new[] { 101, 121 }, RbdParticipantsExamsOnStation.FindAll().Where(x => x.ParticipantExam.Participant.Id == Oral).Select(x => x.StationExam.Exam.ExamGlobalID).ToArray());
         }
 
         /// <summary>

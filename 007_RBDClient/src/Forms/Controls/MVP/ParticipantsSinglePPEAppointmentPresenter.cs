@@ -215,7 +215,7 @@ namespace RBD.Client.Forms.Controls.MVP
                 DatExams exam = DatExams.Find(ExamGlobalId);
 
                 AppointmentStandart methodParticipantTransferingObject = new AppointmentStandart(exam.ExamDateNormalize.Value,
-                    exam.SubjectCode.SubjectCode, GiaForm.Written);
+                    exam.SubjectCode.SubjectCode, GiaForm);
                 //Назначим на указанную аудиторию выбранного участника и его дубли происходит резервация места (и замены и кэа тоже)
                 CurrentExecutor.Appiontment(methodParticipantTransferingObject, new Guid[] { this.ParticipantId }, stationId);
             };
