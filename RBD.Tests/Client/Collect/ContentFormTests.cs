@@ -188,6 +188,21 @@ namespace RBD.Tests.Client.Collect
             CollectionAssert.IsEmpty(messages);
         }
 
+        /// <summary>
+        /// The essay blanks node's answer-sheet list (ParticipantsBlanksPresenter of TestTypeCode.Opus): only the
+        /// essay's two pages are shown.
+        /// </summary>
+        [Test]
+        public void TheEssayBlanksListShowsOnlyTheEssayPages()
+        {
+            var presenter = new RBD.Client.Forms.Controls.MVP.ParticipantsBlanksPresenter(typeof(ParticipantsBlanksControl), null, null, TestTypeCode.Opus);
+            using (var view = presenter.CurrentView)
+            {
+                var pages = (DevExpress.XtraTab.XtraTabControl)view.Controls.Find("xtraTabControl1", true).Single();
+                CollectionAssert.AreEqual(new[] { "Бланк регистрации", "Бланки записи" }, pages.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Where(x => x.PageVisible).Select(x => x.Text));
+            }
+        }
+
         [Test]
         public void TheAdminTabListsOnlyItsNodesInRussianEachOpeningItsScreen()
         {

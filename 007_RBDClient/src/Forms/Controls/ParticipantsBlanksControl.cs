@@ -710,10 +710,11 @@ namespace RBD.Client.Forms.Controls
                 this.gridView2.Columns.Remove(this.blankTwoGridColumn);
                 this.gridView2.Columns.Remove(this.extraBlanksCountGridColumn);
 
-                // The three GIA/EGE pages go and only xtraTabPage4 and xtraTabPage5 stay, so the
+                // The GIA/EGE pages go and only xtraTabPage4 and xtraTabPage5 stay, so the
                 // essay setters that write to the *Opus editors are the only ones whose values
                 // reach the screen.
                 this.xtraTabControl1.TabPages.Remove(this.tabPageBlankRegistaration);
+                this.xtraTabControl1.TabPages.Remove(this.tabPageBlank1);
                 this.xtraTabControl1.TabPages.Remove(this.tabPageBlank1Gia);
                 this.xtraTabControl1.TabPages.Remove(this.xtraTabPage3);                   
             }
