@@ -55,6 +55,28 @@ namespace RBD.Tests.Client.Planning
                 Exec(connection, "INSERT INTO rbd_ExpertsSubjects (ID, SubjectCode, ExpertID, ThirdVerifyAcc, REGION) VALUES (@p0, 1, @p1, @p2, 1)", Guid.NewGuid(), expert.Item1, expert.Item3);
             }
             Exec(connection, "INSERT INTO rbd_ExpertsExams (ID, ExpertID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 101, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), Expert2);
+            // The ATE dictionary lists the live ATEs (IsDeleted 0).
+            Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
+        }
+
+        /// <summary>
+        /// The PPE filter (PPEControl) of the workers' exam appointment: an ATE picked through its selector and the
+        /// dictionary's «Выбрать» raises SelectionChanged once, after the pick, with that ATE.
+        /// </summary>
+        [Test]
+        public void ThePpeFilterRaisesSelectionChangedAfterTheAtePick()
+        {
+            var filter = new RBD.Client.Forms.Controls.Planning.FilterControls.PPEControl();
+            var seen = new System.Collections.Generic.List<Guid?>();
+            var messages = OnForm(filter, () =>
+            {
+                filter.RegionNumber = 1;
+                filter.SelectionChanged += (s, e) => seen.Add(filter.SelectedArea);
+                OnDialog<RBD.Client.Forms.Dialogs.CommonDictionaryDialog>(dialog => Descendants(dialog).OfType<Button>().Single(x => x.Text == "Выбрать").PerformClick(),
+                    () => filter.Controls.Find("areaSelector", true).Single().Controls.OfType<Button>().Single().PerformClick());
+            });
+            CollectionAssert.IsEmpty(messages);
+            CollectionAssert.AreEqual(new Guid?[] { Area }, seen);
         }
 
         /// <summary>

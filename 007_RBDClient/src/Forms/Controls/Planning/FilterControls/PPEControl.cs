@@ -81,10 +81,8 @@ namespace RBD.Client.Forms.Controls.Planning.FilterControls
                 areaSelector.OnClick += delegate(object a, RBD.Common.EventArgs.CancelHandler b)
                 {
                     // The presenter is built on every click with the region captured when this
-                    // property was set. SelectionChanged is raised on the click itself, before the
-                    // user has picked anything.
+                    // property was set. SelectionChanged is raised after the pick (areaSelector_OnSelect).
                     areaSelector.Presenter = new AreasDictionaryDialogPresenter(typeof(CommonDictionaryDialog), value);
-                    SelectionChanged(this, null);
                 };
 
                 moyoSelector.Title = "Справочник МСУ";
@@ -95,7 +93,6 @@ namespace RBD.Client.Forms.Controls.Planning.FilterControls
                     // The current GovernmentConstraint is read at click time, so a later change to
                     // it still limits the list.
                     moyoSelector.Presenter = new GovernmentsDictionaryDialogPresenter(typeof(CommonDictionaryDialog), value, GovernmentConstraint);
-                    SelectionChanged(this, null);
                 };
 
                 if (GovernmentConstraint.HasValue)
@@ -223,12 +220,14 @@ namespace RBD.Client.Forms.Controls.Planning.FilterControls
             // holding the old list reference will not see the change. Selections must not be null
             // here, or the cast throws.
             SelectedGovernmentsList = moyoSelector.Selections.Cast<Guid>().ToList();
+            SelectionChanged(this, null);
         }
 
         private void areaSelector_OnSelect(object sender, EventArgs e)
         {
             SelectedArea = (Guid?)areaSelector.SingleSelection;
             SelectedAreasList = areaSelector.Selections.Cast<Guid>().ToList();
+            SelectionChanged(this, null);
         }
 
     }
