@@ -153,6 +153,53 @@ namespace RBD.Tests.Client.Collect
         }
 
         /// <summary>
+        /// After the participants' entry date an edit that restores a deleted duplicate asks for the letter and comment
+        /// when the restored participant gains an exam (the edited one held it).
+        /// </summary>
+        [Test]
+        public void ARestoredDuplicateGainingAnExamAfterTheEntryDateAsksForTheLetter()
+        {
+            Guid deleted = Guid.NewGuid();
+            using (new SessionScope())
+            {
+                var connection = (FbConnection)ServicesPresenter.SessionFactory.Session.Connection;
+                Exec(connection, "INSERT INTO dat_LockDates (LockDateID, ObjectTypeCode, LockDate, IsActive) VALUES (1, 5, '2020.01.01', 1)");
+                Exec(connection, "UPDATE rbd_Participants SET Gia = 1, GiaAccept = 1");
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) SELECT @p0, ParticipantID, 101, CURRENT_TIMESTAMP, 1 FROM rbd_Participants", Guid.NewGuid());
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Study, DocumentTypeCode, DocumentSeries, Surname, Name, SecondName, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 1, 3, '4500', 'Петров', 'Пётр', 'Петрович', '654321', 1, 1, 1, '11А', '2008-03-01', 0, 2, 109, 1, @p1, CURRENT_TIMESTAMP, 1)", deleted, school);
+                Exec(connection, "INSERT INTO rbd_Locks (LockId, LockStatusCode, ObjectTypeCode, ExamGlobalID, ObjectId, CreateDate, REGION) VALUES (@p0, 6, 6, 101, @p1, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), deleted);
+            }
+            var view = (ParticipantsControl)new ParticipantsPresenter(typeof(ParticipantsControl), 1, Government, school, null).CurrentView;
+            string asked = null;
+            EventHandler cancel = (s, e) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Text == "Сохранение изменений").ToArray())
+                {
+                    asked = dialog.Text;
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            Application.Idle += cancel;
+            try
+            {
+                OnForm(view, () =>
+                {
+                    Click(view, "btnEdit");
+                    view.Surname = "Петров";
+                    view.ParticipantName = "Пётр";
+                    view.SecondName = "Петрович";
+                    view.DocumentNumber = "654321";
+                    Click(view, "btnSave");
+                }, DialogResult.Yes);
+            }
+            finally
+            {
+                Application.Idle -= cancel;
+            }
+            Assert.AreEqual("Сохранение изменений", asked);
+        }
+
+        /// <summary>
         /// The card's certificates page (PrnfCertificatePrintMain.FindCertEntites): a certificate reprinted twice is one
         /// row, with its last reprint's typographic number.
         /// </summary>

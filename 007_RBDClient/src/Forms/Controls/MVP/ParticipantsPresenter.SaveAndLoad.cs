@@ -48,9 +48,9 @@ namespace RBD.Client.Forms.Controls.MVP
             var letterCommentResult = new LetterCommentDialogResult();
             RbdLocks locks = null;
             // The letter-and-comment dialog is asked for only when date blocking applies and the
-            // selected row has EGE exams on main dates; cancelling it aborts the save before
-            // anything is written.
-            if (NeedBlockedByDate && HaveEgeExamsOnMainDates(SelectedRow))
+            // participant being saved has EGE exams on main dates; cancelling it aborts the save
+            // before anything is written.
+            if (NeedBlockedByDate && HaveEgeExamsOnMainDates(participant))
             {
                 // Reuses the participant's existing lock or creates an unlocked one, so the letter
                 // and comment always have a record to be stored in.
