@@ -161,6 +161,23 @@ namespace RBD.Tests.Client.Reporting
         }
 
         /// <summary>
+        /// SB-06: a test type cleared in its editor counts as «ГИА» again, so the GIA form box shows.
+        /// </summary>
+        [Test]
+        public void Sb06TestTypeClearedShowsTheGiaFormAgain()
+        {
+            using (var dialog = new PeopleCategoriesReportPresenter(typeof(PeopleCategoriesReportDialog)).CurrentView)
+            {
+                dialog.Show();
+                var type = Find<LookUpEdit>(dialog, "TestTypeEdit");
+                type.EditValue = (int)TestTypeCode.Opus;
+                type.EditValue = null;
+
+                Assert.IsTrue(Find<CheckedComboBoxEdit>(dialog, "ddl_Gia").Visible);
+            }
+        }
+
+        /// <summary>
         /// PL-05 keeps its calculation settings in the user's profile (over a thousand characters of XML): the next
         /// opening shows them.
         /// </summary>

@@ -146,9 +146,8 @@ namespace RBD.Client.Forms.Reporting
 
         private void TestTypeEdit_ValueChanged(object sender, EventArgs e)
         {
-            // The cast assumes EditValue is not null here, unlike the SelectedType getter, which
-            // checks for null.
-            if ((TestTypeCode) TestTypeEdit.EditValue == TestTypeCode.Gve)
+            // Read through SelectedType, so an empty editor counts as Gve here too.
+            if (SelectedType == TestTypeCode.Gve)
             {
                 // The form-of-exam filter applies only to the Gia test type, so its label and
                 // combo are hidden for every other type.
