@@ -73,6 +73,20 @@ namespace RBD.Tests.Forms.Controls
             CollectionAssert.AreEqual(new[] { borisov }, new ExpertStandart(region, null, null) { Subject = 7 }.Get(pager).Select(x => x.Id).ToArray());
         }
 
+        /// <summary>
+        /// A copy of the list's pager on its second page starts on that page.
+        /// </summary>
+        [Test]
+        public void APagerCopiedOnItsSecondPageStartsThere()
+        {
+            var pager = new PagerController();
+            pager.Setup(2);
+            pager.Count = 3;
+            pager.GotoNext();
+
+            Assert.AreEqual(1, new PagerController(pager).PageNumber);
+        }
+
         private static void AddSchool(FbConnection connection, Guid school, int code, Guid government, Guid area, int region)
         {
             Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, ShortName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate, UpdateDate) VALUES (@p0, @p4, @p1, @p2, 0, @p3, 1, 1, 1, 'Школа', 'Ш', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, CURRENT_TIMESTAMP)",

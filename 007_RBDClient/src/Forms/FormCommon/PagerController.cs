@@ -33,8 +33,8 @@ namespace RBD.Client.Forms.FormCommon
         {
             PageSize = pager.PageSize;
             SortOrder = pager.SortOrder;
-            PageNumber = pager.PageNumber;
             Count = pager.Count;
+            PageNumber = pager.PageNumber;
             ColumnName = pager.ColumnName;
         }
 
