@@ -11,8 +11,7 @@ using RBD.Client.Forms.Dialogs.MVP;
 namespace RBD.Client.Forms.Controls.WorkerControls
 {
     /// <summary>
-    /// Holiday card. It adds IWorkerHolidays pages, but SelectPage and CurrentItem use
-    /// IWorkerAccreditation.
+    /// Holiday card. It adds, selects and returns IWorkerHolidays pages.
     /// </summary>
     public interface IWorkerHolidaysCard : IView, RBD.Common.Interfaces.IControlMode
     {
@@ -22,13 +21,10 @@ namespace RBD.Client.Forms.Controls.WorkerControls
         event EventHandler OnDelete;
         event EventHandler OnAdd;
         IWorkerHolidays AddItem(string caption);
-        void SelectPage(IWorkerAccreditation item);
+        void SelectPage(IWorkerHolidays item);
         void ClearTabPages();
         void DeletePage();
-        /// <summary>
-        /// Typed as an accreditation, not as holidays.
-        /// </summary>
-        IWorkerAccreditation CurrentItem { get; }
+        IWorkerHolidays CurrentItem { get; }
         /// <summary>
         /// Number of open pages.
         /// </summary>
