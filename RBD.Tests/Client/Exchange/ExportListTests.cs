@@ -37,6 +37,21 @@ namespace RBD.Tests.Client.Exchange
         }
 
         /// <summary>
+        /// An MSU's export to the region by areas: its school counts with the MSU's own filter (named the schools'
+        /// alias, which that query lacked).
+        /// </summary>
+        [Test]
+        public void AnMsusExportByAreasCountsItsSchools()
+        {
+            Assert.IsTrue(WinsdorContainer.GetContainer.Resolve<IKeyCode>().Load(new KeyCode(1, Region,
+                new GovernmentKeyDto { DtoID = Government, GovernmentCode = 12, GovernmentName = "МСУ 12" })));
+            var settings = new ExportSettings { SectionByArea = true };
+            var row = ExportBuilderFactory.GetBuilder(MainTreeType.Moyo, MainTreeType.Region, settings).BuildExportPreview(settings).Single();
+
+            Assert.AreEqual(new object[] { Government, 1 }, new object[] { row.Id, row.OyCount });
+        }
+
+        /// <summary>
         /// A school's export to its MSU with only the participants' planning ticked: the station count, to which
         /// that option adds nothing for a school, is zero (its query was left with an empty JOIN ( )).
         /// </summary>

@@ -541,6 +541,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 ) as c1
                     ON g.GovernmentID = c1.GovernmentID                 
                 {0}
+                JOIN rbd_Schools s ON s.SchoolID = c1.SCH
                 JOIN rbd_Areas a ON a.AreaID = c1.AreaID
                 WHERE g.DeleteType = 0 {1}
                 GROUP BY g.GovernmentID, a.AreaCode";
@@ -767,6 +768,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportBuilders
                 ) as c1
                     ON g.GovernmentID = c1.GovernmentID                 
                 {0}
+                JOIN rbd_Stations s ON s.StationID = c1.ST
                 LEFT JOIN rbd_Areas a ON a.AreaID = c1.AreaID
                 WHERE g.DeleteType = 0 {1}
                 GROUP BY g.GovernmentID, a.AreaCode";
