@@ -129,6 +129,41 @@ namespace RBD.Tests.Client.Reporting
         }
 
         /// <summary>
+        /// PL-02 with one of the two distributed participants deleted: the other one is at the PPE, none elsewhere, and
+        /// the third not distributed.
+        /// </summary>
+        [Test]
+        public void Pl02LeavesADeletedDistributedParticipantOut()
+        {
+            DeleteADistributedParticipant(false);
+
+            CollectionAssert.AreEqual(new[] { "120 2 1 0 1" }, SchoolToStationReport.GetItemsConnected(101, null, null).Select(x => x.SchoolCode + " " + x.PeopleRegistered + " " + x.PeopleDistributed + " " + x.DistributedAnother + " " + x.NotDistributed));
+        }
+
+        /// <summary>
+        /// The not-seated figure of K-06 and K-07 with one of the two distributed participants deleted and seated: the
+        /// other one, not seated.
+        /// </summary>
+        [Test]
+        public void NotSeatLeavesADeletedSeatedParticipantOut()
+        {
+            DeleteADistributedParticipant(true);
+
+            Assert.AreEqual(1, NotSeat.GetAll(101, null, null).Single().NotSeat);
+        }
+
+        private void DeleteADistributedParticipant(bool seated)
+        {
+            using (var connection = new FbConnection(FreshLocalDatabase.LocalXmlSettings(System.IO.Path.Combine(FreshLocalDatabase.FindClientFolder(), "local.xml"), System.IO.Path.Combine(Folder, "LOCALDB.FDB")).Item2))
+            {
+                connection.Open();
+                Exec(connection, "UPDATE rbd_Participants SET DeleteType = 1 WHERE ParticipantID = (SELECT FIRST 1 PE.ParticipantID FROM rbd_ParticipantsExams PE INNER JOIN rbd_ParticipantsExamsOnStation PES ON PES.ParticipantsExamsID = PE.ParticipantsExamsID)");
+                if (seated)
+                    Exec(connection, "INSERT INTO rbd_ParticipantsExamPStation (PExamPlacesOnStationID, StationExamAuditoryID, StationsExamsID, PlacesID, AuditoriumID, ParticipantsExamsOnStationID, REGION) SELECT gen_uuid(), gen_uuid(), PES.StationsExamsID, gen_uuid(), gen_uuid(), PES.ParticipantsExamsOnStationID, 1 FROM rbd_ParticipantsExamsOnStation PES INNER JOIN rbd_ParticipantsExams PE ON PE.ParticipantsExamsID = PES.ParticipantsExamsID INNER JOIN rbd_Participants P ON P.ParticipantID = PE.ParticipantID WHERE P.DeleteType = 1");
+            }
+        }
+
+        /// <summary>
         /// The shared query of stations with more participants distributed than seats, narrowed by the area: the PPE has
         /// no seats, so none.
         /// </summary>

@@ -18,8 +18,8 @@ namespace RBD.Client.Reporting.SharedData
         }
 
 		/// <summary>
-		/// moyo filters by school GovernmentID and ate by school AreaFK. Unlike the registered
-		/// count, participants with DeleteType set are still counted here.
+		/// moyo filters by school GovernmentID and ate by school AreaFK. As in the registered
+		/// count, participants with DeleteType set are left out.
 		/// </summary>
 		public static DistributedBySchoolItem[] GetAll(int exam, Guid? moyo, Guid? ate)
 		{
@@ -34,7 +34,7 @@ namespace RBD.Client.Reporting.SharedData
                 inner join rbd_ParticipantsExams PE on PE.ParticipantID = P.ParticipantID
                 inner join rbd_ParticipantsExamsOnStation PES on PES.ParticipantsExamsID = PE.ParticipantsExamsID AND pe.ExamGlobalID = PES.ExamGlobalID
             where
-                S.DeleteType = 0 
+                S.DeleteType = 0 and P.DeleteType = 0
                 and S.REGION = :region and PE.ExamGlobalID = :exam
                 {(moyo.HasValue ? " and S.GovernmentID = :moyo " : string.Empty)} {(ate.HasValue ? " and S.AreaFK = :ate " : string.Empty)}
             group by
@@ -53,7 +53,7 @@ namespace RBD.Client.Reporting.SharedData
 
 		/// <summary>
 		/// Same count, but it uses school assignments (rbd_ParticipantsExamsOnSchool) in place of
-		/// station assignments, and it also leaves out participants with DeleteType set.
+		/// station assignments.
 		/// </summary>
 		public static DistributedBySchoolItem[] GetAllOpus(int exam, Guid? moyo, Guid? ate)
 		{

@@ -41,8 +41,9 @@ namespace RBD.Client.Reporting.SharedData
                 inner join rbd_ParticipantsExamPStation PEPS on PEPS.ParticipantsExamsOnStationID = PES.ParticipantsExamsOnStationID
                 inner join rbd_StationsExams SE on SE.StationsExamsID = PES.StationsExamsID
                 inner join rbd_Stations ST on ST.StationID = SE.StationID
+                inner join rbd_Participants P on P.ParticipantID = PE.ParticipantID
             where
-                PE.ExamGlobalID = :exam and ST.Region = :region
+                P.DeleteType = 0 and PE.ExamGlobalID = :exam and ST.Region = :region
                 {0} {1}
             group by 
                 ST.StationID
