@@ -71,6 +71,12 @@ namespace RBD.Tests.Client.StuffOrder
             Assert.IsTrue(DatExams.Find(9).IsFirstDayInWaveAndExamType());
         }
 
+        [Test]
+        public void ANinthGradeOrderTakesTheOgeFormulas()
+        {
+            Assert.AreEqual("RegionZakazAlgorithmOge", RegionZakazAlghoritmFactory.GetAlghoritm(true).GetType().Name);
+        }
+
         private static void Exec(FbConnection connection, string sql)
         {
             using (var command = new FbCommand(sql, connection))

@@ -3,11 +3,11 @@ namespace RBD.Client.Forms.StuffOrder.Detail.RegionZakazAlgorithms
     public static class RegionZakazAlghoritmFactory
     {
         /// <summary>
-        /// Returns the Ege2 algorithm for either value of isGia9.
+        /// Returns the Oge algorithm when isGia9 is set, else the Ege2 algorithm.
         /// </summary>
         public static IRegionZakazAlgorithm GetAlghoritm(bool isGia9)
         {
-            return new RegionZakazAlgorithmEge2();
+            return isGia9 ? (IRegionZakazAlgorithm)new RegionZakazAlgorithmOge() : new RegionZakazAlgorithmEge2();
         }
     }
 }
