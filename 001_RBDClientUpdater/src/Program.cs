@@ -249,14 +249,15 @@ namespace RBD.Client.Updater
                 Downloader.UnZipFiles(patchFilePath, destinationFolderPath);
 
                 // Both '.' and ',' become the current culture's decimal separator, so "18.05" and
-                // "18,05" both parse as 18.05 under any locale.
+                // "18,05" both parse as 18.05 under any locale; the client's "18 05" loses its space
+                // and reads as 1805, as version.txt's numbers do.
                 versionString = versionString.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 versionString = versionString.Replace(",", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
                 double currentVersion;
                 // The result of TryParse is not checked, so a failed parse leaves currentVersion
                 // at 0.
-                double.TryParse(versionString, out currentVersion);
+                double.TryParse(versionString.Replace(" ", string.Empty), out currentVersion);
 
                 double newVersion = 0;
 
@@ -369,7 +370,7 @@ namespace RBD.Client.Updater
                 //  Обновление шаблонов
                 Console.WriteLine("\t" + "+" + " Обновление шаблонов поиска");
                 DirectoryInfo diSearchTemplates = new DirectoryInfo(Path.Combine(destinationFolderPath, "searchTemplates"));
-                if (diSearchTemplates.Exists)
+                if (diSearchTemplates.Exists && currentVersion <= newVersion)
                 {
                     FileInfo[] files = diSearchTemplates.GetFiles("*.tmpl");
 
@@ -408,8 +409,8 @@ namespace RBD.Client.Updater
                 logger.Warn("Новая версия приложения: " + newVersion);
 
                 // Only a strictly newer installed version stops here, so equal versions copy the
-                // files again. Database scripts and templates have already been applied at this
-                // point.
+                // files again. Database scripts have already been applied at this point (the
+                // database's own version decides them); an older package's templates are not.
                 if (currentVersion > newVersion)
                 {
                     Console.WriteLine("\n" + "ВНИМАНИЕ! Текущая версия клиента не требует обновлений!" + "\n");

@@ -169,6 +169,23 @@ namespace RBD.Tests.Updater
             Assert.AreEqual("old client", File.ReadAllText(Path.Combine(app, "RBD.Client.exe")));
         }
 
+        [Test]
+        public void P_RefusesAPatchOlderThanTheClient_BeforeItsTemplates()
+        {
+            MakeDatabase("INSERT INTO rbd_SearchTemplates(SearchTemplateId, SearchTemplateType, SearchTemplateName, UpdateDate, MainTreeType, Template) " +
+                "VALUES (gen_uuid(), 0, 'new system', CURRENT_TIMESTAMP, 7, x'00')");
+            var template = new SearchTemplateContainer { Id = Guid.NewGuid(), SearchTemplateName = "old system", MainTreeType = 7, TemplateValue = new byte[] { 1 } };
+            string patch = MakePatch(
+                Tuple.Create("version.txt", Encoding.ASCII.GetBytes("1804")),
+                Tuple.Create("searchTemplates/system.tmpl", Helper.Serialize(new[] { template })),
+                Tuple.Create("program/RBD.Client.exe", Encoding.ASCII.GetBytes("older client")));
+
+            Run("-p", Connection("localdb.fdb"), Path.Combine(app, "RBD.Client.exe"), patch, "18 05", "Ege");
+
+            Assert.AreEqual("old client", File.ReadAllText(Path.Combine(app, "RBD.Client.exe")));
+            Assert.AreEqual(new[] { "new system" }, Query("SELECT SearchTemplateName FROM rbd_SearchTemplates").Select(r => r[0]).ToArray());
+        }
+
         private string Run(params string[] args)
         {
             var start = new ProcessStartInfo("mono")
