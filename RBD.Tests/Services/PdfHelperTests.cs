@@ -91,5 +91,27 @@ namespace RBD.Tests.Services
                 reader.Close();
             }
         }
+
+        // Each bitmap's page takes the bitmap's own orientation: a tall picture then a wide one give a portrait page, then a landscape one.
+        [Test]
+        public void BitmapsToPdf_EachPageOrientedByItsBitmap()
+        {
+            var pdf = Path.Combine(_dir, "mixed.pdf");
+            using (var tall = new Bitmap(20, 40))
+            using (var wide = new Bitmap(40, 20))
+            {
+                PdfHelper.CreateFromBitmap(pdf, new[] { tall, wide });
+            }
+
+            var reader = new PdfReader(pdf);
+            try
+            {
+                Assert.That(new[] { IsLandscape(reader, 1), IsLandscape(reader, 2) }, Is.EqualTo(new[] { false, true }));
+            }
+            finally
+            {
+                reader.Close();
+            }
+        }
     }
 }

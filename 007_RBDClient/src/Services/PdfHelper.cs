@@ -66,7 +66,6 @@ namespace RBD.Client.Services
                 {
                     using (var strm = new MemoryStream())
                     {
-                        doc.NewPage();
 					    if (bitmap != null)
 					    {
 						    // Высвобождать bitmap в данном случае НЕЛЬЗЯ. Это происходит в главной форме - при закрытии окна AppearedWindow
@@ -77,6 +76,7 @@ namespace RBD.Client.Services
                         iTextSharp.text.Image image = bitmap != null ? iTextSharp.text.Image.GetInstance(strm.ToArray()) : iTextSharp.text.Image.GetInstance(1, 1, 3, 8, new byte[] { 255, 255, 255 });
                         Rectangle pageSize = image.Width > image.Height ? AlbumPageSize : PortraitPageSize;
                         doc.SetPageSize(pageSize);
+                        doc.NewPage();
                         image.SetAbsolutePosition(0, 0);
                         image.ScaleAbsolute(pageSize.Width, pageSize.Height);
                         writer.DirectContent.AddImage(image);
