@@ -42,7 +42,8 @@ namespace RBD.Client.Services.SeatingServices
             VoiceSeatingStationResults stationResultEntity;
             List<PlaceAppointEntity> voicePlaces,preparationAppointEntities;
             // A station that throws is skipped; its message is kept once in errors, so identical
-            // failures across stations collapse to one entry, and the list is never returned.
+            // failures across stations collapse to one entry, and after the successful stations
+            // are written the messages are thrown to the caller.
             foreach (StationEntity stationEntity in stations)
             {
                 stationManager = new StationManager(stationEntity, _examGlobalIds);
@@ -110,6 +111,8 @@ namespace RBD.Client.Services.SeatingServices
                 SeatBaseExecutor.WriteToDBVoice(placeAppoinEntityVoice, placeAppoinPreparation, ids.ToArray(),
                                                    auditoryAppoinDtoPreparation, _examGlobalIds, auditorySeatEntityDto);  
             }
+            if (errors.Any())
+                throw new ApplicationException(string.Join("\n", errors.ToArray()));
             return successItems;
         }
     }
