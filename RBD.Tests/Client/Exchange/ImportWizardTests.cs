@@ -23,6 +23,7 @@ using RBD.Client.Forms.Import.MVP;
 using RBD.Client.Services.Export;
 using RBD.Client.Services.Import.Common.Entities.ControlEntities;
 using RBD.Client.Services.Import.DataSource;
+using RBD.Client.Services.Import.DataSource.FormatCheckers;
 using RBD.Client.Services.Import.DataSource.Helpers;
 using RBD.Client.Services.Import.Common.Entities.ImportEntities;
 using RBD.Client.Services.Import.Executors.Base;
@@ -193,6 +194,34 @@ namespace RBD.Tests.Client.Exchange
                 });
                 CollectionAssert.AreEqual(new[] { marked }, left.ToArray());
             }
+        }
+
+        /// <summary>
+        /// The re-check of a worker's new specialization (subject 1) finds his stored operator appointment on a GIA-9 exam of
+        /// that subject, though no station exam of the import lost its appointments: the worker stays blocked.
+        /// </summary>
+        [Test]
+        public void ANewSpecializationOnTheSubjectOfAStoredOperatorAppointmentStaysBlockedOnReCheck()
+        {
+            Guid worker = Guid.NewGuid(), station = Guid.NewGuid(), stationExam = Guid.NewGuid(), onStation = Guid.NewGuid();
+            using (var connection = new FbConnection(Configurator.CurrentConnectionString))
+            {
+                connection.Open();
+                Exec(connection, "INSERT INTO dat_Exams (ExamGlobalID, TestTypeCode, WaveCode, ExamDate, ExamType, SubjectCode) VALUES (6, 4, 1, '2099.05.28', 0, 1)");
+                Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, 1, 'ППЭ 1', 'ул.', @p2, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", station, Area, Government);
+                Exec(connection, "INSERT INTO rbd_StationsExams (StationsExamsID, ExamGlobalID, StationID, CreateDate, REGION) VALUES (@p0, 6, @p1, CURRENT_TIMESTAMP, 1)", stationExam, station);
+                Exec(connection, "INSERT INTO rbd_StationWorkers (StationWorkerID, Surname, Name, DocumentNumber, BirthYear, SWorkerCategory, DeleteType, CreateDate, REGION) VALUES (@p0, 'Петров', 'Пётр', '1', 1980, 1, 0, CURRENT_TIMESTAMP, 1)", worker);
+                Exec(connection, "INSERT INTO rbd_StationWorkerOnStation (StationWorkerOnStationID, StationId, StationWorkerId, WorkerType, SWorkerPositionID, CreateDate, REGION) VALUES (@p0, @p1, @p2, 1, 42, CURRENT_TIMESTAMP, 1)", onStation, station, worker);
+                Exec(connection, "INSERT INTO rbd_StationWorkerOnExam (StationWorkerOnExamID, StationWorkerOnStationID, StationWorkerID, SWorkerPositionID, StationID, StationsExamsID, CreateDate, REGION) VALUES (@p0, @p1, @p2, 42, @p3, @p4, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), onStation, worker, station, stationExam);
+            }
+            var source = DataExtractorBase.DataSourceManager.DataSource;
+            source.ClearAll();
+            var specialization = new ImportEntity<StationWorkersSubjectsDto>(new StationWorkersSubjectsDto { DtoID = Guid.NewGuid(), StationWorker = worker, SubjectCode = 1 }) { IsNew = true };
+            source.StationWorkersSubjects.Add(specialization);
+
+            StationWorkersFormatChecker.ReCheckSpecialization();
+
+            Assert.IsTrue(specialization.IsBroken);
         }
 
         [Test]

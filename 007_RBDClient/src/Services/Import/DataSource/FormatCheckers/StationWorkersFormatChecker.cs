@@ -148,6 +148,7 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
 
             // Выбираем всех работников, на которых тянем инфу об специализациях
             var subjWorkers = new HashSet<Guid>();
+            subjWorkers.UnionWith(subjectsWorkers.Select(x => x.Item.StationWorker));
 
             // Filled only when at least one station exam in the import has no worker appointment
             // in the import, and then only with existing appointments whose position code is 3.
@@ -173,7 +174,6 @@ namespace RBD.Client.Services.Import.DataSource.FormatCheckers
 
             if (stationsExamsCancel.Any())
             {
-                subjWorkers.UnionWith(subjectsWorkers.Select(x => x.Item.StationWorker));
                 workersOnExamCancel.UnionWith(RbdStationWorkerOnExam.FindDtoAllByWorkers(subjWorkers)
                     .Where(x => x.WorkerPositionCode == 3));
             }
