@@ -144,6 +144,26 @@ namespace RBD.Tests.Client.Import
         }
 
         /// <summary>
+        /// A CSV registration whose exam is not resolved is passed over by the admission correction; the participant's registration
+        /// on a resolved exam still sets his «Допуск к ГИА» to 1.
+        /// </summary>
+        [Test]
+        public void TheAdmissionCorrectionPassesOverARegistrationWhoseExamIsNotResolved()
+        {
+            var source = new ImportDataSource(null);
+            var csv = new ImportSourceFile(Guid.Empty, "CSV", SourceType.CVS);
+            var participant = new ParticipantsDto { DtoID = Guid.NewGuid() };
+            source.ParticipantsExams.Add(new ParticipantsExamsDto { DtoID = Guid.NewGuid(), Participant = participant.DtoID, ParticipantDto = participant }.ToImportEntity(csv));
+            source.ParticipantsExams.Add(new ParticipantsExamsDto { DtoID = Guid.NewGuid(), Participant = participant.DtoID, ParticipantDto = participant, ExamDto = new ExamsDto { TestTypeCode = 1 } }.ToImportEntity(csv));
+            var admission = new ImportEntity<ParticipantPropertiesDto>(new ParticipantPropertiesDto { DtoID = Guid.NewGuid(), Participant = participant.DtoID, Property = ParticipantPropopertyType.GiaAllowed, PValue = "0" });
+            source.ParticipantProperties.Add(admission);
+
+            source.CorrectParticipantsGiaAllowed();
+
+            Assert.AreEqual("1", admission.Item.PValue);
+        }
+
+        /// <summary>
         /// Two participants that the database marks as duplicates of two different main participants (both in the import):
         /// each one's new exam-site row is kept out naming its own main participant, not the other's.
         /// </summary>

@@ -379,10 +379,9 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 		/// <param name="source"></param>
 		public static void CorrectParticipantsGiaAllowed(this ImportDataSource source)
 		{
-			// Registrations with TestTypeCode 3 do not set admission; ExamDto must not be null
-			// here, or the filter throws.
+			// Registrations with TestTypeCode 3, or whose exam is not resolved, do not set admission.
 			var parts = source.ParticipantsExams.Where(x => x.ImportSource.SourceType == SourceType.CVS)
-				.Where(x => x.Item.ExamDto.TestTypeCode != 3)
+				.Where(x => x.Item.ExamDto != null && x.Item.ExamDto.TestTypeCode != 3)
 				.Select(x => x.Item.ParticipantDto);
 
 			var properties = new List<ImportEntity<ParticipantPropertiesDto>>();
