@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using NUnit.Framework;
 using RBD.Client;
 using RBD.Client.BL;
@@ -278,6 +280,26 @@ namespace RBD.Tests.Client.Import
 
             Assert.AreEqual(new DateDocumentDuplicateEqualizer().CalcHashCode(person), new DateDocumentDuplicateEqualizer().CalcHashCode(same));
             Assert.AreEqual(new FioDocumentDuplicateEqualizer().CalcHashCode(person), new FioDocumentDuplicateEqualizer().CalcHashCode(same));
+        }
+
+        /// <summary>
+        /// A GIA data collection archive holding the areas' XML file (as the bulk export writes it) gives a source with that area.
+        /// </summary>
+        [Test]
+        public void TheAreasOfAGiaDataCollectionArchiveAreRead()
+        {
+            WizardManagers.Initialize();
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var xml = Path.Combine(folder, "01_Areas.xml");
+            using (var file = File.Create(xml))
+                new XmlSerializer(typeof(AreasDto[]), new XmlRootAttribute("ArrayOfAreasDto")).Serialize(file, new[] { new AreasDto { DtoID = Guid.NewGuid(), AreaCode = 1, AreaName = "АТЕ" } });
+            DataExtractorBase.Compressor.Compress(new[] { xml }, folder, "01.zip");
+
+            var read = new CuttedGiaXmlDataExtractor(ImportSenderType.ImportGiaDataCollect).ExtractDataFromFile(new FileInfo(Path.Combine(folder, "01.zip")));
+
+            CollectionAssert.AreEqual(new[] { "АТЕ" }, read.Data.Areas.Select(c => c.Item.AreaName).ToArray());
+            Directory.Delete(folder, true);
         }
 
         [Test]

@@ -1,6 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Xml;
+using System.Xml.Serialization;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.Extractors.Base;
 using RBD.Common.Enums;
@@ -77,8 +81,23 @@ namespace RBD.Client.Services.Import.Extractors
                 return dataSource;
             }
 
-            // On success an empty source is returned; the unpacked XML files are only counted, not
-            // read here.
+            // Each XML file holds the records of one collection as the bulk export writes them
+            // ("{region}_{name}.xml": a list of the collection's DTO under its [BulkTable] root tag).
+            foreach (var collection in typeof(ImportDataSource).GetProperties())
+            {
+                var dto = ImportEntityFactory.GetInstanceOfDto(collection.Name);
+                var file = dto == null ? null : files.FirstOrDefault(c => c.Name.EndsWith("_" + Bulk.Extensions.GetBulkFileName(dto.GetType()) + ".xml", StringComparison.OrdinalIgnoreCase));
+                if (file == null) continue;
+                var serializer = new XmlSerializer(dto.GetType().MakeArrayType(), new XmlRootAttribute(Bulk.Extensions.GetBulkRootTagName(dto.GetType())));
+                using (var reader = XmlReader.Create(file.FullName, new XmlReaderSettings { CheckCharacters = false }))
+                    foreach (var item in (IEnumerable)serializer.Deserialize(reader))
+                    {
+                        var entity = (IImportEntity)Activator.CreateInstance(collection.PropertyType.GetGenericArguments()[0], item);
+                        entity.ImportSource = dataSource.Source;
+                        ((IList)collection.GetValue(dataSource.Data, null)).Add(entity);
+                    }
+            }
+
             return dataSource;
         }
     }
