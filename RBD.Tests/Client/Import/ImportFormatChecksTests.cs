@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using NUnit.Framework;
 using RBD.Client;
 using RBD.Client.BL;
@@ -144,6 +146,26 @@ namespace RBD.Tests.Client.Import
         }
 
         /// <summary>
+        /// A CSV registration whose exam is not resolved is passed over by the admission correction; the participant's registration
+        /// on a resolved exam still sets his «Допуск к ГИА» to 1.
+        /// </summary>
+        [Test]
+        public void TheAdmissionCorrectionPassesOverARegistrationWhoseExamIsNotResolved()
+        {
+            var source = new ImportDataSource(null);
+            var csv = new ImportSourceFile(Guid.Empty, "CSV", SourceType.CVS);
+            var participant = new ParticipantsDto { DtoID = Guid.NewGuid() };
+            source.ParticipantsExams.Add(new ParticipantsExamsDto { DtoID = Guid.NewGuid(), Participant = participant.DtoID, ParticipantDto = participant }.ToImportEntity(csv));
+            source.ParticipantsExams.Add(new ParticipantsExamsDto { DtoID = Guid.NewGuid(), Participant = participant.DtoID, ParticipantDto = participant, ExamDto = new ExamsDto { TestTypeCode = 1 } }.ToImportEntity(csv));
+            var admission = new ImportEntity<ParticipantPropertiesDto>(new ParticipantPropertiesDto { DtoID = Guid.NewGuid(), Participant = participant.DtoID, Property = ParticipantPropopertyType.GiaAllowed, PValue = "0" });
+            source.ParticipantProperties.Add(admission);
+
+            source.CorrectParticipantsGiaAllowed();
+
+            Assert.AreEqual("1", admission.Item.PValue);
+        }
+
+        /// <summary>
         /// Two participants that the database marks as duplicates of two different main participants (both in the import):
         /// each one's new exam-site row is kept out naming its own main participant, not the other's.
         /// </summary>
@@ -258,6 +280,26 @@ namespace RBD.Tests.Client.Import
 
             Assert.AreEqual(new DateDocumentDuplicateEqualizer().CalcHashCode(person), new DateDocumentDuplicateEqualizer().CalcHashCode(same));
             Assert.AreEqual(new FioDocumentDuplicateEqualizer().CalcHashCode(person), new FioDocumentDuplicateEqualizer().CalcHashCode(same));
+        }
+
+        /// <summary>
+        /// A GIA data collection archive holding the areas' XML file (as the bulk export writes it) gives a source with that area.
+        /// </summary>
+        [Test]
+        public void TheAreasOfAGiaDataCollectionArchiveAreRead()
+        {
+            WizardManagers.Initialize();
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var xml = Path.Combine(folder, "01_Areas.xml");
+            using (var file = File.Create(xml))
+                new XmlSerializer(typeof(AreasDto[]), new XmlRootAttribute("ArrayOfAreasDto")).Serialize(file, new[] { new AreasDto { DtoID = Guid.NewGuid(), AreaCode = 1, AreaName = "АТЕ" } });
+            DataExtractorBase.Compressor.Compress(new[] { xml }, folder, "01.zip");
+
+            var read = new CuttedGiaXmlDataExtractor(ImportSenderType.ImportGiaDataCollect).ExtractDataFromFile(new FileInfo(Path.Combine(folder, "01.zip")));
+
+            CollectionAssert.AreEqual(new[] { "АТЕ" }, read.Data.Areas.Select(c => c.Item.AreaName).ToArray());
+            Directory.Delete(folder, true);
         }
 
         [Test]
