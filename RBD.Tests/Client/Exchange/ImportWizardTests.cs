@@ -7,6 +7,8 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
 using FirebirdSql.Data.FirebirdClient;
 using LINQtoCSV;
 using NUnit.Framework;
@@ -30,6 +32,7 @@ using RBD.Client.Services.Import.Executors.SaveDto.DeletePermanentlyExecute;
 using RBD.Client.Services.Import.Extractors.Base;
 using RBD.Client.Services.Import.ImportSteps.MVP.Interface;
 using RBD.Client.Services.Import.ImportSteps.MVP.Presenter;
+using RBD.Client.Services.Import.ImportSteps.PreviewDataStep;
 using RBD.Client.Services.Restore;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
@@ -155,6 +158,19 @@ namespace RBD.Tests.Client.Exchange
             {
                 form.Show();
                 Assert.AreEqual("Выбор папки для импорта", form.Controls.Find("lbl_StepName", true).Single().Text);
+            }
+        }
+
+        /// <summary>The preview step's «Заблокированные по срокам» column of a tab shows its row's count of objects blocked by date.</summary>
+        [TestCase("gv_Participants")]
+        public void ThePreviewsBlockedByDateColumnShowsTheBlockedCount(string name)
+        {
+            using (var step = new PreviewDataStep())
+            {
+                var grid = (GridControl)step.Controls.Find(name, true).Single();
+                grid.DataSource = new List<ImportEntityGridItem> { new ImportEntityGridItem { Name = "МСУ 12", New = "1 (1)", BlockedByDate = "0 (0)" } };
+                var view = (ColumnView)grid.MainView;
+                Assert.AreEqual("0 (0)", view.GetRowCellDisplayText(0, view.Columns.Cast<GridColumn>().Single(c => c.Caption == "Заблокированные по срокам")));
             }
         }
 

@@ -489,7 +489,7 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
             this.participantsLockByDateGridColumn.AppearanceHeader.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
             this.participantsLockByDateGridColumn.AppearanceHeader.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
             this.participantsLockByDateGridColumn.Caption = "Заблокированные по срокам";
-            this.participantsLockByDateGridColumn.FieldName = "New";
+            this.participantsLockByDateGridColumn.FieldName = "BlockedByDate";
             this.participantsLockByDateGridColumn.Name = "participantsLockByDateGridColumn";
             this.participantsLockByDateGridColumn.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Custom;
             this.participantsLockByDateGridColumn.Visible = true;

@@ -40,6 +40,7 @@ namespace RBD.Client.Services.Import.Common.Entities.ControlEntities
         public string Broken { get; set; }
         public string Format { get; set; }
         public string Obsolete { get; set; }
+        public string BlockedByDate { get; set; }
         public string CodeChanged { get; set; }
         public string CodeNonUnique { get; set; }
         public string CryticalPlanningChanges { get; set; }

@@ -57,6 +57,7 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
                 Broken = String.Format("0 ({0})", brokens),
                 Format = String.Format("{0} ({1})", list.Count(x => x.IsCryticalFormat), participants.Count(x => x.IsCryticalFormat)),
                 Obsolete = String.Format("{0} ({1})", list.Count(x => x.IsObsolete), participants.Count(x => x.IsObsolete)),
+                BlockedByDate = String.Format("{0} ({1})", list.Count(x => x.BlockedByDate), participants.Count(x => x.BlockedByDate)),
                 CodeChanged = String.Format("{0} ({1})", list.Count(x => x.IsCodeChanged), participants.Count(x => x.IsCodeChanged)),
                 CodeNonUnique = String.Format("{0} ({1})", list.Count(x => x.IsCodeNonUnique), participants.Count(x => x.IsCodeNonUnique)),
                 ParticipantWithDeletedExams = String.Format("{0} ({1})", list.Count(x => x.ParticipantWithDeletedExams), participants.Count(x => x.ParticipantWithDeletedExams)),
