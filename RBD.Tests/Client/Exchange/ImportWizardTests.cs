@@ -163,6 +163,7 @@ namespace RBD.Tests.Client.Exchange
 
         /// <summary>The preview step's «Заблокированные по срокам» column of a tab shows its row's count of objects blocked by date.</summary>
         [TestCase("gv_Participants")]
+        [TestCase("gv_Stations")]
         public void ThePreviewsBlockedByDateColumnShowsTheBlockedCount(string name)
         {
             using (var step = new PreviewDataStep())

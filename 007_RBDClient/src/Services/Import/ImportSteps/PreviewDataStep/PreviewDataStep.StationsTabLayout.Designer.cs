@@ -528,7 +528,7 @@ namespace RBD.Client.Services.Import.ImportSteps.PreviewDataStep
 			this.stationLockByDateGridColumn.AppearanceHeader.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
 			this.stationLockByDateGridColumn.AppearanceHeader.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
 			this.stationLockByDateGridColumn.Caption = "Заблокированные по срокам";
-			this.stationLockByDateGridColumn.FieldName = "New";
+			this.stationLockByDateGridColumn.FieldName = "BlockedByDate";
 			this.stationLockByDateGridColumn.Name = "stationLockByDateGridColumn";
 			this.stationLockByDateGridColumn.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Custom;
 			this.stationLockByDateGridColumn.Visible = true;

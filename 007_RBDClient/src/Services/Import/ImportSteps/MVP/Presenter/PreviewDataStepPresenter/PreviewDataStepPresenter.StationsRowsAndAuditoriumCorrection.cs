@@ -88,6 +88,8 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
 
 				Obsolete = String.Format("{0} ({1})", newStationsList.Count(x => x.IsObsolete ), stationsList.Count(x => x.IsObsolete )),
 
+				BlockedByDate = String.Format("{0} ({1})", newStationsList.Count(x => x.BlockedByDate), stationsList.Count(x => x.BlockedByDate)),
+
 				CodeChanged = String.Format("{0} ({1})", newStationsList.Count(x => x.IsCodeChanged), stationsList.Count(x => x.IsCodeChanged)),
 				
 				CodeNonUnique = String.Format("{0} ({1})", newStationsList.Count(x => x.IsCodeNonUnique), stationsList.Count(x => x.IsCodeNonUnique)),
