@@ -17,7 +17,7 @@ namespace RBD.Client.PlugIn
         private static MenuStrip topMenu;
 
         /// <summary>
-        /// Scans the application folder for RBD*.dll, creates every non-generic type with a
+        /// Scans the application folder for RBD*.dll, creates every non-generic, non-abstract type with a
         /// parameterless constructor, and attaches the ones that implement IPluginSetting.
         /// </summary>
         public static void LoadPlugins(IWin32Window _owner, MenuStrip _topMenu)
@@ -29,35 +29,44 @@ namespace RBD.Client.PlugIn
             {
                 try
                 {
-                    // Any failure while loading or inspecting one assembly skips the rest of that
-                    // file without logging, and loading goes on with the next file.
+                    // A failure while loading or inspecting one assembly is logged and loading
+                    // goes on with the next file; a failure of one type is logged and the next
+                    // type of the assembly is tried.
                     Assembly assembly = Assembly.LoadFile(file.FullName);
                     foreach (Type type in assembly.GetTypes())
                     {
-                        if (type.GetConstructor(Type.EmptyTypes) == null || type.IsGenericType)
+                        if (type.GetConstructor(Type.EmptyTypes) == null || type.IsGenericType || type.IsAbstract)
                             continue;
 
-                        // CreateInstance runs the constructor of every matching type, including
-                        // types that are not plugins; the result is then discarded by the as-cast.
-                        IPluginSetting content = assembly.CreateInstance(type.FullName) as IPluginSetting;
-
-                        if (content != null)
+                        try
                         {
-                            // The error handler and the connection and region settings are
-                            // assigned before AttachToApplication, so the plugin already has them
-                            // when it is attached.
-                            content.OnWriteLogError += content_WriteLogError;
-                            content.PluginVersion.ConnectionType = ConfigService.ConnectionType;
-                            content.PluginVersion.Valnoren = KeyCode.Region;
-                            content.PluginVersion.MOUO = KeyCode.MOYOId;
-                            content.PluginVersion.SCHOOL = KeyCode.OYId;
-                            content.PluginVersion.Region = KeyCode.RegionCode;
-                            AttachToApplication(content);
+                            // CreateInstance runs the constructor of every matching type, including
+                            // types that are not plugins; the result is then discarded by the as-cast.
+                            IPluginSetting content = assembly.CreateInstance(type.FullName) as IPluginSetting;
+
+                            if (content != null)
+                            {
+                                // The error handler and the connection and region settings are
+                                // assigned before AttachToApplication, so the plugin already has them
+                                // when it is attached.
+                                content.OnWriteLogError += content_WriteLogError;
+                                content.PluginVersion.ConnectionType = ConfigService.ConnectionType;
+                                content.PluginVersion.Valnoren = KeyCode.Region;
+                                content.PluginVersion.MOUO = KeyCode.MOYOId;
+                                content.PluginVersion.SCHOOL = KeyCode.OYId;
+                                content.PluginVersion.Region = KeyCode.RegionCode;
+                                AttachToApplication(content);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            Components.Logger.GetLogger().Error(type.FullName, ex);
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Components.Logger.GetLogger().Error(file.FullName, ex);
                 }
             }
         }

@@ -71,5 +71,82 @@ class Host : RBD.Client.ApplicationLaunchers.EgeApplicationLauncher
                 Directory.Delete(folder, true);
             }
         }
+
+        private const string PluginSource = @"
+using System;
+using System.Windows.Forms;
+using RBD.Common.Interfaces;
+using RBD.Common.Plugin;
+
+public abstract class PluginBase : IPluginSetting, IPluginInstance
+{
+    private readonly PluginVersion version = new PluginVersion();
+    public PluginBase() { }
+    public bool Enable { get { return true; } }
+    public PluginMenuSetting Menu { get { return new PluginMenuSetting { MenuGroup = PluginMenu.ImportGroup, MenuText = ""Plugin"" }; } }
+    public PluginVersion PluginVersion { get { return version; } }
+    public IPluginInstance Instance { get { return this; } }
+    public event Action<string> OnWriteLogError;
+    public Func<ExecuteQueryArg, object> ExecuteQuery { get; set; }
+    public void Show(IWin32Window owner) { }
+}
+
+public class Plugin : PluginBase { }";
+
+        private const string PluginHostSource = @"
+using System;
+using System.Windows.Forms;
+
+class Host
+{
+    [STAThread]
+    static void Main()
+    {
+        var group = new ToolStripMenuItem(""Exchange"") { Tag = ""ImportGroup"" };
+        group.DropDownItems.Add(new ToolStripMenuItem(""Import""));
+        var menu = new MenuStrip();
+        menu.Items.Add(group);
+        typeof(RBD.Client.ApplicationLaunchers.EgeApplicationLauncher).Assembly.GetType(""RBD.Client.PlugIn.PluginsController"")
+            .GetMethod(""LoadPlugins"").Invoke(null, new object[] { null, menu });
+        foreach (ToolStripItem item in group.DropDownItems) Console.WriteLine(item.Text);
+    }
+}";
+
+        /// <summary>
+        /// The start's plugin loading (PluginsController.LoadPlugins) over a folder whose RBD*.dll holds a plugin that derives
+        /// from an abstract base with a public constructor: the plugin's item comes into its menu group.
+        /// </summary>
+        [Test]
+        public void APluginWithAnAbstractBaseGetsItsMenuItem()
+        {
+            string bin = TestContext.CurrentContext.TestDirectory;
+            string folder = Path.Combine(Path.GetTempPath(), "rbd-plugins-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                foreach (var part in new[] { Tuple.Create(PluginSource, "RBD.Plugin.dll", "RBD.Common.dll"), Tuple.Create(PluginHostSource, "Host.exe", "RBD.Client.exe") })
+                {
+                    var parameters = new CompilerParameters(new[] { Path.Combine(bin, part.Item3), "System.dll", "System.Drawing.dll", "System.Windows.Forms.dll" },
+                        Path.Combine(folder, part.Item2)) { GenerateExecutable = part.Item2.EndsWith(".exe") };
+                    var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, part.Item1);
+                    Assert.IsFalse(compiled.Errors.HasErrors, string.Join("\n", compiled.Errors.Cast<CompilerError>()));
+                }
+                var start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "Host.exe") + "\"")
+                {
+                    WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true
+                };
+                start.EnvironmentVariables["MONO_PATH"] = bin;
+                using (var process = Process.Start(start))
+                {
+                    var output = process.StandardOutput.ReadToEndAsync();
+                    if (!process.WaitForExit(60000)) process.Kill();
+                    Assert.AreEqual(new[] { "Plugin", "Import" }, output.Result.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
