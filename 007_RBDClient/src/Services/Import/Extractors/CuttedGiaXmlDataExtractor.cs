@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Xml;
-using System.Xml.Serialization;
 using RBD.Client.Services.Import.DataSource;
 using RBD.Client.Services.Import.Extractors.Base;
 using RBD.Common.Enums;
@@ -88,14 +86,12 @@ namespace RBD.Client.Services.Import.Extractors
                 var dto = ImportEntityFactory.GetInstanceOfDto(collection.Name);
                 var file = dto == null ? null : files.FirstOrDefault(c => c.Name.EndsWith("_" + Bulk.Extensions.GetBulkFileName(dto.GetType()) + ".xml", StringComparison.OrdinalIgnoreCase));
                 if (file == null) continue;
-                var serializer = new XmlSerializer(dto.GetType().MakeArrayType(), new XmlRootAttribute(Bulk.Extensions.GetBulkRootTagName(dto.GetType())));
-                using (var reader = XmlReader.Create(file.FullName, new XmlReaderSettings { CheckCharacters = false }))
-                    foreach (var item in (IEnumerable)serializer.Deserialize(reader))
-                    {
-                        var entity = (IImportEntity)Activator.CreateInstance(collection.PropertyType.GetGenericArguments()[0], item);
-                        entity.ImportSource = dataSource.Source;
-                        ((IList)collection.GetValue(dataSource.Data, null)).Add(entity);
-                    }
+                foreach (var item in Bulk.Executors.GiaDataBulkUploader.Read(dto.GetType(), file))
+                {
+                    var entity = (IImportEntity)Activator.CreateInstance(collection.PropertyType.GetGenericArguments()[0], item);
+                    entity.ImportSource = dataSource.Source;
+                    ((IList)collection.GetValue(dataSource.Data, null)).Add(entity);
+                }
             }
 
             return dataSource;

@@ -131,7 +131,7 @@ namespace RBD.Client.Services.Import.Bulk.Executors
             Record(data, type, table.Rows.Count, collector.BrokenItems);
         }
 
-        private static IEnumerable<DtoBase> Read(Type type, FileInfo typeFile)
+        internal static IEnumerable<DtoBase> Read(Type type, FileInfo typeFile)
         {
             var serializer = new XmlSerializer(type.MakeArrayType(), new XmlRootAttribute(Extensions.GetBulkRootTagName(type)));
             using (var reader = XmlReader.Create(typeFile.FullName, new XmlReaderSettings { CheckCharacters = false }))
