@@ -160,6 +160,22 @@ namespace RBD.Tests.Client.Planning
         }
 
         /// <summary>
+        /// «Назначение работников ППЭ», position «Член ГЭК»: a PPE with one GEK member is marked («меньше двух членов
+        /// ГЭК») when an exam there uses print, also beside paper materials (1 + 4), and not when it has no technology.
+        /// </summary>
+        [Test]
+        public void OneGekMemberIsMarkedByTheExamsTechnology()
+        {
+            using (var view = new WorkersPPEAppointment())
+            {
+                ((LookUpEdit)view.Controls.Find("cb_Position", true).Single()).EditValue = (int)WorkerPositionCode.GekMember;
+                var check = typeof(WorkersPPEAppointment).GetMethod("IsAuthorizedGekOnlyOne", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                Func<ExamTechnology, object> marked = technology => check.Invoke(view, new object[] { new StationAppointmentDtoEntity { WorkerCount = 1, ExamIds = new[] { new RBD.Client.Domain.Stations.StationExamTechnologyItem { ExamTechnology = technology } } } });
+                Assert.AreEqual(new object[] { true, false }, new[] { marked(ExamTechnology.PrintEvvetia | ExamTechnology.Standard), marked(ExamTechnology.None) });
+            }
+        }
+
+        /// <summary>
         /// AppointmentRandom run as WorkersPPEAppointmentPresenter runs it: its parameters, the ticked workers and
         /// stations, then Appointment; the messages it gives.
         /// </summary>

@@ -437,12 +437,11 @@ namespace RBD.Client.Forms.Controls.Planning
         protected virtual bool IsAuthorizedGekOnlyOne(StationAppointmentDtoEntity item)
         {
             const ExamTechnology technologies = ExamTechnology.PrintEvvetia | ExamTechnology.ScanInPpe | ExamTechnology.Voice;
-            // HasFlag checks whether the exam's technology code is fully contained in the combined
-            // mask. This holds for each single flag among the three, and also for combinations of
-            // them.
+            // An exam counts when its technology code shares a flag with the mask, also beside
+            // paper materials (1 + 4); a code with no technology set (0) does not.
             return item.WorkerCount == 1 && 
                 CurrentWorkerPositionCode == WorkerPositionCode.GekMember &&
-                item.ExamIds.Any(x => technologies.HasFlag(x.ExamTechnology));
+                item.ExamIds.Any(x => (x.ExamTechnology & technologies) != ExamTechnology.None);
         }
     }
 }
