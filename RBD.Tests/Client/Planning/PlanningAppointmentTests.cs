@@ -176,6 +176,35 @@ namespace RBD.Tests.Client.Planning
         }
 
         /// <summary>
+        /// «Автоматическая рассадка»: PPE 1001 listed and ticked, the fill order chosen, then no exam date left in the
+        /// filter: «Выполнить рассадку» stops at «Дата не выбрана», no seating is run.
+        /// </summary>
+        [Test]
+        public void ApplyingSeatingWithNoExamDateStopsAtItsMessage()
+        {
+            var messages = OnForm(new Panel(), () =>
+            {
+                using (var main = new Form { IsMdiContainer = true })
+                {
+                    main.Show();
+                    var presenter = new PlanningFormPresenter(typeof(PlanningForm), PlanningFormStartupItem.Workers) { CurrentView = { MdiParent = main } };
+                    presenter.CurrentView.Show();
+                    Application.DoEvents();
+                    var form = (PlanningForm)presenter.CurrentView;
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    var link = (DevExpress.XtraNavBar.NavBarItem)typeof(PlanningForm).GetField("navBarItem24", flags).GetValue(form);
+                    typeof(PlanningForm).GetMethod("OpenCard_LinkClicked", flags).Invoke(form, new object[] { link, new DevExpress.XtraNavBar.NavBarLinkEventArgs(new DevExpress.XtraNavBar.NavBarItemLink(link)) });
+                    var view = (AutomaticSeatingControl)form.CurrentPlanningView;
+                    view.AppointmentEntities = new List<AutomaticAppointmentEntity> { new AutomaticAppointmentEntity { StationId = Station, StationCode = 1001, Choose = true } };
+                    ((LookUpEdit)view.Controls.Find("cb_FillOrder", true).Single()).EditValue = AuditoriumFillOrder.Sequential;
+                    ((SimpleButton)view.Controls.Find("bt_ApplyAppointing", true).Single()).PerformClick();
+                    Application.DoEvents();
+                }
+            });
+            CollectionAssert.AreEqual(new[] { "Внимание: Дата не выбрана" }, messages);
+        }
+
+        /// <summary>
         /// AppointmentRandom run as WorkersPPEAppointmentPresenter runs it: its parameters, the ticked workers and
         /// stations, then Appointment; the messages it gives.
         /// </summary>

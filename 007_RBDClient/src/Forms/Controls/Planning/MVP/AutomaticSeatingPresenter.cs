@@ -585,11 +585,12 @@ namespace RBD.Client.Forms.Controls.Planning.MVP
             }
             else
             {
-                // A missing date only shows a message and does not stop the code. Later steps that
-                // read ExamDate rely on a date being set.
+                // A missing date or filter stops here with a message: later steps that read
+                // ExamDate rely on a date being set.
                 if (View.ExamFilter == null || !View.ExamFilter.ExamDate.HasValue)
                 {
                     View.ShowInfoMessage("Дата не выбрана", "Внимание");
+                    return;
                 }
 
                 // Stations with participants who still have no decision are reported here, and the
