@@ -1,9 +1,11 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
 using RBD.Client.BL;
 using RBD.Client.Forms.Dialogs.Export.ExportBuilders;
+using RBD.Client.Forms.Dialogs.Export.ExportControls;
 using RBD.Client.Services.Export;
 using RBD.Common.Enums;
 using RBD.Tests.Client.Collect;
@@ -34,6 +36,24 @@ namespace RBD.Tests.Client.Exchange
             var row = ExportBuilderFactory.GetBuilder(MainTreeType.Region, MainTreeType.Moyo, settings).BuildExportPreview(settings).Single();
 
             Assert.AreEqual(new object[] { Government, 12, "МСУ 12", 1 }, new object[] { row.Id, row.Code, row.Name, row.OyCount });
+        }
+
+        /// <summary>
+        /// The list paints a row in the colour it is asked for (it painted every row red).
+        /// </summary>
+        [Test]
+        public void TheListPaintsARowInTheColourAskedFor()
+        {
+            var settings = new ExportSettings();
+            var rows = ExportBuilderFactory.GetBuilder(MainTreeType.Region, MainTreeType.Moyo, settings).BuildExportPreview(settings).ToArray();
+            var detail = new ExportDetail();
+            OnForm(detail, () =>
+            {
+                detail.BindSborDetailList(rows);
+                detail.SetColor(null, Color.Green);
+            });
+
+            Assert.AreEqual(Color.Green, rows.Single().Color);
         }
 
         /// <summary>

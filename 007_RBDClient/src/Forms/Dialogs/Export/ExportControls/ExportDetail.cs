@@ -412,7 +412,7 @@ namespace RBD.Client.Forms.Dialogs.Export.ExportControls
             ExportAbstractEntity data = gv_Export.GetRow(e.Row) as ExportAbstractEntity;
             if (data != null)
             {
-                data.Color = Color.Red;
+                data.Color = e.Color;
                 gv_Export.RefreshRow(e.Row);
             }
         }
