@@ -11,6 +11,8 @@ using RBD.Client.Domain;
 using RBD.Client.Forms.Controls;
 using RBD.Client.Forms.Controls.MVP;
 using RBD.Client.Forms.Dialogs;
+using RBD.Client.Forms.Dialogs.MVP;
+using RBD.Common.EventArgs;
 using RBD.Common.Enums;
 
 namespace RBD.Tests.Client.Collect
@@ -22,11 +24,41 @@ namespace RBD.Tests.Client.Collect
     [TestFixture]
     public class StationCardTests : CollectDatabase
     {
+        private readonly Guid school = Guid.NewGuid(), address = Guid.NewGuid();
+
         protected override void Fill(FbConnection connection)
         {
             // The area dictionary lists the areas not deleted, the PPE list the PPE of the MSUs not deleted.
             Exec(connection, "UPDATE rbd_Areas SET IsDeleted = 0");
             Exec(connection, "UPDATE rbd_Governments SET DeleteType = 0");
+            // A school with two addresses, from which a new PPE takes one.
+            Exec(connection, "INSERT INTO rbdc_LocalityTypes (LocalityTypeID, LocalityTypeCode, LocalityTypeName, LocalityTypeShName) VALUES (1, 1, 'Город', 'г.')");
+            Exec(connection, "INSERT INTO rbdc_StreetTypes (StreetTypeID, StreetTypeCode, StreetTypeName, StreetTypeShName) VALUES (1, 1, 'Улица', 'ул.')");
+            Exec(connection, "INSERT INTO rbdc_BuildingTypes (BuildingTypeID, BuildingTypeCode, BuildingTypeName, BuildingTypeShName) VALUES (1, 1, 'Дом', 'д.')");
+            Exec(connection, "INSERT INTO rbd_Schools (SchoolID, REGION, GovernmentID, SchoolCode, DeleteType, AreaFK, SchoolKindFK, SchoolPropertyFk, TownTypeFK, SchoolName, People11, People9, isVirtualSchool, IsTOM, SchoolFlags, CreateDate) VALUES (@p0, 1, @p1, 120, 0, @p2, 1, 1, 1, 'ОО 120', 0, 0, 0, 0, 0, CURRENT_TIMESTAMP)", school, Government, Area);
+            foreach (var row in new[] { Tuple.Create(address, "1"), Tuple.Create(Guid.NewGuid(), "2") })
+            {
+                Exec(connection, "INSERT INTO rbd_Address (AddressID, ZipCode, LocalityTypeID, LocalityName, StreetTypeID, StreetName, BuildingTypeID, BuildingNumber, TownshipID, CreateDate, REGION) VALUES (@p0, '123456', 1, 'Город', 1, 'Школьная', 1, @p1, 1, CURRENT_TIMESTAMP, 1)", row.Item1, row.Item2);
+                Exec(connection, "INSERT INTO rbd_SchoolAddress (SchoolAddressID, SchoolID, AddressID, AddressTypeID, AddressKind, CreateDate, REGION) VALUES (@p0, @p1, @p2, 2, 1, CURRENT_TIMESTAMP, 1)", Guid.NewGuid(), school, row.Item1);
+            }
+        }
+
+        /// <summary>
+        /// The dialog in which a new PPE takes one of its school's addresses names the address picked (it looked the
+        /// address up as a school and named none).
+        /// </summary>
+        [Test]
+        public void TheSchoolAddressPickedForANewPpeIsNamedByItsAddress()
+        {
+            using (new SessionScope())
+            {
+                var presenter = (BaseDictionaryDialogPresenter<ICommonDictionaryDialog>)Activator.CreateInstance(
+                    typeof(PPECardControl).Assembly.GetType("RBD.Client.Forms.Dialogs.MVP.AdressDictionaryDialogPresenter"),
+                    typeof(CommonDictionaryDialog), ActiveRecordBase<RbdSchools>.Find(school));
+                presenter.View_OnSelect(this, new CustomEventArgs<object[]>(new object[] { address }));
+
+                Assert.AreEqual("123456, г. Город, ул. Школьная, д. 1", presenter.SelectedName);
+            }
         }
 
         [Test]

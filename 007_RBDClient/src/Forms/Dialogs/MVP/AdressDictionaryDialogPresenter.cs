@@ -8,8 +8,6 @@ using RBD.Client.Forms.Dialogs.Addresses;
 using RBD.Client.Forms.Dialogs.Addresses.Utils;
 using RBD.Client.MVP;
 using RBD.Common.EventArgs;
-using Castle.ActiveRecord.Queries;
-using NHibernate.Transform;
 
 namespace RBD.Client.Forms.Dialogs.MVP
 {
@@ -53,16 +51,12 @@ namespace RBD.Client.Forms.Dialogs.MVP
             SelectedName = string.Empty;
             if (e.Argument.Length > 0)
             {
-                // The selected id is looked up as a school id, not an address id; code and name
-                // are mapped onto X1 and X2 by alias.
-                var query = new ScalarQuery<RBD.Client.Common.Entity.Tuple<int, string>>(typeof(RbdAddress), "select SchoolCode as X1, SchoolName as X2 from RbdSchools where Id=:id");
-                query.SetParameter("id", (Guid)e.Argument[0]);
-                query.SetResultTransformer(Transformers.AliasToBean<RBD.Client.Common.Entity.Tuple<int, string>>());
-                var school = query.Execute();
-                if (school != null)
+                // The selected id is one of the school's addresses; its name is the address as
+                // its row shows it.
+                var address = School.Addresses.Select(x => x.Address).FirstOrDefault(x => x.Id == (Guid)e.Argument[0]);
+                if (address != null)
                 {
-                    // Result looks like "123-Name", code first.
-                    SelectedName = string.Format("{0}-{1}", school.X1, school.X2);
+                    SelectedName = address.ToEntity().FullName;
                 }
             }
         }
