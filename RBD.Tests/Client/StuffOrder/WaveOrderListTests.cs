@@ -1,7 +1,13 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using PerpetuumSoft.Reporting.View;
+using RBD.Client.Domain.StuffOrder;
+using RBD.Client.Domain.StuffOrder.Entities;
 using RBD.Client.Domain.StuffOrder.Queries;
+using RBD.Client.Forms.StuffOrder.Detail;
 using RBD.Tests.Client.Collect;
 
 namespace RBD.Tests.Client.StuffOrder
@@ -42,6 +48,25 @@ namespace RBD.Tests.Client.StuffOrder
             var entity = new WaveOrderListQuery(order).ExecuteScalar();
             Assert.AreEqual(2, entity.ParticipantRegistrationCount);
             Assert.AreEqual(2, entity.ParticipantAppointmentCount);
+        }
+
+        /// <summary>
+        /// The printed form of a by-region order whose consignee address is gone shows its rows' own addresses (the
+        /// address's lookup threw).
+        /// </summary>
+        [Test]
+        public void AByRegionOrderWhoseConsigneeAddressIsGoneIsPrintedWithItsRowsAddresses()
+        {
+            var row = new StuffOrderDetailEntity { ConsigneeFullAdress = "ул. Ленина, 1" };
+            var manager = new StuffOrderReportManager(new StuffOrderListEntity { RegionQueryType = RegionQueryTypeCode.ByRegion, ConsigneeAdressId = Guid.NewGuid() },
+                new[] { row }, new StuffOrderTotalsEntity[0]);
+            OnForm(new Panel(), () =>
+            {
+                manager.GenerateReport();
+                Application.OpenForms.OfType<PreviewForm>().Single().Close();
+            });
+
+            Assert.AreEqual("ул. Ленина, 1", row.ConsigneeFullAdress);
         }
 
         private static void AddAppointed(FbConnection connection, int deleteType, int examGlobalId, Guid stationExam)

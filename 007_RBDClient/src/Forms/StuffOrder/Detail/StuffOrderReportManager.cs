@@ -43,7 +43,7 @@ namespace RBD.Client.Forms.StuffOrder.Detail
 
             // The address is only applied to by-region orders whose consignee address id resolves
             // to a record; otherwise each detail keeps its own ConsigneeFullAdress.
-            if (_stuffOrder.RegionQueryType == RegionQueryTypeCode.ByRegion && _stuffOrder.ConsigneeAdressId != null && RbdCurrentRegionAddress.Find(_stuffOrder.ConsigneeAdressId) != null)
+            if (_stuffOrder.RegionQueryType == RegionQueryTypeCode.ByRegion && _stuffOrder.ConsigneeAdressId != null && RbdCurrentRegionAddress.TryFind(_stuffOrder.ConsigneeAdressId) != null)
             {
                 string adress = RbdCurrentRegionAddress.Find(_stuffOrder.ConsigneeAdressId).Address.FullAddress;
                 // Every detail row gets the same consignee address, overwriting any value it
