@@ -166,6 +166,24 @@ namespace RBD.Tests.Client.Import
         }
 
         /// <summary>
+        /// A CSV participant with two registrations and no «Допуск к ГИА» yet gets one admission row, not one a registration.
+        /// </summary>
+        [Test]
+        public void TheAdmissionCorrectionAddsOneAdmissionForAParticipantWithTwoRegistrations()
+        {
+            WizardManagers.Initialize();
+            var source = new ImportDataSource(null);
+            var csv = new ImportSourceFile(Guid.Empty, "CSV", SourceType.CVS);
+            var participant = new ParticipantsDto { DtoID = Guid.NewGuid() };
+            foreach (var exam in new[] { 5, 6 })
+                source.ParticipantsExams.Add(new ParticipantsExamsDto { DtoID = Guid.NewGuid(), Participant = participant.DtoID, ParticipantDto = participant, Exam = exam, ExamDto = new ExamsDto { TestTypeCode = 1 } }.ToImportEntity(csv));
+
+            source.CorrectParticipantsGiaAllowed();
+
+            Assert.AreEqual(1, source.ParticipantProperties.Count(x => x.Item.Property == ParticipantPropopertyType.GiaAllowed));
+        }
+
+        /// <summary>
         /// Two participants that the database marks as duplicates of two different main participants (both in the import):
         /// each one's new exam-site row is kept out naming its own main participant, not the other's.
         /// </summary>

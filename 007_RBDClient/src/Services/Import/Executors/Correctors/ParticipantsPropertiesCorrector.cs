@@ -382,7 +382,7 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 			// Registrations with TestTypeCode 3, or whose exam is not resolved, do not set admission.
 			var parts = source.ParticipantsExams.Where(x => x.ImportSource.SourceType == SourceType.CVS)
 				.Where(x => x.Item.ExamDto != null && x.Item.ExamDto.TestTypeCode != 3)
-				.Select(x => x.Item.ParticipantDto);
+				.Select(x => x.Item.ParticipantDto).Distinct();
 
 			var properties = new List<ImportEntity<ParticipantPropertiesDto>>();
 			foreach (var participant in parts)
@@ -392,9 +392,8 @@ namespace RBD.Client.Services.Import.Executors.Correctors
 				{
 					continue;
 				}
-				// A participant with several registrations is visited several times; the second
-				// visit finds nothing new because new rows are only added to the source after the
-				// loop, so duplicates can be created for the same participant.
+				// A participant with several registrations is visited once: the participants are
+				// distinct, since new rows are only added to the source after the loop.
 				var property = source.ParticipantProperties
 								.Where(x => x.Item.Participant == participant.DtoID)
 								.FirstOrDefault(x => x.Item.Property == ParticipantPropopertyType.GiaAllowed);
