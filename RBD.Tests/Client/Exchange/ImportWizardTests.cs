@@ -177,6 +177,24 @@ namespace RBD.Tests.Client.Exchange
         }
 
         /// <summary>
+        /// The compare step of a correction package (it names the participants to keep) from the region, whose import may not
+        /// delete permanently: the participants tab is inactive, as for every correction import.
+        /// </summary>
+        [Test]
+        public void TheCompareStepOfACorrectionImportKeepsItsParticipantsTabInactive()
+        {
+            var source = DataExtractorBase.DataSourceManager.DataSource;
+            source.ClearAll();
+            source.ParticipantsIds.Add(new IdentityItem { DtoId = Guid.NewGuid() });
+            DataExtractorBase.WizardSettings.Sender = ImportSenderType.Valnoren;
+            var step = new RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPresenter.PreviewDataStepPresenter();
+
+            step.Fill(false);
+
+            Assert.IsFalse(((IPreviewDataStep)step.ControlView).IsParticipantsActive);
+        }
+
+        /// <summary>
         /// The permanent-delete pass over station worker links (as DeletePermanentlySborAction runs it) removes the link that
         /// the import deletes permanently and leaves the one it only marks deleted.
         /// </summary>

@@ -33,9 +33,8 @@ namespace RBD.Client.Services.Import.ImportSteps.MVP.Presenter.PreviewDataStepPr
         {
             // Pending UI messages are pumped before the tab flags are recalculated.
             View.ProcessEvents();
-            // A correction import disables every tab, but only when permanent deletion is also
-            // allowed.
-            var isCorrectionImport = DataSourceManager.DataSource.IsCorrectionImport() && WizardSettings.AllowPermanentDeletion;
+            // A correction import disables every tab.
+            var isCorrectionImport = DataSourceManager.DataSource.IsCorrectionImport();
             // An VALNOREN key keeps experts editable even when type selection is blocked. The other
             // content tabs need type selection to be unblocked.
             View.IsExpertsActive = (Key.IsValnoren || !WizardSettings.BlockTypeSelections) && WizardSettings.Sender != ImportSenderType.Planning && isCorrectionImport == false;
