@@ -1,7 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using Castle.ActiveRecord;
+using FirebirdSql.Data.FirebirdClient;
 using NUnit.Framework;
+using RBD.Client.BL;
+using RBD.Client.Domain;
 using RBD.Client.Services.SeatingServices.Entity;
 using RBD.Common.Enums;
 
@@ -56,6 +62,47 @@ namespace RBD.Tests.Services.Seating
             Execute(new ParametersSeating { FillOrder = AuditoriumFillOrder.Sequential, MinimalParticipant = 5 }, 22, large, small);
 
             Assert.That(new[] { large.ParticipantsSeatAllExams, small.ParticipantsSeatAllExams }, Is.EqualTo(new[] { 18, 4 }));
+        }
+
+        // A room that no organizer can be found for keeps its preset organizers (here none), and the organizers'
+        // seating ends instead of starting the station over for ever.
+        [Test]
+        public void TooFewOrganizersLeaveTheRoomWithItsPresetOnes()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rbd-seatorg-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var settings = FreshLocalDatabase.LocalXmlSettings(Path.Combine(FreshLocalDatabase.FindClientFolder(), "local.xml"), FreshLocalDatabase.Make(folder));
+                using (var connection = new FbConnection(settings.Item2))
+                {
+                    connection.Open();
+                    new FbCommand("INSERT INTO dat_Subjects (SubjectCode, SubjectName) VALUES (2, 'Математика')", connection).ExecuteNonQuery();
+                    new FbCommand("INSERT INTO dat_Exams (ExamGlobalID, TestTypeCode, ExamDate, SubjectCode) VALUES (7, 1, '2026.05.27', 2)", connection).ExecuteNonQuery();
+                }
+                ActiveRecordStarter.Initialize(settings.Item1, typeof(DatExams).Assembly.GetTypes()
+                    .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ActiveRecordBase)) && t.IsDefined(typeof(ActiveRecordAttribute), false))
+                    .ToArray());
+                WinsdorContainer.GetContainer.Resolve<CacheDictionary>().Clear();
+                var room = Room(20);
+                room.AuditoryAppoint.Single().ParticipantsSeat = 10;
+                var stations = new List<StationEntitySeating> { new StationEntitySeating { StationId = Station, Auditory = new List<AuditoryEntitySeating> { room } } };
+                var assembly = typeof(ParametersSeating).Assembly;
+                var seated = assembly.GetType("RBD.Client.Services.SeatingServices.SeatExecutors.SeatBySchoolExecutors")
+                    .GetConstructors().Single().Invoke(new object[] { new Dictionary<int, HashSet<PlacesEntitySeating>>(), new Dictionary<int, HashSet<PlacesEntitySeating>>() });
+                var seat = assembly.GetType("RBD.Client.Services.SeatingServices.SeatExecutors.SeatBaseExecutor").GetMethod("SeatOrganizatorsInAuditorium");
+
+                var done = Task.Run(() => seat.Invoke(null, new object[] { new List<WorkerEntitySeating>(), stations, new[] { Exam }, seated, 0 }));
+
+                Assert.IsTrue(done.Wait(TimeSpan.FromSeconds(30)), "the organizers' seating did not end");
+                Assert.IsEmpty(room.WorkersFightSeat);
+            }
+            finally
+            {
+                WinsdorContainer.GetContainer.Resolve<CacheDictionary>().Clear();
+                FbConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

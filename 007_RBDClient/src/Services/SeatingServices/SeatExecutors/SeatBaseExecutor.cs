@@ -889,7 +889,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                                                     .Count() > 0)
                                        .ToArray(); // аудитории, в которые нужно выполнить назначения
 
-                // The loop ends only when every auditorium has enough organizers.
+                // The loop ends when every auditorium still searched has enough organizers.
                 if (toSeat.Length == 0) return;
 
                 foreach (var auditory in toSeat)
@@ -901,8 +901,8 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                                                              stationAuditoryRule.Where(x => x.Station == auditory.StationId));
 
                     // No suitable worker: the station's auditoriums fall back to their preset
-                    // organizers and the flags are cleared; the while loop then checks all
-                    // auditoriums again.
+                    // organizers, the flags are cleared and the station leaves the search; the
+                    // while loop then checks the other auditoriums again.
                     if (worker == null)
                     {
                         // назначение не было совершено, сбрасываем назначения организаторов в аудиториях станции
@@ -921,6 +921,7 @@ namespace RBD.Client.Services.SeatingServices.SeatExecutors
                                                       workerEntity.IsFightSeat = false;
                                                   }
                                               }));
+                        auditories.RemoveWhere(x => x.StationId == auditory.StationId);
                         // Leaves the foreach so the needs are recomputed from the reset state.
                         break;
                     }
