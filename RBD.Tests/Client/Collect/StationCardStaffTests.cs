@@ -202,6 +202,28 @@ namespace RBD.Tests.Client.Collect
             Assert.IsTrue(locker.IsSchoolParticipantExportLock(school, new DateTime(2027, 6, 1)));
         }
 
+        /// <summary>
+        /// A participant distributed to the exported PPE 1003 on exam 101 but seated nowhere is not read as seated
+        /// automatically.
+        /// </summary>
+        [Test]
+        public void AParticipantDistributedButNotSeatedIsNotAutoSeated()
+        {
+            Guid participant = Guid.NewGuid(), exam = Guid.NewGuid();
+            using (var connection = new FbConnection(Configurator.CurrentConnectionString))
+            {
+                connection.Open();
+                Exec(connection, "INSERT INTO rbd_Participants (ParticipantID, Surname, Name, DocumentNumber, Sex, Gia, GiaAccept, pClass, BirthDay, LimitPotencial, ParticipantCategoryFK, DeleteType, CitizenshipID, SchoolRegistration, CreateDate, REGION) VALUES (@p0, 'Петров', 'Пётр', '2', 1, 1, 1, '11А', CURRENT_TIMESTAMP, 0, 1, 0, 1, @p1, CURRENT_TIMESTAMP, 1)", participant, school);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExams (ParticipantsExamsID, ParticipantID, ExamGlobalID, CreateDate, REGION) VALUES (@p0, @p1, 101, CURRENT_TIMESTAMP, 1)", exam, participant);
+                Exec(connection, "INSERT INTO rbd_ParticipantsExamsOnStation (ParticipantsExamsOnStationID, ExamGlobalID, ParticipantsExamsID, StationsExamsID, CreateDate, REGION) SELECT @p0, 101, @p1, StationsExamsID, CURRENT_TIMESTAMP, 1 FROM rbd_StationsExams", Guid.NewGuid(), exam);
+            }
+            var locker = WinsdorContainer.GetContainer.Resolve<RBD.Client.Services.Lockers.LockerParticipant>();
+            locker.Clear();
+
+            Assert.IsFalse(locker.IsParticipantInSeat(participant));
+            Assert.IsFalse(locker.IsParticipantInAutoSeat(participant));
+        }
+
         /// <summary>The card of MSU 12's PPE, on PPE 1001.</summary>
         private PPECardControl OpenCard()
         {

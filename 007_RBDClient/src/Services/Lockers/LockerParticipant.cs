@@ -123,8 +123,8 @@ namespace RBD.Client.Services.Lockers
 
 		public bool IsParticipantInAutoSeat(Guid participantId)
 		{
-			// True when any event is not manual, whether or not the participant is seated.
-			return IsLockParticipant(participantId, x => !x.IsManual);
+			// True when the participant is seated on some event other than by hand.
+			return IsLockParticipant(participantId, x => x.IsSeated && !x.IsManual);
 		}
 
 		/// <summary>
