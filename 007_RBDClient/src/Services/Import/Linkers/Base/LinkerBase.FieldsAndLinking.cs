@@ -50,6 +50,8 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
         private HashSet<Guid> _expertsIds = new HashSet<Guid>();
 
+        private HashSet<Guid> _schoolsIds = new HashSet<Guid>();
+
         private HashSet<Guid> _addressIds = new HashSet<Guid>();
         
         private HashSet<Guid> _currentRegionIds = new HashSet<Guid>();

@@ -303,7 +303,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
 			{
 				var schoolId = dtoWithSchool.School;
 
-				var schoolEntity = TryFindSchool(ref entity, ref _expertsIds, schoolId);
+				var schoolEntity = TryFindSchool(ref entity, ref _schoolsIds, schoolId);
 
 				if (schoolEntity != null)
 				{
