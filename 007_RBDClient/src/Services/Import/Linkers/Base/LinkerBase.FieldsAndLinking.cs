@@ -52,6 +52,8 @@ namespace RBD.Client.Services.Import.Linkers.Base
 
         private HashSet<Guid> _schoolsIds = new HashSet<Guid>();
 
+        private HashSet<Guid> _auditoriumBunchIds = new HashSet<Guid>();
+
         private HashSet<Guid> _addressIds = new HashSet<Guid>();
         
         private HashSet<Guid> _currentRegionIds = new HashSet<Guid>();

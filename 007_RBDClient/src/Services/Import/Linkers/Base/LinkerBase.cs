@@ -321,7 +321,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
 				// The bunch is resolved by its id, the same as the other single-key references.
 				var auditoriumBunchId = dtoWithAuditoriumBunch.AuditoriumBunchId;
 
-				var auditoriumBunchEntity = TryFindAuditoriumBunch(ref entity, ref _expertsIds, auditoriumBunchId);
+				var auditoriumBunchEntity = TryFindAuditoriumBunch(ref entity, ref _auditoriumBunchIds, auditoriumBunchId);
 
 				if (auditoriumBunchEntity != null)
 				{
