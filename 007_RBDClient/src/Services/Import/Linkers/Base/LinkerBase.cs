@@ -303,7 +303,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
 			{
 				var schoolId = dtoWithSchool.School;
 
-				var schoolEntity = TryFindSchool(ref entity, ref _expertsIds, schoolId);
+				var schoolEntity = TryFindSchool(ref entity, ref _schoolsIds, schoolId);
 
 				if (schoolEntity != null)
 				{
@@ -321,7 +321,7 @@ namespace RBD.Client.Services.Import.Linkers.Base
 				// The bunch is resolved by its id, the same as the other single-key references.
 				var auditoriumBunchId = dtoWithAuditoriumBunch.AuditoriumBunchId;
 
-				var auditoriumBunchEntity = TryFindAuditoriumBunch(ref entity, ref _expertsIds, auditoriumBunchId);
+				var auditoriumBunchEntity = TryFindAuditoriumBunch(ref entity, ref _auditoriumBunchIds, auditoriumBunchId);
 
 				if (auditoriumBunchEntity != null)
 				{
