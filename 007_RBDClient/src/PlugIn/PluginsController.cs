@@ -144,7 +144,7 @@ namespace RBD.Client.PlugIn
 
         /// <summary>
         /// Inserts the item at menuPosition among the existing items. If menuPosition is not found,
-        /// it is inserted at the count of existing items minus one.
+        /// it is inserted at the count of existing items minus one, or first when there are none.
         /// </summary>
         private static void AttachMenuItem(ToolStripMenuItem items, int menuPosition, string menuText, IPluginSetting content)
         {
@@ -167,7 +167,7 @@ namespace RBD.Client.PlugIn
                 index++;
             }
 
-            items.DropDownItems.Insert(index, item);
+            items.DropDownItems.Insert(Math.Max(index, 0), item);
         }
 
         private static ToolStripMenuItem GetMenuItem(ToolStripItemCollection items, string menuGroup)

@@ -100,10 +100,10 @@ using System.Windows.Forms;
 class Host
 {
     [STAThread]
-    static void Main()
+    static void Main(string[] args)
     {
         var group = new ToolStripMenuItem(""Exchange"") { Tag = ""ImportGroup"" };
-        group.DropDownItems.Add(new ToolStripMenuItem(""Import""));
+        if (args.Length == 0) group.DropDownItems.Add(new ToolStripMenuItem(""Import""));
         var menu = new MenuStrip();
         menu.Items.Add(group);
         typeof(RBD.Client.ApplicationLaunchers.EgeApplicationLauncher).Assembly.GetType(""RBD.Client.PlugIn.PluginsController"")
@@ -119,6 +119,18 @@ class Host
         [Test]
         public void APluginWithAnAbstractBaseGetsItsMenuItem()
         {
+            Assert.AreEqual(new[] { "Plugin", "Import" }, LoadPluginsIntoTheGroup(""));
+        }
+
+        /// <summary>A plugin whose menu group has no items yet gets its item as the group's first.</summary>
+        [Test]
+        public void APluginGetsItsMenuItemInAnEmptyGroup()
+        {
+            Assert.AreEqual(new[] { "Plugin" }, LoadPluginsIntoTheGroup("empty"));
+        }
+
+        private static string[] LoadPluginsIntoTheGroup(string hostArguments)
+        {
             string bin = TestContext.CurrentContext.TestDirectory;
             string folder = Path.Combine(Path.GetTempPath(), "rbd-plugins-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -131,7 +143,7 @@ class Host
                     var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, part.Item1);
                     Assert.IsFalse(compiled.Errors.HasErrors, string.Join("\n", compiled.Errors.Cast<CompilerError>()));
                 }
-                var start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "Host.exe") + "\"")
+                var start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "Host.exe") + "\" " + hostArguments)
                 {
                     WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true
                 };
@@ -140,7 +152,7 @@ class Host
                 {
                     var output = process.StandardOutput.ReadToEndAsync();
                     if (!process.WaitForExit(60000)) process.Kill();
-                    Assert.AreEqual(new[] { "Plugin", "Import" }, output.Result.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray());
+                    return output.Result.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray();
                 }
             }
             finally
