@@ -17,6 +17,7 @@ namespace RBD.Client.Services.Shedulers
         private readonly object _sync = new object();
 
         private readonly DateTime _startDate = DateTime.Now;
+        private DateTime _lastSignal;
 
         public Scheduler()
         {
@@ -70,15 +71,20 @@ namespace RBD.Client.Services.Shedulers
         private void TimerElapsed(object sender, ElapsedEventArgs e)
         {
             List<Task> snapshot;
+            DateTime lastSignal;
             lock (_sync)
+            {
                 snapshot = _tasks.ToList();
+                lastSignal = _lastSignal;
+                _lastSignal = e.SignalTime;
+            }
 
             foreach (var t in snapshot)
-                if (NeedStartTask(t, e.SignalTime))
+                if (NeedStartTask(t, lastSignal, e.SignalTime))
                     t.Run();
         }
 
-        private bool NeedStartTask(Task task, DateTime signalTime)
+        private bool NeedStartTask(Task task, DateTime lastSignal, DateTime signalTime)
         {
             // A task that is still running is skipped, so a slow job is not started again on the
             // next tick.
@@ -91,9 +97,11 @@ namespace RBD.Client.Services.Shedulers
                 return true;
 
 
-            // Only the time of day is compared, to the second. For example, 14:30:00 matches once
-            // a day if a tick lands in that second.
-            if (task.AtTimeEnable && GetSeconds(signalTime) == GetSeconds(task.AtTime))
+            // Only the time of day is compared, to the second, over the seconds after the previous
+            // tick up to this one. For example, 14:30:00 matches once a day, also when the ticks go
+            // from 14:29:59 to 14:30:01.
+            if (task.AtTimeEnable && (GetSeconds(task.AtTime) - GetSeconds(lastSignal) + 86399) % 86400
+                < (GetSeconds(signalTime) - GetSeconds(lastSignal) + 86400) % 86400)
                 return true;
 
 
@@ -101,10 +109,12 @@ namespace RBD.Client.Services.Shedulers
                 return false;
 
             // Counted from scheduler creation, not from when the task was added. With EveryMinutes
-            // 5 it fires when the rounded-up seconds reach 300, 600, and so on.
+            // 5 it fires when the rounded-up seconds reach or pass 300, 600, and so on since the
+            // previous tick.
             var span = signalTime.Subtract(_startDate);
             var seconds = (int)Math.Ceiling(span.TotalSeconds);
-            return (seconds % (task.EveryMinutes * 60) == 0);
+            var lastSeconds = (int)Math.Ceiling(lastSignal.Subtract(_startDate).TotalSeconds);
+            return (seconds / (task.EveryMinutes * 60) > lastSeconds / (task.EveryMinutes * 60));
         }
 
         private static int GetMinutes(DateTime time)
@@ -129,6 +139,8 @@ namespace RBD.Client.Services.Shedulers
 
         public void Start()
         {
+            // The seconds while the timer was stopped are not counted by the first tick.
+            _lastSignal = DateTime.Now;
             _timer.Start();
         }
 
