@@ -66,15 +66,17 @@ namespace RBD.Client.Forms.Dialogs.MVP
 
                     // The importer raises these events from the worker thread. The history entries
                     // are stamped with the local time.
-                    ServicesPresenter.ImporterData.KeyCodeFailed += (sender, e) =>
+                    EventHandler<CustomEventArgs<string>> keyCodeFailed = (sender, e) =>
                                                                         View.AddHistory(string.Format("{0} {1} {2}",
                                                                                                  DateTime.Now,
                                                                                                  "Ошибка ", e.Argument));
-                    ServicesPresenter.ImporterData.KeyCodeSuccess += (sender, e) =>
+                    EventHandler<CustomEventArgs<string>> keyCodeSuccess = (sender, e) =>
                                                                         View.AddHistory(string.Format(
                                                                                               "{0} {1} {2}",
                                                                                               DateTime.Now,
                                                                                               "Отчет ", e.Argument));
+                    ServicesPresenter.ImporterData.KeyCodeFailed += keyCodeFailed;
+                    ServicesPresenter.ImporterData.KeyCodeSuccess += keyCodeSuccess;
 
                     // This closes all parent windows once an import succeeds, but only while the
                     // view still exists.
@@ -93,6 +95,15 @@ namespace RBD.Client.Forms.Dialogs.MVP
                                             };
 
             ServicesPresenter.ImporterData.ImportSuccess += ImporterData_ImportSuccess;
+
+            // The importer is shared: its handlers are removed with the view, so a closed dialog
+            // is not kept alive nor reached by a later import.
+            CurrentView.Disposed += (sender, e) =>
+                                        {
+                                            ServicesPresenter.ImporterData.KeyCodeFailed -= keyCodeFailed;
+                                            ServicesPresenter.ImporterData.KeyCodeSuccess -= keyCodeSuccess;
+                                            ServicesPresenter.ImporterData.ImportSuccess -= ImporterData_ImportSuccess;
+                                        };
         }
 
         /// <summary>
@@ -119,8 +130,8 @@ namespace RBD.Client.Forms.Dialogs.MVP
 
 
         /// <summary>
-        /// The finalizer unsubscribes, but while the importer holds this handler it keeps the
-        /// presenter reachable, so in practice this runs late or not at all.
+        /// The finalizer unsubscribes too; the handler is already removed when the view was
+        /// disposed, and while the view lives the importer keeps the presenter reachable.
         /// </summary>
         ~UserKeyPresenter()
         {
