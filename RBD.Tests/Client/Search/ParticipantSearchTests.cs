@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Castle.ActiveRecord;
 using FirebirdSql.Data.FirebirdClient;
@@ -190,6 +191,22 @@ namespace RBD.Tests.Client.Search
             var reExam = new[] { Tuple.Create("Russ", ParticipantSearchTriplet.Yes), Tuple.Create("Math", ParticipantSearchTriplet.No) };
 
             CollectionAssert.AreEqual(new[] { petrovA }, Found(new SearchTemplate { Values = reExam.Select(x => new SearchTemplateItem { ClassName = "ParticipantSearchReExamControl", FieldName = x.Item1, Value = x.Item2 }).ToArray() }, null));
+        }
+
+        /// <summary>
+        /// The file search (FindByCSVExDialog) with more participants found than one IN list takes (Firebird: 1500): the
+        /// list shows those of them in the database.
+        /// </summary>
+        [Test]
+        public void TheFileSearchFindsItsParticipantsPastOneInListsLimit()
+        {
+            var executor = new ParticipantsFilter(1, null, null, FilterType.Participant);
+            using (var dialog = new FindByCSVExDialog { ItemsIds = new HashSet<Guid>(Enumerable.Range(0, 5000).Select(x => Guid.NewGuid())) { petrovA, sidorov } })
+            {
+                typeof(FindByCSVExDialog).GetField("_view", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, new TreeParams(executor));
+                typeof(FindByCSVExDialog).GetMethod("ParticipantExecute", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
+            }
+            CollectionAssert.AreEquivalent(new[] { petrovA, sidorov }, executor.Get(Page()).Select(x => x.Id));
         }
 
         /// <summary>

@@ -78,13 +78,15 @@ namespace RBD.Client.Forms.Controls.SearchControls
                 FROM rbd_Participants p
                     JOIN rbd_Schools baseSchool ON p.SchoolRegistration = baseSchool.SchoolID 
                     JOIN rbd_Governments g ON g.GovernmentID = baseSchool.GovernmentID 
-                WHERE " + (ItemsIds.Count > 0 ? "p.ParticipantID IN (:ids)" : "1=2");
+                WHERE " + (ItemsIds.Count > 0 ? "(" + string.Join(" OR ", Enumerable.Range(0, (ItemsIds.Count + 599) / 600).Select(n => "p.ParticipantID IN (:ids" + n + ")")) + ")" : "1=2");
 
             SimpleQuery <RBD.Client.Common.Entity.Tuple<Guid, string, string, string, int>> QueryDto = new SimpleQuery<RBD.Client.Common.Entity.Tuple<Guid, string, string, string, int>>(
                 typeof(RbdParticipants),
                 QueryLanguage.Sql, query);
-            // The parameter is bound only when the query text contains :ids.
-            if (ItemsIds.Count > 0) QueryDto.SetParameterList("ids", ItemsIds.ToArray());
+            // The ids go 600 to a list (:ids0, :ids1, ...), as ReadDataIds sends its numbers, so no
+            // IN list passes the database's limit; with no ids the text has no list to bind.
+            Guid[] ids = ItemsIds.ToArray();
+            for (int n = 0; n * 600 < ids.Length; n++) QueryDto.SetParameterList("ids" + n, ids.Skip(n * 600).Take(600).ToArray());
             QueryDto.SetResultTransformer(Transformers.AliasToBean(typeof(RBD.Client.Common.Entity.Tuple<Guid, string, string, string, int>)));
             // The query is only assigned to the tree parameters; running it is left to the caller
             // after the dialog closes with OK.
