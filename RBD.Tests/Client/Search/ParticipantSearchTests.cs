@@ -210,6 +210,16 @@ namespace RBD.Tests.Client.Search
         }
 
         /// <summary>
+        /// The essay section at its first method (registered on any chosen essay exam) where there is no essay exam (this
+        /// database's are of another test type): nobody is found.
+        /// </summary>
+        [Test]
+        public void TheEssaySearchWithNoEssayExamFindsNobody()
+        {
+            CollectionAssert.IsEmpty(Found(new SearchTemplate { Values = new[] { new SearchTemplateItem { ClassName = "ParticipantSearchOpusFilter", FieldName = "SearchType", Value = ParticipantSearchOpusType.RegistationAnyExams } } }, null));
+        }
+
+        /// <summary>
         /// The search dialog with every «+» section open: the panel is as high as its sections, in a host that scrolls
         /// over all of it (the last sections below the dialog's edge are reached by scrolling).
         /// </summary>

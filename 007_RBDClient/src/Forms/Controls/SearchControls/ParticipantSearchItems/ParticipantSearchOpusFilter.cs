@@ -523,9 +523,10 @@ namespace RBD.Client.Forms.Controls.SearchControls.ParticipantSearchItems {
 
                 var examIds = GetExamIds();
 
-                // With no exams found, no parameter at all is added, :ExamIds included.
+                // With no exams found, :ExamIds gets one NULL, which no exam id equals, so the joins
+                // read as over an empty exam list (ExamLength and SubLength 0).
                 if (!examIds.Any())
-                    return string.Empty;
+                    ParamsValue.Add("ExamIds", new int?[] { null });
 
                 //Показываем только тех участников, которые не зарегистрированы хотя бы на 1 экзамен:
                 //SearchType = ParticipantSearchOpusType.NotRegistationAnyExams
