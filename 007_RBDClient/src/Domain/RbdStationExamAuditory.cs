@@ -183,16 +183,7 @@ namespace RBD.Client.Domain
                             rbd_StationExamAuditory sea
                             left join rbd_StationsExams se 
                             on se.stationsexamsid = sea.stationsexamsid
-                        where sea.StationExamAuditoryID
-                        NOT IN
-                        (
-                            SELECT sea1.StationExamAuditoryID
-                            FROM
-                                rbd_StationExamAuditory sea1
-                                join rbd_StationsExams se1 
-                                on sea1.StationsExamsID = se1.StationsExamsID
-                            )
-                        AND sea.StationExamAuditoryID NOT IN
+                        where sea.StationExamAuditoryID NOT IN
                         (
                             SELECT sea2.StationExamAuditoryID
                             FROM

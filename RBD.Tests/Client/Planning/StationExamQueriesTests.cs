@@ -159,6 +159,22 @@ namespace RBD.Tests.Client.Planning
             }
         }
 
+        /// <summary>
+        /// The clean-up after a cancelled distribution (DeleteAllEmptyRelations of the exam): with the participant of 102
+        /// taken off PPE 1001, its room reservation for 102 goes, those of 101 stay.
+        /// </summary>
+        [Test]
+        public void TheCleanUpOfAnExamTakesItsRoomReservationThatNoOneUses()
+        {
+            using (new SessionScope())
+                RbdParticipantsExamsOnStation.FindAll().Where(x => x.StationExam.Id == Exam102).ToList().ForEach(x => x.Delete());
+
+            RbdStationExamAuditory.DeleteAllEmptyRelations(102);
+
+            using (new SessionScope())
+                CollectionAssert.AreEquivalent(new[] { Exam101, Exam101, Exam101At2 }, RbdStationExamAuditory.FindAll().Select(x => x.StationExam.Id));
+        }
+
         private void AddStation(FbConnection connection, Guid station, int code)
         {
             Exec(connection, "INSERT INTO rbd_Stations (StationID, AreaID, StationCode, StationName, StationAddress, GovernmentID, DeleteType, IsTOM, VideoControl, ExamForm, StationFlags, CreateDate, REGION) VALUES (@p0, @p1, @p2, 'ППЭ', 'Адрес', @p3, 0, 0, 0, 0, 0, CURRENT_TIMESTAMP, 1)", station, Area, code, Government);
