@@ -529,9 +529,8 @@ namespace RBD.Client.Domain
             // set. Unsaved changes in the set are therefore not seen here.
             var collection = RbdParticipantProperties.FindAll(Id, propopertyType);
             var prop = collection.FirstOrDefault();
-            // An empty or null-text value removes the property, so blank text is never stored.
-            // value itself must not be null, or ToString throws.
-            if (string.IsNullOrEmpty(value.ToString()))
+            // A null, empty or null-text value removes the property, so blank text is never stored.
+            if (value == null || string.IsNullOrEmpty(value.ToString()))
             {
                 if (prop != null) RemoveProperty(propopertyType);
             }

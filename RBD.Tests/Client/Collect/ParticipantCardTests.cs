@@ -221,6 +221,24 @@ namespace RBD.Tests.Client.Collect
             Assert.AreEqual(new object[] { certificate, "0002" }, new object[] { certs.Single().Id, certs.Single().ProbableNumber });
         }
 
+        /// <summary>
+        /// A comment cleared to null removes its property row.
+        /// </summary>
+        [Test]
+        public void ACommentClearedToNullRemovesItsRow()
+        {
+            using (new SessionScope())
+                ActiveRecordBase<RbdParticipants>.FindAll().Single().Comment = "Позвонить";
+            using (new SessionScope())
+            {
+                var participant = ActiveRecordBase<RbdParticipants>.FindAll().Single();
+                participant.Comment = null;
+
+                Assert.AreEqual(string.Empty, participant.Comment);
+            }
+            CollectionAssert.IsEmpty(RbdParticipantProperties.FindAll());
+        }
+
         [Test]
         public void TheGiaFormChosenInItsDropDownOnANewParticipantListsItsExams()
         {
