@@ -754,12 +754,11 @@ namespace RBD.Client.Domain
                 select p
                 from RbdParticipants as p
                 join p.SchoolRegistration as s
-				join s.School school
-                where p.DeleteType=0 and school.DeleteType = 0" +
+                where p.DeleteType=0 and s.DeleteType = 0" +
                                                  (regionNumber.HasValue ? " and p.Region = :region " : "") +
-                                                 (moyoNumber.HasValue ? " and s.School.Government.Id = :moyo " : "") +
-                                                 (areaId.HasValue ? " and s.School.Area.Id = :area " : "") +
-                                                 (oyNumber.HasValue ? " and s.School.Id = :oy" : ""));
+                                                 (moyoNumber.HasValue ? " and s.Government.Id = :moyo " : "") +
+                                                 (areaId.HasValue ? " and s.Area.Id = :area " : "") +
+                                                 (oyNumber.HasValue ? " and s.Id = :oy" : ""));
 
             if (regionNumber.HasValue)
             {
@@ -781,9 +780,9 @@ namespace RBD.Client.Domain
                 q.SetParameter("oy", oyNumber.Value);
             }
 
-            // Results are mapped as entity maps, and the page range starts at row 0. A positive
+            // Results are mapped as participant entities, and the page range starts at row 0. A positive
             // pageSize caps the rows returned.
-            q.SetResultTransformer(NHibernate.Transform.Transformers.AliasToEntityMap);
+            q.SetResultTransformer(NHibernate.Transform.Transformers.RootEntity);
 
             if (pageSize > 0)
             {

@@ -222,6 +222,16 @@ namespace RBD.Tests.Client.Collect
         }
 
         /// <summary>
+        /// The participants of a region's MSU and school (RbdParticipants.FindAll by region, MSU and school) are participants.
+        /// </summary>
+        [Test]
+        public void TheParticipantsOfTheRegionsSchoolAreFoundAsParticipants()
+        {
+            using (new SessionScope())
+                CollectionAssert.AreEqual(new[] { "Иванов" }, RbdParticipants.FindAll(1, Government, school).Select(x => x.Fio.Surname));
+        }
+
+        /// <summary>
         /// A comment cleared to null removes its property row.
         /// </summary>
         [Test]
