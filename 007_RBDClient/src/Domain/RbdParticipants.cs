@@ -1900,7 +1900,8 @@ namespace RBD.Client.Domain
         public static List<TORNETOR.Client.Dto.ParticipantsDto> FindDtoAllWithoutDuplicate()
         {
             // Only live main records without a double link are returned.
-            var query = new SimpleQuery<ParticipantsDto>(typeof(RbdParticipants), QueryLanguage.Sql, string.Format(FindDtoAll_Query, " DeleteType = 0 AND ParticipantDouble IS NULL"));
+            var query = new SimpleQuery<ParticipantsDto>(typeof(RbdParticipants), QueryLanguage.Sql, string.Format(FindDtoAll_Query, " p.DeleteType = 0 AND p.ParticipantDouble IS NULL"));
+            query.SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean(typeof(ParticipantsDto)));
             return query.Execute().ToList();
         }
 

@@ -222,6 +222,16 @@ namespace RBD.Tests.Client.Collect
         }
 
         /// <summary>
+        /// The exchange records of the live participants without a double (FindDtoAllWithoutDuplicate) read the school's
+        /// participant.
+        /// </summary>
+        [Test]
+        public void TheLiveParticipantsWithoutADoubleAreReadAsExchangeRecords()
+        {
+            CollectionAssert.AreEqual(new[] { "Иванов" }, RbdParticipants.FindDtoAllWithoutDuplicate().Select(x => x.Surname));
+        }
+
+        /// <summary>
         /// The participants of a region's MSU and school (RbdParticipants.FindAll by region, MSU and school) are participants.
         /// </summary>
         [Test]
