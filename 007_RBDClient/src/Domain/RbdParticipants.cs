@@ -529,9 +529,8 @@ namespace RBD.Client.Domain
             // set. Unsaved changes in the set are therefore not seen here.
             var collection = RbdParticipantProperties.FindAll(Id, propopertyType);
             var prop = collection.FirstOrDefault();
-            // An empty or null-text value removes the property, so blank text is never stored.
-            // value itself must not be null, or ToString throws.
-            if (string.IsNullOrEmpty(value.ToString()))
+            // A null, empty or null-text value removes the property, so blank text is never stored.
+            if (value == null || string.IsNullOrEmpty(value.ToString()))
             {
                 if (prop != null) RemoveProperty(propopertyType);
             }
@@ -755,12 +754,11 @@ namespace RBD.Client.Domain
                 select p
                 from RbdParticipants as p
                 join p.SchoolRegistration as s
-				join s.School school
-                where p.DeleteType=0 and school.DeleteType = 0" +
+                where p.DeleteType=0 and s.DeleteType = 0" +
                                                  (regionNumber.HasValue ? " and p.Region = :region " : "") +
-                                                 (moyoNumber.HasValue ? " and s.School.Government.Id = :moyo " : "") +
-                                                 (areaId.HasValue ? " and s.School.Area.Id = :area " : "") +
-                                                 (oyNumber.HasValue ? " and s.School.Id = :oy" : ""));
+                                                 (moyoNumber.HasValue ? " and s.Government.Id = :moyo " : "") +
+                                                 (areaId.HasValue ? " and s.Area.Id = :area " : "") +
+                                                 (oyNumber.HasValue ? " and s.Id = :oy" : ""));
 
             if (regionNumber.HasValue)
             {
@@ -782,9 +780,9 @@ namespace RBD.Client.Domain
                 q.SetParameter("oy", oyNumber.Value);
             }
 
-            // Results are mapped as entity maps, and the page range starts at row 0. A positive
+            // Results are mapped as participant entities, and the page range starts at row 0. A positive
             // pageSize caps the rows returned.
-            q.SetResultTransformer(NHibernate.Transform.Transformers.AliasToEntityMap);
+            q.SetResultTransformer(NHibernate.Transform.Transformers.RootEntity);
 
             if (pageSize > 0)
             {
@@ -1902,7 +1900,8 @@ namespace RBD.Client.Domain
         public static List<TORNETOR.Client.Dto.ParticipantsDto> FindDtoAllWithoutDuplicate()
         {
             // Only live main records without a double link are returned.
-            var query = new SimpleQuery<ParticipantsDto>(typeof(RbdParticipants), QueryLanguage.Sql, string.Format(FindDtoAll_Query, " DeleteType = 0 AND ParticipantDouble IS NULL"));
+            var query = new SimpleQuery<ParticipantsDto>(typeof(RbdParticipants), QueryLanguage.Sql, string.Format(FindDtoAll_Query, " p.DeleteType = 0 AND p.ParticipantDouble IS NULL"));
+            query.SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean(typeof(ParticipantsDto)));
             return query.Execute().ToList();
         }
 

@@ -221,6 +221,44 @@ namespace RBD.Tests.Client.Collect
             Assert.AreEqual(new object[] { certificate, "0002" }, new object[] { certs.Single().Id, certs.Single().ProbableNumber });
         }
 
+        /// <summary>
+        /// The exchange records of the live participants without a double (FindDtoAllWithoutDuplicate) read the school's
+        /// participant.
+        /// </summary>
+        [Test]
+        public void TheLiveParticipantsWithoutADoubleAreReadAsExchangeRecords()
+        {
+            CollectionAssert.AreEqual(new[] { "Иванов" }, RbdParticipants.FindDtoAllWithoutDuplicate().Select(x => x.Surname));
+        }
+
+        /// <summary>
+        /// The participants of a region's MSU and school (RbdParticipants.FindAll by region, MSU and school) are participants.
+        /// </summary>
+        [Test]
+        public void TheParticipantsOfTheRegionsSchoolAreFoundAsParticipants()
+        {
+            using (new SessionScope())
+                CollectionAssert.AreEqual(new[] { "Иванов" }, RbdParticipants.FindAll(1, Government, school).Select(x => x.Fio.Surname));
+        }
+
+        /// <summary>
+        /// A comment cleared to null removes its property row.
+        /// </summary>
+        [Test]
+        public void ACommentClearedToNullRemovesItsRow()
+        {
+            using (new SessionScope())
+                ActiveRecordBase<RbdParticipants>.FindAll().Single().Comment = "Позвонить";
+            using (new SessionScope())
+            {
+                var participant = ActiveRecordBase<RbdParticipants>.FindAll().Single();
+                participant.Comment = null;
+
+                Assert.AreEqual(string.Empty, participant.Comment);
+            }
+            CollectionAssert.IsEmpty(RbdParticipantProperties.FindAll());
+        }
+
         [Test]
         public void TheGiaFormChosenInItsDropDownOnANewParticipantListsItsExams()
         {
