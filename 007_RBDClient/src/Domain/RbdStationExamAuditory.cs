@@ -183,7 +183,16 @@ namespace RBD.Client.Domain
                             rbd_StationExamAuditory sea
                             left join rbd_StationsExams se 
                             on se.stationsexamsid = sea.stationsexamsid
-                        where sea.StationExamAuditoryID NOT IN
+                        where sea.StationExamAuditoryID
+                        NOT IN
+                        (
+                            SELECT sea1.StationExamAuditoryID
+                            FROM
+                                rbd_StationExamAuditory sea1
+                                join rbd_StationsExams se1 
+                                on sea1.StationsExamsID = se1.StationsExamsID {1}
+                            )
+                        AND sea.StationExamAuditoryID NOT IN
                         (
                             SELECT sea2.StationExamAuditoryID
                             FROM
@@ -206,7 +215,10 @@ namespace RBD.Client.Domain
                                 rbd_StationExamAuditory sea4
                                 join rbd_ParticipantsExamPStation peps4
                                 on peps4.StationExamAuditoryID = sea4.StationExamAuditoryID
-                        ) and se.PlacesCount is null {0}", examGlobalId.HasValue ? " and se.ExamGlobalID = :examGlobalId " : ""));
+                        ) and se.PlacesCount is null {0}", examGlobalId.HasValue ? " and se.ExamGlobalID = :examGlobalId " : "",
+                        // With an exam id, that exam's reservations are checked for participants, workers and
+                        // seats; without one, only reservations whose PPE-exam link is gone are taken.
+                        examGlobalId.HasValue ? " and se1.ExamGlobalID <> :examGlobalId " : ""));
             if (examGlobalId.HasValue) { sq.SetParameter("examGlobalId", examGlobalId); }
             return sq.Execute().ToArray();
         }
