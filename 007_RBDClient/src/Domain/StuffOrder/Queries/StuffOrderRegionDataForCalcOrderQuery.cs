@@ -1,5 +1,7 @@
 using System;
+using RBD.Client.Components;
 using RBD.Client.Domain.QueryObject;
+using RBD.Common.Enums;
 
 namespace RBD.Client.Domain.StuffOrder.Queries
 {
@@ -25,7 +27,12 @@ namespace RBD.Client.Domain.StuffOrder.Queries
 	                    FROM dbo.rbd_Auditoriums a
 	                    WHERE a.StationID = s.StationID
 							AND a.DeleteType = 0
-		                    AND a.ExamForm = 4) PrepareAuditoriumCount
+		                    AND a.ExamForm = 4) PrepareAuditoriumCount,
+	                    (SELECT COUNT(*)
+	                    FROM dbo.rbd_Auditoriums a
+	                    WHERE a.StationID = s.StationID
+							AND a.DeleteType = 0
+		                    AND " + SqlHelper.FlagIsSet("a.ExamForm", ":ExamFormComputer") + @") ComputerAuditoriumCount
                     FROM dbo.rbd_ParticipantsExams pe
 					JOIN dbo.rbd_Participants p ON p.ParticipantID = pe.ParticipantID
                     LEFT JOIN dbo.rbd_ParticipantsExamsOnStation peos ON peos.ParticipantsExamsID = pe.ParticipantsExamsID
@@ -38,6 +45,9 @@ namespace RBD.Client.Domain.StuffOrder.Queries
 
         [Parameter]
         public int ExamGlobalId { get; private set; }
+
+        [Parameter]
+        public ExamForm ExamFormComputer { get { return ExamForm.Computer; } }
     }
 
     public class StuffOrderRegionDataForCalcOrderItem
@@ -49,5 +59,6 @@ namespace RBD.Client.Domain.StuffOrder.Queries
         public int ParticipantCount { get; set; }
         public int AuditoriumCount { get; set; }
         public int PrepareAuditoriumCount { get; set; }
+        public int ComputerAuditoriumCount { get; set; }
     }
 }
