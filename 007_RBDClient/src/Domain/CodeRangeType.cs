@@ -3,7 +3,7 @@ namespace RBD.Client.Domain
     public enum CodeRangeType
     {
         /// <summary>
-        /// Zero is the only type, so an unset value reads as a participant range.
+        /// Zero, which interview ranges share, so an unset value reads as a participant range.
         /// </summary>
         Participant = 0,
         // The kinds the callers name (blank codes of the final essay, GVE, interview; a range

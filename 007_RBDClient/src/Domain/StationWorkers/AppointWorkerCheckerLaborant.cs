@@ -15,7 +15,7 @@ namespace RBD.Client.Domain.StationWorkers
 
         /// <summary>
         /// A laborant is allowed only for subject codes 3, 4 and 5. Any other subject fails with
-        /// LaborantNotNeed.
+        /// LaborantErrorCode (LaborantNotNeed here, the expert's own code in the expert checker).
         /// </summary>
         public override bool CanAppoint()
 
